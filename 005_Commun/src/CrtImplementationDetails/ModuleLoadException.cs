@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace CrtImplementationDetails
+{
+	/// <summary>
+	/// The protected SerializationInfo constructor must stay, because a serializable exception
+	/// needs it to deserialize.
+	/// </summary>
+	[Serializable]
+	internal class ModuleLoadException : Exception
+	{
+		public const string Nested = "A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n";
+
+		protected ModuleLoadException(SerializationInfo info, StreamingContext context)
+			: base(info, context)
+		{
+		}
+
+		public ModuleLoadException(string message, Exception innerException)
+			: base(message, innerException)
+		{
+		}
+
+		public ModuleLoadException(string message)
+			: base(message)
+		{
+		}
+	}
+}

@@ -1,0 +1,1050 @@
+using TalteNex.GenericForms;
+using TalteNex.Forms.Niveau;
+using VizaLien;
+using Commun;
+using Commun.Various.AppSettings.Profile;
+using VizaExt;
+using System;
+using System.Windows.Forms;
+using Crownwood.DotNetMagic.Common;
+using Crownwood.DotNetMagic.Controls;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.UI;
+using Telerik.WinControls.UI.Localization;
+using ResourceLoader = Commun.ResourceLoader;
+
+namespace TalteNex.Forms;
+
+public partial class TreeProjet : Form
+{
+    /// <summary>
+    /// Adds one node for a description type under the descriptions root. Under it goes a child per
+    /// group, and under each group an entry for every matching owner. Nothing is added without the
+    /// descriptions root, and a null group array leaves the type node empty.
+    /// </summary>
+    private void AjouteNoeudsDescriptions(VizaPont.enumTypeDescr eType, string strNameNoeudParent, int iNumeroImage, int[] tabGroupesDescript)
+    {
+        if (m_nodeDescrip == null)
+        {
+            return;
+        }
+        Node node = new Node();
+        m_nodeDescrip.Nodes.Add(node);
+        node.Text = strNameNoeudParent;
+        node.Tag = null;
+        // Both indexes are set so the icon stays the same when selected.
+        node.ImageIndex = (node.SelectedImageIndex = iNumeroImage);
+        if (tabGroupesDescript == null)
+        {
+            return;
+        }
+        Node node2 = null;
+        int[] array = tabGroupesDescript;
+        Node node4;
+        IntPtr[] array6;
+        for (int i = 0; i < array.Length; i++)
+        {
+            int num = array[i];
+            Node node3 = new Node();
+            node3.Tag = num;
+            node3.ImageIndex = (node3.SelectedImageIndex = 16);
+            string texteGroupeDescription = FormPrincipale.PontTalteNex.GetTexteGroupeDescription(num);
+            if (texteGroupeDescription == "")
+            {
+                node3.Text = ResourceLoader.LoadString("IDS_NON_REF");
+                // A group with no text is labelled as unreferenced and held back, so it goes after
+                // the alphabetically placed named groups.
+                node2 = node3;
+            }
+            else
+            {
+                node3.Text = texteGroupeDescription;
+                AjouteNoeudOrdreAlphabetique(node, node3);
+            }
+            // A null owner list leaves the group node with no children.
+            IntPtr[] proprietaireGroupeDescription = FormPrincipale.PontTalteNex.GetProprietaireGroupeDescription(eType, num);
+            if (proprietaireGroupeDescription != null)
+            {
+                // Only m_nodeItems and the root nodes that follow it are compared, not their
+                // children. The walk stops at the first facade, linked-files or descriptions root,
+                // so with no facade root the canvas root is walked too.
+                for (node4 = m_nodeItems; node4 != null && node4 != m_nodeFacades && node4 != m_nodeFichiersLies && node4 != m_nodeDescrip; node4 = node4.NextNode)
+                {
+                    // Tags must hold a boxed IntPtr for the cast; null and zero tags are skipped.
+                    if (node4.Tag != null && (IntPtr)node4.Tag != IntPtr.Zero)
+                    {
+                        IntPtr intPtr = (IntPtr)node4.Tag;
+                        array6 = proprietaireGroupeDescription;
+                        int num2 = 0;
+                        while (num2 < array6.Length)
+                        {
+                            IntPtr intPtr2 = array6[num2];
+                            IntPtr dataItemProprietaire = FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr2);
+                            if (dataItemProprietaire == intPtr)
+                            {
+                                Node node5 = new Node();
+                                node3.Nodes.Add(node5);
+                                if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(intPtr2))
+                                {
+                                    node5.Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr2) + " = " + DonneTexteItem(dataItemProprietaire);
+                                    if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItemProprietaire) == VizaPont.enumTypeObjet.TYP_CANEVAS)
+                                    {
+                                        node5.ImageIndex = iNumeroImage;
+                                    }
+                                    else
+                                    {
+                                        // Non-canvas owners use the image five places further on;
+                                        // with iNumeroImage 10 that is 15.
+                                        node5.ImageIndex = iNumeroImage + 5;
+                                    }
+                                }
+                                else
+                                {
+                                    node5.Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr2) + " = " + ResourceLoader.LoadString("IDS_DANS") + DonneTexteItem(dataItemProprietaire);
+                                    node5.ImageIndex = iNumeroImage;
+                                }
+                                node5.Tag = intPtr2;
+                                node5.SelectedImageIndex = node5.ImageIndex;
+                            }
+                            num2++;
+                        }
+                    }
+                }
+                // Same walk from the facade root. It passes the canvas root, since only the
+                // linked-files and descriptions roots stop it.
+                for (node4 = m_nodeFacades; node4 != null && node4 != m_nodeFichiersLies && node4 != m_nodeDescrip; node4 = node4.NextNode)
+                {
+                    if (node4.Tag != null && (IntPtr)node4.Tag != IntPtr.Zero)
+                    {
+                        IntPtr intPtr3 = (IntPtr)node4.Tag;
+                        array6 = proprietaireGroupeDescription;
+                        int num3 = 0;
+                        while (num3 < array6.Length)
+                        {
+                            IntPtr intPtr4 = array6[num3];
+                            IntPtr facadeProprietaire = FormPrincipale.PontTalteNex.GetFacadeProprietaire(intPtr4);
+                            if (facadeProprietaire == intPtr3)
+                            {
+                                Node node6 = new Node();
+                                node3.Nodes.Add(node6);
+                                if (FormPrincipale.PontTalteNex.ProprietaireEstFacade(intPtr4))
+                                {
+                                    node6.Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr4) + " = " + DonneTexteFacade(facadeProprietaire);
+                                    node6.ImageIndex = iNumeroImage;
+                                }
+                                else
+                                {
+                                    node6.Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr4) + " = " + ResourceLoader.LoadString("IDS_DANS") + DonneTexteFacade(intPtr3);
+                                    node6.ImageIndex = iNumeroImage;
+                                }
+                                node6.Tag = intPtr4;
+                                node6.SelectedImageIndex = node6.ImageIndex;
+                            }
+                            num3++;
+                        }
+                    }
+                }
+            }
+        }
+        if (node2 != null)
+        {
+            node.Nodes.Add(node2);
+        }
+    }
+
+    /// <summary>
+    /// Refreshes the icon of the item's first node and, with zone display on, of its copies.
+    /// IntPtr.Zero is ignored.
+    /// </summary>
+    public void MajImagesPieces(IntPtr dataItem)
+    {
+        if (dataItem == IntPtr.Zero)
+        {
+            return;
+        }
+        Node node = RechercheFirstNodeItem(m_nodeItems, dataItem);
+        if (node != null)
+        {
+            MajImagesPieces(node, bAvecFichiersLiesEtVues: true);
+            // "ParZone" in the "Affichage" section defaults to 0, which leaves zone display off.
+            if (((Profile)FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0 && !EstUneZone(node) && !EstUneDecoupe(node) && FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag) == VizaPont.enumTypeObjet.TYP_CANEVAS)
+            {
+                Node node2 = node.Parent;
+                // With zone display on, the same canvas is also listed under the siblings that
+                // follow its parent. Scan their direct children for copies.
+                for (int i = node2.ParentNodes.IndexOf(node2) + 1; i < node2.ParentNodes.Count; i++)
+                {
+                    foreach (Node node3 in node2.ParentNodes[i].Nodes)
+                    {
+                        if ((IntPtr)node3.Tag == dataItem)
+                        {
+                            // Copies skip the linked-file and view refresh, which the first
+                            // occurrence already did.
+                            MajImagesPieces(node3, bAvecFichiersLiesEtVues: false);
+                        }
+                    }
+                }
+            }
+        }
+    }
+
+    private void MajImagesPieces(Node node, bool bAvecFichiersLiesEtVues)
+    {
+        if (node == null)
+        {
+            return;
+        }
+        // Only a canvas node that is neither zone nor cut takes an icon, and its own children are
+        // not visited. Every other node is treated as a container, and its children are visited
+        // instead.
+        if (!EstUneZone(node) && !EstUneDecoupe(node) && FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag) == VizaPont.enumTypeObjet.TYP_CANEVAS)
+        {
+            // Setting both indexes keeps the icon unchanged when the node is selected.
+            node.ImageIndex = ((node.SelectedImageIndex = (int)DonneImageItem((IntPtr)node.Tag)));
+            if (bAvecFichiersLiesEtVues)
+            {
+                if (m_nodeFichiersLies != null)
+                {
+                    NodeCollection nodes = m_nodeFichiersLies.Nodes;
+                    for (int i = 0; i < nodes.Count; i++)
+                    {
+                        NodeCollection nodes2 = nodes[i].Nodes;
+                        for (int j = 0; j < nodes2.Count; j++)
+                        {
+                            NodeCollection nodes3 = nodes2[j].Nodes;
+                            for (int k = 0; k < nodes3.Count; k++)
+                            {
+                                if (nodes3[k].Tag != null)
+                                {
+                                    IntPtr intPtr = (IntPtr)nodes3[k].Tag;
+                                    if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(intPtr) && (IntPtr)node.Tag == FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr))
+                                    {
+                                        nodes3[k].ImageIndex = node.ImageIndex;
+                                        nodes3[k].SelectedImageIndex = nodes3[k].ImageIndex;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                // The view takes the same image index as the tree node.
+                FormPrincipale.THIS.clientView.MAJImageVue((IntPtr)node.Tag, node.ImageIndex);
+            }
+            return;
+        }
+        foreach (Node node2 in node.Nodes)
+        {
+            MajImagesPieces(node2, bAvecFichiersLiesEtVues);
+        }
+    }
+
+    /// <summary>
+    /// Finds the item that holds the levels and returns its levels in tabNiv. A site uses its first
+    /// cartouche. Otherwise a single envelope is used directly, and several make the user pick.
+    /// Returns IntPtr.Zero with tabNiv null when there is none, the dialog is cancelled or nothing
+    /// is selected.
+    /// </summary>
+    public IntPtr RechercheParentNiveaux(out IntPtr[] tabNiv)
+    {
+        tabNiv = null;
+        IntPtr intPtr = IntPtr.Zero;
+        if (FormPrincipale.PontTalteNex.TypeProjet() == VizaPont.enumTypeObjet.TYP_SITE)
+        {
+            IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.TYP_CARTOUCHE, IntPtr.Zero);
+            if (listeItems != null && listeItems.Length != 0)
+            {
+                intPtr = listeItems[0];
+                tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.TYP_NIVEAU, intPtr);
+            }
+        }
+        else
+        {
+            IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.TYP_ENVELOPPE, IntPtr.Zero);
+            if (listeItems != null && listeItems.Length != 0)
+            {
+                if (listeItems.Length == 1)
+                {
+                    intPtr = listeItems[0];
+                    tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.TYP_NIVEAU, intPtr);
+                }
+                else
+                {
+                    string strTitre = FormPrincipale.Langue_Ajouter2Points(ResourceLoader.LoadString("IDS_CHOIX_BATIMENT")) ?? "";
+                    ChoixItem choixItem = new ChoixItem(1, "", strTitre);
+                    IntPtr[] array = listeItems;
+                    for (int i = 0; i < array.Length; i++)
+                    {
+                        IntPtr dataItem = array[i];
+                        choixItem.AddItemInListBox(DonneTexteItem(dataItem));
+                    }
+                    FormPrincipale.THIS.PositionerOrigineClientView(choixItem);
+                    if (choixItem.ShowDialog() == DialogResult.OK)
+                    {
+                        int num = choixItem.IndexSelectedInListBox();
+                        // Only OK with a row selected yields a parent; OK with no selection still
+                        // returns IntPtr.Zero.
+                        if (num > -1)
+                        {
+                            intPtr = listeItems[num];
+                            tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.TYP_NIVEAU, intPtr);
+                        }
+                        choixItem.Dispose();
+                    }
+                    else
+                    {
+                        choixItem.Dispose();
+                        intPtr = IntPtr.Zero;
+                    }
+                }
+            }
+        }
+        return intPtr;
+    }
+
+    /// <summary>
+    /// Roots are ordered Items, Facades, Canevas, FichiersLies, Descrip, and absent roots are
+    /// skipped. Other nodes move within their parent's children and get null at either end. There
+    /// is no wrap and no climb to the parent.
+    /// </summary>
+    private Node GetSiblingNode(Node node, bool bNext)
+    {
+        if (node != null)
+        {
+            if (bNext)
+            {
+                if (node == m_nodeItems)
+                {
+                    if (m_nodeFacades != null)
+                    {
+                        return m_nodeFacades;
+                    }
+                    if (m_nodeCanevas != null)
+                    {
+                        return m_nodeCanevas;
+                    }
+                    if (m_nodeFichiersLies != null)
+                    {
+                        return m_nodeFichiersLies;
+                    }
+                    return m_nodeDescrip;
+                }
+                if (node == m_nodeFacades)
+                {
+                    if (m_nodeCanevas != null)
+                    {
+                        return m_nodeCanevas;
+                    }
+                    if (m_nodeFichiersLies != null)
+                    {
+                        return m_nodeFichiersLies;
+                    }
+                    return m_nodeDescrip;
+                }
+                if (node == m_nodeCanevas)
+                {
+                    if (m_nodeFichiersLies != null)
+                    {
+                        return m_nodeFichiersLies;
+                    }
+                    return m_nodeDescrip;
+                }
+                if (node == m_nodeFichiersLies)
+                {
+                    return m_nodeDescrip;
+                }
+                if (node == m_nodeDescrip)
+                {
+                    return null;
+                }
+                NodeCollection nodes = node.Parent.Nodes;
+                int num = nodes.IndexOf(node);
+                if (num < nodes.Count - 1)
+                {
+                    return nodes[num + 1];
+                }
+            }
+            else
+            {
+                if (node == m_nodeItems)
+                {
+                    return null;
+                }
+                if (node == m_nodeFacades)
+                {
+                    return m_nodeItems;
+                }
+                if (node == m_nodeCanevas)
+                {
+                    if (m_nodeFacades != null)
+                    {
+                        return m_nodeFacades;
+                    }
+                    return m_nodeItems;
+                }
+                if (node == m_nodeFichiersLies)
+                {
+                    if (m_nodeCanevas != null)
+                    {
+                        return m_nodeCanevas;
+                    }
+                    if (m_nodeFacades != null)
+                    {
+                        return m_nodeFacades;
+                    }
+                    return m_nodeItems;
+                }
+                if (node == m_nodeDescrip)
+                {
+                    if (m_nodeFichiersLies != null)
+                    {
+                        return m_nodeFichiersLies;
+                    }
+                    if (m_nodeCanevas != null)
+                    {
+                        return m_nodeCanevas;
+                    }
+                    if (m_nodeFacades != null)
+                    {
+                        return m_nodeFacades;
+                    }
+                    return m_nodeItems;
+                }
+                NodeCollection nodes = node.Parent.Nodes;
+                int num = nodes.IndexOf(node);
+                if (num > 0)
+                {
+                    return nodes[num - 1];
+                }
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Codes: -1 is the items root itself, 0 below it, 1 linked files, 2 descriptions, 3 canvas, 4
+    /// facades. -2 means null or a node under no known root. Only the items root has its own code;
+    /// the other roots return the code of their section.
+    /// </summary>
+    private short TypeTree(Node node)
+    {
+        if (node != null)
+        {
+            if (node == m_nodeItems)
+            {
+                return -1;
+            }
+            Node node2 = node;
+            while (node2 != null && node2.Parent != null)
+            {
+                node2 = node2.Parent;
+            }
+            if (node2 == m_nodeItems)
+            {
+                return 0;
+            }
+            if (node2 == m_nodeFichiersLies)
+            {
+                return 1;
+            }
+            if (node2 == m_nodeDescrip)
+            {
+                return 2;
+            }
+            if (node2 == m_nodeCanevas)
+            {
+                return 3;
+            }
+            if (node2 == m_nodeFacades)
+            {
+                return 4;
+            }
+        }
+        return -2;
+    }
+
+    private bool EstProprietaire(Node node)
+    {
+        // Owner entries sit exactly three levels under the linked-files or descriptions root:
+        // root, group, file or description group, then owner. Anything shallower or deeper is not
+        // an owner.
+        Node node2 = node?.Parent?.Parent?.Parent;
+        if (node2 != null && (node2 == m_nodeFichiersLies || node2 == m_nodeDescrip))
+        {
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Returns IntPtr.Zero for anything but a data item node below the items root; zones and cuts
+    /// are excluded.
+    /// </summary>
+    public IntPtr SelectionEstDataItem()
+    {
+        Node selectedNode = treeCtrlProjet.SelectedNode;
+        if (selectedNode?.Tag != null && TypeTree(selectedNode) == 0 && !EstUneZone(selectedNode) && !EstUneDecoupe(selectedNode))
+        {
+            return (IntPtr)selectedNode.Tag;
+        }
+        return IntPtr.Zero;
+    }
+
+    /// <summary>
+    /// Only leaf facade nodes count; a facade with children returns IntPtr.Zero.
+    /// </summary>
+    public IntPtr SelectionEstFacade()
+    {
+        Node selectedNode = treeCtrlProjet.SelectedNode;
+        if (selectedNode?.Tag != null && selectedNode.Nodes.Count == 0 && EstUneFacade(selectedNode))
+        {
+            return (IntPtr)selectedNode.Tag;
+        }
+        return IntPtr.Zero;
+    }
+
+    /// <summary>
+    /// Only a leaf under the linked-files root returns its Tag; branches return IntPtr.Zero.
+    /// </summary>
+    public IntPtr SelectionEstProprietaireFichierLie()
+    {
+        Node selectedNode = treeCtrlProjet.SelectedNode;
+        if (selectedNode?.Tag != null && selectedNode.Nodes.Count == 0 && TypeTree(selectedNode) == 1)
+        {
+            return (IntPtr)selectedNode.Tag;
+        }
+        return IntPtr.Zero;
+    }
+
+    public IntPtr SelectionEstProprietaireDescr()
+    {
+        Node selectedNode = treeCtrlProjet.SelectedNode;
+        if (selectedNode?.Tag != null && selectedNode.Nodes.Count == 0 && TypeTree(selectedNode) == 2)
+        {
+            return (IntPtr)selectedNode.Tag;
+        }
+        return IntPtr.Zero;
+    }
+
+    public bool AuMoinsUneDescription()
+    {
+        if (m_nodeDescrip != null && m_nodeDescrip.Nodes.Count > 0)
+        {
+            return true;
+        }
+        return false;
+    }
+
+    public bool AuMoinsUnFichierLie()
+    {
+        if (m_nodeFichiersLies != null && m_nodeFichiersLies.Nodes.Count > 0)
+        {
+            return true;
+        }
+        return false;
+    }
+
+    public bool AuMoinsUneFacade()
+    {
+        if (m_nodeFacades != null && m_nodeFacades.Nodes.Count > 0)
+        {
+            return true;
+        }
+        return false;
+    }
+
+    public bool AuMoinsUnCanevas()
+    {
+        if (m_nodeCanevas != null && m_nodeCanevas.Nodes.Count > 0)
+        {
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// On linked files, any branch qualifies, as does an owner leaf whose owner is a canvas data
+    /// item or is not a data item at all. On descriptions, any branch or owner leaf qualifies. A
+    /// branch qualifies even if it holds no owners.
+    /// </summary>
+    public bool CreerEtiquettesPossible()
+    {
+        Node selectedNode = treeCtrlProjet.SelectedNode;
+        if (selectedNode != null)
+        {
+            switch (TypeTree(selectedNode))
+            {
+                case 1:
+                    if (selectedNode.Nodes.Count > 0)
+                    {
+                        return true;
+                    }
+                    if (EstProprietaire(selectedNode))
+                    {
+                        if (selectedNode.Tag != null && FormPrincipale.PontTalteNex.ProprietaireEstDataItem((IntPtr)selectedNode.Tag))
+                        {
+                            IntPtr dataItemProprietaire = FormPrincipale.PontTalteNex.GetDataItemProprietaire((IntPtr)selectedNode.Tag);
+                            if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItemProprietaire) == VizaPont.enumTypeObjet.TYP_CANEVAS)
+                            {
+                                return true;
+                            }
+                        }
+                        else
+                        {
+                            return true;
+                        }
+                    }
+                    break;
+                case 2:
+                    if (selectedNode.Nodes.Count > 0)
+                    {
+                        return true;
+                    }
+                    if (EstProprietaire(selectedNode))
+                    {
+                        return true;
+                    }
+                    break;
+            }
+        }
+        return false;
+    }
+
+    public bool CreerLesEtiquettes(bool bFichiersLies)
+    {
+        if (bFichiersLies)
+        {
+            if (m_nodeFichiersLies == null)
+            {
+                return false;
+            }
+            return CreerLesEtiquettes(m_nodeFichiersLies);
+        }
+        if (m_nodeDescrip == null)
+        {
+            return false;
+        }
+        return CreerLesEtiquettes(m_nodeDescrip);
+    }
+
+    /// <summary>
+    /// A null node means the current selection. The items, canvas and facade sections never produce
+    /// labels. Other nodes recurse, and only owner leaves call AddEtq. Returns true when at least
+    /// one label was added.
+    /// </summary>
+    public bool CreerLesEtiquettes(Node node)
+    {
+        node = node ?? treeCtrlProjet.SelectedNode;
+        if (node != null)
+        {
+            switch (TypeTree(node))
+            {
+                case 4:
+                case 0:
+                case 3:
+                    return false;
+            }
+            if (node.Nodes.Count > 0)
+            {
+                bool result = false;
+                foreach (Node node2 in node.Nodes)
+                {
+                    // Every child is visited even after a success; short-circuiting here would
+                    // skip the remaining labels.
+                    if (CreerLesEtiquettes(node2))
+                    {
+                        result = true;
+                    }
+                }
+                return result;
+            }
+            if (node.Tag != null && EstProprietaire(node))
+            {
+                return FormPrincipale.PontTalteNex.AddEtq((IntPtr)node.Tag);
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Re-labels the cut's first node and, with zone display on, its copies under the later
+    /// siblings of its parent.
+    /// </summary>
+    public void ReporterChangementNomDecoupe(IntPtr decoupe)
+    {
+        if (decoupe != IntPtr.Zero && !(m_nodeItems == null))
+        {
+            Node node = RechercheFirstNodeItemDansProjet(decoupe);
+            if (node != null)
+            {
+                node.Text = DonneTexteDecoupe(decoupe);
+                if (((Profile)FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0)
+                {
+                    Node node2 = node.Parent;
+                    for (int num = node2.ParentNodes.IndexOf(node2) + 1; num < node2.ParentNodes.Count; num++)
+                    {
+                        foreach (Node node3 in node2.ParentNodes[num].Nodes)
+                        {
+                            if ((IntPtr)node3.Tag == decoupe)
+                            {
+                                node3.Text = DonneTexteDecoupe(decoupe);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Updates every place dataItem's name is shown: its first node in the items tree, its zone
+    /// copies, the cuts of a canvas, linked-file and description owners, and facade entries.
+    /// </summary>
+    public void ReporterChangementNomDataItem(IntPtr dataItem)
+    {
+        if (dataItem == IntPtr.Zero)
+        {
+            return;
+        }
+        string texte = DonneTexteItem(dataItem);
+        if (m_nodeItems != null)
+        {
+            Node node = RechercheFirstNodeItemDansProjet(dataItem);
+            if (node != null)
+            {
+                node.Text = texte;
+                if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) == VizaPont.enumTypeObjet.TYP_CANEVAS)
+                {
+                    if (((Profile)FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0)
+                    {
+                        Node node2 = node.Parent;
+                        for (int num = node2.ParentNodes.IndexOf(node2) + 1; num < node2.ParentNodes.Count; num++)
+                        {
+                            foreach (Node node3 in node2.ParentNodes[num].Nodes)
+                            {
+                                if ((IntPtr)node3.Tag == dataItem)
+                                {
+                                    node3.Text = texte;
+                                }
+                            }
+                        }
+                    }
+                    IntPtr[] decoupesPiece = FormPrincipale.PontTalteNex.GetDecoupesPiece(dataItem, 0);
+                    if (decoupesPiece != null)
+                    {
+                        IntPtr[] array = decoupesPiece;
+                        for (int i = 0; i < array.Length; i++)
+                        {
+                            IntPtr decoupe = array[i];
+                            // Cuts of a renamed canvas are re-labelled too.
+                            ReporterChangementNomDecoupe(decoupe);
+                        }
+                    }
+                }
+            }
+        }
+        if (m_nodeFichiersLies != null)
+        {
+            // Owner nodes sit three levels below the root: root, group, file, owner.
+            NodeCollection nodes = m_nodeFichiersLies.Nodes;
+            for (int j = 0; j < nodes.Count; j++)
+            {
+                NodeCollection nodes2 = nodes[j].Nodes;
+                for (int k = 0; k < nodes2.Count; k++)
+                {
+                    NodeCollection nodes3 = nodes2[k].Nodes;
+                    for (int l = 0; l < nodes3.Count; l++)
+                    {
+                        if (nodes3[l].Tag != null)
+                        {
+                            IntPtr intPtr = (IntPtr)nodes3[l].Tag;
+                            IntPtr dataItemProprietaire = FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr);
+                            if (dataItem == dataItemProprietaire)
+                            {
+                                if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(intPtr))
+                                {
+                                    nodes3[l].Text = texte;
+                                }
+                                else
+                                {
+                                    // An owner that is not the data item itself gets the
+                                    // IDS_OBJETS_DANS prefix in front of the item name.
+                                    nodes3[l].Text = ResourceLoader.LoadString("IDS_OBJETS_DANS") + texte;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        if (m_nodeDescrip != null)
+        {
+            NodeCollection nodes4 = m_nodeDescrip.Nodes;
+            for (int m = 0; m < nodes4.Count; m++)
+            {
+                NodeCollection nodes5 = nodes4[m].Nodes;
+                for (int n = 0; n < nodes5.Count; n++)
+                {
+                    NodeCollection nodes6 = nodes5[n].Nodes;
+                    for (int num2 = 0; num2 < nodes6.Count; num2++)
+                    {
+                        if (nodes6[num2].Tag != null)
+                        {
+                            IntPtr intPtr2 = (IntPtr)nodes6[num2].Tag;
+                            IntPtr dataItemProprietaire2 = FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr2);
+                            if (dataItem == dataItemProprietaire2)
+                            {
+                                if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(intPtr2))
+                                {
+                                    // Keeps the same "description = item" and "description =
+                                    // IDS_DANS item" forms that AjouteNoeudsDescriptions builds,
+                                    // so renamed entries read like freshly built ones.
+                                    nodes6[num2].Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr2) + " = " + texte;
+                                }
+                                else
+                                {
+                                    nodes6[num2].Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr2) + " = " + ResourceLoader.LoadString("IDS_DANS") + texte;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        // Facade entries are only renamed for envelopes and facades.
+        if (!(m_nodeFacades != null) || FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) != VizaPont.enumTypeObjet.TYP_ENVELOPPE && FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) != VizaPont.enumTypeObjet.TYP_FACADE)
+        {
+            return;
+        }
+        // Looks at the facade root's children and their children, and stops at the first match, so
+        // only one entry is renamed.
+        NodeCollection nodes7 = m_nodeFacades.Nodes;
+        for (int num3 = 0; num3 < nodes7.Count; num3++)
+        {
+            if ((IntPtr)nodes7[num3].Tag == dataItem)
+            {
+                nodes7[num3].Text = texte;
+                break;
+            }
+            bool flag = false;
+            NodeCollection nodes8 = nodes7[num3].Nodes;
+            for (int num4 = 0; num4 < nodes8.Count; num4++)
+            {
+                if ((IntPtr)nodes8[num4].Tag == dataItem)
+                {
+                    nodes8[num4].Text = texte;
+                    flag = true;
+                    break;
+                }
+            }
+            if (flag)
+            {
+                break;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Drops every owner entry attached to dataItem from linked files and descriptions and destroys
+    /// its owner data. It then prunes the file or group nodes left empty.
+    /// </summary>
+    private void SupprimerFichiersLiesEtDescipt(IntPtr dataItem)
+    {
+        if (dataItem == IntPtr.Zero)
+        {
+            return;
+        }
+        if (m_nodeFichiersLies != null)
+        {
+            NodeCollection nodes = m_nodeFichiersLies.Nodes;
+            bool flag = true;
+            for (int i = 0; i < nodes.Count; i++)
+            {
+                NodeCollection nodes2 = nodes[i].Nodes;
+                for (int j = 0; j < nodes2.Count; j++)
+                {
+                    NodeCollection nodes3 = nodes2[j].Nodes;
+                    for (int k = 0; k < nodes3.Count; k++)
+                    {
+                        if (nodes3[k].Tag != null)
+                        {
+                            IntPtr intPtr = (IntPtr)nodes3[k].Tag;
+                            IntPtr dataItemProprietaire = FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr);
+                            if (dataItem == dataItemProprietaire)
+                            {
+                                // The file node's Tag is the linked-file set fetched from its
+                                // first owner. When that first owner is about to go and others
+                                // remain, re-fetch the set from the next owner, which becomes
+                                // first once this one is removed. This has to run before the
+                                // destroy and remove below.
+                                if (k == 0 && nodes3.Count > 1)
+                                {
+                                    nodes2[j].Tag = FormPrincipale.PontTalteNex.GetFichiersLiesDuProprietaire((IntPtr)nodes3[1].Tag);
+                                }
+                                FormPrincipale.PontTalteNex.DetruireDataProprietaire(intPtr);
+                                nodes3[k].Remove();
+                                // Remove shifts the later entries down one place, so step back to
+                                // revisit the same index; the same holds for the other index
+                                // decrements in this method.
+                                k--;
+                            }
+                        }
+                    }
+                    if (nodes2[j].Nodes.Count == 0)
+                    {
+                        if (nodes2[j].Tag != null)
+                        {
+                            // The main form is told about each linked file whose last owner went.
+                            // File nodes without a Tag are removed without notice.
+                            FormPrincipale.THIS.FichiersLiesSupprimes(FormPrincipale.PontTalteNex.GetTexteFichiersLies((IntPtr)nodes2[j].Tag), FormPrincipale.PontTalteNex.GetFichierFichiersLies((IntPtr)nodes2[j].Tag));
+                        }
+                        nodes2[j].Remove();
+                        j--;
+                    }
+                }
+                if (nodes[i].Nodes.Count > 0)
+                {
+                    flag = false;
+                }
+            }
+            // Top-level groups emptied by this pass are kept while any other group still has
+            // children. Only when every group is empty are they all cleared, leaving the root
+            // bare.
+            if (flag)
+            {
+                while (m_nodeFichiersLies.Nodes.Count > 0)
+                {
+                    m_nodeFichiersLies.Nodes[0].Remove();
+                }
+            }
+        }
+        if (m_nodeDescrip != null)
+        {
+            NodeCollection nodes4 = m_nodeDescrip.Nodes;
+            bool flag2 = true;
+            for (int l = 0; l < nodes4.Count; l++)
+            {
+                NodeCollection nodes5 = nodes4[l].Nodes;
+                for (int m = 0; m < nodes5.Count; m++)
+                {
+                    NodeCollection nodes6 = nodes5[m].Nodes;
+                    for (int n = 0; n < nodes6.Count; n++)
+                    {
+                        if (nodes6[n].Tag != null)
+                        {
+                            IntPtr intPtr2 = (IntPtr)nodes6[n].Tag;
+                            IntPtr dataItemProprietaire2 = FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr2);
+                            if (dataItem == dataItemProprietaire2)
+                            {
+                                FormPrincipale.PontTalteNex.DetruireDataProprietaire(intPtr2);
+                                nodes6[n].Remove();
+                                n--;
+                            }
+                        }
+                    }
+                    // Emptied description groups are removed without notifying the main form.
+                    if (nodes5[m].Nodes.Count == 0)
+                    {
+                        nodes5[m].Remove();
+                        m--;
+                    }
+                }
+                if (nodes4[l].Nodes.Count > 0)
+                {
+                    flag2 = false;
+                }
+            }
+            if (flag2)
+            {
+                while (m_nodeDescrip.Nodes.Count > 0)
+                {
+                    m_nodeDescrip.Nodes[0].Remove();
+                }
+            }
+        }
+    }
+
+    private void menuLesDescriptions_Click(object sender, EventArgs e)
+    {
+        FormPrincipale.THIS.menuLesDescriptions_Click(sender, e);
+    }
+
+    private void menuLesFichiersLies_Click(object sender, EventArgs e)
+    {
+        FormPrincipale.THIS.menuLesFichiersLies_Click(sender, e);
+    }
+
+    /// <summary>
+    /// When node carries a Tag, that node is the parent and its children's Tags are the levels.
+    /// Otherwise the parent is looked up or chosen by the user.
+    /// </summary>
+    public void ReorganisationNiveau(Node node)
+    {
+        IntPtr[] tabNiv = null;
+        IntPtr intPtr = IntPtr.Zero;
+        if (node?.Tag != null)
+        {
+            NodeCollection nodes = node.Nodes;
+            if (nodes.Count > 0)
+            {
+                intPtr = (IntPtr)node.Tag;
+                // Sized to all children. Children without a Tag are skipped, which leaves
+                // IntPtr.Zero at the end of the array.
+                tabNiv = new IntPtr[nodes.Count];
+                int num = 0;
+                foreach (Node node2 in nodes)
+                {
+                    if (node2.Tag != null)
+                    {
+                        tabNiv[num] = (IntPtr)node2.Tag;
+                        num++;
+                    }
+                }
+            }
+        }
+        else
+        {
+            intPtr = RechercheParentNiveaux(out tabNiv);
+        }
+        // Also stops when node has a Tag but no children, since the parent then stays IntPtr.Zero.
+        if (!(intPtr != IntPtr.Zero) || tabNiv == null || tabNiv.Length == 0)
+        {
+            return;
+        }
+        NivEmpilement nivEmpilement = new NivEmpilement(tabNiv);
+        FormPrincipale.THIS.PositionerOrigineClientView(nivEmpilement);
+        if (nivEmpilement.ShowDialog() == DialogResult.OK)
+        {
+            // An envelope passes its own handle; any other parent, such as a site cartouche,
+            // passes IntPtr.Zero.
+            if (FormPrincipale.PontTalteNex.GetTypeDataItem(intPtr) == VizaPont.enumTypeObjet.TYP_ENVELOPPE)
+            {
+                FormPrincipale.PontTalteNex.InitAltitudeZ0DesNiveaux(intPtr);
+            }
+            else
+            {
+                FormPrincipale.PontTalteNex.InitAltitudeZ0DesNiveaux(IntPtr.Zero);
+            }
+            Node node3 = RechercheFirstNodeItemDansProjet(intPtr);
+            if (node3 != null)
+            {
+                // Level nodes are re-labelled and their views renamed after the dialog, before the
+                // tree is re-sorted.
+                foreach (Node node4 in node3.Nodes)
+                {
+                    if (node4.Tag != null)
+                    {
+                        ReporterChangementNomDataItem((IntPtr)node4.Tag);
+                        FormPrincipale.THIS.clientView.MAJNomVue((IntPtr)node4.Tag);
+                    }
+                }
+            }
+            // Sorting follows the ascending or descending level display preference; all views then
+            // refresh their labels.
+            TrierArbre(FormPrincipale.PontTalteNex.GetAffichageNiveauCroissant());
+            FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.MAJ_ETIQUETTES);
+        }
+        // Disposed after both OK and cancel.
+        nivEmpilement.Dispose();
+    }
+}

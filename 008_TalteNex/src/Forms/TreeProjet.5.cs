@@ -1,0 +1,874 @@
+namespace TalteNex.Forms
+{
+    using Commun;
+    using Commun.UnitConvert;
+    using Commun.Various;
+    using Commun.Various.AppSettings.Profile;
+    using Commun.VizaLanguageServ;
+    using Commun.VizaMessaging;
+    using Commun.VizaMessaging.Messages;
+    using Commun.XD2Components;
+    using Commun.XD2Components.Graphic;
+    using Crownwood.DotNetMagic.Controls;
+    using Crownwood.DotNetMagic.Docking;
+    using DockingList;
+    using TalteNex.Flexible3D;
+    using TalteNex.Forms;
+    using TalteNex.Graphic;
+    using VizaLien;
+    using TalteNex.Resources;
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Security.Cryptography;
+    using System.Windows.Forms;
+    using Telerik.WinControls.UI;
+    using enumCommande = VizaLien.VizaPont.enumCommande;
+    using enumModeMajVues = VizaLien.VizaPont.enumModeMajVues;
+    using enumPiecePredefinie = VizaLien.VizaPont.enumPiecePredefinie;
+    using enumStyleHachure = VizaLien.VizaPont.enumStyleHachure;
+    using enumTypeObjet = VizaLien.VizaPont.enumTypeObjet;
+
+    public partial class TreeProjet : Form
+    {
+        /// <summary>
+        /// Adds a child to the selected node of the main project tree, but only in the full
+        /// version. Project gives TypeProjet(), building gives facade, facade gives elementary
+        /// surface, surface or zone gives room. Any other type does nothing.
+        /// </summary>
+        public void AjoutItemDansTree()
+        {
+            if (!FormPrincipale.PontTalteNex.EstVersionComplete())
+            {
+                return;
+            }
+            Node node = this.treeCtrlProjet.SelectedNode;
+            if ((node == null) || (this.TypeTree(node) != 0))
+            {
+                return;
+            }
+            ProjetAddElt elt;
+            string strZone;
+            enumTypeObjet type;
+            if (this.EstUneZone(node))
+            {
+                type = enumTypeObjet.kPiece;
+                // A zone node without a Tag passes an empty zone name to the dialog.
+                strZone = node.Tag == null ? "" : node.Text;
+                elt = new ProjetAddElt(enumTypeObjet.kPiece, strZone);
+                // The zone node is replaced by its parent surface. AjouterElement and the height
+                // dialog take node.Tag as the owner, and a zone node does not carry the surface.
+                node = node.Parent;
+            }
+            else
+            {
+                switch (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag))
+                {
+                    case enumTypeObjet.kProjet:
+                        type = FormPrincipale.PontTalteNex.TypeProjet();
+                        elt = new ProjetAddElt(type);
+                        break;
+
+                    case enumTypeObjet.kBatiment:
+                        type = enumTypeObjet.kFacade;
+                        elt = new ProjetAddElt(type);
+                        break;
+
+                    case enumTypeObjet.kFacade:
+                        type = enumTypeObjet.kSurfaceElementaire;
+                        elt = new ProjetAddElt(type);
+                        break;
+
+                    case enumTypeObjet.kSurfaceElementaire:
+                        type = enumTypeObjet.kPiece;
+                        // The dialog is pre-filled with the last zone used, so rooms added one
+                        // after another on a surface land in the same zone.
+                        elt = new ProjetAddElt(enumTypeObjet.kPiece, this.m_strLastAffectedZone);
+                        break;
+
+                    default:
+                        return;
+                }
+            }
+            elt.StartPosition = FormStartPosition.Manual;
+            FormPrincipale.THIS.PositionerOrigineClientView(elt);
+            if (elt.ShowDialog() == DialogResult.OK)
+            {
+                try
+                {
+                    double dAngleDroit;
+                    // The right-angle choice is passed to AjouterElement as a sign, +1.0 or -1.0.
+                    if (elt.GetAngleDroit())
+                    {
+                        dAngleDroit = 1.0;
+                    }
+                    else
+                    {
+                        dAngleDroit = -1.0;
+                    }
+                    IntPtr pData = FormPrincipale.PontTalteNex.AjouterElement((IntPtr) node.Tag, elt.GetNom(), elt.GetFormePredefinie(), dAngleDroit, 0.0);
+                    if (pData != IntPtr.Zero)
+                    {
+                        if (type == enumTypeObjet.kPiece)
+                        {
+                            // The zone is remembered even when it is empty, so the next room added
+                            // from a surface defaults to no zone.
+                            this.m_strLastAffectedZone = elt.GetZone();
+                            if (!string.IsNullOrEmpty(this.m_strLastAffectedZone))
+                            {
+                                IntPtr[] ppAllZones = FormPrincipale.PontTalteNex.GetLesZones();
+                                // With no existing zones the list stays empty, and MakeDifferent
+                                // is given nothing to avoid.
+                                List<Color> existingColors = new List<Color>();
+                                if ((ppAllZones != null) && (ppAllZones.Length > 0))
+                                {
+                                    foreach (IntPtr ptr2 in ppAllZones)
+                                    {
+                                        existingColors.Add(this.CouleurZone(ptr2));
+                                    }
+                                }
+                                Color color1 = Couleur.MakeDifferent(existingColors);
+                                IntPtr[] ppFed = new IntPtr[] { pData };
+                                // Only the new room is passed in this call, with a colour that
+                                // differs from every current zone colour.
+                                FormPrincipale.PontTalteNex.SetUneZone(this.m_strLastAffectedZone, ppFed, null, Couleur.Transforme(color1), enumStyleHachure.kSansStyleHachure);
+                                FormPrincipale.PontTalteNex.MAJToutesVues(enumModeMajVues.kMAJp_Vue2DVUE_cb_FenetreTopLayer);
+                            }
+                        }
+                        // ParZone groups rooms under zone nodes. In that mode the tree is rebuilt
+                        // and the new room is found by search instead of being appended to node.
+                        bool flag = ((Profile) FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0;
+                        Node n = null;
+                        if ((type == enumTypeObjet.kPiece) && flag)
+                        {
+                            this.MajTreeCtrl(0);
+                            n = this.RechercheFirstNodeItemDansProjet(pData);
+                            // In zone display the new room sits under a zone node under the
+                            // surface, so the grandparent is the surface that owns it. The height
+                            // dialog and the room count below rely on that.
+                            node = n.Parent.Parent;
+                        }
+                        else
+                        {
+                            n = new Node();
+                            node.Nodes.Add(n);
+                            n.Text = this.DonneTexteItem(pData, false);
+                            n.Tag = pData;
+                            n.ImageIndex = (int) this.DonneImageItem(pData);
+                            n.SelectedImageIndex = n.ImageIndex;
+                        }
+                        n.Select();
+                        if (type == enumTypeObjet.kPiece)
+                        {
+                            bool flag2;
+                            if (flag)
+                            {
+                                // Rooms are counted across all zone nodes of the surface, and the
+                                // count includes the room just added. Example: the surface has one
+                                // zone holding 1 room, so num = 1 and flag2 is true, meaning this
+                                // is the first room.
+                                int num = 0;
+                                foreach (Node current in node.Nodes)
+                                {
+                                    num += current.Nodes.Count;
+                                }
+                                flag2 = num < 2;
+                            }
+                            else
+                            {
+                                flag2 = node.Nodes.Count < 2;
+                            }
+                            int num2 = ((Profile)FormPrincipale.M_iniParam).GetValue("General", "AppareilMesure", 1);
+                            // The ceiling height dialog is skipped whenever AppareilMesure is 2 or
+                            // 3. Otherwise it opens if EntreeAutoHauteur is set, or for the first
+                            // room of the surface even when that setting is 0.
+                            if (((num2 != 2) && (num2 != 3)) && ((((Profile) FormPrincipale.M_iniParam).GetValue("General", "EntreeAutoHauteur", 1) != 0) || flag2))
+                            {
+                                HauteurPlafond plafond = new HauteurPlafond(pData, (IntPtr) node.Tag);
+                                FormPrincipale.THIS.PositionerOrigineClientView(plafond);
+                                plafond.ShowDialog();
+                                plafond.Dispose();
+                            }
+                            // A predefined floor opens a view on the first surface of the new room
+                            // with image 3. It then starts either the 3D measuring command or the
+                            // small-element command, depending on the device setting.
+                            if (elt.GetFormePredefinie() == enumPiecePredefinie.kPredefPiece_Plancher)
+                            {
+                                IntPtr ptr4 = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.kSurfaceElementaire, pData)[0];
+                                if ((ptr4 != IntPtr.Zero) && (FormPrincipale.THIS.clientView.CreerUneVueParData(ptr4, true, 3) != IntPtr.Zero))
+                                {
+                                    if ((num2 == 2) || (num2 == 3))
+                                    {
+                                        // If no 3D device is active and connected, the connection
+                                        // dialog runs first so that the measuring command has a
+                                        // source.
+                                        if (!FormPrincipale.THIS.UnAppareil3DEstActifEtConnecte(1))
+                                        {
+                                            FormPrincipale.THIS.menuConnexionDisto3D_Click(null, null);
+                                        }
+                                        FormPrincipale.THIS.DebutCommande(enumCommande.kCommandeAjoutMesureDisto3D, pData, 0);
+                                    }
+                                    else
+                                    {
+                                        FormPrincipale.THIS.DebutCommande(enumCommande.kCommandeAjoutPetitElementHaut, pData, 0);
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                // Any other shape opens the new room's view and starts polygon
+                                // drawing for its zone.
+                                FormPrincipale.THIS.clientView.CreerUneVueParData((IntPtr) n.Tag, true, n.ImageIndex);
+                                FormPrincipale.THIS.DebutCommande(enumCommande.kCommandeAjoutPolygoneCforme1Zone, IntPtr.Zero, 0);
+                            }
+                        }
+                    }
+                }
+                catch (Exception exception)
+                {
+                    FormPrincipale.GererException(exception);
+                }
+            }
+            // This runs whatever the dialog result. A form shown with ShowDialog is not disposed
+            // when it closes.
+            elt.Dispose();
+        }
+
+        /// <summary>
+        /// The item is shown whenever the version is complete. It is enabled for zones, for
+        /// non-cut, non-room items of the main tree, and for the canvas root. For facades in tree 4
+        /// it is enabled only when AppareilMesure is 2 or 3.
+        /// </summary>
+        private void menuAjouter_Update(object sender)
+        {
+            if (FormPrincipale.PontTalteNex.EstVersionComplete())
+            {
+                bool booVisible = false;
+                Node node = this.treeCtrlProjet.SelectedNode;
+                if (node != null)
+                {
+                    short num = this.TypeTree(node);
+                    if (num == 0)
+                    {
+                        if (this.EstUneZone(node) || (!this.EstUneDecoupe(node) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) != enumTypeObjet.kPiece)))
+                        {
+                            booVisible = true;
+                        }
+                    }
+                    else if (node == this.m_nodeCanevas)
+                    {
+                        booVisible = true;
+                    }
+                    else if ((num == 4) && ((((Profile) FormPrincipale.M_iniParam).GetValue("General", "AppareilMesure", 1) == 2) || (((Profile) FormPrincipale.M_iniParam).GetValue("General", "AppareilMesure", 1) == 3)))
+                    {
+                        if (node == this.m_nodeFacades)
+                        {
+                            booVisible = true;
+                        }
+                        else if ((node.Tag != null) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) == enumTypeObjet.kFacade))
+                        {
+                            booVisible = true;
+                        }
+                    }
+                }
+                UpdateItem.Visible(sender, true);
+                UpdateItem.Enable(sender, booVisible);
+            }
+            else
+            {
+                UpdateItem.Visible(sender, false);
+                UpdateItem.Enable(sender, false);
+            }
+        }
+
+        /// <summary>
+        /// The rules must stay in step with menuRenommer_Update: main tree and canvas nodes, and
+        /// facade nodes in tree 4. Nodes without a Tag are never renamed.
+        /// </summary>
+        private void menuRenommer_Click(object sender, EventArgs e)
+        {
+            Node node = this.treeCtrlProjet.SelectedNode;
+            if ((node != null) && (node.Tag != null))
+            {
+                short num = this.TypeTree(node);
+                if (((num != 0) && (num != 3)) && ((num != 4) || !this.EstUneFacade(node)))
+                {
+                    return;
+                }
+                node.BeginEdit();
+            }
+        }
+
+        private void menuRenommer_Update(object sender)
+        {
+            bool booVisible = false;
+            Node node = this.treeCtrlProjet.SelectedNode;
+            if ((node != null) && (node.Tag != null))
+            {
+                short num = this.TypeTree(node);
+                if (((num == 0) || (num == 3)) || ((num == 4) && this.EstUneFacade(node)))
+                {
+                    booVisible = true;
+                }
+            }
+            UpdateItem.Enable(sender, booVisible);
+        }
+
+        private void menuSupprimer_Click(object sender, EventArgs e)
+        {
+            Node node = this.treeCtrlProjet.SelectedNode;
+            this.SupprimerLeNoeud(node, true);
+            FormPrincipale.THIS.ResetProprietes();
+        }
+
+        /// <summary>
+        /// With bWithNoZone false, a zone node without a Tag cannot be deleted. Project nodes and
+        /// cut nodes are never deletable.
+        /// </summary>
+        private void supprimerToolStripMenu_Update(object sender, bool bWithNoZone)
+        {
+            UpdateItem.Visible(sender, true);
+            bool booVisible = false;
+            Node node = this.treeCtrlProjet.SelectedNode;
+            if ((FormPrincipale.THIS.Commande == enumCommande.kCommandeAucune) && (node != null))
+            {
+                short num = this.TypeTree(node);
+                if (num == 0)
+                {
+                    if (this.EstUneZone(node))
+                    {
+                        if (bWithNoZone || (node.Tag != null))
+                        {
+                            booVisible = true;
+                        }
+                    }
+                    else if (((node.Tag != null) && !this.EstUneDecoupe(node)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) != enumTypeObjet.kProjet))
+                    {
+                        booVisible = true;
+                    }
+                }
+                else if ((num == 3) || ((num == 4) && this.EstUneFacade(node)))
+                {
+                    booVisible = true;
+                }
+            }
+            UpdateItem.Enable(sender, booVisible);
+        }
+
+        /// <summary>
+        /// Deletes a node and its data after an optional Yes/No prompt that defaults to No. Cut
+        /// nodes and nodes without a Tag are ignored.
+        /// </summary>
+        public void SupprimerLeNoeud(Node nodeCurrent, bool bMessageConfirmation)
+        {
+            if ((nodeCurrent != null) && (nodeCurrent.Tag != null))
+            {
+                short num = this.TypeTree(nodeCurrent);
+                if (num == 0)
+                {
+                    if (this.EstUneDecoupe(nodeCurrent))
+                    {
+                        return;
+                    }
+                    if (this.EstUneZone(nodeCurrent))
+                    {
+                        string text = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), nodeCurrent.Text);
+                        if (!bMessageConfirmation || (FormPrincipale.ShowMessage(text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
+                        {
+                            // The copy source is cleared on any deletion, so a later paste never
+                            // refers to a node that may have been removed.
+                            this.m_nodeCopier = null;
+                            FormPrincipale.THIS.clientView.FermerVue((IntPtr) nodeCurrent.Tag);
+                            nodeCurrent.Remove();
+                            FormPrincipale.PontTalteNex.SupprimerZone((IntPtr) nodeCurrent.Tag);
+                            this.MajTreeCtrl(0);
+                        }
+                    }
+                    else
+                    {
+                        enumTypeObjet descendantType = FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) nodeCurrent.Tag);
+                        if (descendantType != enumTypeObjet.kProjet)
+                        {
+                            string str2 = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), this.DonneTexteItem((IntPtr) nodeCurrent.Tag, false));
+                            if (!bMessageConfirmation || (FormPrincipale.ShowMessage(str2, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
+                            {
+                                this.m_nodeCopier = null;
+                                FormPrincipale.PontTalteNex.MAJToutesVues(enumModeMajVues.kModeMajVue2dRendu);
+                                if (descendantType == enumTypeObjet.kPiece)
+                                {
+                                    FormPrincipale.THIS.clientView.FermerVue((IntPtr) nodeCurrent.Tag);
+                                    // Views are closed and linked files removed while the data
+                                    // item still exists. After SupprimerItem the room and its
+                                    // child surfaces can no longer be listed.
+                                    this.SupprimerFichiersLiesEtDescipt((IntPtr) nodeCurrent.Tag);
+                                }
+                                else
+                                {
+                                    IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.kSurfaceElementaire, (IntPtr) nodeCurrent.Tag);
+                                    if (listeItems != null)
+                                    {
+                                        foreach (IntPtr ptr2 in listeItems)
+                                        {
+                                            FormPrincipale.THIS.clientView.FermerVue(ptr2);
+                                            FormPrincipale.THIS.clientView.FermerVueSansZone(ptr2);
+                                            this.SupprimerFichiersLiesEtDescipt(ptr2);
+                                            IntPtr[] ptrArray2 = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.kPiece, ptr2);
+                                            if (ptrArray2 != null)
+                                            {
+                                                foreach (IntPtr ptr3 in ptrArray2)
+                                                {
+                                                    FormPrincipale.THIS.clientView.FermerVue(ptr3);
+                                                    this.SupprimerFichiersLiesEtDescipt(ptr3);
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                IntPtr pItem = (IntPtr) nodeCurrent.Tag;
+                                IntPtr pPiece = IntPtr.Zero;
+                                if (descendantType == enumTypeObjet.kPiece)
+                                {
+                                    // The surface list is read before SupprimerItem, while the
+                                    // room still exists. It is used afterwards to refresh room
+                                    // images and the open view icon.
+                                    pPiece = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.kSurfaceElementaire, pItem)[0];
+                                }
+                                // The tree is rebuilt rather than pruned when rooms are grouped by
+                                // zone or the room has cuts. In those cases the room also shows up
+                                // under other nodes that a single Remove would leave behind.
+                                bool flag = false;
+                                if (descendantType == enumTypeObjet.kPiece)
+                                {
+                                    if (((Profile) FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0)
+                                    {
+                                        flag = true;
+                                    }
+                                    else
+                                    {
+                                        IntPtr[] decoupes = FormPrincipale.PontTalteNex.GetDecoupesPiece(pItem, 1);
+                                        if ((decoupes != null) && (decoupes.Length > 0))
+                                        {
+                                            flag = true;
+                                        }
+                                    }
+                                }
+                                FormPrincipale.PontTalteNex.SupprimerItem(pItem);
+                                if (flag)
+                                {
+                                    this.MajTreeCtrl(0);
+                                }
+                                else
+                                {
+                                    nodeCurrent.Remove();
+                                    // Deleting a facade or building also rebuilds tree 4, which
+                                    // lists facades.
+                                    if ((descendantType == enumTypeObjet.kFacade) || (descendantType == enumTypeObjet.kBatiment))
+                                    {
+                                        this.MajTreeCtrl(4);
+                                    }
+                                }
+                                FormPrincipale.THIS.cbModifProprietesObjet();
+                                if (pPiece != IntPtr.Zero)
+                                {
+                                    if (!flag)
+                                    {
+                                        this.MajImagesPieces(pPiece);
+                                    }
+                                    Node node2 = this.RechercheFirstNodeItemDansProjet(pPiece);
+                                    if (node2 != null)
+                                    {
+                                        FormPrincipale.THIS.clientView.MAJImageVue((IntPtr) node2.Tag, node2.ImageIndex);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    // This refresh also runs when the user answered No.
+                    FormPrincipale.PontTalteNex.MAJLegendesZones();
+                    FormPrincipale.PontTalteNex.MAJToutesVues(enumModeMajVues.kMAJp_Vue2DVUE_cb_FenetreTopLayer);
+                }
+                else if (num == 3)
+                {
+                    string str3 = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), nodeCurrent.Text);
+                    if (!bMessageConfirmation || (FormPrincipale.ShowMessage(str3, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
+                    {
+                        this.m_nodeCopier = null;
+                        FormPrincipale.THIS.clientView.FermerVue((IntPtr) nodeCurrent.Tag);
+                        nodeCurrent.Remove();
+                        FormPrincipale.PontTalteNex.SupprimerCanevas((IntPtr) nodeCurrent.Tag);
+                        this.MajTreeCtrl(3);
+                    }
+                }
+                else if ((num == 4) && this.EstUneFacade(nodeCurrent))
+                {
+                    string str4 = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), nodeCurrent.Text);
+                    if (!bMessageConfirmation || (FormPrincipale.ShowMessage(str4, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
+                    {
+                        this.m_nodeCopier = null;
+                        FormPrincipale.THIS.clientView.FermerVue((IntPtr) nodeCurrent.Tag);
+                        nodeCurrent.Remove();
+                        FormPrincipale.PontTalteNex.SupprimerFacade((IntPtr) nodeCurrent.Tag);
+                        this.MajTreeCtrl(4);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copy only records the node; nothing is duplicated until paste. Zone nodes are accepted
+        /// even without a Tag.
+        /// </summary>
+        private void menuCopier_Click(object sender, EventArgs e)
+        {
+            if (FormPrincipale.PontTalteNex.EstVersionComplete())
+            {
+                this.m_nodeCopier = null;
+                Node node = this.treeCtrlProjet.SelectedNode;
+                if ((node != null) && (this.TypeTree(node) == 0))
+                {
+                    if (this.EstUneZone(node))
+                    {
+                        this.m_nodeCopier = node;
+                    }
+                    else if ((node.Tag != null) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) != enumTypeObjet.kProjet))
+                    {
+                        this.m_nodeCopier = node;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// A zone or a non-room item needs at least one child to be copied. A room can always be
+        /// copied. Projects and cuts never can.
+        /// </summary>
+        private void menuCopier_Update(object sender)
+        {
+            UpdateItem.Visible(sender, true);
+            Node node = this.treeCtrlProjet.SelectedNode;
+            if (((FormPrincipale.THIS.Commande == enumCommande.kCommandeAucune) && (node != null)) && ((this.TypeTree(node) == 0) && !this.EstUneDecoupe(node)))
+            {
+                if (this.EstUneZone(node))
+                {
+                    UpdateItem.Enable(sender, node.Nodes.Count > 0);
+                    return;
+                }
+                else if (node.Tag != null)
+                {
+                    enumTypeObjet objet = FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag);
+                    if (objet != enumTypeObjet.kProjet)
+                    {
+                        UpdateItem.Enable(sender, true);
+                        if (objet != enumTypeObjet.kPiece)
+                        {
+                            UpdateItem.Enable(sender, node.Nodes.Count > 0);
+                        }
+                        else
+                        {
+                            UpdateItem.Enable(sender, true);
+                        }
+                        return;
+                    }
+                }
+            }
+            UpdateItem.Enable(sender, false);
+        }
+
+        private void menuColler_Click(object sender, EventArgs e)
+        {
+            this.CollerItemSelect(0);
+            FormPrincipale.PontTalteNex.MAJLegendesZones();
+            FormPrincipale.THIS.ResetProprietes();
+        }
+
+        private void avecSymétriehorizontaleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.CollerItemSelect(1);
+            FormPrincipale.PontTalteNex.MAJLegendesZones();
+            FormPrincipale.THIS.ResetProprietes();
+        }
+
+        private void avecSymétrieVerticaleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.CollerItemSelect(2);
+            FormPrincipale.PontTalteNex.MAJLegendesZones();
+            FormPrincipale.THIS.ResetProprietes();
+        }
+
+        /// <summary>
+        /// siAfter is 0 for a plain paste, 1 for horizontal mirroring and 2 for vertical mirroring.
+        /// A zone can be pasted onto a zone or a surface, a room onto a zone, and any other item
+        /// onto any non-room node.
+        /// </summary>
+        private void CollerItemSelect(short siAfter)
+        {
+            if (FormPrincipale.PontTalteNex.EstVersionComplete())
+            {
+                Node node2 = this.treeCtrlProjet.SelectedNode;
+                if (((this.m_nodeCopier != null) && (node2 != null)) && (this.TypeTree(node2) == 0))
+                {
+                    if (this.EstUneZone(this.m_nodeCopier))
+                    {
+                        Node parent = this.m_nodeCopier.Parent;
+                        // A copied zone is pasted only if it still sits under an elementary
+                        // surface.
+                        if (((parent != null) && (parent.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) parent.Tag) == enumTypeObjet.kSurfaceElementaire))
+                        {
+                            IntPtr pData = IntPtr.Zero;
+                            // A zone node without a Tag yields IntPtr.Zero as the source zone.
+                            if (this.m_nodeCopier.Tag != null)
+                            {
+                                pData = (IntPtr) this.m_nodeCopier.Tag;
+                            }
+                            if (this.EstUneZone(node2))
+                            {
+                                Node node4 = node2.Parent;
+                                if (((node4 != null) && (node4.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node4.Tag) == enumTypeObjet.kSurfaceElementaire))
+                                {
+                                    if (node2.Tag != null)
+                                    {
+                                        // A false result shows the nothing-to-copy message and
+                                        // leaves the tree as it was.
+                                        if (!FormPrincipale.PontTalteNex.RecopierItem(pData, (IntPtr) parent.Tag, (IntPtr) node4.Tag, (IntPtr) node2.Tag, siAfter))
+                                        {
+                                            FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_RIEN_A_COPIER"));
+                                            return;
+                                        }
+                                    }
+                                    else if (!FormPrincipale.PontTalteNex.RecopierItem(pData, (IntPtr) parent.Tag, (IntPtr) node4.Tag, IntPtr.Zero, siAfter))
+                                    {
+                                        FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_RIEN_A_COPIER"));
+                                        return;
+                                    }
+                                    this.MajTreeCtrl(0);
+                                    return;
+                                }
+                            }
+                            else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node2.Tag) == enumTypeObjet.kSurfaceElementaire)
+                            {
+                                // The source zone is passed again as the destination zone, so the
+                                // copies keep the same zone on the target surface.
+                                if (!FormPrincipale.PontTalteNex.RecopierItem(pData, (IntPtr) parent.Tag, (IntPtr) node2.Tag, pData, siAfter))
+                                {
+                                    FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_RIEN_A_COPIER"));
+                                    return;
+                                }
+                                this.MajTreeCtrl(0);
+                                return;
+                            }
+                        }
+                    }
+                    else if (this.EstUneZone(node2))
+                    {
+                        if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.kPiece)
+                        {
+                            Node node5 = node2.Parent;
+                            if (((node5 != null) && (node5.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node5.Tag) == enumTypeObjet.kSurfaceElementaire))
+                            {
+                                if (node2.Tag != null)
+                                {
+                                    FormPrincipale.PontTalteNex.RecopierItem((IntPtr) this.m_nodeCopier.Tag, (IntPtr) node5.Tag, (IntPtr) node2.Tag, siAfter);
+                                }
+                                else
+                                {
+                                    FormPrincipale.PontTalteNex.RecopierItem((IntPtr) this.m_nodeCopier.Tag, (IntPtr) node5.Tag, IntPtr.Zero, siAfter);
+                                }
+                                this.MajTreeCtrl(0);
+                                return;
+                            }
+                        }
+                    }
+                    else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node2.Tag) != enumTypeObjet.kPiece)
+                    {
+                        // The result of this overload is not checked, and the tree is rebuilt in
+                        // every case.
+                        FormPrincipale.PontTalteNex.RecopierItem((IntPtr) this.m_nodeCopier.Tag, (IntPtr) node2.Tag, siAfter);
+                        this.MajTreeCtrl(0);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// These rules must match CollerItemSelect. At project level, the copied item must be of
+        /// the type TypeProjet() returns, the same type that Add creates there.
+        /// </summary>
+        private void menuColler_Update(object sender)
+        {
+            UpdateItem.Visible(sender, true);
+            Node node = this.treeCtrlProjet.SelectedNode;
+            if ((((this.m_nodeCopier != null) && (FormPrincipale.THIS.Commande == enumCommande.kCommandeAucune)) && ((node != null) && (this.TypeTree(node) == 0))) && !this.EstUneDecoupe(node))
+            {
+                if (this.EstUneZone(this.m_nodeCopier))
+                {
+                    if (this.EstUneZone(node))
+                    {
+                        UpdateItem.Enable(sender, true);
+                        return;
+                    }
+                    if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) == enumTypeObjet.kSurfaceElementaire)
+                    {
+                        UpdateItem.Enable(sender, true);
+                        return;
+                    }
+                }
+                else if (this.EstUneZone(node))
+                {
+                    if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.kPiece)
+                    {
+                        UpdateItem.Enable(sender, true);
+                        return;
+                    }
+                }
+                else
+                {
+                    switch (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag))
+                    {
+                        case enumTypeObjet.kProjet:
+                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == FormPrincipale.PontTalteNex.TypeProjet())
+                            {
+                                UpdateItem.Enable(sender, true);
+                                return;
+                            }
+                            break;
+
+                        case enumTypeObjet.kBatiment:
+                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.kFacade)
+                            {
+                                UpdateItem.Enable(sender, true);
+                                return;
+                            }
+                            break;
+
+                        case enumTypeObjet.kFacade:
+                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.kSurfaceElementaire)
+                            {
+                                UpdateItem.Enable(sender, true);
+                                return;
+                            }
+                            break;
+
+                        case enumTypeObjet.kSurfaceElementaire:
+                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.kPiece)
+                            {
+                                UpdateItem.Enable(sender, true);
+                                return;
+                            }
+                            break;
+                    }
+                }
+            }
+            UpdateItem.Enable(sender, false);
+        }
+
+        /// <summary>
+        /// Opens the 2D view that fits the selected node. For a cut, that is the room owning the
+        /// cut. For documents, canvases and facades in the other trees, their own view. For owner
+        /// nodes, the owning room or surface, or failing that the owning facade.
+        /// </summary>
+        private void menuVisualiser2D_Click(object bidon1, EventArgs bidon2)
+        {
+            Node node = this.treeCtrlProjet.SelectedNode;
+            if ((node != null) && (node.Tag != null))
+            {
+                short num = this.TypeTree(node);
+                if (this.EstUneDecoupe(node))
+                {
+                    IntPtr dataPieceDuneDecoupe = FormPrincipale.PontTalteNex.GetDataPieceDuneDecoupe((IntPtr) node.Tag);
+                    if (dataPieceDuneDecoupe != IntPtr.Zero)
+                    {
+                        // m_bSuspendSelect is raised only for the duration of the view creation
+                        // call.
+                        this.m_bSuspendSelect = true;
+                        FormPrincipale.THIS.clientView.CreerUneVueParData(dataPieceDuneDecoupe, true, (int) this.DonneImageItem(dataPieceDuneDecoupe));
+                        this.m_bSuspendSelect = false;
+                    }
+                }
+                else
+                {
+                    // This branch handles non-owner nodes outside the main tree. Owner nodes and
+                    // main-tree items go to the else branch.
+                    if (((num != 0) || this.EstUneZone(node)) && !this.EstProprietaire(node))
+                    {
+                        if (num == 1)
+                        {
+                            if (!this.EstProprietaire(node))
+                            {
+                                this.menuAfficherDoc_Click(null, null);
+                            }
+                        }
+                        else if (num == 3)
+                        {
+                            IntPtr tag = (IntPtr) node.Tag;
+                            this.m_bSuspendSelect = true;
+                            FormPrincipale.THIS.clientView.CreerUneVueParCanevas(tag, node.ImageIndex);
+                            this.m_bSuspendSelect = false;
+                            ((Control) FormPrincipale.THIS.clientView).Focus();
+                        }
+                        else if ((num == 4) && this.EstUneFacade(node))
+                        {
+                            IntPtr obj3 = (IntPtr) node.Tag;
+                            this.m_bSuspendSelect = true;
+                            FormPrincipale.THIS.clientView.CreerUneVueParFacade(obj3, true, node.ImageIndex);
+                            this.m_bSuspendSelect = false;
+                            ((Control) FormPrincipale.THIS.clientView).Focus();
+                        }
+                    }
+                    else
+                    {
+                        IntPtr ptr3;
+                        if (num == 0)
+                        {
+                            ptr3 = (IntPtr) node.Tag;
+                        }
+                        else
+                        {
+                            ptr3 = FormPrincipale.PontTalteNex.GetDataItemProprietaire((IntPtr) node.Tag);
+                        }
+                        // With no owning data item, the view falls back to the owning facade, and
+                        // the item is then selected in that view.
+                        if (ptr3 == IntPtr.Zero)
+                        {
+                            IntPtr facadeProprietaire = FormPrincipale.PontTalteNex.GetFacadeProprietaire((IntPtr) node.Tag);
+                            if (facadeProprietaire != IntPtr.Zero)
+                            {
+                                this.m_bSuspendSelect = true;
+                                IntPtr ptr4 = FormPrincipale.THIS.clientView.CreerUneVueParFacade(facadeProprietaire, true, this.DonneImageFacade());
+                                this.m_bSuspendSelect = false;
+                                if (num != 0)
+                                {
+                                    FormPrincipale.PontTalteNex.SelectionnerUnProprietaire(ptr4, (IntPtr) node.Tag);
+                                }
+                                ((Control) FormPrincipale.THIS.clientView).Focus();
+                            }
+                        }
+                        else
+                        {
+                            enumTypeObjet typeDataItem = FormPrincipale.PontTalteNex.GetTypeDataItem(ptr3);
+                            if ((typeDataItem == enumTypeObjet.kPiece) || (typeDataItem == enumTypeObjet.kSurfaceElementaire))
+                            {
+                                this.m_bSuspendSelect = true;
+                                IntPtr ptr6 = FormPrincipale.THIS.clientView.CreerUneVueParData(ptr3, true, node.ImageIndex);
+                                this.m_bSuspendSelect = false;
+                                if (num != 0)
+                                {
+                                    // When the owner is the data item itself, nothing is selected
+                                    // in the opened view.
+                                    if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem((IntPtr) node.Tag))
+                                    {
+                                        FormPrincipale.PontTalteNex.SelectionnerUnProprietaire(ptr6, IntPtr.Zero);
+                                    }
+                                    else
+                                    {
+                                        FormPrincipale.PontTalteNex.SelectionnerUnProprietaire(ptr6, (IntPtr) node.Tag);
+                                    }
+                                }
+                                ((Control) FormPrincipale.THIS.clientView).Focus();
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+}
