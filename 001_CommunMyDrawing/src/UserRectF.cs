@@ -510,7 +510,7 @@ namespace Commun.MyDrawing
         {
             get
             {
-                return Vect2DTopLeft;
+                return (PointF) Vect2DTopLeft;
             }
         }
 
@@ -521,7 +521,7 @@ namespace Commun.MyDrawing
         {
             get
             {
-                return Vect2DTopRight;
+                return (PointF) Vect2DTopRight;
             }
         }
 
@@ -532,7 +532,7 @@ namespace Commun.MyDrawing
         {
             get
             {
-                return Vect2DBottomLeft;
+                return (PointF) Vect2DBottomLeft;
             }
         }
 
@@ -543,7 +543,7 @@ namespace Commun.MyDrawing
         {
             get
             {
-                return Vect2DBottomRight;
+                return (PointF) Vect2DBottomRight;
             }
         }
 

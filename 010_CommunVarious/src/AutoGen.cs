@@ -520,13 +520,13 @@ namespace Commun.MyMath
         /// Intersects line AB with the line through C and C + (A - B).OrthoLeft(). P receives the
         /// intersection, and the LinesIntersection result is returned unchanged.
         /// </summary>
-        public static Intersec PointProjection(Vect2D A, Vect2D B, Vect2D C, out Vect2D P)
+        public static Intersec PointProjection(Vect2D A, Vect2D B, Vect2D C, ref Vect2D P)
         {
             Vect2D vect2D = C;
             Vect2D vect2D2;
             vect2D2 = (A - B).OrthoLeft();
             Vect2D vect2D3 = vect2D + vect2D2;
-            Intersec result = Geom2D.LinesIntersection(A, B, vect2D, vect2D3, out P);
+            Intersec result = Geom2D.LinesIntersection(A, B, vect2D, vect2D3, ref P);
             return result;
         }
 
@@ -543,9 +543,10 @@ namespace Commun.MyMath
             else
             {
                 // num3 sums half of prev.Y*cur.X - cur.Y*prev.X over consecutive pairs, without
-                // the pair from last to first. Its sign fixes the argument order passed to Angle.
-                // Example: (0,0),(1,0),(1,1),(0,1) gives 0 - 1 - 1 = -2, times 0.5 = -1, so the
-                // else branch is taken. Zero also takes the else branch.
+                // the pair from last to first. Its sign fixes the argument order passed to Angle,
+                // so that the angle measured is the inner one. Example: (0,0),(1,0),(1,1),(0,1)
+                // (counterclockwise) gives 0 - 1 - 1 = -2, times 0.5 = -1, so the first branch is
+                // taken. Zero takes the else branch.
                 int num = 0;
                 int i = 1;
                 double num3 = 0.0;
@@ -591,7 +592,7 @@ namespace Commun.MyMath
 
                     vect2D4 = right2 - vect2D7;
                     vect2D = right - vect2D7;
-                    if (num3 > 0.0) angle = vect2D.Angle(vect2D4);
+                    if (num3 < 0.0) angle = vect2D.Angle(vect2D4);
                     else angle = vect2D4.Angle(vect2D);
                     if (angle > 3.141592653589793)
                     {
@@ -910,12 +911,12 @@ namespace Commun.MyMath
     /// </summary>
     public class Utils
     {
-        public static bool GmIsZero(double x, double eps)
+        public static bool GmIsZero(double x, double eps = GmNative.GM_EPSILON)
         {
             return GmNative.GmIsZero(x, eps);
         }
 
-        public static bool GmIsEqual(double f, double g, double eps)
+        public static bool GmIsEqual(double f, double g, double eps = GmNative.GM_EPSILON)
         {
             return GmNative.GmIsEqual(f, g, eps);
         }

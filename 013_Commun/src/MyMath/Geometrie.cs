@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 
 using static System.Math;
+using WPF = System.Windows.Media.Media3D;
 
 
 namespace Commun.MyMath
@@ -829,7 +830,7 @@ namespace Commun.MyMath
         /// </summary>
         public static void Invert( this Matrix3x3 matrix, Vect3D offset, out Matrix3x3 matrixInverse, out Vect3D offsetInverse ) {
             var their = matrix.ToTheirs( offset );
-            their.Invert( true );
+            their.Invert();
             their.ToOurs( out matrixInverse, out offsetInverse );
         }
 
