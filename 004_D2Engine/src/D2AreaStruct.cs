@@ -341,5 +341,24 @@ namespace D2Engine
 			to.FillMIAOColorIndex = this.FillMIAOColorIndex;
 			to.FillMIAOColorSaturation = this.FillMIAOColorSaturation;
 		}
+
+		/// <summary>
+		/// Builds the engine's element record, with a record for each curve.
+		/// </summary>
+		public override unsafe D2ElementWrapperMem ToD2DElement(DocAttributesFormat format)
+		{
+			var mem = new D2ElementWrapperMem(Type, format);
+			var element = (D2ElementWrapper)mem;
+			var pArea = (tag_d2d_area*)mem.pElement->Data;
+			pArea->lElement = D2CurveStruct.ToD2DLElement(Curves ?? new List<D2CurveStruct>(), format);
+			pArea->bCurvesVisible = ShowCurves ? 1 : 0;
+			element.Color = FillColor;
+			element.FillPatternIndex = FillPatternIndex;
+			if (FillMIAOColorIndex != -1)
+				element.FillMIAOColorIndex = FillMIAOColorIndex;
+			if (FillMIAOColorSaturation != -1.0)
+				element.FillMIAOColorSaturation = FillMIAOColorSaturation;
+			return mem;
+		}
 	}
 }

@@ -279,5 +279,58 @@ namespace D2Engine
             m_Pen.PenStyle = dashStyle;
             GC.KeepAlive(this);
         }
+
+        /// <summary>
+        /// Builds the engine's element record, with the text's record.
+        /// </summary>
+        public override unsafe D2ElementWrapperMem ToD2DElement(DocAttributesFormat format)
+        {
+            var mem = new D2ElementWrapperMem(Type, format);
+            var element = (D2ElementWrapper)mem;
+            var pStruct = (tag_d2d_arrow*)mem.pElement->Data;
+            pStruct->head = new tag_p2 { X = Head.X, Y = Head.Y };
+            pStruct->intermediate = new tag_p2 { X = Intermediate.X, Y = Intermediate.Y };
+            pStruct->end = new tag_p2 { X = End.X, Y = End.Y };
+            pStruct->headType = (int)m_ArrowHeadType;
+            pStruct->arrowType = (int)m_ArrowType;
+            pStruct->headSize = m_HeadSize;
+            pStruct->hasText = m_HasText ? 1 : 0;
+            pStruct->hasTextBorder = m_HasTextBorder ? 1 : 0;
+            if (Text != null)
+            {
+                using (var text = Text.ToD2DElement(format))
+                    pStruct->text = D2Native.CopyElement(text.pElement);
+            }
+            element.Color = m_Pen.PenColor;
+            element.LineWidth = m_Pen.PenWidth;
+            element.LineStyle = m_Pen.PenStyle;
+            return mem;
+        }
+
+        /// <summary>
+        /// Reads the points, head, kind and text of the native record.
+        /// </summary>
+        public override unsafe void FromD2DElement(D2ElementWrapper element)
+        {
+            if (element.Type != Type) throw new ArgumentException();
+            var pStruct = (tag_d2d_arrow*)element.pElement->Data;
+            Head = new Vect2D(pStruct->head.X, pStruct->head.Y);
+            Intermediate = new Vect2D(pStruct->intermediate.X, pStruct->intermediate.Y);
+            End = new Vect2D(pStruct->end.X, pStruct->end.Y);
+            m_ArrowHeadType = (D2ArrowHeadType)pStruct->headType;
+            m_ArrowType = (D2ArrowType)pStruct->arrowType;
+            m_HeadSize = pStruct->headSize;
+            m_HasText = pStruct->hasText != 0;
+            m_HasTextBorder = pStruct->hasTextBorder != 0;
+            if (pStruct->text != null)
+            {
+                var text = new D2ElementWrapper(element.AttributesFormat);
+                text.Attach(pStruct->text);
+                Text = (D2TrueTypeStruct)CreateFrom(text);
+            }
+            m_Pen.PenColor = element.Color;
+            m_Pen.PenWidth = element.LineWidth;
+            m_Pen.PenStyle = element.LineStyle;
+        }
     }
 }

@@ -52,5 +52,31 @@ namespace D2Engine
                 t.Points = null;
             GC.KeepAlive(this);
         }
+
+        /// <summary>
+        /// Builds the engine's element record of the structure.
+        /// </summary>
+        public override unsafe D2ElementWrapperMem ToD2DElement(GenericEngine.DocAttributesFormat format)
+        {
+            var mem = new D2ElementWrapperMem(Type, format);
+            var element = (D2ElementWrapper)mem;
+            D2Native.SetPoints((tag_d2d_polygon*)mem.pElement->Data, Points);
+            element.Color = PenColor;
+            element.LineWidth = PenWidth > 0 ? PenWidth : GenericEngine.DefaultSettings.DefaultLineWidth;
+            element.LineStyle = PenStyle;
+            return mem;
+        }
+
+        /// <summary>
+        /// Reads the points of the native record.
+        /// </summary>
+        public override unsafe void FromD2DElement(D2ElementWrapper element)
+        {
+            if (element.Type != Type) throw new ArgumentException();
+            Points = D2Native.GetPoints((tag_d2d_polygon*)element.pElement->Data);
+            PenColor = element.Color;
+            PenWidth = element.LineWidth;
+            PenStyle = element.LineStyle;
+        }
     }
 }

@@ -37,7 +37,7 @@ namespace D2Engine
                 bool rVal;
                 // Every read builds and disposes a native element. The curve counts as closed only
                 // when D2Disccurveelt returns exactly 1.
-                using (var element = ToD2DElement(DefaultSettings.DefaultDocSettings.AttributesFormat))
+                using (var element = ToD2DElement(GenericEngine.DefaultSettings.DefaultDocSettings.AttributesFormat))
                 {
                     var coord = element.pElement;
                     rVal = Module1.D2Disccurveelt(coord) == 1;
@@ -93,7 +93,7 @@ namespace D2Engine
         public sealed override unsafe void FromD2DElement(D2ElementWrapper element)
         {
             if (element.Type != Type) throw new ArgumentException();
-            var pStruct = *(tag_d2d_compcurv**) ((IntPtr) element.pElement + 20);
+            var pStruct = *(tag_d2d_compcurv**) ((IntPtr) element.pElement + sizeof(void*) * 5);
             // The child list sits 4 bytes into the native composite record and is decoded with the
             // element's attribute format.
             var coord = ((IntPtr) pStruct + 4);
@@ -151,6 +151,21 @@ namespace D2Engine
                 t.Curves = null;
             }
             GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Builds the engine's element record, with a record for each curve.
+        /// </summary>
+        public override unsafe D2ElementWrapperMem ToD2DElement(DocAttributesFormat format)
+        {
+            var mem = new D2ElementWrapperMem(Type, format);
+            var element = (D2ElementWrapper)mem;
+            var pStruct = (tag_d2d_compcurv*)mem.pElement->Data;
+            pStruct->lElement = D2CurveStruct.ToD2DLElement(Curves ?? new List<D2CurveStruct>(), format);
+            element.Color = PenColor;
+            element.LineWidth = PenWidth > 0 ? PenWidth : GenericEngine.DefaultSettings.DefaultLineWidth;
+            element.LineStyle = PenStyle;
+            return mem;
         }
     }
 }

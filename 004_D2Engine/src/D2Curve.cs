@@ -169,7 +169,7 @@ namespace D2Engine
 		{
 			// A temporary native element is built with the default document format on every call
 			// and disposed afterwards.
-			using( var d2dWrapper = ToD2DElement(DefaultSettings.DefaultDocSettings.AttributesFormat) )
+			using( var d2dWrapper = ToD2DElement(GenericEngine.DefaultSettings.DefaultDocSettings.AttributesFormat) )
 			{
 				Traceur.Assert(d2dWrapper != null);
 				if( d2dWrapper == null )
@@ -185,7 +185,7 @@ namespace D2Engine
 		/// </summary>
 		public Vect2D ParameterPoint(double dParameter)
 		{
-			using( var d2dWrapper = ToD2DElement(DefaultSettings.DefaultDocSettings.AttributesFormat) )
+			using( var d2dWrapper = ToD2DElement(GenericEngine.DefaultSettings.DefaultDocSettings.AttributesFormat) )
 			{
 				Traceur.Assert(d2dWrapper != null);
 				if( d2dWrapper == null )
@@ -209,11 +209,75 @@ namespace D2Engine
 		/// </summary>
 		public bool IsOn(Vect2D pt)
 		{
-			var offPicking = DefaultSettings.MinimumDistance;
+			var offPicking = GenericEngine.DefaultSettings.MinimumDistance;
 			// The two-argument overload receives the squared distance. A MinimumDistance of 0.5
 			// passes 0.25.
 			var minDist = offPicking * offPicking;
 			return IsOn(pt, minDist);
+		}
+
+		/// <summary>
+		/// Checks whether the point lies on this instance within the squared distance.
+		/// </summary>
+		public bool IsOn(Vect2D pt, double distance2)
+		{
+			using( var d2dWrapper = ToD2DElement(GenericEngine.DefaultSettings.DefaultDocSettings.AttributesFormat) )
+			{
+				bool result = d2dWrapper.D2DCurve.IsOn(pt, distance2);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		/// <summary>
+		/// Gets the part of the curve between two parameters (dMin before dMax), with its pen.
+		/// </summary>
+		public D2CurveStruct Slice(double dMin, double dMax)
+		{
+			var format = GenericEngine.DefaultSettings.DefaultDocSettings.AttributesFormat;
+			using( var d2dWrapper = ToD2DElement(format) )
+			using( var slice = d2dWrapper.D2DCurve.Slice(dMin, dMax, format) )
+			{
+				var result = (D2CurveStruct)CreateFrom((D2ElementWrapper)slice);
+				result.PenColor = PenColor;
+				result.PenWidth = PenWidth;
+				result.PenStyle = PenStyle;
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		/// <summary>
+		/// Gets the intersections of two curves: the parameter on each and the point. Returns
+		/// true when there is at least one.
+		/// </summary>
+		public static bool Intersections(D2CurveStruct curve1, D2CurveStruct curve2,
+			List<double> parameters1, List<double> parameters2, List<Vect2D> points)
+		{
+			return Intersections(curve1, curve2, parameters1, parameters2, points, false);
+		}
+
+		/// <summary>
+		/// Same as Intersections, the curves being extended at their ends (lines without end,
+		/// arcs as whole circles); parameters beyond 0..1 are on the extensions.
+		/// </summary>
+		public static bool ExpandedIntersections(D2CurveStruct curve1, D2CurveStruct curve2,
+			List<double> parameters1, List<double> parameters2, List<Vect2D> points)
+		{
+			return Intersections(curve1, curve2, parameters1, parameters2, points, true);
+		}
+
+		private static bool Intersections(D2CurveStruct curve1, D2CurveStruct curve2,
+			List<double> parameters1, List<double> parameters2, List<Vect2D> points, bool expanded)
+		{
+			if( curve1 == null || curve2 == null || parameters1 == null || parameters2 == null || points == null )
+				throw new ArgumentNullException();
+			var format = GenericEngine.DefaultSettings.DefaultDocSettings.AttributesFormat;
+			using( var d2dWrapper1 = curve1.ToD2DElement(format) )
+			using( var d2dWrapper2 = curve2.ToD2DElement(format) )
+			{
+				return d2dWrapper1.D2DCurve.Intersections(d2dWrapper2.D2DCurve, expanded, parameters1, parameters2, points);
+			}
 		}
 
 		/// <summary>
@@ -387,7 +451,7 @@ namespace D2Engine
 			// Zero or negative widths fall back to the native default divided by 1000. For
 			// example, 350 becomes 0.35.
 			if( width <= 0 )
-				width = Module1.GR2getDefaultAttLineWidth(LineWidthFormat.LWInM) / 1000.0;
+				width = Module1.GR2getDefaultAttLineWidth(LineWidthFormat.GR2_LINE_WIDTH_FORMAT_MM) / 1000.0;
 			// The check runs after the substitution, so the default width is validated too.
 			Constraint.CheckLineWidth(width);
 			m_Pen.PenWidth = width;
@@ -474,6 +538,33 @@ namespace D2Engine
 			{
 				return D2ElementType.Polygon;
 			}
+		}
+
+		public sealed override unsafe void FromD2DElement(D2ElementWrapper element)
+		{
+			if( element.Type != this.Type )
+			{
+				throw new ArgumentException();
+			}
+			Points = D2Native.GetPoints((tag_d2d_polygon*)element.pElement->Data);
+			PenColor = element.Color;
+			PenWidth = element.LineWidth;
+			PenStyle = element.LineStyle;
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Builds the engine's element record of the structure.
+		/// </summary>
+		public sealed override unsafe D2ElementWrapperMem ToD2DElement(DocAttributesFormat format)
+		{
+			var mem = new D2ElementWrapperMem(Type, format);
+			var element = (D2ElementWrapper)mem;
+			D2Native.SetPoints((tag_d2d_polygon*)mem.pElement->Data, Points);
+			element.Color = PenColor;
+			element.LineWidth = PenWidth > 0 ? PenWidth : GenericEngine.DefaultSettings.DefaultLineWidth;
+			element.LineStyle = PenStyle;
+			return mem;
 		}
 
 		/// <summary>
@@ -658,6 +749,26 @@ namespace D2Engine
 			PenWidth = element.LineWidth;
 			PenStyle = element.LineStyle;
 			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Builds the engine's element record: the start as a direction, the sweep in degrees.
+		/// </summary>
+		public sealed override unsafe D2ElementWrapperMem ToD2DElement(DocAttributesFormat format)
+		{
+			var mem = new D2ElementWrapperMem(Type, format);
+			var element = (D2ElementWrapper)mem;
+			var pCircle = (tag_d2d_circle*)mem.pElement->Data;
+			pCircle->dCenterX = Center.X;
+			pCircle->dCenterY = Center.Y;
+			pCircle->dRadius = Radius;
+			pCircle->dStartX = Math.Cos(StartAngle);
+			pCircle->dStartY = Math.Sin(StartAngle);
+			pCircle->dSweep = Misc.RadianToDegree(SweepAngle);
+			element.Color = PenColor;
+			element.LineWidth = PenWidth > 0 ? PenWidth : GenericEngine.DefaultSettings.DefaultLineWidth;
+			element.LineStyle = PenStyle;
+			return mem;
 		}
 		//********************************************************************
 		public sealed override bool Equals(object obj)

@@ -75,7 +75,7 @@ namespace D2Engine
         public sealed override unsafe void FromD2DElement(D2ElementWrapper element)
         {
             if (element.Type != Type) throw new ArgumentException();
-            var pStruct = *(tag_d2d_dimens**) ((IntPtr) element.pElement + 20);
+            var pStruct = *(tag_d2d_dimens**) ((IntPtr) element.pElement + sizeof(void*) * 5);
             var type = pStruct->type;
             // Only codes 0 and 1 are known. Any other code reports a failure and falls back to
             // Linear, so the element still loads.

@@ -53,7 +53,7 @@ namespace D2Engine
 		{
 			D2ElementWrapperMem d2dElement = null;
 			D2ElementStruct result;
-			using (d2dElement = this.ToD2DElement(DefaultSettings.DefaultDocSettings.AttributesFormat))
+			using (d2dElement = this.ToD2DElement(GenericEngine.DefaultSettings.DefaultDocSettings.AttributesFormat))
 			{
 				if (d2dElement != null)
 				{
@@ -73,7 +73,7 @@ namespace D2Engine
 		{
 			D2ElementWrapperMem d2dElement = null;
 			D2ElementStruct result;
-			using (d2dElement = this.ToD2DElement(DefaultSettings.DefaultDocSettings.AttributesFormat))
+			using (d2dElement = this.ToD2DElement(GenericEngine.DefaultSettings.DefaultDocSettings.AttributesFormat))
 			{
 				if (d2dElement != null)
 				{
@@ -93,7 +93,7 @@ namespace D2Engine
 		{
 			D2ElementWrapperMem d2dElement = null;
 			D2ElementStruct result;
-			using (d2dElement = this.ToD2DElement(DefaultSettings.DefaultDocSettings.AttributesFormat))
+			using (d2dElement = this.ToD2DElement(GenericEngine.DefaultSettings.DefaultDocSettings.AttributesFormat))
 			{
 				if (d2dElement != null)
 				{
@@ -113,7 +113,7 @@ namespace D2Engine
 		{
 			D2ElementWrapperMem d2dElement = null;
 			D2ElementStruct result;
-			using (d2dElement = this.ToD2DElement(DefaultSettings.DefaultDocSettings.AttributesFormat))
+			using (d2dElement = this.ToD2DElement(GenericEngine.DefaultSettings.DefaultDocSettings.AttributesFormat))
 			{
 				if (d2dElement != null)
 				{
@@ -133,7 +133,7 @@ namespace D2Engine
 		{
 			D2ElementWrapperMem d2dElement = null;
 			D2ElementStruct result;
-			using (d2dElement = this.ToD2DElement(DefaultSettings.DefaultDocSettings.AttributesFormat))
+			using (d2dElement = this.ToD2DElement(GenericEngine.DefaultSettings.DefaultDocSettings.AttributesFormat))
 			{
 				if (d2dElement != null)
 				{
@@ -301,7 +301,6 @@ namespace D2Engine
 					case D2ElementType.Arrow:
 						d2dElementStruct = new D2ArrowStruct();
 						break;
-					case D2ElementType.None:
 					default:
 						Traceur.Fail(String.Empty);
 						break;
@@ -334,6 +333,64 @@ namespace D2Engine
 		#endregion
 
 		#region accesseurs internes
+		/// <summary>
+		/// Pen widths (mm) the width steps go through.
+		/// </summary>
+		private static readonly Double[] M_Widths = { 0.05, 0.1, 0.13, 0.18, 0.25, 0.35, 0.5, 0.7, 1.0, 1.4, 2.0 };
+
+		internal static Double GetMinimumWidth()
+		{
+			return M_Widths[0];
+		}
+
+		internal static Double GetMaximumWidth()
+		{
+			return M_Widths[M_Widths.Length - 1];
+		}
+
+		/// <summary>
+		/// The next width of the steps above width, or the maximum.
+		/// </summary>
+		internal static Double IncreaseWidth(Double width)
+		{
+			foreach (var step in M_Widths)
+			{
+				if (step > width + 1e-9)
+					return step;
+			}
+			return GetMaximumWidth();
+		}
+
+		/// <summary>
+		/// The next width of the steps below width, or the minimum.
+		/// </summary>
+		internal static Double DecreaseWidth(Double width)
+		{
+			for (int i = M_Widths.Length - 1; i >= 0; i--)
+			{
+				if (M_Widths[i] < width - 1e-9)
+					return M_Widths[i];
+			}
+			return GetMinimumWidth();
+		}
+
+		/// <summary>
+		/// Builds the engine's list of the elements' records (the caller's record owns it).
+		/// </summary>
+		internal static unsafe tag_d2d_lelement ToD2DLElement(List<D2ElementStruct> elements, DocAttributesFormat format)
+		{
+			var list = new tag_d2d_lelement();
+			D2Native.SetListCount(&list, elements.Count);
+			for (int i = 0; i < elements.Count; ++i)
+			{
+				using (var element = elements[i].ToD2DElement(format))
+				{
+					D2Native.CopyContents(D2Native.ListItem(&list, i), element.pElement);
+				}
+			}
+			return list;
+		}
+
 		internal static unsafe List<D2ElementStruct> FromD2DLElement(tag_d2d_lelement* d2dLelement, DocAttributesFormat format)
 		{
 			var size = d2dLelement->n_element;
@@ -362,7 +419,7 @@ namespace D2Engine
 		/// <summary>
 		/// The base copies nothing, so each derived type copies its own fields for Clone.
 		/// </summary>
-		virtual private protected void CopyTo(D2ElementStruct target)
+		virtual protected void CopyTo(D2ElementStruct target)
 		{
 		}
 		#endregion

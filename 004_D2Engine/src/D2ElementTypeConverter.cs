@@ -8,7 +8,7 @@ namespace D2Engine;
 /// Maps between D2ElementType and the engine's integer type codes. The codes are read from engine
 /// globals at each call.
 /// </summary>
-internal class D2ElementTypeConverter
+internal partial class D2ElementTypeConverter
 {
 	public static unsafe D2ElementType ToD2DElementType(int d2dType)
 	{

@@ -9,12 +9,12 @@ namespace D2Engine;
 /// <remarks>
 /// Cette classe est notamment utilisée par la collection <see cref="GenericEngine.DocElementWrapperCollection" />
 /// </remarks>
-public class D2ElementWrapperMem : GenericEngine.BaseElementWrapperMem
+public partial class D2ElementWrapperMem : GenericEngine.BaseElementWrapperMem
 {
 	/// <summary>
 	/// Element and D2DElement both return this one field.
 	/// </summary>
-	D2ElementWrapper m_Element;
+	D2ElementWrapper m_Element = M_Pending;
 
 	public override GenericEngine.BaseElementWrapper Element { get { return m_Element; } }
 

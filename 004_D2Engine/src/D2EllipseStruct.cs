@@ -54,9 +54,9 @@ namespace D2Engine
         public sealed override unsafe void FromD2DElement(D2ElementWrapper element)
         {
             if (element.Type != Type) throw new ArgumentException();
-            // The native ellipse record is reached through a pointer stored 20 bytes into the
-            // element.
-            var pStruct = *(tag_d2d_ellipse**) ((IntPtr) element.pElement + 20);
+            // The native ellipse record is reached through the pointer in the sixth pointer-sized
+            // slot of the element.
+            var pStruct = *(tag_d2d_ellipse**) ((IntPtr) element.pElement + sizeof(void*) * 5);
             Center.X = pStruct->x;
             Center.Y = pStruct->y;
             UAxis.X = pStruct->dUNormal;
@@ -116,6 +116,28 @@ namespace D2Engine
             t.VRadius = VRadius;
             t.StartAngle = StartAngle;
             t.SweepAngle = SweepAngle;
+        }
+
+        /// <summary>
+        /// Builds the engine's element record of the structure.
+        /// </summary>
+        public override unsafe D2ElementWrapperMem ToD2DElement(GenericEngine.DocAttributesFormat format)
+        {
+            var mem = new D2ElementWrapperMem(Type, format);
+            var element = (D2ElementWrapper)mem;
+            var pStruct = (tag_d2d_ellipse*)mem.pElement->Data;
+            pStruct->x = Center.X;
+            pStruct->y = Center.Y;
+            pStruct->dUNormal = UAxis.X;
+            pStruct->dVNormal = UAxis.Y;
+            pStruct->dURadius = URadius;
+            pStruct->dVRadius = VRadius;
+            pStruct->dStartAngle = Misc.RadianToDegree(StartAngle);
+            pStruct->dSweepAngle = Misc.RadianToDegree(StartAngle + SweepAngle);
+            element.Color = PenColor;
+            element.LineWidth = PenWidth > 0 ? PenWidth : GenericEngine.DefaultSettings.DefaultLineWidth;
+            element.LineStyle = PenStyle;
+            return mem;
         }
     }
 }

@@ -448,11 +448,11 @@ namespace D2Engine
 			switch (GetFileFormat(filename))
 			{
 				case FileFormat.D2D:
-					result = SupportedFormat.Document;
+					result = SupportedFormat.Native;
 					break;
 				case FileFormat.DXF:
 				case FileFormat.DWG:
-					result = SupportedFormat.BiDirectional;
+					result = SupportedFormat.ImportExport;
 					break;
 				case FileFormat.EMF:
 				case FileFormat.PDF:

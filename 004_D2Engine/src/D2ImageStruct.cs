@@ -138,5 +138,24 @@ namespace D2Engine
 			image.Alpha = this.Alpha;
 		}
 		#endregion //Méthodes internes
+
+		/// <summary>
+		/// Builds the engine's element record of the structure.
+		/// </summary>
+		public override unsafe D2ElementWrapperMem ToD2DElement(GenericEngine.DocAttributesFormat format)
+		{
+			var mem = new D2ElementWrapperMem(Type, format);
+			var pImage = (tag_d2d_image*)mem.pElement->Data;
+			pImage->pPath = D2Native.AllocString(Pathname);
+			pImage->pt0.X = Position.X;
+			pImage->pt0.Y = Position.Y;
+			pImage->vect0.X = m_Transformation.V0.X;
+			pImage->vect0.Y = m_Transformation.V0.Y;
+			pImage->vect1.X = m_Transformation.V1.X;
+			pImage->vect1.Y = m_Transformation.V1.Y;
+			pImage->showFrame = ShowFrame ? 1 : 0;
+			pImage->alpha = Alpha;
+			return mem;
+		}
 	}
 }

@@ -84,5 +84,23 @@ namespace D2Engine
 			line.End = this.End;
 		}
 		#endregion //Méthodes internes
+
+		/// <summary>
+		/// Builds the engine's element record of the structure.
+		/// </summary>
+		public override unsafe D2ElementWrapperMem ToD2DElement(GenericEngine.DocAttributesFormat format)
+		{
+			var mem = new D2ElementWrapperMem(Type, format);
+			var element = (D2ElementWrapper)mem;
+			var s2 = (tag_s2*)mem.pElement->Data;
+			s2->p0.X = Begin.X;
+			s2->p0.Y = Begin.Y;
+			s2->p1.X = End.X;
+			s2->p1.Y = End.Y;
+			element.Color = PenColor;
+			element.LineWidth = PenWidth > 0 ? PenWidth : GenericEngine.DefaultSettings.DefaultLineWidth;
+			element.LineStyle = PenStyle;
+			return mem;
+		}
 	}
 }

@@ -100,5 +100,38 @@ namespace D2Engine
 			nurbs.Mode = this.Mode;
 		}
 		#endregion //Méthodes internes
+
+		/// <summary>
+		/// Builds the engine's element record of the structure.
+		/// </summary>
+		public override unsafe D2ElementWrapperMem ToD2DElement(GenericEngine.DocAttributesFormat format)
+		{
+			var mem = new D2ElementWrapperMem(Type, format);
+			var element = (D2ElementWrapper)mem;
+			var poly = (tag_d2d_polygon*)mem.pElement->Data;
+			D2Native.SetPoints(poly, Points);
+			poly->mode = (int)Mode;
+			poly->degree = (int)Degree;
+			element.Color = PenColor;
+			element.LineWidth = PenWidth > 0 ? PenWidth : GenericEngine.DefaultSettings.DefaultLineWidth;
+			element.LineStyle = PenStyle;
+			return mem;
+		}
+
+		/// <summary>
+		/// Reads the points, mode and degree of the native record.
+		/// </summary>
+		public override unsafe void FromD2DElement(D2ElementWrapper element)
+		{
+			if (element.Type != this.Type)
+				throw new ArgumentException();
+			var poly = (tag_d2d_polygon*)element.pElement->Data;
+			Points = D2Native.GetPoints(poly);
+			Mode = (NurbsMode)poly->mode;
+			Degree = (NurbsDegree)poly->degree;
+			PenColor = element.Color;
+			PenWidth = element.LineWidth;
+			PenStyle = element.LineStyle;
+		}
 	}
 }

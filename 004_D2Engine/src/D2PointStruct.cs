@@ -101,5 +101,19 @@ namespace D2Engine
 			m_Pen.CopyTo(point.m_Pen);
 		}
 		#endregion //Méthodes internes
+
+		/// <summary>
+		/// Builds the engine's element record of the structure.
+		/// </summary>
+		public override unsafe D2ElementWrapperMem ToD2DElement(GenericEngine.DocAttributesFormat format)
+		{
+			var mem = new D2ElementWrapperMem(Type, format);
+			var element = (D2ElementWrapper)mem;
+			var xy = (tag_xy*)mem.pElement->Data;
+			xy->C.X = Position.X;
+			xy->C.Y = Position.Y;
+			element.Color = m_Pen.PenColor;
+			return mem;
+		}
 	}
 }

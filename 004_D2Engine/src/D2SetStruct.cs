@@ -199,5 +199,15 @@ namespace D2Engine
 				set.Elements = null;
 		}
 		#endregion //Méthodes internes
+
+		/// <summary>
+		/// Builds the engine's element record, with a record for each element.
+		/// </summary>
+		public override unsafe D2ElementWrapperMem ToD2DElement(GenericEngine.DocAttributesFormat format)
+		{
+			var mem = new D2ElementWrapperMem(Type, format);
+			*(tag_d2d_lelement*)mem.pElement->Data = D2ElementStruct.ToD2DLElement(Elements ?? new List<D2ElementStruct>(), format);
+			return mem;
+		}
 	}
 }

@@ -107,7 +107,7 @@ namespace D2Engine
 			// -1.0 is a sentinel meaning "use the default width": the native default is divided by
 			// 1000 before use.
 			if (width == -1.0)
-				width = Module1.GR2getDefaultAttLineWidth((LineWidthFormat) (tag_update_att_criteria.LineWidthFormat)) / 1000.0;
+				width = Module1.GR2getDefaultAttLineWidth(LineWidthFormat.GR2_LINE_WIDTH_FORMAT_MM) / 1000.0;
 			// The check runs after the sentinel is replaced, so -1.0 itself is never checked.
 			GenericEngine.Constraint.CheckLineWidth(width);
 
@@ -255,5 +255,30 @@ namespace D2Engine
 			m_Pen.PenStyle = dashStyle;
 		}
 		#endregion //Méthodes internes
+
+		/// <summary>
+		/// Builds the engine's element record of the structure.
+		/// </summary>
+		public override unsafe D2ElementWrapperMem ToD2DElement(GenericEngine.DocAttributesFormat format)
+		{
+			var mem = new D2ElementWrapperMem(Type, format);
+			var element = (D2ElementWrapper)mem;
+			var text = (tag_d2d_text*)mem.pElement->Data;
+			text->pointOrigin.X = Position.X;
+			text->pointOrigin.Y = Position.Y;
+			text->pText = D2Native.AllocString(Text);
+			text->topFontIndex = TopFontIndex;
+			text->anchorHPos = (int)AnchorHPosition;
+			text->anchorVPos = (int)AnchorVPosition;
+			text->minimumBoxSize.X = Height * 0.6 * (Text ?? string.Empty).Length;
+			text->minimumBoxSize.Y = Height;
+			text->vAngle.X = -Math.Sin(Orientation);
+			text->vAngle.Y = Math.Cos(Orientation);
+			text->italicAngle = Italic ? 15.0 : 0.0;
+			element.Color = PenColor;
+			element.LineWidth = PenWidth > 0 ? PenWidth : GenericEngine.DefaultSettings.DefaultLineWidth;
+			element.LineStyle = PenStyle;
+			return mem;
+		}
 	}
 }

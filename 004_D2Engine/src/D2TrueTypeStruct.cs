@@ -124,7 +124,7 @@ namespace D2Engine
         public sealed override unsafe void FromD2DElement(D2ElementWrapper element)
         {
             if (element.Type != Type) throw new ArgumentException();
-            var pStruct = *(tag_d2d_truetype**) ((IntPtr) element.pElement + 20);
+            var pStruct = *(tag_d2d_truetype**) ((IntPtr) element.pElement + sizeof(void*) * 5);
             this.Position.X = pStruct->lfPosX;
             this.Position.Y = pStruct->lfPosY;
             this.Text = new String(pStruct->swText);
@@ -193,6 +193,31 @@ namespace D2Engine
             t.Height = Height;
             t.Orientation = Orientation;
             t.Style = Style;
+        }
+
+        /// <summary>
+        /// Builds the engine's element record of the structure.
+        /// </summary>
+        public override unsafe D2ElementWrapperMem ToD2DElement(DocAttributesFormat format)
+        {
+            var mem = new D2ElementWrapperMem(Type, format);
+            var element = (D2ElementWrapper)mem;
+            var pStruct = (tag_d2d_truetype*)mem.pElement->Data;
+            pStruct->lfPosX = Position.X;
+            pStruct->lfPosY = Position.Y;
+            pStruct->swText = D2Native.AllocWString(Text);
+            pStruct->swFontName = D2Native.AllocWString(FontName);
+            pStruct->HJust = (int)AnchorHPosition;
+            pStruct->VJust = (int)AnchorVPosition;
+            pStruct->HAlignment = (int)HAlignment;
+            pStruct->lfHeight = Height;
+            pStruct->lfOrientation = Misc.RadianToDegree(Orientation);
+            pStruct->bBold = (Style & FontStyle.Bold) != 0 ? 1 : 0;
+            pStruct->bItalic = (Style & FontStyle.Italic) != 0 ? 1 : 0;
+            pStruct->bUnderlined = (Style & FontStyle.Underline) != 0 ? 1 : 0;
+            pStruct->bStrikethru = (Style & FontStyle.Strikeout) != 0 ? 1 : 0;
+            element.Color = Color;
+            return mem;
         }
     }
 }

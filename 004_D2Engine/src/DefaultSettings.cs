@@ -10,7 +10,7 @@ namespace D2Engine;
 /// <remarks>
 /// La redéfinition de certaines propriétés peut impacter l'affichage ou de l'impression d'éléments portant ces propriétés modifiées. Il convient de rester attentif à respecter les règles de dessin technique lors de l'utilisation de ces propriétés.
 /// </remarks>
-public sealed class DefaultSettings
+public sealed partial class DefaultSettings
 {
 	/// <summary>
 	/// Kept only on the managed side. new FontFamily throws ArgumentException for a name that is

@@ -6,7 +6,7 @@ namespace D2Engine;
 /// <summary>
 /// La classe MyAssembly permet d'initialiser l'assemblage compilé de D2Engine.
 /// </summary>
-public sealed class MyAssembly
+public sealed partial class MyAssembly
 {
 	/// <summary>
 	/// Obtient la valeur <code>true</code> si D2Engine est déjà initialisé. Dans le cas contraire, la valeur obtenue est <code>false</code>.

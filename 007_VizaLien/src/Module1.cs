@@ -2,6 +2,7 @@
 
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 
 namespace VizaLien
@@ -12,8 +13,8 @@ namespace VizaLien
         /// Raw imports from vizapont.dll. No CallingConvention is set, so DllImport uses Winapi,
         /// which is stdcall on x86, and each export must follow that convention. ExactSpelling
         /// makes the runtime look up the EntryPoint string exactly, leading underscore included,
-        /// without trying A or W suffixes. No declaration here takes a string, so CharSet.Ansi
-        /// changes no marshalling.
+        /// without trying A or W suffixes. Only the imports at the end of the class take strings;
+        /// for them CharSet.Ansi passes each string as a char*.
         /// </summary>
         [DllImport("vizapont.dll", EntryPoint = "_VerifierMemoire", ExactSpelling = true, CharSet = CharSet.Ansi)]
         [return: MarshalAs(UnmanagedType.I1)]
@@ -1116,6 +1117,364 @@ namespace VizaLien
         [DllImport("vizapont.dll", EntryPoint = "_SetModeClick3D", ExactSpelling = true, CharSet = CharSet.Ansi)]
         [return: MarshalAs(UnmanagedType.I1)]
         public static extern void _SetModeClick3D([MarshalAs(UnmanagedType.I1)] bool bOui);
+
+        // The imports below pass strings, lists and callbacks. A string argument goes as an Ansi
+        // char*; a returned string (IntPtr) and a returned list (void*, a CPtrList) are engine
+        // memory, valid until the next such call, and are copied at once by TransformeChaine and
+        // TransformeListe. A list argument goes as an int[] of handles with its count, a string
+        // to fill as a StringBuilder with its capacity, a callback as its delegate, which the
+        // caller keeps reachable in a VizaPont static slot.
+
+        [DllImport("vizapont.dll", EntryPoint = "_OuvrirProjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern short _OuvrirProjet(string strFichier);
+
+        [DllImport("vizapont.dll", EntryPoint = "_NouveauProjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern short _NouveauProjet(string strFichier, string strDescription, string strNiveau, string strBatiment, string strSite);
+
+        [DllImport("vizapont.dll", EntryPoint = "_EnregistrerProjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern short _EnregistrerProjet(string strFichier);
+
+        [DllImport("vizapont.dll", EntryPoint = "_CompleterLeProjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern short _CompleterLeProjet(int dataItem, string strFichier);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SupprimerProjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern short _SupprimerProjet(string strFichier);
+
+        [DllImport("vizapont.dll", EntryPoint = "_RenommerProjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern short _RenommerProjet(string strFichier, string strNouveauNom);
+
+        [DllImport("vizapont.dll", EntryPoint = "_NomFichier", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _NomFichier();
+
+        [DllImport("vizapont.dll", EntryPoint = "_NomProjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _NomProjet();
+
+        [DllImport("vizapont.dll", EntryPoint = "_RepertoireDonnees", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _RepertoireDonnees();
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetDescriptionProjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetDescriptionProjet();
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetDescriptionProjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SetDescriptionProjet(string strDescription);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetEpaisseurMurDuProjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetEpaisseurMurDuProjet(ref double dEpaisseurMurExtIsole, ref double dEpaisseurMurExtNonIsole, ref double dEpaisseurMurIntPorteur, ref double dEpaisseurCloisonIsolee, ref double dEpaisseurCloisonPhonique, ref double dEpaisseurCloisonSimple, ref double dEpaisseurDalle, ref double dEpaisseurCadrePorte, ref double dEpaisseurCadreFenetre);
+
+        [DllImport("vizapont.dll", EntryPoint = "_AjouterElement", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _AjouterElement(int dataItemPere, string strNom, short ePiecePredefinie, double dAngleDroit, double dHauteur);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTexte", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetTexte(int dataItem);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetTexte", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SetTexte(int dataItem, string strTexte);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTexteCommande", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetTexteCommande();
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetStringCommande", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetStringCommande(int iNum);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetStringCommande", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SetStringCommande(int iNum, string strValeur);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTabStringCommande", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetTabStringCommande(int iTab, int iNum);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetNomFacade", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetNomFacade(int facade);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetNomFacade", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SetNomFacade(int facade, string strNom);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetNomCanevas", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetNomCanevas(int canevas);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetNomCanevas", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SetNomCanevas(int canevas, string strNom);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTexteZone", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetTexteZone(int zone);
+
+        [DllImport("vizapont.dll", EntryPoint = "_RenommerZone", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool _RenommerZone(int zone, string strNom);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTexteDecoupe", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetTexteDecoupe(int decoupe);
+
+        [DllImport("vizapont.dll", EntryPoint = "_RenommerDecoupe", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool _RenommerDecoupe(int decoupe, string strNom);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetNomPieceCible", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetNomPieceCible(int dataPiece);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTexteDescription", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetTexteDescription(int dataDescript, [MarshalAs(UnmanagedType.I1)] bool bTexteSeul);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTexteGroupeDescription", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetTexteGroupeDescription(int liGroupe);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTexteFichiersLies", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetTexteFichiersLies(int dataFichierLie);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetFichierFichiersLies", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetFichierFichiersLies(int dataFichierLie);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetExtensionFichiersLies", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetExtensionFichiersLies(int dataFichierLie);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTexteContrainte", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetTexteContrainte(int dataPiece, int objContrainte);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTexteLiaisonParoi", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetTexteLiaisonParoi(int dataPiece, int objLiaison);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetGoupePoint", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetGoupePoint(int objPoint);
+
+        [DllImport("vizapont.dll", EntryPoint = "_DonneMateriauPoutre", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _DonneMateriauPoutre(int objPoutre);
+
+        [DllImport("vizapont.dll", EntryPoint = "_DonneNomCote1Liaison", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _DonneNomCote1Liaison(int objLiaison);
+
+        [DllImport("vizapont.dll", EntryPoint = "_DonneNomCote2Liaison", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _DonneNomCote2Liaison(int objLiaison);
+
+        [DllImport("vizapont.dll", EntryPoint = "_DonneNomObjet3D", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _DonneNomObjet3D(int objet3D);
+
+        [DllImport("vizapont.dll", EntryPoint = "_DonneTypeErreurPoutre", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _DonneTypeErreurPoutre(int objPoutre);
+
+        [DllImport("vizapont.dll", EntryPoint = "_DonneTypeObjet3D", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _DonneTypeObjet3D(int objet3D);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTypeMur", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetTypeMur(int objMur);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetRevetementsSurDescriptionPiece", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetRevetementsSurDescriptionPiece(string strDescription);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetImageSelectEtiquette", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetImageSelectEtiquette(int refVue);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetFontName", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SetFontName(short siType, string strFont);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetListeItems", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetListeItems(short enumTypeItem, int dataItemPere);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetFilsNoeud", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetFilsNoeud(int dataItem);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetLesZones", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetLesZones();
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetLesZonesPiece", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetLesZonesPiece(int dataPiece);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetLesZonesDecoupe", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetLesZonesDecoupe(int decoupe);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetPiecesZone", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetPiecesZone(int zone);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetDecoupesZone", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetDecoupesZone(int zone);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetZone", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetZone(string strNom);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetUneZone", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _SetUneZone(string strNom, int[] tabPieces, int iNbPieces, int[] tabObjets, int iNbObjets, uint uiCouleur, short eHachure);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetLesFacades", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetLesFacades(int dataBatiment);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetLesCanevas", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetLesCanevas();
+
+        [DllImport("vizapont.dll", EntryPoint = "_CreerFacade", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _CreerFacade(string strNom, int dataProprietaire);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetLesDescriptions", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetLesDescriptions(short eType, int dataItemOuFacadeOuSelect, [MarshalAs(UnmanagedType.I1)] bool bDataItemOuFacade, short siForme);
+
+        [DllImport("vizapont.dll", EntryPoint = "_AjouterDescription", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _AjouterDescription(int dataItemOuFacadeOuSelect, [MarshalAs(UnmanagedType.I1)] bool bDataItemOuFacade, short eType, int liGroupe, string strNomGroupe, string strDescription);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SupprimerDescription", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SupprimerDescription(int dataItemOuFacadeOuSelect, [MarshalAs(UnmanagedType.I1)] bool bDataItemOuFacade, short eType, int liGroupe, string strDescription);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetDescription", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SetDescription(int dataItemOuFacadeOuSelect, [MarshalAs(UnmanagedType.I1)] bool bDataItemOuFacade, short eType, int liGroupe, string strAncienne, string strNouvelle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetGroupeDescriptionSuivantType", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetGroupeDescriptionSuivantType(short eType);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetProprietaireGroupeDescription", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetProprietaireGroupeDescription(short eType, int liGroupe);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetLesFichiersLies", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetLesFichiersLies(int dataProprietaire, int iType);
+
+        [DllImport("vizapont.dll", EntryPoint = "_AjouterFichiersLies", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _AjouterFichiersLies(string strFichier, string strNom, int dataProprietaire, int iType);
+
+        [DllImport("vizapont.dll", EntryPoint = "_RetirerFichiersLies", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _RetirerFichiersLies(string strFichier, int dataProprietaire, int iType);
+
+        [DllImport("vizapont.dll", EntryPoint = "_FichiersLiesEstUtilisee", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool _FichiersLiesEstUtilisee(string strFichier);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetProprietaireFichiersLies", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetProprietaireFichiersLies(int dataFichierLie);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetDecoupesPiece", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetDecoupesPiece(int dataPiece, short siType);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetListeModelesXls", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _GetListeModelesXls();
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetTypeObjetProprietes", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetTypeObjetProprietes(ref short eTypeObjet);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetObjetSelectionEtiquette", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetObjetSelectionEtiquette(int dataSelectionObj, ref short eTypeObjet);
+
+        [DllImport("vizapont.dll", EntryPoint = "_InitCalculParam", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _InitCalculParam([MarshalAs(UnmanagedType.I1)] bool bExport, [MarshalAs(UnmanagedType.I1)] bool bPiecesLiees, [MarshalAs(UnmanagedType.I1)] bool bAvecContourExterieur, string strLibelleContour, [MarshalAs(UnmanagedType.I1)] bool bAvecUnites);
+
+        [DllImport("vizapont.dll", EntryPoint = "_CalculParamObjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _CalculParamObjet(int parametre, int dataItem, int objet, [MarshalAs(UnmanagedType.I1)] bool bObjetSelection, string strCle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_CalculParamData", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _CalculParamData(int parametre, int dataItem, [MarshalAs(UnmanagedType.I1)] bool bZone, string strCle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_CalculParamDecoupe", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _CalculParamDecoupe(int parametre, int dataPiece, int decoupe, string strCle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_CalculParamEquipement", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _CalculParamEquipement(int parametre, int dataItem, int objet, string strCle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_CalculParamFacade", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _CalculParamFacade(int parametre, int facade, string strCle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_CalculParamObjetFacade", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _CalculParamObjetFacade(int parametre, int facade, int objet, string strCle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_CalculParamObjetCanevas", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _CalculParamObjetCanevas(int parametre, int canevas, int objet, string strCle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_CalculParamZone", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern IntPtr _CalculParamZone(int parametre, int zone, string strCle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetValeursContrainte", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetValeursContrainte(int dataItem, int objet, ref double dValeurMesuree, ref double dValeurCalculee, ref double dEcartDistance, ref double dEcartAngle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetValeursLiaison", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetValeursLiaison(int dataItem, int objet, ref double dValeurMesuree, ref double dValeurCalculee, ref double dEcartDistance, ref double dEcartAngle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetValeursEquipement", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetValeursEquipement(int dataItem, int objet, ref double dSurfaceHautPiece, ref double dSurfaceBasPiece, ref double dTransfertBasPiece);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetValeursMur", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetValeursMur(int dataItem, int objet, ref double dHauteur, ref int bHauteurFixe, ref double dLongueur);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetValeursPoteau", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetValeursPoteau(int dataItem, int objet, ref double dHauteur, ref double dPerimetre, ref double dSurface);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetValeursPoutre", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetValeursPoutre(int dataItem, int objet, ref double dLongueur, ref double dEpaisseur, ref double dHauteur);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetValeursObjet3D", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern double _GetValeursObjet3D(int objet3D, ref short eTypeMesure);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetValeurs2Parois", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetValeurs2Parois(int dataItem1, int objParoi1, short siType1, int dataItem2, int objParoi2, short siType2, ref double dAngle, ref double dDistance);
+
+        [DllImport("vizapont.dll", EntryPoint = "_NombrePiecesSpeciales", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _NombrePiecesSpeciales(int dataItem, ref int iNb, ref int iNbNonLiees, ref int iNbNonCalculees, ref int iNbNonMiseAEchelle);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetOptionsContraintes", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetOptionsContraintes(ref int bEcartHorsTol, ref int bAffPosition, ref int bAffTexteAngleDroit, ref int iFacteurTaillePos);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetOptionsCotation", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetOptionsCotation(ref int bCoterOuvertures, ref int bCoterCentimetre, ref int bCoterPoutresHorz, ref double dEcartMaxPoutreHorz);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetParametresLumieres3D", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetParametresLumieres3D(ref double dLumiereAmbiante, ref double dLumiereDirectionnelle, ref double dLumiereSpeculaire);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetPositionStation3D_Calculee", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetPositionStation3D_Calculee(ref double dX, ref double dY, ref double dZ, ref double dOrientation);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetPositionStation3D_Reelle", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetPositionStation3D_Reelle(ref double dX, ref double dY, ref double dZ);
+
+        [DllImport("vizapont.dll", EntryPoint = "_CreerEtq", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _CreerEtq(int refVue, string strTexte);
+
+        [DllImport("vizapont.dll", EntryPoint = "_CreerOuConfigEtq", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _CreerOuConfigEtq(int refVue, short eTypeObjet, int iX, int iY, string strTexte);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetEtiquetteValues", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetEtiquetteValues(int dataEtq, ref uint uiCouleurFond, ref uint uiCouleurCadre, ref int bTransparence, StringBuilder strFonte, int iTailleFonte, ref int iTaille, ref int bAvecLien, ref int bAvecCadre);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetEtiquetteValues", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SetEtiquetteValues(int dataEtq, uint uiCouleurFond, uint uiCouleurCadre, [MarshalAs(UnmanagedType.I1)] bool bTransparence, string strFonte, int iTaille, [MarshalAs(UnmanagedType.I1)] bool bAvecLien, [MarshalAs(UnmanagedType.I1)] bool bAvecCadre);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetLegendeValues", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _GetLegendeValues(int refVue, ref uint uiCouleurFond, ref uint uiCouleurCadre, ref int bTransparence, StringBuilder strFonte, int iTailleFonte, ref int iTaille, ref int bAvecCadre);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetLegendeValues", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SetLegendeValues(int refVue, uint uiCouleurFond, uint uiCouleurCadre, [MarshalAs(UnmanagedType.I1)] bool bTransparence, string strFonte, int iTaille, [MarshalAs(UnmanagedType.I1)] bool bAvecCadre);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetInitialisation", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SetInitialisation(int handle, short siLangue, string strFichierIni, string strVersion, VizaPont.CallBackDelegate3 cbGeneric);
+
+        [DllImport("vizapont.dll", EntryPoint = "_InitialisationModifCallBack", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool _InitialisationModifCallBack(int refVue, VizaPont.CallBackDelegate2 cbModifCommande);
+
+        [DllImport("vizapont.dll", EntryPoint = "_InitDelegateProprietesObjet", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern int _InitDelegateProprietesObjet(VizaPont.CallBackDelegate cbProprietesObjet, StringBuilder strTexte, int iTailleTexte);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetClient", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool _GetClient(StringBuilder strModule, int iTailleModule, StringBuilder strCode, int iTailleCode, StringBuilder strSerie, int iTailleSerie);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GestionProtect", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern int _GestionProtect(StringBuilder strMessage, int iTailleMessage);
+
+        [DllImport("vizapont.dll", EntryPoint = "_ExportIFC", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool _ExportIFC(int dataItem, uint uiObjets, string strFichier, [MarshalAs(UnmanagedType.I1)] bool bNumeroterPieces, [MarshalAs(UnmanagedType.I1)] bool bPasDeLiaison, [MarshalAs(UnmanagedType.I1)] bool bOuvrantParFace);
+
+        [DllImport("vizapont.dll", EntryPoint = "_ExportMIAO", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool _ExportMIAO(string strFichier, int dataItem);
+
+        [DllImport("vizapont.dll", EntryPoint = "_ExportVersExcel", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool _ExportVersExcel(int dataItemOuZone, short siTypeData, string strFichierModele, string strFichier, [MarshalAs(UnmanagedType.I1)] bool bPiecesLiees, [MarshalAs(UnmanagedType.I1)] bool bAvecExterieur, string strLibelleContour, [MarshalAs(UnmanagedType.I1)] bool bTrierParZone, [MarshalAs(UnmanagedType.I1)] bool bSuppLignesRegroup, [MarshalAs(UnmanagedType.I1)] bool bOuvrir, VizaPont.CallBackDelegate3 cbProgress);
+
+        [DllImport("vizapont.dll", EntryPoint = "_DialogueParametresCartouche", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        [return: MarshalAs(UnmanagedType.I1)]
+        public static extern bool _DialogueParametresCartouche(string strCartouche, int iX, int iY);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetCouchesMur", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern int _GetCouchesMur(int objMur, double[] tabEpaisseurs, short[] tabComposants);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetListeExcelItems", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetListeExcelItems(int dataItemOuZone, short siTypeData, short siTypeItem, [MarshalAs(UnmanagedType.I1)] bool bPiecesLiees, [MarshalAs(UnmanagedType.I1)] bool bAvecExterieur, [MarshalAs(UnmanagedType.I1)] bool bTrierParZone);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetListeExcelObjets", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetListeExcelObjets(int dataItem, short siType);
     }
 }
 

@@ -896,5 +896,235 @@ namespace VizaLien
         #endregion
 
         #endregion
+
+        #region ====== INITIALISATION, VUES ET CONFIGURATION ======
+
+        /// <summary>
+        /// Enregistre la fenêtre de l'appli et la callback générique de VizEdit
+        /// </summary>
+        /// <param name="handle"></param>
+        /// <param name="cbGeneric"></param>
+        public void SetInitialisation(IntPtr handle, CallBackDelegateShortAndString cbGeneric)
+        {
+            // The static slot keeps the delegate reachable while the native side holds it.
+            M_VE_pDelegateCourant = cbGeneric;
+            VizEditNatif._VE_SetInitialisation(handle.ToInt32(), cbGeneric);
+        }
+
+        /// <summary>
+        /// Crée une vue cartouche ou équipement sur la fenêtre, pour le fichier donné
+        /// </summary>
+        public IntPtr NouvelleVue(bool bCartouche, IntPtr handle, string strFichier)
+        {
+            IntPtr refVue = new IntPtr(VizEditNatif._VE_NouvelleVue(bCartouche, handle.ToInt32(), strFichier));
+            GC.KeepAlive(this);
+            return refVue;
+        }
+
+        /// <summary>
+        /// Convertit des coordonnées écran de la vue en coordonnées du dessin
+        /// </summary>
+        public void ConvertCoodinates(IntPtr refVueVizEdit, Int32 liX, Int32 liY, ref double dX, ref double dY)
+        {
+            VizEditNatif._VE_ConvertCoodinates(refVueVizEdit.ToInt32(), liX, liY, ref dX, ref dY);
+        }
+
+        /// <summary>
+        /// Texte d'aide du mode de création graphique courant (barre de statut)
+        /// </summary>
+        public string TexteModifGraphiqueCourant(IntPtr refVueVizEdit)
+        {
+            string strOut = Module1.TransformeChaine(VizEditNatif._VE_TexteModifGraphiqueCourant(refVueVizEdit.ToInt32()));
+            GC.KeepAlive(this);
+            return strOut;
+        }
+
+        public string GetSelectionFont(IntPtr refVueVizEdit)
+        {
+            string strOut = Module1.TransformeChaine(VizEditNatif._VE_GetSelectionFont(refVueVizEdit.ToInt32()));
+            GC.KeepAlive(this);
+            return strOut;
+        }
+
+        public void SetSelectionFont(IntPtr refVueVizEdit, string strFont)
+        {
+            VizEditNatif._VE_SetSelectionFont(refVueVizEdit.ToInt32(), strFont);
+        }
+
+        public string GetSelectionText(IntPtr refVueVizEdit)
+        {
+            string strOut = Module1.TransformeChaine(VizEditNatif._VE_GetSelectionText(refVueVizEdit.ToInt32()));
+            GC.KeepAlive(this);
+            return strOut;
+        }
+
+        public void SetSelectionText(IntPtr refVueVizEdit, string strTexte)
+        {
+            VizEditNatif._VE_SetSelectionText(refVueVizEdit.ToInt32(), strTexte);
+        }
+
+        /// <summary>
+        /// Dimensions de l'élément graphique sélectionné
+        /// </summary>
+        public void GetSelectionGraphiqueDim(IntPtr refVueVizEdit, ref double dDimX, ref double dDimY)
+        {
+            VizEditNatif._VE_GetSelectionGraphiqueDim(refVueVizEdit.ToInt32(), ref dDimX, ref dDimY);
+        }
+
+        /// <summary>
+        /// Référence du paramètre (donnée) du texte sélectionné, vide si aucun
+        /// </summary>
+        public string GetSelectionTexteParam(IntPtr refVueVizEdit)
+        {
+            string strOut = Module1.TransformeChaine(VizEditNatif._VE_GetSelectionTexteParam(refVueVizEdit.ToInt32()));
+            GC.KeepAlive(this);
+            return strOut;
+        }
+
+        /// <summary>
+        /// Propose les données (générales et projet) à insérer dans le texte sélectionné du cartouche
+        /// </summary>
+        public void ChangeSelectionTexteParam(IntPtr refVueVizEdit, Int32 liX, Int32 liY, string[] tabChamps, string[] tabValeurs, bool bAvecOuvertures, bool bAvecPoteaux)
+        {
+            VizEditNatif._VE_ChangeSelectionTexteParam(refVueVizEdit.ToInt32(), liX, liY, tabChamps, tabChamps == null ? 0 : tabChamps.Length,
+                tabValeurs, tabValeurs == null ? 0 : tabValeurs.Length, bAvecOuvertures, bAvecPoteaux);
+        }
+
+        /// <summary>
+        /// Renomme une catégorie d'équipements, ou, si strSymbole est renseigné, déplace ce symbole
+        /// de la catégorie strAncienne vers strNouvelle
+        /// </summary>
+        public bool ChangeNomCategorie(string strAncienne, string strNouvelle, string strSymbole)
+        {
+            bool bOut = VizEditNatif._VE_ChangeNomCategorie(strAncienne, strNouvelle, strSymbole);
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        public bool ChangeNomSymbole(string strCategorie, string strAncien, string strNouveau)
+        {
+            bool bOut = VizEditNatif._VE_ChangeNomSymbole(strCategorie, strAncien, strNouveau);
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        public bool ChangeNomModeImplantation(string strCategorie, string strSymbole, string strAncien, string strNouveau)
+        {
+            bool bOut = VizEditNatif._VE_ChangeNomModeImplantation(strCategorie, strSymbole, strAncien, strNouveau);
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        public bool NouveauEquipement(string strCategorie, string strSymbole)
+        {
+            bool bOut = VizEditNatif._VE_NouveauEquipement(strCategorie, strSymbole);
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        public bool NouveauModeImplantation(string strCategorie, string strSymbole, string strMode)
+        {
+            bool bOut = VizEditNatif._VE_NouveauModeImplantation(strCategorie, strSymbole, strMode);
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        public bool ModifierModeImplantation(string strCategorie, string strSymbole, string strMode)
+        {
+            bool bOut = VizEditNatif._VE_ModifierModeImplantation(strCategorie, strSymbole, strMode);
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        public bool SupprimerModeImplantation(string strCategorie, string strSymbole, string strMode)
+        {
+            bool bOut = VizEditNatif._VE_SupprimerModeImplantation(strCategorie, strSymbole, strMode);
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        public bool SupprimerSymbole(string strCategorie, string strSymbole)
+        {
+            bool bOut = VizEditNatif._VE_SupprimerSymbole(strCategorie, strSymbole);
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        /// <summary>
+        /// Crée un groupe de données avec une première donnée; leurs noms reviennent par référence
+        /// </summary>
+        public bool NouvelleGroupeDonnees(bool bDonneesProjet, string[] tabNoms, ref string strGroupe, ref string strPremiereDonnee)
+        {
+            System.Text.StringBuilder sbGroupe = new System.Text.StringBuilder(256);
+            System.Text.StringBuilder sbDonnee = new System.Text.StringBuilder(256);
+            bool bOut = VizEditNatif._VE_NouvelleGroupeDonnees(bDonneesProjet, tabNoms, tabNoms == null ? 0 : tabNoms.Length, sbGroupe, sbDonnee, 256);
+            strGroupe = sbGroupe.ToString();
+            strPremiereDonnee = sbDonnee.ToString();
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        public string NouvelleDonneesDepuisGroupe(bool bDonneesProjet, string strGroupe, string[] tabNoms, string strGroupeSuivant, string strDonneeSuivante)
+        {
+            string strOut = Module1.TransformeChaine(VizEditNatif._VE_NouvelleDonneesDepuisGroupe(bDonneesProjet, strGroupe, tabNoms, tabNoms == null ? 0 : tabNoms.Length, strGroupeSuivant, strDonneeSuivante));
+            GC.KeepAlive(this);
+            return strOut;
+        }
+
+        public string NouvelleDonneesDepuisRoot(bool bDonneesProjet, string[] tabNoms)
+        {
+            string strOut = Module1.TransformeChaine(VizEditNatif._VE_NouvelleDonneesDepuisRoot(bDonneesProjet, tabNoms, tabNoms == null ? 0 : tabNoms.Length));
+            GC.KeepAlive(this);
+            return strOut;
+        }
+
+        public bool RenommeGroupeDonnees(bool bDonneesProjet, string strAncien, string strNouveau, string[] tabDonnees)
+        {
+            bool bOut = VizEditNatif._VE_RenommeGroupeDonnees(bDonneesProjet, strAncien, strNouveau, tabDonnees, tabDonnees == null ? 0 : tabDonnees.Length);
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        public bool DecalerDonnees(bool bDonneesProjet, string strDonnee, string strGroupe, bool bVersLeBas)
+        {
+            bool bOut = VizEditNatif._VE_DecalerDonnees(bDonneesProjet, strDonnee, strGroupe, bVersLeBas);
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        /// <summary>
+        /// Modifie une donnée; retourne son nouveau nom, vide si rien n'a changé
+        /// </summary>
+        public string ModifierDonnees(bool bDonneesProjet, string strDonnee, string strGroupe)
+        {
+            string strOut = Module1.TransformeChaine(VizEditNatif._VE_ModifierDonnees(bDonneesProjet, strDonnee, strGroupe));
+            GC.KeepAlive(this);
+            return strOut;
+        }
+
+        public bool SupprimerDonnees(bool bDonneesProjet, string strDonnee, string strGroupe)
+        {
+            bool bOut = VizEditNatif._VE_SupprimerDonnees(bDonneesProjet, strDonnee, strGroupe);
+            GC.KeepAlive(this);
+            return bOut;
+        }
+
+        /// <summary>
+        /// Crée un modèle Excel avec l'Excel installé sur le poste; retourne son chemin, vide en cas d'échec
+        /// </summary>
+        public string NouveauModele_AvecExcelLocal(string strFichier)
+        {
+            string strOut = Module1.TransformeChaine(VizEditNatif._VE_NouveauModele_AvecExcelLocal(strFichier));
+            GC.KeepAlive(this);
+            return strOut;
+        }
+
+        public void OuvrirModele_AvecExcelLocal(string strFichier, string[] tabDonneesGenerales, string[] tabDonneesProjet)
+        {
+            VizEditNatif._VE_OuvrirModele_AvecExcelLocal(strFichier, tabDonneesGenerales, tabDonneesGenerales == null ? 0 : tabDonneesGenerales.Length,
+                tabDonneesProjet, tabDonneesProjet == null ? 0 : tabDonneesProjet.Length);
+        }
+
+        #endregion
     }
 }

@@ -5,6 +5,7 @@ namespace VizaLien
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
+    using System.Text;
     using System.Windows.Forms;
 
     /// <summary>
@@ -3211,6 +3212,1025 @@ namespace VizaLien
         public void SetModeClick3D([MarshalAs(UnmanagedType.I1)] bool bOui)
         {
             Module1._SetModeClick3D(bOui);
+        }
+
+        // ---- Project, texts, lists, calculations and callbacks: the calls that pass strings,
+        // ---- lists and delegates.
+
+        public void OuvrirProjet(string strFichier)
+        {
+            short retour = Module1._OuvrirProjet(strFichier);
+            if (retour != 0)
+            {
+                throw new VizaException(retour);
+            }
+        }
+
+        public void NouveauProjet(string strFichier, string strDescription, string strNiveau, string strBatiment, string strSite)
+        {
+            short retour = Module1._NouveauProjet(strFichier, strDescription, strNiveau, strBatiment, strSite);
+            if (retour != 0)
+            {
+                throw new VizaException(retour);
+            }
+        }
+
+        public void EnregistrerProjet(string strFichier)
+        {
+            short retour = Module1._EnregistrerProjet(strFichier);
+            if (retour != 0)
+            {
+                throw new VizaException(retour);
+            }
+        }
+
+        public void CompleterLeProjet(IntPtr dataItem, string strFichier)
+        {
+            short retour = Module1._CompleterLeProjet(dataItem.ToInt32(), strFichier);
+            if (retour != 0)
+            {
+                throw new VizaException(retour);
+            }
+        }
+
+        public void SupprimerProjet(string strFichier)
+        {
+            short retour = Module1._SupprimerProjet(strFichier);
+            if (retour != 0)
+            {
+                throw new VizaException(retour);
+            }
+        }
+
+        public void RenommerProjet(string strFichier, string strNouveauNom)
+        {
+            short retour = Module1._RenommerProjet(strFichier, strNouveauNom);
+            if (retour != 0)
+            {
+                throw new VizaException(retour);
+            }
+        }
+
+        public string NomFichier()
+        {
+            string result = Module1.TransformeChaine(Module1._NomFichier());
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string NomProjet()
+        {
+            string result = Module1.TransformeChaine(Module1._NomProjet());
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string RepertoireDonnees()
+        {
+            string result = Module1.TransformeChaine(Module1._RepertoireDonnees());
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetDescriptionProjet()
+        {
+            string result = Module1.TransformeChaine(Module1._GetDescriptionProjet());
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public void SetDescriptionProjet(string strDescription)
+        {
+            Module1._SetDescriptionProjet(strDescription);
+        }
+
+        public void GetEpaisseurMurDuProjet(ref double dEpaisseurMurExtIsole, ref double dEpaisseurMurExtNonIsole, ref double dEpaisseurMurIntPorteur, ref double dEpaisseurCloisonIsolee, ref double dEpaisseurCloisonPhonique, ref double dEpaisseurCloisonSimple, ref double dEpaisseurDalle, ref double dEpaisseurCadrePorte, ref double dEpaisseurCadreFenetre)
+        {
+            Module1._GetEpaisseurMurDuProjet(ref dEpaisseurMurExtIsole, ref dEpaisseurMurExtNonIsole, ref dEpaisseurMurIntPorteur, ref dEpaisseurCloisonIsolee, ref dEpaisseurCloisonPhonique, ref dEpaisseurCloisonSimple, ref dEpaisseurDalle, ref dEpaisseurCadrePorte, ref dEpaisseurCadreFenetre);
+        }
+
+        public IntPtr AjouterElement(IntPtr dataItemPere, string strNom, enumPiecePredefinie ePiecePredefinie, double dAngleDroit, double dHauteur)
+        {
+            unsafe
+            {
+                IntPtr result = ((IntPtr)(Module1._AjouterElement(dataItemPere.ToInt32(), strNom, (short)ePiecePredefinie, dAngleDroit, dHauteur)));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public string GetTexte(IntPtr dataItem)
+        {
+            string result = Module1.TransformeChaine(Module1._GetTexte(dataItem.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public void SetTexte(IntPtr dataItem, string strTexte)
+        {
+            Module1._SetTexte(dataItem.ToInt32(), strTexte);
+        }
+
+        public string GetTexteCommande()
+        {
+            string result = Module1.TransformeChaine(Module1._GetTexteCommande());
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetStringCommande(int iNum)
+        {
+            string result = Module1.TransformeChaine(Module1._GetStringCommande(iNum));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public void SetStringCommande(int iNum, string strValeur)
+        {
+            Module1._SetStringCommande(iNum, strValeur);
+        }
+
+        public string GetTabStringCommande(int iTab, int iNum)
+        {
+            string result = Module1.TransformeChaine(Module1._GetTabStringCommande(iTab, iNum));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetNomFacade(IntPtr facade)
+        {
+            string result = Module1.TransformeChaine(Module1._GetNomFacade(facade.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public void SetNomFacade(IntPtr facade, string strNom)
+        {
+            Module1._SetNomFacade(facade.ToInt32(), strNom);
+        }
+
+        public string GetNomCanevas(IntPtr canevas)
+        {
+            string result = Module1.TransformeChaine(Module1._GetNomCanevas(canevas.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public void SetNomCanevas(IntPtr canevas, string strNom)
+        {
+            Module1._SetNomCanevas(canevas.ToInt32(), strNom);
+        }
+
+        public string GetTexteZone(IntPtr zone)
+        {
+            string result = Module1.TransformeChaine(Module1._GetTexteZone(zone.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        public bool RenommerZone(IntPtr zone, string strNom)
+        {
+            bool result = Module1._RenommerZone(zone.ToInt32(), strNom);
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetTexteDecoupe(IntPtr decoupe)
+        {
+            string result = Module1.TransformeChaine(Module1._GetTexteDecoupe(decoupe.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        public bool RenommerDecoupe(IntPtr decoupe, string strNom)
+        {
+            bool result = Module1._RenommerDecoupe(decoupe.ToInt32(), strNom);
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetNomPieceCible(IntPtr dataPiece)
+        {
+            string result = Module1.TransformeChaine(Module1._GetNomPieceCible(dataPiece.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        /// <summary>
+        /// bTexteSeul asks for the description's text alone; the engine keeps no other form.
+        /// </summary>
+        public string GetTexteDescription(IntPtr dataDescript, [MarshalAs(UnmanagedType.I1)] bool bTexteSeul)
+        {
+            string result = Module1.TransformeChaine(Module1._GetTexteDescription(dataDescript.ToInt32(), bTexteSeul));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetTexteDescription(IntPtr dataDescript)
+        {
+            return GetTexteDescription(dataDescript, false);
+        }
+
+        public string GetTexteGroupeDescription(int liGroupe)
+        {
+            string result = Module1.TransformeChaine(Module1._GetTexteGroupeDescription(liGroupe));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetTexteFichiersLies(IntPtr dataFichierLie)
+        {
+            string result = Module1.TransformeChaine(Module1._GetTexteFichiersLies(dataFichierLie.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetFichierFichiersLies(IntPtr dataFichierLie)
+        {
+            string result = Module1.TransformeChaine(Module1._GetFichierFichiersLies(dataFichierLie.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetExtensionFichiersLies(IntPtr dataFichierLie)
+        {
+            string result = Module1.TransformeChaine(Module1._GetExtensionFichiersLies(dataFichierLie.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetTexteContrainte(IntPtr dataPiece, IntPtr objContrainte)
+        {
+            string result = Module1.TransformeChaine(Module1._GetTexteContrainte(dataPiece.ToInt32(), objContrainte.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetTexteLiaisonParoi(IntPtr dataPiece, IntPtr objLiaison)
+        {
+            string result = Module1.TransformeChaine(Module1._GetTexteLiaisonParoi(dataPiece.ToInt32(), objLiaison.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetGoupePoint(IntPtr objPoint)
+        {
+            string result = Module1.TransformeChaine(Module1._GetGoupePoint(objPoint.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string DonneMateriauPoutre(IntPtr objPoutre)
+        {
+            string result = Module1.TransformeChaine(Module1._DonneMateriauPoutre(objPoutre.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string DonneNomCote1Liaison(IntPtr objLiaison)
+        {
+            string result = Module1.TransformeChaine(Module1._DonneNomCote1Liaison(objLiaison.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string DonneNomCote2Liaison(IntPtr objLiaison)
+        {
+            string result = Module1.TransformeChaine(Module1._DonneNomCote2Liaison(objLiaison.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string DonneNomObjet3D(IntPtr objet3D)
+        {
+            string result = Module1.TransformeChaine(Module1._DonneNomObjet3D(objet3D.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string DonneTypeErreurPoutre(IntPtr objPoutre)
+        {
+            string result = Module1.TransformeChaine(Module1._DonneTypeErreurPoutre(objPoutre.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string DonneTypeObjet3D(IntPtr objet3D)
+        {
+            string result = Module1.TransformeChaine(Module1._DonneTypeObjet3D(objet3D.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetTypeMur(IntPtr objMur)
+        {
+            string result = Module1.TransformeChaine(Module1._GetTypeMur(objMur.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetRevetementsSurDescriptionPiece(string strDescription)
+        {
+            string result = Module1.TransformeChaine(Module1._GetRevetementsSurDescriptionPiece(strDescription));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string GetImageSelectEtiquette(IntPtr refVue)
+        {
+            string result = Module1.TransformeChaine(Module1._GetImageSelectEtiquette(refVue.ToInt32()));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public void SetFontName(short siType, string strFont)
+        {
+            Module1._SetFontName(siType, strFont);
+        }
+
+        public IntPtr[] GetListeItems(enumTypeObjet enumTypeItem, IntPtr dataItemPere)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetListeItems((short)enumTypeItem, dataItemPere.ToInt32()));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetFilsNoeud(IntPtr dataItem)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetFilsNoeud(dataItem.ToInt32()));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetLesZones()
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetLesZones());
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetLesZonesPiece(IntPtr dataPiece)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetLesZonesPiece(dataPiece.ToInt32()));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetLesZonesDecoupe(IntPtr decoupe)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetLesZonesDecoupe(decoupe.ToInt32()));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetPiecesZone(IntPtr zone)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetPiecesZone(zone.ToInt32()));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetDecoupesZone(IntPtr zone)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetDecoupesZone(zone.ToInt32()));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr GetZone(string strNom)
+        {
+            unsafe
+            {
+                IntPtr result = ((IntPtr)(Module1._GetZone(strNom)));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr SetUneZone(string strNom, IntPtr[] tabPieces, IntPtr[] tabObjets, uint uiCouleur, enumStyleHachure eHachure)
+        {
+            unsafe
+            {
+                IntPtr result = ((IntPtr)(Module1._SetUneZone(strNom, Module1.TransformeTableauEnHandles(tabPieces), tabPieces == null ? 0 : tabPieces.Length, Module1.TransformeTableauEnHandles(tabObjets), tabObjets == null ? 0 : tabObjets.Length, uiCouleur, (short)eHachure)));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetLesFacades(IntPtr dataBatiment)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetLesFacades(dataBatiment.ToInt32()));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetLesCanevas()
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetLesCanevas());
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr CreerFacade(string strNom, IntPtr dataProprietaire)
+        {
+            unsafe
+            {
+                IntPtr result = ((IntPtr)(Module1._CreerFacade(strNom, dataProprietaire.ToInt32())));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetLesDescriptions(enumTypeDescr eType, IntPtr dataItemOuFacadeOuSelect, [MarshalAs(UnmanagedType.I1)] bool bDataItemOuFacade, short siForme)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetLesDescriptions((short)eType, dataItemOuFacadeOuSelect.ToInt32(), bDataItemOuFacade, siForme));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public void AjouterDescription(IntPtr dataItemOuFacadeOuSelect, [MarshalAs(UnmanagedType.I1)] bool bDataItemOuFacade, enumTypeDescr eType, int liGroupe, string strNomGroupe, string strDescription)
+        {
+            Module1._AjouterDescription(dataItemOuFacadeOuSelect.ToInt32(), bDataItemOuFacade, (short)eType, liGroupe, strNomGroupe, strDescription);
+        }
+
+        public void SupprimerDescription(IntPtr dataItemOuFacadeOuSelect, [MarshalAs(UnmanagedType.I1)] bool bDataItemOuFacade, enumTypeDescr eType, int liGroupe, string strDescription)
+        {
+            Module1._SupprimerDescription(dataItemOuFacadeOuSelect.ToInt32(), bDataItemOuFacade, (short)eType, liGroupe, strDescription);
+        }
+
+        public void SetDescription(IntPtr dataItemOuFacadeOuSelect, [MarshalAs(UnmanagedType.I1)] bool bDataItemOuFacade, enumTypeDescr eType, int liGroupe, string strAncienne, string strNouvelle)
+        {
+            Module1._SetDescription(dataItemOuFacadeOuSelect.ToInt32(), bDataItemOuFacade, (short)eType, liGroupe, strAncienne, strNouvelle);
+        }
+
+        public int[] GetGroupeDescriptionSuivantType(enumTypeDescr eType)
+        {
+            unsafe
+            {
+                int[] result = Module1.TransformeTableauEnHandles(Module1.TransformeListe(Module1._GetGroupeDescriptionSuivantType((short)eType)));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetProprietaireGroupeDescription(enumTypeDescr eType, int liGroupe)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetProprietaireGroupeDescription((short)eType, liGroupe));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetLesFichiersLies()
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetLesFichiersLies(0, -1));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr[] GetLesFichiersLies(IntPtr dataProprietaire, int iType)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetLesFichiersLies(dataProprietaire.ToInt32(), iType));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr AjouterFichiersLies(string strFichier, string strNom, IntPtr dataProprietaire, int iType)
+        {
+            unsafe
+            {
+                IntPtr result = ((IntPtr)(Module1._AjouterFichiersLies(strFichier, strNom, dataProprietaire.ToInt32(), iType)));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public void RetirerFichiersLies(string strFichier, IntPtr dataProprietaire, int iType)
+        {
+            Module1._RetirerFichiersLies(strFichier, dataProprietaire.ToInt32(), iType);
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        public bool FichiersLiesEstUtilisee(string strFichier)
+        {
+            bool result = Module1._FichiersLiesEstUtilisee(strFichier);
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public IntPtr[] GetProprietaireFichiersLies(IntPtr dataFichierLie)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetProprietaireFichiersLies(dataFichierLie.ToInt32()));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// All the cuts of the room, whatever their type.
+        /// </summary>
+        public IntPtr[] GetDecoupesPiece(IntPtr dataPiece)
+        {
+            return GetDecoupesPiece(dataPiece, (short)enumTypeObjet.ALL);
+        }
+
+        public IntPtr[] GetDecoupesPiece(IntPtr dataPiece, short siType)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetDecoupesPiece(dataPiece.ToInt32(), siType));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public string[] GetListeModelesXls()
+        {
+            string[] result = Module1.TransformeChaineEnTableau(Module1._GetListeModelesXls());
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public IntPtr[] GetTypeObjetProprietes(ref enumTypeObjet eTypeObjet)
+        {
+            unsafe
+            {
+                short siTypeObjet = (short)eTypeObjet;
+                IntPtr[] result = Module1.TransformeListe(Module1._GetTypeObjetProprietes(ref siTypeObjet));
+                eTypeObjet = (enumTypeObjet)siTypeObjet;
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr GetObjetSelectionEtiquette(IntPtr dataSelectionObj, ref enumTypeObjet eTypeObjet)
+        {
+            unsafe
+            {
+                short siTypeObjet = (short)eTypeObjet;
+                IntPtr result = ((IntPtr)(Module1._GetObjetSelectionEtiquette(dataSelectionObj.ToInt32(), ref siTypeObjet)));
+                eTypeObjet = (enumTypeObjet)siTypeObjet;
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public IntPtr InitCalculParam([MarshalAs(UnmanagedType.I1)] bool bExport, [MarshalAs(UnmanagedType.I1)] bool bPiecesLiees, [MarshalAs(UnmanagedType.I1)] bool bAvecContourExterieur, string strLibelleContour, [MarshalAs(UnmanagedType.I1)] bool bAvecUnites)
+        {
+            unsafe
+            {
+                IntPtr result = ((IntPtr)(Module1._InitCalculParam(bExport, bPiecesLiees, bAvecContourExterieur, strLibelleContour, bAvecUnites)));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        public string CalculParamObjet(IntPtr parametre, IntPtr dataItem, IntPtr objet, [MarshalAs(UnmanagedType.I1)] bool bObjetSelection, string strCle)
+        {
+            string result = Module1.TransformeChaine(Module1._CalculParamObjet(parametre.ToInt32(), dataItem.ToInt32(), objet.ToInt32(), bObjetSelection, strCle));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string CalculParamData(IntPtr parametre, IntPtr dataItem, [MarshalAs(UnmanagedType.I1)] bool bZone, string strCle)
+        {
+            string result = Module1.TransformeChaine(Module1._CalculParamData(parametre.ToInt32(), dataItem.ToInt32(), bZone, strCle));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string CalculParamDecoupe(IntPtr parametre, IntPtr dataPiece, IntPtr decoupe, string strCle)
+        {
+            string result = Module1.TransformeChaine(Module1._CalculParamDecoupe(parametre.ToInt32(), dataPiece.ToInt32(), decoupe.ToInt32(), strCle));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string CalculParamEquipement(IntPtr parametre, IntPtr dataItem, IntPtr objet, string strCle)
+        {
+            string result = Module1.TransformeChaine(Module1._CalculParamEquipement(parametre.ToInt32(), dataItem.ToInt32(), objet.ToInt32(), strCle));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string CalculParamFacade(IntPtr parametre, IntPtr facade, string strCle)
+        {
+            string result = Module1.TransformeChaine(Module1._CalculParamFacade(parametre.ToInt32(), facade.ToInt32(), strCle));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string CalculParamObjetFacade(IntPtr parametre, IntPtr facade, IntPtr objet, string strCle)
+        {
+            string result = Module1.TransformeChaine(Module1._CalculParamObjetFacade(parametre.ToInt32(), facade.ToInt32(), objet.ToInt32(), strCle));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string CalculParamObjetCanevas(IntPtr parametre, IntPtr canevas, IntPtr objet, string strCle)
+        {
+            string result = Module1.TransformeChaine(Module1._CalculParamObjetCanevas(parametre.ToInt32(), canevas.ToInt32(), objet.ToInt32(), strCle));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public string CalculParamZone(IntPtr parametre, IntPtr zone, string strCle)
+        {
+            string result = Module1.TransformeChaine(Module1._CalculParamZone(parametre.ToInt32(), zone.ToInt32(), strCle));
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public void GetValeursContrainte(IntPtr dataItem, IntPtr objet, ref double dValeurMesuree, ref double dValeurCalculee, ref double dEcartDistance, ref double dEcartAngle)
+        {
+            Module1._GetValeursContrainte(dataItem.ToInt32(), objet.ToInt32(), ref dValeurMesuree, ref dValeurCalculee, ref dEcartDistance, ref dEcartAngle);
+        }
+
+        public void GetValeursLiaison(IntPtr dataItem, IntPtr objet, ref double dValeurMesuree, ref double dValeurCalculee, ref double dEcartDistance, ref double dEcartAngle)
+        {
+            Module1._GetValeursLiaison(dataItem.ToInt32(), objet.ToInt32(), ref dValeurMesuree, ref dValeurCalculee, ref dEcartDistance, ref dEcartAngle);
+        }
+
+        public void GetValeursEquipement(IntPtr dataItem, IntPtr objet, ref double dSurfaceHautPiece, ref double dSurfaceBasPiece, ref double dTransfertBasPiece)
+        {
+            Module1._GetValeursEquipement(dataItem.ToInt32(), objet.ToInt32(), ref dSurfaceHautPiece, ref dSurfaceBasPiece, ref dTransfertBasPiece);
+        }
+
+        public void GetValeursMur(IntPtr dataItem, IntPtr objet, ref double dHauteur, ref bool bHauteurFixe, ref double dLongueur)
+        {
+            int iHauteurFixe = bHauteurFixe ? 1 : 0;
+            Module1._GetValeursMur(dataItem.ToInt32(), objet.ToInt32(), ref dHauteur, ref iHauteurFixe, ref dLongueur);
+            bHauteurFixe = iHauteurFixe != 0;
+        }
+
+        public void GetValeursPoteau(IntPtr dataItem, IntPtr objet, ref double dHauteur, ref double dPerimetre, ref double dSurface)
+        {
+            Module1._GetValeursPoteau(dataItem.ToInt32(), objet.ToInt32(), ref dHauteur, ref dPerimetre, ref dSurface);
+        }
+
+        public void GetValeursPoutre(IntPtr dataItem, IntPtr objet, ref double dLongueur, ref double dEpaisseur, ref double dHauteur)
+        {
+            Module1._GetValeursPoutre(dataItem.ToInt32(), objet.ToInt32(), ref dLongueur, ref dEpaisseur, ref dHauteur);
+        }
+
+        public double GetValeursObjet3D(IntPtr objet3D, ref enumTypeUnite eTypeMesure)
+        {
+            short siTypeMesure = (short)eTypeMesure;
+            double result = Module1._GetValeursObjet3D(objet3D.ToInt32(), ref siTypeMesure);
+            eTypeMesure = (enumTypeUnite)siTypeMesure;
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public void GetValeurs2Parois(IntPtr dataItem1, IntPtr objParoi1, short siType1, IntPtr dataItem2, IntPtr objParoi2, short siType2, ref double dAngle, ref double dDistance)
+        {
+            Module1._GetValeurs2Parois(dataItem1.ToInt32(), objParoi1.ToInt32(), siType1, dataItem2.ToInt32(), objParoi2.ToInt32(), siType2, ref dAngle, ref dDistance);
+        }
+
+        public void NombrePiecesSpeciales(IntPtr dataItem, ref int iNb, ref int iNbNonLiees, ref int iNbNonCalculees, ref int iNbNonMiseAEchelle)
+        {
+            Module1._NombrePiecesSpeciales(dataItem.ToInt32(), ref iNb, ref iNbNonLiees, ref iNbNonCalculees, ref iNbNonMiseAEchelle);
+        }
+
+        public void GetOptionsContraintes(ref bool bEcartHorsTol, ref bool bAffPosition, ref bool bAffTexteAngleDroit, ref int iFacteurTaillePos)
+        {
+            int iEcartHorsTol = bEcartHorsTol ? 1 : 0;
+            int iAffPosition = bAffPosition ? 1 : 0;
+            int iAffTexteAngleDroit = bAffTexteAngleDroit ? 1 : 0;
+            Module1._GetOptionsContraintes(ref iEcartHorsTol, ref iAffPosition, ref iAffTexteAngleDroit, ref iFacteurTaillePos);
+            bEcartHorsTol = iEcartHorsTol != 0;
+            bAffPosition = iAffPosition != 0;
+            bAffTexteAngleDroit = iAffTexteAngleDroit != 0;
+        }
+
+        public void GetOptionsCotation(ref bool bCoterOuvertures, ref bool bCoterCentimetre, ref bool bCoterPoutresHorz, ref double dEcartMaxPoutreHorz)
+        {
+            int iCoterOuvertures = bCoterOuvertures ? 1 : 0;
+            int iCoterCentimetre = bCoterCentimetre ? 1 : 0;
+            int iCoterPoutresHorz = bCoterPoutresHorz ? 1 : 0;
+            Module1._GetOptionsCotation(ref iCoterOuvertures, ref iCoterCentimetre, ref iCoterPoutresHorz, ref dEcartMaxPoutreHorz);
+            bCoterOuvertures = iCoterOuvertures != 0;
+            bCoterCentimetre = iCoterCentimetre != 0;
+            bCoterPoutresHorz = iCoterPoutresHorz != 0;
+        }
+
+        public void GetParametresLumieres3D(ref double dLumiereAmbiante, ref double dLumiereDirectionnelle, ref double dLumiereSpeculaire)
+        {
+            Module1._GetParametresLumieres3D(ref dLumiereAmbiante, ref dLumiereDirectionnelle, ref dLumiereSpeculaire);
+        }
+
+        public void GetPositionStation3D_Calculee(ref double dX, ref double dY, ref double dZ, ref double dOrientation)
+        {
+            Module1._GetPositionStation3D_Calculee(ref dX, ref dY, ref dZ, ref dOrientation);
+        }
+
+        public void GetPositionStation3D_Reelle(ref double dX, ref double dY, ref double dZ)
+        {
+            Module1._GetPositionStation3D_Reelle(ref dX, ref dY, ref dZ);
+        }
+
+        public void CreerEtq(IntPtr refVue, string strTexte)
+        {
+            Module1._CreerEtq(refVue.ToInt32(), strTexte);
+        }
+
+        public void CreerOuConfigEtq(IntPtr refVue, enumTypeObjet eTypeObjet, int iX, int iY, string strTexte)
+        {
+            Module1._CreerOuConfigEtq(refVue.ToInt32(), (short)eTypeObjet, iX, iY, strTexte);
+        }
+
+        public void GetEtiquetteValues(IntPtr dataEtq, ref uint uiCouleurFond, ref uint uiCouleurCadre, ref bool bTransparence, ref string strFonte, ref int iTaille, ref bool bAvecLien, ref bool bAvecCadre)
+        {
+            int iTransparence = bTransparence ? 1 : 0;
+            StringBuilder sbFonte = new StringBuilder(256);
+            int iAvecLien = bAvecLien ? 1 : 0;
+            int iAvecCadre = bAvecCadre ? 1 : 0;
+            Module1._GetEtiquetteValues(dataEtq.ToInt32(), ref uiCouleurFond, ref uiCouleurCadre, ref iTransparence, sbFonte, sbFonte.Capacity, ref iTaille, ref iAvecLien, ref iAvecCadre);
+            bTransparence = iTransparence != 0;
+            strFonte = sbFonte.ToString();
+            bAvecLien = iAvecLien != 0;
+            bAvecCadre = iAvecCadre != 0;
+        }
+
+        public void SetEtiquetteValues(IntPtr dataEtq, uint uiCouleurFond, uint uiCouleurCadre, [MarshalAs(UnmanagedType.I1)] bool bTransparence, string strFonte, int iTaille, [MarshalAs(UnmanagedType.I1)] bool bAvecLien, [MarshalAs(UnmanagedType.I1)] bool bAvecCadre)
+        {
+            Module1._SetEtiquetteValues(dataEtq.ToInt32(), uiCouleurFond, uiCouleurCadre, bTransparence, strFonte, iTaille, bAvecLien, bAvecCadre);
+        }
+
+        public void GetLegendeValues(IntPtr refVue, ref uint uiCouleurFond, ref uint uiCouleurCadre, ref bool bTransparence, ref string strFonte, ref int iTaille, ref bool bAvecCadre)
+        {
+            int iTransparence = bTransparence ? 1 : 0;
+            StringBuilder sbFonte = new StringBuilder(256);
+            int iAvecCadre = bAvecCadre ? 1 : 0;
+            Module1._GetLegendeValues(refVue.ToInt32(), ref uiCouleurFond, ref uiCouleurCadre, ref iTransparence, sbFonte, sbFonte.Capacity, ref iTaille, ref iAvecCadre);
+            bTransparence = iTransparence != 0;
+            strFonte = sbFonte.ToString();
+            bAvecCadre = iAvecCadre != 0;
+        }
+
+        public void SetLegendeValues(IntPtr refVue, uint uiCouleurFond, uint uiCouleurCadre, [MarshalAs(UnmanagedType.I1)] bool bTransparence, string strFonte, int iTaille, [MarshalAs(UnmanagedType.I1)] bool bAvecCadre)
+        {
+            Module1._SetLegendeValues(refVue.ToInt32(), uiCouleurFond, uiCouleurCadre, bTransparence, strFonte, iTaille, bAvecCadre);
+        }
+
+        public void SetInitialisation(IntPtr handle, short siLangue, string strFichierIni, string strVersion, CallBackDelegate3 cbGeneric)
+        {
+            // The static slot keeps the delegate reachable while the engine holds it.
+            M_pDelegateCourant = cbGeneric;
+            Module1._SetInitialisation(handle.ToInt32(), siLangue, strFichierIni, strVersion, cbGeneric);
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        public bool InitialisationModifCallBack(IntPtr refVue, CallBackDelegate2 cbModifCommande)
+        {
+            M_pDelegateCommande = cbModifCommande;
+            bool result = Module1._InitialisationModifCallBack(refVue.ToInt32(), cbModifCommande);
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public int InitDelegateProprietesObjet(CallBackDelegate cbProprietesObjet, ref string strTexte)
+        {
+            M_pDelegateProprietesObjet = cbProprietesObjet;
+            StringBuilder sbTexte = new StringBuilder(256);
+            int result = Module1._InitDelegateProprietesObjet(cbProprietesObjet, sbTexte, sbTexte.Capacity);
+            strTexte = sbTexte.ToString();
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        public bool GetClient(ref string strModule, ref string strCode, ref string strSerie)
+        {
+            StringBuilder sbModule = new StringBuilder(256);
+            StringBuilder sbCode = new StringBuilder(256);
+            StringBuilder sbSerie = new StringBuilder(256);
+            bool result = Module1._GetClient(sbModule, sbModule.Capacity, sbCode, sbCode.Capacity, sbSerie, sbSerie.Capacity);
+            strModule = sbModule.ToString();
+            strCode = sbCode.ToString();
+            strSerie = sbSerie.ToString();
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public int GestionProtect(ref string strMessage)
+        {
+            StringBuilder sbMessage = new StringBuilder(256);
+            int result = Module1._GestionProtect(sbMessage, sbMessage.Capacity);
+            strMessage = sbMessage.ToString();
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        public bool ExportIFC(IntPtr dataItem, uint uiObjets, string strFichier, [MarshalAs(UnmanagedType.I1)] bool bNumeroterPieces, [MarshalAs(UnmanagedType.I1)] bool bPasDeLiaison, [MarshalAs(UnmanagedType.I1)] bool bOuvrantParFace)
+        {
+            bool result = Module1._ExportIFC(dataItem.ToInt32(), uiObjets, strFichier, bNumeroterPieces, bPasDeLiaison, bOuvrantParFace);
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        public bool ExportMIAO(string strFichier, IntPtr dataItem)
+        {
+            bool result = Module1._ExportMIAO(strFichier, dataItem.ToInt32());
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        public bool ExportVersExcel(IntPtr dataItemOuZone, short siTypeData, string strFichierModele, string strFichier, [MarshalAs(UnmanagedType.I1)] bool bPiecesLiees, [MarshalAs(UnmanagedType.I1)] bool bAvecExterieur, string strLibelleContour, [MarshalAs(UnmanagedType.I1)] bool bTrierParZone, [MarshalAs(UnmanagedType.I1)] bool bSuppLignesRegroup, [MarshalAs(UnmanagedType.I1)] bool bOuvrir, CallBackDelegate3 cbProgress)
+        {
+            M_pDelegateProgress = cbProgress;
+            bool result = Module1._ExportVersExcel(dataItemOuZone.ToInt32(), siTypeData, strFichierModele, strFichier, bPiecesLiees, bAvecExterieur, strLibelleContour, bTrierParZone, bSuppLignesRegroup, bOuvrir, cbProgress);
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        [return: MarshalAs(UnmanagedType.I1)]
+        public bool DialogueParametresCartouche(string strCartouche, int iX, int iY)
+        {
+            bool result = Module1._DialogueParametresCartouche(strCartouche, iX, iY);
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public int GetCouchesMur(IntPtr objMur, double[] tabEpaisseurs, short[] tabComposants)
+        {
+            int result = Module1._GetCouchesMur(objMur.ToInt32(), tabEpaisseurs, tabComposants);
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        /// <summary>
+        /// Rooms of the export (the item, or the zone, and what they hold, as for ExportVersExcel)
+        /// with, for each, its objects of type iType.
+        /// </summary>
+        public DataAndObjets[] GetListeExcelDecompositionObjets(IntPtr dataItemOuZone, short siTypeData, int iType, [MarshalAs(UnmanagedType.I1)] bool bPiecesLiees, [MarshalAs(UnmanagedType.I1)] bool bAvecExterieur, [MarshalAs(UnmanagedType.I1)] bool bTrierParZone)
+        {
+            DataAndObjets[] result = null;
+            unsafe
+            {
+                IntPtr[] tabItems = Module1.TransformeListe(Module1._GetListeExcelItems(dataItemOuZone.ToInt32(), siTypeData, (short)enumTypeObjet.PIECE, bPiecesLiees, bAvecExterieur, bTrierParZone));
+                if (tabItems != null)
+                {
+                    result = new DataAndObjets[tabItems.Length];
+                    for (int i = 0; i < tabItems.Length; i++)
+                    {
+                        result[i].dataItem = tabItems[i];
+                        result[i].lesObjets = Module1.TransformeListe(Module1._GetListeExcelObjets(tabItems[i].ToInt32(), (short)iType)) ?? new IntPtr[0];
+                    }
+                }
+            }
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        /// <summary>
+        /// Items of type iType of the export, each once per cut, or once with IntPtr.Zero when it
+        /// has none.
+        /// </summary>
+        public DataAndDecoup[] GetListeExcelPortionsPiece(IntPtr dataItemOuZone, short siTypeData, int iType, [MarshalAs(UnmanagedType.I1)] bool bPiecesLiees, [MarshalAs(UnmanagedType.I1)] bool bAvecExterieur, [MarshalAs(UnmanagedType.I1)] bool bTrierParZone)
+        {
+            System.Collections.Generic.List<DataAndDecoup> lstPortions = null;
+            unsafe
+            {
+                IntPtr[] tabItems = Module1.TransformeListe(Module1._GetListeExcelItems(dataItemOuZone.ToInt32(), siTypeData, (short)iType, bPiecesLiees, bAvecExterieur, bTrierParZone));
+                if (tabItems != null)
+                {
+                    lstPortions = new System.Collections.Generic.List<DataAndDecoup>();
+                    foreach (IntPtr dataItem in tabItems)
+                    {
+                        IntPtr[] tabDecoupes = GetDecoupesPiece(dataItem);
+                        if (tabDecoupes == null || tabDecoupes.Length == 0)
+                            tabDecoupes = new IntPtr[] { IntPtr.Zero };
+                        foreach (IntPtr decoupe in tabDecoupes)
+                            lstPortions.Add(new DataAndDecoup { dataItem = dataItem, decoupe = decoupe });
+                    }
+                }
+            }
+
+            GC.KeepAlive(this);
+            return lstPortions == null ? null : lstPortions.ToArray();
         }
     }
 }

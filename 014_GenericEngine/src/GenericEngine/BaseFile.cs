@@ -36,6 +36,12 @@ namespace GenericEngine {
           return m_IsDisposed;
         }
       }
+      public bool IsModified {
+        get {
+          Prolog();
+          return m_Doc.IsModified;
+        }
+      }
       /// <summary>
       /// GC.KeepAlive(this) after the native document is used keeps this instance reachable until
       /// the call ends. Otherwise the finalizer could dispose m_Doc while its native memory is
@@ -133,6 +139,20 @@ namespace GenericEngine {
       }
       #endregion      // Properties
       #region Constructors / Destructor
+      /// <summary>
+      /// Opens the file in the engine's document; a missing or unreadable file throws.
+      /// </summary>
+      protected BaseFile(
+        string pathname) {
+        m_LabelsData = new LabelsData();
+        m_Doc = Specifics<_Specifics>.Instance.CreateBaseDoc(pathname);
+      }
+
+      protected BaseFile() {
+        m_LabelsData = new LabelsData();
+        m_Doc = Specifics<_Specifics>.Instance.CreateBaseDoc();
+      }
+
       public void
       Dispose() {
         Dispose(true);
@@ -300,6 +320,57 @@ namespace GenericEngine {
           GC.KeepAlive(this);
           return label;
         }
+      }
+
+      /// <summary>
+      /// Creates a label from the element in the document. Returns the label, or 0 on failure.
+      /// </summary>
+      protected int
+      CreateLabel(
+        BaseElementWrapper element) {
+        int label = 0;
+        int output = (m_Doc.CreateElement(element, ref label) == 0) ? label : 0;
+        GC.KeepAlive(this);
+        return output;
+      }
+
+      /// <summary>
+      /// Removes the whole label and the data attached to it.
+      /// </summary>
+      [return: Interop::MarshalAs(Interop::UnmanagedType.U1)]
+      public bool
+      RemoveLabel(
+        int label) {
+        Prolog();
+        CheckLabel(label);
+        bool output = RemoveElement(new ElementRef(label));
+        if (m_LabelsData.IsValid) {
+          m_LabelsData.RemoveLabelData(label);
+        }
+        GC.KeepAlive(this);
+        return output;
+      }
+
+      /// <summary>
+      /// Removes every label and its data.
+      /// </summary>
+      public void
+      Clear() {
+        Prolog();
+        m_Doc.Clear();
+        if (m_LabelsData.IsValid) {
+          m_LabelsData.Clear();
+        }
+        GC.KeepAlive(this);
+      }
+
+      [return: Interop::MarshalAs(Interop::UnmanagedType.U1)]
+      public bool
+      IsSelected(
+        int label) {
+        Prolog();
+        CheckLabel(label);
+        return m_Doc.IsSelected(label);
       }
 
       [return: Interop::MarshalAs(Interop::UnmanagedType.U1)]
@@ -1373,10 +1444,11 @@ namespace GenericEngine {
         throw new ArgumentNullException();
       }
 
-      [Interop::DllImport("user32.dll")]
-      private static extern IntPtr
+      private static IntPtr
       GetDC(
-        IntPtr hWnd);
+        IntPtr hWnd) {
+        return ScreenDC.GetDC(hWnd);
+      }
       #endregion      // Méthodes d'impression et d'exportation Wmf
       #endregion      // Methodes de visualisation
 
@@ -1467,6 +1539,26 @@ namespace GenericEngine {
         int layer,
         string name) {
         EnableLayer(layer, name, true);
+      }
+
+      /// <summary>
+      /// Names the layer, marks it in use and, if show is set, makes it visible.
+      /// </summary>
+      public unsafe void
+      EnableLayer(
+        int layer,
+        string name,
+        [Interop::MarshalAs(Interop::UnmanagedType.U1)] bool show) {
+        Prolog();
+        CheckLayerIndex(layer);
+        var project2dContext = &m_Doc.pDocument->project2dcontext;
+        NativeDocMemory.SetLayerName((project2dContext->project2dmode == project2dmode_smart_curves) ?
+          project2dContext->smart_curves_layer_name : project2dContext->draw_layer_name, layer, name);
+        SetLayerState(layer, true);
+        if (show) {
+          ShowLayer(layer);
+        }
+        GC.KeepAlive(this);
       }
       #endregion Miscellaneous
       #region Methodes internes
@@ -1605,5 +1697,13 @@ namespace GenericEngine {
       }
       #endregion      // Methodes internes
       #endregion      // Methods
+    }
+
+    // The screen device context (a DllImport can't sit in the generic BaseFile<>)
+    internal static class ScreenDC {
+      [Interop::DllImport("user32.dll")]
+      internal static extern IntPtr
+      GetDC(
+        IntPtr hWnd);
     }
 }

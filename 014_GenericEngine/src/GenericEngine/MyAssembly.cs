@@ -12,6 +12,27 @@ namespace GenericEngine
         #region Initialisation
 
         /// <summary>
+        /// Starts GDI+ for the engine and opens the Ttrans and Tconfig modules on the configuration
+        /// path; its folder becomes the MIAO library path. A second call throws until Terminate.
+        /// </summary>
+        static public void Initialize(string configPath)
+        {
+            if (M_Token != 0)
+                throw new InvalidOperationException("GenericEngine est déjà initialisé");
+
+            uint token;
+            if (Module1.GdiplusStartup(out token) != 0)
+                throw new InvalidOperationException("Echec de GdiplusStartup()");
+            M_Token = token;
+
+            DefaultSettings.MIAOLibraryPath = configPath;
+            if (Module1.Ttransopen(configPath) == 0)
+                M_InitializedModules |= EngineModules.Ttrans;
+            if (Module1.Tconfigopen(configPath) == 0)
+                M_InitializedModules |= EngineModules.Tconfig;
+        }
+
+        /// <summary>
         /// Order matters: engine modules are closed before GDI+ is shut down. The token is then
         /// reset to 0, so a second call throws.
         /// </summary>
@@ -237,6 +258,18 @@ namespace GenericEngine
                     // already been replaced before the project path is matched.
                     NewPath = NewPath.Replace(DefaultSettings.MIAOProjectPath, "$" + DefaultSettings.MIAOProjectEnv);
                 }
+            }
+            return NewPath;
+        }
+
+        /// Expands the environment variable names of the path into the library and project paths.
+        static public string ExpandPath(string path)
+        {
+            string NewPath = path;
+            if (String.Compare(String.Empty, path) < 0)
+            {
+                NewPath = NewPath.Replace("$" + DefaultSettings.MIAOLibraryEnv, DefaultSettings.MIAOLibraryPath);
+                NewPath = NewPath.Replace("$" + DefaultSettings.MIAOProjectEnv, DefaultSettings.MIAOProjectPath);
             }
             return NewPath;
         }

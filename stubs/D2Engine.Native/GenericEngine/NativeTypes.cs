@@ -1,0 +1,200 @@
+// Stand-in for the native 2D drawing engine under GenericEngine (part 014): the records of the
+// native document that the managed face reads through pointers (project settings, attributes
+// format, the 2D project context with its layer tables, the view), the engine entry points that
+// the compiled files name (Module1) and the current drawing context shared with Commun.GLDrawing.
+// The records live in unmanaged memory as the engine's did; nothing here draws on its own.
+using System;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+[assembly: InternalsVisibleTo("D2Engine")]
+[assembly: InternalsVisibleTo("Commun.GLDrawing")]
+
+namespace GenericEngine
+{
+	// Attributes format of a document: starts the project settings (colour, then line width).
+	[StructLayout(LayoutKind.Sequential)]
+	public struct AttributesFormat
+	{
+		public int Color;
+		public int LineWidth;
+	}
+
+	// Settings of a native document.
+	[StructLayout(LayoutKind.Sequential)]
+	public struct ProjectSettings
+	{
+		public AttributesFormat attrib_format;
+		public int RenderingOptions;
+		public int UserTextureCount;
+	}
+
+	// 2D project context: layer tables, one entry per layer (Constants.HO_MAX_DOC_LAYERS).
+	// States: 0 hidden, 1 visible, 2 blended. Names are null for a layer without a name.
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct tag_project2dcontext
+	{
+		public int project2dmode;
+		public int end_curve_reference;
+		public int end_curve_residual;
+		public int end_curve_order;
+		public int* draw_layer_state;
+		public int* smart_curves_layer_display_state;
+		public int* drawing_layer_in_use;
+		public int* smart_curves_layer_in_use;
+		public sbyte** draw_layer_name;
+		public sbyte** smart_curves_layer_name;
+	}
+
+	// Native document: its settings and its 2D context.
+	[StructLayout(LayoutKind.Sequential)]
+	public struct CBaseDoc
+	{
+		public ProjectSettings eng_spec;
+		public tag_project2dcontext project2dcontext;
+	}
+
+	// Native view bound to a window.
+	[StructLayout(LayoutKind.Sequential)]
+	public struct CMIAOView
+	{
+		public IntPtr hWnd;
+		public int BackgroundColor;
+	}
+
+	// Allocation of the native document records.
+	internal static unsafe class NativeDocMemory
+	{
+		internal static CBaseDoc* AllocateDocument(int size)
+		{
+			var pDoc = (CBaseDoc*)AllocateZero(size);
+			var settings = DefaultSettings.DefaultDocSettings;
+			pDoc->eng_spec.attrib_format.Color = (int)settings.AttributesFormat.Color;
+			pDoc->eng_spec.attrib_format.LineWidth = (int)settings.AttributesFormat.LineWidth;
+			pDoc->eng_spec.RenderingOptions = (int)settings.RenderingOptions;
+			var context = &pDoc->project2dcontext;
+			int n = Constants.HO_MAX_DOC_LAYERS;
+			context->draw_layer_state = AllocateInts(n);
+			context->smart_curves_layer_display_state = AllocateInts(n);
+			context->drawing_layer_in_use = AllocateInts(n);
+			context->smart_curves_layer_in_use = AllocateInts(n);
+			context->draw_layer_name = (sbyte**)AllocateZero(n * sizeof(sbyte*));
+			context->smart_curves_layer_name = (sbyte**)AllocateZero(n * sizeof(sbyte*));
+			// New layers are visible
+			for (int i = 0; i < n; i++)
+			{
+				context->draw_layer_state[i] = 1;
+				context->smart_curves_layer_display_state[i] = 1;
+			}
+			return pDoc;
+		}
+
+		internal static void FreeDocument(CBaseDoc* pDoc)
+		{
+			if (pDoc == null)
+				return;
+			var context = &pDoc->project2dcontext;
+			for (int i = 0; i < Constants.HO_MAX_DOC_LAYERS; i++)
+			{
+				SetLayerName(context->draw_layer_name, i, null);
+				SetLayerName(context->smart_curves_layer_name, i, null);
+			}
+			Marshal.FreeHGlobal((IntPtr)context->draw_layer_state);
+			Marshal.FreeHGlobal((IntPtr)context->smart_curves_layer_display_state);
+			Marshal.FreeHGlobal((IntPtr)context->drawing_layer_in_use);
+			Marshal.FreeHGlobal((IntPtr)context->smart_curves_layer_in_use);
+			Marshal.FreeHGlobal((IntPtr)context->draw_layer_name);
+			Marshal.FreeHGlobal((IntPtr)context->smart_curves_layer_name);
+			Marshal.FreeHGlobal((IntPtr)pDoc);
+		}
+
+		// Replaces a layer name (null removes it)
+		internal static void SetLayerName(sbyte** names, int layer, string name)
+		{
+			if (names[layer] != null)
+			{
+				Marshal.FreeHGlobal((IntPtr)names[layer]);
+				names[layer] = null;
+			}
+			if (name != null)
+			{
+				names[layer] = (sbyte*)Marshal.StringToHGlobalAnsi(name);
+			}
+		}
+
+		internal static string GetLayerName(sbyte** names, int layer)
+		{
+			return names[layer] == null ? null : new string(names[layer]);
+		}
+
+		internal static void* AllocateZero(int size)
+		{
+			size = Math.Max(size, 1);
+			byte* p = (byte*)Marshal.AllocHGlobal(size);
+			for (int i = 0; i < size; i++)
+				p[i] = 0;
+			return p;
+		}
+
+		private static int* AllocateInts(int n)
+		{
+			return (int*)AllocateZero(n * sizeof(int));
+		}
+	}
+
+	// The current drawing context of the engine: the GDI+ surface that a view renders into between
+	// its begin and end of rendering, with the client rectangle and the view's background colour.
+	// The GL calls of Commun.GLDrawing draw into it.
+	internal static class GLContext
+	{
+		[ThreadStatic] internal static Graphics Current;
+		[ThreadStatic] internal static Rectangle ClientRectangle;
+		[ThreadStatic] internal static IntPtr CurrentView;
+	}
+}
+
+// Engine entry points named by the compiled files of GenericEngine.
+internal static unsafe partial class Module1
+{
+	private static uint M_GdiplusToken;
+
+	// Current view of the engine
+	internal static GenericEngine.CMIAOView* nh()
+	{
+		return (GenericEngine.CMIAOView*)GenericEngine.GLContext.CurrentView;
+	}
+
+	// GDI+ is started by the framework here: the token only marks the engine as open.
+	internal static int GdiplusStartup(out uint token)
+	{
+		token = ++M_GdiplusToken;
+		return 0;
+	}
+
+	internal static void GdiplusShutdown(uint token)
+	{
+	}
+
+	internal static int Ttransopen(string path)
+	{
+		return 0;
+	}
+
+	internal static int Tconfigopen(string path)
+	{
+		return 0;
+	}
+
+	internal static void Ttransclose()
+	{
+	}
+
+	internal static void Ttransclosedlg()
+	{
+	}
+
+	internal static void Tconfigclose()
+	{
+	}
+}
