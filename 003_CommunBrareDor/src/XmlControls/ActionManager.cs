@@ -509,7 +509,7 @@ namespace Commun.BrareDor.XmlControls
                     names_and_values.RemoveAt(j);
                     j--;
                     // The first target is kept; later ones are only warned about.
-                    if (result.TargetType == ActionTargetType.None)
+                    if (result.TargetType == ActionTargetType.Unspecified)
                     {
                         try
                         {

@@ -24,5 +24,9 @@ public enum ActionTargetType
   /// <summary>
   /// Indicates a CheckBox
   /// </summary>
-  CheckBox
+  CheckBox,
+  /// <summary>
+  /// Indicates a block that applies whatever the target type
+  /// </summary>
+  All
 }

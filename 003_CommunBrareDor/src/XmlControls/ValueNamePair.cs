@@ -155,7 +155,7 @@ namespace Commun.BrareDor.XmlControls
 			{
 				FoundValue = map[TagIndex].Value;
 				map.RemoveAt(TagIndex);
-				XD2Components.Common.Utils.MinorHelpers.MakeNullIfEmpty(ref FoundValue);
+				Various.Helpers.MakeNullIfEmpty(ref FoundValue);
 			}
 			return FoundValue;
 		}

@@ -2,7 +2,7 @@ using System;
 using System.Resources;
 using System.Windows.Forms;
 using Commun.XD2Components.Controls;
-using Commun.XD2Components.Properties;
+// using Commun.XD2Components.Properties; (011 has no Properties resources)
 
 
 namespace Commun.XD2Components.UserControls
