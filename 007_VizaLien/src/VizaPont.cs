@@ -444,7 +444,8 @@ namespace VizaLien
             LONGUEUR = 0,
             SURFACE = 1,
             VOLUME = 2,
-            ANGLE = 3
+            ANGLE = 3,
+            TEMPERATURE = 4
         }
 
         /// <summary>
@@ -460,6 +461,7 @@ namespace VizaLien
             MILLIMETRE = 2,
             PIED = 3,
             POUCE = 4,
+            DECIMETRE = 5,
             DEGRE = 0,
             RADIAN = 1,
             GRADE = 2

@@ -64,13 +64,14 @@ namespace VizaExt
         public static double UniteCouranteVersDefaut(double dValeur, VizaPont.enumTypeUnite eType)
         {
             VizaPont.enumUnite eUnite = PontTalteNex.UniteCourante(eType);
-            if (eType == VizaPont.enumTypeUnite.TypeUniteAngle)
+            if (eType == VizaPont.enumTypeUnite.ANGLE)
             {
-                if (eUnite == VizaPont.enumUnite.UniteDegre)
+                // Angles end in degrees, as in TalteNex.Unites: radians and grades are converted.
+                if (eUnite == VizaPont.enumUnite.RADIAN)
                 {
                     return dValeur * 57.2957795131;
                 }
-                else if (eUnite == VizaPont.enumUnite.UnitePourcent)
+                else if (eUnite == VizaPont.enumUnite.GRADE)
                 {
                     // 100 in this unit gives 90.
                     return dValeur * 0.9;
@@ -80,23 +81,23 @@ namespace VizaExt
                     return dValeur;
                 }
             }
-            else if (eType == VizaPont.enumTypeUnite.TypeUniteLongueur)
+            else if (eType == VizaPont.enumTypeUnite.LONGUEUR)
             {
-                if (eUnite == VizaPont.enumUnite.UniteCentimetre)
+                if (eUnite == VizaPont.enumUnite.CENTIMETRE)
                 {
                     // 250 cm gives 2.5.
                     return dValeur / 100;
                 }
-                else if (eUnite == VizaPont.enumUnite.UniteMillimetre)
+                else if (eUnite == VizaPont.enumUnite.MILLIMETRE)
                 {
                     return dValeur / 1000;
                 }
-                else if (eUnite == VizaPont.enumUnite.UnitePouce)
+                else if (eUnite == VizaPont.enumUnite.POUCE)
                 {
                     // 39.3700787 inches per metre, so 100 in gives about 2.54.
                     return dValeur / 39.3700787;
                 }
-                else if (eUnite == VizaPont.enumUnite.UnitePied)
+                else if (eUnite == VizaPont.enumUnite.PIED)
                 {
                     // 3.2808399 feet per metre, so 10 ft gives about 3.048.
                     return dValeur / 3.2808399;
@@ -106,24 +107,24 @@ namespace VizaExt
                     return dValeur;
                 }
             }
-            else if (eType == VizaPont.enumTypeUnite.TypeUniteSurface)
+            else if (eType == VizaPont.enumTypeUnite.SURFACE)
             {
-                if (eUnite == VizaPont.enumUnite.UniteCentimetre)
+                if (eUnite == VizaPont.enumUnite.CENTIMETRE)
                 {
                     // 10000 cm² per m², so 25000 gives 2.5.
                     return dValeur / 10000;
                 }
-                else if (eUnite == VizaPont.enumUnite.UniteMillimetre)
+                else if (eUnite == VizaPont.enumUnite.MILLIMETRE)
                 {
                     return dValeur / 1000000;
                 }
-                else if (eUnite == VizaPont.enumUnite.UnitePouce)
+                else if (eUnite == VizaPont.enumUnite.POUCE)
                 {
                     // 1550 square inches per square metre. The next branch uses 10.7639 square
                     // feet per square metre.
                     return dValeur / 1550;
                 }
-                else if (eUnite == VizaPont.enumUnite.UnitePied)
+                else if (eUnite == VizaPont.enumUnite.PIED)
                 {
                     return dValeur / 10.7639;
                 }
@@ -134,20 +135,20 @@ namespace VizaExt
             }
 
             // Every type other than angle, length and area falls through to these volume factors.
-            if (eUnite == VizaPont.enumUnite.UniteCentimetre)
+            if (eUnite == VizaPont.enumUnite.CENTIMETRE)
             {
                 return dValeur / 1e6;
             }
-            else if (eUnite == VizaPont.enumUnite.UniteMillimetre)
+            else if (eUnite == VizaPont.enumUnite.MILLIMETRE)
             {
                 return dValeur / 1e9;
             }
-            else if (eUnite == VizaPont.enumUnite.UnitePouce)
+            else if (eUnite == VizaPont.enumUnite.POUCE)
             {
                 // 61023.7 cubic inches and 35.314 cubic feet per cubic metre.
                 return dValeur / 61023.7;
             }
-            else if (eUnite == VizaPont.enumUnite.UnitePied)
+            else if (eUnite == VizaPont.enumUnite.PIED)
             {
                 return dValeur / 35.314;
             }

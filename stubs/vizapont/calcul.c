@@ -139,7 +139,12 @@ static const char *calcul_objet(int h, int data, int obj, const char *cle)
 	return resultat(h, P_VIDE, 0, "");
 }
 
-EXPORT const char *_CalculParamData(int h, int dataItem, bool bZone, const char *strCle) { return calcul_item(h, dataItem, bZone || type_de(dataItem) == T_ZONE, strCle); }
+/* Data item 0 asks for the general values: those of the project. */
+EXPORT const char *_CalculParamData(int h, int dataItem, bool bZone, const char *strCle)
+{
+	if (!dataItem) dataItem = g_racine;
+	return calcul_item(h, dataItem, bZone || type_de(dataItem) == T_ZONE, strCle);
+}
 EXPORT const char *_CalculParamZone(int h, int zone, const char *strCle) { return calcul_item(h, zone, 1, strCle); }
 EXPORT const char *_CalculParamObjet(int h, int dataItem, int objet, bool b, const char *strCle) { (void)b; return calcul_objet(h, dataItem, objet, strCle); }
 EXPORT const char *_CalculParamEquipement(int h, int dataItem, int objet, const char *strCle) { return calcul_objet(h, dataItem, objet, strCle); }

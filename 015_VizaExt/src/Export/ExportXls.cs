@@ -239,9 +239,9 @@ namespace VizaExt.Export
                                             // listed per room portion.
                                             switch (iType)
                                             {
-                                                case (int)VizaPont.enumTypeObjet.ePOINT:
-                                                case (int)VizaPont.enumTypeObjet.eOUVERTURE:
-                                                case (int)VizaPont.enumTypeObjet.ePAROI:
+                                                case (int)VizaPont.enumTypeObjet.POINT:
+                                                case (int)VizaPont.enumTypeObjet.OUVERTURE:
+                                                case (int)VizaPont.enumTypeObjet.MUR:
                                                     iNbLigneInserees = TraiterTableauObjet(sheet, iType, iValeur - 1, tagsLigne, marqueursFiltres, marqueursGroupes);
                                                     break;
                                                 default:
@@ -329,7 +329,7 @@ namespace VizaExt.Export
                                                     // be read right after CalculParamData and before the
                                                     // next call.
                                                     VizaPont.enumTypeParam eTypeVrai = Main.PontTalteNex.CalculParamGetType(m_intptrParametes);
-                                                    if (eTypeVrai == VizaPont.enumTypeParam.eNB || eTypeVrai == VizaPont.enumTypeParam.eDOUBLEPOSOUNUL)
+                                                    if (eTypeVrai == VizaPont.enumTypeParam.ENTIER || eTypeVrai == VizaPont.enumTypeParam.DECIMAL)
                                                     {
                                                         // Type numérique ou surface ou volume
                                                         strValCel = strValCel.Replace('.', m_charSepDec);  // domage qu'on ne puisse pas calculer le format en fonction du style origine...
@@ -789,11 +789,11 @@ namespace VizaExt.Export
                     for (int j = 0; j < curDataAndObj.lesObjets.Length; j++)
                     {
                         bool bStoreyOPrIsTarget = false;
-                        if (iType == (int)VizaPont.enumTypeObjet.ePAROI)
+                        if (iType == (int)VizaPont.enumTypeObjet.MUR)
                         {
                             // Walls of an item that is not a room are computed with the
                             // level-as-room flag set.
-                            if (Main.PontTalteNex.GetTypeDataItem(curDataAndObj.dataItem) != VizaPont.enumTypeObjet.ePIECE)
+                            if (Main.PontTalteNex.GetTypeDataItem(curDataAndObj.dataItem) != VizaPont.enumTypeObjet.PIECE)
                             {
                                 bStoreyOPrIsTarget = true;
                             }
@@ -906,14 +906,14 @@ namespace VizaExt.Export
                     } else {
                         bool bSupprimerlaLigneSansCalcul = false;
                         bool bStoreyProfilIDEtNouvmodele = false;
-                        if (iType == (int)VizaPont.enumTypeObjet.ePIECE)
+                        if (iType == (int)VizaPont.enumTypeObjet.PIECE)
                         {
                             // A floor item listed for rooms is computed as a room.
-                            if (Main.PontTalteNex.GetTypeDataItem(curDataAndDecoup.dataItem) == VizaPont.enumTypeObjet.eNIVEAU)
+                            if (Main.PontTalteNex.GetTypeDataItem(curDataAndDecoup.dataItem) == VizaPont.enumTypeObjet.NIVEAU)
                             {
                                 bStoreyProfilIDEtNouvmodele = true;
                             }
-                            else if (Main.PontTalteNex.GetTypeDataItem(curDataAndDecoup.dataItem) == VizaPont.enumTypeObjet.ePIECE && !string.IsNullOrEmpty(Main.PontTalteNex.GetNomPieceCible(curDataAndDecoup.dataItem)) && m_bSuppLignesPiecesCorresDim)
+                            else if (Main.PontTalteNex.GetTypeDataItem(curDataAndDecoup.dataItem) == VizaPont.enumTypeObjet.PIECE && !string.IsNullOrEmpty(Main.PontTalteNex.GetNomPieceCible(curDataAndDecoup.dataItem)) && m_bSuppLignesPiecesCorresDim)
                             {
                                 // With the option set, a room having a non-empty GetNomPieceCible
                                 // gives no row. At the end of the list, its spare row is removed.
@@ -1007,7 +1007,7 @@ namespace VizaExt.Export
                     } else
                     {
                         string strVal = cel.m_strResult;
-                        if (cel.m_TypeVrai == VizaPont.enumTypeParam.eNB || cel.m_TypeVrai == VizaPont.enumTypeParam.eDOUBLEPOSOUNUL)
+                        if (cel.m_TypeVrai == VizaPont.enumTypeParam.ENTIER || cel.m_TypeVrai == VizaPont.enumTypeParam.DECIMAL)
                         {
                             // Type numérique ou surface ou volume
                             strVal = strVal.Replace('.', m_charSepDec);  // domage qu'on ne puisse pas calculer le format en fonction du style origine...
@@ -1020,7 +1020,7 @@ namespace VizaExt.Export
                     CellValueFormat currentFormat = curCell.GetFormat().Value;
                     string strCellValue = curCell.GetValue().Value.GetValueAsString(currentFormat);
                     string str = cel.m_strResult;
-                    if (cel.m_TypeVrai == VizaPont.enumTypeParam.eNB || cel.m_TypeVrai == VizaPont.enumTypeParam.eDOUBLEPOSOUNUL)
+                    if (cel.m_TypeVrai == VizaPont.enumTypeParam.ENTIER || cel.m_TypeVrai == VizaPont.enumTypeParam.DECIMAL)
                     {
                         // Type numérique ou surface ou volume
                         str = str.Replace('.', m_charSepDec);  // domage qu'on ne puisse pas calculer le format en fonction du style origine...
@@ -1135,10 +1135,10 @@ namespace VizaExt.Export
                                     // into a list. The change is stored in the shared rule, so it
                                     // stays a list for the rest of this table and the rounding of
                                     // averages no longer applies to it.
-                                    if (curCell.GetValue().Value.ValueType == CellValueType.Text || cel.m_TypeVrai == VizaPont.enumTypeParam.eTEXT || cel.m_TypeVrai == VizaPont.enumTypeParam.eDATE || curCell.GetValue().Value.ValueType == CellValueType.Error || cel.m_TypeVrai == VizaPont.enumTypeParam.eERROR)
+                                    if (curCell.GetValue().Value.ValueType == CellValueType.Text || cel.m_TypeVrai == VizaPont.enumTypeParam.CHAINE || cel.m_TypeVrai == VizaPont.enumTypeParam.DATE || curCell.GetValue().Value.ValueType == CellValueType.Error || cel.m_TypeVrai == VizaPont.enumTypeParam.VIDE)
                                     {
                                         groupe.m_siType = 4; // LIST
-                                        cel.m_TypeVrai = VizaPont.enumTypeParam.eTEXT;
+                                        cel.m_TypeVrai = VizaPont.enumTypeParam.CHAINE;
                                     }
                                     string strFinal;
                                     switch (curCell.GetValue().Value.ValueType)
@@ -1146,7 +1146,7 @@ namespace VizaExt.Export
                                         case CellValueType.Number:
                                             // A boolean is not summed, maxed or minned: the
                                             // earlier cell is left as it is.
-                                            if (cel.m_TypeVrai == VizaPont.enumTypeParam.eBOOL && groupe.m_siType < 3)
+                                            if (cel.m_TypeVrai == VizaPont.enumTypeParam.BOOLEEN && groupe.m_siType < 3)
                                             {
                                                 break;
                                             }
@@ -1186,7 +1186,7 @@ namespace VizaExt.Export
                                                     }
                                                     break;
                                                 case 3:
-                                                    if (cel.m_TypeVrai == VizaPont.enumTypeParam.eBOOL)
+                                                    if (cel.m_TypeVrai == VizaPont.enumTypeParam.BOOLEEN)
                                                     {
                                                         groupe.m_mapNbGroupeParLigne[0] = iLigneAbs + 1;
                                                     }
@@ -1199,7 +1199,7 @@ namespace VizaExt.Export
                                                     }
                                                     break;
                                                 case 4:
-                                                    if (cel.m_TypeVrai == VizaPont.enumTypeParam.eBOOL)
+                                                    if (cel.m_TypeVrai == VizaPont.enumTypeParam.BOOLEEN)
                                                     {
                                                         strFinal = cel.m_strResult + " / ";
                                                     }
@@ -1212,7 +1212,7 @@ namespace VizaExt.Export
                                             }
                                             break;
                                         case CellValueType.Error:
-                                            if (cel.m_TypeVrai == VizaPont.enumTypeParam.eERROR)
+                                            if (cel.m_TypeVrai == VizaPont.enumTypeParam.VIDE)
                                             {
                                                 strFinal = strAnterieur + " / " + cel.m_strResult;
                                             }
@@ -1225,7 +1225,7 @@ namespace VizaExt.Export
                                         case CellValueType.Text:
                                             // nombre ou texte: fusionner les deux valeurs
                                             string strUnique = strAnterieur + " / ";
-                                            if (cel.m_TypeVrai == VizaPont.enumTypeParam.eDATE)
+                                            if (cel.m_TypeVrai == VizaPont.enumTypeParam.DATE)
                                             {
                                                 // Toujours afficher la date en français pour l'export
                                                 bool bEnglishDate = Main.PontTalteNex.CalculParamGetEnglishDate(m_intptrParametes);
@@ -1311,7 +1311,7 @@ namespace VizaExt.Export
                     string strValeur;
                     if (dataObjetContour != (nint)0)
                     {
-                        if (iType == (int)VizaPont.enumTypeObjet.eOUVERTURE)
+                        if (iType == (int)VizaPont.enumTypeObjet.OUVERTURE)
                         {
                             // Opening values are computed against the room returned for the
                             // opening, not against dataItem.
@@ -1374,7 +1374,7 @@ namespace VizaExt.Export
                                     bool keep = true;
                                     // With an empty value, '>' and '<' on a number always reject
                                     // the row.
-                                    if (string.IsNullOrEmpty(filtre.m_strVal) && (cellule.m_TypeVrai == VizaPont.enumTypeParam.eNB || cellule.m_TypeVrai == VizaPont.enumTypeParam.eDOUBLEPOSOUNUL))
+                                    if (string.IsNullOrEmpty(filtre.m_strVal) && (cellule.m_TypeVrai == VizaPont.enumTypeParam.ENTIER || cellule.m_TypeVrai == VizaPont.enumTypeParam.DECIMAL))
                                     {
                                         if (filtre.m_siType == 1 || filtre.m_siType == 2)
                                         {
@@ -1382,9 +1382,9 @@ namespace VizaExt.Export
                                         }
                                     }
                                     string strFiltreVal;
-                                    if (cellule.m_TypeVrai == VizaPont.enumTypeParam.eTEXT || cellule.m_TypeVrai == VizaPont.enumTypeParam.eDATE || cellule.m_TypeVrai == VizaPont.enumTypeParam.eERROR || cellule.m_TypeVrai == VizaPont.enumTypeParam.eBOOL)
+                                    if (cellule.m_TypeVrai == VizaPont.enumTypeParam.CHAINE || cellule.m_TypeVrai == VizaPont.enumTypeParam.DATE || cellule.m_TypeVrai == VizaPont.enumTypeParam.VIDE || cellule.m_TypeVrai == VizaPont.enumTypeParam.BOOLEEN)
                                     {
-                                        if (cellule.m_TypeVrai == VizaPont.enumTypeParam.eDATE)
+                                        if (cellule.m_TypeVrai == VizaPont.enumTypeParam.DATE)
                                         {
                                             // Toujours afficher la date en français pour l'export
                                             bool bEnglishDate = Main.PontTalteNex.CalculParamGetEnglishDate(m_intptrParametes);
@@ -1621,7 +1621,7 @@ namespace VizaExt.Export
                             if (valCourante.ValueType == CellValueType.Number && valCourante is NumberCellValue valNombre) //Double
                             {
                                 // on effectue la conversion
-                                VizaPont.enumTypeUnite siUnite = VizaPont.enumTypeUnite.LINEAR;
+                                VizaPont.enumTypeUnite siUnite = VizaPont.enumTypeUnite.LONGUEUR;
                                 // The unit comes from the prefix of the column's single marker:
                                 // "SURFACE" or "VOLUME_" without case; anything else is linear.
                                 // Columns with several markers are rounded as linear.
@@ -1677,7 +1677,7 @@ namespace VizaExt.Export
                 return 2;
             }
             VizaPont.enumUnite eUnit = Main.PontTalteNex.UniteCourante(eType);
-            if (eType == VizaPont.enumTypeUnite.LINEAR)
+            if (eType == VizaPont.enumTypeUnite.LONGUEUR)
             {
                 if (eUnit == VizaPont.enumUnite.METRE)
                 {
@@ -1699,7 +1699,7 @@ namespace VizaExt.Export
                     }
                     return 1;
                 }
-                if (eUnit == VizaPont.enumUnite.FOOT)
+                if (eUnit == VizaPont.enumUnite.PIED)
                 {
                     if (Main.PontTalteNex.PrecisionEnMM() | bPrecisionMax)
                     {
@@ -1749,13 +1749,13 @@ namespace VizaExt.Export
         /// </summary>
         private static readonly Dictionary<string, VizaPont.enumTypeObjet> TypeMapping = new Dictionary<string, VizaPont.enumTypeObjet>(StringComparer.OrdinalIgnoreCase)
         {
-            { "SITE", VizaPont.enumTypeObjet.eSITE },
-            { "BATIMENT", VizaPont.enumTypeObjet.eBATIMENT },
-            { "NIVEAU", VizaPont.enumTypeObjet.eNIVEAU },
-            { "PIECE", VizaPont.enumTypeObjet.ePIECE },
-            { "PAROI", VizaPont.enumTypeObjet.ePAROI },
-            { "OUVERTURE", VizaPont.enumTypeObjet.eOUVERTURE },
-            { "POINT", VizaPont.enumTypeObjet.ePOINT },
+            { "SITE", VizaPont.enumTypeObjet.SITE },
+            { "BATIMENT", VizaPont.enumTypeObjet.BATIMENT },
+            { "NIVEAU", VizaPont.enumTypeObjet.NIVEAU },
+            { "PIECE", VizaPont.enumTypeObjet.PIECE },
+            { "PAROI", VizaPont.enumTypeObjet.MUR },
+            { "OUVERTURE", VizaPont.enumTypeObjet.OUVERTURE },
+            { "POINT", VizaPont.enumTypeObjet.POINT },
         };
        
         private class StructFiltre
