@@ -39,8 +39,12 @@ namespace Telerik.WinControls.UI.Docking
 	}
 
 	/// <summary>The area of a RadDock that holds the document tabs.</summary>
-	public class DocumentContainer : Panel
+	public class DocumentContainer : Panel, ISupportInitialize
 	{
+		// The designers cast the container to ISupportInitialize; it has nothing to defer.
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		internal readonly TabControl m_onglets;
 		private readonly Label m_btnFermer;
 		private readonly Label m_btnListe;

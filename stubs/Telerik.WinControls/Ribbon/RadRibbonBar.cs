@@ -30,16 +30,14 @@ namespace Telerik.WinControls.UI
 		private int m_iInit;
 		private bool m_bAReconstruire = true;
 		private bool m_bReconstructionPrevue;
-		private RibbonTab m_ongletAffiche;
 
 		public RadRibbonBar()
 		{
+			// The tree's root receives its changes; its child 0 is the ribbon element.
 			m_element = new RadRibbonBarElement();
-			m_element.m_hote = this;
 			RootElement = new RootRadElement(this);
-			RootElement.Children.Add(m_element);
-			// The root is kept as the tree's receiver too, so GetChildAt(0) is the ribbon element.
 			RootElement.m_hote = this;
+			RootElement.Children.Add(m_element);
 
 			SuspendLayout();
 			m_panneau = new FlowLayoutPanel();
@@ -95,14 +93,12 @@ namespace Telerik.WinControls.UI
 		public int QuickAccessToolBarHeight { get; set; }
 		public bool ShowExpandButton { get => m_element.ShowExpandButton; set => m_element.ShowExpandButton = value; }
 		public bool CollapseRibbonOnTabDoubleClick { get => m_element.CollapseRibbonOnTabDoubleClick; set => m_element.CollapseRibbonOnTabDoubleClick = value; }
-		public bool Expanded { get => m_element.Expanded; set => m_element.Expanded = value; }
 
 		public RibbonTab SelectedCommandTab
 		{
 			get => m_element.TabStripElement.SelectedItem as RibbonTab;
 			set => m_element.TabStripElement.SelectedItem = value;
 		}
-
 
 		public override string Text
 		{
@@ -347,7 +343,6 @@ namespace Telerik.WinControls.UI
 		/// <summary>Shows each visible group of the tab as a titled box holding a tool strip of its items.</summary>
 		private void AfficherGroupes(RibbonTab tab)
 		{
-			m_ongletAffiche = tab;
 			m_panneau.SuspendLayout();
 			Control[] anciens = new Control[m_panneau.Controls.Count];
 			m_panneau.Controls.CopyTo(anciens, 0);
@@ -388,11 +383,6 @@ namespace Telerik.WinControls.UI
 			m_panneau.ResumeLayout(true);
 		}
 		#endregion
-
-		protected override void Dispose(bool disposing)
-		{
-			base.Dispose(disposing);
-		}
 	}
 
 	/// <summary>A form whose top is a ribbon bar.</summary>
