@@ -144,7 +144,10 @@ namespace VizaLien
             FORTE_PENTE = 32905,
             CALCUL_TOUT = 32014,
             FIGER_TOUT = 32015,
-            CALCUL_NEW = 32016
+            CALCUL_NEW = 32016,
+            FERMER_VUE_SPECIALE = 32929,
+            VALIDER_LES_2C = 32930,
+            PAS_VALIDER_LES_2C = 32931
         };
 
         public enum enumBoucleContour : int
@@ -203,7 +206,8 @@ namespace VizaLien
             PLACER_LEICA3D_DS_PIECE = 32030,
             PLACER_LEICA3D_DS_BLOC = 32037,
             PLACER_LEICA3D_DS_FACADE = 32927,
-            CREER_PIECE_LEICA3D = 32024
+            CREER_PIECE_LEICA3D = 32024,
+            AUCUNE = 0
         }
 
         public enum enumCoteOuvrant : int
@@ -259,7 +263,8 @@ namespace VizaLien
             LOSANGE = 6,
             MAISON = 7,
             POLYGONE = 8,
-            ELLIPSE = 9
+            ELLIPSE = 9,
+            PLANCHER = 10
         }
 
         public enum enumPositionTexte : int

@@ -37,6 +37,10 @@ static const char *nombre(int h, int unite, double d, int decimales)
 static const char *entier(int h, int n) { char t[32]; snprintf(t, sizeof t, "%d", n); return resultat(h, P_ENTIER, 0, t); }
 static int commence(const char *cle, const char *prefixe) { return strncmp(cle, prefixe, strlen(prefixe)) == 0; }
 
+static int rang(int obj, int parent);
+EXPORT const char *_CalculParamFacade(int h, int facade, const char *strCle);
+extern int _GetNumeroData(int);
+
 static double hauteur(int id)
 {
 	extern double _GetHauteurPlafond(int);
@@ -102,9 +106,13 @@ static const char *calcul_item(int h, int id, int bZone, const char *cle)
 		return resultat(h, P_CHAINE, 0, noms);
 	}
 	for (unsigned i = 0; i < sizeof s_numeros / sizeof s_numeros[0]; i++)
-		if (strcmp(cle, s_numeros[i].cle) == 0) return entier(h, compter(id, bZone, s_numeros[i].type));
+		if (strcmp(cle, s_numeros[i].cle) == 0) /* an item's own number, or how many a container holds */
+			return entier(h, type_de(id) == s_numeros[i].type ? _GetNumeroData(id) : compter(id, bZone, s_numeros[i].type));
 	if (commence(cle, "PERIMETRE")) return nombre(h, 0, somme_pieces(id, bZone, "PERIMETRE", strstr(cle, "_SANSOUV") != NULL), 3);
 	if (commence(cle, "SURFACE_SOL")) return nombre(h, 0, somme_pieces(id, bZone, "SOL", strstr(cle, "_SANSOUV") != NULL), 2);
+	/* the ceilings are flat: the flat part is the floor, there is no sloped or vertical part */
+	if (commence(cle, "SURFACE_PLAF_PLAT")) return nombre(h, 0, somme_pieces(id, bZone, "SOL", 0), 2);
+	if (commence(cle, "SURFACE_PLAF_")) return nombre(h, 0, 0, 2);
 	if (commence(cle, "SURFACE_HABITABLE")) return nombre(h, 0, somme_pieces(id, bZone, "HABITABLE", strstr(cle, "_SANSOUV") != NULL), 2);
 	if (commence(cle, "SURFACE_MUR")) return nombre(h, 0, somme_pieces(id, bZone, "MUR", strstr(cle, "_SANSOUV") != NULL), 2);
 	if (commence(cle, "VOLUME")) return nombre(h, 0, somme_pieces(id, bZone, "VOLUME", strstr(cle, "_SANSOUV") != NULL), 2);
@@ -127,6 +135,20 @@ static const char *calcul_objet(int h, int data, int obj, const char *cle)
 	if (strcmp(cle, "COORD_Z") == 0 || strcmp(cle, "HAUTEUR_POINT") == 0) return nombre(h, 0, pd(obj, "Z", 0), 3);
 	if (strcmp(cle, "HAUTEUR_PLAFOND_POINT") == 0) return nombre(h, 0, hauteur(data), 3);
 	if (strcmp(cle, "NOM") == 0) return resultat(h, P_CHAINE, 0, o->nom);
+	/* an opening lies in its room and may open onto a second one (PIECE2, 0 for none) */
+	int piece2 = (int)pd(obj, "PIECE2", 0);
+	if (strcmp(cle, "NOM_PIECES") == 0) return resultat(h, P_CHAINE, 0, item(o->parent) ? item(o->parent)->nom : "");
+	if (strcmp(cle, "NOM_PIECES_2") == 0) return resultat(h, P_CHAINE, 0, item(piece2) ? item(piece2)->nom : "");
+	if (strcmp(cle, "NUMERO_PIECES_2") == 0) return entier(h, item(piece2) ? _GetNumeroData(piece2) : 0);
+	if (commence(cle, "NUMERO_")) return entier(h, rang(obj, o->parent));
+	/* a wall: its length and surface, less (_SANSOUV) the doors and openings set on it */
+	if ((o->type == T_MUR || o->type == T_SEGMENT) && (commence(cle, "LINEAIRE_") || commence(cle, "SURFACE_"))) {
+		double l = hypot(pd(obj, "X2", 0) - pd(obj, "X1", 0), pd(obj, "Y2", 0) - pd(obj, "Y1", 0));
+		double hm = a_prop(obj, "HAUTEUR") ? pd(obj, "HAUTEUR", 0) : hauteur(data), portes = 0, baies = 0;
+		for (int b = fils_suivant(data, T_OUVERTURE, 0); strstr(cle, "_SANSOUV") && b; b = fils_suivant(data, T_OUVERTURE, b))
+			if ((int)pd(b, "PAROI", 0) == obj) { portes += pd(b, "PORTE", 0) ? pd(b, "LARGEUR", 0) : 0; baies += pd(b, "LARGEUR", 0) * pd(b, "HAUTEUR", 0); }
+		return commence(cle, "LINEAIRE_") ? nombre(h, 0, l - portes, 3) : nombre(h, 0, l * hm - baies, 2);
+	}
 	if (strcmp(cle, "LONGUEUR") == 0 && o->type == T_MUR)
 		return nombre(h, 0, hypot(pd(obj, "X2", 0) - pd(obj, "X1", 0), pd(obj, "Y2", 0) - pd(obj, "Y1", 0)), 3);
 	if (commence(cle, "ALLEGE") && o->type == T_OUVERTURE) return nombre(h, 0, pd(obj, "ALLEGE", 0), 3);
@@ -148,19 +170,45 @@ EXPORT const char *_CalculParamData(int h, int dataItem, bool bZone, const char 
 EXPORT const char *_CalculParamZone(int h, int zone, const char *strCle) { return calcul_item(h, zone, 1, strCle); }
 EXPORT const char *_CalculParamObjet(int h, int dataItem, int objet, bool b, const char *strCle) { (void)b; return calcul_objet(h, dataItem, objet, strCle); }
 EXPORT const char *_CalculParamEquipement(int h, int dataItem, int objet, const char *strCle) { return calcul_objet(h, dataItem, objet, strCle); }
-EXPORT const char *_CalculParamObjetFacade(int h, int facade, int objet, const char *strCle) { return calcul_objet(h, facade, objet, strCle); }
-EXPORT const char *_CalculParamObjetCanevas(int h, int canevas, int objet, const char *strCle) { return calcul_objet(h, canevas, objet, strCle); }
+/* Object 0 asks for the facade or the canvas itself. */
+EXPORT const char *_CalculParamObjetFacade(int h, int facade, int objet, const char *strCle) { return objet ? calcul_objet(h, facade, objet, strCle) : _CalculParamFacade(h, facade, strCle); }
+EXPORT const char *_CalculParamObjetCanevas(int h, int canevas, int objet, const char *strCle) { return objet ? calcul_objet(h, canevas, objet, strCle) : calcul_item(h, canevas, 0, strCle); }
 EXPORT const char *_CalculParamDecoupe(int h, int dataPiece, int decoupe, const char *strCle)
 {
 	if (strcmp(strCle, "HAUTEUR_PLAFOND") == 0 && !a_prop(decoupe, "HAUTEUR_PLAFOND")) return nombre(h, 0, hauteur(dataPiece), 3);
-	if (strcmp(strCle, "PERIMETRE_DECOUPE") == 0) return nombre(h, 0, perimetre_contour(decoupe), 3);
+	double hp = a_prop(decoupe, "HAUTEUR_PLAFOND") ? pd(decoupe, "HAUTEUR_PLAFOND", 0) : hauteur(dataPiece);
+	if (commence(strCle, "PERIMETRE")) return nombre(h, 0, perimetre_contour(decoupe), 3);
+	if (commence(strCle, "SURFACE_MUR")) return nombre(h, 0, perimetre_contour(decoupe) * hp, 2);
+	if (commence(strCle, "SURFACE_PLAF_") && !commence(strCle, "SURFACE_PLAF_PLAT")) return nombre(h, 0, 0, 2);
 	if (commence(strCle, "SURFACE")) return nombre(h, 0, surface_contour(decoupe), 2);
+	if (commence(strCle, "VOLUME")) return nombre(h, 0, surface_contour(decoupe) * hp, 2);
 	return calcul_objet(h, dataPiece, decoupe, strCle);
 }
 EXPORT const char *_CalculParamFacade(int h, int facade, const char *strCle)
 {
 	if (strcmp(strCle, "PERIMETRE_FACADE") == 0) return nombre(h, 0, perimetre_contour(facade), 3);
-	if (commence(strCle, "SURFACE_FACADE")) return nombre(h, 0, surface_contour(facade), 2);
+	if (commence(strCle, "SURFACE_FACADE")) {
+		double baies = 0;   /* _SANSOUV: less the facade's openings */
+		for (int o = fils_suivant(facade, T_OUVERTURE_FACADE, 0); strstr(strCle, "_SANSOUV") && o; o = fils_suivant(facade, T_OUVERTURE_FACADE, o))
+			baies += pd(o, "LARGEUR", 0) * pd(o, "HAUTEUR", 0);
+		return nombre(h, 0, surface_contour(facade) - baies, 2);
+	}
+	/* the sides are the facade's other planes */
+	if (strcmp(strCle, "SURFACE_COTES_FACADE") == 0) {
+		double s = 0;
+		for (int p = fils_suivant(facade, T_FACADE, 0); p; p = fils_suivant(facade, T_FACADE, p)) s += surface_contour(p);
+		return nombre(h, 0, s, 2);
+	}
+	if (strcmp(strCle, "HAUTEUR_FACADE") == 0) {
+		Item *f = item(facade);
+		double bas = 0, haut = 0;
+		for (int i = 0; f && i < f->nPts; i++) {
+			double y = f->pts[2 * i + 1];
+			if (i == 0 || y < bas) bas = y;
+			if (i == 0 || y > haut) haut = y;
+		}
+		return nombre(h, 0, haut - bas, 3);
+	}
 	if (strcmp(strCle, "NB_PLAN_FACADE") == 0) return entier(h, 1 + compter(facade, 0, T_FACADE));
 	return calcul_item(h, facade, 0, strCle);
 }

@@ -148,7 +148,7 @@ EXPORT bool _ProjetEstOuvert(void) { return g_racine != 0; }
 EXPORT void _ProjetModifie(bool bModif) { g_modifie = bModif; }
 EXPORT bool _ProjetEstModifie(void) { return g_racine && g_modifie; }
 EXPORT bool _AncienFormatProjet(void) { return false; }
-EXPORT short _TypeProjet(void) { return g_racine ? T_PROJET : T_NOTHING; }
+EXPORT short _TypeProjet(void) { return g_racine ? T_SITE : T_NOTHING; } /* the kind of project: a site, with its buildings and levels */
 EXPORT const char *_NomFichier(void) { return chaine(g_fichier); }
 EXPORT const char *_NomProjet(void) { return chaine(item(g_racine) ? item(g_racine)->nom : ""); }
 EXPORT const char *_GetDescriptionProjet(void) { return chaine(s_description); }

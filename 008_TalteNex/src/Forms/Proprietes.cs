@@ -13,6 +13,27 @@ using VizaLien;
 
 namespace TalteNex.Forms
 {
+    /// <summary>
+    /// The kinds of cut-out that GetDecoupesPiece filters on (VizaPont.enumTypeObjet.ALL takes
+    /// them all): floor and ceiling cut-outs of a room, and the cut-outs of the level surface
+    /// that the tree shows under the rooms and zones.
+    /// </summary>
+    public enum enumTypeDecoupe : short
+    {
+        SOL = 0,
+        PLAFOND = 1,
+        NIVEAU = 2
+    }
+
+    /// <summary>
+    /// The form filter of GetLesDescriptions: any form. The descriptions dialog asks for 1 (plain
+    /// descriptions) and 2 (descriptions on coverings).
+    /// </summary>
+    public enum enumTypeFormeDescr : short
+    {
+        FORMDESCRQUELCONQUE = 0
+    }
+
     public partial class Proprietes : Form
     {
         // La précision admise pour considérer que le zéro est atteind
@@ -286,8 +307,8 @@ namespace TalteNex.Forms
                 MInitCharger = true;
                 RepositionnerApresCheckDim();
                 // The setting is shared through the profile, so once this panel is rebuilt every
-                // view is refreshed in COMPLET mode.
-                FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.COMPLET);
+                // view is refreshed in UPDATE mode.
+                FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
             }
             else if (string.CompareOrdinal(item.PropertyName, "Avec Ouvertures") == 0)
             {
@@ -296,7 +317,7 @@ namespace TalteNex.Forms
 
                 MInitCharger = true;
                 RepositionnerApresCheckDim();
-                FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.COMPLET);
+                FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
             }
         }
 
@@ -678,8 +699,8 @@ namespace TalteNex.Forms
                             if (longueur > Precision)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Distance",
-                                    Unites.GetNombreFormate(longueur, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(longueur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La distance entre les 2 points sélectionnés", false));
                             }
 
@@ -690,13 +711,13 @@ namespace TalteNex.Forms
                             SelectionMultiple(true);
                         }
                     }
-                    else if (enumType == VizaPont.enumTypeObjet.PAROI)
+                    else if (enumType == VizaPont.enumTypeObjet.SEGMENT)
                     {
                         // On a affaire à des parois ...
                         if (tabObj.Length == 1)
                         {
                             // Une seul paroi est sélectionné ... on appelle la Méthode prévue pour du un seul objet sélectionné
-                            ChargerFenetreProprietesObjet(tabObj[0], VizaPont.enumTypeObjet.PAROI, tabData[0], type[0], bForcer);
+                            ChargerFenetreProprietesObjet(tabObj[0], VizaPont.enumTypeObjet.SEGMENT, tabData[0], type[0], bForcer);
                         }
                         else
                         {
@@ -745,15 +766,15 @@ namespace TalteNex.Forms
         {
             try 
             {
-                // TYPECOMPOSENVELOPPES is tested first and shown as a multiple selection, before
+                // DIVERS_SELECT is tested first and shown as a multiple selection, before
                 // the null data check.
-                if (enumType == VizaPont.enumTypeObjet.TYPECOMPOSENVELOPPES)
+                if (enumType == VizaPont.enumTypeObjet.DIVERS_SELECT)
                 {
                     // Cas d'une sélection multiple ...
                     SelectionMultiple(true);
                     return;
                 }
-                else if (data == IntPtr.Zero || enumType == VizaPont.enumTypeObjet.NULL)
+                else if (data == IntPtr.Zero || enumType == VizaPont.enumTypeObjet.NOTHING)
                 {
                     // Sélection non valide ...
                     SelectionMultiple(false);
@@ -965,7 +986,7 @@ namespace TalteNex.Forms
                         // height.
                         if (FormPrincipale.PontTalteNex.DecoupesSontDefinies(data))
                         {
-                            tabTmp = FormPrincipale.PontTalteNex.GetDecoupesPiece(data, (short)VizaPont.enumTypeDecoupe.PLAFOND);
+                            tabTmp = FormPrincipale.PontTalteNex.GetDecoupesPiece(data, (short)enumTypeDecoupe.PLAFOND);
                             if (tabTmp != null)
                             {
                                 string temp = "";
@@ -992,12 +1013,12 @@ namespace TalteNex.Forms
                         dValue = FormPrincipale.PontTalteNex.GetNiveauBase(data);
                         if (dValue > 0.0)
                         {
-                            store.Add(AddText(store, MStrCategorie1, "Différence de niveau", "+" + Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                            store.Add(AddText(store, MStrCategorie1, "Différence de niveau", "+" + Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                 "La différence de niveau entre la pièce et celle de référence", false));
                         }
                         else if (dValue < 0.0)
                         {
-                            store.Add(AddText(store, MStrCategorie1, "Différence de niveau", "-" + Unites.GetNombreFormate(Math.Abs(dValue), VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                            store.Add(AddText(store, MStrCategorie1, "Différence de niveau", "-" + Unites.GetNombreFormate(Math.Abs(dValue), VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                 "La différence de niveau entre la pièce et celle de référence", false));
                         }
 
@@ -1055,8 +1076,8 @@ namespace TalteNex.Forms
                         dValue = FormPrincipale.PontTalteNex.GetHauteurPlafond(data);
                         if (dValue > 0.0)
                         {
-                            string valeurStr = Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                               Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE);
+                            string valeurStr = Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                               Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR);
                             store.Add(AddText(store, MStrCategorie3, "Hauteur plafond", valeurStr + " (Plat)", "La hauteur du plafond de la pièce", false));
                         }
                         else if (dValue < 0.0)
@@ -1069,16 +1090,16 @@ namespace TalteNex.Forms
                                 // exactly one) comes first, followed by each ceiling cut's
                                 // average, joined by " / ", for example "2.40 / 2.10 / 2.75". An
                                 // empty result adds no row.
-                                IntPtr[] tabTmp2 = FormPrincipale.PontTalteNex.GetDecoupesPiece(data, (short)VizaPont.enumTypeDecoupe.SOL);
+                                IntPtr[] tabTmp2 = FormPrincipale.PontTalteNex.GetDecoupesPiece(data, (short)enumTypeDecoupe.SOL);
                                 if (tabTmp2 != null && tabTmp2.Length == 1)
                                 {
                                     tampon = Unites.GetNombreFormate(ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamDecoupe(iniParam, data, tabTmp2[0], "HAUTEUR_PLAFOND")),
-                                        VizaPont.enumTypeUnite.METRE, false);
+                                        VizaPont.enumTypeUnite.LONGUEUR, false);
                                 }
                                 foreach (IntPtr tmp in tabTmp)
                                 {
                                     string tmpValue = Unites.GetNombreFormate(ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamDecoupe(iniParam, data, tmp, "HAUTEUR_PLAFOND")),
-                                        VizaPont.enumTypeUnite.METRE, false);
+                                        VizaPont.enumTypeUnite.LONGUEUR, false);
                                     if (tampon.Length == 0)
                                     {
                                         tampon = tmpValue;
@@ -1092,12 +1113,12 @@ namespace TalteNex.Forms
                             else
                             {
                                 tampon = Unites.GetNombreFormate(ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamData(iniParam, data, false, "HAUTEUR_PLAFOND")),
-                                    VizaPont.enumTypeUnite.METRE, false);
+                                    VizaPont.enumTypeUnite.LONGUEUR, false);
                             }
 
                             if (!string.IsNullOrEmpty(tampon))
                             {
-                                string valeurStr = tampon + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE);
+                                string valeurStr = tampon + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR);
                                 store.Add(AddText(store, MStrCategorie3, "Hauteur plafond", valeurStr + " (Moyenne)",
                                     "La hauteur du plafond de la pièce", false));
                             }
@@ -1191,36 +1212,36 @@ namespace TalteNex.Forms
                         string tag = MAvecOuverture ? "AVECOUV" : "SANSOUV";
                         double perimetreFacade = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, IntPtr.Zero, "PERIMETRE_FACADE"));
                         store.Add(AddText(store, MStrCategorie2, "Périmètre",
-                            Unites.GetNombreFormate(perimetreFacade, VizaPont.enumTypeUnite.METRE, false) + " " +
-                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                            Unites.GetNombreFormate(perimetreFacade, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                             "Le périmètre de la façade", false));
 
                         double surfaceFacade = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, IntPtr.Zero, "SURFACE_FACADE_" + tag));
                         store.Add(AddText(store, MStrCategorie2, "Surface",
-                            Unites.GetNombreFormate(surfaceFacade, VizaPont.enumTypeUnite.METREC, false) + " " +
-                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC), 
+                            Unites.GetNombreFormate(surfaceFacade, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE), 
                             "La surface de la façade", false));
 
                         if(nbPlan != "1")
                         {
                             double surfaceCotesFacade = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, IntPtr.Zero, "SURFACE_COTES_FACADE"));
                             store.Add(AddText(store, MStrCategorie2, "Surface côtés",
-                                Unites.GetNombreFormate(surfaceCotesFacade, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                Unites.GetNombreFormate(surfaceCotesFacade, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                 "La surface des côtés", false));
 
                             // The total is front plus sides, for example 42.5 + 6.3 = 48.8.
                             double surfaceTotaleFacade = surfaceFacade + surfaceCotesFacade;
                             store.Add(AddText(store, MStrCategorie2, "Surface totale",
-                                Unites.GetNombreFormate(surfaceTotaleFacade, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                Unites.GetNombreFormate(surfaceTotaleFacade, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                 "La surface totale de la façade", false));
                         }
 
                         double hauteurFacade = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, IntPtr.Zero, "HAUTEUR_FACADE"));
                         store.Add(AddText(store, MStrCategorie2, "Hauteur max.",
-                            Unites.GetNombreFormate(hauteurFacade, VizaPont.enumTypeUnite.METRE, false) + " " +
-                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                            Unites.GetNombreFormate(hauteurFacade, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                             "La différence de hauteur entre les points le plus haut et le plus bas de la façade", false));
 
                         RenseignerFichiersLiesFacade(ref store, data, enumType);
@@ -1241,7 +1262,7 @@ namespace TalteNex.Forms
                         break;
                     // No calculation context is opened here; only the texts of the linked file are
                     // read.
-                    case VizaPont.enumTypeObjet.FICHIERSLIES:
+                    case VizaPont.enumTypeObjet.INFORMATION:
                         store.Add(AddText(store, MStrCategorie1, "Elément", "Fichier lié",
                             "Le type d'élément sélectionné", false));
 
@@ -1312,28 +1333,28 @@ namespace TalteNex.Forms
                                         ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamDecoupe(iniParam, dataPiece, data, "VOLUME_" + tag));
 
                                     store.Add(AddText(store, MStrCategorie2, "Périmètre découpe",
-                                        Unites.GetNombreFormate(dPerimDecoupe, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                        Unites.GetNombreFormate(dPerimDecoupe, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                         "Le périmètre de la découpe", false));
                                     store.Add(AddText(store, MStrCategorie2, "Périmètre murs",
-                                        Unites.GetNombreFormate(dPerimMur, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                        Unites.GetNombreFormate(dPerimMur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                         "Le périmètre des murs faisant parti de cette découpe", false));
                                     store.Add(AddText(store, MStrCategorie2, "Surface au sol",
-                                        Unites.GetNombreFormate(dSurfaceSol, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                        Unites.GetNombreFormate(dSurfaceSol, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                         "La surface au sol de la découpe", false));
                                     store.Add(AddText(store, MStrCategorie2, "Surface hab.",
-                                        Unites.GetNombreFormate(dSurfaceHab, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                        Unites.GetNombreFormate(dSurfaceHab, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                         "La surface habitable de la découpe", false));
                                     store.Add(AddText(store, MStrCategorie2, "Surface murs",
-                                        Unites.GetNombreFormate(dSurfaceMur, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                        Unites.GetNombreFormate(dSurfaceMur, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                         "La surface des murs faisant parti de cette découpe", false));
                                     store.Add(AddText(store, MStrCategorie2, "Volume",
-                                        Unites.GetNombreFormate(dVolume, VizaPont.enumTypeUnite.METRECU, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRECU),
+                                        Unites.GetNombreFormate(dVolume, VizaPont.enumTypeUnite.VOLUME, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.VOLUME),
                                         "Le volume de la découpe", false));
                                 }
 
@@ -1344,8 +1365,8 @@ namespace TalteNex.Forms
                                 if (dValue > 0.0)
                                 {
                                     string valeurStr =
-                                        Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE);
+                                        Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR);
                                     store.Add(AddText(store, MStrCategorie3, "Hauteur plafond", valeurStr + " (Plat)",
                                         "La hauteur du plafond de la découpe", false));
                                 }
@@ -1354,8 +1375,8 @@ namespace TalteNex.Forms
                                     string valeurStr =
                                         Unites.GetNombreFormate(
                                             ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamDecoupe(iniParam, dataPiece, data,
-                                                "HAUTEUR_PLAFOND")), VizaPont.enumTypeUnite.METRE, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE);
+                                                "HAUTEUR_PLAFOND")), VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR);
                                     store.Add(AddText(store, MStrCategorie3, "Hauteur plafond", valeurStr + " (Moyenne)",
                                         "La hauteur du plafond de la découpe", false));
                                 }
@@ -1393,27 +1414,27 @@ namespace TalteNex.Forms
                                         if (dSurfacePlafondRamp < Precision && dSurfacePlafondVert < Precision)
                                         {
                                             store.Add(AddText(store, MStrCategorie3, "Surface",
-                                                Unites.GetNombreFormate(dSurfacePlafondPlat, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC), "La surface de plafond de la pièce", false));
+                                                Unites.GetNombreFormate(dSurfacePlafondPlat, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE), "La surface de plafond de la pièce", false));
                                         }
                                         else
                                         {
                                             store.Add(AddText(store, MStrCategorie3, "Plafonds plats",
-                                                Unites.GetNombreFormate(dSurfacePlafondPlat, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                                Unites.GetNombreFormate(dSurfacePlafondPlat, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                                 "La surface de plafonds plats de la découpe", false));
                                             store.Add(AddText(store, MStrCategorie3, "Plafonds rampants",
-                                                Unites.GetNombreFormate(dSurfacePlafondRamp, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                                Unites.GetNombreFormate(dSurfacePlafondRamp, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                                 "La surface de plafonds rampants de la découpe", false));
                                             store.Add(AddText(store, MStrCategorie3, "Plafonds verticaux",
-                                                Unites.GetNombreFormate(dSurfacePlafondVert, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                                Unites.GetNombreFormate(dSurfacePlafondVert, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                                 "La surface de plafonds verticaux de la découpe", false));
                                             store.Add(AddText(store, MStrCategorie3, "Surface totale",
                                                 Unites.GetNombreFormate(dSurfacePlafondPlat + dSurfacePlafondRamp + dSurfacePlafondVert,
-                                                    VizaPont.enumTypeUnite.METREC, false) + " " +
-                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC), "La surface totale de plafond de la découpe", false));
+                                                    VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE), "La surface totale de plafond de la découpe", false));
                                         }
                                     }
                                 }
@@ -1453,14 +1474,14 @@ namespace TalteNex.Forms
             try
             {
                 // Gestion des erreurs
-                if (data == IntPtr.Zero || dataObj == IntPtr.Zero || enumType == VizaPont.enumTypeObjet.NULL)
+                if (data == IntPtr.Zero || dataObj == IntPtr.Zero || enumType == VizaPont.enumTypeObjet.NOTHING)
                 {
-                    // Here the null checks come before TYPECOMPOSENVELOPPES, the reverse order of
+                    // Here the null checks come before DIVERS_SELECT, the reverse order of
                     // ChargerFenetreProprietesData.
                     SelectionMultiple(false);
                     return;
                 }
-                else if (enumType == VizaPont.enumTypeObjet.TYPECOMPOSENVELOPPES)
+                else if (enumType == VizaPont.enumTypeObjet.DIVERS_SELECT)
                 {
                     // Cas d'une sélection multiple ...
                     SelectionMultiple(true);
@@ -1542,31 +1563,31 @@ namespace TalteNex.Forms
                             {
                                 store.Add(AddText(store, MStrCategorie2, "X", Unites.GetNombreFormate(
                                         ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "COORD_X")),
-                                        VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                        VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La coordonnée en X du point", false));
                                 store.Add(AddText(store, MStrCategorie2, "Y", Unites.GetNombreFormate(
                                         ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "COORD_Y")),
-                                        VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                        VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La coordonnée en Y du point", false));
 
                             }
                             else if (type == 1)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "X", Unites.GetNombreFormate(
-                                        ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetCanevas(iniParam, data, dataObj, "COORD_X")), VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                        ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetCanevas(iniParam, data, dataObj, "COORD_X")), VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La coordonnée en X du point", false));
                                 store.Add(AddText(store, MStrCategorie2, "Y", Unites.GetNombreFormate(
-                                        ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetCanevas(iniParam, data, dataObj, "COORD_Y")), VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                        ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetCanevas(iniParam, data, dataObj, "COORD_Y")), VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La coordonnée en Y du point", false));
                             }
                             else
                             {
                                 store.Add(AddText(store, MStrCategorie2, "X", Unites.GetNombreFormate(
-                                        ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, dataObj, "COORD_X")), VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                        ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, dataObj, "COORD_X")), VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La coordonnée en X du point", false));
                                 // For a facade point, COORD_Y is shown under the label "Z".
                                 store.Add(AddText(store, MStrCategorie2, "Z", Unites.GetNombreFormate(
-                                        ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, dataObj, "COORD_Y")), VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                        ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, dataObj, "COORD_Y")), VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La coordonnée en Z du point", false));
                             }
 
@@ -1578,7 +1599,7 @@ namespace TalteNex.Forms
                                 {
                                     store.Add(AddText(store, MStrCategorie2, "Hauteur", Unites.GetNombreFormate(
                                             ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "HAUTEUR_POINT")),
-                                            VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                         "La hauteur du point depuis le sol de la pièce", false));
                                 }
 
@@ -1588,7 +1609,7 @@ namespace TalteNex.Forms
                                 string hauteurPlafondPoint = FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "HAUTEUR_PLAFOND_POINT");
                                 if (!string.IsNullOrEmpty(hauteurPlafondPoint))
                                 {
-                                    store.Add(AddText(store, MStrCategorie2, "Hauteur plafond", hauteurPlafondPoint + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La hauteur du plafond sous le point", false));
+                                    store.Add(AddText(store, MStrCategorie2, "Hauteur plafond", hauteurPlafondPoint + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La hauteur du plafond sous le point", false));
                                 }
                             }
 
@@ -1653,31 +1674,31 @@ namespace TalteNex.Forms
 
                             store.Add(AddText(store, MStrCategorie1, "Forme", FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "FORME"),
                                 "La forme de l'ouverture", false));
-                            // Only DROITE and OPPOSEE openings have a hole distinct from the
+                            // Only COMPLEXE_DROITE and COMPLEXE_INCLINEE openings have a hole distinct from the
                             // frame, and every hole row below is limited to those two kinds.
                             VizaPont.enumTypeEmbrasure TypeEmbrasure =
                                 FormPrincipale.PontTalteNex.OuvertureTypeEmbrasure(dataObj);
-                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEDROITE ||
-                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEOPPOSEE)
+                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_DROITE ||
+                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_INCLINEE)
                             {
                                 store.Add(AddText(store, MStrCategorie1, "Forme trou",
                                     FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "FORME_TROU"),
                                     "La forme du trou dans le mur", false));
                                 store.Add(AddText(store, MStrCategorie1, "Embrasure",
-                                    TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEDROITE ? "Droite" : "Biaisée",
+                                    TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_DROITE ? "Droite" : "Biaisée",
                                     "La forme du trou dans le mur", false));
 
                             }
 
                             // LARGEUR is the frame width. For the two embrasure kinds, the rows
-                            // depend on the hole widths. When an OPPOSEE embrasure has two hole
+                            // depend on the hole widths. When a COMPLEXE_INCLINEE embrasure has two hole
                             // widths that differ, a frame narrower than the hole gives one row per
                             // side; otherwise the frame row takes hole 1 and the hole row takes
                             // hole 2. Otherwise the rows are either frame plus hole, or a single
                             // width taken from hole 1.
                             double dValue = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "LARGEUR"));
-                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEDROITE ||
-                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEOPPOSEE)
+                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_DROITE ||
+                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_INCLINEE)
                             {
                                 double dValue2 =
                                     ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true,
@@ -1685,76 +1706,76 @@ namespace TalteNex.Forms
                                 double dValue3 =
                                     ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true,
                                         "LARGEUR_TROU_2"));
-                                if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEOPPOSEE && Math.Abs(dValue2 - dValue3) > Precision)
+                                if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_INCLINEE && Math.Abs(dValue2 - dValue3) > Precision)
                                 {
                                     if (FormPrincipale.PontTalteNex.OuvEmbrasure_DormantMoinsLargeQueTrou(dataObj) && dValue > 0.0)
                                     {
                                         store.Add(AddText(store, MStrCategorie2, "Largeur dormant",
-                                        Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La largeur de l'ouverture", false));
+                                        Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La largeur de l'ouverture", false));
                                         store.Add(AddText(store, MStrCategorie2, "Largeur trou 1",
-                                            Unites.GetNombreFormate(dValue2, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue2, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "La largeur du trou dans le mur, côté '" + nomPieces + "'", false));
                                         store.Add(AddText(store, MStrCategorie2, "Largeur trou 2",
-                                            Unites.GetNombreFormate(dValue3, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue3, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "La largeur du trou dans le mur, côté '" + nomPieces2 + "'", false));
                                     }
                                     else
                                     {
                                         store.Add(AddText(store, MStrCategorie2, "Largeur dormant",
-                                            Unites.GetNombreFormate(dValue2, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La largeur de l'ouverture", false));
+                                            Unites.GetNombreFormate(dValue2, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La largeur de l'ouverture", false));
                                         store.Add(AddText(store, MStrCategorie2, "Largeur trou",
-                                            Unites.GetNombreFormate(dValue3, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue3, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "La largeur du trou dans le mur à l'opposé du dormant", false));
                                     }
                                 }
                                 else if (FormPrincipale.PontTalteNex.OuvEmbrasure_DormantMoinsLargeQueTrou(dataObj) && dValue > 0.0)
                                 {
                                     store.Add(AddText(store, MStrCategorie2, "Largeur dormant",
-                                        Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La largeur de l'ouverture", false));
+                                        Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La largeur de l'ouverture", false));
                                     store.Add(AddText(store, MStrCategorie2, "Largeur trou",
-                                        Unites.GetNombreFormate(dValue2, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La largeur du trou dans le mur", false));
+                                        Unites.GetNombreFormate(dValue2, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La largeur du trou dans le mur", false));
                                 }
                                 else
                                 {
                                     store.Add(AddText(store, MStrCategorie2, "Largeur",
-                                        Unites.GetNombreFormate(dValue2, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La largeur de l'ouverture", false));
+                                        Unites.GetNombreFormate(dValue2, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La largeur de l'ouverture", false));
                                 }
                             }
                             else if (dValue > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Largeur",
-                                    Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La largeur de l'ouverture", false));
+                                    Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La largeur de l'ouverture", false));
                             }
 
                             double dValue4 = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "HAUTEUR"));
                             if (dValue4 > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Hauteur",
-                                    Unites.GetNombreFormate(dValue4, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La hauteur de l'ouverture", false));
+                                    Unites.GetNombreFormate(dValue4, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La hauteur de l'ouverture", false));
                             }
                             double dValue8 = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "HAUTEUR_TROU"));
                             // This is true only when both heights are positive and differ by more
                             // than Precision, for example 2.15 and 2.20. It also forces the hole's
                             // rise and small height rows below.
                             bool bHauteurTroudifferentDeHauteur = (dValue8 > 0 && dValue4 > 0 && Math.Abs(dValue8 - dValue4) > Precision);
-                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEDROITE ||
-                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEOPPOSEE)
+                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_DROITE ||
+                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_INCLINEE)
                             {
                                 if (bHauteurTroudifferentDeHauteur)
                                 {
                                     store.Add(AddText(store, MStrCategorie2, "Hauteur trou",
-                                        Unites.GetNombreFormate(dValue8, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La hauteur du trou dans le mur", false));
+                                        Unites.GetNombreFormate(dValue8, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La hauteur du trou dans le mur", false));
                                 }
                             }
 
@@ -1762,11 +1783,11 @@ namespace TalteNex.Forms
                             if (dValue5 > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Flèche",
-                                    Unites.GetNombreFormate(dValue5, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La flèche de l'ouverture", false));
+                                    Unites.GetNombreFormate(dValue5, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La flèche de l'ouverture", false));
                             }
-                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEDROITE ||
-                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEOPPOSEE)
+                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_DROITE ||
+                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_INCLINEE)
                             {
                                 double dValue9 = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "FLECHE_TROU"));
                                 if (dValue9 > 0.0)
@@ -1777,8 +1798,8 @@ namespace TalteNex.Forms
                                     if (bHauteurTroudifferentDeHauteur || dValue5 <= 0 || Math.Abs(dValue9 - dValue5) > Precision)
                                     {
                                         store.Add(AddText(store, MStrCategorie2, "Flèche trou",
-                                            Unites.GetNombreFormate(dValue9, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue9, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "La flèche du trou dans le mur", false));
                                     }
                                 }
@@ -1788,11 +1809,11 @@ namespace TalteNex.Forms
                             if (dValue6 > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Petite hauteur",
-                                    Unites.GetNombreFormate(dValue6, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La petite hauteur de l'ouverture", false));
+                                    Unites.GetNombreFormate(dValue6, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La petite hauteur de l'ouverture", false));
                             }
-                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEDROITE ||
-                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEOPPOSEE)
+                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_DROITE ||
+                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_INCLINEE)
                             {
                                 double dValue10 = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "PETITE_HAUTEUR_TROU"));
                                 if (dValue10 > 0.0) {
@@ -1801,8 +1822,8 @@ namespace TalteNex.Forms
                                     if (bHauteurTroudifferentDeHauteur || dValue6 <= 0 || Math.Abs(dValue10 - dValue6) > Precision)
                                     {
                                         store.Add(AddText(store, MStrCategorie2, "Petite hauteur trou",
-                                            Unites.GetNombreFormate(dValue10, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue10, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "La petite hauteur du trou dans le mur", false));
                                     }
                                 }
@@ -1817,18 +1838,18 @@ namespace TalteNex.Forms
                             if (dValue13 <= 0 || Math.Abs(dValue12 - dValue13) <= Precision)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Allège",
-                                    Unites.GetNombreFormate(dValue12, VizaPont.enumTypeUnite.METRE, false) +
-                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "L'allège de l'ouverture", false));
+                                    Unites.GetNombreFormate(dValue12, VizaPont.enumTypeUnite.LONGUEUR, false) +
+                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "L'allège de l'ouverture", false));
                             }
                             else
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Allège 1",
-                                    Unites.GetNombreFormate(dValue12, VizaPont.enumTypeUnite.METRE, false) +
-                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dValue12, VizaPont.enumTypeUnite.LONGUEUR, false) +
+                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "L'allège côté '" + nomPieces + "'", false));
                                 store.Add(AddText(store, MStrCategorie2, "Allège 2",
-                                    Unites.GetNombreFormate(dValue13, VizaPont.enumTypeUnite.METRE, false) +
-                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dValue13, VizaPont.enumTypeUnite.LONGUEUR, false) +
+                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "L'allège côté '" + nomPieces2 + "'", false));
                             }
 
@@ -1839,23 +1860,23 @@ namespace TalteNex.Forms
                             if (dValue15 <= 0 || Math.Abs(dValue14 - dValue15) <= Precision)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Linteau",
-                                    Unites.GetNombreFormate(dValue14, VizaPont.enumTypeUnite.METRE, false) +
-                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "Le linteau de l'ouverture", false));
+                                    Unites.GetNombreFormate(dValue14, VizaPont.enumTypeUnite.LONGUEUR, false) +
+                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "Le linteau de l'ouverture", false));
                             }
                             else
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Linteau 1",
-                                    Unites.GetNombreFormate(dValue14, VizaPont.enumTypeUnite.METRE, false) +
-                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dValue14, VizaPont.enumTypeUnite.LONGUEUR, false) +
+                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "Le linteau côté '" + nomPieces + "'", false));
                                 store.Add(AddText(store, MStrCategorie2, "Linteau 2",
-                                    Unites.GetNombreFormate(dValue15, VizaPont.enumTypeUnite.METRE, false) +
-                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dValue15, VizaPont.enumTypeUnite.LONGUEUR, false) +
+                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "Le linteau côté '" + nomPieces2 + "'", false));
                             }
 
-                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEDROITE ||
-                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEOPPOSEE)
+                            if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_DROITE ||
+                                TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_INCLINEE)
                             {
                                 double dValue16 =
                                     ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true,
@@ -1875,19 +1896,19 @@ namespace TalteNex.Forms
                                     if (dValue17 <= 0 || Math.Abs(dValue16 - dValue17) <= Precision)
                                     {
                                         store.Add(AddText(store, MStrCategorie2, "Allège trou",
-                                            Unites.GetNombreFormate(dValue16, VizaPont.enumTypeUnite.METRE, false) +
-                                            " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue16, VizaPont.enumTypeUnite.LONGUEUR, false) +
+                                            " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "L'allège du trou dans le mur", false));
                                     }
                                     else
                                     {
                                         store.Add(AddText(store, MStrCategorie2, "Allège trou 1",
-                                            Unites.GetNombreFormate(dValue16, VizaPont.enumTypeUnite.METRE, false) +
-                                            " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue16, VizaPont.enumTypeUnite.LONGUEUR, false) +
+                                            " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "L'allège du trou dans le mur, côté '" + nomPieces + "'", false));
                                         store.Add(AddText(store, MStrCategorie2, "Allège trou 2",
-                                            Unites.GetNombreFormate(dValue17, VizaPont.enumTypeUnite.METRE, false) +
-                                            " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue17, VizaPont.enumTypeUnite.LONGUEUR, false) +
+                                            " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "L'allège du trou dans le mur, côté '" + nomPieces2 + "'", false));
                                     }
                                 }
@@ -1910,19 +1931,19 @@ namespace TalteNex.Forms
                                     if (dValue19 <= 0 || Math.Abs(dValue18 - dValue19) <= Precision)
                                     {
                                         store.Add(AddText(store, MStrCategorie2, "Linteau trou",
-                                            Unites.GetNombreFormate(dValue18, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue18, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "Le linteau du trou dans le mur", false));
                                     }
                                     else
                                     {
                                         store.Add(AddText(store, MStrCategorie2, "Linteau trou 1",
-                                            Unites.GetNombreFormate(dValue18, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue18, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "Le linteau du trou dans le mur, côté '" + nomPieces + "'", false));
                                         store.Add(AddText(store, MStrCategorie2, "Linteau trou 2",
-                                            Unites.GetNombreFormate(dValue19, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue19, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "Le linteau du trou dans le mur, côté '" + nomPieces2 + "'", false));
                                     }
                                 }
@@ -1932,24 +1953,24 @@ namespace TalteNex.Forms
                             if (dValue20 > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Epaisseur mur",
-                                    Unites.GetNombreFormate(dValue20, VizaPont.enumTypeUnite.METRE, false) +
-                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "L'épaisseur du mur", false));
+                                    Unites.GetNombreFormate(dValue20, VizaPont.enumTypeUnite.LONGUEUR, false) +
+                                    " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "L'épaisseur du mur", false));
                             }
 
                             // Frame thickness is considered for both embrasure kinds; the
-                            // right-hand part only for OPPOSEE.
-                            if (TypeEmbrasure != VizaPont.enumTypeEmbrasure.EMBRASENORMALE)
+                            // right-hand part only for COMPLEXE_INCLINEE.
+                            if (TypeEmbrasure != VizaPont.enumTypeEmbrasure.AUCUNE)
                             {
                                 double dValue21 = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true, "DORMANT"));
                                 if (dValue21 > 0.0)
                                 {
                                     store.Add(AddText(store, MStrCategorie2, "Epaisseur dormant",
-                                        Unites.GetNombreFormate(dValue21, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "L'épaisseur du dormant de l'ouverture",
+                                        Unites.GetNombreFormate(dValue21, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "L'épaisseur du dormant de l'ouverture",
                                         false));
                                 }
 
-                                if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.EMBRASEOPPOSEE)
+                                if (TypeEmbrasure == VizaPont.enumTypeEmbrasure.COMPLEXE_INCLINEE)
                                 {
                                     double dValue22 =
                                         ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjet(iniParam, data, dataObj, true,
@@ -1957,8 +1978,8 @@ namespace TalteNex.Forms
                                     if (dValue21 > 0.0)
                                     {
                                         store.Add(AddText(store, MStrCategorie2, "Epaisseur droite",
-                                            Unites.GetNombreFormate(dValue22, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                            Unites.GetNombreFormate(dValue22, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                             "L'épaisseur de la partie 'droite' du mur", false));
                                     }
                                 }
@@ -1975,7 +1996,7 @@ namespace TalteNex.Forms
                         break;
 
                     // ---- Une ouverture sur un segment de façade ----
-                    case VizaPont.enumTypeObjet.OUVERTUREFACADE:
+                    case VizaPont.enumTypeObjet.OUVERTURE_FACADE:
                         {
                             IntPtr iniParam = FormPrincipale.PontTalteNex.InitCalculParam(false, false, true,
                                 ResourceLoader.LoadString("IDS_CONTOUR_EXT"), true);
@@ -2001,28 +2022,28 @@ namespace TalteNex.Forms
 
                             double dValue = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, dataObj, "LARGEUR"));
                             store.Add(AddText(store, MStrCategorie2, "Largeur",
-                                Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La largeur de l'ouverture", false));
+                                Unites.GetNombreFormate(dValue, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La largeur de l'ouverture", false));
 
                             double dValue2 = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, dataObj, "HAUTEUR"));
                             store.Add(AddText(store, MStrCategorie2, "Hauteur",
-                                Unites.GetNombreFormate(dValue2, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La hauteur de l'ouverture", false));
+                                Unites.GetNombreFormate(dValue2, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La hauteur de l'ouverture", false));
 
                             double dValue4 = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, dataObj, "FLECHE"));
                             if (dValue4 > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Flèche",
-                                    Unites.GetNombreFormate(dValue4, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La flèche de l'ouverture", false));
+                                    Unites.GetNombreFormate(dValue4, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La flèche de l'ouverture", false));
                             }
 
                             double dValue5 = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamObjetFacade(iniParam, data, dataObj, "PETITE_HAUTEUR"));
                             if (dValue5 > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Petite hauteur",
-                                    Unites.GetNombreFormate(dValue5, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE), "La petite hauteur de l'ouverture", false));
+                                    Unites.GetNombreFormate(dValue5, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR), "La petite hauteur de l'ouverture", false));
                             }
 
                             if (type == 2)
@@ -2036,7 +2057,7 @@ namespace TalteNex.Forms
                         break;
 
                     // ---- Une paroi ----
-                    case VizaPont.enumTypeObjet.PAROI:
+                    case VizaPont.enumTypeObjet.SEGMENT:
                         {
                             IntPtr iniParam = FormPrincipale.PontTalteNex.InitCalculParam(false, false, true,
                                 ResourceLoader.LoadString("IDS_CONTOUR_EXT"), false);
@@ -2145,7 +2166,7 @@ namespace TalteNex.Forms
                         break;
 
                     // ---- Une contrainte distance ----
-                    case VizaPont.enumTypeObjet.CONTRAINTEDISTANCE:
+                    case VizaPont.enumTypeObjet.MESURE:
                         {
                             store.Add(AddText(store, this.MStrCategorie1, "Elément",
                                 ResourceLoader.LoadString("IDS_CONTRAINTE_DISTANCE"),
@@ -2164,30 +2185,30 @@ namespace TalteNex.Forms
                             FormPrincipale.PontTalteNex.GetValeursContrainte(data, dataObj, ref dValeurMesuree, ref dValeurCalculee, ref dEcartDistance, ref dEcartAngle);
 
                             store.Add(AddText(store, MStrCategorie2, "Distance",
-                                Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                 "La longueur calculée", false));
                             store.Add(AddText(store, MStrCategorie2, "Valeur mesurée",
-                                Unites.GetNombreFormate(dValeurMesuree, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                Unites.GetNombreFormate(dValeurMesuree, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                 "La longueur mesurée", false));
                             // Distance constraints show the deviation as a value, while parallel
                             // and coincident constraints below show only "Hors tolérance".
                             if (dEcartDistance > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Ecart",
-                                    Unites.GetNombreFormate(dEcartDistance, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dEcartDistance, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "L'écart de distance est hors tolérance", true));
                             }
                             if (dEcartAngle > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Ecart angle",
-                                    Unites.GetNombreFormate(dEcartAngle, VizaPont.enumTypeUnite.DEGRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.DEGRE),
+                                    Unites.GetNombreFormate(dEcartAngle, VizaPont.enumTypeUnite.ANGLE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.ANGLE),
                                     "L'écart d'angle est hors tolérance", true));
                             }
                         }
                         break;
 
                     // ---- Une contrainte angle ----
-                    case VizaPont.enumTypeObjet.CONTRAINTEANGLE:
+                    case VizaPont.enumTypeObjet.ANGLE:
                         {
                             store.Add(AddText(store, this.MStrCategorie1, "Elément",
                                 ResourceLoader.LoadString("IDS_CONTRAINTE_ANGLE"),
@@ -2204,19 +2225,19 @@ namespace TalteNex.Forms
                             FormPrincipale.PontTalteNex.GetValeursContrainte(data, dataObj, ref dValeurMesuree, ref dValeurCalculee, ref dEcartDistance, ref dEcartAngle);
                             
                             store.Add(AddText(store, MStrCategorie2, "Angle",
-                                Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.DEGRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.DEGRE),
+                                Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.ANGLE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.ANGLE),
                                 "L'angle calculée", false));
                             if (dEcartAngle > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Ecart angle",
-                                    Unites.GetNombreFormate(dEcartAngle, VizaPont.enumTypeUnite.DEGRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.DEGRE),
+                                    Unites.GetNombreFormate(dEcartAngle, VizaPont.enumTypeUnite.ANGLE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.ANGLE),
                                     "L'écart d'angle est hors tolérance", true));
                             }
                         }
                         break;
 
                     // ---- Une contrainte "parallélisme" ----
-                    case VizaPont.enumTypeObjet.CONTRAINTEPARALLELE:
+                    case VizaPont.enumTypeObjet.PARALLELE:
                         {
                             store.Add(AddText(store, this.MStrCategorie1, "Elément",
                                 ResourceLoader.LoadString("IDS_CONTRAINTE_PARALLELE"),
@@ -2233,7 +2254,7 @@ namespace TalteNex.Forms
                             FormPrincipale.PontTalteNex.GetValeursContrainte(data, dataObj, ref dValeurMesuree, ref dValeurCalculee, ref dEcartDistance, ref dEcartAngle);
 
                             store.Add(AddText(store, MStrCategorie2, "Angle",
-                                Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.DEGRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.DEGRE),
+                                Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.ANGLE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.ANGLE),
                                 "L'angle calculée", false));
                             // A deviation above Precision is reported as the text "Hors
                             // tolérance", not as a value.
@@ -2246,7 +2267,7 @@ namespace TalteNex.Forms
                         break;
 
                     // ---- Une contrainte "superposion/alignement" ----
-                    case VizaPont.enumTypeObjet.CONTRAINTECONFONDUS:
+                    case VizaPont.enumTypeObjet.SEG_CONFONDUS:
                         {
                             store.Add(AddText(store, this.MStrCategorie1, "Elément",
                                 ResourceLoader.LoadString("IDS_CONTRAINTE_CONFONDUS"),
@@ -2263,10 +2284,10 @@ namespace TalteNex.Forms
                             FormPrincipale.PontTalteNex.GetValeursContrainte(data, dataObj, ref dValeurMesuree, ref dValeurCalculee, ref dEcartDistance, ref dEcartAngle);
                             
                             store.Add(AddText(store, MStrCategorie2, "Angle",
-                                Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.DEGRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.DEGRE),
+                                Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.ANGLE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.ANGLE),
                                 "L'angle calculée", false));
                             store.Add(AddText(store, MStrCategorie2, "Distance",
-                                Unites.GetNombreFormate(dValeurMesuree, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                Unites.GetNombreFormate(dValeurMesuree, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                 "La distance entre les 2 segments", false));
                             if (dEcartAngle > Precision)
                             {
@@ -2282,7 +2303,7 @@ namespace TalteNex.Forms
                         break;
 
                     // ---- Une contrainte "liaisons" ----
-                    case VizaPont.enumTypeObjet.CONTRAINTELIAISON:
+                    case VizaPont.enumTypeObjet.LIAISON_PAROI:
                         {
                             store.Add(AddText(store, MStrCategorie1, "Elément", "Liaison entre parois",
                                 "Le type d'élément sélectionné", false));
@@ -2325,10 +2346,10 @@ namespace TalteNex.Forms
                             if (FormPrincipale.PontTalteNex.EstLiaisonParProlongement(dataObj))
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Angle",
-                                    Unites.GetNombreFormate(dValeurMesuree, VizaPont.enumTypeUnite.DEGRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.DEGRE),
+                                    Unites.GetNombreFormate(dValeurMesuree, VizaPont.enumTypeUnite.ANGLE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.ANGLE),
                                     "L'angle calculée", false));
                                 store.Add(AddText(store, MStrCategorie2, "Distance",
-                                    Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La distance calculée", false));
                                 if (dEcartAngle > Precision)
                                 {
@@ -2344,7 +2365,7 @@ namespace TalteNex.Forms
                             else if (dEpaisseurMur < 0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Angle",
-                                    Unites.GetNombreFormate(dValeurMesuree, VizaPont.enumTypeUnite.DEGRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.DEGRE),
+                                    Unites.GetNombreFormate(dValeurMesuree, VizaPont.enumTypeUnite.ANGLE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.ANGLE),
                                     "L'angle calculée", false));
                                 if (dEcartAngle > Precision)
                                 {
@@ -2357,25 +2378,25 @@ namespace TalteNex.Forms
                                 if (Math.Abs(dEpaisseurMur - dValeurMesuree) > Precision)
                                 {
                                     store.Add(AddText(store, MStrCategorie2, "Epaisseur mur",
-                                        Unites.GetNombreFormate(dEpaisseurMur, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                        Unites.GetNombreFormate(dEpaisseurMur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                         "L'épaisseur du mur", false));
                                 }
                                 store.Add(AddText(store, MStrCategorie2, "Distance",
-                                    Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dValeurCalculee, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La longueur calculée", false));
                                 store.Add(AddText(store, MStrCategorie2, "Valeur mesurée",
-                                    Unites.GetNombreFormate(dValeurMesuree, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dValeurMesuree, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La longueur mesurée", false));
                                 if (dEcartDistance > 0.0)
                                 {
                                     store.Add(AddText(store, MStrCategorie2, "Ecart",
-                                        Unites.GetNombreFormate(dEcartDistance, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                        Unites.GetNombreFormate(dEcartDistance, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                         "L'écart de distance est hors tolérance", true));
                                 }
                                 if (dEcartAngle > 0.0)
                                 {
                                     store.Add(AddText(store, MStrCategorie2, "Ecart angle",
-                                        Unites.GetNombreFormate(dEcartAngle, VizaPont.enumTypeUnite.DEGRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.DEGRE),
+                                        Unites.GetNombreFormate(dEcartAngle, VizaPont.enumTypeUnite.ANGLE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.ANGLE),
                                         "L'écart d'angle est hors tolérance", true));
                                 }
                             }
@@ -2401,7 +2422,7 @@ namespace TalteNex.Forms
                             if (dEpaisseurMur > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Epaisseur",
-                                    Unites.GetNombreFormate(dEpaisseurMur, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dEpaisseurMur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "L'épaisseur du mur", false));
                             }
 
@@ -2416,20 +2437,20 @@ namespace TalteNex.Forms
                             if (dHauteur > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, bHauteurFixe ? "Hauteur" : "Hauteur moyenne",
-                                    Unites.GetNombreFormate(dHauteur, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dHauteur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     bHauteurFixe ? "La hauteur du mur" : "La hauteur moyenne du mur", false));
                             }
                             if (dLongueurMur > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Longueur",
-                                    Unites.GetNombreFormate(dLongueurMur, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dLongueurMur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La longueur du mur", false));
                             }
                         }
                         break;
 
                     // ---- Un poteau ----
-                    case VizaPont.enumTypeObjet.POTEAU:
+                    case VizaPont.enumTypeObjet.POTEAU_OSS:
                         {
                             store.Add(AddText(store, this.MStrCategorie1, "Elément", "Poteau",
                                 "Le type d'élément sélectionné", false));
@@ -2444,19 +2465,19 @@ namespace TalteNex.Forms
                             if (dHauteur > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Hauteur",
-                                    Unites.GetNombreFormate(dHauteur, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dHauteur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La hauteur du poteau", false));
                             }
                             if (dPerimetre > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Périmètre",
-                                    Unites.GetNombreFormate(dPerimetre, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dPerimetre, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "Le périmètre du poteau", false));
                             }
                             if (dSurface > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Surface",
-                                    Unites.GetNombreFormate(dSurface, VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                    Unites.GetNombreFormate(dSurface, VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                     "La surface du poteau", false));
                             }
                         }
@@ -2478,12 +2499,12 @@ namespace TalteNex.Forms
                             store.Add(AddText(store, MStrCategorie2, "Largeur",
                                 Unites.GetNombreFormate(
                                     ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamEquipement(iniParam, data, dataObj, "EQUIPEMENT_TAILLE_X")),
-                                    VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                 "La largeur de l'équipement", false));
                             store.Add(AddText(store, MStrCategorie2, "Profondeur",
                                 Unites.GetNombreFormate(
                                     ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamEquipement(iniParam, data, dataObj, "EQUIPEMENT_TAILLE_Y")),
-                                    VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                 "La profondeur de l'équipement", false));
 
                             double dSurfaceHautPiece = 0.0, dSurfaceBasPiece = 0.0, dTransfertBasPiece = 0.0;
@@ -2491,25 +2512,25 @@ namespace TalteNex.Forms
                             // The limit height is part of the row names, for example "Surface > "
                             // followed by the formatted limit and the unit, so the threshold is
                             // visible in the grid.
-                            string strHauteur = Unites.GetNombreFormate(FormPrincipale.PontTalteNex.GetHauteurLimite(), VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE);
+                            string strHauteur = Unites.GetNombreFormate(FormPrincipale.PontTalteNex.GetHauteurLimite(), VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR);
                             // The sign gives the action: positive means "Ajouter", negative means
                             // "Retirer", and the magnitude is shown, so −0.35 reads "Retirer 0.35"
                             // followed by the unit. Values within Precision of 0 add no row.
                             if (Math.Abs(dSurfaceHautPiece) > Precision)
                             {
                                 string strAction = (dSurfaceHautPiece > 0) ? "Ajouter" : "Retirer";
-                                store.Add(AddText(store, MStrCategorie2, "Surface > " + strHauteur, strAction + " " + Unites.GetNombreFormate(Math.Abs(dSurfaceHautPiece), VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                store.Add(AddText(store, MStrCategorie2, "Surface > " + strHauteur, strAction + " " + Unites.GetNombreFormate(Math.Abs(dSurfaceHautPiece), VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                     "La surface à " + ((dSurfaceHautPiece > 0) ? "ajouter" : "retirer") + " de la surface de la pièce supérieure à " + strHauteur, false));
                             }
                             if (Math.Abs(dSurfaceBasPiece) > Precision)
                             {
                                 string strAction = (dSurfaceBasPiece > 0) ? "Ajouter" : "Retirer";
-                                store.Add(AddText(store, MStrCategorie2, "Surface < " + strHauteur, strAction + " " + Unites.GetNombreFormate(Math.Abs(dSurfaceBasPiece), VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                store.Add(AddText(store, MStrCategorie2, "Surface < " + strHauteur, strAction + " " + Unites.GetNombreFormate(Math.Abs(dSurfaceBasPiece), VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                     "La surface à " + ((dSurfaceBasPiece > 0) ? "ajouter" : "retirer") + " de la surface de la pièce inférieure à " + strHauteur, false));
                             }
                             if (Math.Abs(dTransfertBasPiece) > Precision)
                             {
-                                store.Add(AddText(store, MStrCategorie2, "Transfert < " + strHauteur, Unites.GetNombreFormate(Math.Abs(dTransfertBasPiece), VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                                store.Add(AddText(store, MStrCategorie2, "Transfert < " + strHauteur, Unites.GetNombreFormate(Math.Abs(dTransfertBasPiece), VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                                     "La surface à transférer vers celle inférieure à " + strHauteur, false));
                             }
 
@@ -2518,7 +2539,7 @@ namespace TalteNex.Forms
                         break;
 
                     // ---- Un objet 3D ----
-                    case VizaPont.enumTypeObjet.OBJET3D:
+                    case VizaPont.enumTypeObjet.OBJET_3D:
                         {
                             store.Add(AddText(store, this.MStrCategorie1, "Elément", "Objet 3D",
                                 "Le type d'élément sélectionné", false));
@@ -2531,25 +2552,25 @@ namespace TalteNex.Forms
                             store.Add(AddText(store, MStrCategorie1, "Type", FormPrincipale.PontTalteNex.DonneTypeObjet3D(dataObj) ?? "",
                                 "Le type de l'objet 3D", false));
 
-                            VizaPont.enumTypeUnite eTypeMesure = VizaPont.enumTypeUnite.METRE;
+                            VizaPont.enumTypeUnite eTypeMesure = VizaPont.enumTypeUnite.LONGUEUR;
                             double dValeur = FormPrincipale.PontTalteNex.GetValeursObjet3D(dataObj, ref eTypeMesure);
                             // The native call chooses the unit. A surface or volume is labelled as
                             // such; anything else is shown as a length in METRE.
                             switch (eTypeMesure)
                             {
-                                case VizaPont.enumTypeUnite.METREC:
+                                case VizaPont.enumTypeUnite.SURFACE:
                                     store.Add(AddText(store, MStrCategorie2, "Surface",
                                         Unites.GetNombreFormate(dValeur, eTypeMesure, false) + " " + Unites.GetSymboleUnite(eTypeMesure),
                                         "La surface de l'objet 3D", false));
                                     break;
-                                case VizaPont.enumTypeUnite.METRECU:
+                                case VizaPont.enumTypeUnite.VOLUME:
                                     store.Add(AddText(store, MStrCategorie2, "Volume",
                                         Unites.GetNombreFormate(dValeur, eTypeMesure, false) + " " + Unites.GetSymboleUnite(eTypeMesure),
                                         "Le volume de l'objet 3D", false));
                                     break;
                                 default:
                                     store.Add(AddText(store, MStrCategorie2, "Linéaire",
-                                        Unites.GetNombreFormate(dValeur, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                        Unites.GetNombreFormate(dValeur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                         "La linéaire de l'objet 3D", false));
                                     break;
                             }
@@ -2572,7 +2593,7 @@ namespace TalteNex.Forms
                                 store.Add(AddText(store, MStrCategorie1, "Horizontale", "Oui",
                                     "La poutre est-elle horizontale", false));
                                 store.Add(AddText(store, MStrCategorie1, "Hauteur sous poutre",
-                                    Unites.GetNombreFormate(FormPrincipale.PontTalteNex.DonneHauteurDepuisSolPoutre(data, dataObj), VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(FormPrincipale.PontTalteNex.DonneHauteurDepuisSolPoutre(data, dataObj), VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "Hauteur sous la poutre horizontale", false));
                             }
                             else
@@ -2595,19 +2616,19 @@ namespace TalteNex.Forms
                             if (dLongueur > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Longueur",
-                                    Unites.GetNombreFormate(dLongueur, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dLongueur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La longueur de la poutre", false));
                             }
                             if (dEpaisseur > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Epaisseur",
-                                    Unites.GetNombreFormate(dEpaisseur, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dEpaisseur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "L'épaisseur de la poutre", false));
                             }
                             if (dHauteur > 0.0)
                             {
                                 store.Add(AddText(store, MStrCategorie2, "Hauteur",
-                                    Unites.GetNombreFormate(dHauteur, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                                    Unites.GetNombreFormate(dHauteur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                                     "La hauteur de la poutre", false));
                             }
                         }
@@ -2672,7 +2693,7 @@ namespace TalteNex.Forms
             try
             {
                 IntPtr[] fichiers = null;
-                // Containers from project to room ask for every linked file (TOUS). Points,
+                // Containers from project to room ask for every linked file (ALL). Points,
                 // openings and walls pass their own type as the filter. Other types list nothing.
                 switch (enumType)
                 {
@@ -2682,11 +2703,11 @@ namespace TalteNex.Forms
                     case VizaPont.enumTypeObjet.NIVEAU:
                     case VizaPont.enumTypeObjet.PIECE:
                         // Pour les sous types d'items on souhaite ramener tous le fichiers liés
-                        fichiers = FormPrincipale.PontTalteNex.GetLesFichiersLies(data, (short)VizaPont.enumTypeFichiersLies.TOUS);
+                        fichiers = FormPrincipale.PontTalteNex.GetLesFichiersLies(data, (short)VizaPont.enumTypeObjet.ALL);
                         break;
                     case VizaPont.enumTypeObjet.POINT:
                     case VizaPont.enumTypeObjet.OUVERTURE:
-                    case VizaPont.enumTypeObjet.PAROI:
+                    case VizaPont.enumTypeObjet.SEGMENT:
                         fichiers = FormPrincipale.PontTalteNex.GetLesFichiersLies(data, (short)enumType);
                         break;
                 }
@@ -2722,9 +2743,9 @@ namespace TalteNex.Forms
                 switch (enumType)
                 {
                     case VizaPont.enumTypeObjet.POINT:
-                    case VizaPont.enumTypeObjet.PAROI:
+                    case VizaPont.enumTypeObjet.SEGMENT:
                     case VizaPont.enumTypeObjet.FACADE:
-                    case VizaPont.enumTypeObjet.OUVERTUREFACADE:
+                    case VizaPont.enumTypeObjet.OUVERTURE_FACADE:
                         fichiers = FormPrincipale.PontTalteNex.GetLesFichiersLies(data, (short)enumType);
                         break;
                 }
@@ -2765,19 +2786,19 @@ namespace TalteNex.Forms
                     case VizaPont.enumTypeObjet.SITE:
                     case VizaPont.enumTypeObjet.BATIMENT:
                     case VizaPont.enumTypeObjet.NIVEAU:
-                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.PIECE, dataItem, true, (short)VizaPont.enumTypeFormeDescr.FORMDESCRQUELCONQUE), "Pièce", this.MStrCategorie5);
-                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.PAROI, dataItem, true, (short)VizaPont.enumTypeFormeDescr.FORMDESCRQUELCONQUE), "Paroi", this.MStrCategorie5);
-                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.PORTE, dataItem, true, (short)VizaPont.enumTypeFormeDescr.FORMDESCRQUELCONQUE), "Porte", this.MStrCategorie5);
-                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.FENETRE, dataItem, true, (short)VizaPont.enumTypeFormeDescr.FORMDESCRQUELCONQUE), "Fenêtre", this.MStrCategorie5);
-                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.POINT, dataItem, true, (short)VizaPont.enumTypeFormeDescr.FORMDESCRQUELCONQUE), "Point", this.MStrCategorie5);
+                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.DESCR_SUR_PIECE, dataItem, true, (short)enumTypeFormeDescr.FORMDESCRQUELCONQUE), "Pièce", this.MStrCategorie5);
+                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.DESCR_SUR_SEGMENT, dataItem, true, (short)enumTypeFormeDescr.FORMDESCRQUELCONQUE), "Paroi", this.MStrCategorie5);
+                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.DESCR_SUR_PORTE, dataItem, true, (short)enumTypeFormeDescr.FORMDESCRQUELCONQUE), "Porte", this.MStrCategorie5);
+                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.DESCR_SUR_FENETRE, dataItem, true, (short)enumTypeFormeDescr.FORMDESCRQUELCONQUE), "Fenêtre", this.MStrCategorie5);
+                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.DESCR_SUR_POINT, dataItem, true, (short)enumTypeFormeDescr.FORMDESCRQUELCONQUE), "Point", this.MStrCategorie5);
                         break;
                     case VizaPont.enumTypeObjet.PIECE:
-                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.PIECE, dataItem, true, (short)VizaPont.enumTypeFormeDescr.FORMDESCRQUELCONQUE), "", this.MStrCategorie5);
+                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(VizaPont.enumTypeDescr.DESCR_SUR_PIECE, dataItem, true, (short)enumTypeFormeDescr.FORMDESCRQUELCONQUE), "", this.MStrCategorie5);
                         break;
                     case VizaPont.enumTypeObjet.POINT:
                     case VizaPont.enumTypeObjet.OUVERTURE:
-                    case VizaPont.enumTypeObjet.PAROI:
-                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(dataItem, true, obj, (short)VizaPont.enumTypeFormeDescr.FORMDESCRQUELCONQUE), "", this.MStrCategorie5);
+                    case VizaPont.enumTypeObjet.SEGMENT:
+                        AjouterDescription(ref store, GetDescriptionsObjet(dataItem, obj, enumTypeObj), "", this.MStrCategorie5);
                         break;
                     default:
                         break;
@@ -2787,6 +2808,36 @@ namespace TalteNex.Forms
             {
                 //
             }
+        }
+
+        /// <summary>
+        /// The descriptions held by an object, or by the facade itself when obj is zero. The
+        /// bridge lists descriptions by kind with their owner, here the object: a point, a wall,
+        /// a door or a window by what the opening is, a facade opening as a window.
+        /// </summary>
+        // ---------------------------------------------------------------------------
+        private static IntPtr[] GetDescriptionsObjet(IntPtr data, IntPtr obj, VizaPont.enumTypeObjet enumTypeObj)
+        {
+            VizaPont.enumTypeDescr eType;
+            switch (enumTypeObj)
+            {
+                case VizaPont.enumTypeObjet.POINT:
+                    eType = VizaPont.enumTypeDescr.DESCR_SUR_POINT;
+                    break;
+                case VizaPont.enumTypeObjet.SEGMENT:
+                    eType = VizaPont.enumTypeDescr.DESCR_SUR_SEGMENT;
+                    break;
+                case VizaPont.enumTypeObjet.OUVERTURE:
+                    eType = FormPrincipale.PontTalteNex.OuvertureEstUnePorte(obj) ? VizaPont.enumTypeDescr.DESCR_SUR_PORTE : VizaPont.enumTypeDescr.DESCR_SUR_FENETRE;
+                    break;
+                case VizaPont.enumTypeObjet.OUVERTURE_FACADE:
+                    eType = VizaPont.enumTypeDescr.DESCR_SUR_FENETRE;
+                    break;
+                default:
+                    eType = VizaPont.enumTypeDescr.DESCR_SUR_FACADE;
+                    break;
+            }
+            return FormPrincipale.PontTalteNex.GetLesDescriptions(eType, obj == IntPtr.Zero ? data : obj, true, (short)enumTypeFormeDescr.FORMDESCRQUELCONQUE);
         }
 
         /// <summary>
@@ -2803,12 +2854,12 @@ namespace TalteNex.Forms
                 switch (enumTypeObj)
                 {
                     case VizaPont.enumTypeObjet.POINT:
-                    case VizaPont.enumTypeObjet.PAROI:
-                    case VizaPont.enumTypeObjet.OUVERTUREFACADE:
-                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(dataFacade, false, obj, (short)VizaPont.enumTypeFormeDescr.FORMDESCRQUELCONQUE), "", this.MStrCategorie5);
+                    case VizaPont.enumTypeObjet.SEGMENT:
+                    case VizaPont.enumTypeObjet.OUVERTURE_FACADE:
+                        AjouterDescription(ref store, GetDescriptionsObjet(dataFacade, obj, enumTypeObj), "", this.MStrCategorie5);
                         break;
                     case VizaPont.enumTypeObjet.FACADE:
-                        AjouterDescription(ref store, FormPrincipale.PontTalteNex.GetLesDescriptions(dataFacade, false, IntPtr.Zero, (short)VizaPont.enumTypeFormeDescr.FORMDESCRQUELCONQUE), "", this.MStrCategorie5);
+                        AjouterDescription(ref store, GetDescriptionsObjet(dataFacade, IntPtr.Zero, enumTypeObj), "", this.MStrCategorie5);
                         break;
                     default:
                         break;
@@ -2955,38 +3006,38 @@ namespace TalteNex.Forms
                                 {
                                     bPlatOnly = false;
                                 }
-                                string tmpPlat = Unites.GetNombreFormate(dSurfacePlafPlatLocal, VizaPont.enumTypeUnite.METREC, false);
+                                string tmpPlat = Unites.GetNombreFormate(dSurfacePlafPlatLocal, VizaPont.enumTypeUnite.SURFACE, false);
                                 if (strPlafonsPlats.Length == 0)
                                 {
                                     strPlafonsPlats = tmpPlat ?? "";
                                 }
                                 else
                                 {
-                                    strPlafonsPlats += " / " + Unites.GetNombreFormate(dSurfacePlafPlatLocal, VizaPont.enumTypeUnite.METREC, false);
+                                    strPlafonsPlats += " / " + Unites.GetNombreFormate(dSurfacePlafPlatLocal, VizaPont.enumTypeUnite.SURFACE, false);
                                 }
                                 if (strPlafonsRampants.Length == 0)
                                 {
-                                    strPlafonsRampants = Unites.GetNombreFormate(dSurfacePlafRampLocal, VizaPont.enumTypeUnite.METREC, false) ?? "";
+                                    strPlafonsRampants = Unites.GetNombreFormate(dSurfacePlafRampLocal, VizaPont.enumTypeUnite.SURFACE, false) ?? "";
                                 }
                                 else
                                 {
-                                    strPlafonsRampants += " / " + Unites.GetNombreFormate(dSurfacePlafRampLocal, VizaPont.enumTypeUnite.METREC, false);
+                                    strPlafonsRampants += " / " + Unites.GetNombreFormate(dSurfacePlafRampLocal, VizaPont.enumTypeUnite.SURFACE, false);
                                 }
                                 if (strPlafonsVerticaux.Length == 0)
                                 {
-                                    strPlafonsVerticaux = Unites.GetNombreFormate(dSurfacePlafVertLocal, VizaPont.enumTypeUnite.METREC, false) ?? "";
+                                    strPlafonsVerticaux = Unites.GetNombreFormate(dSurfacePlafVertLocal, VizaPont.enumTypeUnite.SURFACE, false) ?? "";
                                 }
                                 else
                                 {
-                                    strPlafonsVerticaux += " / " + Unites.GetNombreFormate(dSurfacePlafVertLocal, VizaPont.enumTypeUnite.METREC, false);
+                                    strPlafonsVerticaux += " / " + Unites.GetNombreFormate(dSurfacePlafVertLocal, VizaPont.enumTypeUnite.SURFACE, false);
                                 }
                                 if (strTotal.Length == 0)
                                 {
-                                    strTotal = Unites.GetNombreFormate(dSurfacePlafPlatLocal + dSurfacePlafRampLocal + dSurfacePlafVertLocal, VizaPont.enumTypeUnite.METREC, false) ?? "";
+                                    strTotal = Unites.GetNombreFormate(dSurfacePlafPlatLocal + dSurfacePlafRampLocal + dSurfacePlafVertLocal, VizaPont.enumTypeUnite.SURFACE, false) ?? "";
                                 }
                                 else
                                 {
-                                    strTotal += " / " + Unites.GetNombreFormate(dSurfacePlafPlatLocal + dSurfacePlafRampLocal + dSurfacePlafVertLocal, VizaPont.enumTypeUnite.METREC, false);
+                                    strTotal += " / " + Unites.GetNombreFormate(dSurfacePlafPlatLocal + dSurfacePlafRampLocal + dSurfacePlafVertLocal, VizaPont.enumTypeUnite.SURFACE, false);
                                 }
                             }
                             if (bPlatOnly)
@@ -2994,24 +3045,24 @@ namespace TalteNex.Forms
                                 // The row reads as the per-cut totals joined by " / ", then " ( =
                                 // " with the room total and unit, then ")".
                                 store.Add(AddText(store, MStrCategorie3, "Surface", strTotal +
-                                    " ( = " + Unites.GetNombreFormate(dSurfacePlafPlat + dSurfacePlafRamp + dSurfacePlafVert, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC) + ")", "La surface de plafond de la pièce", false));
+                                    " ( = " + Unites.GetNombreFormate(dSurfacePlafPlat + dSurfacePlafRamp + dSurfacePlafVert, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE) + ")", "La surface de plafond de la pièce", false));
                             }
                             else
                             {
                                 store.Add(AddText(store, MStrCategorie3, "Plafonds plats", strPlafonsPlats +
-                                    " ( = " + Unites.GetNombreFormate(dSurfacePlafPlat, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC) + ")", "La surface de plafonds plats de la pièce", false));
+                                    " ( = " + Unites.GetNombreFormate(dSurfacePlafPlat, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE) + ")", "La surface de plafonds plats de la pièce", false));
                                 store.Add(AddText(store, MStrCategorie3, "Plafonds rampants", strPlafonsRampants +
-                                    " ( = " + Unites.GetNombreFormate(dSurfacePlafRamp, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC) + ")",
+                                    " ( = " + Unites.GetNombreFormate(dSurfacePlafRamp, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE) + ")",
                                     "La surface de plafonds rampants de la pièce", false));
                                 store.Add(AddText(store, MStrCategorie3, "Plafonds verticaux", strPlafonsVerticaux +
-                                    " ( = " + Unites.GetNombreFormate(dSurfacePlafVert, VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC) + ")",
+                                    " ( = " + Unites.GetNombreFormate(dSurfacePlafVert, VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE) + ")",
                                     "La surface de plafonds verticaux de la pièce", false));
                                 store.Add(AddText(store, MStrCategorie3, "Surface totale", strTotal +
-                                    " ( = " + Unites.GetNombreFormate(dSurfacePlafPlat + dSurfacePlafRamp + dSurfacePlafVert, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC) + ")", "La surface totale de plafond de la pièce", false));
+                                    " ( = " + Unites.GetNombreFormate(dSurfacePlafPlat + dSurfacePlafRamp + dSurfacePlafVert, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE) + ")", "La surface totale de plafond de la pièce", false));
 
                             }
                         }
@@ -3023,8 +3074,8 @@ namespace TalteNex.Forms
                     if(bPlat.HasValue && bPlat.Value)
                     {
                         store.Add(AddText(store, MStrCategorie3, "Surface",
-                            Unites.GetNombreFormate(dSurfacePlafPlat, VizaPont.enumTypeUnite.METREC, false) + " " +
-                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC), "La surface de plafond de la pièce", false));
+                            Unites.GetNombreFormate(dSurfacePlafPlat, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE), "La surface de plafond de la pièce", false));
                         FormPrincipale.PontTalteNex.FinCalculParam(iniParam);
                         return;
                     }
@@ -3034,17 +3085,17 @@ namespace TalteNex.Forms
                 FormPrincipale.PontTalteNex.FinCalculParam(iniParam);
                 // The descriptions switch between a single room and a sum over rooms.
                 store.Add(AddText(store, MStrCategorie3, "Plafonds plats",
-                    Unites.GetNombreFormate(dSurfacePlafPlat, VizaPont.enumTypeUnite.METREC, false) + " " +
-                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC), tabDataPiece.Length == 1 ? "La surface de plafonds plats de la pièce" : "La somme des surfaces de plafonds plats des pièces", false));
+                    Unites.GetNombreFormate(dSurfacePlafPlat, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE), tabDataPiece.Length == 1 ? "La surface de plafonds plats de la pièce" : "La somme des surfaces de plafonds plats des pièces", false));
                 store.Add(AddText(store, MStrCategorie3, "Plafonds rampants",
-                    Unites.GetNombreFormate(dSurfacePlafRamp, VizaPont.enumTypeUnite.METREC, false) + " " +
-                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC), tabDataPiece.Length == 1 ? "La surface de plafonds rampants de la pièce" : "La somme des surfaces de plafonds rampants des pièces", false));
+                    Unites.GetNombreFormate(dSurfacePlafRamp, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE), tabDataPiece.Length == 1 ? "La surface de plafonds rampants de la pièce" : "La somme des surfaces de plafonds rampants des pièces", false));
                 store.Add(AddText(store, MStrCategorie3, "Plafonds verticaux",
-                    Unites.GetNombreFormate(dSurfacePlafVert, VizaPont.enumTypeUnite.METREC, false) + " " +
-                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC), tabDataPiece.Length == 1 ? "La surface de plafonds verticaux de la pièce" : "La somme des surfaces de plafonds verticaux des pièces", false));
+                    Unites.GetNombreFormate(dSurfacePlafVert, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE), tabDataPiece.Length == 1 ? "La surface de plafonds verticaux de la pièce" : "La somme des surfaces de plafonds verticaux des pièces", false));
                 store.Add(AddText(store, MStrCategorie3, "Surface totale",
-                    Unites.GetNombreFormate(dSurfacePlafPlat + dSurfacePlafRamp + dSurfacePlafVert, VizaPont.enumTypeUnite.METREC, false) + " " +
-                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC), tabDataPiece.Length == 1 ? "La surface totale de plafond de la pièce" : "La somme des surfaces totales de plafonds des pièces", false));
+                    Unites.GetNombreFormate(dSurfacePlafPlat + dSurfacePlafRamp + dSurfacePlafVert, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                    Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE), tabDataPiece.Length == 1 ? "La surface totale de plafond de la pièce" : "La somme des surfaces totales de plafonds des pièces", false));
             }
             catch (Exception)
             {
@@ -3177,51 +3228,51 @@ namespace TalteNex.Forms
                                 double dVolumeLocal = ConvertirEnDouble(FormPrincipale.PontTalteNex.CalculParamDecoupe(iniParam, dataTmp, tmp, "VOLUME_" + tagAvecMurs));
                                 if (strPerimLocal.Length == 0)
                                 {
-                                    strPerimLocal = Unites.GetNombreFormate(dPerimLocal, VizaPont.enumTypeUnite.METRE, false) ?? "";
+                                    strPerimLocal = Unites.GetNombreFormate(dPerimLocal, VizaPont.enumTypeUnite.LONGUEUR, false) ?? "";
                                 }
                                 else
                                 {
-                                    strPerimLocal += " / " + Unites.GetNombreFormate(dPerimLocal, VizaPont.enumTypeUnite.METRE, false);
+                                    strPerimLocal += " / " + Unites.GetNombreFormate(dPerimLocal, VizaPont.enumTypeUnite.LONGUEUR, false);
                                 }
                                 if (strPerimMursLocal.Length == 0)
                                 {
-                                    strPerimMursLocal = Unites.GetNombreFormate(dPerimMurLocal, VizaPont.enumTypeUnite.METRE, false) ?? "";
+                                    strPerimMursLocal = Unites.GetNombreFormate(dPerimMurLocal, VizaPont.enumTypeUnite.LONGUEUR, false) ?? "";
                                 }
                                 else
                                 {
-                                    strPerimMursLocal += " / " + Unites.GetNombreFormate(dPerimMurLocal, VizaPont.enumTypeUnite.METRE, false);
+                                    strPerimMursLocal += " / " + Unites.GetNombreFormate(dPerimMurLocal, VizaPont.enumTypeUnite.LONGUEUR, false);
                                 }
                                 if (strSurfaceMursLocal.Length == 0)
                                 {
-                                    strSurfaceMursLocal = Unites.GetNombreFormate(dSurfaceMurLocal, VizaPont.enumTypeUnite.METREC, false) ?? "";
+                                    strSurfaceMursLocal = Unites.GetNombreFormate(dSurfaceMurLocal, VizaPont.enumTypeUnite.SURFACE, false) ?? "";
                                 }
                                 else
                                 {
-                                    strSurfaceMursLocal += " / " + Unites.GetNombreFormate(dSurfaceMurLocal, VizaPont.enumTypeUnite.METREC, false);
+                                    strSurfaceMursLocal += " / " + Unites.GetNombreFormate(dSurfaceMurLocal, VizaPont.enumTypeUnite.SURFACE, false);
                                 }
                                 if (strSurfaceSolLocal.Length == 0)
                                 {
-                                    strSurfaceSolLocal = Unites.GetNombreFormate(dSurfaceSolLocal, VizaPont.enumTypeUnite.METREC, false) ?? "";
+                                    strSurfaceSolLocal = Unites.GetNombreFormate(dSurfaceSolLocal, VizaPont.enumTypeUnite.SURFACE, false) ?? "";
                                 }
                                 else
                                 {
-                                    strSurfaceSolLocal += " / " + Unites.GetNombreFormate(dSurfaceSolLocal, VizaPont.enumTypeUnite.METREC, false);
+                                    strSurfaceSolLocal += " / " + Unites.GetNombreFormate(dSurfaceSolLocal, VizaPont.enumTypeUnite.SURFACE, false);
                                 }
                                 if (strSurfaceHabLocal.Length == 0)
                                 {
-                                    strSurfaceHabLocal = Unites.GetNombreFormate(dSurfaceHabLocal, VizaPont.enumTypeUnite.METREC, false) ?? "";
+                                    strSurfaceHabLocal = Unites.GetNombreFormate(dSurfaceHabLocal, VizaPont.enumTypeUnite.SURFACE, false) ?? "";
                                 }
                                 else
                                 {
-                                    strSurfaceHabLocal += " / " + Unites.GetNombreFormate(dSurfaceHabLocal, VizaPont.enumTypeUnite.METREC, false);
+                                    strSurfaceHabLocal += " / " + Unites.GetNombreFormate(dSurfaceHabLocal, VizaPont.enumTypeUnite.SURFACE, false);
                                 }
                                 if (strVolumeLocal.Length == 0)
                                 {
-                                    strVolumeLocal = Unites.GetNombreFormate(dVolumeLocal, VizaPont.enumTypeUnite.METRECU, false) ?? "";
+                                    strVolumeLocal = Unites.GetNombreFormate(dVolumeLocal, VizaPont.enumTypeUnite.VOLUME, false) ?? "";
                                 }
                                 else
                                 {
-                                    strVolumeLocal += " / " + Unites.GetNombreFormate(dVolumeLocal, VizaPont.enumTypeUnite.METRECU, false);
+                                    strVolumeLocal += " / " + Unites.GetNombreFormate(dVolumeLocal, VizaPont.enumTypeUnite.VOLUME, false);
                                 }
                             }
                             // The cut perimeter row has no total in parentheses.
@@ -3230,21 +3281,21 @@ namespace TalteNex.Forms
                             // The value in parentheses is the room-level figure summed above, not
                             // a sum of the listed cut values.
                             store.Add(AddText(store, MStrCategorie2, "Périmètre murs pièce",
-                                strPerimMursLocal + " ( = " + Unites.GetNombreFormate(dPerimMurs, VizaPont.enumTypeUnite.METRE, false) + " " +
-                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE) + ")", "Le périmètre des murs de la pièce réparti sur chaque  découpe",
+                                strPerimMursLocal + " ( = " + Unites.GetNombreFormate(dPerimMurs, VizaPont.enumTypeUnite.LONGUEUR, false) + " " +
+                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR) + ")", "Le périmètre des murs de la pièce réparti sur chaque  découpe",
                                 false));
                             store.Add(AddText(store, MStrCategorie2, "Surface au sol",
-                                strSurfaceSolLocal + " ( = " + Unites.GetNombreFormate(dSurfaceSol, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC) + ")", "La surface au sol des différentes découpes de la pièce", false));
+                                strSurfaceSolLocal + " ( = " + Unites.GetNombreFormate(dSurfaceSol, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE) + ")", "La surface au sol des différentes découpes de la pièce", false));
                             store.Add(AddText(store, MStrCategorie2, "Surface hab.",
-                                strSurfaceHabLocal + " ( = " + Unites.GetNombreFormate(dSurfaceHabitable, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC) + ")", "La surface habitable des différentes découpes de la pièce", false));
+                                strSurfaceHabLocal + " ( = " + Unites.GetNombreFormate(dSurfaceHabitable, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE) + ")", "La surface habitable des différentes découpes de la pièce", false));
                             store.Add(AddText(store, MStrCategorie2, "Surface murs pièce",
-                                strSurfaceMursLocal + " ( = " + Unites.GetNombreFormate(dSurfaceMurs, VizaPont.enumTypeUnite.METREC, false) + " " +
-                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC) + ")", "La surface des murs de la pièce répartie sur chaque  découp", false));
+                                strSurfaceMursLocal + " ( = " + Unites.GetNombreFormate(dSurfaceMurs, VizaPont.enumTypeUnite.SURFACE, false) + " " +
+                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE) + ")", "La surface des murs de la pièce répartie sur chaque  découp", false));
                             store.Add(AddText(store, MStrCategorie2, "Volume", strVolumeLocal +
-                                " ( = " + Unites.GetNombreFormate(dVolume, VizaPont.enumTypeUnite.METRECU, false) + " " +
-                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRECU) + ")",
+                                " ( = " + Unites.GetNombreFormate(dVolume, VizaPont.enumTypeUnite.VOLUME, false) + " " +
+                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.VOLUME) + ")",
                                 "Le volume des différentes découpes de la pièce", false));
                         }
 
@@ -3253,43 +3304,43 @@ namespace TalteNex.Forms
                     }
 
                     store.Add(AddText(store, MStrCategorie2, "Périmètre",
-                        Unites.GetNombreFormate(dPerimMurs, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                        Unites.GetNombreFormate(dPerimMurs, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                         "Le périmètre",
                         false));
                     store.Add(AddText(store, MStrCategorie2, "Surface au sol",
-                        Unites.GetNombreFormate(dSurfaceSol, VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                        Unites.GetNombreFormate(dSurfaceSol, VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                         "La surface au sol",
                         false));
                     store.Add(AddText(store, MStrCategorie2, "Surface hab.",
-                        Unites.GetNombreFormate(dSurfaceHabitable, VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                        Unites.GetNombreFormate(dSurfaceHabitable, VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                         "La surface habitable",
                         false));
                     store.Add(AddText(store, MStrCategorie2, "Surface murs",
-                        Unites.GetNombreFormate(dSurfaceMurs, VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                        Unites.GetNombreFormate(dSurfaceMurs, VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                         "La surface des murs",
                         false));
                     store.Add(AddText(store, MStrCategorie2, "Volume",
-                        Unites.GetNombreFormate(dVolume, VizaPont.enumTypeUnite.METRECU, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRECU),
+                        Unites.GetNombreFormate(dVolume, VizaPont.enumTypeUnite.VOLUME, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.VOLUME),
                         "Le volume",
                         false));
                     if(dPerimExt > 0)
                     {
                         store.Add(AddText(store, MStrCategorie2, "Périmètre extérieur",
-                        Unites.GetNombreFormate(dPerimExt, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                        Unites.GetNombreFormate(dPerimExt, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                         "Le périmètre du contour extérieur",
                         false));
                     }
                     if(dSurfaceSolExt > 0)
                     {
                         store.Add(AddText(store, MStrCategorie2, "Surface au sol extérieur",
-                        Unites.GetNombreFormate(dSurfaceSolExt, VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                        Unites.GetNombreFormate(dSurfaceSolExt, VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                         "La surface au sol du contour extérieur",
                         false));
                     }
                     if(dSurfaceMursExt > 0)
                     {
                         store.Add(AddText(store, MStrCategorie2, "Surface murs extérieur",
-                            Unites.GetNombreFormate(dSurfaceMursExt, VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                            Unites.GetNombreFormate(dSurfaceMursExt, VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                             "La surface des murs du contour extérieur",
                             false));
                     }
@@ -3338,7 +3389,7 @@ namespace TalteNex.Forms
                         {
                             if(FormPrincipale.PontTalteNex.DecoupesSontDefinies(tmp))
                             {
-                                IntPtr[] tabTmp2 = FormPrincipale.PontTalteNex.GetDecoupesPiece(tmp, (short)VizaPont.enumTypeDecoupe.SOL);
+                                IntPtr[] tabTmp2 = FormPrincipale.PontTalteNex.GetDecoupesPiece(tmp, (short)enumTypeDecoupe.SOL);
                                 if (tabTmp2 != null)
                                 {
                                     // A room with cuts counts only when it has exactly one floor
@@ -3428,23 +3479,23 @@ namespace TalteNex.Forms
                 if (dSurfaceSol > 0)
                 {
                     store.Add(AddText(store, this.MStrCategorie2, "Périmètre",
-                        Unites.GetNombreFormate(dPerimMurs, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                        Unites.GetNombreFormate(dPerimMurs, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                         "Le périmètre",
                         false));
                     store.Add(AddText(store, this.MStrCategorie2, "Surface au sol",
-                        Unites.GetNombreFormate(dSurfaceSol, VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                        Unites.GetNombreFormate(dSurfaceSol, VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                         "La surface au sol",
                         false));
                     store.Add(AddText(store, this.MStrCategorie2, "Surface hab.",
-                        Unites.GetNombreFormate(dSurfaceHabitable, VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                        Unites.GetNombreFormate(dSurfaceHabitable, VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                         "La surface habitable",
                         false));
                     store.Add(AddText(store, this.MStrCategorie2, "Surface murs",
-                        Unites.GetNombreFormate(dSurfaceMurs, VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                        Unites.GetNombreFormate(dSurfaceMurs, VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                         "La surface des murs",
                         false));
                     store.Add(AddText(store, this.MStrCategorie2, "Volume",
-                        Unites.GetNombreFormate(dVolume, VizaPont.enumTypeUnite.METRECU, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRECU),
+                        Unites.GetNombreFormate(dVolume, VizaPont.enumTypeUnite.VOLUME, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.VOLUME),
                         "Le volume",
                         false));
 
@@ -3617,21 +3668,21 @@ namespace TalteNex.Forms
                 if (dHauteur > 0.0)
                 {
                     store.Add(AddText(store, this.MStrCategorie2, bToujoursLaMemeHauteurPlate ? "Hauteur" : "Hauteur moyenne",
-                        Unites.GetNombreFormate(dHauteur, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                        Unites.GetNombreFormate(dHauteur, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                         tabSegments.Length == 1 ? (bToujoursLaMemeHauteurPlate ? "La hauteur de la paroi" : "La hauteur moyenne de la paroi") : "La hauteur moyenne des parois",
                         false));
                 }
                 if (dLineaire > 0.0)
                 {
                     store.Add(AddText(store, this.MStrCategorie2, "Longueur",
-                        Unites.GetNombreFormate(dLineaire, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                        Unites.GetNombreFormate(dLineaire, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                         tabSegments.Length == 1 ? "La longueur de la paroi" : "La somme des longueurs des parois",
                         false));
                 }
                 if (dSurface > 0.0)
                 {
                     store.Add(AddText(store, this.MStrCategorie2, "Surface",
-                        Unites.GetNombreFormate(dSurface, VizaPont.enumTypeUnite.METREC, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METREC),
+                        Unites.GetNombreFormate(dSurface, VizaPont.enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE),
                         tabSegments.Length == 1 ? "La surface de la paroi" : "La somme des surfaces des parois",
                         false));
                 }
@@ -3645,13 +3696,13 @@ namespace TalteNex.Forms
                     double dEcartDistance = 0.0;
                     FormPrincipale.PontTalteNex.GetValeurs2Parois(tabData[0], tabSegments[0], tabType[0], tabData[1], tabSegments[1], tabType[1],   ref dValeurCalcule, ref dEcartDistance);
                     store.Add(AddText(store, this.MStrCategorie2, "Angle",
-                        Unites.GetNombreFormate(dValeurCalcule, VizaPont.enumTypeUnite.DEGRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.DEGRE),
+                        Unites.GetNombreFormate(dValeurCalcule, VizaPont.enumTypeUnite.ANGLE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.ANGLE),
                         "L'angle entre les 2 parois",
                         true));
                     if(dEcartDistance > 0)
                     {
                         store.Add(AddText(store, this.MStrCategorie2, "Distance",
-                            Unites.GetNombreFormate(dEcartDistance, VizaPont.enumTypeUnite.METRE, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.METRE),
+                            Unites.GetNombreFormate(dEcartDistance, VizaPont.enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR),
                             "La distance entre les 2 parois parallèles",
                             false));
 

@@ -28,7 +28,7 @@ namespace TalteNex.Forms
 				// Create the bitmap.
 				Bitmap bm = new Bitmap(16, 16);
 
-				if (enumStyleHachure != VizaLien.VizaPont.enumStyleHachure.Aucune)
+				if (enumStyleHachure != VizaLien.VizaPont.enumStyleHachure.AUCUNE)
 				{
 					// Get a Graphics object for the bitmap.
 					Graphics gfx = Graphics.FromImage(bm);
@@ -37,34 +37,34 @@ namespace TalteNex.Forms
 					HatchBrush hbr;
 					switch (enumStyleHachure)
 					{
-						case VizaLien.VizaPont.enumStyleHachure.Brique: // Brique
+						case VizaLien.VizaPont.enumStyleHachure.POINT: // Brique
 							hbr = new HatchBrush(HatchStyle.Percent20, c, Color.White);
 							break;
-						case VizaLien.VizaPont.enumStyleHachure.DamierPlein: // Damier plein
+						case VizaLien.VizaPont.enumStyleHachure.POINT_LARGE: // Damier plein
 							hbr = new HatchBrush(HatchStyle.LargeCheckerBoard, c, Color.White);
 							break;
-						case VizaLien.VizaPont.enumStyleHachure.HoriPointillee: // Horizontale pointillée
+						case VizaLien.VizaPont.enumStyleHachure.TIRET_HORZ: // Horizontale pointillée
 							hbr = new HatchBrush(HatchStyle.DashedHorizontal, c, Color.White);
 							break;
-						case VizaLien.VizaPont.enumStyleHachure.Joint: // Joint
+						case VizaLien.VizaPont.enumStyleHachure.WAVE: // Joint
 							hbr = new HatchBrush(HatchStyle.ZigZag, c, Color.White);
 							break;
-						case VizaLien.VizaPont.enumStyleHachure.PetitDamier: // Petit damier
+						case VizaLien.VizaPont.enumStyleHachure.DIAG_CROSS_THIN: // Petit damier
 							hbr = new HatchBrush(HatchStyle.SmallCheckerBoard, c, Color.White);
 							break;
-						case VizaLien.VizaPont.enumStyleHachure.HachureSud2: // Hachures sud deux
+						case VizaLien.VizaPont.enumStyleHachure.DIAG_UP: // Hachures sud deux
 							hbr = new HatchBrush(HatchStyle.DarkUpwardDiagonal, c, Color.White);
 							break;
-						case VizaLien.VizaPont.enumStyleHachure.HachureSud: // Hachures sud
+						case VizaLien.VizaPont.enumStyleHachure.DIAG_DOWN: // Hachures sud
 							hbr = new HatchBrush(HatchStyle.DarkDownwardDiagonal, c, Color.White);
 							break;
-						case VizaLien.VizaPont.enumStyleHachure.Croix: // Croix
+						case VizaLien.VizaPont.enumStyleHachure.DIAG_CROSS: // Croix
 							hbr = new HatchBrush(HatchStyle.DiagonalCross, c, Color.White);
 							break;
-						case VizaLien.VizaPont.enumStyleHachure.HachureNord2: //Hachures nord deux
+						case VizaLien.VizaPont.enumStyleHachure.DIAG_UP_THIN: //Hachures nord deux
 							hbr = new HatchBrush(HatchStyle.BackwardDiagonal, c, Color.White);
 							break;
-						// Any other style, including HachureNord and unlisted values, uses the
+						// Any other style, including DIAG_DOWN_THIN and unlisted values, uses the
 						// forward diagonal.
 						default:
 							hbr = new HatchBrush(HatchStyle.ForwardDiagonal, c, Color.White);
@@ -210,15 +210,15 @@ namespace TalteNex.Forms
 
 			switch (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem))
 			{
-				case VizaLien.VizaPont.enumTypeObjet.Projet:
+				case VizaLien.VizaPont.enumTypeObjet.PROJET:
 					return 0;
-				case VizaLien.VizaPont.enumTypeObjet.Site:
+				case VizaLien.VizaPont.enumTypeObjet.SITE:
 					return 1;
-				case VizaLien.VizaPont.enumTypeObjet.Batiment:
+				case VizaLien.VizaPont.enumTypeObjet.BATIMENT:
 					return 2;
-				case VizaLien.VizaPont.enumTypeObjet.Niveau:
+				case VizaLien.VizaPont.enumTypeObjet.NIVEAU:
 					return 3;
-				case VizaLien.VizaPont.enumTypeObjet.Piece:
+				case VizaLien.VizaPont.enumTypeObjet.PIECE:
 					// Order matters: a room not scaled shows 29 whatever its other states. After
 					// that comes not computed 6, linked to the level 4, else 5.
 					if (FormPrincipale.PontTalteNex.PieceEstMiseAEchelle(dataItem) == false)
@@ -241,7 +241,7 @@ namespace TalteNex.Forms
 			return 0;
 		}
 
-		public static string DonneTexteItem(IntPtr dataItem, bool bJusteNom)
+		public static string DonneTexteItem(IntPtr dataItem, bool bJusteNom = false)
 		{
 			return DonneTexteItem(dataItem, bJusteNom, true);
 		}
@@ -261,19 +261,19 @@ namespace TalteNex.Forms
 				// Types other than the five listed give an empty label, even with bJusteNom.
 				default:
 					return "";
-				case VizaLien.VizaPont.enumTypeObjet.Projet:
+				case VizaLien.VizaPont.enumTypeObjet.PROJET:
 					nom = ResourceLoader.LoadString("IDS_PROJET");
 					break;
-				case VizaLien.VizaPont.enumTypeObjet.Site:
+				case VizaLien.VizaPont.enumTypeObjet.SITE:
 					nom = ResourceLoader.LoadString("IDS_SITE");
 					break;
-				case VizaLien.VizaPont.enumTypeObjet.Batiment:
+				case VizaLien.VizaPont.enumTypeObjet.BATIMENT:
 					nom = ResourceLoader.LoadString("IDS_BATIMENT");
 					break;
-				case VizaLien.VizaPont.enumTypeObjet.Niveau:
+				case VizaLien.VizaPont.enumTypeObjet.NIVEAU:
 					nom = ResourceLoader.LoadString("IDS_NIVEAU");
 					break;
-				case VizaLien.VizaPont.enumTypeObjet.Piece:
+				case VizaLien.VizaPont.enumTypeObjet.PIECE:
 					nom = ResourceLoader.LoadString("IDS_PIECE");
 					break;
 			}
@@ -286,7 +286,7 @@ namespace TalteNex.Forms
 			string texte = FormPrincipale.PontTalteNex.GetTexte(dataItem);
 
 			string retour;
-			if (type == VizaLien.VizaPont.enumTypeObjet.Projet)
+			if (type == VizaLien.VizaPont.enumTypeObjet.PROJET)
 			{
 				string desc = FormPrincipale.PontTalteNex.GetDescriptionProjet();
 				// The project description is appended only when requested and not empty.
@@ -299,7 +299,7 @@ namespace TalteNex.Forms
 					retour = nom + " " + FormPrincipale.Langue_Ajouter2Points(texte) + desc;
 				}
 			}
-			else if (type == VizaLien.VizaPont.enumTypeObjet.Niveau)
+			else if (type == VizaLien.VizaPont.enumTypeObjet.NIVEAU)
 			{
 				int numNiveau = FormPrincipale.PontTalteNex.GetNoEmpilementNiveau(dataItem);
 				// E.g. the name, the stack number 2, then Langue_Ajouter2Points("") and the level
@@ -314,7 +314,7 @@ namespace TalteNex.Forms
 			return retour;
 		}
 
-		public static string DonneTexteDecoupe(IntPtr decoupe, bool bJusteNom)
+		public static string DonneTexteDecoupe(IntPtr decoupe, bool bJusteNom = false)
 		{
 			if (decoupe.Equals(IntPtr.Zero) == true)
 			{
@@ -359,7 +359,7 @@ namespace TalteNex.Forms
 			return FormPrincipale.Langue_Ajouter2Points(nom) + texte;
 		}
 
-		public static string DonneTexteFacade(IntPtr facade, bool bJusteNom)
+		public static string DonneTexteFacade(IntPtr facade, bool bJusteNom = false)
 		{
 			if (facade.Equals(IntPtr.Zero) == true)
 			{
@@ -395,7 +395,27 @@ namespace TalteNex.Forms
 
 		#endregion
 
-		public void MajTreeCtrl(short siFiltre)
+		/// <summary>
+		/// The filters of MajTreeCtrl under the names the main form passes them: a full rebuild
+		/// (0, which also expands the items) or the descriptions only (2).
+		/// </summary>
+		public static class MajTreeUpdateType
+		{
+			public const short BuildTreeAll = 0;
+			public const short BuildTreeExpand = 0;
+			public const short BuildTreeDescriptions = 2;
+		}
+
+		/// <summary>
+		/// The sections of MajTreeCtrl that hold a level (the items, 0) or a facade (4).
+		/// </summary>
+		public enum enumSiTypeMajCtrl : short
+		{
+			NIVEAU = 0,
+			FACADE = 4
+		}
+
+		public void MajTreeCtrl(short siFiltre = 0)
 		{
 			// Cleared on every call, partial refreshes included.
 			m_nodeCopier = null;
@@ -426,7 +446,7 @@ namespace TalteNex.Forms
 						((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0);
 
 					// Etendre le noeud créé dans le tree
-					IntPtr[] pDataItemList = FormPrincipale.PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.Niveau, IntPtr.Zero);
+					IntPtr[] pDataItemList = FormPrincipale.PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.NIVEAU, IntPtr.Zero);
 					// With no level or a single one the whole tree is opened; with two or more
 					// only the root's children show.
 					if (pDataItemList == null)
@@ -454,7 +474,7 @@ namespace TalteNex.Forms
 					m_nodeFacades.Nodes.Clear();
 
 					// Récupérer la liste des batiments
-					IntPtr[] bats = FormPrincipale.PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.Batiment, IntPtr.Zero);
+					IntPtr[] bats = FormPrincipale.PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.BATIMENT, IntPtr.Zero);
 					if ((bats != null) && (bats.Length > 0))
 					{
 						// Récupérer les facades de chaque batiment
@@ -465,7 +485,7 @@ namespace TalteNex.Forms
 							{
 								IntPtr site = IntPtr.Zero;
 
-								IntPtr[] projet = FormPrincipale.PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.Site, batiment);
+								IntPtr[] projet = FormPrincipale.PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.SITE, batiment);
 								if (projet != null)
 								{
 									// A site is used only when the building belongs to exactly
@@ -754,24 +774,24 @@ namespace TalteNex.Forms
 					FormPrincipale.PontTalteNex.InitialiserLesDescr();
 					m_nodeDescrip.Nodes.Clear();
 
-					int[] itemsPts = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.Point);
-					int[] itemsPcs = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.Piece);
-					int[] itemsMrs = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.Mur);
-					int[] itemsPrt = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.Porte);
-					int[] itemsFtr = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.Fenetre);
-					int[] itemsFac = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.Facade);
+					int[] itemsPts = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_POINT);
+					int[] itemsPcs = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_PIECE);
+					int[] itemsMrs = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_SEGMENT);
+					int[] itemsPrt = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_PORTE);
+					int[] itemsFtr = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_FENETRE);
+					int[] itemsFac = FormPrincipale.PontTalteNex.GetGroupeDescriptionSuivantType(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_FACADE);
 					
 					// Nothing is added when all six lists are null; otherwise every group call is
 					// made, even with a null list. Display order is rooms, facades, walls, doors,
 					// windows, points.
 					if ((itemsPcs != null) || (itemsMrs != null) || (itemsFac != null) || (itemsPrt != null) || (itemsPts != null) || (itemsFtr != null))
 					{
-						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.Piece, ResourceLoader.LoadString("IDS_SUR_PIECES"), 18, itemsPcs);
-						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.Facade, ResourceLoader.LoadString("IDS_SUR_FACADES"), DonneImageFacade(), itemsFac);
-						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.Mur, ResourceLoader.LoadString("IDS_SUR_MURS"), 19, itemsMrs);
-						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.Porte, ResourceLoader.LoadString("IDS_SUR_PORTES"), 20, itemsPrt);
-						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.Fenetre, ResourceLoader.LoadString("IDS_SUR_FENETRES"), 21, itemsFtr);
-						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.Point, ResourceLoader.LoadString("IDS_SUR_POINTS"), 22, itemsPts);
+						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_PIECE, ResourceLoader.LoadString("IDS_SUR_PIECES"), 18, itemsPcs);
+						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_FACADE, ResourceLoader.LoadString("IDS_SUR_FACADES"), DonneImageFacade(), itemsFac);
+						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_SEGMENT, ResourceLoader.LoadString("IDS_SUR_MURS"), 19, itemsMrs);
+						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_PORTE, ResourceLoader.LoadString("IDS_SUR_PORTES"), 20, itemsPrt);
+						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_FENETRE, ResourceLoader.LoadString("IDS_SUR_FENETRES"), 21, itemsFtr);
+						AjouteNoeudsDescriptions(VizaLien.VizaPont.enumTypeDescr.DESCR_SUR_POINT, ResourceLoader.LoadString("IDS_SUR_POINTS"), 22, itemsPts);
 					}
 				}
 			}

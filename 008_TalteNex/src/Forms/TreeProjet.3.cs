@@ -88,13 +88,13 @@ public partial class TreeProjet : Form
                                 if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(intPtr2))
                                 {
                                     node5.Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr2) + " = " + DonneTexteItem(dataItemProprietaire);
-                                    if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItemProprietaire) == VizaPont.enumTypeObjet.TYP_CANEVAS)
+                                    if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItemProprietaire) == VizaPont.enumTypeObjet.PIECE)
                                     {
                                         node5.ImageIndex = iNumeroImage;
                                     }
                                     else
                                     {
-                                        // Non-canvas owners use the image five places further on;
+                                        // Non-room owners use the image five places further on;
                                         // with iNumeroImage 10 that is 15.
                                         node5.ImageIndex = iNumeroImage + 5;
                                     }
@@ -168,10 +168,10 @@ public partial class TreeProjet : Form
         {
             MajImagesPieces(node, bAvecFichiersLiesEtVues: true);
             // "ParZone" in the "Affichage" section defaults to 0, which leaves zone display off.
-            if (((Profile)FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0 && !EstUneZone(node) && !EstUneDecoupe(node) && FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag) == VizaPont.enumTypeObjet.TYP_CANEVAS)
+            if (((Profile)FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0 && !EstUneZone(node) && !EstUneDecoupe(node) && FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag) == VizaPont.enumTypeObjet.PIECE)
             {
                 Node node2 = node.Parent;
-                // With zone display on, the same canvas is also listed under the siblings that
+                // With zone display on, the same room is also listed under the siblings that
                 // follow its parent. Scan their direct children for copies.
                 for (int i = node2.ParentNodes.IndexOf(node2) + 1; i < node2.ParentNodes.Count; i++)
                 {
@@ -195,10 +195,10 @@ public partial class TreeProjet : Form
         {
             return;
         }
-        // Only a canvas node that is neither zone nor cut takes an icon, and its own children are
+        // Only a room node that is neither zone nor cut takes an icon, and its own children are
         // not visited. Every other node is treated as a container, and its children are visited
         // instead.
-        if (!EstUneZone(node) && !EstUneDecoupe(node) && FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag) == VizaPont.enumTypeObjet.TYP_CANEVAS)
+        if (!EstUneZone(node) && !EstUneDecoupe(node) && FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag) == VizaPont.enumTypeObjet.PIECE)
         {
             // Setting both indexes keeps the icon unchanged when the node is selected.
             node.ImageIndex = ((node.SelectedImageIndex = (int)DonneImageItem((IntPtr)node.Tag)));
@@ -249,24 +249,24 @@ public partial class TreeProjet : Form
     {
         tabNiv = null;
         IntPtr intPtr = IntPtr.Zero;
-        if (FormPrincipale.PontTalteNex.TypeProjet() == VizaPont.enumTypeObjet.TYP_SITE)
+        if (FormPrincipale.PontTalteNex.TypeProjet() == VizaPont.enumTypeObjet.SITE)
         {
-            IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.TYP_CARTOUCHE, IntPtr.Zero);
+            IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.SITE, IntPtr.Zero);
             if (listeItems != null && listeItems.Length != 0)
             {
                 intPtr = listeItems[0];
-                tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.TYP_NIVEAU, intPtr);
+                tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, intPtr);
             }
         }
         else
         {
-            IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.TYP_ENVELOPPE, IntPtr.Zero);
+            IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.BATIMENT, IntPtr.Zero);
             if (listeItems != null && listeItems.Length != 0)
             {
                 if (listeItems.Length == 1)
                 {
                     intPtr = listeItems[0];
-                    tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.TYP_NIVEAU, intPtr);
+                    tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, intPtr);
                 }
                 else
                 {
@@ -287,7 +287,7 @@ public partial class TreeProjet : Form
                         if (num > -1)
                         {
                             intPtr = listeItems[num];
-                            tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.TYP_NIVEAU, intPtr);
+                            tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, intPtr);
                         }
                         choixItem.Dispose();
                     }
@@ -563,7 +563,7 @@ public partial class TreeProjet : Form
     }
 
     /// <summary>
-    /// On linked files, any branch qualifies, as does an owner leaf whose owner is a canvas data
+    /// On linked files, any branch qualifies, as does an owner leaf whose owner is a room data
     /// item or is not a data item at all. On descriptions, any branch or owner leaf qualifies. A
     /// branch qualifies even if it holds no owners.
     /// </summary>
@@ -584,7 +584,7 @@ public partial class TreeProjet : Form
                         if (selectedNode.Tag != null && FormPrincipale.PontTalteNex.ProprietaireEstDataItem((IntPtr)selectedNode.Tag))
                         {
                             IntPtr dataItemProprietaire = FormPrincipale.PontTalteNex.GetDataItemProprietaire((IntPtr)selectedNode.Tag);
-                            if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItemProprietaire) == VizaPont.enumTypeObjet.TYP_CANEVAS)
+                            if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItemProprietaire) == VizaPont.enumTypeObjet.PIECE)
                             {
                                 return true;
                             }
@@ -698,7 +698,7 @@ public partial class TreeProjet : Form
 
     /// <summary>
     /// Updates every place dataItem's name is shown: its first node in the items tree, its zone
-    /// copies, the cuts of a canvas, linked-file and description owners, and facade entries.
+    /// copies, the cuts of a room, linked-file and description owners, and facade entries.
     /// </summary>
     public void ReporterChangementNomDataItem(IntPtr dataItem)
     {
@@ -713,7 +713,7 @@ public partial class TreeProjet : Form
             if (node != null)
             {
                 node.Text = texte;
-                if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) == VizaPont.enumTypeObjet.TYP_CANEVAS)
+                if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) == VizaPont.enumTypeObjet.PIECE)
                 {
                     if (((Profile)FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0)
                     {
@@ -736,7 +736,7 @@ public partial class TreeProjet : Form
                         for (int i = 0; i < array.Length; i++)
                         {
                             IntPtr decoupe = array[i];
-                            // Cuts of a renamed canvas are re-labelled too.
+                            // Cuts of a renamed room are re-labelled too.
                             ReporterChangementNomDecoupe(decoupe);
                         }
                     }
@@ -812,7 +812,7 @@ public partial class TreeProjet : Form
             }
         }
         // Facade entries are only renamed for envelopes and facades.
-        if (!(m_nodeFacades != null) || FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) != VizaPont.enumTypeObjet.TYP_ENVELOPPE && FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) != VizaPont.enumTypeObjet.TYP_FACADE)
+        if (!(m_nodeFacades != null) || FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) != VizaPont.enumTypeObjet.BATIMENT && FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) != VizaPont.enumTypeObjet.FACADE)
         {
             return;
         }
@@ -1017,7 +1017,7 @@ public partial class TreeProjet : Form
         {
             // An envelope passes its own handle; any other parent, such as a site cartouche,
             // passes IntPtr.Zero.
-            if (FormPrincipale.PontTalteNex.GetTypeDataItem(intPtr) == VizaPont.enumTypeObjet.TYP_ENVELOPPE)
+            if (FormPrincipale.PontTalteNex.GetTypeDataItem(intPtr) == VizaPont.enumTypeObjet.BATIMENT)
             {
                 FormPrincipale.PontTalteNex.InitAltitudeZ0DesNiveaux(intPtr);
             }
@@ -1042,7 +1042,7 @@ public partial class TreeProjet : Form
             // Sorting follows the ascending or descending level display preference; all views then
             // refresh their labels.
             TrierArbre(FormPrincipale.PontTalteNex.GetAffichageNiveauCroissant());
-            FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.MAJ_ETIQUETTES);
+            FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
         }
         // Disposed after both OK and cancel.
         nivEmpilement.Dispose();

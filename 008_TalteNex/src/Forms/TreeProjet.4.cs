@@ -7,7 +7,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using TalteNex.GenericForms;
 using VizaLien;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 
 namespace TalteNex.Forms
 {
@@ -68,11 +68,11 @@ namespace TalteNex.Forms
                     }
                 } else if (iTypeTree == 4) {
                     if (node.Tag == null) {
-                        // The facade root menu appears only for a full version with a composite
-                        // project, and only when the configured measuring device is DISTO3D or
+                        // The facade root menu appears only for a full version with a project of
+                        // levels, and only when the configured measuring device is DISTO3D or
                         // TELEMETRE3D. If the setting is absent, it defaults to TELEMETRE, so the
                         // menu is not shown.
-                        if (FormPrincipale.PontTalteNex.EstVersionComplete() && FormPrincipale.PontTalteNex.TypeProjet() == enumTypeObjet.TypeDocumentComposite) {
+                        if (FormPrincipale.PontTalteNex.EstVersionComplete() && FormPrincipale.PontTalteNex.TypeProjet() == enumTypeObjet.NIVEAU) {
                             int iAppareil = FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)TalteNex.Mesure.Modele.APPAREIL.TELEMETRE);
                             if (iAppareil == (int)TalteNex.Mesure.Modele.APPAREIL.DISTO3D || iAppareil == (int)TalteNex.Mesure.Modele.APPAREIL.TELEMETRE3D) {
                                 contextMenu_RootFacades.Show(Cursor.Position);
@@ -102,10 +102,10 @@ namespace TalteNex.Forms
                     // Vérification que l'on ne traite pas un item qui n'a pas la propriété de boutons
                     if (TypeTree(e.Node) == 0) {
                         if (!EstUneZone(e.Node) && !EstUneDecoupe(e.Node)) {
-                            // On a composite document item, a left double click opens the 2D view
+                            // On a level item, a left double click opens the 2D view
                             // through the DoubleClick handler. Cancelling the expand keeps that
                             // double click from also toggling the node.
-                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)e.Node.Tag) == enumTypeObjet.TypeDocumentComposite) {
+                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)e.Node.Tag) == enumTypeObjet.NIVEAU) {
                                 e.Cancel = true;
                                 return;
                             }
@@ -132,7 +132,7 @@ namespace TalteNex.Forms
                     // Vérification que l'on ne traite pas un item qui n'a pas la propriété de boutons
                     if (TypeTree(e.Node) == 0) {
                         if (!EstUneZone(e.Node) && !EstUneDecoupe(e.Node)) {
-                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)e.Node.Tag) == enumTypeObjet.TypeDocumentComposite) {
+                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)e.Node.Tag) == enumTypeObjet.NIVEAU) {
                                 e.Cancel = true;
                                 return;
                             }
@@ -225,7 +225,7 @@ namespace TalteNex.Forms
                         e.Label = FormPrincipale.PontTalteNex.GetTexteZone((IntPtr)node.Tag);
                     } else if (EstUneDecoupe(node)) {
                         e.Label = FormPrincipale.PontTalteNex.GetTexteDecoupe((IntPtr)node.Tag);
-                    } else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag) == enumTypeObjet.TypeRoot) {
+                    } else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag) == enumTypeObjet.PROJET) {
                         e.Label = FormPrincipale.PontTalteNex.GetDescriptionProjet();
                     } else {
                         e.Label = FormPrincipale.PontTalteNex.GetTexte((IntPtr)node.Tag);
@@ -293,7 +293,7 @@ namespace TalteNex.Forms
                         } // Renomage du fichier
                         else {
                             enumTypeObjet type = FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag);
-                            if (type == enumTypeObjet.TypeRoot) {
+                            if (type == enumTypeObjet.PROJET) {
                                 FormPrincipale.PontTalteNex.SetDescriptionProjet(e.Label);
                                 // The project description is stored, and the label is replaced
                                 // with the item's display text so the node does not show the bare
@@ -304,9 +304,9 @@ namespace TalteNex.Forms
                                 ReporterChangementNomDataItem((IntPtr)node.Tag);
                                 // Eviter le setText effectué en fin de méthode
                                 e.Cancel = true; 
-                                // Only simple and composite documents have a view whose title
+                                // Only rooms and levels have a view whose title
                                 // carries the item name.
-                                if (type == enumTypeObjet.TypeDocumentComposite || type == enumTypeObjet.TypeDocumentSimple) {
+                                if (type == enumTypeObjet.NIVEAU || type == enumTypeObjet.PIECE) {
                                     FormPrincipale.THIS.clientView.MAJNomVue((IntPtr)node.Tag);
                                 }
                             }
@@ -364,13 +364,13 @@ namespace TalteNex.Forms
                 proprietes.ChargerFenetreProprietesData(dataTmp, FormPrincipale.PontTalteNex.GetTypeDataItem(dataTmp));
             } else if (FormPrincipale.PontTalteNex.ProprietaireEstFacade(dataProprietaire)) {
                 IntPtr dataTmp = FormPrincipale.PontTalteNex.GetFacadeProprietaire(dataProprietaire);
-                proprietes.ChargerFenetreProprietesData(dataTmp, enumTypeObjet.TypeFacade);
+                proprietes.ChargerFenetreProprietesData(dataTmp, enumTypeObjet.FACADE);
             } else {
                 IntPtr[] dataTrouve = FormPrincipale.PontTalteNex.GetSelectionProprio(dataProprietaire);
                 if (dataTrouve == null || dataTrouve.Length < 1) {
-                    proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeIndefini);
+                    proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.NOTHING);
                 } else if (dataTrouve.Length > 1) {
-                    proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeSelection);
+                    proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.DIVERS_SELECT);
                 } else {
                     IntPtr tmpData = FormPrincipale.PontTalteNex.GetDataSelection(dataTrouve[0]);
                     if (tmpData != IntPtr.Zero) {   // il s'agit d'une zone ou d'un toit
@@ -419,30 +419,30 @@ namespace TalteNex.Forms
                 if (iTypeTree == 1) {
                     if (node.Tag == null) {
                         FormPrincipale.PontTalteNex.ChangerProprietes(IntPtr.Zero, 3);
-                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeIndefini);
+                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.NOTHING);
                     } else if (node.Nodes.Count > 0) {
                         // deux cas : soit on est en composite, soit if s'agit d'un fichier non utilisé
                         FormPrincipale.PontTalteNex.ChangerProprietes((IntPtr)node.Tag, 2);
-                        proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, enumTypeObjet.TypeFichier);
+                        proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, enumTypeObjet.INFORMATION);
                     } else if (EstProprietaire(node)) {
                         FormPrincipale.PontTalteNex.ChangerProprietes((IntPtr)node.Tag, 1);
                         ProprietesPourproprietaire((IntPtr)node.Tag);
                     } else {
                         FormPrincipale.PontTalteNex.ChangerProprietes(IntPtr.Zero, 3);
-                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeIndefini);
+                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.NOTHING);
                     }
                 } else if (iTypeTree == 0) {
                     if (EstUneZone(node)) {
                         if (node.Tag != null) {
                             FormPrincipale.PontTalteNex.ChangerProprietes((IntPtr)node.Tag, 4);
-                            proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, enumTypeObjet.TypeZone);
+                            proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, enumTypeObjet.ZONE);
                         } else {
                             FormPrincipale.PontTalteNex.ChangerProprietes(IntPtr.Zero, 3);
-                            proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeIndefini);
+                            proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.NOTHING);
                         }
                     } else if (EstUneDecoupe(node)) {
                         FormPrincipale.PontTalteNex.ChangerProprietes((IntPtr)node.Tag, 6);
-                        proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, enumTypeObjet.TypeDecoupe);
+                        proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, enumTypeObjet.DECOUPE);
                     } else {
                         FormPrincipale.PontTalteNex.ChangerProprietes((IntPtr)node.Tag, 0);
                         proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag));
@@ -450,47 +450,47 @@ namespace TalteNex.Forms
                 } else if (iTypeTree == 2) {
                     if (node.Tag == null) {
                         FormPrincipale.PontTalteNex.ChangerProprietes(IntPtr.Zero, 3);
-                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeIndefini);
+                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.NOTHING);
                     } else if (node.Nodes.Count > 0) {
                         FormPrincipale.PontTalteNex.ChangerProprietes(IntPtr.Zero, 3);
-                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeIndefini);
+                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.NOTHING);
                     } else if (EstProprietaire(node)) {
                         FormPrincipale.PontTalteNex.ChangerProprietes((IntPtr)node.Tag, 1);
                         ProprietesPourproprietaire((IntPtr)node.Tag);
                     } else {
                         FormPrincipale.PontTalteNex.ChangerProprietes(IntPtr.Zero, 3);
-                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeIndefini);
+                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.NOTHING);
                     }
                 } else if (iTypeTree == 3) {
                     if (node.Tag == null) {
                         // A canvas or facade header passes -1, as an empty selection does, rather
                         // than the 3 used for undefined nodes elsewhere.
                         FormPrincipale.PontTalteNex.ChangerProprietes(IntPtr.Zero, -1);
-                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeIndefini);
+                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.NOTHING);
                     } else {
                         FormPrincipale.PontTalteNex.ChangerProprietes((IntPtr)node.Tag, 5);
-                        proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, enumTypeObjet.TypeCanevas);
+                        proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, enumTypeObjet.CANEVAS);
                     }
                 } else if (iTypeTree == 4) {   // Document composite
                     if (node.Tag == null) {
                         FormPrincipale.PontTalteNex.ChangerProprietes(IntPtr.Zero, -1);
-                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeIndefini);
+                        proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.NOTHING);
                     } else if (EstUneFacade(node)) {
                         FormPrincipale.PontTalteNex.ChangerProprietes((IntPtr)node.Tag, 7);
-                        proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, enumTypeObjet.TypeFacade);
+                        proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, enumTypeObjet.FACADE);
                     } else {
                         FormPrincipale.PontTalteNex.ChangerProprietes((IntPtr)node.Tag, 0);
                         proprietes.ChargerFenetreProprietesData((IntPtr)node.Tag, FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag));
                     }
                 } else {    // Cas d'un node non géré
                     FormPrincipale.PontTalteNex.ChangerProprietes(IntPtr.Zero, 3);
-                    proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeIndefini);
+                    proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.NOTHING);
                 }
             }
             else // Selection annulée
             {
                 FormPrincipale.PontTalteNex.ChangerProprietes(IntPtr.Zero, -1);
-                proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.TypeIndefini);
+                proprietes.ChargerFenetreProprietesData(IntPtr.Zero, enumTypeObjet.NOTHING);
             }
         }
         
@@ -534,14 +534,14 @@ namespace TalteNex.Forms
             if (dataProprietaire != IntPtr.Zero) {
                 // A facade selected on the root belongs to the project itself, so its owner is
                 // zero. Any other item type except a building stops the command.
-                if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataProprietaire) == enumTypeObjet.TypeRoot) {
+                if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataProprietaire) == enumTypeObjet.PROJET) {
                     dataProprietaire = IntPtr.Zero;
-                } else if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataProprietaire) != enumTypeObjet.TypeBatiment) {
+                } else if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataProprietaire) != enumTypeObjet.BATIMENT) {
                     return;
                 }
-            } else if (treeCtrlProjet.SelectedNode == m_nodeFacades && FormPrincipale.PontTalteNex.TypeProjet() != enumTypeObjet.TypeDocumentComposite) {
+            } else if (treeCtrlProjet.SelectedNode == m_nodeFacades && FormPrincipale.PontTalteNex.TypeProjet() != enumTypeObjet.NIVEAU) {
                 // Si ya qu'un niveau pas besoins de choisir
-                IntPtr[] tabBat = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.TypeBatiment, IntPtr.Zero);
+                IntPtr[] tabBat = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.BATIMENT, IntPtr.Zero);
                 if (tabBat == null || tabBat.Length == 0) {
                     return;
                 }
@@ -598,7 +598,7 @@ namespace TalteNex.Forms
                 FormPrincipale.THIS.clientView.Focus();
                 int nb = addfacade.GetNbMorceaux();
                 // The facade command starts with the number of pieces entered in the dialog.
-                FormPrincipale.THIS.DebutCommande(enumCommande.AJOUTER_FACADE, IntPtr.Zero, nb);
+                FormPrincipale.THIS.DebutCommande(enumCommande.CREER_FACADE, IntPtr.Zero, nb);
             }
         }
         
@@ -621,10 +621,10 @@ namespace TalteNex.Forms
 
         private void copieContourExtérieurDunNiveauToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Only composite-document levels that already have an outer contour are offered. If
+            // Only levels that already have an outer contour are offered. If
             // there are no levels at all, nothing happens; if none of them has a contour, a
             // message is shown.
-            IntPtr[] arrayNiveaux = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.TypeDocumentComposite, IntPtr.Zero);
+            IntPtr[] arrayNiveaux = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.NIVEAU, IntPtr.Zero);
             if (arrayNiveaux != null && arrayNiveaux.Length > 0) {
                 ArrayList arrayDataBatiment = new ArrayList();
                 foreach (IntPtr data in arrayNiveaux) {

@@ -1,22 +1,15 @@
 namespace TalteNex.Forms
 {
     using Commun;
-    using Commun.UnitConvert;
     using Commun.Various;
     using Commun.Various.AppSettings.Profile;
-    using Commun.VizaLanguageServ;
-    using Commun.VizaMessaging;
-    using Commun.VizaMessaging.Messages;
     using Commun.XD2Components;
     using Commun.XD2Components.Graphic;
     using Crownwood.DotNetMagic.Controls;
     using Crownwood.DotNetMagic.Docking;
-    using DockingList;
-    using TalteNex.Flexible3D;
     using TalteNex.Forms;
     using TalteNex.Graphic;
     using VizaLien;
-    using TalteNex.Resources;
     using System;
     using System.Collections.Generic;
     using System.Drawing;
@@ -33,8 +26,8 @@ namespace TalteNex.Forms
     {
         /// <summary>
         /// Adds a child to the selected node of the main project tree, but only in the full
-        /// version. Project gives TypeProjet(), building gives facade, facade gives elementary
-        /// surface, surface or zone gives room. Any other type does nothing.
+        /// version. Project gives TypeProjet(), site gives building, building gives level, level
+        /// or zone gives room. Any other type does nothing.
         /// </summary>
         public void AjoutItemDansTree()
         {
@@ -50,40 +43,40 @@ namespace TalteNex.Forms
             ProjetAddElt elt;
             string strZone;
             enumTypeObjet type;
-            if (this.EstUneZone(node))
+            if (EstUneZone(node))
             {
-                type = enumTypeObjet.kPiece;
+                type = enumTypeObjet.PIECE;
                 // A zone node without a Tag passes an empty zone name to the dialog.
                 strZone = node.Tag == null ? "" : node.Text;
-                elt = new ProjetAddElt(enumTypeObjet.kPiece, strZone);
-                // The zone node is replaced by its parent surface. AjouterElement and the height
-                // dialog take node.Tag as the owner, and a zone node does not carry the surface.
+                elt = new ProjetAddElt(enumTypeObjet.PIECE, strZone);
+                // The zone node is replaced by its parent level. AjouterElement and the height
+                // dialog take node.Tag as the owner, and a zone node does not carry the level.
                 node = node.Parent;
             }
             else
             {
                 switch (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag))
                 {
-                    case enumTypeObjet.kProjet:
+                    case enumTypeObjet.PROJET:
                         type = FormPrincipale.PontTalteNex.TypeProjet();
                         elt = new ProjetAddElt(type);
                         break;
 
-                    case enumTypeObjet.kBatiment:
-                        type = enumTypeObjet.kFacade;
+                    case enumTypeObjet.SITE:
+                        type = enumTypeObjet.BATIMENT;
                         elt = new ProjetAddElt(type);
                         break;
 
-                    case enumTypeObjet.kFacade:
-                        type = enumTypeObjet.kSurfaceElementaire;
+                    case enumTypeObjet.BATIMENT:
+                        type = enumTypeObjet.NIVEAU;
                         elt = new ProjetAddElt(type);
                         break;
 
-                    case enumTypeObjet.kSurfaceElementaire:
-                        type = enumTypeObjet.kPiece;
+                    case enumTypeObjet.NIVEAU:
+                        type = enumTypeObjet.PIECE;
                         // The dialog is pre-filled with the last zone used, so rooms added one
-                        // after another on a surface land in the same zone.
-                        elt = new ProjetAddElt(enumTypeObjet.kPiece, this.m_strLastAffectedZone);
+                        // after another on a level land in the same zone.
+                        elt = new ProjetAddElt(enumTypeObjet.PIECE, this.m_strLastAffectedZone);
                         break;
 
                     default:
@@ -109,10 +102,10 @@ namespace TalteNex.Forms
                     IntPtr pData = FormPrincipale.PontTalteNex.AjouterElement((IntPtr) node.Tag, elt.GetNom(), elt.GetFormePredefinie(), dAngleDroit, 0.0);
                     if (pData != IntPtr.Zero)
                     {
-                        if (type == enumTypeObjet.kPiece)
+                        if (type == enumTypeObjet.PIECE)
                         {
                             // The zone is remembered even when it is empty, so the next room added
-                            // from a surface defaults to no zone.
+                            // from a level defaults to no zone.
                             this.m_strLastAffectedZone = elt.GetZone();
                             if (!string.IsNullOrEmpty(this.m_strLastAffectedZone))
                             {
@@ -124,27 +117,27 @@ namespace TalteNex.Forms
                                 {
                                     foreach (IntPtr ptr2 in ppAllZones)
                                     {
-                                        existingColors.Add(this.CouleurZone(ptr2));
+                                        existingColors.Add(CouleurZone(ptr2));
                                     }
                                 }
                                 Color color1 = Couleur.MakeDifferent(existingColors);
                                 IntPtr[] ppFed = new IntPtr[] { pData };
                                 // Only the new room is passed in this call, with a colour that
                                 // differs from every current zone colour.
-                                FormPrincipale.PontTalteNex.SetUneZone(this.m_strLastAffectedZone, ppFed, null, Couleur.Transforme(color1), enumStyleHachure.kSansStyleHachure);
-                                FormPrincipale.PontTalteNex.MAJToutesVues(enumModeMajVues.kMAJp_Vue2DVUE_cb_FenetreTopLayer);
+                                FormPrincipale.PontTalteNex.SetUneZone(this.m_strLastAffectedZone, ppFed, null, Couleur.Transforme(color1), enumStyleHachure.AUCUNE);
+                                FormPrincipale.PontTalteNex.MAJToutesVues(enumModeMajVues.UPDATE_WITH_MODIF);
                             }
                         }
                         // ParZone groups rooms under zone nodes. In that mode the tree is rebuilt
                         // and the new room is found by search instead of being appended to node.
                         bool flag = ((Profile) FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0;
                         Node n = null;
-                        if ((type == enumTypeObjet.kPiece) && flag)
+                        if ((type == enumTypeObjet.PIECE) && flag)
                         {
                             this.MajTreeCtrl(0);
                             n = this.RechercheFirstNodeItemDansProjet(pData);
                             // In zone display the new room sits under a zone node under the
-                            // surface, so the grandparent is the surface that owns it. The height
+                            // level, so the grandparent is the level that owns it. The height
                             // dialog and the room count below rely on that.
                             node = n.Parent.Parent;
                         }
@@ -152,19 +145,19 @@ namespace TalteNex.Forms
                         {
                             n = new Node();
                             node.Nodes.Add(n);
-                            n.Text = this.DonneTexteItem(pData, false);
+                            n.Text = DonneTexteItem(pData, false);
                             n.Tag = pData;
-                            n.ImageIndex = (int) this.DonneImageItem(pData);
+                            n.ImageIndex = (int) DonneImageItem(pData);
                             n.SelectedImageIndex = n.ImageIndex;
                         }
                         n.Select();
-                        if (type == enumTypeObjet.kPiece)
+                        if (type == enumTypeObjet.PIECE)
                         {
                             bool flag2;
                             if (flag)
                             {
-                                // Rooms are counted across all zone nodes of the surface, and the
-                                // count includes the room just added. Example: the surface has one
+                                // Rooms are counted across all zone nodes of the level, and the
+                                // count includes the room just added. Example: the level has one
                                 // zone holding 1 room, so num = 1 and flag2 is true, meaning this
                                 // is the first room.
                                 int num = 0;
@@ -181,7 +174,7 @@ namespace TalteNex.Forms
                             int num2 = ((Profile)FormPrincipale.M_iniParam).GetValue("General", "AppareilMesure", 1);
                             // The ceiling height dialog is skipped whenever AppareilMesure is 2 or
                             // 3. Otherwise it opens if EntreeAutoHauteur is set, or for the first
-                            // room of the surface even when that setting is 0.
+                            // room of the level even when that setting is 0.
                             if (((num2 != 2) && (num2 != 3)) && ((((Profile) FormPrincipale.M_iniParam).GetValue("General", "EntreeAutoHauteur", 1) != 0) || flag2))
                             {
                                 HauteurPlafond plafond = new HauteurPlafond(pData, (IntPtr) node.Tag);
@@ -189,12 +182,12 @@ namespace TalteNex.Forms
                                 plafond.ShowDialog();
                                 plafond.Dispose();
                             }
-                            // A predefined floor opens a view on the first surface of the new room
+                            // A predefined floor opens a view on the first level under the new room
                             // with image 3. It then starts either the 3D measuring command or the
                             // small-element command, depending on the device setting.
-                            if (elt.GetFormePredefinie() == enumPiecePredefinie.kPredefPiece_Plancher)
+                            if (elt.GetFormePredefinie() == enumPiecePredefinie.PLANCHER)
                             {
-                                IntPtr ptr4 = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.kSurfaceElementaire, pData)[0];
+                                IntPtr ptr4 = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.NIVEAU, pData)[0];
                                 if ((ptr4 != IntPtr.Zero) && (FormPrincipale.THIS.clientView.CreerUneVueParData(ptr4, true, 3) != IntPtr.Zero))
                                 {
                                     if ((num2 == 2) || (num2 == 3))
@@ -206,11 +199,11 @@ namespace TalteNex.Forms
                                         {
                                             FormPrincipale.THIS.menuConnexionDisto3D_Click(null, null);
                                         }
-                                        FormPrincipale.THIS.DebutCommande(enumCommande.kCommandeAjoutMesureDisto3D, pData, 0);
+                                        FormPrincipale.THIS.DebutCommande(enumCommande.CREER_PIECE_LEICA3D, pData, 0);
                                     }
                                     else
                                     {
-                                        FormPrincipale.THIS.DebutCommande(enumCommande.kCommandeAjoutPetitElementHaut, pData, 0);
+                                        FormPrincipale.THIS.DebutCommande(enumCommande.CREER_PIECE_NIVEAU, pData, 0);
                                     }
                                 }
                             }
@@ -219,7 +212,7 @@ namespace TalteNex.Forms
                                 // Any other shape opens the new room's view and starts polygon
                                 // drawing for its zone.
                                 FormPrincipale.THIS.clientView.CreerUneVueParData((IntPtr) n.Tag, true, n.ImageIndex);
-                                FormPrincipale.THIS.DebutCommande(enumCommande.kCommandeAjoutPolygoneCforme1Zone, IntPtr.Zero, 0);
+                                FormPrincipale.THIS.DebutCommande(enumCommande.DESSIN_MURS, IntPtr.Zero, 0);
                             }
                         }
                     }
@@ -250,7 +243,7 @@ namespace TalteNex.Forms
                     short num = this.TypeTree(node);
                     if (num == 0)
                     {
-                        if (this.EstUneZone(node) || (!this.EstUneDecoupe(node) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) != enumTypeObjet.kPiece)))
+                        if (EstUneZone(node) || (!EstUneDecoupe(node) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) != enumTypeObjet.PIECE)))
                         {
                             booVisible = true;
                         }
@@ -265,7 +258,7 @@ namespace TalteNex.Forms
                         {
                             booVisible = true;
                         }
-                        else if ((node.Tag != null) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) == enumTypeObjet.kFacade))
+                        else if ((node.Tag != null) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) == enumTypeObjet.BATIMENT))
                         {
                             booVisible = true;
                         }
@@ -330,19 +323,19 @@ namespace TalteNex.Forms
             UpdateItem.Visible(sender, true);
             bool booVisible = false;
             Node node = this.treeCtrlProjet.SelectedNode;
-            if ((FormPrincipale.THIS.Commande == enumCommande.kCommandeAucune) && (node != null))
+            if ((FormPrincipale.THIS.Commande == enumCommande.AUCUNE) && (node != null))
             {
                 short num = this.TypeTree(node);
                 if (num == 0)
                 {
-                    if (this.EstUneZone(node))
+                    if (EstUneZone(node))
                     {
                         if (bWithNoZone || (node.Tag != null))
                         {
                             booVisible = true;
                         }
                     }
-                    else if (((node.Tag != null) && !this.EstUneDecoupe(node)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) != enumTypeObjet.kProjet))
+                    else if (((node.Tag != null) && !EstUneDecoupe(node)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) != enumTypeObjet.PROJET))
                     {
                         booVisible = true;
                     }
@@ -366,11 +359,11 @@ namespace TalteNex.Forms
                 short num = this.TypeTree(nodeCurrent);
                 if (num == 0)
                 {
-                    if (this.EstUneDecoupe(nodeCurrent))
+                    if (EstUneDecoupe(nodeCurrent))
                     {
                         return;
                     }
-                    if (this.EstUneZone(nodeCurrent))
+                    if (EstUneZone(nodeCurrent))
                     {
                         string text = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), nodeCurrent.Text);
                         if (!bMessageConfirmation || (FormPrincipale.ShowMessage(text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
@@ -387,24 +380,24 @@ namespace TalteNex.Forms
                     else
                     {
                         enumTypeObjet descendantType = FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) nodeCurrent.Tag);
-                        if (descendantType != enumTypeObjet.kProjet)
+                        if (descendantType != enumTypeObjet.PROJET)
                         {
-                            string str2 = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), this.DonneTexteItem((IntPtr) nodeCurrent.Tag, false));
+                            string str2 = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), DonneTexteItem((IntPtr) nodeCurrent.Tag, false));
                             if (!bMessageConfirmation || (FormPrincipale.ShowMessage(str2, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
                             {
                                 this.m_nodeCopier = null;
-                                FormPrincipale.PontTalteNex.MAJToutesVues(enumModeMajVues.kModeMajVue2dRendu);
-                                if (descendantType == enumTypeObjet.kPiece)
+                                FormPrincipale.PontTalteNex.MAJToutesVues(enumModeMajVues.UPDATE_WITH_NOSELECT);
+                                if (descendantType == enumTypeObjet.PIECE)
                                 {
                                     FormPrincipale.THIS.clientView.FermerVue((IntPtr) nodeCurrent.Tag);
                                     // Views are closed and linked files removed while the data
                                     // item still exists. After SupprimerItem the room and its
-                                    // child surfaces can no longer be listed.
+                                    // child levels can no longer be listed.
                                     this.SupprimerFichiersLiesEtDescipt((IntPtr) nodeCurrent.Tag);
                                 }
                                 else
                                 {
-                                    IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.kSurfaceElementaire, (IntPtr) nodeCurrent.Tag);
+                                    IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.NIVEAU, (IntPtr) nodeCurrent.Tag);
                                     if (listeItems != null)
                                     {
                                         foreach (IntPtr ptr2 in listeItems)
@@ -412,7 +405,7 @@ namespace TalteNex.Forms
                                             FormPrincipale.THIS.clientView.FermerVue(ptr2);
                                             FormPrincipale.THIS.clientView.FermerVueSansZone(ptr2);
                                             this.SupprimerFichiersLiesEtDescipt(ptr2);
-                                            IntPtr[] ptrArray2 = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.kPiece, ptr2);
+                                            IntPtr[] ptrArray2 = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.PIECE, ptr2);
                                             if (ptrArray2 != null)
                                             {
                                                 foreach (IntPtr ptr3 in ptrArray2)
@@ -426,18 +419,18 @@ namespace TalteNex.Forms
                                 }
                                 IntPtr pItem = (IntPtr) nodeCurrent.Tag;
                                 IntPtr pPiece = IntPtr.Zero;
-                                if (descendantType == enumTypeObjet.kPiece)
+                                if (descendantType == enumTypeObjet.PIECE)
                                 {
-                                    // The surface list is read before SupprimerItem, while the
+                                    // The level list is read before SupprimerItem, while the
                                     // room still exists. It is used afterwards to refresh room
                                     // images and the open view icon.
-                                    pPiece = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.kSurfaceElementaire, pItem)[0];
+                                    pPiece = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.NIVEAU, pItem)[0];
                                 }
                                 // The tree is rebuilt rather than pruned when rooms are grouped by
                                 // zone or the room has cuts. In those cases the room also shows up
                                 // under other nodes that a single Remove would leave behind.
                                 bool flag = false;
-                                if (descendantType == enumTypeObjet.kPiece)
+                                if (descendantType == enumTypeObjet.PIECE)
                                 {
                                     if (((Profile) FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0)
                                     {
@@ -460,9 +453,9 @@ namespace TalteNex.Forms
                                 else
                                 {
                                     nodeCurrent.Remove();
-                                    // Deleting a facade or building also rebuilds tree 4, which
+                                    // Deleting a building or site also rebuilds tree 4, which
                                     // lists facades.
-                                    if ((descendantType == enumTypeObjet.kFacade) || (descendantType == enumTypeObjet.kBatiment))
+                                    if ((descendantType == enumTypeObjet.BATIMENT) || (descendantType == enumTypeObjet.SITE))
                                     {
                                         this.MajTreeCtrl(4);
                                     }
@@ -485,7 +478,7 @@ namespace TalteNex.Forms
                     }
                     // This refresh also runs when the user answered No.
                     FormPrincipale.PontTalteNex.MAJLegendesZones();
-                    FormPrincipale.PontTalteNex.MAJToutesVues(enumModeMajVues.kMAJp_Vue2DVUE_cb_FenetreTopLayer);
+                    FormPrincipale.PontTalteNex.MAJToutesVues(enumModeMajVues.UPDATE_WITH_MODIF);
                 }
                 else if (num == 3)
                 {
@@ -526,11 +519,11 @@ namespace TalteNex.Forms
                 Node node = this.treeCtrlProjet.SelectedNode;
                 if ((node != null) && (this.TypeTree(node) == 0))
                 {
-                    if (this.EstUneZone(node))
+                    if (EstUneZone(node))
                     {
                         this.m_nodeCopier = node;
                     }
-                    else if ((node.Tag != null) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) != enumTypeObjet.kProjet))
+                    else if ((node.Tag != null) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) != enumTypeObjet.PROJET))
                     {
                         this.m_nodeCopier = node;
                     }
@@ -546,9 +539,9 @@ namespace TalteNex.Forms
         {
             UpdateItem.Visible(sender, true);
             Node node = this.treeCtrlProjet.SelectedNode;
-            if (((FormPrincipale.THIS.Commande == enumCommande.kCommandeAucune) && (node != null)) && ((this.TypeTree(node) == 0) && !this.EstUneDecoupe(node)))
+            if (((FormPrincipale.THIS.Commande == enumCommande.AUCUNE) && (node != null)) && ((this.TypeTree(node) == 0) && !EstUneDecoupe(node)))
             {
-                if (this.EstUneZone(node))
+                if (EstUneZone(node))
                 {
                     UpdateItem.Enable(sender, node.Nodes.Count > 0);
                     return;
@@ -556,10 +549,10 @@ namespace TalteNex.Forms
                 else if (node.Tag != null)
                 {
                     enumTypeObjet objet = FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag);
-                    if (objet != enumTypeObjet.kProjet)
+                    if (objet != enumTypeObjet.PROJET)
                     {
                         UpdateItem.Enable(sender, true);
-                        if (objet != enumTypeObjet.kPiece)
+                        if (objet != enumTypeObjet.PIECE)
                         {
                             UpdateItem.Enable(sender, node.Nodes.Count > 0);
                         }
@@ -597,7 +590,7 @@ namespace TalteNex.Forms
 
         /// <summary>
         /// siAfter is 0 for a plain paste, 1 for horizontal mirroring and 2 for vertical mirroring.
-        /// A zone can be pasted onto a zone or a surface, a room onto a zone, and any other item
+        /// A zone can be pasted onto a zone or a level, a room onto a zone, and any other item
         /// onto any non-room node.
         /// </summary>
         private void CollerItemSelect(short siAfter)
@@ -607,12 +600,12 @@ namespace TalteNex.Forms
                 Node node2 = this.treeCtrlProjet.SelectedNode;
                 if (((this.m_nodeCopier != null) && (node2 != null)) && (this.TypeTree(node2) == 0))
                 {
-                    if (this.EstUneZone(this.m_nodeCopier))
+                    if (EstUneZone(this.m_nodeCopier))
                     {
                         Node parent = this.m_nodeCopier.Parent;
-                        // A copied zone is pasted only if it still sits under an elementary
-                        // surface.
-                        if (((parent != null) && (parent.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) parent.Tag) == enumTypeObjet.kSurfaceElementaire))
+                        // A copied zone is pasted only if it still sits under a
+                        // level.
+                        if (((parent != null) && (parent.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) parent.Tag) == enumTypeObjet.NIVEAU))
                         {
                             IntPtr pData = IntPtr.Zero;
                             // A zone node without a Tag yields IntPtr.Zero as the source zone.
@@ -620,10 +613,10 @@ namespace TalteNex.Forms
                             {
                                 pData = (IntPtr) this.m_nodeCopier.Tag;
                             }
-                            if (this.EstUneZone(node2))
+                            if (EstUneZone(node2))
                             {
                                 Node node4 = node2.Parent;
-                                if (((node4 != null) && (node4.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node4.Tag) == enumTypeObjet.kSurfaceElementaire))
+                                if (((node4 != null) && (node4.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node4.Tag) == enumTypeObjet.NIVEAU))
                                 {
                                     if (node2.Tag != null)
                                     {
@@ -644,10 +637,10 @@ namespace TalteNex.Forms
                                     return;
                                 }
                             }
-                            else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node2.Tag) == enumTypeObjet.kSurfaceElementaire)
+                            else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node2.Tag) == enumTypeObjet.NIVEAU)
                             {
                                 // The source zone is passed again as the destination zone, so the
-                                // copies keep the same zone on the target surface.
+                                // copies keep the same zone on the target level.
                                 if (!FormPrincipale.PontTalteNex.RecopierItem(pData, (IntPtr) parent.Tag, (IntPtr) node2.Tag, pData, siAfter))
                                 {
                                     FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_RIEN_A_COPIER"));
@@ -658,12 +651,12 @@ namespace TalteNex.Forms
                             }
                         }
                     }
-                    else if (this.EstUneZone(node2))
+                    else if (EstUneZone(node2))
                     {
-                        if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.kPiece)
+                        if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.PIECE)
                         {
                             Node node5 = node2.Parent;
-                            if (((node5 != null) && (node5.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node5.Tag) == enumTypeObjet.kSurfaceElementaire))
+                            if (((node5 != null) && (node5.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node5.Tag) == enumTypeObjet.NIVEAU))
                             {
                                 if (node2.Tag != null)
                                 {
@@ -678,7 +671,7 @@ namespace TalteNex.Forms
                             }
                         }
                     }
-                    else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node2.Tag) != enumTypeObjet.kPiece)
+                    else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node2.Tag) != enumTypeObjet.PIECE)
                     {
                         // The result of this overload is not checked, and the tree is rebuilt in
                         // every case.
@@ -697,24 +690,24 @@ namespace TalteNex.Forms
         {
             UpdateItem.Visible(sender, true);
             Node node = this.treeCtrlProjet.SelectedNode;
-            if ((((this.m_nodeCopier != null) && (FormPrincipale.THIS.Commande == enumCommande.kCommandeAucune)) && ((node != null) && (this.TypeTree(node) == 0))) && !this.EstUneDecoupe(node))
+            if ((((this.m_nodeCopier != null) && (FormPrincipale.THIS.Commande == enumCommande.AUCUNE)) && ((node != null) && (this.TypeTree(node) == 0))) && !EstUneDecoupe(node))
             {
-                if (this.EstUneZone(this.m_nodeCopier))
+                if (EstUneZone(this.m_nodeCopier))
                 {
-                    if (this.EstUneZone(node))
+                    if (EstUneZone(node))
                     {
                         UpdateItem.Enable(sender, true);
                         return;
                     }
-                    if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) == enumTypeObjet.kSurfaceElementaire)
+                    if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) == enumTypeObjet.NIVEAU)
                     {
                         UpdateItem.Enable(sender, true);
                         return;
                     }
                 }
-                else if (this.EstUneZone(node))
+                else if (EstUneZone(node))
                 {
-                    if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.kPiece)
+                    if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.PIECE)
                     {
                         UpdateItem.Enable(sender, true);
                         return;
@@ -724,7 +717,7 @@ namespace TalteNex.Forms
                 {
                     switch (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag))
                     {
-                        case enumTypeObjet.kProjet:
+                        case enumTypeObjet.PROJET:
                             if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == FormPrincipale.PontTalteNex.TypeProjet())
                             {
                                 UpdateItem.Enable(sender, true);
@@ -732,24 +725,24 @@ namespace TalteNex.Forms
                             }
                             break;
 
-                        case enumTypeObjet.kBatiment:
-                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.kFacade)
+                        case enumTypeObjet.SITE:
+                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.BATIMENT)
                             {
                                 UpdateItem.Enable(sender, true);
                                 return;
                             }
                             break;
 
-                        case enumTypeObjet.kFacade:
-                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.kSurfaceElementaire)
+                        case enumTypeObjet.BATIMENT:
+                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.NIVEAU)
                             {
                                 UpdateItem.Enable(sender, true);
                                 return;
                             }
                             break;
 
-                        case enumTypeObjet.kSurfaceElementaire:
-                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.kPiece)
+                        case enumTypeObjet.NIVEAU:
+                            if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.PIECE)
                             {
                                 UpdateItem.Enable(sender, true);
                                 return;
@@ -764,7 +757,7 @@ namespace TalteNex.Forms
         /// <summary>
         /// Opens the 2D view that fits the selected node. For a cut, that is the room owning the
         /// cut. For documents, canvases and facades in the other trees, their own view. For owner
-        /// nodes, the owning room or surface, or failing that the owning facade.
+        /// nodes, the owning room or level, or failing that the owning facade.
         /// </summary>
         private void menuVisualiser2D_Click(object bidon1, EventArgs bidon2)
         {
@@ -772,7 +765,7 @@ namespace TalteNex.Forms
             if ((node != null) && (node.Tag != null))
             {
                 short num = this.TypeTree(node);
-                if (this.EstUneDecoupe(node))
+                if (EstUneDecoupe(node))
                 {
                     IntPtr dataPieceDuneDecoupe = FormPrincipale.PontTalteNex.GetDataPieceDuneDecoupe((IntPtr) node.Tag);
                     if (dataPieceDuneDecoupe != IntPtr.Zero)
@@ -780,7 +773,7 @@ namespace TalteNex.Forms
                         // m_bSuspendSelect is raised only for the duration of the view creation
                         // call.
                         this.m_bSuspendSelect = true;
-                        FormPrincipale.THIS.clientView.CreerUneVueParData(dataPieceDuneDecoupe, true, (int) this.DonneImageItem(dataPieceDuneDecoupe));
+                        FormPrincipale.THIS.clientView.CreerUneVueParData(dataPieceDuneDecoupe, true, (int) DonneImageItem(dataPieceDuneDecoupe));
                         this.m_bSuspendSelect = false;
                     }
                 }
@@ -788,7 +781,7 @@ namespace TalteNex.Forms
                 {
                     // This branch handles non-owner nodes outside the main tree. Owner nodes and
                     // main-tree items go to the else branch.
-                    if (((num != 0) || this.EstUneZone(node)) && !this.EstProprietaire(node))
+                    if (((num != 0) || EstUneZone(node)) && !this.EstProprietaire(node))
                     {
                         if (num == 1)
                         {
@@ -833,7 +826,7 @@ namespace TalteNex.Forms
                             if (facadeProprietaire != IntPtr.Zero)
                             {
                                 this.m_bSuspendSelect = true;
-                                IntPtr ptr4 = FormPrincipale.THIS.clientView.CreerUneVueParFacade(facadeProprietaire, true, this.DonneImageFacade());
+                                IntPtr ptr4 = FormPrincipale.THIS.clientView.CreerUneVueParFacade(facadeProprietaire, true, DonneImageFacade());
                                 this.m_bSuspendSelect = false;
                                 if (num != 0)
                                 {
@@ -845,7 +838,7 @@ namespace TalteNex.Forms
                         else
                         {
                             enumTypeObjet typeDataItem = FormPrincipale.PontTalteNex.GetTypeDataItem(ptr3);
-                            if ((typeDataItem == enumTypeObjet.kPiece) || (typeDataItem == enumTypeObjet.kSurfaceElementaire))
+                            if ((typeDataItem == enumTypeObjet.PIECE) || (typeDataItem == enumTypeObjet.NIVEAU))
                             {
                                 this.m_bSuspendSelect = true;
                                 IntPtr ptr6 = FormPrincipale.THIS.clientView.CreerUneVueParData(ptr3, true, node.ImageIndex);

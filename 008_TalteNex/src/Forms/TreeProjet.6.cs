@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 
 using VizaLien;
-using TalteNex.TreeProjetCode;
 
 
 
@@ -24,7 +23,7 @@ namespace TalteNex.Forms
         /// </summary>
         private void contextMenu_ItemArbo_Opening(object sender, CancelEventArgs e)
         {
-            // Hidden up front because only the eProjet and eDissociable cases can show it again.
+            // Hidden up front because only the project and building cases can show it again.
             // Every other path leaves it hidden instead of keeping the state from the previous
             // opening.
             this.ajouterUnefaçadeToolStripMenuItem.Visible = false;
@@ -35,7 +34,7 @@ namespace TalteNex.Forms
             {
                 // Null-tag nodes and zones are handled first, and cuts next, because the owner
                 // branch below unboxes Tag to IntPtr, and that cast throws on a null Tag.
-                if (nnoEdit.Tag == null || this.EstUneZone(nnoEdit))
+                if (nnoEdit.Tag == null || EstUneZone(nnoEdit))
                 {
                     this.visualiserEn2DToolStripMenuItem.Visible = false;
                     this.visualiserAvecPiecesLieesToolStripMenuItem.Visible = false;
@@ -64,7 +63,7 @@ namespace TalteNex.Forms
                     this.toolStripSeparator6.Visible = false;
 
                 }
-                else if (this.EstUneDecoupe(nnoEdit))
+                else if (EstUneDecoupe(nnoEdit))
                 {
                     this.menuVisualiser2D_Update(visualiserEn2DToolStripMenuItem);
                     this.menuVisualiser3D_Update(visualiserEn3DToolStripMenuItem);
@@ -95,7 +94,7 @@ namespace TalteNex.Forms
                     // above change, and the rest keep the state from the previous opening.
                     switch (typeObjet)
                     {
-                        case VizaPont.enumTypeObjet.eProjet:
+                        case VizaPont.enumTypeObjet.PROJET:
                             this.visualiserEn2DToolStripMenuItem.Visible = false;
                             this.visualiserAvecPiecesLieesToolStripMenuItem.Visible = false;
                             this.menuVisualiser3D_Update(visualiserEn3DToolStripMenuItem);
@@ -121,8 +120,8 @@ namespace TalteNex.Forms
                             this.toolStripMenuSep1.Visible = true;
 
                             // On the project node, level reordering and altitudes are offered only
-                            // when the project itself is of type eNiveau.
-                            if (FormPrincipale.PontTalteNex.TypeProjet() != VizaPont.enumTypeObjet.eNiveau)
+                            // when the project itself is of type NIVEAU (a project of levels).
+                            if (FormPrincipale.PontTalteNex.TypeProjet() != VizaPont.enumTypeObjet.NIVEAU)
                             {
                                 this.réorganiserLesNiveauxToolStripMenuItem.Visible = false;
                                 this.altitudeDesNiveauxToolStripMenuItem.Visible = false;
@@ -150,10 +149,10 @@ namespace TalteNex.Forms
                                 this.toolStripMenuSep2.Visible = false;
                             }
                             // Adding a façade needs the complete edition, a project of type
-                            // eNiveau and a measuring device of 2 or 3. The eDissociable case
+                            // NIVEAU and a measuring device of 2 or 3. The building case
                             // below uses the opposite project-type test.
                             if (FormPrincipale.PontTalteNex.EstVersionComplete())
-                                if (FormPrincipale.PontTalteNex.TypeProjet() == VizaPont.enumTypeObjet.eNiveau)
+                                if (FormPrincipale.PontTalteNex.TypeProjet() == VizaPont.enumTypeObjet.NIVEAU)
                                 {
                                     // The setting defaults to 1 when absent, which matches neither
                                     // case, so the item stays hidden until a device of 2 or 3 is
@@ -169,7 +168,7 @@ namespace TalteNex.Forms
                                     }
                                 }
                             break;
-                        case VizaPont.enumTypeObjet.eSite:
+                        case VizaPont.enumTypeObjet.SITE:
                             this.visualiserEn2DToolStripMenuItem.Visible = false;
                             this.visualiserAvecPiecesLieesToolStripMenuItem.Visible = false;
                             this.menuVisualiser3D_Update(visualiserEn3DToolStripMenuItem);
@@ -201,7 +200,7 @@ namespace TalteNex.Forms
                             this.toolStripSeparator5_filtre12.Visible = false;
 
                             break;
-                        case VizaPont.enumTypeObjet.eDissociable:
+                        case VizaPont.enumTypeObjet.BATIMENT:
                             this.visualiserEn2DToolStripMenuItem.Visible = false;
                             this.visualiserAvecPiecesLieesToolStripMenuItem.Visible = false;
                             this.menuVisualiser3D_Update(visualiserEn3DToolStripMenuItem);
@@ -220,7 +219,7 @@ namespace TalteNex.Forms
                                 this.PerformanceénergétiqueToolStripMenuItem.Visible = false;
                             }
                             this.toolStripMenuSep1.Visible = true;
-                            // Unlike the eProjet case, level reordering and altitudes are shown
+                            // Unlike the project case, level reordering and altitudes are shown
                             // here whatever the project type.
                             this.réorganiserLesNiveauxToolStripMenuItem.Visible = true;
                             this.altitudeDesNiveauxToolStripMenuItem.Visible = true;
@@ -230,10 +229,10 @@ namespace TalteNex.Forms
                             this.monterDunÉtageToolStripMenuItem.Visible = false;
                             this.exportZIPToolStripMenuItem.Visible = false;
                             this.toolStripMenuSep2.Visible = false;
-                            // Here the project type must differ from eNiveau, the reverse of the
-                            // eProjet case. The device rule is the same.
+                            // Here the project type must differ from NIVEAU, the reverse of the
+                            // project case. The device rule is the same.
                             if (FormPrincipale.PontTalteNex.EstVersionComplete())
-                                if (FormPrincipale.PontTalteNex.TypeProjet() != VizaPont.enumTypeObjet.eNiveau)
+                                if (FormPrincipale.PontTalteNex.TypeProjet() != VizaPont.enumTypeObjet.NIVEAU)
                                 {
                                     int iTypeMesure1 = FormPrincipale.M_iniParam.GetValue<int>("General", "AppareilMesure", 1);
                                     switch (iTypeMesure1)
@@ -247,7 +246,7 @@ namespace TalteNex.Forms
                                 }
 
                             break;
-                        case VizaPont.enumTypeObjet.eNiveau:
+                        case VizaPont.enumTypeObjet.NIVEAU:
                             this.menuVisualiser2D_Update(visualiserEn2DToolStripMenuItem);
                             this.visualiserAvecPiecesLieesToolStripMenuItem.Visible = false;
                             this.menuVisualiser3D_Update(visualiserEn3DToolStripMenuItem);
@@ -268,7 +267,7 @@ namespace TalteNex.Forms
                             this.réorganiserLesNiveauxToolStripMenuItem.Visible = false;
                             this.altitudeDesNiveauxToolStripMenuItem.Visible = false;
                             break;
-                        case VizaPont.enumTypeObjet.ePiece:
+                        case VizaPont.enumTypeObjet.PIECE:
                             this.menuVisualiser2D_Update(visualiserEn2DToolStripMenuItem);
                             this.menuVisualiser3D_Update(visualiserEn3DToolStripMenuItem);
                             this.compléterLeProjetToolStripMenuItem.Visible = false;
@@ -316,7 +315,7 @@ namespace TalteNex.Forms
 
                 // Zones and cuts have no descriptions or linked files. Every other node, null Tag
                 // included, gets these menus refreshed by the main form.
-                if (this.EstUneZone(nnoEdit) || this.EstUneDecoupe(nnoEdit))
+                if (EstUneZone(nnoEdit) || EstUneDecoupe(nnoEdit))
                 {
                     this.toolStripSeparator5.Visible = false;
                     this.descriptionsItemToolStripMenuItem.Visible = false;
@@ -349,11 +348,11 @@ namespace TalteNex.Forms
             // The 3D view of the building on the façade follows m_bAutoriserVue3D alone.
             this.visualiserBatSurFacadeEn3DToolStripMenuItem.Visible = m_bAutoriserVue3D;
             Crownwood.DotNetMagic.Controls.Node nnoEdit = this.treeCtrlProjet.SelectedNode;
-            // The façade items appear only in the complete edition, on an eDissociable item, with
+            // The façade items appear only in the complete edition, on a building item, with
             // a measuring device of 2 or 3. toolStripMenuItem2 also needs m_bAutoriserVue3D. Every
             // other combination hides both.
             if (FormPrincipale.PontTalteNex.EstVersionComplete()
-            && FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)nnoEdit.Tag) == VizaPont.enumTypeObjet.eDissociable)
+            && FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)nnoEdit.Tag) == VizaPont.enumTypeObjet.BATIMENT)
             {
                 // A missing setting gives 1, which falls to the default case and hides both items.
                 int iTypeMesure1 = FormPrincipale.M_iniParam.GetValue<int>("General", "AppareilMesure", 1);
@@ -408,7 +407,7 @@ namespace TalteNex.Forms
                         VizaPont.enumTypeObjet typeObj =
                            FormPrincipale.PontTalteNex.GetTypeDataItem(
                            FormPrincipale.PontTalteNex.GetDataItemProprietaire((IntPtr)(tloNode.Tag)));
-                        if (typeObj == VizaPont.enumTypeObjet.eNiveau)
+                        if (typeObj == VizaPont.enumTypeObjet.NIVEAU)
                         {
                             siFaux = true; // pour rater dans les cas spéciaux
                             this.menuVisualiser2D_Update(this.visualiserItemSurFichierEn2DToolStripMenuItem);
@@ -416,7 +415,7 @@ namespace TalteNex.Forms
                             this.créerEtiquettesItemFichierToolStripMenuItem.Visible = false; // pas d"etiquette
                             this.toolStripSeparator9_filtre12.Visible = false;
                         }
-                        else if (typeObj != VizaPont.enumTypeObjet.ePiece) // ce qui reste
+                        else if (typeObj != VizaPont.enumTypeObjet.PIECE) // ce qui reste
                         {
                             siFaux = true; // pour rater dans les cas speciaux
                             this.visualiserItemSurFichierEn2DToolStripMenuItem.Visible = false;
@@ -465,8 +464,8 @@ namespace TalteNex.Forms
                                        FormPrincipale.PontTalteNex.GetTypeDataItem(
                                        FormPrincipale.PontTalteNex.GetDataItemProprietaire((IntPtr)(tloNode.Tag)));
                                     // Only owners other than pieces and levels lose the 2D view.
-                                    if (typeObj != VizaPont.enumTypeObjet.ePiece
-                                    && typeObj != VizaPont.enumTypeObjet.eNiveau)
+                                    if (typeObj != VizaPont.enumTypeObjet.PIECE
+                                    && typeObj != VizaPont.enumTypeObjet.NIVEAU)
                                     {
                                         siFaux = true; //pour rater dans les cas speciaux
                                         this.visualiserItemSurDescEn2DToolStripMenuItem.Visible = false;
@@ -486,7 +485,7 @@ namespace TalteNex.Forms
 
         /// <summary>
         /// Expand all is disabled with no selection, on tree type 3, and on tree type 4 when the
-        /// project is of type eNiveau.
+        /// project is of type NIVEAU.
         /// </summary>
         private void toolStripDropBtnTree_DropDownOpening(object sender, EventArgs e)
         {
@@ -498,7 +497,7 @@ namespace TalteNex.Forms
             {
                 siActif = false;
             }
-            else if (tlyChoix == 4 && FormPrincipale.PontTalteNex.TypeProjet() == VizaPont.enumTypeObjet.eNiveau)
+            else if (tlyChoix == 4 && FormPrincipale.PontTalteNex.TypeProjet() == VizaPont.enumTypeObjet.NIVEAU)
             {
                 siActif = false;
             }
@@ -555,7 +554,7 @@ namespace TalteNex.Forms
                 }
                 // Delete and its separator are hidden for a null Tag or a cut.
                 if (nnoEdit.Tag == null
-                || this.EstUneDecoupe(nnoEdit))
+                || EstUneDecoupe(nnoEdit))
                 {
                     this.supprimerToolStripMenuItem.Visible = false;
                     this.toolStripSeparator16.Visible = false;
@@ -569,7 +568,7 @@ namespace TalteNex.Forms
 
 
                 // Copy and paste need the complete edition and a node that is not a cut.
-                if (FormPrincipale.PontTalteNex.EstVersionComplete() && !this.EstUneDecoupe(nnoEdit))
+                if (FormPrincipale.PontTalteNex.EstVersionComplete() && !EstUneDecoupe(nnoEdit))
                 {
                     this.toolStripSeparator17.Visible = true;
                     menuCopier_Update(copierToolStripMenuItem);

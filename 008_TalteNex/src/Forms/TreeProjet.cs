@@ -7,7 +7,6 @@ using Commun;
 using Commun.Various.AppSettings.Profile;
 using Commun.XD2Components.Graphic;
 using VizaLien;
-using TalteNex.Dialog;
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
 using Telerik.WinControls.UI;
@@ -406,7 +405,7 @@ namespace TalteNex.Forms
             {
                 // Rooms are the leaves of the hierarchy, so recursion stops at a room-type item.
                 // Every other type is expanded recursively through CreerNoeud.
-                if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) == VizaPont.enumTypeObjet.TYPE_PIECE)    //Affichage des PIECES (avec zones ou pas)
+                if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) == VizaPont.enumTypeObjet.PIECE)    //Affichage des PIECES (avec zones ou pas)
                 {
                     // A room in several zones appears once under each of its zones.
                     if (bAffichageAvecZones == true)
@@ -516,7 +515,7 @@ namespace TalteNex.Forms
         {
             List<IntPtr> lesAAfficherzonerdefaut = new List<IntPtr>();
 
-            IntPtr[] lesDecoupes = FormPrincipale.PontTalteNex.GetDecoupesPiece(dataItemPiece, (short)VizaPont.ietypedecoupage.ITA_NIVEAU);
+            IntPtr[] lesDecoupes = FormPrincipale.PontTalteNex.GetDecoupesPiece(dataItemPiece, (short)enumTypeDecoupe.NIVEAU);
             if (lesDecoupes != null)
             {
                 foreach (IntPtr decoupe in lesDecoupes)
@@ -559,12 +558,12 @@ namespace TalteNex.Forms
             else                                                                                 //Ordre des niveaux
                 parentNode.Nodes.Add(node);
 
-            // Cuts of type ITA_NIVEAU are added only in the no-zone layout. With zones, the caller
+            // Cuts of the level (enumTypeDecoupe.NIVEAU) are added only in the no-zone layout. With zones, the caller
             // places them.
             if (bAffichageAvecZones == false)
             {
                 //Récupération des decoupes pour pieces
-                IntPtr[] lesDecoupes = FormPrincipale.PontTalteNex.GetDecoupesPiece(dataItem, (short)VizaPont.ietypedecoupage.ITA_NIVEAU);
+                IntPtr[] lesDecoupes = FormPrincipale.PontTalteNex.GetDecoupesPiece(dataItem, (short)enumTypeDecoupe.NIVEAU);
                 if (lesDecoupes != null)
                 {
                     foreach (IntPtr decoupe in lesDecoupes)

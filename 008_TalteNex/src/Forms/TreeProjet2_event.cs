@@ -8,7 +8,7 @@ using VizaLien;
 using static Commun.XD2Components.Graphic.UpdateItem;
 using static System.Windows.Forms.DialogResult;
 using static VizaLien.VizaPont;
-using static TalteNex.Forms.FormPrincipale;
+using static TalteNex.FormPrincipale;
 using ResourceLoader = Commun.ResourceLoader;
 
 namespace TalteNex.Forms
@@ -18,6 +18,16 @@ namespace TalteNex.Forms
 	/// </summary>
 	public partial class TreeProjet : System.Windows.Forms.Form
 	{
+		/// <summary>
+		/// What ExportVersTableur exports: an item (0), one zone (1) or a level zone by zone (2).
+		/// </summary>
+		private enum enumTypeExport : short
+		{
+			Pieces = 0,
+			Topo = 1,
+			Par_Zone = 2
+		}
+
 		//
 		private void menuVisualiser2D_Update(object sender)
 		{
@@ -46,8 +56,8 @@ namespace TalteNex.Forms
 					else
 					{
 						var typeProprio = PontTalteNex.GetTypeDataItem(pData);
-						// A data-item owner allows 2D only when it is a Canevas or a Tracage.
-						if (typeProprio == enumTypeObjet.Canevas || typeProprio == enumTypeObjet.Tracage)
+						// A data-item owner allows 2D only when it is a room or a level.
+						if (typeProprio == enumTypeObjet.PIECE || typeProprio == enumTypeObjet.NIVEAU)
 							Enable(sender, true);
 					}
 				}
@@ -66,7 +76,7 @@ namespace TalteNex.Forms
 			if (selectNode?.Tag != null && TypeTree(selectNode) == FormPrincipale.TYPE_TREE.Items && !EstUneZone(selectNode) && !EstUneDecoupe(selectNode))
 			{
 				var pData = (IntPtr)selectNode.Tag;
-				if (PontTalteNex.GetTypeDataItem(pData) == enumTypeObjet.Canevas)
+				if (PontTalteNex.GetTypeDataItem(pData) == enumTypeObjet.PIECE)
 				{
 					// The flag is raised only while the view is created and is cleared straight
 					// after. Every view-creating path in this file follows the same pattern.
@@ -91,15 +101,15 @@ namespace TalteNex.Forms
 			if (selectNode != null)
 			{
 				var type = TypeTree(selectNode);
-				// An items node with no data, whose parent is a Tracage level, opens an exterior
+				// An items node with no data, whose parent is a level, opens an exterior
 				// 3D view of that parent level.
 				if (type == FormPrincipale.TYPE_TREE.Items && selectNode.Tag == null)
 				{
 					var parentNode = selectNode.Parent;
-					if (parentNode?.Tag != null && PontTalteNex.GetTypeDataItem((IntPtr)parentNode.Tag) == enumTypeObjet.Tracage)
+					if (parentNode?.Tag != null && PontTalteNex.GetTypeDataItem((IntPtr)parentNode.Tag) == enumTypeObjet.NIVEAU)
 					{
 						m_bSuspendSelect = true;
-						THIS.clientView.CreerUneVuePourSansZone((IntPtr)parentNode.Tag, (int)enumTypeVue.Vue3dExt);
+						THIS.clientView.CreerUneVuePourSansZone((IntPtr)parentNode.Tag, DonneImageSansZone());
 						m_bSuspendSelect = false;
 					}
 				}
@@ -116,7 +126,7 @@ namespace TalteNex.Forms
 				else if (EstUneZone(selectNode))
 				{
 					m_bSuspendSelect = true;
-					THIS.clientView.CreerUneVueParZone((IntPtr)selectNode.Tag, (int)enumTypeVue.Vue3dExt);
+					THIS.clientView.CreerUneVueParZone((IntPtr)selectNode.Tag, selectNode.ImageIndex);
 					m_bSuspendSelect = false;
 				}
 				else if (EstUneFacade(selectNode))
@@ -299,13 +309,13 @@ namespace TalteNex.Forms
 			{
 				if (EstUneZone(selectNode))
 				{
-					// An untagged zone node under a Tracage level exports that level by zone. A
-					// tagged zone exports Topo.
+					// An untagged zone node under a level exports that level by zone. A
+					// tagged zone exports that zone.
 					if (selectNode.Tag == null)
 					{
 						var parentNode = selectNode.Parent;
 						if (parentNode?.Tag != null && 
-							PontTalteNex.GetTypeDataItem((IntPtr)parentNode.Tag) == enumTypeObjet.Tracage)
+							PontTalteNex.GetTypeDataItem((IntPtr)parentNode.Tag) == enumTypeObjet.NIVEAU)
 						{
 							THIS.ExportVersTableur((IntPtr)parentNode.Tag, (int)enumTypeExport.Par_Zone);
 						}
@@ -341,9 +351,9 @@ namespace TalteNex.Forms
 				!EstUneZone(selectNode) && !EstUneDecoupe(selectNode))
 			{
 				var type = PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag);
-				// Only Geologie, Canevas and Tracage items can be exported. The IFC export also
-				// accepts Facade.
-				if (type == enumTypeObjet.Geologie || type == enumTypeObjet.Canevas || type == enumTypeObjet.Tracage)
+				// Only project, site and building items can be exported. The IFC export also
+				// accepts a level.
+				if (type == enumTypeObjet.PROJET || type == enumTypeObjet.SITE || type == enumTypeObjet.BATIMENT)
 				{
 					THIS.ExporterVersMiao((IntPtr)selectNode.Tag);
 				}
@@ -357,7 +367,7 @@ namespace TalteNex.Forms
 				!EstUneZone(selectNode) && !EstUneDecoupe(selectNode))
 			{
 				var type = PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag);
-				if (type == enumTypeObjet.Geologie || type == enumTypeObjet.Canevas || type == enumTypeObjet.Tracage)
+				if (type == enumTypeObjet.PROJET || type == enumTypeObjet.SITE || type == enumTypeObjet.BATIMENT)
 				{
 					THIS.ExporterVersBbsBridavio((IntPtr)selectNode.Tag);
 				}
@@ -371,8 +381,8 @@ namespace TalteNex.Forms
 				!EstUneZone(selectNode) && !EstUneDecoupe(selectNode))
 			{
 				var type = PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag);
-				if (type == enumTypeObjet.Geologie || type == enumTypeObjet.Canevas || type == enumTypeObjet.Tracage ||
-					type == enumTypeObjet.Facade)
+				if (type == enumTypeObjet.PROJET || type == enumTypeObjet.SITE || type == enumTypeObjet.BATIMENT ||
+					type == enumTypeObjet.NIVEAU)
 				{
 					var exportIFC = new ExportIFC((IntPtr)selectNode.Tag);
 					exportIFC.ShowDialog();
@@ -388,7 +398,7 @@ namespace TalteNex.Forms
 				!EstUneZone(selectNode) && !EstUneDecoupe(selectNode))
 			{
 				var type = PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag);
-				if (type == enumTypeObjet.Geologie || type == enumTypeObjet.Canevas || type == enumTypeObjet.Tracage)
+				if (type == enumTypeObjet.PROJET || type == enumTypeObjet.SITE || type == enumTypeObjet.BATIMENT)
 				{
 					pData = (IntPtr)selectNode.Tag;
 				}
@@ -408,7 +418,7 @@ namespace TalteNex.Forms
 			var selectNode = treeCtrlProjet.SelectedNode;
 			if (selectNode?.Tag != null && TypeTree(selectNode) == FormPrincipale.TYPE_TREE.Items &&
 				!EstUneZone(selectNode) && !EstUneDecoupe(selectNode) &&
-				PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag) == enumTypeObjet.Tracage)
+				PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag) == enumTypeObjet.NIVEAU)
 			{
 				Node sibling;
 				// The sibling direction flips with the level display order, and
@@ -446,7 +456,7 @@ namespace TalteNex.Forms
 			var selectNode = treeCtrlProjet.SelectedNode;
 			if (selectNode?.Tag != null && TypeTree(selectNode) == FormPrincipale.TYPE_TREE.Items &&
 				!EstUneZone(selectNode) && !EstUneDecoupe(selectNode) && 
-				PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag) == enumTypeObjet.Tracage)
+				PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag) == enumTypeObjet.NIVEAU)
 			{
 				if (PontTalteNex.GetAffichageNiveauCroissant())
 				{
@@ -473,7 +483,7 @@ namespace TalteNex.Forms
 			var selectNode = treeCtrlProjet.SelectedNode;
 			if (selectNode?.Tag != null && TypeTree(selectNode) == FormPrincipale.TYPE_TREE.Items &&
 				!EstUneZone(selectNode) && !EstUneDecoupe(selectNode) &&
-				PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag) == enumTypeObjet.Tracage)
+				PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag) == enumTypeObjet.NIVEAU)
 			{
 				Node sibling;
 				// Mirrors menuDescendreNiv_Click with the direction reversed, and matches
@@ -508,7 +518,7 @@ namespace TalteNex.Forms
 			var selectNode = treeCtrlProjet.SelectedNode;
 			if (selectNode?.Tag != null && TypeTree(selectNode) == FormPrincipale.TYPE_TREE.Items &&
 				!EstUneZone(selectNode) && !EstUneDecoupe(selectNode) && 
-				PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag) == enumTypeObjet.Tracage)
+				PontTalteNex.GetTypeDataItem((IntPtr)selectNode.Tag) == enumTypeObjet.NIVEAU)
 			{
 				// Uses the same sibling direction as menuMonterNiv_Click, so the item is enabled
 				// exactly when a swap is possible.
@@ -547,7 +557,7 @@ namespace TalteNex.Forms
 		{
 			// A null or empty list disables the copy item. The first level found with a contour
 			// enables it.
-			var lPieces = PontTalteNex.GetListeItems(enumTypeObjet.Tracage, IntPtr.Zero);
+			var lPieces = PontTalteNex.GetListeItems(enumTypeObjet.NIVEAU, IntPtr.Zero);
 			if (lPieces != null && lPieces.Length > 0)
 			{
 				foreach (var iPtrPiece in lPieces)

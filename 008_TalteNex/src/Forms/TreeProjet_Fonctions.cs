@@ -53,7 +53,7 @@ namespace TalteNex.Forms
                 FormPrincipale.THIS.PositionerOrigineClientView( formAlt );
                 if( formAlt.ShowDialog() == DialogResult.OK )
                 {
-                    FormPrincipale.PontTalteNex.MAJToutesVues( VizaPont.enumModeMajVues.MAJ_CONTENU_MODIFIE );
+                    FormPrincipale.PontTalteNex.MAJToutesVues( VizaPont.enumModeMajVues.UPDATE_WITH_MODIF );
                 }
                 // A form shown with ShowDialog is not disposed when it closes, so it is released
                 // here.
@@ -71,9 +71,9 @@ namespace TalteNex.Forms
                     // Parcours des noeuds sous hiérarchie
                     switch( FormPrincipale.PontTalteNex.TypeProjet() )
                     {
-                        case VizaPont.enumTypeObjet.DONNEE_ISOLEE :
+                        case VizaPont.enumTypeObjet.PIECE :
                             break;
-                        case VizaPont.enumTypeObjet.EXPLOIT_STANDARD :
+                        case VizaPont.enumTypeObjet.SITE :
                             foreach( Node nodeDST in nodeCollection[0].Nodes )
                             {
                                 foreach( Node nodeNiv in nodeDST.Nodes )
@@ -82,13 +82,13 @@ namespace TalteNex.Forms
                                 }
                             }
                             break;
-                        case VizaPont.enumTypeObjet.EXPLOIT_SIMPLIFIE :
+                        case VizaPont.enumTypeObjet.BATIMENT :
                             foreach( Node nodeNiv in nodeCollection[0].Nodes )
                             {
                                 TrierLesFils( nodeNiv, bOrdreCroissantNiveau );
                             }
                             break;
-                        case VizaPont.enumTypeObjet.DOSSIER_THEMATIQUE :
+                        case VizaPont.enumTypeObjet.NIVEAU :
                             TrierLesFils( nodeCollection[0], bOrdreCroissantNiveau );
                             break;
                         default:

@@ -43,8 +43,8 @@ namespace TalteNex.Forms.Niveau
 				item.Tag = hNiv;
 				listView.Items.Add( item );
 			}
-			tbEmpilement.SetInputType( NumericEdit.NumericEditType.nbentier );
-			tbEmpilement.SetIntervalValue( NumericEdit.IntervalEditType.intTousPositifs );
+			tbEmpilement.SetInputType( NumericEdit.NumericEditType.Integer );
+			tbEmpilement.SetIntervalValue( NumericEdit.IntervalEditType.PositiveOrNull );
 			Trier();
 		}
 		//-------------------------------------------------------------------

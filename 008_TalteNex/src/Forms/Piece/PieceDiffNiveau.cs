@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Commun;
 using Commun.XD2Components.Controls;
 using VizaLien;
-using static TalteNex.Forms.Fenetre;
 
 namespace TalteNex.Forms.Piece
 {
@@ -77,14 +76,14 @@ namespace TalteNex.Forms.Piece
 					lsvItem.SubItems.Add("");
 				}
 				// Shows the magnitude only; the Haute/Basse text in column 1 carries the sign.
-				lsvItem.SubItems.Add(Unites.GetNombreFormate(System.Math.Abs(dBase), VizaPont.enumTypeUnite.TU_LONGUEUR));
+				lsvItem.SubItems.Add(Unites.GetNombreFormate(System.Math.Abs(dBase), VizaPont.enumTypeUnite.LONGUEUR, false));
 				// OK uses this handle to write the new level.
 				lsvItem.Tag = (object)otherPtr;
 				listView.Items.Add(lsvItem);
 			}
 			tbValeur.SetChiffresApresVirgule(3);
-			tbValeur.SetInputType(NumericEdit.NumericEditType.ValeurPositiveOuNulle);
-			tbValeur.SetIntervalValue(NumericEdit.IntervalEditType.ValeurStrictementPositive);
+			tbValeur.SetInputType(NumericEdit.NumericEditType.Double);
+			tbValeur.SetIntervalValue(NumericEdit.IntervalEditType.Positive);
 		}
 
 		/// <summary>
@@ -390,8 +389,8 @@ namespace TalteNex.Forms.Piece
 						radioBasse.Checked = false;
 						fValeur = 0.0;
 					}
-					tbValeur.SetChiffresApresVirgule(Unites.GetNombreChiffreApresVirgule(VizaPont.enumTypeUnite.TU_LONGUEUR, true));
-					tbValeur.Text = Unites.GetNombreFormateSansConversion(fValeur, VizaPont.enumTypeUnite.TU_LONGUEUR);
+					tbValeur.SetChiffresApresVirgule(Unites.GetNombreChiffreApresVirgule(VizaPont.enumTypeUnite.LONGUEUR, true));
+					tbValeur.Text = Unites.GetNombreFormateSansConversion(fValeur, VizaPont.enumTypeUnite.LONGUEUR, false);
 					tbValeur.Show();
 					groupBoxPos.Show();
 					labelVal.Show();
@@ -410,7 +409,7 @@ namespace TalteNex.Forms.Piece
 					{
 						ItemSelected.SubItems[1].Text = "";
 						ItemSelected.SubItems[2].Text = Unites.GetNombreFormateSansConversion(
-							0.0, VizaPont.enumTypeUnite.TU_LONGUEUR);
+							0.0, VizaPont.enumTypeUnite.LONGUEUR, false);
 						m_bChangement = true;
 					}
 					else if (tbValeur.GetValue(out double fValeur) && fValeur >= 0.0)
@@ -427,7 +426,7 @@ namespace TalteNex.Forms.Piece
 						else
 							ItemSelected.SubItems[1].Text = ResourceLoader.LoadString("IDS_BASSE");
 						ItemSelected.SubItems[2].Text = Unites.GetNombreFormateSansConversion(
-							fValeur, VizaPont.enumTypeUnite.TU_LONGUEUR);
+							fValeur, VizaPont.enumTypeUnite.LONGUEUR, false);
 						m_bChangement = true;
 					}
 					tbValeur.Hide();
@@ -470,7 +469,7 @@ namespace TalteNex.Forms.Piece
 						}
 						else
 							fValue = 0.0;
-						fValue = Unites.UniteCouranteVersDefaut(fValue, VizaPont.enumTypeUnite.TU_LONGUEUR);
+						fValue = Unites.UniteCouranteVersDefaut(fValue, VizaPont.enumTypeUnite.LONGUEUR);
 						// Converts to the default unit and adds the base. For example, with a base
 						// of 2.0 and a row "lower 0.5", the room is set to 1.5.
 						FormPrincipale.PontTalteNex.SetNiveauBase((IntPtr)lsvItem.Tag, fValue + m_dNiveauBase);
