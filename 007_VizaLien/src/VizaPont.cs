@@ -147,7 +147,8 @@ namespace VizaLien
             CALCUL_NEW = 32016,
             FERMER_VUE_SPECIALE = 32929,
             VALIDER_LES_2C = 32930,
-            PAS_VALIDER_LES_2C = 32931
+            PAS_VALIDER_LES_2C = 32931,
+            POINT_NON_MESURABLE = 32043
         };
 
         public enum enumBoucleContour : int
@@ -424,7 +425,8 @@ namespace VizaLien
             OBJET3D_VUE3D = 40,
             OUV_VUE3D = 45,
             FACADE = 51,
-            OUVERTURE_FACADE = 52
+            OUVERTURE_FACADE = 52,
+            BIBLIOTHEQUE = 53
         }
 
         public enum enumTypeParam : int

@@ -1,5 +1,5 @@
-/* Stand-in for vizapont.dll: the options, the current command with its slots, the views (by
- * window handle; nothing is drawn), the selection, labels and exports. */
+/* Stand-in for vizapont.dll: the options, the current command with its slots, the drawing
+ * commands, the views (by window handle; nothing is drawn), the selection, labels and exports. */
 #include "vizapont.h"
 #include <stdio.h>
 #include <stdlib.h>
@@ -97,7 +97,7 @@ EXPORT void _GetPositionStation3D_Reelle(double *x, double *y, double *z) { *x =
 EXPORT void _GetPositionStation3D_Calculee(double *x, double *y, double *z, double *o) { _GetPositionStation3D_Reelle(x, y, z); *o = opt_d("STATION_ORIENTATION", 0); }
 
 /* ---- The current command: its view, action and numbered int, double and string slots. */
-#define NB_SLOTS 32
+#define NB_SLOTS 64
 static struct {
 	int vue, actif; unsigned commande, action;
 	int i[NB_SLOTS]; double d[NB_SLOTS]; char *s[NB_SLOTS];
@@ -107,6 +107,14 @@ static struct {
 enum { UNDO = 32774, AJOUTER = 32908, DESSIN_MURS = 32870, DESSIN_POINTS = 32872, DESSIN_EQUIPEMENTS = 32883,
 	DESSIN_OUVERTURES_SIMPLES = 32857, MESURE_HAUTEUR = 32859 };
 static void cb_commande(bool bClic) { if (g_cbCommande) g_cbCommande(bClic); }
+/* the drawing commands (below, after the views) */
+static void dessin_init(int ptrvalue);
+static void dessin_action(unsigned a);
+static void dessin_fin(int bValide);
+static int dessin_etat(unsigned a);
+static int mur_jusqua(int piece, double x2, double y2);
+static int piece_autre(int k);
+static const char *groupe_points(int k, int *n);
 
 EXPORT bool _InitialisationModifCallBack(int refVue, void *cb) { (void)refVue; g_cbCommande = (void (*)(bool))cb; return true; }
 EXPORT bool _InitialisationCommande(int ptrDataVue, unsigned uiCommande, int ptrvalue)
@@ -115,6 +123,7 @@ EXPORT bool _InitialisationCommande(int ptrDataVue, unsigned uiCommande, int ptr
 	for (int k = 0; k < NB_SLOTS; k++) { free(c.s[k]); c.s[k] = NULL; c.i[k] = 0; c.d[k] = 0; }
 	c.vue = ptrDataVue; c.actif = 1; c.commande = uiCommande; c.action = 0; c.nCrees = 0;
 	c.i[0] = ptrvalue;
+	dessin_init(ptrvalue);
 	/* the Leica 3D commands ask the application to get its 3D device ready (reason 2) */
 	if ((uiCommande == 32030 || uiCommande == 32037 || uiCommande == 32927 || uiCommande == 32024) && g_cbCourant)
 		g_cbCourant(2);
@@ -130,7 +139,7 @@ EXPORT short _ActionAutorisee(unsigned uiAction)
 {
 	if (!c.actif) return 0;
 	if (uiAction == UNDO) return c.nCrees > 0;
-	return uiAction == c.action ? 2 : 1;
+	return uiAction == c.action || dessin_etat(uiAction) ? 2 : 1;
 }
 
 /* AJOUTER adds to the item of the command's view, from the slots (string slot 1: the name):
@@ -150,20 +159,13 @@ static void executer(unsigned a)
 		}
 		return;
 	}
-	if (a != AJOUTER || c.nCrees >= 256) return;
+	if (a != AJOUTER || c.nCrees >= 256) { dessin_action(a); return; }
 	if (c.commande == DESSIN_MURS && type_de(data) == T_PIECE) {
 		Item *p = item(data);
 		if (!p->nPts) pt_ajouter(data, 0, 0);
 		p = item(data);
 		double x1 = p->pts[2 * p->nPts - 2], y1 = p->pts[2 * p->nPts - 1], r = c.d[2] * M_PI / 180;
-		double x2 = x1 + c.d[1] * cos(r), y2 = y1 + c.d[1] * sin(r);
-		double x0 = p->pts[0], y0 = p->pts[1];
-		int m = item_nouveau(T_MUR, data, "");
-		set_d(m, "X1", x1); set_d(m, "Y1", y1); set_d(m, "X2", x2); set_d(m, "Y2", y2);
-		set_d(m, "EPAISSEUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30));
-		/* the outline closes on its first point rather than repeating it */
-		if (hypot(x2 - x0, y2 - y0) > 1e-9) { pt_ajouter(data, x2, y2); set_d(m, "POINT_AJOUTE", 1); }
-		c.crees[c.nCrees++] = m;
+		mur_jusqua(data, x1 + c.d[1] * cos(r), y1 + c.d[1] * sin(r));
 	} else if (c.commande == DESSIN_POINTS && item(data)) {
 		int pt = item_nouveau(T_POINT, data, c.s[1] ? c.s[1] : "");
 		set_d(pt, "X", c.d[1]); set_d(pt, "Y", c.d[2]); set_d(pt, "Z", c.d[3]);
@@ -179,6 +181,8 @@ static void executer(unsigned a)
 		c.crees[c.nCrees++] = e;
 	} else if (c.commande == MESURE_HAUTEUR && type_de(data) == T_PIECE && c.d[1] > 0)
 		set_d(data, "HAUTEUR_PLAFOND", c.d[1]);
+	else
+		dessin_action(a);
 }
 EXPORT bool _SetActionCommande(unsigned uiAction)
 {
@@ -192,6 +196,7 @@ EXPORT void _TerminerCommande(bool bValide)
 {
 	if (!c.actif) return;
 	if (!bValide) while (c.nCrees) executer(UNDO);
+	dessin_fin(bValide);
 	c.precedente = c.vue; c.commandePrecedente = c.commande;
 	c.actif = 0; c.nCrees = 0;
 	g_cbCommande = NULL;
@@ -200,13 +205,22 @@ EXPORT void _TerminerCommandePrecedente(void) { c.precedente = 0; }
 EXPORT double _GetDoubleCommande(int n) { return n >= 0 && n < NB_SLOTS ? c.d[n] : 0; }
 EXPORT void _SetDoubleCommande(int n, double d) { if (n >= 0 && n < NB_SLOTS) c.d[n] = d; }
 EXPORT int _GetIntCommande(int n) { return n >= 0 && n < NB_SLOTS ? c.i[n] : 0; }
-EXPORT void _SetIntCommande(int n, int v) { if (n >= 0 && n < NB_SLOTS) c.i[n] = v; }
+EXPORT void _SetIntCommande(int n, int v)
+{
+	if (n >= 0 && n < NB_SLOTS) c.i[n] = v;
+	/* the wall link: the room chosen gives the handle of the room shown beside */
+	if (c.commande == 32816 && n == 2) c.i[1] = piece_autre(v) ? piece_autre(v) : -1;
+}
 EXPORT const char *_GetStringCommande(int n) { return chaine(n >= 0 && n < NB_SLOTS && c.s[n] ? c.s[n] : ""); }
 EXPORT void _SetStringCommande(int n, const char *s) { if (n >= 0 && n < NB_SLOTS) { free(c.s[n]); c.s[n] = strdup(s ? s : ""); } }
-/* The command's shared lists (iTab): the rooms of the view's level (0) and the canvases (1). */
+/* The command's shared lists (iTab): the rooms of the view's level (0), the canvases (1) and
+ * the point groups (2). */
 EXPORT const char *_GetTabStringCommande(int iTab, int iNum)
 {
 	int racine = iTab == 0 ? vue_item(c.vue) : 0, type = iTab == 0 ? T_PIECE : T_CANEVAS, k = 0;
+	/* from a room: the other rooms of its level */
+	if (iTab == 0 && type_de(racine) == T_PIECE) return chaine(item(piece_autre(iNum)) ? item(piece_autre(iNum))->nom : "");
+	if (iTab == 2) return chaine(groupe_points(iNum, NULL));
 	for (int f = desc_suivant(racine, type, 0); f; f = desc_suivant(racine, type, f))
 		if (k++ == iNum) return chaine(item(f)->nom);
 	return chaine("");
@@ -317,6 +331,502 @@ EXPORT bool _ToucheClavier(int v, int ch) { (void)v; (void)ch; return false; }
 /* 1 = camera, 2 = object: a drag moves the camera. */
 EXPORT int _MouvementSouris(int v, int px, int py) { (void)v; (void)px; (void)py; return 1; }
 
+/* ---- The drawing commands. A left click in the command's view, or a point measured with the 3D
+ * device (double slots 10 to 12, action VALEUR_3D), places what the command draws, with the sizes
+ * its panel put in the slots; the panels' fields reach the model through PLACE_EDIT1..12 and the
+ * mode actions. Everything made is undone when the command is cancelled; an outline changed by a
+ * command gets its previous points back.
+ *   DESSIN_MURS         walls point by point: the first click starts the room outline, each next
+ *                       click lays a wall to it (as AJOUTER does from a length and a direction);
+ *                       CHANGE_LONGUEUR gives the last wall the length of double slot 1
+ *   CREER_PIECE_NIVEAU  the outline of the room given at the start (int slot 0); VALIDE_FERME(_INTERS)
+ *                       lays its walls
+ *   CONTOUR_EXT_MANU    the level's outer contour, point by point; CREER_FACADE the facade's outline
+ *   CONTOUR_EXT_AUTO    the contour round the rooms (convex hull pushed out by the wall thickness,
+ *                       double slot 1), drawn at the start and again on PLACE_EDIT1
+ *   MODIFIER_CONTOUR    DEPLACER (pick a point, then click its new place), ADD_POINT_LIGNE/ARC (a
+ *                       point on the nearest side), SUPPRIMER (the picked point), CHANGE_EPAISSEUR
+ *                       then PLACE_EDIT1 (thickness, double slot 1)
+ *   ADD_LIAISONS_PAROIS a click picks the wall; AJOUTER links it to the room chosen in the list of
+ *                       the level's other rooms (int slot 2, from 0), thickness double slot 1,
+ *                       PROLONGEMENT_PAROI or PAROI_MITOYENNE
+ *   DESSIN_OUVERTURES_SIMPLES / _COMPLEXES  an opening on the nearest wall: width 1, height 2 and
+ *                       sill 3 (simple; int slot 1 a door) or width 1, height 3, sill 4, frame 5,
+ *                       hole width 7, height 13, sill 14, depth 16 (with reveal; PORTE / FENETRE)
+ *   CHOIX_OUVERTURES    a click picks an opening of the room; on validation it opens onto the room
+ *                       chosen (int slot 1, from 1; the names in string slots 1.., their count in
+ *                       int slot 2) or onto the outside (OUV_SUR_CONTOUR_EXT), level gap double 1
+ *   MODIFIER_OUVERTURE  a click picks an opening of the level; DEPLACER then a click slides it along
+ *                       its wall; PLACE_EDIT1 sets its distance (double 1) from end A or B
+ *   DESSIN_POINTS(_FACADE) a point (Z double slot 3, name string slot 1, group string slot 2);
+ *                       POINT_NON_MESURABLE switches "not measured" (CALCULEE) for the next ones
+ *   DESSIN_ANGLES / DESSIN_PARALLELES  two clicks pick two walls: a right-angle or parallel
+ *                       constraint holding the angle or the distance measured between them
+ *   DESSIN_POTEAUX      a post of shape int slot 1 (0 square of side 1, 1 rectangle 1 x 2, 2 round
+ *                       of diameter 1); MODE_SUPP: a click removes the nearest post
+ *   POUTRE              two clicks: a beam between them, height double slot 1
+ *   OBJETS_3D           clicks lay the profile of an object named string slot 1; VALIDE_OUVERT or
+ *                       VALIDE_FERME ends it (value: length, or area when closed)
+ *   DESSIN_EQUIPEMENTS  the equipment of int slot 1 (names from Config/Equipements.xml in string
+ *                       slots, their count in int slot 3) of size double 3 x 4; after DimEquipement,
+ *                       MODIFIER sets its size (1, 2) and surfaces (5 to 7)
+ *   MODIFIER_MURS       a click picks a wall; PLACE_EDIT1 sets its thickness, length or height
+ *                       (double 1) after CHANGE_EPAISSEUR, CHANGE_LONGUEUR or CHANGE_HAUTEUR. */
+enum {
+	CMD_CREER_PIECE = 32906, CMD_CONTOUR_MANU = 32827, CMD_CONTOUR_AUTO = 32836, CMD_MODIF_CONTOUR = 32843,
+	CMD_LIAISONS = 32816, CMD_OUV_COMPLEXES = 32917, CMD_CHOIX_OUV = 32894, CMD_MODIF_OUV = 32820,
+	CMD_FACADE = 32925, CMD_POINTS_FACADE = 32928, CMD_ANGLES = 32884, CMD_PARALLELES = 32907,
+	CMD_POTEAUX = 32871, CMD_POUTRE = 32040, CMD_OBJETS_3D = 32038, CMD_MODIF_MURS = 32830,
+	A_SUPPRIMER = 32856, A_VALIDE_FERME = 32877, A_VALIDE_FERME_INTERS = 32909, A_VALIDE_OUVERT = 32878,
+	A_PORTE = 32890, A_FENETRE = 32891, A_EDIT1 = 32805, A_VALEUR_3D = 32031, A_FIXEA = 32823, A_FIXEB = 32822,
+	A_DEPLACER = 32832, A_MODE_SUPP = 32814, A_MODE_CREATION = 32812, A_ADD_LIGNE = 32853, A_ADD_ARC = 32858,
+	A_CHANGE_EP = 32828, A_CHANGE_LONG = 32911, A_CHANGE_HAUT = 32826, A_PROLONGEMENT = 32879, A_MITOYENNE = 32880,
+	A_OUV_EXT = 32855, A_MODIFIER = 32033, A_TAILLE = 32862, A_ECHELLE = 32863, A_NON_MESURE = 32043,
+	T_POINT_CONTOUR = T_INTERNE + 50      /* marks an outline point laid by the command, for undo */
+};
+static struct {
+	int mode, porte, niveau, nonMesure, sel, depart, objet3D, outline; double x0, y0;
+	double *sauve; int nSauve;          /* the outline before the command */
+} s_d;
+
+/* A mode stays current while field actions come and go; PORTE / FENETRE is its own state. */
+static int est_mode(unsigned a)
+{
+	static const unsigned modes[] = { 32812, 32803, 32813, 32814, A_DEPLACER, A_CHANGE_EP, A_CHANGE_LONG, A_CHANGE_HAUT,
+		A_FIXEA, A_FIXEB, A_PROLONGEMENT, A_MITOYENNE, A_TAILLE, A_ECHELLE, A_ADD_LIGNE, A_ADD_ARC, A_OUV_EXT, 32804 };
+	for (unsigned k = 0; k < sizeof modes / sizeof *modes; k++) if (modes[k] == a) return 1;
+	return 0;
+}
+static int dessin_etat(unsigned a)
+{
+	if (a == A_NON_MESURE) return s_d.nonMesure;
+	if (a == A_PORTE) return s_d.porte;
+	if (a == A_FENETRE) return !s_d.porte;
+	return s_d.mode && a == (unsigned)s_d.mode;
+}
+static void garder(int id) { if (id && c.nCrees < 256) c.crees[c.nCrees++] = id; }
+static void point_contour(int id, double x, double y)
+{
+	pt_ajouter(id, x, y);
+	int m = item_nouveau(T_POINT_CONTOUR, id, "");
+	set_d(m, "POINT_AJOUTE", 1);
+	garder(m);
+}
+static double dist_seg(double x, double y, double x1, double y1, double x2, double y2, double *t)
+{
+	double dx = x2 - x1, dy = y2 - y1, l2 = dx * dx + dy * dy, u = l2 > 0 ? ((x - x1) * dx + (y - y1) * dy) / l2 : 0;
+	u = u < 0 ? 0 : u > 1 ? 1 : u;
+	if (t) *t = u;
+	return hypot(x - x1 - u * dx, y - y1 - u * dy);
+}
+static double longueur_mur(int m) { return hypot(pd(m, "X2", 0) - pd(m, "X1", 0), pd(m, "Y2", 0) - pd(m, "Y1", 0)); }
+/* The nearest object of a type under an item (walls by their ends, the rest by X, Y or outline). */
+static int plus_proche(int racine, int type, double x, double y)
+{
+	int best = 0; double dmin = 1e300;
+	for (int o = desc_suivant(racine, type, 0); o; o = desc_suivant(racine, type, o)) {
+		double d;
+		if (a_prop(o, "X1")) d = dist_seg(x, y, pd(o, "X1", 0), pd(o, "Y1", 0), pd(o, "X2", 0), pd(o, "Y2", 0), NULL);
+		else if (a_prop(o, "X")) d = hypot(x - pd(o, "X", 0), y - pd(o, "Y", 0));
+		else {
+			Item *p = item(o); double sx = 0, sy = 0;
+			for (int k = 0; k < p->nPts; k++) { sx += p->pts[2 * k]; sy += p->pts[2 * k + 1]; }
+			d = p->nPts ? hypot(x - sx / p->nPts, y - sy / p->nPts) : 1e300;
+		}
+		if (d < dmin) { dmin = d; best = o; }
+	}
+	return best;
+}
+/* A wall from the room's last outline point; the outline closes on its first point rather than
+ * repeating it. */
+static int mur_jusqua(int piece, double x2, double y2)
+{
+	Item *p = item(piece);
+	double x1 = p->pts[2 * p->nPts - 2], y1 = p->pts[2 * p->nPts - 1], x0 = p->pts[0], y0 = p->pts[1];
+	int m = item_nouveau(T_MUR, piece, "");
+	set_d(m, "X1", x1); set_d(m, "Y1", y1); set_d(m, "X2", x2); set_d(m, "Y2", y2);
+	set_d(m, "EPAISSEUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30));
+	if (hypot(x2 - x0, y2 - y0) > 1e-9) { pt_ajouter(piece, x2, y2); set_d(m, "POINT_AJOUTE", 1); }
+	garder(m);
+	return m;
+}
+/* The rooms of the level of the command's room, less that room; k from 0. */
+static int piece_autre(int k)
+{
+	int data = vue_item(c.vue), niveau = type_de(data) == T_PIECE ? item(data)->parent : data, n = 0;
+	for (int p = desc_suivant(niveau, T_PIECE, 0); p; p = desc_suivant(niveau, T_PIECE, p))
+		if (p != data && n++ == k) return p;
+	return 0;
+}
+static int nb_pieces_autres(void) { int n = 0; while (piece_autre(n)) n++; return n; }
+/* The point groups of the command's item, k from 0 (-1: their count). */
+static const char *groupe_points(int k, int *n)
+{
+	int data = vue_item(c.vue), compte = 0;
+	for (int p = desc_suivant(data, T_POINT, 0); p; p = desc_suivant(data, T_POINT, p)) {
+		const char *g = ps(p, "GROUPE", "");
+		int vu = !*g;
+		for (int q = desc_suivant(data, T_POINT, 0); !vu && q != p; q = desc_suivant(data, T_POINT, q)) vu = strcmp(ps(q, "GROUPE", ""), g) == 0;
+		if (!vu && compte++ == k) return g;
+	}
+	if (n) *n = compte;
+	return "";
+}
+static void sauver_contour(int id)
+{
+	Item *p = item(id);
+	free(s_d.sauve); s_d.sauve = NULL; s_d.nSauve = 0; s_d.outline = id;
+	if (!p) return;
+	s_d.sauve = malloc((p->nPts + 1) * 2 * sizeof(double));
+	memcpy(s_d.sauve, p->pts, p->nPts * 2 * sizeof(double)); s_d.nSauve = p->nPts;
+}
+/* Outer contour round the rooms of a level: their convex hull, each side pushed out by the wall
+ * thickness and joined to the next at the intersection. */
+static void contour_auto(int niveau, double ep)
+{
+	double *q = NULL, *h; int n = 0, m = 0;
+	for (int p = desc_suivant(niveau, T_PIECE, 0); p; p = desc_suivant(niveau, T_PIECE, p)) {
+		Item *r = item(p);
+		q = realloc(q, (n + r->nPts) * 2 * sizeof(double));
+		memcpy(q + 2 * n, r->pts, r->nPts * 2 * sizeof(double)); n += r->nPts;
+	}
+	item(niveau)->nPts = 0;
+	if (n < 3) { free(q); return; }
+	/* sort by x then y, then the monotone chain (counterclockwise) */
+	for (int i = 1; i < n; i++) for (int j = i; j > 0 && (q[2*j-2] > q[2*j] || (q[2*j-2] == q[2*j] && q[2*j-1] > q[2*j+1])); j--) {
+		double tx = q[2*j], ty = q[2*j+1]; q[2*j] = q[2*j-2]; q[2*j+1] = q[2*j-1]; q[2*j-2] = tx; q[2*j-1] = ty;
+	}
+	h = malloc((2 * n + 1) * 2 * sizeof(double));
+#define CROIX(a, b, o) ((h[2*(a)] - h[2*(o)]) * (q[2*(b)+1] - h[2*(o)+1]) - (h[2*(a)+1] - h[2*(o)+1]) * (q[2*(b)] - h[2*(o)]))
+	for (int i = 0; i < n; i++) { while (m >= 2 && CROIX(m - 1, i, m - 2) <= 1e-12) m--; h[2*m] = q[2*i]; h[2*m+1] = q[2*i+1]; m++; }
+	for (int i = n - 2, t = m + 1; i >= 0; i--) { while (m >= t && CROIX(m - 1, i, m - 2) <= 1e-12) m--; h[2*m] = q[2*i]; h[2*m+1] = q[2*i+1]; m++; }
+#undef CROIX
+	m--;
+	for (int i = 0; i < m && m >= 3; i++) {
+		/* sides i-1 and i pushed out (to the right of a counterclockwise outline) and intersected */
+		int a = (i + m - 1) % m, b = (i + 1) % m;
+		double ux = h[2*i] - h[2*a], uy = h[2*i+1] - h[2*a+1], vx = h[2*b] - h[2*i], vy = h[2*b+1] - h[2*i+1];
+		double lu = hypot(ux, uy), lv = hypot(vx, vy);
+		double nux = uy / lu, nuy = -ux / lu, nvx = vy / lv, nvy = -vx / lv, k = 1 + nux * nvx + nuy * nvy;
+		pt_ajouter(niveau, h[2*i] + ep * (nux + nvx) / k, h[2*i+1] + ep * (nuy + nvy) / k);
+	}
+	set_d(niveau, "EP_CONTOUR", ep);
+	free(q); free(h);
+}
+/* An opening on the wall of the room nearest to (x, y). */
+static void ouverture(int piece, double x, double y)
+{
+	int mur = plus_proche(piece, T_MUR, x, y);
+	double t = 0;
+	if (!mur) return;
+	dist_seg(x, y, pd(mur, "X1", 0), pd(mur, "Y1", 0), pd(mur, "X2", 0), pd(mur, "Y2", 0), &t);
+	int o = item_nouveau(T_OUVERTURE, piece, c.s[1] ? c.s[1] : "");
+	set_d(o, "PAROI", mur); set_d(o, "POSITION", t * longueur_mur(mur)); set_d(o, "LARGEUR", c.d[1]);
+	if (c.commande == DESSIN_OUVERTURES_SIMPLES) {
+		set_d(o, "HAUTEUR", c.d[2]); set_d(o, "ALLEGE", c.d[3]); set_d(o, "PORTE", c.i[1] != 0);
+	} else {
+		set_d(o, "HAUTEUR", c.d[3]); set_d(o, "ALLEGE", c.d[4]); set_d(o, "PORTE", s_d.porte);
+		set_d(o, "EP_CADRE", c.d[5]); set_d(o, "EMBRASURE", c.i[9] > 0 ? c.i[9] : 1);
+		set_d(o, "LARGEUR_TROU", c.d[7]); set_d(o, "HAUTEUR_TROU", c.d[13]); set_d(o, "ALLEGE_TROU", c.d[14]); set_d(o, "PROFONDEUR_TROU", c.d[16]);
+	}
+	set_d(o, "COTE_OUVRANT", c.i[2] == 1 ? 1 : 2);
+	s_d.sel = o;
+	garder(o);
+}
+/* The picked opening's distance from its fixed end A or B. */
+static double distance_ouverture(int o)
+{
+	double pos = pd(o, "POSITION", 0), l = pd(o, "LARGEUR", 0) / 2;
+	return s_d.mode == A_FIXEB ? longueur_mur((int)pd(o, "PAROI", 0)) - pos - l : pos - l;
+}
+/* A right-angle (17) or parallel (18) constraint between two walls, with the value measured. */
+static void contrainte(int data, int m1, int m2)
+{
+	double ax = pd(m1, "X2", 0) - pd(m1, "X1", 0), ay = pd(m1, "Y2", 0) - pd(m1, "Y1", 0);
+	double bx = pd(m2, "X2", 0) - pd(m2, "X1", 0), by = pd(m2, "Y2", 0) - pd(m2, "Y1", 0);
+	int k = item_nouveau(c.commande == CMD_ANGLES ? 17 : 18, data, "");
+	set_d(k, "PAROI1", m1); set_d(k, "PAROI2", m2);
+	if (c.commande == CMD_ANGLES) {
+		double ang = fabs(atan2(ax * by - ay * bx, ax * bx + ay * by)) * 180 / M_PI;
+		set_d(k, "VALEUR_MESUREE", ang); set_d(k, "VALEUR_CALCULEE", 90); set_d(k, "ECART_ANGLE", fabs(ang - 90));
+	} else {
+		double d = dist_seg(pd(m2, "X1", 0), pd(m2, "Y1", 0), pd(m1, "X1", 0) - 1e6 * ax, pd(m1, "Y1", 0) - 1e6 * ay, pd(m1, "X1", 0) + 1e6 * ax, pd(m1, "Y1", 0) + 1e6 * ay, NULL);
+		set_d(k, "VALEUR_MESUREE", d); set_d(k, "ECART_ANGLE", fabs(atan2(ax * by - ay * bx, ax * bx + ay * by)) * 180 / M_PI);
+	}
+	s_d.sel = k;
+	garder(k);
+}
+static void poteau(int data, double x, double y)
+{
+	int forme = c.i[1] < 0 ? -c.i[1] - 1 : c.i[1];
+	double a = c.d[1], b = forme == 1 ? c.d[2] : a;
+	if (a <= 0 || b <= 0) return;
+	int p = item_nouveau(T_POTEAU, data, "");
+	if (forme == 2) for (int k = 0; k < 24; k++) pt_ajouter(p, x + a / 2 * cos(k * M_PI / 12), y + a / 2 * sin(k * M_PI / 12));
+	else { pt_ajouter(p, x - a / 2, y - b / 2); pt_ajouter(p, x + a / 2, y - b / 2); pt_ajouter(p, x + a / 2, y + b / 2); pt_ajouter(p, x - a / 2, y + b / 2); }
+	set_d(p, "X", x); set_d(p, "Y", y); set_d(p, "FORME", forme);
+	s_d.sel = p;
+	garder(p);
+}
+static void fin_objet3D(int bFerme)
+{
+	Item *o = item(s_d.objet3D);
+	double l = 0;
+	if (!o) return;
+	for (int k = 1; k < o->nPts; k++) l += hypot(o->pts[2 * k] - o->pts[2 * k - 2], o->pts[2 * k + 1] - o->pts[2 * k - 1]);
+	set_d(s_d.objet3D, "FERME", bFerme); set_d(s_d.objet3D, "TYPE_MESURE", c.i[3]);
+	set_d(s_d.objet3D, "VALEUR", bFerme && o->nPts >= 3 ? surface_contour(s_d.objet3D) : l);
+	s_d.objet3D = 0;
+}
+
+/* A point placed by a click or a measure. */
+static void placer(double x, double y, double z)
+{
+	int data = vue_item(c.vue), o;
+	switch (c.commande) {
+	case DESSIN_MURS:
+		if (type_de(data) != T_PIECE) break;
+		if (!item(data)->nPts) point_contour(data, x, y); else mur_jusqua(data, x, y);
+		break;
+	case CMD_CREER_PIECE: { int p = type_de(c.i[0]) == T_PIECE ? c.i[0] : data; if (type_de(p) == T_PIECE) point_contour(p, x, y); break; }
+	case CMD_CONTOUR_MANU: case CMD_FACADE: if (item(data)) point_contour(data, x, y); break;
+	case CMD_MODIF_CONTOUR: {
+		Item *p = item(data); int k, best = -1; double dmin = 1e300;
+		if (!p) break;
+		if (s_d.mode == A_ADD_LIGNE || s_d.mode == A_ADD_ARC) {
+			for (k = 0; k < p->nPts; k++) { int j = (k + 1) % p->nPts; double d = dist_seg(x, y, p->pts[2*k], p->pts[2*k+1], p->pts[2*j], p->pts[2*j+1], NULL); if (d < dmin) { dmin = d; best = k; } }
+			if (best < 0) break;
+			pt_ajouter(data, 0, 0); p = item(data);
+			memmove(p->pts + 2 * best + 4, p->pts + 2 * best + 2, (p->nPts - best - 2) * 2 * sizeof(double));
+			p->pts[2 * best + 2] = x; p->pts[2 * best + 3] = y;
+			break;
+		}
+		if (s_d.mode == A_DEPLACER && s_d.sel >= 0 && s_d.sel < p->nPts) { p->pts[2 * s_d.sel] = x; p->pts[2 * s_d.sel + 1] = y; s_d.sel = -1; break; }
+		for (k = 0; k < p->nPts; k++) { double d = hypot(x - p->pts[2*k], y - p->pts[2*k+1]); if (d < dmin) { dmin = d; best = k; } }
+		s_d.sel = best;
+		break;
+	}
+	case CMD_LIAISONS: s_d.sel = plus_proche(data, T_MUR, x, y); break;
+	case DESSIN_OUVERTURES_SIMPLES: case CMD_OUV_COMPLEXES: if (type_de(data) == T_PIECE) ouverture(data, x, y); break;
+	case CMD_CHOIX_OUV: s_d.sel = plus_proche(data, T_OUVERTURE, x, y); break;
+	case CMD_MODIF_OUV:
+		o = s_d.sel;
+		if (s_d.mode == A_DEPLACER && type_de(o) == T_OUVERTURE) {
+			int mur = (int)pd(o, "PAROI", 0); double t = 0;
+			dist_seg(x, y, pd(mur, "X1", 0), pd(mur, "Y1", 0), pd(mur, "X2", 0), pd(mur, "Y2", 0), &t);
+			set_d(o, "POSITION", t * longueur_mur(mur));
+		} else {
+			/* the openings lie in the rooms; their walls say where */
+			double dmin = 1e300; s_d.sel = 0;
+			for (int b = desc_suivant(data, T_OUVERTURE, 0); b; b = desc_suivant(data, T_OUVERTURE, b)) {
+				int mur = (int)pd(b, "PAROI", 0); double l = longueur_mur(mur), t = l > 0 ? pd(b, "POSITION", 0) / l : 0;
+				double d = hypot(x - (pd(mur, "X1", 0) + t * (pd(mur, "X2", 0) - pd(mur, "X1", 0))), y - (pd(mur, "Y1", 0) + t * (pd(mur, "Y2", 0) - pd(mur, "Y1", 0))));
+				if (d < dmin) { dmin = d; s_d.sel = b; }
+			}
+		}
+		if (s_d.sel) c.d[1] = distance_ouverture(s_d.sel);
+		break;
+	case DESSIN_POINTS: case CMD_POINTS_FACADE:
+		if (!item(data)) break;
+		o = item_nouveau(T_POINT, data, c.s[1] ? c.s[1] : "");
+		set_d(o, "X", x); set_d(o, "Y", y); set_d(o, "Z", z); set_d(o, "CALCULEE", s_d.nonMesure);
+		if (c.s[2] && *c.s[2]) set_s(o, "GROUPE", c.s[2]);
+		s_d.sel = o; garder(o);
+		break;
+	case CMD_ANGLES: case CMD_PARALLELES:
+		o = plus_proche(data, T_MUR, x, y);
+		if (!o) break;
+		if (s_d.sel && type_de(s_d.sel) == T_MUR && s_d.sel != o) { contrainte(data, s_d.sel, o); s_d.sel = 0; }
+		else s_d.sel = o;
+		break;
+	case CMD_POTEAUX:
+		if (s_d.mode == A_MODE_SUPP) { o = plus_proche(data, T_POTEAU, x, y); if (o) item_supprimer(o); }
+		else poteau(data, x, y);
+		break;
+	case CMD_POUTRE:
+		if (!s_d.depart) { s_d.depart = 1; s_d.x0 = x; s_d.y0 = y; break; }
+		s_d.depart = 0;
+		o = item_nouveau(T_POUTRE, data, "");
+		set_d(o, "X1", s_d.x0); set_d(o, "Y1", s_d.y0); set_d(o, "X2", x); set_d(o, "Y2", y);
+		set_d(o, "LONGUEUR", hypot(x - s_d.x0, y - s_d.y0));
+		if (c.d[1] > 0) set_d(o, "HAUTEUR", c.d[1]);
+		s_d.sel = o; garder(o);
+		break;
+	case CMD_OBJETS_3D:
+		if (!item(s_d.objet3D)) { s_d.objet3D = item_nouveau(T_OBJET_3D, data, c.s[1] ? c.s[1] : ""); garder(s_d.objet3D); }
+		pt_ajouter(s_d.objet3D, x, y);
+		break;
+	case DESSIN_EQUIPEMENTS:
+		if (!item(data) || s_d.mode == A_MODE_SUPP) { o = plus_proche(data, T_EQUIPEMENT, x, y); if (o && s_d.mode == A_MODE_SUPP) item_supprimer(o); break; }
+		{
+			/* the leaf of "group/name" */
+			const char *nom = c.i[1] + 1 < NB_SLOTS && c.s[c.i[1] + 1] ? c.s[c.i[1] + 1] : "", *f = strrchr(nom, '/');
+			o = item_nouveau(T_EQUIPEMENT, data, f ? f + 1 : nom);
+		}
+		set_d(o, "X", x); set_d(o, "Y", y); set_d(o, "CALCULEE", s_d.nonMesure);
+		set_d(o, "EQUIPEMENT_TAILLE_X", c.d[3] > 0 ? c.d[3] : 1); set_d(o, "EQUIPEMENT_TAILLE_Y", c.d[4] > 0 ? c.d[4] : 1);
+		s_d.sel = o; garder(o);
+		break;
+	case CMD_MODIF_MURS: s_d.sel = plus_proche(data, T_MUR, x, y); break;
+	}
+}
+
+/* Config/Equipements.xml beside the settings: SYMBOLE="group/name" of each EQUIPEMENT. */
+static void lire_equipements(void)
+{
+	char f[1200], ligne[4096];
+	snprintf(f, sizeof f, "%sConfig/Equipements.xml", g_repertoire);
+	for (char *k = f; *k; k++) if (*k == '\\') *k = '/';
+	FILE *fp = fopen(f, "r");
+	int n = 0;
+	while (fp && fgets(ligne, sizeof ligne, fp) && n + 1 < NB_SLOTS) {
+		char *e = strstr(ligne, "<EQUIPEMENT "), *s = e ? strstr(e, "SYMBOLE=\"") : NULL, *fin;
+		if (!s || !(fin = strchr(s + 9, '"'))) continue;
+		*fin = 0;
+		_SetStringCommande(++n, s + 9);
+	}
+	if (fp) fclose(fp);
+	c.i[3] = n;
+}
+
+static void dessin_init(int ptrvalue)
+{
+	int data = vue_item(c.vue);
+	(void)ptrvalue;
+	s_d.mode = 0; s_d.porte = 0; s_d.niveau = 0; s_d.nonMesure = 0; s_d.sel = 0; s_d.depart = 0; s_d.objet3D = 0; s_d.outline = 0;
+	free(s_d.sauve); s_d.sauve = NULL; s_d.nSauve = 0;
+	switch (c.commande) {
+	case CMD_CONTOUR_MANU: case CMD_MODIF_CONTOUR: sauver_contour(data); s_d.sel = -1; c.d[1] = pd(data, "EP_CONTOUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30)); break;
+	case CMD_CONTOUR_AUTO:
+		sauver_contour(data);
+		c.d[1] = pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30); c.i[1] = 1;
+		if (type_de(data) == T_NIVEAU) contour_auto(data, c.d[1]);
+		break;
+	case CMD_LIAISONS:
+		/* the other rooms (tab 0, their count int slot 3, the one shown int slot 2 from 0, its
+		 * handle int slot 1), the canvases (tab 1, count int slot 5, the one shown int slot 4);
+		 * nothing to link to: int slots 1 and 4 at -1 */
+		c.i[3] = nb_pieces_autres(); c.i[2] = 0;
+		for (int k = desc_suivant(0, T_CANEVAS, 0); k; k = desc_suivant(0, T_CANEVAS, k)) c.i[5]++;
+		c.i[1] = c.i[3] ? piece_autre(0) : -1; c.i[4] = c.i[5] ? 0 : -1;
+		c.d[1] = pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30); s_d.mode = A_PROLONGEMENT;
+		break;
+	case CMD_CHOIX_OUV:
+		c.i[2] = nb_pieces_autres();
+		for (int k = 0; k < c.i[2] && k + 3 < NB_SLOTS; k++) { _SetStringCommande(k + 1, item(piece_autre(k))->nom); c.i[k + 3] = piece_autre(k); }
+		s_d.sel = fils_suivant(data, T_OUVERTURE, 0);
+		break;
+	case CMD_MODIF_OUV: s_d.mode = A_FIXEA; break;
+	case DESSIN_EQUIPEMENTS: lire_equipements(); s_d.mode = A_MODE_CREATION; break;
+	case CMD_POTEAUX: case CMD_POUTRE: s_d.mode = A_MODE_CREATION; break;
+	case DESSIN_POINTS: case CMD_POINTS_FACADE: groupe_points(-1, &c.i[2]); break;
+	}
+}
+
+static void dessin_action(unsigned a)
+{
+	int data = vue_item(c.vue);
+	if (est_mode(a)) s_d.mode = (int)a;
+	if (a == 32895 || a == 32896 || a == 32897) s_d.niveau = (int)a;    /* same level, higher, lower */
+	if (a == A_NON_MESURE) s_d.nonMesure = !s_d.nonMesure;              /* a switch */
+	if (a == A_PORTE || a == A_FENETRE) { s_d.porte = a == A_PORTE; if (c.commande == DESSIN_OUVERTURES_SIMPLES) c.i[1] = s_d.porte; }
+	if (a == A_VALEUR_3D) { placer(c.d[10], c.d[11], c.d[12]); return; }
+	switch (c.commande) {
+	case DESSIN_MURS:
+		/* the length of the last wall (double slot 1): its end moves along it, with its outline point */
+		for (int k = c.nCrees - 1; a == A_CHANGE_LONG && c.d[1] > 0 && k >= 0; k--) {
+			int m = c.crees[k]; double l = longueur_mur(m), x1 = pd(m, "X1", 0), y1 = pd(m, "Y1", 0);
+			if (type_de(m) != T_MUR || l <= 0) continue;
+			double x2 = x1 + (pd(m, "X2", 0) - x1) * c.d[1] / l, y2 = y1 + (pd(m, "Y2", 0) - y1) * c.d[1] / l;
+			Item *p = item(data);
+			if (pd(m, "POINT_AJOUTE", 0) && p->nPts) { p->pts[2 * p->nPts - 2] = x2; p->pts[2 * p->nPts - 1] = y2; }
+			set_d(m, "X2", x2); set_d(m, "Y2", y2);
+			break;
+		}
+		break;
+	case CMD_CREER_PIECE:
+		if (a == A_VALIDE_FERME || a == A_VALIDE_FERME_INTERS) {
+			int p = type_de(c.i[0]) == T_PIECE ? c.i[0] : data;
+			Item *r = item(p); int n = r ? r->nPts : 0;
+			/* one wall per side, the last one back to the first point */
+			for (int k = 0; k < n && type_de(p) == T_PIECE; k++) {
+				int m = item_nouveau(T_MUR, p, ""); r = item(p);
+				set_d(m, "X1", r->pts[2*k]); set_d(m, "Y1", r->pts[2*k+1]); set_d(m, "X2", r->pts[2*((k+1)%n)]); set_d(m, "Y2", r->pts[2*((k+1)%n)+1]);
+				set_d(m, "EPAISSEUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30));
+				garder(m);
+			}
+		}
+		break;
+	case CMD_CONTOUR_AUTO: if (a == A_EDIT1 && c.d[1] > 0 && type_de(data) == T_NIVEAU) contour_auto(data, c.d[1]); break;
+	case CMD_MODIF_CONTOUR: case CMD_CONTOUR_MANU:
+		if (a == A_EDIT1 && c.d[1] > 0) set_d(data, "EP_CONTOUR", c.d[1]);
+		if (a == A_SUPPRIMER && item(data) && s_d.sel >= 0 && s_d.sel < item(data)->nPts) {
+			Item *p = item(data);
+			memmove(p->pts + 2 * s_d.sel, p->pts + 2 * s_d.sel + 2, (p->nPts - s_d.sel - 1) * 2 * sizeof(double));
+			p->nPts--; s_d.sel = -1;
+		}
+		break;
+	case CMD_LIAISONS:
+		if (a == AJOUTER && type_de(s_d.sel) == T_MUR) {
+			int l = item_nouveau(T_LIAISON_PAROI, data, "");
+			set_d(l, "PAROI", s_d.sel); set_d(l, "PIECE2", piece_autre(c.i[2]));
+			set_d(l, "EPAISSEUR", c.d[1] > 0 ? c.d[1] : 0); set_d(l, "PROLONGEMENT", s_d.mode != A_MITOYENNE);
+			garder(l);
+		}
+		break;
+	case CMD_MODIF_OUV:
+		if (a == A_EDIT1 && type_de(s_d.sel) == T_OUVERTURE && c.d[1] >= 0) {
+			int o = s_d.sel; double l = pd(o, "LARGEUR", 0) / 2;
+			set_d(o, "POSITION", s_d.mode == A_FIXEB ? longueur_mur((int)pd(o, "PAROI", 0)) - c.d[1] - l : c.d[1] + l);
+		}
+		break;
+	case CMD_OBJETS_3D: if ((a == A_VALIDE_OUVERT || a == A_VALIDE_FERME) && item(s_d.objet3D)) fin_objet3D(a == A_VALIDE_FERME); break;
+	case DESSIN_EQUIPEMENTS:
+		if (a == A_MODIFIER && type_de(s_d.sel) == T_EQUIPEMENT) {
+			if (c.d[1] > 0) set_d(s_d.sel, "EQUIPEMENT_TAILLE_X", c.d[1]);
+			if (c.d[2] > 0) set_d(s_d.sel, "EQUIPEMENT_TAILLE_Y", c.d[2]);
+			set_d(s_d.sel, "SURFACE_HAUT", c.d[5]); set_d(s_d.sel, "SURFACE_BAS", c.d[6]); set_d(s_d.sel, "TRANSFERT_BAS", c.d[7]);
+		}
+		break;
+	case CMD_MODIF_MURS:
+		if (a == A_EDIT1 && type_de(s_d.sel) == T_MUR && c.d[1] > 0) {
+			int m = s_d.sel;
+			if (s_d.mode == A_CHANGE_EP) set_d(m, "EPAISSEUR", c.d[1]);
+			else if (s_d.mode == A_CHANGE_HAUT) set_d(m, "HAUTEUR", c.d[1]);
+			else if (s_d.mode == A_CHANGE_LONG) {
+				double l = longueur_mur(m), x1 = pd(m, "X1", 0), y1 = pd(m, "Y1", 0);
+				if (l > 0) { set_d(m, "X2", x1 + (pd(m, "X2", 0) - x1) * c.d[1] / l); set_d(m, "Y2", y1 + (pd(m, "Y2", 0) - y1) * c.d[1] / l); }
+			}
+		}
+		break;
+	}
+	/* the picked object goes */
+	if (a == A_SUPPRIMER && c.commande != CMD_MODIF_CONTOUR && c.commande != CMD_CONTOUR_MANU && s_d.sel > 0 && type_de(s_d.sel) != T_MUR && item(s_d.sel)) {
+		for (int k = 0; k < c.nCrees; k++) if (c.crees[k] == s_d.sel) c.crees[k] = c.crees[--c.nCrees];
+		item_supprimer(s_d.sel); s_d.sel = 0;
+	}
+}
+
+static void dessin_fin(int bValide)
+{
+	if (bValide && c.commande == CMD_CHOIX_OUV && type_de(s_d.sel) == T_OUVERTURE) {
+		/* onto the outside, or onto the room chosen, with the level gap */
+		if (s_d.mode == A_OUV_EXT) { set_d(s_d.sel, "PIECE2", 0); set_d(s_d.sel, "EXTERIEUR", 1); }
+		else if (c.i[1] >= 1 && c.i[1] + 2 < NB_SLOTS) set_d(s_d.sel, "PIECE2", c.i[c.i[1] + 2]);
+		set_d(s_d.sel, "DIFF_NIVEAU", s_d.niveau == 32897 ? -c.d[1] : s_d.niveau == 32896 ? c.d[1] : 0);
+	}
+	if (bValide && c.commande == CMD_OBJETS_3D && item(s_d.objet3D)) fin_objet3D(0);
+	if (!bValide && item(s_d.outline)) {
+		/* the outline as it was */
+		Item *p = item(s_d.outline);
+		p->nPts = 0;
+		for (int k = 0; k < s_d.nSauve; k++) pt_ajouter(s_d.outline, s_d.sauve[2 * k], s_d.sauve[2 * k + 1]);
+	}
+	/* the undo marks of the outline points */
+	for (int k = 0; k < c.nCrees; k++) if (type_de(c.crees[k]) == T_POINT_CONTOUR) item_supprimer(c.crees[k]);
+	free(s_d.sauve); s_d.sauve = NULL; s_d.nSauve = 0; s_d.outline = 0;
+}
+
 /* ---- Selection: SELECTION children of the view, each {TYPE, DATA, OBJ}. */
 void signaler_selection(void) { if (g_cbProprietes) g_cbProprietes(); }
 static void vider_selection(int v) { for (int s; (s = fils_suivant(v, T_SELECTION, 0)); ) item_supprimer(s); }
@@ -331,7 +841,12 @@ static void selectionner(int v, int type, int data, int obj)
 EXPORT bool _ToucheSouris(int v, bool bGauche, short siDown, int px, int py)
 {
 	if (type_de(v) != T_VUE) return false;
-	if (c.actif && c.vue == v) { cb_commande(true); return true; }
+	if (c.actif && c.vue == v) {
+		/* a left click places what the command draws */
+		if (bGauche && siDown == 0) { double x, y; vers_modele(v, px, py, &x, &y); placer(x, y, c.d[3]); }
+		cb_commande(true);
+		return true;
+	}
 	if (bGauche && siDown == 0) {
 		int p = (int)(long)_GetDataPieceSousPosition(v, px, py);
 		if (p) selectionner(v, T_PIECE, p, 0);
@@ -468,20 +983,32 @@ EXPORT void _CopieContourNiveau(int v, int niveauSource)
 }
 EXPORT void _SupprimerContour(int v) { Item *n = item(vue_item(v)); if (n) { n->nPts = 0; g_modifie = 1; } }
 EXPORT void _VerifierAjoutContourExterieur(int niveau) { (void)niveau; }
-EXPORT void _CreerLesMurs(int v) { set_d(vue_item(v), "MURS", 1); }
-EXPORT void _SupprimerLesMurs(int v) { int n = vue_item(v); set_d(n, "MURS", 0); for (int m; (m = desc_suivant(n, T_MUR, 0)); ) item_supprimer(m); }
+/* The walls of the outer contour: one per side, children of the level (the rooms keep theirs). */
+EXPORT void _CreerLesMurs(int v)
+{
+	int n = vue_item(v);
+	if (!item(n)) return;
+	set_d(n, "MURS", 1);
+	for (int m; (m = fils_suivant(n, T_MUR, 0)); ) item_supprimer(m);
+	for (int k = 0, nb = item(n)->nPts; k < nb && nb >= 3; k++) {
+		int m = item_nouveau(T_MUR, n, "");
+		Item *p = item(n);
+		set_d(m, "X1", p->pts[2 * k]); set_d(m, "Y1", p->pts[2 * k + 1]);
+		set_d(m, "X2", p->pts[2 * ((k + 1) % nb)]); set_d(m, "Y2", p->pts[2 * ((k + 1) % nb) + 1]);
+		set_d(m, "EPAISSEUR", pd(n, "EP_CONTOUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30))); set_d(m, "EXTERIEUR", 1);
+	}
+	g_modifie = 1;
+}
+EXPORT void _SupprimerLesMurs(int v) { int n = vue_item(v); set_d(n, "MURS", 0); for (int m; (m = fils_suivant(n, T_MUR, 0)); ) item_supprimer(m); }
 EXPORT void _MonterLesMursJusqua(int v, bool bDalleSup) { set_d(vue_item(v), bDalleSup ? "MURS_DALLE_SUP" : "MURS_PLAFOND", 1); }
 EXPORT bool _LesMursMontentIlsJusqua(int v, bool bDalleSup) { return pd(vue_item(v), bDalleSup ? "MURS_DALLE_SUP" : "MURS_PLAFOND", 0) != 0; }
 EXPORT bool _MursExistent(int v) { return desc_suivant(vue_item(v), T_MUR, 0) != 0; }
 
-/* ---- Printing and exports: no printer, no Excel, no IFC writer here. */
+/* ---- Printing and exports: no printer, no Excel here (the IFC, MIAO and graphic exports: exports.c). */
 EXPORT void _PreparerImpression(int v) { (void)v; }
 EXPORT void _Imprimer(int v, int hDC, int x, int y, int w, int h, bool b) { (void)v; (void)hDC; (void)x; (void)y; (void)w; (void)h; (void)b; }
-EXPORT void _ExportGraphique(int v, short t) { (void)v; (void)t; }
 EXPORT void _ExportEnTableur(int data) { (void)data; }
 EXPORT void _ExportZoneEnTableur(int data) { (void)data; }
-EXPORT bool _ExportIFC(int data, unsigned obj, const char *f, bool a, bool b, bool d) { (void)data; (void)obj; (void)f; (void)a; (void)b; (void)d; return false; }
-EXPORT bool _ExportMIAO(const char *f, int data) { (void)f; (void)data; return false; }
 /* The items of type siTypeItem of an export: in the item, or in the members of a zone (the
  * member itself when it has that type). */
 EXPORT void *_GetListeExcelItems(int data, short siTypeData, short siTypeItem, bool liees, bool ext, bool trier)

@@ -7,7 +7,9 @@ using System.Text;
 using VizaLien;
 using Commun;
 using VizaExt.Export;
+using VizaExt.Export.BBSBridavio;
 using TalteNex.Forms;
+using XD2Components = Commun.XD2Components;
 
 namespace TalteNex.Forms.Export
 {
@@ -114,8 +116,8 @@ namespace TalteNex.Forms.Export
             comboBoxDepartement.SelectedIndex = 75;
 
             // numeric edits
-            numericEditAltitude.SetInputType(XD2Components.Controls.NumericEdit.NumericEditType.NumericEditTypeReal);
-            numericEditAltitude.SetIntervalValue(XD2Components.Controls.NumericEdit.IntervalEditType.IntervalEditTypeDisable);
+            numericEditAltitude.SetInputType(XD2Components.Controls.NumericEdit.NumericEditType.Integer);
+            numericEditAltitude.SetIntervalValue(XD2Components.Controls.NumericEdit.IntervalEditType.All);
 
             // choix par défaut des combobox
             comboBoxTypeChauffage.SelectedIndex = 0;
@@ -133,19 +135,19 @@ namespace TalteNex.Forms.Export
             comboBoxDoubleVitrage.SelectedIndex = 0;
             checkBoxFermeture.Checked = true;
 
-            VizaPont.enumUnite u = FormPrincipale.PontTalteNex.UniteCourante(VizaPont.enumTypeUnite.TYPEUNIT_ANGLE);
+            VizaPont.enumUnite u = FormPrincipale.PontTalteNex.UniteCourante(VizaPont.enumTypeUnite.ANGLE);
             // Any unit other than radian or grade is shown in degrees.
-            if (u == VizaPont.enumUnite.UNIT_RADIAN)
+            if (u == VizaPont.enumUnite.RADIAN)
             {
-                ucSoleilNord.UniteAngle = XD2Components.UserControls.UniteDessin.eUniteDessin_Rad;
+                ucSoleilNord.UniteAngle = XD2Components.UserControls.UniteDessin.radian;
             }
-            else if (u == VizaPont.enumUnite.UNIT_GRADE)
+            else if (u == VizaPont.enumUnite.GRADE)
             {
-                ucSoleilNord.UniteAngle = XD2Components.UserControls.UniteDessin.eUniteDessin_Grad;
+                ucSoleilNord.UniteAngle = XD2Components.UserControls.UniteDessin.grade;
             }
             else
             {
-                ucSoleilNord.UniteAngle = XD2Components.UserControls.UniteDessin.eUniteDessin_Deg;
+                ucSoleilNord.UniteAngle = XD2Components.UserControls.UniteDessin.degre;
             }
             // Same value as the designer default, set whatever display unit was chosen above.
             ucSoleilNord.Orientation = Math.PI / 2.0;
@@ -533,6 +535,417 @@ namespace TalteNex.Forms.Export
             }
         }
 
+
+        /// <summary>
+        /// Bouton Afficher : enregistre les réponses, demande le fichier .VizCw puis l'écrit
+        /// </summary>
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // The answers are saved first, under the magic of this dialog, so they come back
+                // at the next opening even when the file choice is cancelled.
+                DonneesBBS donnees = new DonneesBBS();
+                donnees.m_iMagic = m_iMagicCourant;
+                RenseignerLaClasseEtEcrire(ref donnees);
+
+                saveFileDialog.InitialDirectory = m_strRepertoireExport;
+                saveFileDialog.FileName = FormPrincipale.PontTalteNex.GetTexte(m_dataItem) + ".VizCw";
+                if (saveFileDialog.ShowDialog() != DialogResult.OK)
+                    return;
+                string strFichier = Path.ChangeExtension(saveFileDialog.FileName, "VizCw");
+                // The dialog has OverwritePrompt off, so this is the only overwrite confirmation.
+                if (File.Exists(strFichier) && FormPrincipale.ShowMessage(string.Format(ResourceLoader.LoadString("IDS_FILE_EXISTE_REMPLACE"), strFichier),
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                    return;
+
+                Cursor.Current = Cursors.WaitCursor;
+                EcrireFichierBBS(strFichier, donnees);
+                DialogResult = DialogResult.OK;
+            }
+            catch (Exception ex)
+            {
+                FormPrincipale.GererException(ex);
+            }
+            finally
+            {
+                Cursor.Current = Cursors.Default;
+            }
+        }
+
+        /// <summary>
+        /// Ecrire le document BBS du bâtiment, en ISO-8859-1 comme les réponses
+        /// </summary>
+        public void EcrireFichierBBS(string strFichier, DonneesBBS donnees)
+        {
+            ALLSYSTEM2BBS document = ConstruireDocumentBBS(donnees);
+            XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
+            ns.Add("xsi", "http://www.w3.org/2001/XMLSchema-instance");
+            XmlSerializer xmlser = new XmlSerializer(typeof(ALLSYSTEM2BBS));
+            using (StreamWriter sw = new StreamWriter(strFichier, false, Encoding.GetEncoding("ISO-8859-1")))
+            {
+                xmlser.Serialize(sw, document, ns);
+            }
+        }
+
+        // Natures of an envelope element, and contacts of a wall, floor or ceiling. The floor of
+        // the lowest level takes m_iNiveauInfDessous (1 ground, 2 basement, 3 crawl space, 0
+        // another room), the ceiling of the top level CONTACT_TOIT when it is under the roofs.
+        private const int NATURE_MUR = 0;
+        private const int NATURE_PLANCHER = 1;
+        private const int NATURE_PLAFOND = 2;
+        private const int CONTACT_LOCAL = 0;
+        private const int CONTACT_EXTERIEUR = 1;
+        private const int CONTACT_TOIT = 1;
+        // Natures of a heating or hot-water system
+        private const int SYSTEME_CHAUFFAGE_ET_ECS = 0;
+        private const int SYSTEME_CHAUFFAGE = 1;
+        private const int SYSTEME_ECS = 2;
+
+        /// <summary>
+        /// Construire le document BBS : les niveaux du bâtiment, leurs pièces avec leurs murs,
+        /// planchers, plafonds et menuiseries, les catalogues de ces éléments et les systèmes
+        /// décrits par les réponses. Codes are the dialog's list indexes.
+        /// </summary>
+        private ALLSYSTEM2BBS ConstruireDocumentBBS(DonneesBBS donnees)
+        {
+            VizaPont pont = FormPrincipale.PontTalteNex;
+            List<CMursEtNiveau> lstMurs = new List<CMursEtNiveau>();
+            List<CUneCaractParoi> lstParois = new List<CUneCaractParoi>();
+            List<CUneCaractParoi> lstPlanchers = new List<CUneCaractParoi>();
+            List<CUneCaractParoi> lstPlafonds = new List<CUneCaractParoi>();
+            List<CUneCaractOuverture> lstOuvertures = new List<CUneCaractOuverture>();
+            List<CUneCaractPiece> lstPieces = new List<CUneCaractPiece>();
+
+            // épaisseur des dalles du projet
+            double d0 = 0, d1 = 0, d2 = 0, d3 = 0, d4 = 0, d5 = 0, dEpDalle = 0, d7 = 0, d8 = 0;
+            pont.GetEpaisseurMurDuProjet(ref d0, ref d1, ref d2, ref d3, ref d4, ref d5, ref dEpDalle, ref d7, ref d8);
+
+            // systèmes du bâtiment
+            string strIdChauffage = "CH1";
+            string strIdECS = donnees.m_bECSIndependant ? "ECS1" : strIdChauffage;
+            List<TSystemeChauffageECS> lstSystemes = new List<TSystemeChauffageECS>();
+            lstSystemes.Add(ConstruireSysteme(strIdChauffage, TexteListe(comboBoxTypeChauffage, donnees.m_iIndexTypeChauffage), donnees.m_bECSIndependant ? SYSTEME_CHAUFFAGE : SYSTEME_CHAUFFAGE_ET_ECS,
+                donnees.m_iIndexTypeChauffage, donnees.m_iIndexSystemeChauffage, donnees.ChaudiereOuChaudierePAC(false), donnees.m_iIndexChaudiere,
+                !donnees.m_bECSIndependant && donnees.m_bAppointSolaire));
+            if (donnees.m_bECSIndependant)
+            {
+                lstSystemes.Add(ConstruireSysteme(strIdECS, TexteListe(comboBoxTypeChauffageECS, donnees.m_iIndexTypeChauffageECS), SYSTEME_ECS,
+                    donnees.m_iIndexTypeChauffageECS, donnees.m_iIndexSystemeChauffageECS, donnees.ChaudiereOuChaudierePAC(true), donnees.m_iIndexChaudiere,
+                    donnees.m_bAppointSolaire));
+            }
+
+            // niveaux de bas en haut
+            IntPtr[] tabNiveaux = pont.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, m_dataItem) ?? new IntPtr[0];
+            int[] tabEmpilement = new int[tabNiveaux.Length];
+            for (int i = 0; i < tabNiveaux.Length; i++)
+                tabEmpilement[i] = pont.GetNoEmpilementNiveau(tabNiveaux[i]);
+            Array.Sort(tabEmpilement, tabNiveaux);
+
+            IntPtr param = pont.InitCalculParam(true, false, false, "", false);
+            try
+            {
+                List<TBatimentNiveau> lstNiveaux = new List<TBatimentNiveau>();
+                double dHauteurs = 0.0;
+                for (int iNiv = 0; iNiv < tabNiveaux.Length; iNiv++)
+                {
+                    IntPtr niveau = tabNiveaux[iNiv];
+                    TBatimentNiveau niv = new TBatimentNiveau();
+                    niv.ID = "NIV" + (iNiv + 1).ToString();
+                    niv.Nom = pont.GetTexte(niveau);
+                    niv.SystemeECS = new TNiveauSystemeECS();
+                    niv.SystemeECS.Id_Systeme = strIdECS;
+                    niv.SystemeECS.Nature = donnees.m_bECSIndependant ? SYSTEME_ECS : SYSTEME_CHAUFFAGE_ET_ECS;
+
+                    // les murs du niveau, regroupés par épaisseur, contact et type
+                    foreach (IntPtr mur in ListeMursDe(niveau))
+                    {
+                        lstMurs.Add(new CMursEtNiveau(niveau, mur));
+                    }
+                    foreach (CMursEtNiveau murNiv in lstMurs)
+                    {
+                        if (murNiv.dataNiveau != niveau)
+                            continue;
+                        double dEp = pont.GetEpaisseurMur(murNiv.objMur);
+                        int iContact = pont.MurEstExterieur(murNiv.objMur) ? CONTACT_EXTERIEUR : CONTACT_LOCAL;
+                        string strType = pont.GetTypeMur(murNiv.objMur) ?? "";
+                        CUneCaractParoi paroi = lstParois.Find(p => p.EstIdentique(niveau, dEp, iContact, strType));
+                        if (paroi != null)
+                            paroi.Ajouter(murNiv.objMur);
+                        else
+                        {
+                            paroi = new CUneCaractParoi(niveau, lstParois.Count + 1, murNiv.objMur, dEp, iContact, strType);
+                            paroi.strNom = strType != "" ? strType : "Mur";
+                            lstParois.Add(paroi);
+                        }
+                    }
+
+                    // contact du plancher et du plafond suivant la position du niveau
+                    int iContactPlancher = iNiv == 0 ? donnees.m_iNiveauInfDessous : CONTACT_LOCAL;
+                    int iContactPlafond = (iNiv == tabNiveaux.Length - 1 && donnees.m_bNiveauSupSousToit) ? CONTACT_TOIT : CONTACT_LOCAL;
+                    CUneCaractParoi plancher = CaractDalle(lstPlanchers, niveau, dEpDalle, iContactPlancher, "PL");
+                    CUneCaractParoi plafond = CaractDalle(lstPlafonds, niveau, dEpDalle, iContactPlafond, "PF");
+
+                    List<TPiece> lstPiecesNiv = new List<TPiece>();
+                    foreach (IntPtr dataPiece in pont.GetListeItems(VizaPont.enumTypeObjet.PIECE, niveau) ?? new IntPtr[0])
+                    {
+                        CUneCaractPiece caractPiece = new CUneCaractPiece(lstPieces.Count + 1, dataPiece, pont.GetTexte(dataPiece));
+                        lstPieces.Add(caractPiece);
+                        TPiece piece = new TPiece();
+                        piece.ID = "P" + caractPiece.iID_BBS.ToString();
+                        piece.Nom = caractPiece.strNom;
+                        piece.Hauteur = (float)pont.GetHauteurPlafond(dataPiece);
+                        dHauteurs += piece.Hauteur;
+                        piece.SystemeChauffage = new TPieceSystemeChauffage();
+                        piece.SystemeChauffage.IdSystemeBat = strIdChauffage;
+                        piece.SystemeChauffage.EmetteurSpecified = donnees.ChaudiereOuChaudierePAC(false);
+                        piece.SystemeChauffage.Emetteur = donnees.m_iIndexChaudiere;
+
+                        List<TParoiEnveloppe> lstEnveloppes = new List<TParoiEnveloppe>();
+                        IntPtr[] tabOuvertures = pont.GetListeItems(VizaPont.enumTypeObjet.OUVERTURE, dataPiece) ?? new IntPtr[0];
+                        foreach (IntPtr mur in ListeMursDe(dataPiece))
+                        {
+                            CUneCaractParoi paroi = lstParois.Find(p => p.lstObjTalteNex.Contains(mur));
+                            double dHauteur = 0.0, dLongueur = 0.0;
+                            bool bHauteurFixe = true;
+                            pont.GetValeursMur(dataPiece, mur, ref dHauteur, ref bHauteurFixe, ref dLongueur);
+
+                            TParoiEnveloppe env = new TParoiEnveloppe();
+                            env.ID = piece.ID + "_E" + (lstEnveloppes.Count + 1).ToString();
+                            env.Nature = NATURE_MUR;
+                            env.ID_Catalogue = paroi != null ? "MUR" + paroi.iID_BBS.ToString() : "";
+                            env.Nom = pont.GetTexte(mur);
+                            env.Adjacence = paroi != null ? paroi.iContact : CONTACT_LOCAL;
+                            // Azimuth of the outward normal, clockwise from north; the dialog gives the
+                            // direction of north from the x axis (π/2: north up).
+                            double dNord = donnees.m_dOrientationNord * 180.0 / Math.PI;
+                            env.Orientation = (int)Math.Round(((dNord - pont.GetAngleVersExterieurPiece(dataPiece, mur)) % 360.0 + 360.0) % 360.0) % 360;
+                            env.OrientationSpecified = true;
+
+                            // les menuiseries posées sur ce mur
+                            double dSurfaceBaies = 0.0;
+                            List<TMenuiserieEnveloppe> lstMenuiseries = new List<TMenuiserieEnveloppe>();
+                            foreach (IntPtr ouv in tabOuvertures)
+                            {
+                                if (pont.GetParoiOuverture(ouv, true) != mur)
+                                    continue;
+                                bool bPorte = pont.OuvertureEstUnePorte(ouv);
+                                bool bExt = env.Adjacence == CONTACT_EXTERIEUR;
+                                CUneCaractOuverture caractOuv = lstOuvertures.Find(o => o.EstIdentique(bPorte, bExt));
+                                if (caractOuv != null)
+                                    caractOuv.Ajouter(ouv);
+                                else
+                                {
+                                    caractOuv = new CUneCaractOuverture(lstOuvertures.Count + 1, ouv, bPorte, bExt);
+                                    lstOuvertures.Add(caractOuv);
+                                }
+                                TMenuiserieEnveloppe men = new TMenuiserieEnveloppe();
+                                men.ID = env.ID + "_M" + (lstMenuiseries.Count + 1).ToString();
+                                men.ID_Catalogue = "MEN" + caractOuv.iID_BBS.ToString();
+                                men.Nom = pont.GetTexte(ouv);
+                                men.Largeur = (float)VizaExt.Main.DonnerDouble(pont.CalculParamObjet(param, dataPiece, ouv, false, "LARGEUR"));
+                                men.Hauteur = (float)VizaExt.Main.DonnerDouble(pont.CalculParamObjet(param, dataPiece, ouv, false, "HAUTEUR"));
+                                men.Surface = men.Largeur * men.Hauteur;
+                                men.LargeurSpecified = men.HauteurSpecified = men.SurfaceSpecified = true;
+                                men.NbIdentiques = 1;
+                                men.Nature = bPorte ? 1 : 0;
+                                dSurfaceBaies += men.Surface;
+                                lstMenuiseries.Add(men);
+                            }
+                            env.Surface = (float)Math.Max(0.0, dLongueur * dHauteur - dSurfaceBaies);
+                            env.Menuiserie = lstMenuiseries.Count > 0 ? lstMenuiseries.ToArray() : null;
+                            lstEnveloppes.Add(env);
+                        }
+
+                        // plancher et plafond de la pièce
+                        float fSurfaceSol = (float)VizaExt.Main.DonnerDouble(pont.CalculParamData(param, dataPiece, false, "SURFACE_SOL"));
+                        lstEnveloppes.Add(EnveloppeDalle(piece.ID + "_PL", NATURE_PLANCHER, "PL" + plancher.iID_BBS.ToString(), plancher, fSurfaceSol));
+                        lstEnveloppes.Add(EnveloppeDalle(piece.ID + "_PF", NATURE_PLAFOND, "PF" + plafond.iID_BBS.ToString(), plafond, fSurfaceSol));
+                        piece.Enveloppe = lstEnveloppes.ToArray();
+                        lstPiecesNiv.Add(piece);
+                    }
+                    niv.Piece = lstPiecesNiv.ToArray();
+                    lstNiveaux.Add(niv);
+                }
+
+                ALLSYSTEM2BBS document = new ALLSYSTEM2BBS();
+                document.Logiciel = Application.ProductName;
+                document.Date = DateTime.Today;
+
+                // bâtiment
+                document.Batiment = new ALLSYSTEM2BBSBatiment();
+                document.Batiment.Nom = pont.GetTexte(m_dataItem);
+                document.Batiment.AnneeConstruction = donnees.m_iAnneeConstruction;
+                document.Batiment.SurfaceHabitable = (int)Math.Round(VizaExt.Main.DonnerDouble(pont.CalculParamData(param, m_dataItem, false, "SURFACE_HABITABLE")));
+                document.Batiment.HspMoyenne = lstPieces.Count > 0 ? (float)(dHauteurs / lstPieces.Count) : 0f;
+                document.Batiment.Site = new TBatimentSite();
+                document.Batiment.Site.Nom = pont.NomProjet();
+                document.Batiment.Site.Departement = donnees.m_strDepartement;
+                document.Batiment.Site.Altitude = donnees.m_iAltitude;
+                document.Batiment.SystemesChauffageECS = lstSystemes.ToArray();
+                if (donnees.m_bPhotovoltaique)
+                {
+                    TSystemeParticulier volt = new TSystemeParticulier();
+                    volt.ID = "SP1";
+                    volt.Surface_PV = donnees.m_iSurfaceVolt;
+                    document.Batiment.SystemesParticuliers = new TSystemeParticulier[] { volt };
+                }
+                TSystemeVentilation ventil = new TSystemeVentilation();
+                ventil.ID = "VE1";
+                ventil.TypeVentilation = donnees.m_iIndexVentilation;
+                ventil.Fabricant = donnees.m_iIndexMarqueVentilation;
+                ventil.FabricantSpecified = true;
+                document.Batiment.SystemesVentilation = new TSystemeVentilation[] { ventil };
+                document.Batiment.Niveaux = lstNiveaux.ToArray();
+
+                // catalogues
+                string strFichierBible = FormPrincipale.GetPathLanguage("Modeles\\MIAO", "Bible.ini");
+                if (!File.Exists(strFichierBible))
+                    strFichierBible = "";
+                document.Catalogues = new ALLSYSTEM2BBSCatalogues();
+                document.Catalogues.Murs = CatalogueParois(lstParois, "MUR", strFichierBible);
+                document.Catalogues.Planchers = CatalogueParois(lstPlanchers, "PL", "");
+                document.Catalogues.Plafonds = CatalogueParois(lstPlafonds, "PF", "");
+                List<TCaractMenuiserie> lstMenuiseriesCat = new List<TCaractMenuiserie>();
+                foreach (CUneCaractOuverture caractOuv in lstOuvertures)
+                {
+                    TCaractMenuiserie men = new TCaractMenuiserie();
+                    men.ID = "MEN" + caractOuv.iID_BBS.ToString();
+                    men.Nom = caractOuv.bPorte ? "Porte" : "Fenêtre";
+                    men.Nature = caractOuv.bPorte ? 1 : 0;
+                    men.Matiere = donnees.m_iMatiere;
+                    men.MatiereSpecified = true;
+                    men.Categorie = donnees.m_iVitrage;
+                    men.CategorieSpecified = !caractOuv.bPorte;
+                    // the gap exists only for the three double-glazing entries
+                    men.DoubleVitrage = donnees.m_iDoubleVitrage;
+                    men.DoubleVitrageSpecified = !caractOuv.bPorte && donnees.m_iVitrage > 2 && donnees.m_iVitrage < 6;
+                    men.Fermeture = donnees.m_bFermetureFen;
+                    men.FermetureSpecified = !caractOuv.bPorte && caractOuv.bSurExterieur;
+                    lstMenuiseriesCat.Add(men);
+                }
+                document.Catalogues.Menuiseries = lstMenuiseriesCat.ToArray();
+                return document;
+            }
+            finally
+            {
+                pont.FinCalculParam(param);
+            }
+        }
+
+        /// <summary>
+        /// Le texte d'une liste déroulante à l'index donné, vide hors de la liste
+        /// </summary>
+        private static string TexteListe(ComboBox combo, int iIndex)
+        {
+            return iIndex >= 0 && iIndex < combo.Items.Count ? combo.Items[iIndex].ToString() : "";
+        }
+
+        /// <summary>
+        /// Les murs d'un niveau ou d'une pièce : ses murs et ses parois
+        /// </summary>
+        private static List<IntPtr> ListeMursDe(IntPtr dataItem)
+        {
+            List<IntPtr> lstMurs = new List<IntPtr>();
+            lstMurs.AddRange(FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.MUR, dataItem) ?? new IntPtr[0]);
+            lstMurs.AddRange(FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.SEGMENT, dataItem) ?? new IntPtr[0]);
+            return lstMurs;
+        }
+
+        /// <summary>
+        /// Le groupe de planchers ou de plafonds de même épaisseur et même contact, tous niveaux
+        /// confondus
+        /// </summary>
+        private static CUneCaractParoi CaractDalle(List<CUneCaractParoi> lstDalles, IntPtr niveau, double dEp, int iContact, string strType)
+        {
+            CUneCaractParoi dalle = lstDalles.Find(d => d.EstIdentique(dEp, iContact, strType));
+            if (dalle == null)
+            {
+                dalle = new CUneCaractParoi(niveau, lstDalles.Count + 1, niveau, dEp, iContact, strType);
+                dalle.strNom = strType == "PL" ? "Plancher" : "Plafond";
+                lstDalles.Add(dalle);
+            }
+            else if (!dalle.lstObjTalteNex.Contains(niveau))
+                dalle.Ajouter(niveau);
+            return dalle;
+        }
+
+        private static TParoiEnveloppe EnveloppeDalle(string strID, int iNature, string strIdCatalogue, CUneCaractParoi dalle, float fSurface)
+        {
+            TParoiEnveloppe env = new TParoiEnveloppe();
+            env.ID = strID;
+            env.Nature = iNature;
+            env.ID_Catalogue = strIdCatalogue;
+            env.Nom = dalle.strNom;
+            env.Adjacence = dalle.iContact;
+            env.Surface = fSurface;
+            return env;
+        }
+
+        /// <summary>
+        /// Catalogue des murs, planchers ou plafonds, avec leurs couches
+        /// </summary>
+        private static TCaractParoi[] CatalogueParois(List<CUneCaractParoi> lstParois, string strPrefixe, string strFichierBible)
+        {
+            List<TCaractParoi> lstCatalogue = new List<TCaractParoi>();
+            foreach (CUneCaractParoi paroi in lstParois)
+            {
+                // Only walls have layers; a floor or ceiling stays one layer as thick as the slab.
+                if (strPrefixe == "MUR")
+                    paroi.RenseignerCouches(strFichierBible);
+                TCaractParoi caract = new TCaractParoi();
+                caract.ID = strPrefixe + paroi.iID_BBS.ToString();
+                caract.Nom = paroi.strNom;
+                caract.Contact = paroi.iContact;
+                caract.ContactSpecified = true;
+                caract.Epaisseur = (float)paroi.dEpaisseurTotale;
+                caract.EpaisseurSpecified = true;
+                caract.Couche = new TCaractParoiCouche[paroi.iNbCouches];
+                for (int i = 0; i < paroi.iNbCouches; i++)
+                {
+                    caract.Couche[i] = new TCaractParoiCouche();
+                    caract.Couche[i].ID = caract.ID + "_C" + (i + 1).ToString();
+                    caract.Couche[i].Nom = paroi.strNomCouche[i];
+                    caract.Couche[i].Epaisseur = (float)paroi.dEpaisseurCouche[i];
+                    caract.Couche[i].EpaisseurSpecified = true;
+                }
+                lstCatalogue.Add(caract);
+            }
+            return lstCatalogue.ToArray();
+        }
+
+        /// <summary>
+        /// Un système de chauffage ou d'eau chaude : le type de la liste, puis le système de ce
+        /// type (électrique 0, chaudière gaz 1 ou fuel 2, pompe à chaleur 3)
+        /// </summary>
+        private static TSystemeChauffageECS ConstruireSysteme(string strID, string strNom, int iNature, int iType, int iSysteme, bool bEmetteur, int iEmetteur, bool bSolaire)
+        {
+            TSystemeChauffageECS systeme = new TSystemeChauffageECS();
+            systeme.ID = strID;
+            systeme.Nom = strNom;
+            systeme.Nature = iNature;
+            systeme.TypeSysteme = iType;
+            if (iType == 0)
+            {
+                systeme.TypeSysteme_Elec = iSysteme;
+                systeme.TypeSysteme_ElecSpecified = true;
+            }
+            else if (iType == 3)
+            {
+                systeme.TypeSysteme_PAC = iSysteme;
+                systeme.TypeSysteme_PACSpecified = true;
+            }
+            else
+            {
+                systeme.TypeSysteme_Chaudiere = iSysteme;
+                systeme.TypeSysteme_ChaudiereSpecified = true;
+            }
+            systeme.TypeEmetteur_ChaudierePAC = iEmetteur;
+            systeme.TypeEmetteur_ChaudierePACSpecified = bEmetteur;
+            systeme.Appoint_Solaire_ECS = bSolaire ? 1 : 0;
+            systeme.Appoint_Solaire_ECSSpecified = iNature != SYSTEME_CHAUFFAGE;
+            return systeme;
+        }
 
         protected override void Dispose(bool disposing)
         {
@@ -1362,13 +1775,13 @@ namespace TalteNex.Forms.Export
             this.ucSoleilNord.Location = new System.Drawing.Point(15, 15);
             this.ucSoleilNord.Name = "ucSoleilNord";
             this.ucSoleilNord.Orientation = 1.5707963267948966D;
-            this.ucSoleilNord.Plongee = 0F;
+            this.ucSoleilNord.Plongee = 0;
             this.ucSoleilNord.Size = new System.Drawing.Size(294, 274);
             this.ucSoleilNord.TabIndex = 0;
             this.ucSoleilNord.TexteAngle = "Angle :";
             this.ucSoleilNord.TextePlongee = "Angle :";
-            this.ucSoleilNord.TypeDeDessin = XD2Components.UserControls.TypeDessin.eTypeDessin_Orientation;
-            this.ucSoleilNord.UniteAngle = XD2Components.UserControls.UniteDessin.eUniteDessin_Deg;
+            this.ucSoleilNord.TypeDeDessin = XD2Components.UserControls.TypeDessin.dessin_Nord;
+            this.ucSoleilNord.UniteAngle = XD2Components.UserControls.UniteDessin.degre;
             // 
             // ExportBBS
             // 

@@ -110,7 +110,7 @@ namespace TalteNex.Forms.Export
             // buttonFile_Click and buttonOK_Click can match; "C:" becomes "C:\".
             m_strCheminExportUser = m_strCheminExportUser.EndsWith("\\") ? m_strCheminExportUser : m_strCheminExportUser + "\\";
 
-            FormPrincipale.PontTalteNex.RepertoireDonnees();
+            m_strCheminProjet = FormPrincipale.PontTalteNex.RepertoireDonnees();
             if (string.IsNullOrEmpty(m_strCheminProjet))
             {
                 m_strCheminProjet = ((Profile)(FormPrincipale.M_iniParam)).GetValue("Repertoire", "Destination REL", "");
@@ -162,7 +162,7 @@ namespace TalteNex.Forms.Export
             else
             {
                 // A library gets every option forced off and disabled.
-                if ((VizaPont.enumTypeObjet)FormPrincipale.PontTalteNex.GetTypeDataItem(m_dataItemOuZone) == VizaPont.enumTypeObjet.VIZAFF_BIBLIOTHEQUE)
+                if ((VizaPont.enumTypeObjet)FormPrincipale.PontTalteNex.GetTypeDataItem(m_dataItemOuZone) == VizaPont.enumTypeObjet.BIBLIOTHEQUE)
                 {
                     checkBoxLiees.Checked = false;
                     checkBoxLiees.Enabled = false;

@@ -5,10 +5,10 @@ using System.IO;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Viza.VizaExt;
+using VizaExt;
 
 using Object = System.Object;
-using Viza.VizaLien;
+using VizaLien;
 
 using Commun;
 using Commun.Various;
@@ -16,10 +16,6 @@ using Commun.Various.AppSettings.Profile;
 
 
 using Commun.XD2Components;
-using Commun.PropertyGridEx;
-using Viza.VizaLienExt.Script.Fnt;
-using Viza.VizaLienExt.Expert;
-using Viza.VizaLienExt.ExportConfig;
 
 #endregion
 

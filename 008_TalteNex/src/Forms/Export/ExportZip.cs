@@ -76,13 +76,13 @@ namespace TalteNex.Forms.Export
 
 			// Récupère le répertoire projet 
 			string strRepData = FormPrincipale.PontTalteNex.RepertoireDonnees();
-			// The trailing backslash is dropped so GetParent returns the folder above the data
-			// folder, e.g. "D:\Proj\Data\" gives "D:\Proj".
-			strRepData = strRepData.EndsWith(@"\") ? strRepData.Substring(0, strRepData.Length - 1) : strRepData;
+			// The trailing separator (a backslash, or a slash under Mono) is dropped so GetParent
+			// returns the folder above the data folder, e.g. "D:\Proj\Data\" gives "D:\Proj".
+			strRepData = strRepData.EndsWith(@"\") || strRepData.EndsWith("/") ? strRepData.Substring(0, strRepData.Length - 1) : strRepData;
 
-			// A path with no backslash, such as "C:", has no parent to take, so the ini value is
+			// A path with no separator, such as "C:", has no parent to take, so the ini value is
 			// used instead.
-			if (strRepData.IndexOf("\\", StringComparison.Ordinal) > -1)
+			if (strRepData.IndexOfAny(new char[] { '\\', '/' }) > -1)
 			{
 				_strCheminProjet = Directory.GetParent(strRepData).FullName;
 			}
