@@ -158,7 +158,7 @@ namespace Crownwood.DotNetMagic.Controls
 			NodesSelectable = true;
 			GroupNodesSelectable = true;
 			CanUserExpandCollapse = true;
-			ClickExpand = ClickExpandAction.Toggle;
+			ClickExpand = ClickExpandAction.None;
 			DoubleClickExpand = ClickExpandAction.ClickAnywhere;
 			GroupClickExpand = ClickExpandAction.ClickAnywhere;
 			GroupDoubleClickExpand = ClickExpandAction.None;
