@@ -7,6 +7,7 @@ namespace TalteNex.Forms
     using System.Diagnostics;
     using System.Drawing;
     using System.Windows.Forms;
+    using Telerik.WinControls;
     using Telerik.WinControls.UI;
 
     /// <summary>

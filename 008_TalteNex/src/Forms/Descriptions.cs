@@ -99,21 +99,21 @@ namespace TalteNex.Forms
 			m_enumType = enumType;
 			m_eTypeDescripDansCombo = null;
 
-			if( m_enumType == VizaPont.enumTypeObjet.VIZAPONT_POINT )
+			if( m_enumType == VizaPont.enumTypeObjet.POINT )
 			{
 				m_bAuMoinsUnRevetement = false;
 
 				this.Text += " " + ResourceLoader.LoadString( "IDS_LA_OU_LES_POINTS" );
-				m_eTypeDescrip = VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_POINT;
+				m_eTypeDescrip = VizaPont.enumTypeDescr.DESCR_SUR_POINT;
 			}
-			else if( m_enumType == VizaPont.enumTypeObjet.VIZAPONT_MUR )
+			else if( m_enumType == VizaPont.enumTypeObjet.SEGMENT )
 			{
 				m_bAuMoinsUnRevetement = false;
 
 				this.Text += " " + ResourceLoader.LoadString( "IDS_LA_OU_LES_MURS" );
-				m_eTypeDescrip = VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_SEGMENT;
+				m_eTypeDescrip = VizaPont.enumTypeDescr.DESCR_SUR_SEGMENT;
 			}
-			else if( m_enumType == VizaPont.enumTypeObjet.VIZAPONT_OUVERTURE || m_enumType == VizaPont.enumTypeObjet.VIZAPONT_OUVERTURE_FACADE )
+			else if( m_enumType == VizaPont.enumTypeObjet.OUVERTURE || m_enumType == VizaPont.enumTypeObjet.OUVERTURE_FACADE )
 			{
 				m_bAuMoinsUnRevetement = false;
 
@@ -124,32 +124,32 @@ namespace TalteNex.Forms
 				ouvertureOuOuvertureFacade = FormPrincipale.PontTalteNex.GetObjetSelection( tabSelect[0] );
 				if( ouvertureOuOuvertureFacade != System.IntPtr.Zero )
 				{
-					if( ( ( m_enumType == VizaPont.enumTypeObjet.VIZAPONT_OUVERTURE 
+					if( ( ( m_enumType == VizaPont.enumTypeObjet.OUVERTURE 
 						&& FormPrincipale.PontTalteNex.OuvertureEstUnePorte( ouvertureOuOuvertureFacade ) )
-						|| ( m_enumType == VizaPont.enumTypeObjet.VIZAPONT_OUVERTURE_FACADE
+						|| ( m_enumType == VizaPont.enumTypeObjet.OUVERTURE_FACADE
 						&& FormPrincipale.PontTalteNex.OuvertureFacadeEstUnePorte( ouvertureOuOuvertureFacade ) ) ) )
 					{
-						m_eTypeDescrip =  VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PORTE;
+						m_eTypeDescrip =  VizaPont.enumTypeDescr.DESCR_SUR_PORTE;
 					}
 					else
 					{
-						m_eTypeDescrip = VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_FENETRE;
+						m_eTypeDescrip = VizaPont.enumTypeDescr.DESCR_SUR_FENETRE;
 					}
 				}
 			}
-			else if( m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE )
+			else if( m_enumType == VizaPont.enumTypeObjet.FACADE )
 			{
 				m_bAuMoinsUnRevetement = false;
 
 				this.Text += " " + ResourceLoader.LoadString( "IDS_LA_FACADE" );
-				m_eTypeDescrip = VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_FACADE;
+				m_eTypeDescrip = VizaPont.enumTypeDescr.DESCR_SUR_FACADE;
 			}
-			else if( m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-				|| FormPrincipale.PontTalteNex.GetTypeDataItem( tabSelect[0] ) == VizaPont.enumTypeObjet.VIZAPONT_PIECE )
+			else if( m_enumType == VizaPont.enumTypeObjet.PIECE 
+				|| FormPrincipale.PontTalteNex.GetTypeDataItem( tabSelect[0] ) == VizaPont.enumTypeObjet.PIECE )
 			{
-				m_eTypeDescrip = VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE;
+				m_eTypeDescrip = VizaPont.enumTypeDescr.DESCR_SUR_PIECE;
 				
-				m_enumType = VizaPont.enumTypeObjet.VIZAPONT_PIECE;
+				m_enumType = VizaPont.enumTypeObjet.PIECE;
 
 				if( tabSelect.Length > 1 )
 				{
@@ -182,12 +182,12 @@ namespace TalteNex.Forms
 				// VIZAPONT_DESCRIP_PIECE, cast to enumTypeObjet. Every test written as
 				// (Int32)m_enumType == -(Int32)VIZAPONT_DESCRIP_PIECE depends on this exact value,
 				// so it must stay distinct from every real enumTypeObjet member.
-				m_enumType = (VizaLien.VizaPont.enumTypeObjet)(-(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE);
+				m_enumType = (VizaLien.VizaPont.enumTypeObjet)(-(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE);
 
 				this.Text += " " + TreeProjet.DonneTexteItem( tabSelect[0], false );
 			}
 
-			if( m_eTypeDescrip == VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE )
+			if( m_eTypeDescrip == VizaPont.enumTypeDescr.DESCR_SUR_PIECE )
 			{
 				m_bAuMoinsUnRevetement = FormPrincipale.PontTalteNex.NombreDeRevetementsSurDescriptionsPieces() > 0;
 			}
@@ -400,23 +400,23 @@ namespace TalteNex.Forms
 
 				if( bRef )
 				{
-					m_eTypeDescripDansCombo[this.comboType.Items.Add( ResourceLoader.LoadString( "IDS_SUR_PIECES" ) )] = VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE;
+					m_eTypeDescripDansCombo[this.comboType.Items.Add( ResourceLoader.LoadString( "IDS_SUR_PIECES" ) )] = VizaPont.enumTypeDescr.DESCR_SUR_PIECE;
 				}
 				if( bSegmentRef )
 				{
-					m_eTypeDescripDansCombo[this.comboType.Items.Add( ResourceLoader.LoadString( "IDS_SUR_MURS" ) )] = VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_SEGMENT;
+					m_eTypeDescripDansCombo[this.comboType.Items.Add( ResourceLoader.LoadString( "IDS_SUR_MURS" ) )] = VizaPont.enumTypeDescr.DESCR_SUR_SEGMENT;
 				}
 				if( bPorteRef )
 				{
-					m_eTypeDescripDansCombo[this.comboType.Items.Add( ResourceLoader.LoadString( "IDS_SUR_PORTES" ) )] = VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PORTE;
+					m_eTypeDescripDansCombo[this.comboType.Items.Add( ResourceLoader.LoadString( "IDS_SUR_PORTES" ) )] = VizaPont.enumTypeDescr.DESCR_SUR_PORTE;
 				}
 				if( bFenetreRef )
 				{
-					m_eTypeDescripDansCombo[this.comboType.Items.Add( ResourceLoader.LoadString( "IDS_SUR_FENETRES" ) )] = VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_FENETRE;
+					m_eTypeDescripDansCombo[this.comboType.Items.Add( ResourceLoader.LoadString( "IDS_SUR_FENETRES" ) )] = VizaPont.enumTypeDescr.DESCR_SUR_FENETRE;
 				}
 				if( bPointRef )
 				{
-					m_eTypeDescripDansCombo[this.comboType.Items.Add( ResourceLoader.LoadString( "IDS_SUR_POINTS" ) )] = VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_POINT;
+					m_eTypeDescripDansCombo[this.comboType.Items.Add( ResourceLoader.LoadString( "IDS_SUR_POINTS" ) )] = VizaPont.enumTypeDescr.DESCR_SUR_POINT;
 				}
 
 				return true;
@@ -490,26 +490,26 @@ namespace TalteNex.Forms
 		
 							switch ( m_eTypeDescrip )
 							{
-								case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE :
+								case VizaPont.enumTypeDescr.DESCR_SUR_PIECE :
 									strTypeDescr = "PIECE";
 									break;
 
-								case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_FENETRE :
+								case VizaPont.enumTypeDescr.DESCR_SUR_FENETRE :
 									strTypeDescr = "FENETRE";
 									break;
 									
-								case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_POINT :
+								case VizaPont.enumTypeDescr.DESCR_SUR_POINT :
 									strTypeDescr = "POINT";
 									break;
 											
-								case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PORTE :
+								case VizaPont.enumTypeDescr.DESCR_SUR_PORTE :
 									strTypeDescr = "PORTE";
 									break;
 									
-								case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_SEGMENT :
+								case VizaPont.enumTypeDescr.DESCR_SUR_SEGMENT :
 								// Facade descriptions are selected by the SEGMENT attribute, the
 								// same as walls.
-								case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_FACADE :
+								case VizaPont.enumTypeDescr.DESCR_SUR_FACADE :
 									strTypeDescr = "SEGMENT";
 									break;
 							}
@@ -536,7 +536,7 @@ namespace TalteNex.Forms
 							// combo mode marked above. The continue skips the Tag assignment, and
 							// because groupeNode is now null, the ITEM elements that follow are
 							// skipped too.
-							if( (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE
+							if( (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE
 								&& tagGroupe.bMultiple == true )
 							{	// Pour les pièces, on enlève les groupes multiples.
 								groupeNode.Remove();
@@ -605,9 +605,9 @@ namespace TalteNex.Forms
 					tmp = (structDescrAffecteeParObjet)m_DescrAffecteeParObjet[i];
 
 					IntPtr[] tabTmp = FormPrincipale.PontTalteNex.GetLesDescriptions( m_eTypeDescrip, tmp.dataSelectOuDataItemOuFacade,
-						m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-						|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-						|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, 1 );
+						m_enumType == VizaPont.enumTypeObjet.PIECE 
+						|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+						|| m_enumType == VizaPont.enumTypeObjet.FACADE, 1 );
 
 					if( tabTmp != null )
 					{
@@ -665,24 +665,24 @@ namespace TalteNex.Forms
 				int imageIndex = 15;
 				switch ( m_eTypeDescrip )
 				{
-					case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE :
+					case VizaPont.enumTypeDescr.DESCR_SUR_PIECE :
 						imageIndex = 18;
 						break;
 
-					case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_FENETRE :
+					case VizaPont.enumTypeDescr.DESCR_SUR_FENETRE :
 						imageIndex = 21;
 						break;
 						
-					case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_POINT :
+					case VizaPont.enumTypeDescr.DESCR_SUR_POINT :
 						imageIndex = 22;
 						break;
 								
-					case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PORTE :
+					case VizaPont.enumTypeDescr.DESCR_SUR_PORTE :
 						imageIndex = 20;
 						break;
 						
-					case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_SEGMENT :
-					case VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_FACADE :
+					case VizaPont.enumTypeDescr.DESCR_SUR_SEGMENT :
+					case VizaPont.enumTypeDescr.DESCR_SUR_FACADE :
 						imageIndex = 19;
 						break;
 				}
@@ -696,9 +696,9 @@ namespace TalteNex.Forms
 					tmp = (structDescrAffecteeParObjet)m_DescrAffecteeParObjet[i];
 					
 					IntPtr[] tabTmp = FormPrincipale.PontTalteNex.GetLesDescriptions( m_eTypeDescrip, tmp.dataSelectOuDataItemOuFacade,
-						m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-						|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-						|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, 1 );
+						m_enumType == VizaPont.enumTypeObjet.PIECE 
+						|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+						|| m_enumType == VizaPont.enumTypeObjet.FACADE, 1 );
 					ArrayList tabDescrTmp = new ArrayList();
 					if( tabTmp != null )
 					{
@@ -861,9 +861,9 @@ namespace TalteNex.Forms
 					tmp = (structDescrAffecteeParObjet)m_DescrAffecteeParObjet[i];
 					
 					IntPtr[] tabTmp = FormPrincipale.PontTalteNex.GetLesDescriptions( m_eTypeDescrip, tmp.dataSelectOuDataItemOuFacade,
-						m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-						|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-						|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, 2 );
+						m_enumType == VizaPont.enumTypeObjet.PIECE 
+						|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+						|| m_enumType == VizaPont.enumTypeObjet.FACADE, 2 );
 					
 					ArrayList tabDescrTmp2 = new ArrayList();
 					if( tabTmp != null )
@@ -1429,16 +1429,16 @@ namespace TalteNex.Forms
 								if( tag.bMultiple == false )
 								{
 									FormPrincipale.PontTalteNex.SupprimerToutesDescriptions( tmp.dataSelectOuDataItemOuFacade, 
-										m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-										|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-										|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, 
+										m_enumType == VizaPont.enumTypeObjet.PIECE 
+										|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+										|| m_enumType == VizaPont.enumTypeObjet.FACADE, 
 										m_eTypeDescrip, tag.iIDGroupe );
 								}
 
 								FormPrincipale.PontTalteNex.AjouterDescription( tmp.dataSelectOuDataItemOuFacade, 
-									m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-									|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-									|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, m_eTypeDescrip, tag.iIDGroupe, 
+									m_enumType == VizaPont.enumTypeObjet.PIECE 
+									|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+									|| m_enumType == VizaPont.enumTypeObjet.FACADE, m_eTypeDescrip, tag.iIDGroupe, 
 									e.Node.Text, dMod.m_strNewNom );
 							}
 							
@@ -1471,9 +1471,9 @@ namespace TalteNex.Forms
 							foreach( structDescrAffecteeParObjet d in m_DescrAffecteeParObjet )
 							{
 								FormPrincipale.PontTalteNex.SupprimerToutesDescriptions( d.dataSelectOuDataItemOuFacade, 
-									m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-									|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-									|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, m_eTypeDescrip, tag.iIDGroupe );
+									m_enumType == VizaPont.enumTypeObjet.PIECE 
+									|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+									|| m_enumType == VizaPont.enumTypeObjet.FACADE, m_eTypeDescrip, tag.iIDGroupe );
 							}
 							FormPrincipale.PontTalteNex.InitialiserLesDescr();
 							MAJTreeDescrObjets( false );
@@ -1491,16 +1491,16 @@ namespace TalteNex.Forms
 						{
 							if( tmp.bMultiple == false )
 							{
-								FormPrincipale.PontTalteNex.SupprimerToutesDescriptions( d.dataSelectOuDataItemOuFacade, m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-									|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-									|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, m_eTypeDescrip, tmp.iIDGroupe );
+								FormPrincipale.PontTalteNex.SupprimerToutesDescriptions( d.dataSelectOuDataItemOuFacade, m_enumType == VizaPont.enumTypeObjet.PIECE 
+									|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+									|| m_enumType == VizaPont.enumTypeObjet.FACADE, m_eTypeDescrip, tmp.iIDGroupe );
 							}
 
 							// The parent node text is passed as the group name.
 							FormPrincipale.PontTalteNex.AjouterDescription( d.dataSelectOuDataItemOuFacade, 
-								( m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-									|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-									|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE ), m_eTypeDescrip,
+								( m_enumType == VizaPont.enumTypeObjet.PIECE 
+									|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+									|| m_enumType == VizaPont.enumTypeObjet.FACADE ), m_eTypeDescrip,
 								tmp.iIDGroupe, e.Node.Parent.Text, e.Node.Text );
 						}
 						
@@ -1564,9 +1564,9 @@ namespace TalteNex.Forms
 				{
 					foreach( structDescrAffecteeParObjet d in m_DescrAffecteeParObjet )
 					{
-						FormPrincipale.PontTalteNex.SupprimerToutesDescriptions( d.dataSelectOuDataItemOuFacade, m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-							|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-							|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, m_eTypeDescrip, tag.iIDGroupe );
+						FormPrincipale.PontTalteNex.SupprimerToutesDescriptions( d.dataSelectOuDataItemOuFacade, m_enumType == VizaPont.enumTypeObjet.PIECE 
+							|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+							|| m_enumType == VizaPont.enumTypeObjet.FACADE, m_eTypeDescrip, tag.iIDGroupe );
 					}
 				}
 				else if( NoeudEstDescrCommune( node ) )
@@ -1574,9 +1574,9 @@ namespace TalteNex.Forms
 					foreach( structDescrAffecteeParObjet d in m_DescrAffecteeParObjet )
 					{
 						FormPrincipale.PontTalteNex.SupprimerDescription( d.dataSelectOuDataItemOuFacade, 
-							m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-							|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-							|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, m_eTypeDescrip, tag.iIDGroupe, node.Text );
+							m_enumType == VizaPont.enumTypeObjet.PIECE 
+							|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+							|| m_enumType == VizaPont.enumTypeObjet.FACADE, m_eTypeDescrip, tag.iIDGroupe, node.Text );
 					}
 				}
 				else
@@ -1586,9 +1586,9 @@ namespace TalteNex.Forms
 					{
 						//on supprime toutes les descr du groupe
 						FormPrincipale.PontTalteNex.SupprimerToutesDescriptions( d.dataSelectOuDataItemOuFacade, 
-							m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-							|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-							|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, m_eTypeDescrip, tag.iIDGroupe );
+							m_enumType == VizaPont.enumTypeObjet.PIECE 
+							|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+							|| m_enumType == VizaPont.enumTypeObjet.FACADE, m_eTypeDescrip, tag.iIDGroupe );
 						
 						//on réinsére les descr du node parent non descrSpecifique
 						foreach( Crownwood.DotNetMagic.Controls.Node descrNode in node.Parent.Nodes )
@@ -1596,9 +1596,9 @@ namespace TalteNex.Forms
 							if( NoeudEstDescrSpecifique( node ) && NoeudEstDescrCommune( descrNode ) )
 							{
 								FormPrincipale.PontTalteNex.AjouterDescription( d.dataSelectOuDataItemOuFacade,
-									m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-									|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-									|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, m_eTypeDescrip, tag.iIDGroupe, node.Parent.Text, descrNode.Text );
+									m_enumType == VizaPont.enumTypeObjet.PIECE 
+									|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+									|| m_enumType == VizaPont.enumTypeObjet.FACADE, m_eTypeDescrip, tag.iIDGroupe, node.Parent.Text, descrNode.Text );
 							}
 						}
 					}
@@ -1666,9 +1666,9 @@ namespace TalteNex.Forms
 						// Renames the description on each selected object, within the group of the
 						// parent node.
 						FormPrincipale.PontTalteNex.SetDescription( d.dataSelectOuDataItemOuFacade,
-							m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE 
-							|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE 
-							|| m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, m_eTypeDescrip,
+							m_enumType == VizaPont.enumTypeObjet.PIECE 
+							|| (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE 
+							|| m_enumType == VizaPont.enumTypeObjet.FACADE, m_eTypeDescrip,
 							((structTagPourGroupe)node.Parent.Tag).iIDGroupe, node.Text, dMod.m_strNewNom );
 					}
 					node.Text = dMod.m_strNewNom;
@@ -1692,10 +1692,10 @@ namespace TalteNex.Forms
 		{
 			foreach( structDescrAffecteeParObjet d in m_DescrAffecteeParObjet )
 			{
-				FormPrincipale.PontTalteNex.SupprimerToutesDescriptions( d.dataSelectOuDataItemOuFacade, m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE || (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE || m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, m_eTypeDescrip, 0 );
+				FormPrincipale.PontTalteNex.SupprimerToutesDescriptions( d.dataSelectOuDataItemOuFacade, m_enumType == VizaPont.enumTypeObjet.PIECE || (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE || m_enumType == VizaPont.enumTypeObjet.FACADE, m_eTypeDescrip, 0 );
 				foreach( structDescription descr in d.listDescrAffectee )
 				{
-					FormPrincipale.PontTalteNex.AjouterDescription( d.dataSelectOuDataItemOuFacade, m_enumType == VizaPont.enumTypeObjet.VIZAPONT_PIECE || (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.VIZAPONT_DESCRIP_PIECE || m_enumType == VizaPont.enumTypeObjet.VIZAPONT_FACADE, m_eTypeDescrip, descr.iIDGroupeAvantModif, descr.strNomGroupeAvant, descr.strNomDescr );
+					FormPrincipale.PontTalteNex.AjouterDescription( d.dataSelectOuDataItemOuFacade, m_enumType == VizaPont.enumTypeObjet.PIECE || (Int32)m_enumType == -(Int32)VizaPont.enumTypeDescr.DESCR_SUR_PIECE || m_enumType == VizaPont.enumTypeObjet.FACADE, m_eTypeDescrip, descr.iIDGroupeAvantModif, descr.strNomGroupeAvant, descr.strNomDescr );
 				}
 			}
 		}

@@ -64,25 +64,25 @@ namespace TalteNex.Forms
 			}
 
 			m_enumType = enumType;
-			// Titles the dialog by selection kind. -1 stands for a mixed selection. Any other
+			// Titles the dialog by selection kind. DIVERS_SELECT stands for a mixed selection. Any other
 			// unhandled kind is normalised to -2 and titled by the first selected item, so
 			// tabSelect must not be empty there.
-			if (m_enumType == VizaPont.enumTypeObjet.OBJT_Point_2D)
+			if (m_enumType == VizaPont.enumTypeObjet.POINT)
 				Text += " " + ResourceLoader.LoadString("IDS_LA_OU_LES_POINTS");
-			else if (m_enumType == VizaPont.enumTypeObjet.OBJT_Cloison_2D)
+			else if (m_enumType == VizaPont.enumTypeObjet.SEGMENT)
 				Text += " " + ResourceLoader.LoadString("IDS_LA_OU_LES_MURS");
-			else if (m_enumType == VizaPont.enumTypeObjet.OBJT_Ouverture_2D || m_enumType == VizaPont.enumTypeObjet.OBJT_Obstacle_2D)
+			else if (m_enumType == VizaPont.enumTypeObjet.OUVERTURE || m_enumType == VizaPont.enumTypeObjet.OUVERTURE_FACADE)
 				Text += " " + ResourceLoader.LoadString("IDS_LA_OU_LES_OUV");
-			else if (m_enumType == VizaPont.enumTypeObjet.OBJT_DataItem_3D)
+			else if (m_enumType == VizaPont.enumTypeObjet.NOTHING)
 			{
 				if (tabSelect.Length > 1)
 					Text += " " + ResourceLoader.LoadString("IDS_LA_OU_LES_PIECES");
 				else
 					Text += " " + TreeProjet.DonneTexteItem(tabSelect[0], false);
 			}
-			else if (m_enumType == VizaPont.enumTypeObjet.OBJT_Facade_3D)
+			else if (m_enumType == VizaPont.enumTypeObjet.FACADE)
 				Text += " " + ResourceLoader.LoadString("IDS_LA_FACADE");
-			else if ((int)m_enumType == (-1))
+			else if (m_enumType == VizaPont.enumTypeObjet.DIVERS_SELECT)
 				Text += " " + ResourceLoader.LoadString("IDS_LA_OU_LES_OBJETS");
 			else
 			{
@@ -265,7 +265,7 @@ namespace TalteNex.Forms
 										// facades compare facade owners, and other objects compare
 										// the objects behind the owner's selections.
 										if ((m_enumType == (VizaPont.enumTypeObjet)(-2))
-											|| m_enumType == VizaPont.enumTypeObjet.OBJT_DataItem_3D)
+											|| m_enumType == VizaPont.enumTypeObjet.NOTHING)
 										{
 											if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(ipProprio))
 											{
@@ -276,7 +276,7 @@ namespace TalteNex.Forms
 												}
 											}
 										}
-										else if (m_enumType == VizaPont.enumTypeObjet.OBJT_Facade_3D)
+										else if (m_enumType == VizaPont.enumTypeObjet.FACADE)
 										{
 											if (FormPrincipale.PontTalteNex.ProprietaireEstFacade(ipProprio))
 											{
@@ -570,8 +570,9 @@ namespace TalteNex.Forms
 					// below.
 					string destination = Path.Combine(FormPrincipale.PontTalteNex.RepertoireDonnees(), "Fichier\\");
 					//Copier le fichier ici.
+					// Created without the trailing separator, which Mono would keep in the folder name.
 					if (!Directory.Exists(destination))
-						Directory.CreateDirectory(destination);
+						Directory.CreateDirectory(destination.TrimEnd('\\'));
 					var fileInfo = new FileInfo(dlg.FileName);
 					string strDestinationFile = Path.GetFileNameWithoutExtension(fileInfo.FullName);
 					string strExt = Path.GetExtension(fileInfo.FullName);
@@ -735,9 +736,9 @@ namespace TalteNex.Forms
 				var strFichier = (string)nodeModif.Tag;
 				// Owner kind passed to the bridge: -1 for data items and for the -2 fallback, the
 				// facade type value for facades, and -2 for every other object.
-				var iType = (short)((m_enumType == VizaPont.enumTypeObjet.OBJT_DataItem_3D
+				var iType = (short)((m_enumType == VizaPont.enumTypeObjet.NOTHING
 					                  || (int)m_enumType == -2) ? -1 :
-					(m_enumType == VizaPont.enumTypeObjet.OBJT_Facade_3D ? (int)VizaPont.enumTypeObjet.OBJT_Facade_3D : -2));
+					(m_enumType == VizaPont.enumTypeObjet.FACADE ? (int)VizaPont.enumTypeObjet.FACADE : -2));
 
 				bool bCurrentCoche = false;
 				IntPtr[] tabFichiers = FormPrincipale.PontTalteNex.GetLesFichiersLies(data, iType);

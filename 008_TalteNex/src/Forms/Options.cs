@@ -8,7 +8,7 @@ using Commun.Various.AppSettings.Profile;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Docking;
 
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 using TalteNex.Graphic;
 using Telerik.WinControls.UI;
 using Commun;
@@ -418,6 +418,131 @@ namespace TalteNex.Forms
         private Label label123;
 
         /// <summary>
+        /// bTalteNex true: preferences of the program (every page). false: preferences of the open
+        /// project, where only the buildings page is shown.
+        /// </summary>
+        public Options( bool bTalteNex )
+        {
+            IsForTalteNex = bTalteNex;
+            // Sized for the seven pages of radPageViewTheme before InitializeComponent, whose
+            // page selection may already raise SelectedPageChanged.
+            m_PagesModified = new System.Collections.BitArray( 7 );
+            InitializeComponent();
+
+            m_strSaveCM = radioButtonAffCentimetre.Text;
+            m_strSaveMM = radioButtonAffMillimetre.Text;
+            m_strSaveCoterCentimetre = checkBoxCotationEnCentimetre.Text;
+
+            // Default label and legend styles: IntPtr.Zero addresses the defaults, as in
+            // btnOK_Click. The arguments are in the order SetEtiquetteValues takes them back.
+            uint textColorEtq = 0, backColorEtq = 0xFFFFFF, textColorLegende = 0, backColorLegende = 0xFFFFFF;
+            bool bDrawBackEtq = true, bDrawLineEtq = true, bDrawFrameEtq = true, bDrawBackLegende = true, bDrawFrameLegende = true;
+            strFontNameEtq = "Arial";
+            iHeightEtq = 12;
+            strFontNameLegende = "Arial";
+            iHeightLegende = 12;
+            FormPrincipale.PontTalteNex.GetEtiquetteValues( IntPtr.Zero, ref textColorEtq, ref backColorEtq, ref bDrawBackEtq, ref strFontNameEtq, ref iHeightEtq, ref bDrawLineEtq, ref bDrawFrameEtq );
+            FormPrincipale.PontTalteNex.GetLegendeValues( IntPtr.Zero, ref textColorLegende, ref backColorLegende, ref bDrawBackLegende, ref strFontNameLegende, ref iHeightLegende, ref bDrawFrameLegende );
+
+            m_iUniteDist = (int)FormPrincipale.PontTalteNex.UniteCourante( enumTypeUnite.LONGUEUR );
+            m_iUniteAngle = (int)FormPrincipale.PontTalteNex.UniteCourante( enumTypeUnite.ANGLE );
+
+            InitialiserControlesOngletGeneral();
+            InitialiserControlesOngletBatiment();
+            InitialiserControlesOngletCalcul();
+            InitialiserControlesOngletCouleurs( textColorEtq, backColorEtq, bDrawBackEtq, bDrawLineEtq, bDrawFrameEtq, textColorLegende, backColorLegende, bDrawBackLegende, bDrawFrameLegende );
+            InitialiserControlesOngletEtiquette();
+            InitialiserControlesOngletTextes();
+            InitialiserControlesOngletInterface();
+
+            if (IsForTalteNex)
+            {
+                // Selecting the units runs ChangeUnite through the drop-down handlers. The lists hold
+                // the units 0 to 4 and 0 to 2 of enumUnite.
+                if (m_iUniteDist < radDropDownListLongueur.Items.Count)
+                    radDropDownListLongueur.SelectedIndex = m_iUniteDist;
+                if (m_iUniteAngle < radDropDownListAngle.Items.Count)
+                    radDropDownListAngle.SelectedIndex = m_iUniteAngle;
+            }
+            else
+            {
+                // Project mode: the buildings page alone.
+                foreach (RadPageViewPage page in new RadPageViewPage[] { radGeneralPageView, radCalculPageView, radInterfacePageView, radCouleursPageView, radEtqPageView, radTextesPageView })
+                    radPageViewTheme.Pages.Remove( page );
+                m_PagesModified = new System.Collections.BitArray( radPageViewTheme.Pages.Count );
+            }
+            ChangeUnite( true, m_iUniteDist );
+            ChangeUnite( false, m_iUniteAngle );
+
+            if (IsForTalteNex)
+            {
+                // The pages shown last time (SaveConfigDialog).
+                int iPage = ( FormPrincipale.M_iniParam ).GetValue( "Options", "Onglet", 0 );
+                if (iPage > 0 && iPage < radPageViewTheme.Pages.Count)
+                    radPageViewTheme.SelectedPage = radPageViewTheme.Pages[iPage];
+                iPage = ( FormPrincipale.M_iniParam ).GetValue( "Options", "Onglet Textes", 0 );
+                if (iPage > 0 && iPage < radPageViewTextes.Pages.Count)
+                    radPageViewTextes.SelectedPage = radPageViewTextes.Pages[iPage];
+            }
+            // The page shown on opening counts as visited, like any page selected later.
+            if (radPageViewTheme.SelectedPage != null)
+                m_PagesModified[radPageViewTheme.Pages.IndexOf( radPageViewTheme.SelectedPage )] = true;
+        }
+        /// <summary>
+        /// Keeps the pages on show for the next opening (program preferences only).
+        /// </summary>
+        private void SaveConfigDialog()
+        {
+            if (IsForTalteNex)
+            {
+                ( FormPrincipale.M_iniParam ).SetValue( "Options", "Onglet", radPageViewTheme.Pages.IndexOf( radPageViewTheme.SelectedPage ) );
+                ( FormPrincipale.M_iniParam ).SetValue( "Options", "Onglet Textes", radPageViewTextes.Pages.IndexOf( radPageViewTextes.SelectedPage ) );
+            }
+        }
+        /// <summary>
+        /// TalteNex mode only. A text type whose size reads 0 has no override: its box stays
+        /// unchecked and its controls disabled. The engine gives back no font names, so the
+        /// font lists open on Arial, the font of the reset.
+        /// </summary>
+        private void InitialiserControlesOngletTextes()
+        {
+            if (IsForTalteNex)
+            {
+                InitialiserTexte( -1, null, radFontDropDownDefault, numericEditTextesDefault );
+                InitialiserTexte( 4, radCheckBoxTextesNomsPieces, radFontDropDownNomsPieces, numericEditTextesNomsPieces );
+                InitialiserTexte( (short)enumTypeObjet.ETIQUETTE, radCheckBoxTextesEtiquettes, radFontDropDownEtiquettes, numericEditTextesEtiquettes );
+                InitialiserTexte( (short)enumTypeObjet.COTE, radCheckBoxTextesCotations, radFontDropDownCotations, numericEditTextesCotations );
+                InitialiserTexte( (short)enumTypeObjet.MESURE, radCheckBoxTextesContraintes, radFontDropDownContraintes, numericEditTextesContraintes );
+                InitialiserTexte( (short)enumTypeObjet.OUVERTURE, radCheckBoxTextesDimOuv, radFontDropDownOuv, numericEditTextesDimOuv );
+                InitialiserTexte( (short)enumTypeObjet.LEGENDE, radCheckBoxTextesLegendes, radFontDropDownLegendes, numericEditTextesLegendes );
+                InitialiserTexte( (short)enumTypeObjet.SEGMENT_ELEVATION, radCheckBoxTextesElevation, radFontDropDownElevation, numericEditTextesElevation );
+
+                radCheckBoxAddPieceHauteurPlafond.Checked = ( FormPrincipale.M_iniParam ).GetValue( "NomPiece", "Hauteur Plafond Piece", 1 ) == 1;
+                radCheckBoxAddPieceSurfaceSol.Checked = ( FormPrincipale.M_iniParam ).GetValue( "NomPiece", "Surface Sol Piece", 1 ) == 1;
+                radCheckBoxAddPieceSurfaceHabitable.Checked = ( FormPrincipale.M_iniParam ).GetValue( "NomPiece", "Surface Habitable Piece", 0 ) == 1;
+                radTextBoxAddPieceHauteurPlafond.Text = ( FormPrincipale.M_iniParam ).GetValue( "NomPiece", "Label Hauteur Plafond Piece", ResourceLoader.LoadString( "IDS_LABEL_H_PLAF" ) );
+                radTextBoxAddPieceSurfaceSol.Text = ( FormPrincipale.M_iniParam ).GetValue( "NomPiece", "Label Surface Sol Piece", ResourceLoader.LoadString( "IDS_LABEL_SURF_SOL" ) );
+                radTextBoxAddPieceSurfaceHabitable.Text = ( FormPrincipale.M_iniParam ).GetValue( "NomPiece", "Label Surface Habitable Piece", ResourceLoader.LoadString( "IDS_LABEL_SURF_H" ) );
+                radTextBoxPoutreHorz.Text = ( FormPrincipale.M_iniParam ).GetValue( "Poutre", "Label Hauteur Sous Poutre", ResourceLoader.LoadString( "IDS_LABEL_H_SOUS_POUTRE" ) );
+                radTextBoxTitreLegende.Text = ( FormPrincipale.M_iniParam ).GetValue( "Legendes", "TitreZones", ResourceLoader.LoadString( "IDS_LEGENDE" ) );
+            }
+        }
+        private void InitialiserTexte( short siType, RadCheckBox radCheckBox, RadFontDropDownList radFontDropDown, NumericEdit numericEdit )
+        {
+            numericEdit.SetChiffresApresVirgule( 0 );
+            numericEdit.SetInputType( NumericEdit.NumericEditType.Integer );
+            numericEdit.SetIntervalValue( NumericEdit.IntervalEditType.Positive );
+            InitialiserFontDropDownList( radFontDropDown, "Arial" );
+            short siTaille = FormPrincipale.PontTalteNex.GetTailleTexte( siType );
+            numericEdit.Text = ( siTaille > 0 ? siTaille : 12 ).ToString();
+            if (radCheckBox != null)
+            {
+                radCheckBox.Checked = siTaille > 0;
+                radFontDropDown.Enabled = radCheckBox.Checked;
+                numericEdit.Enabled = radCheckBox.Checked;
+            }
+        }
+        /// <summary>
         /// TalteNex mode only. Profile flags are stored as 1 or 0, and any stored value other than 1
         /// reads as unchecked.
         /// </summary>
@@ -427,12 +552,12 @@ namespace TalteNex.Forms
             {
                 textBoxRep.Text = ( (Profile)( FormPrincipale.M_iniParam ) ).GetValue( "Repertoire", "Destination REL", "" );
                 bool bMM = FormPrincipale.PontTalteNex.PrecisionEnMM();
-                radioButtonAffCentimetre.CheckState = ( bMM ) ? CheckState.Checked : CheckState.Unchecked;
-                radioButtonAffMillimetre.CheckState = ( bMM ) ? CheckState.Unchecked : CheckState.Checked;
+                radioButtonAffCentimetre.CheckState = ( bMM ) ? System.Windows.Forms.CheckState.Checked : System.Windows.Forms.CheckState.Unchecked;
+                radioButtonAffMillimetre.CheckState = ( bMM ) ? System.Windows.Forms.CheckState.Unchecked : System.Windows.Forms.CheckState.Checked;
                 numericEditMinutesSaveAuto.SetChiffresApresVirgule( 0 );
                 // Whole, strictly positive minutes. The profile default is 10.
-                numericEditMinutesSaveAuto.SetInputType( NumericEdit.NumericEditType.NET_POSITIF_NON_NUL );
-                numericEditMinutesSaveAuto.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+                numericEditMinutesSaveAuto.SetInputType( NumericEdit.NumericEditType.Integer );
+                numericEditMinutesSaveAuto.SetIntervalValue( NumericEdit.IntervalEditType.All );
                 int iSaveAuto = ( (Profile)( FormPrincipale.M_iniParam ) ).GetValue( "General", "Save Auto", 10 );
                 numericEditMinutesSaveAuto.Text = iSaveAuto.ToString();
                 // The minutes edit is enabled only while automatic saving is allowed, and
@@ -444,8 +569,8 @@ namespace TalteNex.Forms
                 checkBoxSortieSiPieceMesuree.Checked = ( (Profile)( FormPrincipale.M_iniParam ) ).GetValue( "General", "SortieAutoMesure", 0 ) == 1;
 
                 numericEditLignePrint.SetChiffresApresVirgule( 0 );
-                numericEditLignePrint.SetInputType( NumericEdit.NumericEditType.NET_POSITIF_NON_NUL );
-                numericEditLignePrint.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+                numericEditLignePrint.SetInputType( NumericEdit.NumericEditType.Integer );
+                numericEditLignePrint.SetIntervalValue( NumericEdit.IntervalEditType.All );
                 int iSize = FormPrincipale.PontTalteNex.GetEpaisseurTraitImpression();
                 numericEditLignePrint.Text = iSize.ToString();
 
@@ -457,8 +582,8 @@ namespace TalteNex.Forms
                 checkBoxAfficherEcartContrainte.Checked = bEcart;
                 checkBoxAfficherContraintesPosition.Checked = bPos;
                 checkBoxAfficherTexteAngles.Checked = bText;
-                numericEditTailleAngleDroit.SetInputType( NumericEdit.NumericEditType.NET_POSITIF_NON_NUL );
-                numericEditTailleAngleDroit.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+                numericEditTailleAngleDroit.SetInputType( NumericEdit.NumericEditType.Integer );
+                numericEditTailleAngleDroit.SetIntervalValue( NumericEdit.IntervalEditType.All );
                 numericEditTailleAngleDroit.Text = iArcSize.ToString();
 
                 bool bOuv = true, bCotationEnCentimetre = true, bCotationDistHorz = true;
@@ -467,9 +592,9 @@ namespace TalteNex.Forms
                 checkBoxCotationOuvertures.Checked = bOuv;
                 checkBoxCotationEnCentimetre.Checked = bCotationEnCentimetre;
                 checkBoxCotationPourteHorz.Checked = bCotationDistHorz;
-                numericEditLimitePoutreHorz.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-                numericEditLimitePoutreHorz.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
-                Com_Generic.SetNumeric( numericEditLimitePoutreHorz, enumTypeUnite.TU_LONGUEUR, dLimiteCotationHorz );
+                numericEditLimitePoutreHorz.SetInputType( NumericEdit.NumericEditType.Double );
+                numericEditLimitePoutreHorz.SetIntervalValue( NumericEdit.IntervalEditType.All );
+                Com_Generic.SetNumeric( numericEditLimitePoutreHorz, enumTypeUnite.LONGUEUR, dLimiteCotationHorz );
                 // Tag keeps the limit in metres. ChangeUnite and OK work from it, not from the
                 // text.
                 numericEditLimitePoutreHorz.Tag = dLimiteCotationHorz;
@@ -490,70 +615,70 @@ namespace TalteNex.Forms
             if (!IsForTalteNex)
                 FormPrincipale.PontTalteNex.GetEpaisseurMurDuProjet( ref dEpMurExtIsole, ref dEpMurExtNonIsole, ref dEpMurIntPort, ref dEpCIsolee, ref dEpCIsoleePhon, ref dEpCSimple, ref dEpDalle, ref dEpDormPorte, ref dEpDormFen );
 
-            numericEditMurExtIsole.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-            numericEditMurExtIsole.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+            numericEditMurExtIsole.SetInputType( NumericEdit.NumericEditType.Double );
+            numericEditMurExtIsole.SetIntervalValue( NumericEdit.IntervalEditType.All );
             double dEp = ( IsForTalteNex ) ?
                 ( (Profile)( FormPrincipale.M_iniParam ) ).GetValue( "Batiment", "Epaisseur Mur Ext Isole", 0.35 ) : dEpMurExtIsole;
-            Com_Generic.SetNumeric( numericEditMurExtIsole, enumTypeUnite.TU_LONGUEUR, dEp );
+            Com_Generic.SetNumeric( numericEditMurExtIsole, enumTypeUnite.LONGUEUR, dEp );
             // Tag holds the thickness in metres and is the value OK saves.
             numericEditMurExtIsole.Tag = dEp;
 
-            numericEditMurExtNonIsole.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-            numericEditMurExtNonIsole.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+            numericEditMurExtNonIsole.SetInputType( NumericEdit.NumericEditType.Double );
+            numericEditMurExtNonIsole.SetIntervalValue( NumericEdit.IntervalEditType.All );
             dEp = ( IsForTalteNex ) ?
                 ((Profile)( FormPrincipale.M_iniParam )).GetValue( "Batiment", "Epaisseur Mur Ext Non Isole", 0.2 ) : dEpMurExtNonIsole;
-            Com_Generic.SetNumeric( numericEditMurExtNonIsole, enumTypeUnite.TU_LONGUEUR, dEp );
+            Com_Generic.SetNumeric( numericEditMurExtNonIsole, enumTypeUnite.LONGUEUR, dEp );
             numericEditMurExtNonIsole.Tag = dEp;
 
-            numericEditMurIntPorteur.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-            numericEditMurIntPorteur.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+            numericEditMurIntPorteur.SetInputType( NumericEdit.NumericEditType.Double );
+            numericEditMurIntPorteur.SetIntervalValue( NumericEdit.IntervalEditType.All );
             dEp = ( IsForTalteNex ) ?
                 ( (Profile)( FormPrincipale.M_iniParam ) ).GetValue( "Batiment", "Epaisseur Mur Int Porteur", 0.2 ) : dEpMurIntPort;
-            Com_Generic.SetNumeric( numericEditMurIntPorteur, enumTypeUnite.TU_LONGUEUR, dEp );
+            Com_Generic.SetNumeric( numericEditMurIntPorteur, enumTypeUnite.LONGUEUR, dEp );
             numericEditMurIntPorteur.Tag = dEp;
 
-            numericEditCloisonIsolee.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-            numericEditCloisonIsolee.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+            numericEditCloisonIsolee.SetInputType( NumericEdit.NumericEditType.Double );
+            numericEditCloisonIsolee.SetIntervalValue( NumericEdit.IntervalEditType.All );
             dEp = ( IsForTalteNex ) ?
                 ( (Profile)( FormPrincipale.M_iniParam ) ).GetValue( "Batiment", "Epaisseur Cloison Isolee", 0.15 ) : dEpCIsolee;
-            Com_Generic.SetNumeric( numericEditCloisonIsolee, enumTypeUnite.TU_LONGUEUR, dEp );
+            Com_Generic.SetNumeric( numericEditCloisonIsolee, enumTypeUnite.LONGUEUR, dEp );
             numericEditCloisonIsolee.Tag = dEp;
 
-            numericEditCloisonIsoleePhonique.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-            numericEditCloisonIsoleePhonique.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+            numericEditCloisonIsoleePhonique.SetInputType( NumericEdit.NumericEditType.Double );
+            numericEditCloisonIsoleePhonique.SetIntervalValue( NumericEdit.IntervalEditType.All );
             dEp = ( IsForTalteNex ) ?
                 ( (Profile)( FormPrincipale.M_iniParam ) ).GetValue( "Batiment", "Epaisseur Cloison Phonique", 0.1 ) : dEpCIsoleePhon;
-            Com_Generic.SetNumeric( numericEditCloisonIsoleePhonique, enumTypeUnite.TU_LONGUEUR, dEp );
+            Com_Generic.SetNumeric( numericEditCloisonIsoleePhonique, enumTypeUnite.LONGUEUR, dEp );
             numericEditCloisonIsoleePhonique.Tag = dEp;
 
-            numericEditCloisonSimple.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-            numericEditCloisonSimple.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+            numericEditCloisonSimple.SetInputType( NumericEdit.NumericEditType.Double );
+            numericEditCloisonSimple.SetIntervalValue( NumericEdit.IntervalEditType.All );
             // The key contains two spaces before "Simple". Every read and write of this setting
             // uses the same spelling.
             dEp = ( IsForTalteNex ) ?
                 ( (Profile)( FormPrincipale.M_iniParam ) ).GetValue( "Batiment", "Epaisseur Cloison  Simple", 0.06 ) : dEpCSimple;
-            Com_Generic.SetNumeric( numericEditCloisonSimple, enumTypeUnite.TU_LONGUEUR, dEp );
+            Com_Generic.SetNumeric( numericEditCloisonSimple, enumTypeUnite.LONGUEUR, dEp );
             numericEditCloisonSimple.Tag = dEp;
 
-            numericEditDalle.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-            numericEditDalle.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+            numericEditDalle.SetInputType( NumericEdit.NumericEditType.Double );
+            numericEditDalle.SetIntervalValue( NumericEdit.IntervalEditType.All );
             dEp = ( IsForTalteNex ) ?
                 ( (Profile)( FormPrincipale.M_iniParam ) ).GetValue( "Batiment", "Epaisseur Dalle", 0.2 ) : dEpDalle;
-            Com_Generic.SetNumeric( numericEditDalle, enumTypeUnite.TU_LONGUEUR, dEp );
+            Com_Generic.SetNumeric( numericEditDalle, enumTypeUnite.LONGUEUR, dEp );
             numericEditDalle.Tag = dEp;
 
-            numericEditDormantPorte.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-            numericEditDormantPorte.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+            numericEditDormantPorte.SetInputType( NumericEdit.NumericEditType.Double );
+            numericEditDormantPorte.SetIntervalValue( NumericEdit.IntervalEditType.All );
             dEp = ( IsForTalteNex ) ?
                 ( (Profile)( FormPrincipale.M_iniParam ) ).GetValue( "Batiment", "Epaisseur Cadre Porte", 0.07 ) : dEpDormPorte;
-            Com_Generic.SetNumeric( numericEditDormantPorte, enumTypeUnite.TU_LONGUEUR, dEp );
+            Com_Generic.SetNumeric( numericEditDormantPorte, enumTypeUnite.LONGUEUR, dEp );
             numericEditDormantPorte.Tag = dEp;
 
-            numericEditDormantFenetre.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-            numericEditDormantFenetre.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+            numericEditDormantFenetre.SetInputType( NumericEdit.NumericEditType.Double );
+            numericEditDormantFenetre.SetIntervalValue( NumericEdit.IntervalEditType.All );
             dEp = ( IsForTalteNex ) ?
                 ( (Profile)( FormPrincipale.M_iniParam ) ).GetValue( "Batiment", "Epaisseur Cadre Fenetre", 0.07 ) : dEpDormFen;
-            Com_Generic.SetNumeric( numericEditDormantFenetre, enumTypeUnite.TU_LONGUEUR, dEp );
+            Com_Generic.SetNumeric( numericEditDormantFenetre, enumTypeUnite.LONGUEUR, dEp );
             numericEditDormantFenetre.Tag = dEp;
         }
         /// <summary>
@@ -564,14 +689,14 @@ namespace TalteNex.Forms
             if (IsForTalteNex)
             {
                 // Initialisation avec les valeurs du projet
-                numericEditHauteurLimite.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-                numericEditHauteurLimite.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+                numericEditHauteurLimite.SetInputType( NumericEdit.NumericEditType.Double );
+                numericEditHauteurLimite.SetIntervalValue( NumericEdit.IntervalEditType.All );
                 double dHM = FormPrincipale.PontTalteNex.GetHauteurLimite();
-                Com_Generic.SetNumeric( numericEditHauteurLimite, enumTypeUnite.TU_LONGUEUR, dHM );
+                Com_Generic.SetNumeric( numericEditHauteurLimite, enumTypeUnite.LONGUEUR, dHM );
                 numericEditHauteurLimite.Tag = dHM;
 
-                numericEditTolDistance.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-                numericEditTolDistance.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+                numericEditTolDistance.SetInputType( NumericEdit.NumericEditType.Double );
+                numericEditTolDistance.SetIntervalValue( NumericEdit.IntervalEditType.All );
                 double dDist = FormPrincipale.PontTalteNex.GetToleranceDistance();
                 // The distance tolerance is either a percentage or a length, and the checkbox
                 // records which one it is.
@@ -584,15 +709,15 @@ namespace TalteNex.Forms
                 }
                 else
                 {
-                    Com_Generic.SetNumeric( numericEditTolDistance, enumTypeUnite.TU_LONGUEUR, dDist );
+                    Com_Generic.SetNumeric( numericEditTolDistance, enumTypeUnite.LONGUEUR, dDist );
                     checkBoxPoucentageTolDist.Checked = false;
                 }
                 numericEditTolDistance.Tag = dDist;
 
-                numericEditTolAngle.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-                numericEditTolAngle.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+                numericEditTolAngle.SetInputType( NumericEdit.NumericEditType.Double );
+                numericEditTolAngle.SetIntervalValue( NumericEdit.IntervalEditType.All );
                 double dAngle = FormPrincipale.PontTalteNex.GetToleranceAngle();
-                Com_Generic.SetNumeric( numericEditTolAngle, enumTypeUnite.TU_ANGLE, dAngle );
+                Com_Generic.SetNumeric( numericEditTolAngle, enumTypeUnite.ANGLE, dAngle );
                 numericEditTolAngle.Tag = dAngle;
             }
         }
@@ -605,20 +730,20 @@ namespace TalteNex.Forms
             // Initialisation avec les valeurs actuelles
             if (IsForTalteNex)
             {
-                radButtonColorParois.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_MUR, false ) );
-                radButtonColorTextePieces.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_ZONE_NOM, false ) );
-                radButtonColorFondContourExt.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_CONTOUR_EXTERIEUR, false ) );
+                radButtonColorParois.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.SEGMENT, false ) );
+                radButtonColorTextePieces.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TEXTE_PIECE, false ) );
+                radButtonColorFondContourExt.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.FOND_CONTOUR_EXT, false ) );
                 radDropDownListHachuresFondExt.SelectedIndex = FormPrincipale.PontTalteNex.GetHachuresFondContourExterieur();
 
-                radButtonColorMurs.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_MUR_VUE, false ) );
-                radButtonColorOuvertures.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_OUVERTURE, false ) );
-                radButtonColorPlafond.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_PLAFOND, false ) );
-                radButtonColorPlafVert.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_PLAFONDVERT, false ) );
-                radButtonColorLimiteHabitable.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_LIMITEHABITABLE, false ) );
-                radButtonColorContraintes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_CONTRAINTE, false ) );
-                radButtonColorPoutres.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_POUTRE, false ) );
-                radButtonColorObjets3D.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_OBJET3D, false ) );
-                radButtonColorCotations.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_COTATION, false ) );
+                radButtonColorMurs.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.MUR, false ) );
+                radButtonColorOuvertures.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.OUVERTURE, false ) );
+                radButtonColorPlafond.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.INTERSECT_PLAFOND, false ) );
+                radButtonColorPlafVert.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.VERT_PLAFOND, false ) );
+                radButtonColorLimiteHabitable.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.LIMITE_HABITABLE, false ) );
+                radButtonColorContraintes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.MESURE, false ) );
+                radButtonColorPoutres.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.POUTRE, false ) );
+                radButtonColorObjets3D.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.OBJET_3D, false ) );
+                radButtonColorCotations.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.COTE, false ) );
                 radButtonColorEtiquettes.BackColor = Couleur.Transforme( textColorEtq );
                 radButtonColorEtqFond.BackColor = Couleur.Transforme( backColorEtq );
                 // Transparent means the background is not drawn, so the background colour button
@@ -628,49 +753,49 @@ namespace TalteNex.Forms
                 radCheckBoxEtqAvecLien.Checked = bDrawLineEtq;
                 radCheckBoxEtqAvecCadre.Checked = bDrawFrameEtq;
 
-                radButtonColorNiveauSupérieur.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_NIVEAU_SUP, false ) );
-                radButtonColorNiveauInférieur.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_NIVEAU_INF, false ) );
+                radButtonColorNiveauSupérieur.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.NIVEAU_SUP, false ) );
+                radButtonColorNiveauInférieur.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.NIVEAU_INF, false ) );
                 radButtonColorLégendes.BackColor = Couleur.Transforme( textColorLegende );
                 radButtonColorLegendeFond.BackColor = Couleur.Transforme( backColorLegende );
                 radCheckBoxLegendeTransparent.Checked = !bDrawBackLegende;
                 radButtonColorLegendeFond.Enabled = !radCheckBoxLegendeTransparent.Checked;
                 radCheckBoxLegendeAvecCadre.Checked = bDrawFrameLegende;
-                radButtonColorRepere.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_AXE_REPERE, false ) );
+                radButtonColorRepere.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.REPERE, false ) );
 
                 #region MAJ de la longueur de l'axe du repere
                 {
-                    numericEditLongueurRepere.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-                    numericEditLongueurRepere.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+                    numericEditLongueurRepere.SetInputType( NumericEdit.NumericEditType.Double );
+                    numericEditLongueurRepere.SetIntervalValue( NumericEdit.IntervalEditType.All );
                     double dLongueur = FormPrincipale.PontTalteNex.GetLongueurAxeRepere();
-                    Com_Generic.SetNumeric( numericEditLongueurRepere, enumTypeUnite.TU_LONGUEUR, dLongueur );
+                    Com_Generic.SetNumeric( numericEditLongueurRepere, enumTypeUnite.LONGUEUR, dLongueur );
                     numericEditLongueurRepere.Tag = dLongueur;
                 }
                 #endregion MAJ de la longueur de l'axe du repere
-                radButtonColorSelection.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_SELECT, false ) );
-                radButtonColorElevationTraits.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_ELEV_TRAIT, false ) );
-                radButtonColorElevationTextes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_ELEV_TEXTE, false ) );
-                radButtonColorElevationFondMurs.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_ELEV_FOND_MUR, false ) );
-                radButtonColorElevationFondOuvertures.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_ELEV_FOND_OUV, false ) );
-                radButtonColorParoisIntérieurs3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_STRUCTURE_X, false ) );
-                radButtonColorParoisExtérieurs3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_CONST_X, false ) );
-                radButtonColorSol3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_CONST_P, false ) );
-                radButtonColorSensOuvrant3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_OUV_X, false ) );
-                radButtonColorFondEcran3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_FOND, false ) );
-                radButtonColorPlafond3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_PLAFOND, false ) );
-                radButtonColorPoints3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_POINT_3D, false ) );
+                radButtonColorSelection.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.DIVERS_SELECT, false ) );
+                radButtonColorElevationTraits.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.SEGMENT_ELEVATION, false ) );
+                radButtonColorElevationTextes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TEXTE_ELEVATION, false ) );
+                radButtonColorElevationFondMurs.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.FOND_ELEVATION, false ) );
+                radButtonColorElevationFondOuvertures.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.OUV_ELEVATION, false ) );
+                radButtonColorParoisIntérieurs3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.PAROI_INT_VUE3D, false ) );
+                radButtonColorParoisExtérieurs3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.PAROI_EXT_VUE3D, false ) );
+                radButtonColorSol3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.SOL_VUE3D, false ) );
+                radButtonColorSensOuvrant3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.OUV_VUE3D, false ) );
+                radButtonColorFondEcran3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.FOND_VUE3D, false ) );
+                radButtonColorPlafond3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.PLAFOND_VUE3D, false ) );
+                radButtonColorPoints3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.POINT_VUE3D, false ) );
 
                 #region MAJ de la dim des points 3D
                 {
-                    numericEditDimensionPoints3d.SetInputType( NumericEdit.NumericEditType.NET_POSITIF );
-                    numericEditDimensionPoints3d.SetIntervalValue( NumericEdit.IntervalEditType.IET_Open );
+                    numericEditDimensionPoints3d.SetInputType( NumericEdit.NumericEditType.Double );
+                    numericEditDimensionPoints3d.SetIntervalValue( NumericEdit.IntervalEditType.All );
                     double dLongueur = FormPrincipale.PontTalteNex.GetTaillePoints3D();
-                    Com_Generic.SetNumeric( numericEditDimensionPoints3d, enumTypeUnite.TU_LONGUEUR, dLongueur );
+                    Com_Generic.SetNumeric( numericEditDimensionPoints3d, enumTypeUnite.LONGUEUR, dLongueur );
                     numericEditDimensionPoints3d.Tag = dLongueur;
                 }
                 #endregion MAJ de la dim des points 3D
-                radButtonColorPoutresBois3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_POUTRE_X, false ) );
-                radButtonColorPoutresBetAci3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_POUTRE_P, false ) );
-                radButtonColorObjets3Den3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_PERSO, false ) );
+                radButtonColorPoutresBois3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.POUTRE_BOIS_VUE3D, false ) );
+                radButtonColorPoutresBetAci3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.POUTE_BETACI_VUE3D, false ) );
+                radButtonColorObjets3Den3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.OBJET3D_VUE3D, false ) );
                 #region radTrackBarLumiere3D
                 {
                     double dLumAmbr=0.0, dLumDir=0.0, dReflAmbr=0.0;
@@ -777,14 +902,14 @@ namespace TalteNex.Forms
             if (IsForTalteNex)
             {
                 numericEditTailleMenus.SetChiffresApresVirgule(0);
-                numericEditTailleMenus.SetInputType(NumericEdit.NumericEditType.NET_POSITIF_NON_NUL);
-                numericEditTailleMenus.SetIntervalValue(NumericEdit.IntervalEditType.IET_Open);
+                numericEditTailleMenus.SetInputType(NumericEdit.NumericEditType.Integer);
+                numericEditTailleMenus.SetIntervalValue(NumericEdit.IntervalEditType.All);
                 // Profile defaults of 8 and 32 match the Leave handlers and OK.
                 numericEditTailleMenus.Text = ((Profile)(FormPrincipale.M_iniParam)).GetValue( "Interface", "TailleTexte", 8 ).ToString();
 
                 numericEditTailleIcones.SetChiffresApresVirgule(0);
-                numericEditTailleIcones.SetInputType(NumericEdit.NumericEditType.NET_POSITIF_NON_NUL);
-                numericEditTailleIcones.SetIntervalValue(NumericEdit.IntervalEditType.IET_Open);
+                numericEditTailleIcones.SetInputType(NumericEdit.NumericEditType.Integer);
+                numericEditTailleIcones.SetIntervalValue(NumericEdit.IntervalEditType.All);
                 numericEditTailleIcones.Text = ((Profile)(FormPrincipale.M_iniParam)).GetValue( "Interface", "TailleBarreIcone", 32 ).ToString();
 
                 radCheckBoxAfficherMenuSurSelection.Checked = ((Profile)(FormPrincipale.M_iniParam)).GetValue( "Interface", "IconeMenuDansVue", 1 ) == 1;
@@ -795,11 +920,11 @@ namespace TalteNex.Forms
                 // These two settings are stored under "Batiment" although they are shown on the
                 // interface page.
                 radCheckBoxEffacerChampsOuverture3D.Checked = ((Profile)(FormPrincipale.M_iniParam)).GetValue( "Batiment", "Effacer Dim3D Ouv", 1 ) == 1;
-                numericEditEcartInfOuv.SetInputType(NumericEdit.NumericEditType.NET_POSITIF);
-                numericEditEcartInfOuv.SetIntervalValue(NumericEdit.IntervalEditType.IET_Open);
+                numericEditEcartInfOuv.SetInputType(NumericEdit.NumericEditType.Double);
+                numericEditEcartInfOuv.SetIntervalValue(NumericEdit.IntervalEditType.All);
                 // The gap is stored in metres, like the other length Tags.
                 double dDim = ((Profile)(FormPrincipale.M_iniParam)).GetValue( "Batiment", "Ecart Dim Ouv", 0.15 );
-                Com_Generic.SetNumeric( numericEditEcartInfOuv, enumTypeUnite.TU_LONGUEUR, dDim );
+                Com_Generic.SetNumeric( numericEditEcartInfOuv, enumTypeUnite.LONGUEUR, dDim );
                 numericEditEcartInfOuv.Tag = dDim;
             }
         }
@@ -860,7 +985,7 @@ namespace TalteNex.Forms
                 }
             
                 // The index is cast straight to enumUnite, so the list order must match the enum.
-                string strUnite = Unites.GetSymboleUnite( enumTypeUnite.TU_LONGUEUR, (enumUnite)iNewUnite );
+                string strUnite = Unites.GetSymboleUnite( enumTypeUnite.LONGUEUR, (enumUnite)iNewUnite );
                 labelUnite0.Text = strUnite;
                 ModifierUniteEdit( true, numericEditLimitePoutreHorz, 0.05, iNewUnite );
                 // Indexes 3 and 4 switch the dimensioning checkbox to the imperial caption and
@@ -923,7 +1048,7 @@ namespace TalteNex.Forms
             else
             {
                 // Only the angle tolerance edit depends on the angle unit.
-                string strUnite = Unites.GetSymboleUnite( enumTypeUnite.TU_ANGLE, (enumUnite)iNewUnite );
+                string strUnite = Unites.GetSymboleUnite( enumTypeUnite.ANGLE, (enumUnite)iNewUnite );
                 labelUniteAngle1.Text = strUnite;
 
                 ModifierUniteEdit( false, numericEditTolAngle, 1, iNewUnite );
@@ -1142,16 +1267,16 @@ namespace TalteNex.Forms
             else
             {
                 enumUnite unite = (enumUnite)this.radDropDownListLongueur.SelectedIndex;
-                string strUnite = Unites.GetSymboleUnite( enumTypeUnite.TU_LONGUEUR, unite );
+                string strUnite = Unites.GetSymboleUnite( enumTypeUnite.LONGUEUR, unite );
                 labelUnite10.Text = strUnite;
                 short dPrecisionEdit = 3;
-                if (unite == enumUnite.U_MILLIMETRE)
+                if (unite == enumUnite.MILLIMETRE)
                     dPrecisionEdit = 0;
-                else if (unite == enumUnite.U_CENTIMETRE)
+                else if (unite == enumUnite.CENTIMETRE)
                     dPrecisionEdit = 1;
-                else if (unite == enumUnite.U_MILLIPOUCE)
+                else if (unite == enumUnite.POUCE)
                     dPrecisionEdit = 2;
-                else if( unite == enumUnite.U_CENTIPOUCES )
+                else if( unite == enumUnite.PIED )
                     dPrecisionEdit = 3;
                 numericEditTolDistance.SetChiffresApresVirgule(dPrecisionEdit);
             }
@@ -1652,7 +1777,7 @@ namespace TalteNex.Forms
                     m_iUniteAngle = 0;
                     radDropDownListAngle.SelectedIndex = m_iUniteAngle;
                     ChangeUnite( false, m_iUniteAngle );
-                    radioButtonAffCentimetre.CheckState = CheckState.Checked;
+                    radioButtonAffCentimetre.CheckState = System.Windows.Forms.CheckState.Checked;
                     checkBoxDureeSaveAuto.Checked = true;
                     numericEditMinutesSaveAuto.Text = "10";
                     checkBoxEntreeAutoMesure.Checked = true;
@@ -1723,52 +1848,52 @@ namespace TalteNex.Forms
                     #region couleurs
                     // true asks GetLaCouleur for the default colour, while the load in
                     // InitialiserControlesOngletCouleurs passes false.
-                    radButtonColorParois.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_MUR, true ) );
-                    radButtonColorTextePieces.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_ZONE_NOM, true ) );
-                    radButtonColorFondContourExt.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_CONTOUR_EXTERIEUR, true ) );
+                    radButtonColorParois.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.SEGMENT, true ) );
+                    radButtonColorTextePieces.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TEXTE_PIECE, true ) );
+                    radButtonColorFondContourExt.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.FOND_CONTOUR_EXT, true ) );
                     radDropDownListHachuresFondExt.SelectedIndex = 1;
-                    radButtonColorMurs.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_MUR_VUE, true ) );
-                    radButtonColorOuvertures.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_OUVERTURE, true ) );
-                    radButtonColorPlafond.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_PLAFOND, true ) );
-                    radButtonColorPlafVert.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_PLAFONDVERT, true ) );
-                    radButtonColorLimiteHabitable.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_LIMITEHABITABLE, true ) ); 
-                    radButtonColorContraintes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_CONTRAINTE, true ) ); 
-                    radButtonColorPoutres.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_POUTRE, true ) ); 
-                    radButtonColorObjets3D.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_OBJET3D, true ) );
-                    radButtonColorCotations.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_COTATION, true ) );
-                    radButtonColorEtiquettes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_DESCRIPTION, true ) );
+                    radButtonColorMurs.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.MUR, true ) );
+                    radButtonColorOuvertures.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.OUVERTURE, true ) );
+                    radButtonColorPlafond.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.INTERSECT_PLAFOND, true ) );
+                    radButtonColorPlafVert.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.VERT_PLAFOND, true ) );
+                    radButtonColorLimiteHabitable.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.LIMITE_HABITABLE, true ) ); 
+                    radButtonColorContraintes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.MESURE, true ) ); 
+                    radButtonColorPoutres.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.POUTRE, true ) ); 
+                    radButtonColorObjets3D.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.OBJET_3D, true ) );
+                    radButtonColorCotations.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.COTE, true ) );
+                    radButtonColorEtiquettes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.ETIQUETTE, true ) );
                     radCheckBoxEtqTransparent.Checked = false;
                     radCheckBoxEtqAvecLien.Checked = true;
                     radCheckBoxEtqAvecCadre.Checked = true;
-                    radButtonColorEtqFond.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_NIVEAU_INF_FOND, true ) );
-                    radButtonColorNiveauSupérieur.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_NIVEAU_SUP, true ) );
-                    radButtonColorNiveauInférieur.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_NIVEAU_INF, true ) );
-                    radButtonColorLégendes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_LEGEND, true ) );
-                    radButtonColorLegendeFond.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_LEGEND_FOND, true ) );
+                    radButtonColorEtqFond.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.FOND_ETIQUETTE, true ) );
+                    radButtonColorNiveauSupérieur.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.NIVEAU_SUP, true ) );
+                    radButtonColorNiveauInférieur.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.NIVEAU_INF, true ) );
+                    radButtonColorLégendes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.LEGENDE, true ) );
+                    radButtonColorLegendeFond.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.FOND_LEGENDE, true ) );
                     radCheckBoxLegendeTransparent.Checked = false;
                     radCheckBoxLegendeAvecCadre.Checked = true;
-                    radButtonColorRepere.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_AXE_REPERE, true ) );
+                    radButtonColorRepere.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.REPERE, true ) );
                     numericEditLongueurRepere.SetChiffresApresVirgule( 3 );
                     numericEditLongueurRepere.Text = "1.000";
                     numericEditLongueurRepere.Tag = 1.0;
-                    radButtonColorSelection.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_SELECT, true ) );
-                    radButtonColorElevationTraits.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_ELEV_TRAIT, true ) );
-                    radButtonColorElevationTextes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_ELEV_TEXTE, true ) );
-                    radButtonColorElevationFondMurs.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_ELEV_FOND_MUR, true ) );
-                    radButtonColorElevationFondOuvertures.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_ELEV_FOND_OUV, true ) );
-                    radButtonColorParoisIntérieurs3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_STRUCTURE_X, true ) );
-                    radButtonColorParoisExtérieurs3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_CONST_X, true ) );
-                    radButtonColorSol3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_CONST_P, true ) );
-                    radButtonColorSensOuvrant3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_OUV_X, true ) );
-                    radButtonColorFondEcran3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_FOND, true ) );
-                    radButtonColorPlafond3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_PLAFOND, true ) );
-                    radButtonColorPoints3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_POINT_3D, true ) );
+                    radButtonColorSelection.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.DIVERS_SELECT, true ) );
+                    radButtonColorElevationTraits.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.SEGMENT_ELEVATION, true ) );
+                    radButtonColorElevationTextes.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TEXTE_ELEVATION, true ) );
+                    radButtonColorElevationFondMurs.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.FOND_ELEVATION, true ) );
+                    radButtonColorElevationFondOuvertures.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.OUV_ELEVATION, true ) );
+                    radButtonColorParoisIntérieurs3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.PAROI_INT_VUE3D, true ) );
+                    radButtonColorParoisExtérieurs3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.PAROI_EXT_VUE3D, true ) );
+                    radButtonColorSol3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.SOL_VUE3D, true ) );
+                    radButtonColorSensOuvrant3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.OUV_VUE3D, true ) );
+                    radButtonColorFondEcran3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.FOND_VUE3D, true ) );
+                    radButtonColorPlafond3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.PLAFOND_VUE3D, true ) );
+                    radButtonColorPoints3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.POINT_VUE3D, true ) );
                     numericEditDimensionPoints3d.SetChiffresApresVirgule( 3 );
                     numericEditDimensionPoints3d.Text = "0.100";
                     numericEditDimensionPoints3d.Tag = 0.1;
-                    radButtonColorPoutresBois3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_POUTRE_X, true ) );
-                    radButtonColorPoutresBetAci3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_POUTRE_P, true ) );
-                    radButtonColorObjets3Den3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.TOB_UN_PERSO, true ) );
+                    radButtonColorPoutresBois3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.POUTRE_BOIS_VUE3D, true ) );
+                    radButtonColorPoutresBetAci3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.POUTE_BETACI_VUE3D, true ) );
+                    radButtonColorObjets3Den3d.BackColor = Couleur.Transforme( FormPrincipale.PontTalteNex.GetLaCouleur( enumTypeObjet.OBJET3D_VUE3D, true ) );
                     // Track bar values are hundredths: OK sends 0.69, 0.16 and 0.72.
                     radTrackBarLumiereAmbiante.Value = 69;
                     radTrackBarLumiereDirectionnelle.Value = 16;
@@ -1896,39 +2021,39 @@ namespace TalteNex.Forms
                     // not to the literals used in TalteNex mode, and the unit selection is left as
                     // it is.
                     double dVal = ( FormPrincipale.M_iniParam ).GetValue( "Batiment", "Epaisseur Mur Ext Isole", 0.35 );
-                    Com_Generic.SetNumeric( numericEditMurExtIsole, enumTypeUnite.TU_LONGUEUR, dVal );
+                    Com_Generic.SetNumeric( numericEditMurExtIsole, enumTypeUnite.LONGUEUR, dVal );
                     numericEditMurExtIsole.Tag = dVal;
                     numericEditMurExtNonIsole.SetChiffresApresVirgule( 3 );
                     dVal = ( FormPrincipale.M_iniParam ).GetValue( "Batiment", "Epaisseur Mur Ext Non Isole", 0.2 );
-                    Com_Generic.SetNumeric( numericEditMurExtNonIsole, enumTypeUnite.TU_LONGUEUR, dVal );
+                    Com_Generic.SetNumeric( numericEditMurExtNonIsole, enumTypeUnite.LONGUEUR, dVal );
                     numericEditMurExtNonIsole.Tag = dVal;
                     numericEditMurIntPorteur.SetChiffresApresVirgule( 3 );
                     dVal = ( FormPrincipale.M_iniParam ).GetValue( "Batiment", "Epaisseur Mur Int Porteur", 0.2 );
-                    Com_Generic.SetNumeric( numericEditMurIntPorteur, enumTypeUnite.TU_LONGUEUR, dVal );
+                    Com_Generic.SetNumeric( numericEditMurIntPorteur, enumTypeUnite.LONGUEUR, dVal );
                     numericEditMurIntPorteur.Tag = dVal;
                     numericEditCloisonIsolee.SetChiffresApresVirgule( 3 );
                     dVal = ( FormPrincipale.M_iniParam ).GetValue( "Batiment", "Epaisseur Cloison Isolee", 0.15 );
-                    Com_Generic.SetNumeric( numericEditCloisonIsolee, enumTypeUnite.TU_LONGUEUR, dVal );
+                    Com_Generic.SetNumeric( numericEditCloisonIsolee, enumTypeUnite.LONGUEUR, dVal );
                     numericEditCloisonIsolee.Tag = dVal;
                     numericEditCloisonIsoleePhonique.SetChiffresApresVirgule( 3 );
                     dVal = ( FormPrincipale.M_iniParam ).GetValue( "Batiment", "Epaisseur Cloison Phonique", 0.1 );
-                    Com_Generic.SetNumeric( numericEditCloisonIsoleePhonique, enumTypeUnite.TU_LONGUEUR, dVal );
+                    Com_Generic.SetNumeric( numericEditCloisonIsoleePhonique, enumTypeUnite.LONGUEUR, dVal );
                     numericEditCloisonIsoleePhonique.Tag = dVal;
                     numericEditCloisonSimple.SetChiffresApresVirgule( 3 );
                     dVal = ( FormPrincipale.M_iniParam ).GetValue( "Batiment", "Epaisseur Cloison  Simple", 0.06 );
-                    Com_Generic.SetNumeric( numericEditCloisonSimple, enumTypeUnite.TU_LONGUEUR, dVal );
+                    Com_Generic.SetNumeric( numericEditCloisonSimple, enumTypeUnite.LONGUEUR, dVal );
                     numericEditCloisonSimple.Tag = dVal;
                     numericEditDalle.SetChiffresApresVirgule( 3 );
                     dVal = ( FormPrincipale.M_iniParam ).GetValue( "Batiment", "Epaisseur Dalle", 0.2 );
-                    Com_Generic.SetNumeric( numericEditDalle, enumTypeUnite.TU_LONGUEUR, dVal );
+                    Com_Generic.SetNumeric( numericEditDalle, enumTypeUnite.LONGUEUR, dVal );
                     numericEditDalle.Tag = dVal;
                     numericEditDormantPorte.SetChiffresApresVirgule( 3 );
                     dVal = ( FormPrincipale.M_iniParam ).GetValue( "Batiment", "Epaisseur Cadre Porte", 0.07 );
-                    Com_Generic.SetNumeric( numericEditDormantPorte, enumTypeUnite.TU_LONGUEUR, dVal );
+                    Com_Generic.SetNumeric( numericEditDormantPorte, enumTypeUnite.LONGUEUR, dVal );
                     numericEditDormantPorte.Tag = dVal;
                     numericEditDormantFenetre.SetChiffresApresVirgule( 3 );
                     dVal = ( FormPrincipale.M_iniParam ).GetValue( "Batiment", "Epaisseur Cadre Fenetre", 0.07 );
-                    Com_Generic.SetNumeric( numericEditDormantFenetre, enumTypeUnite.TU_LONGUEUR, dVal );
+                    Com_Generic.SetNumeric( numericEditDormantFenetre, enumTypeUnite.LONGUEUR, dVal );
                     numericEditDormantFenetre.Tag = dVal;
                 }
             }
@@ -2123,25 +2248,25 @@ namespace TalteNex.Forms
                 // aligned, or a colour would be saved under another object type.
                 if (m_PagesModified[radPageViewTheme.Pages.IndexOf( radCouleursPageView )])
                 {
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_MUR, Couleur.Transforme( radButtonColorParois.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_ZONE_NOM, Couleur.Transforme( radButtonColorTextePieces.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_CONTOUR_EXTERIEUR, Couleur.Transforme( radButtonColorFondContourExt.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.SEGMENT, Couleur.Transforme( radButtonColorParois.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TEXTE_PIECE, Couleur.Transforme( radButtonColorTextePieces.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.FOND_CONTOUR_EXT, Couleur.Transforme( radButtonColorFondContourExt.BackColor ) );
                     FormPrincipale.PontTalteNex.SetHachuresFondContourExterieur(radDropDownListHachuresFondExt.SelectedIndex);
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_MUR_VUE, Couleur.Transforme( radButtonColorMurs.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_OUVERTURE, Couleur.Transforme( radButtonColorOuvertures.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_PLAFOND, Couleur.Transforme( radButtonColorPlafond.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_PLAFONDVERT, Couleur.Transforme( radButtonColorPlafVert.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_LIMITEHABITABLE, Couleur.Transforme( radButtonColorLimiteHabitable.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_CONTRAINTE, Couleur.Transforme( radButtonColorContraintes.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_POUTRE, Couleur.Transforme( radButtonColorPoutres.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_OBJET3D, Couleur.Transforme( radButtonColorObjets3D.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_COTATION, Couleur.Transforme( radButtonColorCotations.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_NIVEAU_SUP, Couleur.Transforme( radButtonColorNiveauSupérieur.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_NIVEAU_INF, Couleur.Transforme( radButtonColorNiveauInférieur.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.MUR, Couleur.Transforme( radButtonColorMurs.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.OUVERTURE, Couleur.Transforme( radButtonColorOuvertures.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.INTERSECT_PLAFOND, Couleur.Transforme( radButtonColorPlafond.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.VERT_PLAFOND, Couleur.Transforme( radButtonColorPlafVert.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.LIMITE_HABITABLE, Couleur.Transforme( radButtonColorLimiteHabitable.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.MESURE, Couleur.Transforme( radButtonColorContraintes.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.POUTRE, Couleur.Transforme( radButtonColorPoutres.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.OBJET_3D, Couleur.Transforme( radButtonColorObjets3D.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.COTE, Couleur.Transforme( radButtonColorCotations.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.NIVEAU_SUP, Couleur.Transforme( radButtonColorNiveauSupérieur.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.NIVEAU_INF, Couleur.Transforme( radButtonColorNiveauInférieur.BackColor ) );
                     
                     // The axis length and the 3D point size are saved with the colours page
                     // because their edits sit on it.
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_AXE_REPERE, Couleur.Transforme( radButtonColorRepere.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.REPERE, Couleur.Transforme( radButtonColorRepere.BackColor ) );
 
                     #region MAJ de la longueur de l'axe du repere
 
@@ -2156,18 +2281,18 @@ namespace TalteNex.Forms
                 
                     #endregion MAJ de la longueur de l'axe du repere
 
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_SELECT, Couleur.Transforme( radButtonColorSelection.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_ELEV_TRAIT, Couleur.Transforme( radButtonColorElevationTraits.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_ELEV_TEXTE, Couleur.Transforme( radButtonColorElevationTextes.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_ELEV_FOND_MUR, Couleur.Transforme( radButtonColorElevationFondMurs.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_ELEV_FOND_OUV, Couleur.Transforme( radButtonColorElevationFondOuvertures.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_UN_STRUCTURE_X, Couleur.Transforme( radButtonColorParoisIntérieurs3d.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_UN_CONST_X, Couleur.Transforme( radButtonColorParoisExtérieurs3d.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_UN_CONST_P, Couleur.Transforme( radButtonColorSol3d.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_UN_OUV_X, Couleur.Transforme( radButtonColorSensOuvrant3d.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_UN_FOND, Couleur.Transforme( radButtonColorFondEcran3d.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_UN_PLAFOND, Couleur.Transforme( radButtonColorPlafond3d.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_UN_POINT_3D, Couleur.Transforme( radButtonColorPoints3d.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.DIVERS_SELECT, Couleur.Transforme( radButtonColorSelection.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.SEGMENT_ELEVATION, Couleur.Transforme( radButtonColorElevationTraits.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TEXTE_ELEVATION, Couleur.Transforme( radButtonColorElevationTextes.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.FOND_ELEVATION, Couleur.Transforme( radButtonColorElevationFondMurs.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.OUV_ELEVATION, Couleur.Transforme( radButtonColorElevationFondOuvertures.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.PAROI_INT_VUE3D, Couleur.Transforme( radButtonColorParoisIntérieurs3d.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.PAROI_EXT_VUE3D, Couleur.Transforme( radButtonColorParoisExtérieurs3d.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.SOL_VUE3D, Couleur.Transforme( radButtonColorSol3d.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.OUV_VUE3D, Couleur.Transforme( radButtonColorSensOuvrant3d.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.FOND_VUE3D, Couleur.Transforme( radButtonColorFondEcran3d.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.PLAFOND_VUE3D, Couleur.Transforme( radButtonColorPlafond3d.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.POINT_VUE3D, Couleur.Transforme( radButtonColorPoints3d.BackColor ) );
 
                     #region MAJ de la dim des points 3D
 
@@ -2181,9 +2306,9 @@ namespace TalteNex.Forms
                 
                     #endregion MAJ de la dim des points 3D
 
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_UN_POUTRE_X, Couleur.Transforme( radButtonColorPoutresBois3d.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_UN_POUTRE_P, Couleur.Transforme( radButtonColorPoutresBetAci3d.BackColor ) );
-                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.TOB_UN_PERSO, Couleur.Transforme( radButtonColorObjets3Den3d.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.POUTRE_BOIS_VUE3D, Couleur.Transforme( radButtonColorPoutresBois3d.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.POUTE_BETACI_VUE3D, Couleur.Transforme( radButtonColorPoutresBetAci3d.BackColor ) );
+                    FormPrincipale.PontTalteNex.SetLaCouleur( enumTypeObjet.OBJET3D_VUE3D, Couleur.Transforme( radButtonColorObjets3Den3d.BackColor ) );
                     // Track values are hundredths, so 69 is sent as 0.69. The load multiplies by
                     // 100, which makes the two inverse.
                     FormPrincipale.PontTalteNex.SetParametresLumieres3D( (double)radTrackBarLumiereAmbiante.Value/100.0, (double)radTrackBarLumiereDirectionnelle.Value/100.0, (double)radTrackBarReflection.Value/100.0 );
@@ -2295,88 +2420,88 @@ namespace TalteNex.Forms
                 // above.
                 if (radCheckBoxTextesEtiquettes.Checked)
                 {
-                    FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.TOB_DESCRIPTION, radFontDropDownEtiquettes.SelectedFont );
+                    FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.ETIQUETTE, radFontDropDownEtiquettes.SelectedFont );
                     if (numericEditTextesEtiquettes.GetValue( out iSize ))
                     {
                         if (iSize < 1)
                             iSize = 1;
                         else if (iSize > 99)
                             iSize = 99;
-                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_DESCRIPTION, (short)iSize );
+                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.ETIQUETTE, (short)iSize );
                     }
                 }
                 else
-                    FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_DESCRIPTION, (short)0 );
+                    FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.ETIQUETTE, (short)0 );
                     if (radCheckBoxTextesCotations.Checked)
                     {
-                        FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.TOB_COTATION, radFontDropDownCotations.SelectedFont );
+                        FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.COTE, radFontDropDownCotations.SelectedFont );
                         if (numericEditTextesCotations.GetValue( out iSize ))
                         {
 						    if (iSize < 1)
 							    iSize = 1;
 						    else if (iSize > 99)
 							    iSize = 99;
-                            FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_COTATION, (short)iSize );
+                            FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.COTE, (short)iSize );
                         }
                     }
                     else
-                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_COTATION, (short)0 );
+                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.COTE, (short)0 );
                     if (radCheckBoxTextesContraintes.Checked)
                     {
-                        FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.TOB_CONTRAINTE, radFontDropDownContraintes.SelectedFont );
+                        FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.MESURE, radFontDropDownContraintes.SelectedFont );
                         if (numericEditTextesContraintes.GetValue( out iSize ))
                         {
 						    if (iSize < 1)
 							    iSize = 1;
 						    else if (iSize > 99)
 							    iSize = 99;
-                            FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_CONTRAINTE, (short)iSize );
+                            FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.MESURE, (short)iSize );
                         }
                     }
                     else
-                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_CONTRAINTE, (short)0 );
+                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.MESURE, (short)0 );
                     if (radCheckBoxTextesDimOuv.Checked)
                     {
-                        FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.TOB_OUVERTURE, radFontDropDownOuv.SelectedFont );
+                        FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.OUVERTURE, radFontDropDownOuv.SelectedFont );
                         if (numericEditTextesDimOuv.GetValue( out iSize ))
                         {
 						    if (iSize < 1)
 							    iSize = 1;
 						    else if (iSize > 99)
 							    iSize = 99;
-                            FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_OUVERTURE, (short)iSize );
+                            FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.OUVERTURE, (short)iSize );
                         }
                     }
                     else
-                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_OUVERTURE, (short)0 );
+                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.OUVERTURE, (short)0 );
                     if (radCheckBoxTextesLegendes.Checked)
                     {
-                        FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.TOB_LEGEND, radFontDropDownLegendes.SelectedFont );
+                        FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.LEGENDE, radFontDropDownLegendes.SelectedFont );
                         if (numericEditTextesLegendes.GetValue( out iSize ))
                         {
 						    if (iSize < 1)
 							    iSize = 1;
 						    else if (iSize > 99)
 							    iSize = 99;
-                            FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_LEGEND, (short)iSize );
+                            FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.LEGENDE, (short)iSize );
                         }
                     }
                     else
-                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_LEGEND, (short)0 );
+                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.LEGENDE, (short)0 );
                     if (radCheckBoxTextesElevation.Checked)
                     {
-                        FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.TOB_ELEV_TRAIT, radFontDropDownElevation.SelectedFont );
+                        FormPrincipale.PontTalteNex.SetFontName( (short)enumTypeObjet.SEGMENT_ELEVATION, radFontDropDownElevation.SelectedFont );
                         if (numericEditTextesElevation.GetValue( out iSize ))
                         {
 						    if (iSize < 1)
 							    iSize = 1;
 						    else if (iSize > 99)
 							    iSize = 99;
-                            FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_ELEV_TRAIT, (short)iSize );
+                            FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.SEGMENT_ELEVATION, (short)iSize );
                         }
                     }
                     else
-                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.TOB_ELEV_TRAIT, (short)0 );
+                        FormPrincipale.PontTalteNex.SetTailleTexte( (short)enumTypeObjet.SEGMENT_ELEVATION, (short)0 );
                     // The white background flags are sent once, whatever the override checkboxes
                     // say.
                     FormPrincipale.PontTalteNex.SetFondBlancTextes( radCheckBoxNomsPiecesFondBlanc.Checked, radCheckBoxContraintesFondBlanc.Checked, radCheckBoxDimOuvFondBlanc.Checked, radCheckBoxElevationFondBlanc.Checked );

@@ -55,7 +55,7 @@ namespace TalteNex.Forms
 			this.printPreviewControl.AutoZoom = true;
 			
 			this.Text += " " + strName;
-			this.textBoxPourcentageTexte.SetInputType(NumericEdit.NumericEditType.IntegerOnly);
+			this.textBoxPourcentageTexte.SetInputType(NumericEdit.NumericEditType.Integer);
 			// Text height is kept between 1 and 1000 percent. A stored 0 loads as 1, and 5000
 			// loads as 1000.
 			int iPourcentHauteurtexte = ((Profile) FormPrincipale.M_iniParam).GetValue("Print", "PourcentHauteurtexte", 100);

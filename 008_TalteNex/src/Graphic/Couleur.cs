@@ -193,7 +193,7 @@ namespace TalteNex.Graphic
                     // The lookup depends on the page index 3 and on the control names inside
                     // Telerik's professional colours page. An `as` that does not match leaves the
                     // alpha controls visible.
-                    ProfessionalColors proColor = colorSelector.ControlsHolderPageView.Pages[3].Controls["professionalColorsControl"] as ProfessionalColors;
+                    Telerik.WinControls.UI.RadColorPicker.ProfessionalColors proColor = colorSelector.ControlsHolderPageView.Pages[3].Controls["professionalColorsControl"] as Telerik.WinControls.UI.RadColorPicker.ProfessionalColors;
                     if (proColor != null)
                     {
                         RadSpinEditor numAlpha = proColor.Controls["tableLayoutPanel1"].Controls["numAlpha"] as RadSpinEditor;

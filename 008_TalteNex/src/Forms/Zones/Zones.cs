@@ -362,8 +362,8 @@ namespace TalteNex.Forms.Zones
 			// and unboxing a null Tag to StructUneZone would throw.
 			foreach(Node node in this.treeControlZones.Nodes)
 			{
-				StructUneZone ustructZone = (StructUneZone)node.Tag;
-				couleurs.Add(ustructZone.LaColor);
+				StructUneZone ustructZoneExistante = (StructUneZone)node.Tag;
+				couleurs.Add(ustructZoneExistante.LaColor);
 			}
 
 			// Ajouter la zone à l'arbre.
@@ -412,7 +412,7 @@ namespace TalteNex.Forms.Zones
 			// Tag
 			StructUneZone ustructZone;
 			ustructZone.LaColor = TalteNex.Graphic.Couleur.MakeDifferent(couleurs);
-			ustructZone.EnumStyleHachure = VizaPont.enumStyleHachure.FOND_UNI;
+			ustructZone.EnumStyleHachure = VizaPont.enumStyleHachure.AUCUNE;
 			ustructZone.StrNom = null;
 			// IntPtr.Zero marks a zone created in this dialog.
 			ustructZone.OldIdZone = IntPtr.Zero;
@@ -591,7 +591,7 @@ namespace TalteNex.Forms.Zones
 				if(this.treeControlProjet.SelectedNode != null && this.treeControlProjet.SelectedNode.Tag != null)
 				{
 					if(TreeProjet.EstUneDecoupe(this.treeControlProjet.SelectedNode) ||
-						FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)this.treeControlProjet.SelectedNode.Tag) == VizaPont.enumTypeObjet.ATTRIBUTPIECE)
+						FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)this.treeControlProjet.SelectedNode.Tag) == VizaPont.enumTypeObjet.PIECE)
 					{
 						// Les zones de l'item seléctionné.
 						StringCollection zonesCommune = this.ZonesCommunesPiecesOuDecoupesSelect();
@@ -857,7 +857,7 @@ namespace TalteNex.Forms.Zones
 			// Ne pas pouvoir mettre une zone dans une zone.
 			if(e.Node != null && e.Node.Tag != null &&
 				(TreeProjet.EstUneDecoupe(e.Node) 
-					|| FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)e.Node.Tag) == VizaPont.enumTypeObjet.ATTRIBUTPIECE))
+					|| FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)e.Node.Tag) == VizaPont.enumTypeObjet.PIECE))
 			{
 				return;
 			}
@@ -881,7 +881,7 @@ namespace TalteNex.Forms.Zones
 			if(this.treeControlProjet.SelectedNode != null && this.treeControlProjet.SelectedNode.Tag != null)
 			{
 				if(TreeProjet.EstUneDecoupe(this.treeControlProjet.SelectedNode) ||
-					FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)this.treeControlProjet.SelectedNode.Tag) == VizaPont.enumTypeObjet.ATTRIBUTPIECE)
+					FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)this.treeControlProjet.SelectedNode.Tag) == VizaPont.enumTypeObjet.PIECE)
 				{
 					// Les zones de l'item seléctionné.
 					StringCollection zonesPossibles = this.ZonesPourAjouterPiecesOuDecoupesSelect();
