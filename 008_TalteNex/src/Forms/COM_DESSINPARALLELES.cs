@@ -64,12 +64,12 @@ namespace TalteNex.Forms
 		{
 			// This returns 0 only when validating while automatic measure entry is running and
 			// "EntreeAutoMesure" is non-zero (default 1, so on). In that case it starts the
-			// context-menu command. Every other case returns 1.
+			// measure-completion command. Every other case returns 1.
 			if(bValider && FormPrincipale.PontTalteNex.EntreeMesureCommandeEnCours()
 					&& FormPrincipale.M_iniParam.GetValue("General", "EntreeAutoMesure", 1) != 0 )
 			{
 				// Requete joueur-sourie pour simulation du clic sur le menu contextuel modif piece
-				FormPrincipale.THIS.DebutCommande( VizaPont.enumCommande.MENU_CONTEXTUEL, IntPtr.Zero, 0 );
+				FormPrincipale.THIS.DebutCommande( VizaPont.enumCommande.COMPLETER_MESURES, IntPtr.Zero, 0 );
 				return 0; 
 			}
 			else
@@ -140,7 +140,7 @@ namespace TalteNex.Forms
 			int fontSize = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", (int)8);
 			contextMenuStrip.Font = new System.Drawing.Font(contextMenuStrip.Font.Name, fontSize);
 
-			int result = RemplirMenuContextuel(ref contextMenuStrip, ResourceLoader.LoadString("IDS_SUPPRIMER"), ResourceLoader.LoadString("IDS_BTN_SUPP_OBJET"), new onclick_delegate(btnSupprimer_Click), VizaPont.enumAction.SUPPRIMER_OBJET);
+			int result = RemplirMenuContextuel(ref contextMenuStrip, ResourceLoader.LoadString("IDS_SUPPRIMER"), ResourceLoader.LoadString("IDS_BTN_SUPP_OBJET"), new onclick_delegate(btnSupprimer_Click), VizaPont.enumAction.SUPPRIMER);
 
 			// When the fill result is not positive, no menu is returned.
 			if (result > 0)
@@ -151,7 +151,7 @@ namespace TalteNex.Forms
 
 		private void btnSupprimer_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande( VizaPont.enumAction.SUPPRIMER_OBJET );
+			FormPrincipale.PontTalteNex.SetActionCommande( VizaPont.enumAction.SUPPRIMER );
 		}	// private void btnSupprimer_Click(object sender, System.EventArgs e)
 
 		private void Com_DessinParalleles_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -160,7 +160,7 @@ namespace TalteNex.Forms
 			{
 				// The Delete key only deletes while the delete action is enabled, the same rule
 				// the context menu uses.
-				GetEnableAndCheck(VizaPont.enumAction.SUPPRIMER_OBJET, out bool bEnable, out bool defaut);
+				GetEnableAndCheck(VizaPont.enumAction.SUPPRIMER, out bool bEnable, out bool defaut);
 				if(bEnable)
 					btnSupprimer_Click(sender, e);
 			}
@@ -168,7 +168,7 @@ namespace TalteNex.Forms
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.UNDO);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.UNDO_ACTION);
 		}	// private void btnUndo_Click(object sender, System.EventArgs e)
 
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)

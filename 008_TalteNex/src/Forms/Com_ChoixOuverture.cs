@@ -1,16 +1,12 @@
-using VizaDraw;
 using VizaLien;
-using XD2Magic;
-using XD2Magic.Primitives;
+using static VizaLien.VizaPont;
 using Commun;
 using Commun.XD2Components.Controls;
 using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using TypesPointeurs;
 using Commun.Various;
-using ErrorHandle;
 using Telerik.WinControls;
 
 namespace TalteNex.Forms
@@ -81,8 +77,8 @@ namespace TalteNex.Forms
 			int nClavierNum = FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique", 0);
 			// Besoin de forcer le type sinon t le bazar dans l'application
 			tbDiffNiv.SetChiffresApresVirgule(3);
-			tbDiffNiv.SetInputType(NumericEdit.NumericEditType.METRIQUE);
-			tbDiffNiv.SetIntervalValue(NumericEdit.IntervalEditType.POSITIF);
+			tbDiffNiv.SetInputType(NumericEdit.NumericEditType.Double);
+			tbDiffNiv.SetIntervalValue(NumericEdit.IntervalEditType.PositiveOrNull);
 			tbDiffNiv.SetNumericKeyboard(nClavierNum != 0);
 			
 			if (FormPrincipale.PontTalteNex.ActionAutorisee((enumAction)AvCommande.RadioFrameNotInRoom) > 0)
@@ -190,7 +186,7 @@ namespace TalteNex.Forms
 				EnableAndCheck(radioBasse,  AvCommande.RadioLevelLow);
 				EnableAndCheck(labelDe,     AvCommande.EditLevelDifference);
 				EnableAndCheck(tbDiffNiv,   AvCommande.EditLevelDifference);
-				SetNumeric(tbDiffNiv, enumTypeUnite.TU_METRIQUE, FormPrincipale.PontTalteNex.GetDoubleCommande(AvCommande.TextLevelDifference));
+				SetNumeric(tbDiffNiv, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(AvCommande.TextLevelDifference));
 			}
 			
 			// Action en cours
@@ -220,7 +216,7 @@ namespace TalteNex.Forms
 			if (bValider && FormPrincipale.PontTalteNex.EntreeMesureCommandeEnCours() && 
 				(FormPrincipale.M_iniParam.GetValue("General", "EntreeAutoMesure", 1) != 0))
 			{
-				FormPrincipale.THIS.DebutCommande(enumCommande.CMD_PROPRIETE, IntPtr.Zero, 0);
+				FormPrincipale.THIS.DebutCommande(enumCommande.COMPLETER_MESURES, IntPtr.Zero, 0);
 				return 0;
 			}
 			return 1;
@@ -231,7 +227,7 @@ namespace TalteNex.Forms
 		public override void ReceptionMesure(double dValeur)
 		{
 			// The value is pushed to the engine only if AffecterValeur accepted it.
-			if (AffecterValeur(dValeur, enumTypeUnite.TU_METRIQUE, tbDiffNiv) > 0)
+			if (AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, tbDiffNiv) > 0)
 			{
 				tbDiffNiv_Leave(null, null);
 			}
@@ -243,7 +239,7 @@ namespace TalteNex.Forms
 		{
 			switch (eType)
 			{
-				case enumTypeUnite.TU_METRIQUE:
+				case enumTypeUnite.LONGUEUR:
 					Convertir(tbDiffNiv, eType, eOldUnite, eUnite);
 					break;
 			}
@@ -533,7 +529,7 @@ namespace TalteNex.Forms
 			// stored.
 			if (tbDiffNiv.GetValue(out dValue) && dValue >= 0.0)
 			{
-				dValue = Unites.UniteCouranteVersDefaut(dValue, enumTypeUnite.TU_METRIQUE);
+				dValue = Unites.UniteCouranteVersDefaut(dValue, enumTypeUnite.LONGUEUR);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(AvCommande.TextLevelDifference, dValue);
 				FormPrincipale.PontTalteNex.SetActionCommande((enumAction)AvCommande.EditLevelDifference);
 			}
@@ -652,7 +648,7 @@ namespace TalteNex.Forms
 				// Mise à jour pour dossier en cours
 				if (m_pagePieceCur != null && m_pagePieceCur.Tag != null)
 				{
-					IntPtr[] pBipArray = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.TO_BIP, (IntPtr) m_pagePieceCur.Tag);
+					IntPtr[] pBipArray = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.PIECE, (IntPtr) m_pagePieceCur.Tag);
 					if (pBipArray != null)
 					{
 						// Only the first item of the list is used.

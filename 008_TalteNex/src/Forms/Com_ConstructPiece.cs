@@ -597,9 +597,9 @@ namespace TalteNex.Forms
 				// Tester si le contour de pièce est complet
 				if(!FormPrincipale.PontTalteNex.PieceAContourPrincipal(m_dataPiece))
 				{ // Ce blocpiece n'est pas bien fermé, mettre en mode début de pièce
-					// Below ACTIVE, closing is not possible, so the outline is reported as
+					// Below 1 (allowed), closing is not possible, so the outline is reported as
 					// invalid. Otherwise the user is asked to close it.
-					if(FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_FERMER_CONTOUR) < VizaLien.VizaPont.enumActionEtat.ACTIVE)
+					if(FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.VALIDE_FERME) < 1)
 					{
 						FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_CONTOUR_NON_VALIDE"));						
 					}
@@ -607,7 +607,7 @@ namespace TalteNex.Forms
 					{
 						FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_CONTOUR_PRINC_FERMER"));			
 					}
-					FormPrincipale.THIS.DebutCommande(VizaLien.VizaPont.enumCommande.COM_NOUVELLE_PIECE_INTERIEUR, m_dataPiece, 0);	// Commande
+					FormPrincipale.THIS.DebutCommande(VizaLien.VizaPont.enumCommande.CREER_PIECE_NIVEAU, m_dataPiece, 0);	// Commande
 					return -1;
 				}
 				else
@@ -616,7 +616,7 @@ namespace TalteNex.Forms
 					if(FormPrincipale.THIS.clientView.CreerUneVueParData(m_dataPiece, true, (int) TreeProjet.DonneImageItem(m_dataPiece)) != System.IntPtr.Zero)
 					{
 						// Selection mode is started with no data, only after the view was created.
-						FormPrincipale.THIS.DebutCommande(VizaLien.VizaPont.enumCommande.COM_SELECTION, System.IntPtr.Zero, 0);	// Commande
+						FormPrincipale.THIS.DebutCommande(VizaLien.VizaPont.enumCommande.AUCUNE, System.IntPtr.Zero, 0);	// Commande
 						return 0;
 					}	
 				}
@@ -656,32 +656,32 @@ namespace TalteNex.Forms
 			MiseAJourImageTypeEtCheckAngle();
 
 			// Modifier première coordonnées
-			EnableAndCheck(btnModifierPremierPoint, VizaLien.VizaPont.enumAction.PIECE_POINT_DEBUT);
+			EnableAndCheck(btnModifierPremierPoint, VizaLien.VizaPont.enumAction.CHANGE_ORIGINE);
 
 			// Fermer ou Inverser
-			if(FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_FERMER_CONTOUR) > VizaLien.VizaPont.enumActionEtat.DESACTIVE)
+			if(FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.VALIDE_FERME) > 0)
 			{
 				// The label, the click at 953 and the hover text at 683 all use the same test:
-				// closing wins whenever PIECE_FERMER_CONTOUR is above DESACTIVE. Otherwise the
+				// closing wins whenever VALIDE_FERME is above 0 (disabled). Otherwise the
 				// same button reverses the outline.
 				btnFermerContourOuInverser.Text = ResourceLoader.LoadString("IDS_FERMER_CONTOUR") + " >>";
-				EnableAndCheck(btnFermerContourOuInverser, VizaLien.VizaPont.enumAction.PIECE_FERMER_CONTOUR);
+				EnableAndCheck(btnFermerContourOuInverser, VizaLien.VizaPont.enumAction.VALIDE_FERME);
 			}
 			else
 			{
 				btnFermerContourOuInverser.Text = strInitString;
-				EnableAndCheck(btnFermerContourOuInverser, VizaLien.VizaPont.enumAction.PIECE_INVERSER_CONTOUR);
+				EnableAndCheck(btnFermerContourOuInverser, VizaLien.VizaPont.enumAction.INVERSER_SENS);
 			}
 
 			// Pièce d'appui: check + choix combo
-			EnableAndCheck(checkBoxPiecesAppui, VizaLien.VizaPont.enumAction.PIECE_P_AP_OFF);
+			EnableAndCheck(checkBoxPiecesAppui, VizaLien.VizaPont.enumAction.VOIR_PIECES_APPUI);
 			if(checkBoxPiecesAppui.Checked)
 				btnAutreBlocPiece.Enabled = (FormPrincipale.PontTalteNex.GetIntCommande(3) > 0);	// PIECE_PIECES
 			else
 				btnAutreBlocPiece.Enabled = false;
 
 			// Canevas d'appui: check +  choix combo
-			EnableAndCheck(checkBoxCanevasAppui, VizaLien.VizaPont.enumAction.PIECE_C_AP_OFF);
+			EnableAndCheck(checkBoxCanevasAppui, VizaLien.VizaPont.enumAction.VOIR_CANEVAS_APPUI);
 			if(checkBoxCanevasAppui.Checked)
 				btnAutreCanevas.Enabled = (FormPrincipale.PontTalteNex.GetIntCommande(5) > 1);	// PIECE_TAB_CANEVAS
 			else
@@ -713,7 +713,7 @@ namespace TalteNex.Forms
 		}
 		private void btnFermerContourOuInverser_MouseEnter(object sender, EventArgs e)
 		{
-			if(FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_FERMER_CONTOUR) > VizaLien.VizaPont.enumActionEtat.DESACTIVE)
+			if(FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.VALIDE_FERME) > 0)
 			{
 				labelAction.Text = ResourceLoader.LoadString("IDS_BTN_FERME_ET_VALIDE_CONT");						
 			}
@@ -760,7 +760,7 @@ namespace TalteNex.Forms
 		private void checkBoxPiecesAppui_CheckedChanged(object sender, EventArgs e)
 		{
 			if(!m_bInMAJModificationCommande)
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_P_AP_OFF);
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.VOIR_PIECES_APPUI);
 		}
 		private void btnAutreBlocPiece_Click(object sender, EventArgs e)
 		{
@@ -797,7 +797,7 @@ namespace TalteNex.Forms
 		private void checkBoxCanevasAppui_CheckedChanged(object sender, EventArgs e)
 		{
 			if(!m_bInMAJModificationCommande)
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_C_AP_OFF);
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.VOIR_CANEVAS_APPUI);
 		}
 		private void btnAutreCanevas_Click(object sender, EventArgs e)
 		{
@@ -840,11 +840,11 @@ namespace TalteNex.Forms
 			prolongementDeLaParoiToolStripMenuItem.Checked = (m_iImage == 0);
 			// Only the extension and adjoining types can be greyed out. The other items stay
 			// enabled.
-			short bOkMode1 = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_P);
-			prolongementDeLaParoiToolStripMenuItem.Enabled = (bOkMode1 > VizaLien.VizaPont.enumActionEtat.DESACTIVE);
+			short bOkMode1 = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PROLONGEMENT_PAROI);
+			prolongementDeLaParoiToolStripMenuItem.Enabled = (bOkMode1 > 0);
 			paroiMitoyenneToolStripMenuItem.Checked = (m_iImage == 1);
-			bOkMode1 = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_M);
-			paroiMitoyenneToolStripMenuItem.Enabled = (bOkMode1 > VizaLien.VizaPont.enumActionEtat.DESACTIVE);
+			bOkMode1 = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PAROI_MITOYENNE);
+			paroiMitoyenneToolStripMenuItem.Enabled = (bOkMode1 > 0);
 			quelconqueToolStripMenuItem.Checked = (m_iImage == 2);
 			horizontaleOuVerticaleToolStripMenuItem.Checked = (m_iImage == 3);
 			arcDeCercleToolStripMenuItem.Checked = (m_iImage == 5);
@@ -856,11 +856,11 @@ namespace TalteNex.Forms
 			short bOkMode;
 
 			// Prolongement de la paroi
-			bOkMode = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_P);
-			// The order of these tests sets the priority. The first mode whose state is CHECK or
-			// ERROR wins, and ERROR still counts as selected. When nothing matches, the button
+			bOkMode = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PROLONGEMENT_PAROI);
+			// The order of these tests sets the priority. The first mode whose state is 2 (checked) or
+			// -1 (error) wins, and -1 still counts as selected. When nothing matches, the button
 			// falls through to the arc.
-			if((bOkMode == VizaLien.VizaPont.enumActionEtat.CHECK) || (bOkMode == VizaLien.VizaPont.enumActionEtat.ERROR))
+			if((bOkMode == 2) || (bOkMode == -1))
 			{
 				btnType.Image = AddDropDownImage("ParoiProlong.bmp", false);
 				m_iImage = 0;
@@ -871,8 +871,8 @@ namespace TalteNex.Forms
 			}
 
 			// Parois Opposées (mitoyennes)
-			bOkMode = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_M);
-			if((bOkMode == VizaLien.VizaPont.enumActionEtat.CHECK) || (bOkMode == VizaLien.VizaPont.enumActionEtat.ERROR))
+			bOkMode = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PAROI_MITOYENNE);
+			if((bOkMode == 2) || (bOkMode == -1))
 			{
 				btnType.Image = AddDropDownImage("ParoiOpp.bmp", false);
 				m_iImage = 1;
@@ -883,40 +883,40 @@ namespace TalteNex.Forms
 			}
 
 			// Tracé quelconque
-			short bOkMode1 = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_Q);
-			short bOkMode2 = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_Q_AU);
-			if((bOkMode1 == VizaLien.VizaPont.enumActionEtat.CHECK) || (bOkMode1 == VizaLien.VizaPont.enumActionEtat.ERROR) ||
-				(bOkMode2 == VizaLien.VizaPont.enumActionEtat.CHECK) || (bOkMode2 == VizaLien.VizaPont.enumActionEtat.ERROR))
+			short bOkMode1 = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.LIGNE_QUELCONQUE);
+			short bOkMode2 = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.LIGNE_QUELCONQUE_90);
+			if((bOkMode1 == 2) || (bOkMode1 == -1) ||
+				(bOkMode2 == 2) || (bOkMode2 == -1))
 			{
 				btnType.Image = AddDropDownImage("ParoiQuelconque.bmp", false);
 				m_iImage = 2;
 				checkBoxAngle.Enabled = true;
-				// The box is ticked only when the right-angle variant is CHECK. ERROR on that
+				// The box is ticked only when the right-angle variant is 2. -1 on that
 				// variant leaves it unticked even though the type is still selected.
-				checkBoxAngle.Checked = (bOkMode2 == VizaLien.VizaPont.enumActionEtat.CHECK);
+				checkBoxAngle.Checked = (bOkMode2 == 2);
 				labelSeg.Hide();
 				numericUpDownSeg.Hide();
 				return;
 			}
 
 			// Tracé horizontal ou vertical
-			bOkMode1 =	FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_HV);
-			bOkMode2 = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_HV_AU);
-			if((bOkMode1 == VizaLien.VizaPont.enumActionEtat.CHECK) || (bOkMode1 == VizaLien.VizaPont.enumActionEtat.ERROR) ||
-				(bOkMode2 == VizaLien.VizaPont.enumActionEtat.CHECK) || (bOkMode2 == VizaLien.VizaPont.enumActionEtat.ERROR))
+			bOkMode1 =	FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.HORZ_VERT);
+			bOkMode2 = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.HORZ_VERT_90);
+			if((bOkMode1 == 2) || (bOkMode1 == -1) ||
+				(bOkMode2 == 2) || (bOkMode2 == -1))
 			{
 				btnType.Image = AddDropDownImage("ParoiHrVt.bmp", false);
 				m_iImage = 3;
 				checkBoxAngle.Enabled = true;
-				checkBoxAngle.Checked = (bOkMode2 == VizaLien.VizaPont.enumActionEtat.CHECK);
+				checkBoxAngle.Checked = (bOkMode2 == 2);
 				labelSeg.Hide();
 				numericUpDownSeg.Hide();
 				return;
 			}
 
 			// Tracé courbe
-			bOkMode = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_LIGNE);
-			if((bOkMode == VizaLien.VizaPont.enumActionEtat.CHECK) || (bOkMode == VizaLien.VizaPont.enumActionEtat.ERROR))
+			bOkMode = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.COURBE_DISCRETE);
+			if((bOkMode == 2) || (bOkMode == -1))
 			{
 				btnType.Image = AddDropDownImage("ParoiCourbe.bmp", false);
 				m_iImage = 4;
@@ -929,7 +929,7 @@ namespace TalteNex.Forms
 			}
 
 			// Sinon, c'est un arc de cercle
-			bOkMode = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_ARC);
+			bOkMode = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.ARC_3PTS);
 			btnType.Image = AddDropDownImage("ParoiArc.bmp", false);
 			m_iImage = 5;
 			checkBoxAngle.Enabled = false;
@@ -938,34 +938,34 @@ namespace TalteNex.Forms
 		}
 		private void prolongementDeLaParoiToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_P);	// Choix tracé
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PROLONGEMENT_PAROI);	// Choix tracé
 		}
 		private void paroiMitoyenneToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_M);	// Choix tracé
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PAROI_MITOYENNE);	// Choix tracé
 		}
 		private void quelconqueToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			// The right-angle choice is carried over when the type is picked again from the menu.
 			if(checkBoxAngle.Checked)			
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_Q_AU);		// Choix tracé avec angles droit	
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.LIGNE_QUELCONQUE_90);		// Choix tracé avec angles droit	
 			else
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_Q);			// Choix tracé normal
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.LIGNE_QUELCONQUE);			// Choix tracé normal
 		}
 		private void horizontaleOuVerticaleToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			if(checkBoxAngle.Checked)
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_HV_AU);	// Choix tracé avec angles droit
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.HORZ_VERT_90);	// Choix tracé avec angles droit
 			else
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_HV);		// Choix tracé normal
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.HORZ_VERT);		// Choix tracé normal
 		}
 		private void arcDeCercleToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_ARC);	// Choix tracé
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ARC_3PTS);	// Choix tracé
 		}
 		private void courbeToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_LIGNE);	// Choix tracé
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.COURBE_DISCRETE);	// Choix tracé
 		}
 		private void checkBoxAngle_CheckedChanged(object sender, EventArgs e)
 		{
@@ -975,16 +975,16 @@ namespace TalteNex.Forms
 				// Only types 2 and 3 have a right-angle variant. For the other types the box is
 				// disabled, and a change sends nothing.
 				if(m_iImage == 2)
-					FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_Q_AU);	// Choix tracé avec angles droit
+					FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.LIGNE_QUELCONQUE_90);	// Choix tracé avec angles droit
 				else if(m_iImage == 3)
-					FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_HV_AU);	// Choix tracé avec angles droit
+					FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.HORZ_VERT_90);	// Choix tracé avec angles droit
 			}
 			else
 			{
 				if(m_iImage == 2)
-					FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_Q);		// Choix tracé normal
+					FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.LIGNE_QUELCONQUE);		// Choix tracé normal
 				else if(m_iImage == 3)
-					FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_IMMEDIAT_CHOIX_PAROI_HV);		// Choix tracé normal
+					FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.HORZ_VERT);		// Choix tracé normal
 			}
 		}
 		/// <summary>
@@ -999,13 +999,13 @@ namespace TalteNex.Forms
 		// Action "premier point"
 		private void btnModifierPremierPoint_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_POINT_DEBUT);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.CHANGE_ORIGINE);
 		}
 
 		// Action "fermer contour"	ou "inverser contour"
 		private void btnFermerContourOuInverser_Click(object sender, EventArgs e)
 		{
-			if(FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PIECE_FERMER_CONTOUR) > VizaLien.VizaPont.enumActionEtat.DESACTIVE)
+			if(FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.VALIDE_FERME) > 0)
 			{
 				Point posMenu = new Point(btnFermerContourOuInverser.Width, 0);
 				// Affichage ContextMenu
@@ -1013,24 +1013,24 @@ namespace TalteNex.Forms
 			}
 			else
 			{
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_INVERSER_CONTOUR);
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.INVERSER_SENS);
 			}
 
 		}
 		private void parIntersectionToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_FERMER_CONT_EVT_MODE);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.VALIDE_FERME_INTERS);
 		}
 		private void parUnSegmentToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PIECE_FERMER_CONTOUR);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.VALIDE_FERME);
 		}
 		
 		//
 		// Boutons annuler dernière action, annuler tout, valider
 		private void btnUndo_Click(object sender, EventArgs e)		// Annule dernier ou dernière action bloc sur l'undo du bloc piece
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_UNDO);		
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.UNDO_ACTION);		
 		}
 		public override void AfterAnnuler()
 		{

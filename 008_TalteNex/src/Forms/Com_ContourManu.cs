@@ -4,7 +4,7 @@ namespace TalteNex.Forms {
 	using System.ComponentModel;
 	using System.Windows.Forms;
 
-	using VizaLien.VizaPont;
+	using static VizaLien.VizaPont;
 	using Commun.Various.AppSettings.Profile;
 
 	public class Com_ContourManu : TalteNex.Forms.Com_Generic {
@@ -54,16 +54,16 @@ namespace TalteNex.Forms {
 			bool bAffichageClavier = (((Profile)FormPrincipale.M_iniParam).GetValue("Interface","AfficherClavierNumerique",0) != (int)0);
 
 			tbVersA.SetChiffresApresVirgule(3);
-			tbVersA.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Number);
-			tbVersA.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Float);
+			tbVersA.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+			tbVersA.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.All);
 			tbVersA.SetNumericKeyboard(bAffichageClavier);
-			SetNumeric(tbVersA, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande((int)enumOptionsCommande.EPAISSEUR));
+			SetNumeric(tbVersA, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 
 			tbVersB.SetChiffresApresVirgule(3);
-			tbVersB.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Number);
-			tbVersB.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Float);
+			tbVersB.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+			tbVersB.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.All);
 			tbVersB.SetNumericKeyboard(bAffichageClavier);
-			SetNumeric(tbVersB, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande((int)enumOptionsCommande.EPAISSEUR_2));
+			SetNumeric(tbVersB, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(2));
 			
 			// Sets the controls and buttons once before the panel is first shown.
 			MAJModificationCommande(false);
@@ -341,17 +341,17 @@ namespace TalteNex.Forms {
 			MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo);
 
 			// Line 2:
-			EnableAndCheck(btnFermeContour,	enumAction.CONTOUR_MANU_EXT_FERME);
+			EnableAndCheck(btnFermeContour,	enumAction.VALIDE_FERME);
 
 			// Line 4: Edition epaisseur A.
-			EnableAndCheck(tbVersA, enumAction.CONTOUR_MANU_EXT_A);
+			EnableAndCheck(tbVersA, enumAction.PLACE_EDIT1);
 			// The fields are reloaded from the command on every refresh, so values changed
 			// elsewhere, such as by a received measure, show up here.
-			SetNumeric(tbVersA, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande((int)enumOptionsCommande.EPAISSEUR));
+			SetNumeric(tbVersA, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 
 			// Line 5: Edition epaisseur B.
-			EnableAndCheck(tbVersB, enumAction.CONTOUR_MANU_EXT_B);
-			SetNumeric(tbVersB, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande((int)enumOptionsCommande.EPAISSEUR_2));
+			EnableAndCheck(tbVersB, enumAction.PLACE_EDIT2);
+			SetNumeric(tbVersB, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(2));
 
 			// Line 7: Label indiquant l'action en cours dans la commande.
 			m_strAction=FormPrincipale.PontTalteNex.GetTexteCommande();
@@ -421,13 +421,13 @@ namespace TalteNex.Forms {
 				// The command stores thicknesses in the default length unit, so the displayed
 				// value is converted before it is stored.
 				dValeur = Unites.UniteCouranteVersDefaut(dValeur,enumTypeUnite.LONGUEUR);
-				FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumOptionsCommande.EPAISSEUR,dValeur);
+				FormPrincipale.PontTalteNex.SetDoubleCommande(1,dValeur);
 				// The value is stored before the action is raised, so the command sees the new
 				// thickness when it handles the action.
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CONTOUR_MANU_EXT_A);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT1);
 			}
 			else 
-				SetNumeric(tbVersA, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande((int)enumOptionsCommande.EPAISSEUR));
+				SetNumeric(tbVersA, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 		}
 
 		/*** Gestion de la sortie du curseur de la zone d'édition de l'epaisseur de mur en B ***/
@@ -437,34 +437,34 @@ namespace TalteNex.Forms {
 
 			if(tbVersB.GetValue(out dValeur)==true) {
 				dValeur = Unites.UniteCouranteVersDefaut(dValeur,enumTypeUnite.LONGUEUR);
-				FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumOptionsCommande.EPAISSEUR_2,dValeur);
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CONTOUR_MANU_EXT_B);
+				FormPrincipale.PontTalteNex.SetDoubleCommande(2,dValeur);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT2);
 			}
 			else 
-				SetNumeric(tbVersB, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande((int)enumOptionsCommande.EPAISSEUR_2));
+				SetNumeric(tbVersB, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(2));
 		}
 
 		/*** Gestion du rafraichissement des 2 boutons radios de type ***/
 
 		private void radioIntersection_Click(object sender, System.EventArgs e) {
 			// The INTERSECTION option is 1 for a join by intersection and 0 for a simple link.
-			FormPrincipale.PontTalteNex.SetIntCommande((int)enumOptionsCommande.INTERSECTION,1);
+			FormPrincipale.PontTalteNex.SetIntCommande(1,1);
 		}
 
 		private void radioSimple_Click(object sender, System.EventArgs e) {
-			FormPrincipale.PontTalteNex.SetIntCommande((int)enumOptionsCommande.INTERSECTION,0);
+			FormPrincipale.PontTalteNex.SetIntCommande(1,0);
 		}
 
 		/*** Bouton de fermeture du contour ***/
 
 		private void btnFermeContour_Click(object sender, System.EventArgs e) {
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CONTOUR_MANU_EXT_FERME);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDE_FERME);
 		}
 
 		/*** Gestion de l'annulation de la derniere action en cours de commande ***/
 
 		private void btnUndo_Click(object sender, System.EventArgs e) {
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CONTOUR_UNDO);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		}
 
 

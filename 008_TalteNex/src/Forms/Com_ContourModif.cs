@@ -51,12 +51,12 @@ namespace TalteNex.Forms
 			bool bClavierNumerique = (FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique", 0) != 0);
 			// The thickness is a double with three decimals and no range limit.
 			tbEpaisseur.SetChiffresApresVirgule(3);
-			tbEpaisseur.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.xd2Double);
-			tbEpaisseur.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.xd2No);
+			tbEpaisseur.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+			tbEpaisseur.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.All);
 			tbEpaisseur.SetNumericKeyboard(bClavierNumerique);
 			// Chargement des valeurs par défaut du TalteNex
 
-			SetNumeric(tbEpaisseur, VizaLien.VizaPont.enumTypeUnite.eTypeSurface, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+			SetNumeric(tbEpaisseur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 
 			// Called once the thickness field has been configured and filled.
 			MAJModificationCommande(false);
@@ -76,11 +76,11 @@ namespace TalteNex.Forms
 		{
 			MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo);
 
-			EnableAndCheck(tbEpaisseur, VizaLien.VizaPont.enumAction.eVizaActionExtContourAppliquerEpaisseur);
+			EnableAndCheck(tbEpaisseur, VizaLien.VizaPont.enumAction.PLACE_EDIT1);
 			
 			// This must follow EnableAndCheck, because it overrides the enabled state set there:
 			// the thickness field is editable only while the thickness action is the current one.
-			if (FormPrincipale.PontTalteNex.GetActionCommande() != VizaLien.VizaPont.enumAction.eVizaActionExtContourEpaisseur)
+			if (FormPrincipale.PontTalteNex.GetActionCommande() != VizaLien.VizaPont.enumAction.CHANGE_EPAISSEUR)
 			{
 				label1.Enabled = false;
 				tbEpaisseur.Enabled = false;
@@ -99,7 +99,7 @@ namespace TalteNex.Forms
 
 		public override void ReceptionMesure(double dValeur)
 		{
-			if (AffecterValeur(dValeur, VizaLien.VizaPont.enumTypeUnite.eTypeSurface,
+			if (AffecterValeur(dValeur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR,
 							   tbEpaisseur, null, null, null, null, null, null) > 0)
 			{
 				// The Leave handler ignores its arguments, so nulls are enough here. It only runs
@@ -115,7 +115,7 @@ namespace TalteNex.Forms
 											VizaLien.VizaPont.enumUnite eOldUnite, VizaLien.VizaPont.enumUnite eUnite)
 		{
 			// type epaisseur => Surface
-			if (eType == VizaLien.VizaPont.enumTypeUnite.eTypeSurface)
+			if (eType == VizaLien.VizaPont.enumTypeUnite.LONGUEUR)
 			{
 				Convertir(tbEpaisseur, eType, eOldUnite, eUnite);
 			}
@@ -123,9 +123,9 @@ namespace TalteNex.Forms
 
 		private void btnEpaisseur_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.eVizaActionExtContourEpaisseur);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.CHANGE_EPAISSEUR);
 
-			SetNumeric(tbEpaisseur, VizaLien.VizaPont.enumTypeUnite.eTypeSurface, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+			SetNumeric(tbEpaisseur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 			tbEpaisseur.Focus();
 		}
 
@@ -141,15 +141,15 @@ namespace TalteNex.Forms
 			{
 				// The field shows current units, but the command stores the thickness in default
 				// units.
-				dEpaisseur = Unites.UniteCouranteVersDefaut(dEpaisseur, VizaLien.VizaPont.enumTypeUnite.eTypeSurface);
+				dEpaisseur = Unites.UniteCouranteVersDefaut(dEpaisseur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(1, dEpaisseur);
 				// The thickness is stored before the apply action is set, so it is in place when
 				// that action starts.
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.eVizaActionExtContourAppliquerEpaisseur);
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PLACE_EDIT1);
 			}
 			else // retour en arrière
 			{
-				SetNumeric(tbEpaisseur, VizaLien.VizaPont.enumTypeUnite.eTypeSurface, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+				SetNumeric(tbEpaisseur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 			}
 			label1.Enabled = false;
 			tbEpaisseur.Enabled = false;
@@ -157,22 +157,22 @@ namespace TalteNex.Forms
 
 		private void btnMurDroit_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.eVizaActionExtContourInsererMurDroit);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ADD_POINT_LIGNE);
 		}
 
 		private void btnMurArc_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.eVizaActionExtContourInsererMurArc);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ADD_POINT_ARC);
 		}
 
 		private void btnOrienter_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.eVizaActionExtContourOrienter);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ORIENTER);
 		}
 
 		private void btnAligner_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.eVizaActionExtContourAligner);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ALIGNE_MUREXT);
 		}
 
 		public override ContextMenuStrip ObtenirLeMenuContextuel()
@@ -185,39 +185,39 @@ namespace TalteNex.Forms
 			int cRes = 0;
 
 			bool bEtat, bCheck;
-			GetEnableAndCheck(VizaLien.VizaPont.enumAction.eVizaActionExtContourDeplacerPoint, out bEtat, out bCheck);
+			GetEnableAndCheck(VizaLien.VizaPont.enumAction.DEPLACER, out bEtat, out bCheck);
 			// When moving a point is available, the menu offers only move and delete. Otherwise it
 			// offers thickness, inserting walls, orientation, alignment and delete.
 			if (bEtat == true)
 			{
 				cRes += RemplirMenuContextuel(ref cMenu, Commun.ResourceLoader.LoadString("IDS_DEPLACE_PT"), 
 											Commun.ResourceLoader.LoadString("IDS_DEPLACE_PT"), 
-											new onclick_delegate(this.btnDeplacer_Click), VizaLien.VizaPont.enumAction.eVizaActionExtContourDeplacerPoint);
+											new onclick_delegate(this.btnDeplacer_Click), VizaLien.VizaPont.enumAction.DEPLACER);
 			}
 			else
 			{
 				cRes += RemplirMenuContextuel(ref cMenu, Commun.ResourceLoader.LoadString("IDS_CHANGER_EP"), 
 											Commun.ResourceLoader.LoadString("IDS_BTN_EP_SELECT"), 
-											new onclick_delegate(this.btnEpaisseur_Click), VizaLien.VizaPont.enumAction.eVizaActionExtContourEpaisseur);
+											new onclick_delegate(this.btnEpaisseur_Click), VizaLien.VizaPont.enumAction.CHANGE_EPAISSEUR);
 				cMenu.Items.Add(new ToolStripSeparator());
 				cRes += RemplirMenuContextuel(ref cMenu, Commun.ResourceLoader.LoadString("IDS_INSERER_PAROI_DROIT"), 
 											Commun.ResourceLoader.LoadString("IDS_BTN_MUR_DROIT"), 
-											new onclick_delegate(this.btnMurDroit_Click), VizaLien.VizaPont.enumAction.eVizaActionExtContourInsererMurDroit);
+											new onclick_delegate(this.btnMurDroit_Click), VizaLien.VizaPont.enumAction.ADD_POINT_LIGNE);
 				cRes += RemplirMenuContextuel(ref cMenu, Commun.ResourceLoader.LoadString("IDS_INSERER_PAROI_ARC"), 
 											Commun.ResourceLoader.LoadString("IDS_BTN_MUR_ARC"), 
-											new onclick_delegate(this.btnMurArc_Click), VizaLien.VizaPont.enumAction.eVizaActionExtContourInsererMurArc);
+											new onclick_delegate(this.btnMurArc_Click), VizaLien.VizaPont.enumAction.ADD_POINT_ARC);
 				cMenu.Items.Add(new ToolStripSeparator());
 				cRes += RemplirMenuContextuel(ref cMenu, Commun.ResourceLoader.LoadString("IDS_CHANGER_ORIENTATION"), 
 											Commun.ResourceLoader.LoadString("IDS_BTN_ORIENTER_EXT"), 
-											new onclick_delegate(this.btnOrienter_Click), VizaLien.VizaPont.enumAction.eVizaActionExtContourOrienter);
+											new onclick_delegate(this.btnOrienter_Click), VizaLien.VizaPont.enumAction.ORIENTER);
 				cRes += RemplirMenuContextuel(ref cMenu, Commun.ResourceLoader.LoadString("IDS_CHANGER_ALIGNEMENT"), 
 											Commun.ResourceLoader.LoadString("IDS_BTN_ALIGNER_EXT"), 
-											new onclick_delegate(this.btnAligner_Click), VizaLien.VizaPont.enumAction.eVizaActionExtContourAligner);
+											new onclick_delegate(this.btnAligner_Click), VizaLien.VizaPont.enumAction.ALIGNE_MUREXT);
 			}
 			cMenu.Items.Add(new ToolStripSeparator());
 			cRes += RemplirMenuContextuel(ref cMenu, Commun.ResourceLoader.LoadString("IDS_SUPPRIMER"), 
 										Commun.ResourceLoader.LoadString("IDS_BTN_SUPP_OBJET"), 
-										new onclick_delegate(this.btnSupprimer_Click), VizaLien.VizaPont.enumAction.eVizaActionExtContourSupprimer);
+										new onclick_delegate(this.btnSupprimer_Click), VizaLien.VizaPont.enumAction.SUPPRIMER);
 
 			// Separators are not counted, so the menu is returned only if at least one action
 			// entry was added.
@@ -226,7 +226,7 @@ namespace TalteNex.Forms
 
 		private void btnDeplacer_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.eVizaActionExtContourDeplacerPoint);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.DEPLACER);
 		}
 		
 		private void Com_ContourModif_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -234,7 +234,7 @@ namespace TalteNex.Forms
 			if (e.KeyCode == System.Windows.Forms.Keys.Delete)
 			{
 				bool bEtat, bCheck;
-				GetEnableAndCheck(VizaLien.VizaPont.enumAction.eVizaActionExtContourSupprimer, out bEtat, out bCheck);
+				GetEnableAndCheck(VizaLien.VizaPont.enumAction.SUPPRIMER, out bEtat, out bCheck);
 				// The Delete key does nothing unless the delete action is currently enabled.
 				if (bEtat == true)
 					btnSupprimer_Click(sender, e);
@@ -243,12 +243,12 @@ namespace TalteNex.Forms
 		
 		private void btnSupprimer_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.eVizaActionExtContourSupprimer);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.SUPPRIMER);
 		}
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.eVizaActionExtUndoAction);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.UNDO_ACTION);
 		}
 
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)

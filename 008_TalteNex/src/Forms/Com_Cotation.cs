@@ -11,7 +11,6 @@ namespace TalteNex.Forms
 	/// </summary>
 	/// 
 	using Commun;
-	using Commun.Constantes;
 
 	/// <summary>
 	/// Tool panel for dimension lines: picks the type, the wall direction, undo, confirm or cancel,
@@ -90,15 +89,15 @@ namespace TalteNex.Forms
 
 			//États liés à l'interaction avec l'utilisateur
 			// MAJ des boutons, rien de modifi si dsactiv
-			EnableAndCheck(btnParallele, VizaLien.VizaPont.enumAction.action_parallele_mur);
-			EnableAndCheck(btnPerpendiculaire, VizaLien.VizaPont.enumAction.action_perpendiculaire_mur);
+			EnableAndCheck(btnParallele, VizaLien.VizaPont.enumAction.DIR_PARAL);
+			EnableAndCheck(btnPerpendiculaire, VizaLien.VizaPont.enumAction.DIR_PERPEN);
 
-			EnableAndCheck(btncomGeneral, VizaLien.VizaPont.enumAction.action_cotation_generale);
-			EnableAndCheck(btncomPrincipale, VizaLien.VizaPont.enumAction.action_cotation_murs);
-			EnableAndCheck(btncomCoupe, VizaLien.VizaPont.enumAction.action_cotation_coupe);
-			EnableAndCheck(btncomOuv, VizaLien.VizaPont.enumAction.action_cotation_murs_ouvertures);
-			EnableAndCheck(btncomAxeOuv, VizaLien.VizaPont.enumAction.action_cotation_murs_axeouvertures);
-			EnableAndCheck(btncomPoints, VizaLien.VizaPont.enumAction.action_cotation_points);
+			EnableAndCheck(btncomGeneral, VizaLien.VizaPont.enumAction.COTE_GENERALE);
+			EnableAndCheck(btncomPrincipale, VizaLien.VizaPont.enumAction.COTE_PRINCIPALE);
+			EnableAndCheck(btncomCoupe, VizaLien.VizaPont.enumAction.COTE_PAROI_COUPEE);
+			EnableAndCheck(btncomOuv, VizaLien.VizaPont.enumAction.COTE_OUVERTURES);
+			EnableAndCheck(btncomAxeOuv, VizaLien.VizaPont.enumAction.COTE_AXE_OUV);
+			EnableAndCheck(btncomPoints, VizaLien.VizaPont.enumAction.COTE_2POINTS);
 
 			// label d'action
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
@@ -140,32 +139,32 @@ namespace TalteNex.Forms
 
 		private void btncomGeneral_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.action_cotation_generale);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.COTE_GENERALE);
 		}
 		private void btncomPrincipale_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.action_cotation_murs);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.COTE_PRINCIPALE);
 		}
 		private void btncomCoupe_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.action_cotation_coupe);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.COTE_PAROI_COUPEE);
 		}
 		private void btncomOuv_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.action_cotation_murs_ouvertures);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.COTE_OUVERTURES);
 		}
 		private void btncomAxeOuv_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.action_cotation_murs_axeouvertures);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.COTE_AXE_OUV);
 		}
 		private void btncomPoints_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.action_cotation_points);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.COTE_2POINTS);
 		}
 
 		private void btnParallele_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.action_parallele_mur);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.DIR_PARAL);
 			// The text is read back after the action is set, so the label and later mouse-leave
 			// restores show the new command.
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
@@ -174,7 +173,7 @@ namespace TalteNex.Forms
 
 		private void btnPerpendiculaire_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.action_perpendiculaire_mur);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.DIR_PERPEN);
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
 			labelAction.Text = m_strAction;
 		}
@@ -190,14 +189,14 @@ namespace TalteNex.Forms
 				Commun.ResourceLoader.LoadString("IDS_DEPLACER"),
 				Commun.ResourceLoader.LoadString("IDS_BTN_DEPLACER"),
 				new onclick_delegate(btnDeplacer_Click),
-				VizaLien.VizaPont.enumAction.action_3D_menu_deplacer);
+				VizaLien.VizaPont.enumAction.DEPLACER);
 			menu.Items.Add( new ToolStripSeparator());
 			iNb += RemplirMenuContextuel(
 				ref menu,
 				Commun.ResourceLoader.LoadString("IDS_SUPPRIMER"),
 				Commun.ResourceLoader.LoadString("IDS_BTN_SUPP_OBJET"),
 				new onclick_delegate(btnSupprimer_Click),
-				VizaLien.VizaPont.enumAction.action_3D_menu_supprimer);
+				VizaLien.VizaPont.enumAction.SUPPRIMER);
 			// iNb is the sum of what RemplirMenuContextuel returns for both entries. When it is
 			// zero, null is returned and the separator added above is dropped with the menu.
 			if (iNb > 0)
@@ -210,7 +209,7 @@ namespace TalteNex.Forms
 			if (e.KeyCode == Keys.Delete)
 			{
 				bool bEnabled, bChecked;
-				GetEnableAndCheck ( VizaLien.VizaPont.enumAction.action_3D_menu_supprimer, out bEnabled, out bChecked );
+				GetEnableAndCheck ( VizaLien.VizaPont.enumAction.SUPPRIMER, out bEnabled, out bChecked );
 				// The Delete key follows the same enabled state as the menu's delete entry, so it
 				// does nothing when that entry would be unavailable.
 				if (bEnabled)
@@ -219,18 +218,18 @@ namespace TalteNex.Forms
 		}
 		private void btnSupprimer_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande ( VizaLien.VizaPont.enumAction.action_3D_menu_supprimer );
+			FormPrincipale.PontTalteNex.SetActionCommande ( VizaLien.VizaPont.enumAction.SUPPRIMER );
 		}
 		private void btnDeplacer_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.action_3D_menu_deplacer);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.DEPLACER);
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
 			labelAction.Text = m_strAction;
 		}
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.action_undo);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.UNDO_ACTION);
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
 			labelAction.Text = m_strAction;
 		}

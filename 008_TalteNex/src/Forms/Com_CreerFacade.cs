@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using VizaExt;
 using VizaLien;
-using XD2Magic;
 using Commun;
 
 namespace TalteNex.Forms
@@ -97,11 +96,11 @@ namespace TalteNex.Forms
 
             // Each contour button is enabled and checked from the state the engine reports for its
             // own action, so the panel always mirrors the engine.
-            EnableAndCheck(btnFermerContour, VizaPont.enumAction.VA_ACTION_CONTOUR_FERME);
-            EnableAndCheck(btnInverserParcours, VizaPont.enumAction.VA_ACTION_CONTOUR_INVERSER_DEBUT);
-            EnableAndCheck(btnHorizontal, VizaPont.enumAction.VA_ACTION_CONTOUR_HORIZONTAL);
-            EnableAndCheck(btnVertical, VizaPont.enumAction.VA_ACTION_CONTOUR_VERTICAL);
-            EnableAndCheck(btnOuvertures, VizaPont.enumAction.VA_ACTION_CONTOUR_ACTION_CONTOUR_OUVERTURE);
+            EnableAndCheck(btnFermerContour, VizaPont.enumAction.VALIDE_FERME);
+            EnableAndCheck(btnInverserParcours, VizaPont.enumAction.INVERSER_SENS);
+            EnableAndCheck(btnHorizontal, VizaPont.enumAction.HORZ_VERT);
+            EnableAndCheck(btnVertical, VizaPont.enumAction.MODE_VERT);
+            EnableAndCheck(btnOuvertures, VizaPont.enumAction.OUVERTURE);
             
 			// The engine text is kept in m_strAction so the label can be restored after a button's
 			// hover text replaces it.
@@ -128,7 +127,7 @@ namespace TalteNex.Forms
             if (bValider && m_bSaisieOuverture)
             {
                 // On ouvre la feuille de saisie des ouvertures si besoin
-                FormPrincipale.THIS.DebutCommande(VizaPont.enumCommande.VA_COULISSANT_SAISIE_OUVERTURES, IntPtr.Zero, 0);
+                FormPrincipale.THIS.DebutCommande(VizaPont.enumCommande.DESSIN_OUVERTURES_FACADE, IntPtr.Zero, 0);
 
                 // On n'affiche pas le dialogbox
                 return 0;
@@ -193,7 +192,7 @@ namespace TalteNex.Forms
         {
             // The measure is allowed only for a strictly positive state. Zero or a negative value
             // disables it.
-            long lEtatActionMesureAppareil3D = FormPrincipale.PontTalteNex.ActionAutorisee(VizaPont.enumAction.VA_ACTION_COMMANDE_MESURE_CONTOUR);
+            long lEtatActionMesureAppareil3D = FormPrincipale.PontTalteNex.ActionAutorisee(VizaPont.enumAction.VALEUR_3D);
             if (lEtatActionMesureAppareil3D > 0)
                 return true;
             else
@@ -215,7 +214,7 @@ namespace TalteNex.Forms
         public override void ActivationAppareil3D()
         {
             //On indique dans VizaLien que l'action qui est en attente de la mesure avec l'appareil 3D
-            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VA_ACTION_COMMANDE_ATTENTE_MESURE_CONTOUR);
+            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACTIVE_3D);
         }
 
         /// <summary>
@@ -247,9 +246,9 @@ namespace TalteNex.Forms
                 FormPrincipale.PontTalteNex.SetDoubleCommande(10, xTalteNex);
                 FormPrincipale.PontTalteNex.SetDoubleCommande(11, yTalteNex);
                 FormPrincipale.PontTalteNex.SetDoubleCommande(12, zTalteNex);
-                //On indique au moteur TalteNex que l'action VA_ACTION_COMMANDE_MESURE_CONTOUR doit prendre en compte les coordonnées
+                //On indique au moteur TalteNex que l'action VALEUR_3D doit prendre en compte les coordonnées
                 // envoyées par l'appareil 3D
-                FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VA_ACTION_COMMANDE_MESURE_CONTOUR);
+                FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VALEUR_3D);
             }
             else
                 FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_ERREUR_MESURE_DISTO"));
@@ -262,22 +261,22 @@ namespace TalteNex.Forms
 
         private void btnFermerContour_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VA_ACTION_CONTOUR_FERME);
+            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VALIDE_FERME);
         }
 
         private void btnInverserParcours_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VA_ACTION_CONTOUR_INVERSER_DEBUT);
+            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.INVERSER_SENS);
         }
 
         private void btnHorizontal_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VA_ACTION_CONTOUR_HORIZONTAL);
+            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.HORZ_VERT);
         }
 
         private void btnVertical_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VA_ACTION_CONTOUR_VERTICAL);
+            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.MODE_VERT);
         }
 
         private void btnOuvertures_Click(object sender, EventArgs e)
@@ -290,7 +289,7 @@ namespace TalteNex.Forms
 
         private void btnUndo_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VA_ACTION_UNDO);
+            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.UNDO_ACTION);
         }
 
         private void btnAnnulerTout_Click(object sender, EventArgs e)

@@ -54,9 +54,9 @@ namespace TalteNex.Forms
             if (bValider && FormPrincipale.PontTalteNex.EntreeMesureCommandeEnCours() &&
                 ((Profile)FormPrincipale.M_iniParam).GetValue("General", "EntreeAutoMesure", 1) != 0)
             {
-                // Automatic entry restarts the angle command at once, so the user does not need a
-                // second click to begin the next dimension.
-                FormPrincipale.THIS.DebutCommande(VizaPont.enumCommande.DESSINER_ANGLE, IntPtr.Zero, 0);
+                // Automatic entry goes straight on to the measure-completion command, so the user
+                // does not need a second click to enter the measures.
+                FormPrincipale.THIS.DebutCommande(VizaPont.enumCommande.COMPLETER_MESURES, IntPtr.Zero, 0);
                 // 0 tells the caller not to go on with the normal dialog exit, because a new
                 // command has just started.
                 return 0; // indiquer du main: ne pas poursuivre en sortie du dialog
@@ -97,7 +97,7 @@ namespace TalteNex.Forms
 
             int nbitems = this.RemplirMenuContextuel(ref menu,
                 ResourceLoader.LoadString("IDS_SUPPRIMER"), ResourceLoader.LoadString("IDS_BTN_SUPP_OBJET"),
-                btnSupprimer_Click, VizaPont.enumAction.ACTION_SUPPOBJET);
+                btnSupprimer_Click, VizaPont.enumAction.SUPPRIMER);
 
             // Returning null when no item was added keeps an empty menu from appearing.
             if (nbitems > 0)
@@ -115,7 +115,7 @@ namespace TalteNex.Forms
             if (e.KeyCode == Keys.Delete)
             {
                 bool bEnabled, bCheck;
-                GetEnableAndCheck(VizaPont.enumAction.ACTION_SUPPOBJET, out bEnabled, out bCheck);
+                GetEnableAndCheck(VizaPont.enumAction.SUPPRIMER, out bEnabled, out bCheck);
                 // The Delete key follows the same enabled state as the delete menu item, so it
                 // does nothing when that action is unavailable.
                 if (bEnabled)
@@ -127,12 +127,12 @@ namespace TalteNex.Forms
 
         private void btnSupprimer_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACTION_SUPPOBJET);
+            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.SUPPRIMER);
         }
 
         private void btnUndo_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACTION_UNDO);
+            FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.UNDO_ACTION);
         }
 
         private void btnAnnulerTout_Click(object sender, EventArgs e)

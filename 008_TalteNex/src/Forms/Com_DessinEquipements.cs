@@ -7,8 +7,7 @@ namespace TalteNex.Forms
 	using Commun.XD2Components.Controls;
 	using Commun;
 	using Crownwood.DotNetMagic.Common;
-	using VizaLien.LIEN_Global;
-	using VizaLien.VizaPont;
+	using static VizaLien.VizaPont;
 
 	using TalteNex.Forms;
 
@@ -98,8 +97,8 @@ namespace TalteNex.Forms
 			}
 
 			// les boutons
-			radioCreation.Checked = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ACTION_DESSIN_EQUIP_MODE_IMPLANTATION) == (int)enumActionAutorisee.AUTORISEE_ET_ACTIVE;
-			// Creation is checked only when the engine reports AUTORISEE_ET_ACTIVE. Changing
+			radioCreation.Checked = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MODE_CREATION) == 2;
+			// Creation is checked only when the engine reports 2 (allowed and current). Changing
 			// Checked raises radioMode_CheckedChanged, which also enables or disables the tree and
 			// the mode list.
 			radioSupp.Checked = !radioCreation.Checked;
@@ -111,7 +110,7 @@ namespace TalteNex.Forms
 			listBoxMode.Items.Add(ResourceLoader.LoadString("IDS_DEUXPTS"));
 
 			// les dossiers d'equipements
-			int nbDossier = FormPrincipale.PontTalteNex.GetIntCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_NB_DOSSIER_EQUIPEMENTS);
+			int nbDossier = FormPrincipale.PontTalteNex.GetIntCommande(3);
 			// Folder strings are commands 1 to nbDossier, and each leaf is tagged with the
 			// zero-based index cpt - 1. For example, "Cuisine / Evier" at cpt 1 gives group
 			// "Cuisine" and leaf "Evier" tagged 0.
@@ -195,7 +194,7 @@ namespace TalteNex.Forms
 				// When validating outside a stacked command while the engine still expects a
 				// measure, and EntreeAutoMesure is non-zero (default 1), the smartphone point
 				// command is started and the panel stays open.
-				FormPrincipale.THIS.DebutCommande(enumCommande.COMMANDE_DESSIN_EQUIP_POINT_SMARTPHONE, IntPtr.Zero, 0);
+				FormPrincipale.THIS.DebutCommande(enumCommande.COMPLETER_MESURES, IntPtr.Zero, 0);
 				return (short)eFinCommande.PAS_FERMER_DIALOGUE;
 			}
 
@@ -230,7 +229,7 @@ namespace TalteNex.Forms
 			MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo);
 
 			// dossier d'equipements
-			int iIndexEquipement = FormPrincipale.PontTalteNex.GetIntCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_NUM_EQUIP_SELECTIONNE);
+			int iIndexEquipement = FormPrincipale.PontTalteNex.GetIntCommande(1);
 			// The engine's selected equipment changed without a click in the tree, so the leaf
 			// with that tag is found and selected. Selecting it raises TreeView_AfterSelect, which
 			// writes the same index back. The indexes then match, so this block does not run
@@ -258,7 +257,7 @@ namespace TalteNex.Forms
 			}
 
 			// les valeurs du mode
-			int iIndexMode = FormPrincipale.PontTalteNex.GetIntCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_INDEX_MODE_IMPLANTATION); 
+			int iIndexMode = FormPrincipale.PontTalteNex.GetIntCommande(2); 
 			// The guard keeps this engine-driven change from being echoed back as a user choice.
 			if (iIndexMode != listBoxMode.SelectedIndex)
 			{
@@ -271,15 +270,15 @@ namespace TalteNex.Forms
 			// controls are hidden and left unbound.
 			if (listBoxMode.SelectedIndex == 3)
 			{
-				EnableAndCheck(radioPoint1, enumAction.ACTION_DESSIN_EQUIP_PT1_DIRECTIONNEL);
-				EnableAndCheck(radioPoint2, enumAction.ACTION_DESSIN_EQUIP_PT2_DIRECTIONNEL);
-				EnableAndCheck(checkBoxLigne, enumAction.ACTION_DESSIN_EQUIP_CEINTRER_MODE_ONE_PT);
+				EnableAndCheck(radioPoint1, enumAction.SUR_1);
+				EnableAndCheck(radioPoint2, enumAction.SUR_2);
+				EnableAndCheck(checkBoxLigne, enumAction.LIGNE);
 				ModifImageMode();
 			}
 			else if (listBoxMode.SelectedIndex != 0)
 			{
-				EnableAndCheck(radioPoint1, enumAction.ACTION_DESSIN_EQUIP_1PTS_PARAL);
-				EnableAndCheck(radioPoint2, enumAction.ACTION_DESSIN_EQUIP_1PTS_PERP);
+				EnableAndCheck(radioPoint1, enumAction.DIR_PARAL);
+				EnableAndCheck(radioPoint2, enumAction.DIR_PERPEN);
 				ModifImageMode();
 			}
 			else
@@ -288,7 +287,7 @@ namespace TalteNex.Forms
 			}
 
 			// Non mesure
-			EnableAndCheck(checkBoxPositionAuto, enumAction.ACTION_DESSIN_EQUIP_NON_MESURE);
+			EnableAndCheck(checkBoxPositionAuto, enumAction.POINT_NON_MESURABLE);
 
 			// Kept so all_MouseLeave can restore the action text after a hover hint.
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
@@ -374,7 +373,7 @@ namespace TalteNex.Forms
 		public override bool EnableMesureAppareil3D()
 		{
 			// Pont a t'il dit oui ?
-			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ACTION_MESURE_LEICA3D) > (int)enumActionAutorisee.NON_AUTORISEE)
+			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALEUR_3D) > 0)
 			{
 				return true;
 			}
@@ -395,7 +394,7 @@ namespace TalteNex.Forms
 		/// </summary>
 		public override void ActivationAppareil3D()
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DEPACEMENT_LEICA3D);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTIVE_3D);
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
 			labelAction.Text = m_strAction;
 		}
@@ -422,11 +421,11 @@ namespace TalteNex.Forms
 				InfosLeica3D.PasserCoordLeicaEnCoordonneesTalteNex(infosLeica3D.XCible, infosLeica3D.YCible, infosLeica3D.ZCible,
 																out x, out y, out z);
 
-				FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_X_CIBLE, x);
-				FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_Y_CIBLE, y);
-				FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_Z_CIBLE, z);
+				FormPrincipale.PontTalteNex.SetDoubleCommande(10, x);
+				FormPrincipale.PontTalteNex.SetDoubleCommande(11, y);
+				FormPrincipale.PontTalteNex.SetDoubleCommande(12, z);
 
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_MESURE_LEICA3D);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
 			}
 			else
 			{
@@ -471,25 +470,25 @@ namespace TalteNex.Forms
 
 			// Item changer dimension
 			iNbItems = RemplirMenuContextuel(ref contextMenuStrip, ResourceLoader.LoadString("IDS_CHANGER_DIM"), ResourceLoader.LoadString("IDS_BTN_DIM_EQUIP"), new onclick_delegate(btnDimension_Click),
-										enumAction.ACTION_OBJET_SUPPRIMER);
+										enumAction.SUPPRIMER);
 
 			// Item un separateur
 			contextMenuStrip.Items.Add(new ToolStripSeparator());
 
 			// Item deplacer
 			iNbItems += RemplirMenuContextuel(ref contextMenuStrip, ResourceLoader.LoadString("IDS_DEPLACER"), ResourceLoader.LoadString("IDS_BTN_DEPLACER"), new onclick_delegate(btnDeplacer_Click),
-										enumAction.ACTION_OBJET_DEPLACER);
+										enumAction.DEPLACER);
 
 			// Item changer le sens
 			iNbItems += RemplirMenuContextuel(ref contextMenuStrip, ResourceLoader.LoadString("IDS_INVERSER_DIR"), ResourceLoader.LoadString("IDS_BTN_INVERSER_EQUIP"), new onclick_delegate(btnInverser_Click),
-										enumAction.ACTION_DESSIN_EQUIP_MODIFIER_SENS);
+										enumAction.INVERSER_SENS);
 
 			// Item un separateur
 			contextMenuStrip.Items.Add(new ToolStripSeparator());
 
 			// Item supprimer
 			iNbItems += RemplirMenuContextuel(ref contextMenuStrip, ResourceLoader.LoadString("IDS_SUPPRIMER"), ResourceLoader.LoadString("IDS_BTN_SUPP_OBJET"), new onclick_delegate(btnSupprimer_Click),
-										enumAction.ACTION_OBJET_SUPPRIMER);
+										enumAction.SUPPRIMER);
 			// A menu holding nothing but separators is not returned.
 			if (iNbItems > 0)
 			{
@@ -509,16 +508,16 @@ namespace TalteNex.Forms
 			{
 				if (radioButton == radioCreation)
 				{
-					// The action is sent only when the engine reports exactly AUTORISEE. Any other
-					// state, including AUTORISEE_ET_ACTIVE, sends nothing.
-					if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ACTION_DESSIN_EQUIP_MODE_IMPLANTATION) == (int)enumActionAutorisee.AUTORISEE)
+					// The action is sent only when the engine reports exactly 1 (allowed). Any other
+					// state, including 2, sends nothing.
+					if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MODE_CREATION) == 1)
 					{
-						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_MODE_IMPLANTATION);
+						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_CREATION);
 					}
 				}
-				else if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ACTION_DESSIN_EQUIP_MODE_SUPPRESSION) == (int)enumActionAutorisee.AUTORISEE)
+				else if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MODE_SUPP) == 1)
 				{
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_MODE_SUPPRESSION);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_SUPP);
 				}
 			}
 			comboBoxTree.Enabled = radioCreation.Checked;
@@ -533,11 +532,11 @@ namespace TalteNex.Forms
 				// Group nodes (tag -1) are ignored.
 				if (index > -1)
 				{
-					FormPrincipale.PontTalteNex.SetIntCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_NUM_EQUIP_SELECTIONNE, index);
+					FormPrincipale.PontTalteNex.SetIntCommande(1, index);
 					// The mode list is set to the engine's mode for the new equipment, with the
 					// guard off so the mode is not sent back.
 					m_bUserClickOnMode = false;
-					listBoxMode.SelectedIndex = FormPrincipale.PontTalteNex.GetIntCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_INDEX_MODE_IMPLANTATION);
+					listBoxMode.SelectedIndex = FormPrincipale.PontTalteNex.GetIntCommande(2);
 					m_bUserClickOnMode = true;
 					MAJModificationCommande(false);
 
@@ -618,7 +617,7 @@ namespace TalteNex.Forms
 
 		private void checkBoxPositionAuto_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_NON_MESURE);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.POINT_NON_MESURABLE);
 		}
 
 		private void ModifImageMode()
@@ -717,7 +716,7 @@ namespace TalteNex.Forms
 			if (m_bUserClickOnMode)
 			{
 				// action
-				FormPrincipale.PontTalteNex.SetIntCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_INDEX_MODE_IMPLANTATION, iIndexMode);
+				FormPrincipale.PontTalteNex.SetIntCommande(2, iIndexMode);
 				MAJModificationCommande(false);
 				return;
 			}
@@ -725,14 +724,14 @@ namespace TalteNex.Forms
 			{
 				if (iIndexMode == 3)
 				{
-					EnableAndCheck(radioPoint1, enumAction.ACTION_DESSIN_EQUIP_PT1_DIRECTIONNEL);
-					EnableAndCheck(radioPoint2, enumAction.ACTION_DESSIN_EQUIP_PT2_DIRECTIONNEL);
-					EnableAndCheck(checkBoxLigne, enumAction.ACTION_DESSIN_EQUIP_CEINTRER_MODE_ONE_PT);
+					EnableAndCheck(radioPoint1, enumAction.SUR_1);
+					EnableAndCheck(radioPoint2, enumAction.SUR_2);
+					EnableAndCheck(checkBoxLigne, enumAction.LIGNE);
 				}
 				else if (iIndexMode != 0)
 				{
-					EnableAndCheck(radioPoint1, enumAction.ACTION_DESSIN_EQUIP_1PTS_PARAL);
-					EnableAndCheck(radioPoint2, enumAction.ACTION_DESSIN_EQUIP_1PTS_PERP);
+					EnableAndCheck(radioPoint1, enumAction.DIR_PARAL);
+					EnableAndCheck(radioPoint2, enumAction.DIR_PERPEN);
 				}
 			}
 			ModifImageMode();
@@ -746,11 +745,11 @@ namespace TalteNex.Forms
 			{
 				if (listBoxMode.SelectedIndex == 3)
 				{
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_PT1_DIRECTIONNEL);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUR_1);
 				}
 				else if (listBoxMode.SelectedIndex != 0)
 				{
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_1PTS_PARAL);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.DIR_PARAL);
 				}
 				ModifImageMode();
 			}
@@ -764,11 +763,11 @@ namespace TalteNex.Forms
 			{
 				if (listBoxMode.SelectedIndex == 3)
 				{
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_PT2_DIRECTIONNEL);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUR_2);
 				}
 				else if (listBoxMode.SelectedIndex != 0)
 				{
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_1PTS_PERP);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.DIR_PERPEN);
 				}
 				ModifImageMode();
 			}
@@ -777,18 +776,18 @@ namespace TalteNex.Forms
 		private void checkBoxLigne_Click(object sender, System.EventArgs e)
 		{
 			// The same action is sent on every click, whatever the new Checked state.
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_CEINTRER_MODE_ONE_PT);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.LIGNE);
 			ModifImageMode();
 		}
 
 		private void btnInverser_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_MODIFIER_SENS);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INVERSER_SENS);
 		}
 
 		private void btnDeplacer_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_OBJET_DEPLACER);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.DEPLACER);
 		}
 
 		private void Com_DessinEquipements_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -798,7 +797,7 @@ namespace TalteNex.Forms
 			{
 				bool enabled;
 				bool check;
-				GetEnableAndCheck(enumAction.ACTION_OBJET_SUPPRIMER, out enabled, out check);
+				GetEnableAndCheck(enumAction.SUPPRIMER, out enabled, out check);
 				if (enabled)
 				{
 					btnSupprimer_Click(sender, e);
@@ -808,7 +807,7 @@ namespace TalteNex.Forms
 
 		private void btnSupprimer_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_OBJET_SUPPRIMER);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUPPRIMER);
 		}
 
 		private void btnDimension_Click(object sender, System.EventArgs e)
@@ -817,18 +816,18 @@ namespace TalteNex.Forms
 			{
 				// Permission and current dimensions are read before the dialog opens, so that a
 				// cancel can restore both.
-				bool bValiderLes2c = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ACTION_DESSIN_EQUIP_ACTIVATION_VALIDER_LES_2C) > (int)enumActionAutorisee.NON_AUTORISEE;
+				bool bValiderLes2c = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDER_LES_2C) > 0;
 
-				double dX = FormPrincipale.PontTalteNex.GetDoubleCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_DIM1_EQUIPEMENT);
-				double dY = FormPrincipale.PontTalteNex.GetDoubleCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_DIM2_EQUIPEMENT);
+				double dX = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
+				double dY = FormPrincipale.PontTalteNex.GetDoubleCommande(2);
 
 				DimEquipement dimEquipement = new DimEquipement();
 				if (dimEquipement.ShowDialog() == DialogResult.OK)
 				{
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_MODIFIER_DIMENSIONS);
-					FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_UNE_DIMENSION, dimEquipement.m_dSurfaceSup180m);
-					FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_AUTRE_DIMENSION, dimEquipement.m_dSurfaceInf180m);
-					FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_UNE_DIM_PARAL, dimEquipement.m_dSurfaceTransferer);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODIFIER);
+					FormPrincipale.PontTalteNex.SetDoubleCommande(5, dimEquipement.m_dSurfaceSup180m);
+					FormPrincipale.PontTalteNex.SetDoubleCommande(6, dimEquipement.m_dSurfaceInf180m);
+					FormPrincipale.PontTalteNex.SetDoubleCommande(7, dimEquipement.m_dSurfaceTransferer);
 					MAJModificationCommande(false);
 				}
 				else
@@ -838,14 +837,14 @@ namespace TalteNex.Forms
 					{
 						// On cancel, the 2C choice follows the permission read before the dialog,
 						// and the earlier dimensions are written back.
-						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_VALIDER_LES_2C);
+						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDER_LES_2C);
 					}
 					else
 					{
-						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_DESSIN_EQUIP_PAS_DE_VALIDER_LES_2C);
+						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAS_VALIDER_LES_2C);
 					}
-					FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_DIM1_EQUIPEMENT, dX);
-					FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumParametreCommande.PARAMETRE_COMMANDE_DIM2_EQUIPEMENT, dY);
+					FormPrincipale.PontTalteNex.SetDoubleCommande(1, dX);
+					FormPrincipale.PontTalteNex.SetDoubleCommande(2, dY);
 				}
 				dimEquipement.Dispose();
 			}
@@ -857,7 +856,7 @@ namespace TalteNex.Forms
 
 		private void btnUndo_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_CTRL_Z);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		}
 
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)

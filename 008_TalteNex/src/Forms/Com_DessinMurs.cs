@@ -5,12 +5,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using VizaLien;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 using Commun;
 using Commun.Various;
 using Commun.XD2Components.Controls;
-using Commun.XD2Components.Validation.CustomValidators;
-using VizaExt.VizaPontExtensions;
 using TalteNex.Forms;
 
 namespace TalteNex.Forms
@@ -104,7 +102,7 @@ namespace TalteNex.Forms
 
             // Outside a superimposed command, a room that is not scaled cannot get new walls, so
             // insertion is forced. The guard flag is still false at this point, so checking
-            // radioInsertion goes through radioModeMur_CheckedChanged and sends cmdInsereParoi.
+            // radioInsertion goes through radioModeMur_CheckedChanged and sends MODE_INSER.
             if (!FormPrincipale.THIS.CommandeSuperposeeEncours() && !FormPrincipale.PontTalteNex.PieceEstMiseAEchelle(m_dataPiece))
             {
                 radioCreation.Enabled = false;
@@ -121,13 +119,13 @@ namespace TalteNex.Forms
             // The length is entered as a double with three decimals.
             tbLongueur.SetChiffresApresVirgule(3);
             tbLongueur.SetInputType(NumericEdit.NumericEditType.Double);
-            tbLongueur.SetIntervalValue(NumericEdit.IntervalEditType.OpenOpen);
+            tbLongueur.SetIntervalValue(NumericEdit.IntervalEditType.All);
             tbLongueur.SetNumericKeyboard(bClavierNumerique);
 
             // NumericUpDown.Value throws if the value is outside Minimum..Maximum. The designer
             // sets Minimum to 1 and keeps the default Maximum of 100, so the bridge value must
             // stay in that range.
-            numericUpDownSeg.Value = FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumValeur.CmdNbParoi);
+            numericUpDownSeg.Value = FormPrincipale.PontTalteNex.GetIntCommande(1);
 
             // Runs the first synchronisation with the bridge, so the panel opens showing the
             // current mode and type.
@@ -782,7 +780,7 @@ namespace TalteNex.Forms
                 ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("General",
                     "EntreeAutoMesure", 1) != 0)
             {
-                FormPrincipale.THIS.DebutCommande(enumCommande.cmdEntreeMesureMur, System.IntPtr.Zero, 0);
+                FormPrincipale.THIS.DebutCommande(enumCommande.COMPLETER_MESURES, System.IntPtr.Zero, 0);
                 return (short)DialogResult.None;
             }
 
@@ -859,28 +857,28 @@ namespace TalteNex.Forms
             // A value of 2 from ActionAutorisee is read here as "this action is the current one".
             // The mode radios follow the first match in this order: creation, insertion, deletion,
             // modification. If none returns 2, the radios are left as they are.
-            if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdCreeParoi) == 2)
+            if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MODE_CREATION) == 2)
             {
                 if (!radioCreation.Checked)
                 {
                     radioCreation.Checked = true;
                 }
             }
-            else if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdInsereParoi) == 2)
+            else if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MODE_INSER) == 2)
             {
                 if (!radioInsertion.Checked)
                 {
                     radioInsertion.Checked = true;
                 }
             }
-            else if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdSupprimeParoi) == 2)
+            else if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MODE_SUPP) == 2)
             {
                 if (!radioSupprimer.Checked)
                 {
                     radioSupprimer.Checked = true;
                 }
             }
-            else if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdModifieParoi) == 2)
+            else if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MODE_MODIF) == 2)
             {
                 if (!radioAgrandir.Checked)
                 {
@@ -909,8 +907,8 @@ namespace TalteNex.Forms
                 {
                     bool bEnable;
                     bool bCheck;
-                    GetEnableAndCheck(enumAction.cmdModifieDerniereParoi, out bEnable, out bCheck);
-                    EnableAndCheck(enumAction.cmdModifieDerniereParoi, bEnable, bCheck);
+                    GetEnableAndCheck(enumAction.CHANGE_LONGUEUR, out bEnable, out bCheck);
+                    EnableAndCheck(enumAction.CHANGE_LONGUEUR, bEnable, bCheck);
 
                     // The length box is shown only while modifying the last wall is enabled.
                     if (bEnable)
@@ -939,10 +937,10 @@ namespace TalteNex.Forms
                 // changent en fonction de ce qu'il a déjà acquis.
                 btnAction1.Show();
                 // In creation and modification, Action2 always reverses the direction, and its
-                // state comes from cmdPointChangeDepart.
+                // state comes from INVERSER_SENS.
                 btnAction2.Text = ResourceLoader.LoadString("IDS_INVERSER_SENS");
 
-                EnableAndCheck(btnModifierPremierPoint, enumAction.cmdCreeParoiChangeDepart);
+                EnableAndCheck(btnModifierPremierPoint, enumAction.CHANGE_ORIGINE);
 
                 if (FormPrincipale.THIS.UnAppareil3DEstActifEtConnecte(0))
                 {
@@ -950,18 +948,18 @@ namespace TalteNex.Forms
                     // with a 3D device, when open-contour validation is not allowed, Action1
                     // closes the contour directly. Otherwise it reads "... >>" and opens the
                     // close/validate menu.
-                    if (radioAgrandir.Checked && FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdValideContourOuvert) < 1)
+                    if (radioAgrandir.Checked && FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_OUVERT) < 1)
                     {
                         // Classique avec un appareil 3D : l'utilisateur a ajouté des points avec l'appareil 3D, maintenant il se déplace
                         // on propose de fermer le contour.
                         btnAction1.Text = ResourceLoader.LoadString("IDS_FERMER_CONTOUR");
-                        EnableAndCheck(btnAction1, enumAction.cmdModifieParoiFerme);
+                        EnableAndCheck(btnAction1, enumAction.VALIDE_FERME);
                     }
                     else
                     {
                         btnAction1.Text = ResourceLoader.LoadString("IDS_TERMINER_CONTOUR") + " >>";
-                        if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdModifieParoiFerme) > 0 ||
-                            FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdValideContourOuvert) > 0)
+                        if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_FERME) > 0 ||
+                            FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_OUVERT) > 0)
                         {
                             btnAction1.Enabled = true;
                         }
@@ -976,9 +974,9 @@ namespace TalteNex.Forms
                     btnAction1.Text = ResourceLoader.LoadString("IDS_TERMINER_CONTOUR") + " >>";
                     // On propose de fermer le contour, soit par une intersection, soit par un segment,
                     // ou de valider le contour ouvert.
-                    if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdModifieParoiFermeParIntersection) > 0 ||
-                        FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdModifieParoiFerme) > 0 ||
-                        FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdValideContourOuvert) > 0)
+                    if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_FERME_INTERS) > 0 ||
+                        FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_FERME) > 0 ||
+                        FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_OUVERT) > 0)
                     {
                         btnAction1.Enabled = true;
                     }
@@ -987,7 +985,7 @@ namespace TalteNex.Forms
                         btnAction1.Enabled = false;
                     }
                 }
-                EnableAndCheck(btnAction2, enumAction.cmdPointChangeDepart);
+                EnableAndCheck(btnAction2, enumAction.INVERSER_SENS);
             }
             else if (radioInsertion.Checked)
             {
@@ -1014,11 +1012,11 @@ namespace TalteNex.Forms
                 btnModifierPremierPoint.Visible = false;
 
                 // The choice of text here must stay in step with btnAction2_MouseEnter. When
-                // deleting an angle is allowed, a positive CmdRien1 selects the "delete contour"
+                // deleting an angle is allowed, a positive int slot 2 selects the "delete contour"
                 // wording; otherwise the "delete point" wording is used.
-                if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdSupprimeAngle) > 0)
+                if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.SUPPRIMER) > 0)
                 {
-                    if (FormPrincipale.PontTalteNex.GetIntCommande((int)enumValeur.CmdRien1) > 0)
+                    if (FormPrincipale.PontTalteNex.GetIntCommande(2) > 0)
                     {
                         btnAction2.Text = ResourceLoader.LoadString("IDS_SUPPRIMER_CONT");
                     }
@@ -1031,7 +1029,7 @@ namespace TalteNex.Forms
                 {
                     btnAction2.Text = ResourceLoader.LoadString("IDS_SUPPRIMER");
                 }
-                EnableAndCheck(btnAction2, enumAction.cmdSupprimeAngle);
+                EnableAndCheck(btnAction2, enumAction.SUPPRIMER);
             }
 
             // The command text is kept in m_strAction so all_MouseLeave can restore it after a
@@ -1047,7 +1045,7 @@ namespace TalteNex.Forms
         {
             // A measured length is accepted only in modification mode, the only mode where the
             // length box can be shown. It is committed through the same path as leaving the box.
-            if (radioAgrandir.Checked && AffecterValeur(dValeur, enumTypeUnite.Longueur, tbLongueur, null, null, null, null, null, null) > 0)
+            if (radioAgrandir.Checked && AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, tbLongueur, null, null, null, null, null, null) > 0)
             {
                 tbLongueur_Leave(null, null);
             }
@@ -1056,7 +1054,7 @@ namespace TalteNex.Forms
         public override void ConvertirUnite(enumTypeUnite eType, enumUnite eOldUnite, enumUnite eUnite)
         {
             // Convertie les champs numériques, et le cas échéant les valeurs d'intervalles.
-            if (radioAgrandir.Checked && eType == enumTypeUnite.Longueur)
+            if (radioAgrandir.Checked && eType == enumTypeUnite.LONGUEUR)
             {
                 Com_Generic.Convertir(tbLongueur, eType, eOldUnite, eUnite);
             }
@@ -1072,13 +1070,13 @@ namespace TalteNex.Forms
 
             double dValeur;
             // Only a value that parses and is strictly positive is sent. It is converted from the
-            // display unit to the default unit first, and stored in CmdDouble1 before the action
+            // display unit to the default unit first, and stored in double slot 1 before the action
             // is triggered.
             if (tbLongueur.GetValue(out dValeur) && dValeur > 0)
             {
-                dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Longueur);
-                FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaLien.VizaPont.enumValeur.CmdDouble1, dValeur);
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdModifieDerniereParoi);
+                dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
+                FormPrincipale.PontTalteNex.SetDoubleCommande(1, dValeur);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CHANGE_LONGUEUR);
             }
             // The box is emptied whether or not a value was sent, so it never shows a length that
             // was not applied.
@@ -1150,11 +1148,11 @@ namespace TalteNex.Forms
             // With a device, the wall index is 0 for a corner, 1 for a hidden corner, and 2 for an
             // arc. Each entry is also enabled from its own action.
             toolStripMenuItemCoin.Checked = (m_iImage == 0);
-            EnableAndCheck(toolStripMenuItemCoin, enumAction.cmdCreeParoiDtCoin);
+            EnableAndCheck(toolStripMenuItemCoin, enumAction.MUR_COIN);
             toolStripMenuItemCoinCache.Checked = (m_iImage == 1);
-            EnableAndCheck(toolStripMenuItemCoinCache, enumAction.cmdCreeParoiDt);
+            EnableAndCheck(toolStripMenuItemCoinCache, enumAction.MUR_COIN_CACHE);
             toolStripMenuItemArc.Checked = (m_iImage == 2);
-            EnableAndCheck(toolStripMenuItemArc, enumAction.cmdCreeParoiArc);
+            EnableAndCheck(toolStripMenuItemArc, enumAction.MUR_ARC);
         }
 
         /// <summary>
@@ -1180,7 +1178,7 @@ namespace TalteNex.Forms
                     labelSeg.Hide();
                     numericUpDownSeg.Hide();
                     
-                    iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdCreeParoiDtCoin);
+                    iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MUR_COIN);
                     // A value of -1 is handled like 2 in every check of this method. The first
                     // matching type sets both the button picture and m_iImage, the index that the
                     // menu Opening handlers use to tick their entries.
@@ -1189,7 +1187,7 @@ namespace TalteNex.Forms
                         btnType.Image = AddDropDownImage("DistoMurDtCoin.bmp", false);
                         m_iImage = 0;
                     }
-                    else if ((iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdCreeParoiArc)) == (short)2 ||
+                    else if ((iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MUR_ARC)) == (short)2 ||
                         iActionParoiDroite == -1)
                     {
                         btnType.Image = AddDropDownImage("DistoMurArc.bmp", false);
@@ -1197,13 +1195,13 @@ namespace TalteNex.Forms
                     }
                     else
                     {
-                        iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdCreeParoiDt);
+                        iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MUR_COIN_CACHE);
                         // If the hidden-corner action is only allowed (1) and no other device wall
                         // type is current, it is made current, so one type is always selected when
                         // the device is connected.
                         if (iActionParoiDroite == (short)1)
                         {
-                            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdCreeParoiDt);
+                            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MUR_COIN_CACHE);
                             iActionParoiDroite = (short)2;
                         }
 
@@ -1213,8 +1211,8 @@ namespace TalteNex.Forms
                 }
                 else
                 {
-                    iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdParoiCoinPointDroit);
-                    iActionParoiVe = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdParoiCoinPointCourbe);
+                    iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.LIGNE_QUELCONQUE);
+                    iActionParoiVe = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.LIGNE_QUELCONQUE_90);
                     if (iActionParoiDroite == 2 || iActionParoiDroite == -1 || iActionParoiVe == 2 || iActionParoiVe == -1)
                     {
                         btnType.Image = AddDropDownImage("ParoiQuelconque.bmp", false);
@@ -1230,8 +1228,8 @@ namespace TalteNex.Forms
                     }
                     else
                     {
-                        iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdParoiDroiteDroit);
-                        iActionParoiVe = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdParoiDroiteCourbe);
+                        iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.HORZ_VERT);
+                        iActionParoiVe = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.HORZ_VERT_90);
                         if (iActionParoiDroite == 2 || iActionParoiDroite == -1 ||
                             iActionParoiVe == 2 || iActionParoiVe == -1)
                         {
@@ -1249,7 +1247,7 @@ namespace TalteNex.Forms
                             // types have no right-angle variant.
                             checkBoxAngle.Show();
                             checkBoxAngle.Enabled = false;
-                            iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdParoiCourbe);
+                            iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.COURBE_DISCRETE);
 
                             if (iActionParoiDroite == (short)2 || iActionParoiDroite == -1)
                             {
@@ -1260,7 +1258,7 @@ namespace TalteNex.Forms
                             }
                             else
                             {
-                                iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdParoiArc);
+                                iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ARC_3PTS);
                                 btnType.Image = AddDropDownImage("ParoiArc.bmp", false);
                                 m_iImage = 2;
                                 labelSeg.Hide();
@@ -1286,8 +1284,8 @@ namespace TalteNex.Forms
                 labelSeg.Hide();
                 numericUpDownSeg.Hide();
 
-                short iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdRectSurMurDroite);
-                short iActionParoiVe = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdRectSurMurCourbe);
+                short iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.INSERER_RECT_SEGMENT);
+                short iActionParoiVe = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.INSERER_RECT_SEGMENT_90);
 
                 if (iActionParoiDroite == 2 || iActionParoiDroite == -1 || iActionParoiVe == 2 || iActionParoiVe == -1)
                 {
@@ -1304,13 +1302,13 @@ namespace TalteNex.Forms
                 }
                 else
                 {
-                    iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdRectSurAngleDroit);
-                    iActionParoiVe = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdRectSurAngleCourbe);
+                    iActionParoiDroite = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.INSERER_RECT_ANGLE);
+                    iActionParoiVe = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.INSERER_RECT_ANGLE_90);
 
-                    // With a 3D device, a current cmdRectSurAngleDroit (2 or -1) selects the
+                    // With a 3D device, a current INSERER_RECT_ANGLE (2 or -1) selects the
                     // 3-point picture (index 2). Anything else selects the 1-point picture (index
-                    // 1). This matches the menu handlers, which send cmdRectSurAngleCourbe for 1
-                    // point and cmdRectSurAngleDroit for 3 points.
+                    // 1). This matches the menu handlers, which send INSERER_RECT_ANGLE_90 for 1
+                    // point and INSERER_RECT_ANGLE for 3 points.
                     if (bAppareil3DConnectee)
                     {
                         if (iActionParoiDroite == (short)2 || iActionParoiDroite == -1)
@@ -1342,11 +1340,11 @@ namespace TalteNex.Forms
         {
             if (checkBoxAngle.Checked)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdParoiCoinPointCourbe);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.LIGNE_QUELCONQUE_90);
             }
             else
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdParoiCoinPointDroit);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.LIGNE_QUELCONQUE);
             }
         }
 
@@ -1354,11 +1352,11 @@ namespace TalteNex.Forms
         {
             if (checkBoxAngle.Checked)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdParoiDroiteCourbe);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.HORZ_VERT_90);
             }
             else
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdParoiDroiteDroit);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.HORZ_VERT);
             }
         }
 
@@ -1366,7 +1364,7 @@ namespace TalteNex.Forms
         {
             if (radioCreation.Checked || radioAgrandir.Checked)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdParoiArc);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ARC_3PTS);
             }
         }
 
@@ -1374,7 +1372,7 @@ namespace TalteNex.Forms
         {
             if (radioCreation.Checked || radioAgrandir.Checked)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdParoiCourbe);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.COURBE_DISCRETE);
             }
         }
 
@@ -1382,7 +1380,7 @@ namespace TalteNex.Forms
         {
             if (radioCreation.Checked || radioAgrandir.Checked)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdCreeParoiDtCoin);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MUR_COIN);
             }
         }
 
@@ -1390,7 +1388,7 @@ namespace TalteNex.Forms
         {
             if (radioCreation.Checked || radioAgrandir.Checked)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdCreeParoiDt);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MUR_COIN_CACHE);
             }
         }
 
@@ -1398,7 +1396,7 @@ namespace TalteNex.Forms
         {
             if (radioCreation.Checked || radioAgrandir.Checked)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdCreeParoiArc);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MUR_ARC);
             }
         }
 
@@ -1406,11 +1404,11 @@ namespace TalteNex.Forms
         {
             if (checkBoxAngle.Checked)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRectSurMurCourbe);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INSERER_RECT_SEGMENT_90);
             }
             else
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRectSurMurDroite);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INSERER_RECT_SEGMENT);
             }
         }
 
@@ -1420,18 +1418,18 @@ namespace TalteNex.Forms
         /// </summary>
         private void surUnMurAppareil3DToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRectSurMurDroite);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INSERER_RECT_SEGMENT);
         }
 
         private void surUnAngleToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             if (checkBoxAngle.Checked)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRectSurAngleCourbe);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INSERER_RECT_ANGLE_90);
             }
             else
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRectSurAngleDroit);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INSERER_RECT_ANGLE);
             }
         }
 
@@ -1439,12 +1437,12 @@ namespace TalteNex.Forms
         {
             // The 1-point device entry maps to the Courbe variant, and the 3-point entry below
             // maps to the Droit variant.
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRectSurAngleCourbe);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INSERER_RECT_ANGLE_90);
         }
 
         private void surUnAngle3PtsAppareil3DToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRectSurAngleDroit);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INSERER_RECT_ANGLE);
         }
 
         private void checkBoxAngle_CheckedChanged(object sender, System.EventArgs e)
@@ -1457,22 +1455,22 @@ namespace TalteNex.Forms
                 {
                     if (m_iImage == 0)
                     {
-                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdParoiCoinPointCourbe);
+                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.LIGNE_QUELCONQUE_90);
                     }
                     else if (m_iImage == 1)
                     {
-                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdParoiDroiteCourbe);
+                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.HORZ_VERT_90);
                     }
                 }
                 else if (radioInsertion.Checked)
                 {
                     if (m_iImage == 0)
                     {
-                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRectSurMurCourbe);
+                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INSERER_RECT_SEGMENT_90);
                     }
                     else if (m_iImage == 1)
                     {
-                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRectSurAngleCourbe);
+                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INSERER_RECT_ANGLE_90);
                     }
                 }
             }
@@ -1482,22 +1480,22 @@ namespace TalteNex.Forms
                 {
                     if (m_iImage == 0)
                     {
-                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdParoiCoinPointDroit);
+                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.LIGNE_QUELCONQUE);
                     }
                     else if (m_iImage == 1)
                     {
-                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdParoiDroiteDroit);
+                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.HORZ_VERT);
                     }
                 }
                 else if (radioInsertion.Checked)
                 {
                     if (m_iImage == 0)
                     {
-                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRectSurMurDroite);
+                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INSERER_RECT_SEGMENT);
                     }
                     else if (m_iImage == 1)
                     {
-                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRectSurAngleDroit);
+                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INSERER_RECT_ANGLE);
                     }
                 }
             }
@@ -1508,7 +1506,7 @@ namespace TalteNex.Forms
         /// </summary>
         private void numericUpDownSeg_Leave(object sender, System.EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetIntCommande((int)enumValeur.CmdNbParoi, (int)numericUpDownSeg.Value);
+            FormPrincipale.PontTalteNex.SetIntCommande(1, (int)numericUpDownSeg.Value);
         }
 
         private void radioModeMur_CheckedChanged(object sender, System.EventArgs e)
@@ -1528,19 +1526,19 @@ namespace TalteNex.Forms
                 // choix du radio et du checkbox radio dépendant.
                 if (radioCourant == radioCreation)
                 {
-                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdCreeParoi);
+                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_CREATION);
                 }
                 else if (radioCourant == radioAgrandir)
                 {
-                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdModifieParoi);
+                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_MODIF);
                 }
                 else if (radioCourant == radioInsertion)
                 {
-                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdInsereParoi);
+                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_INSER);
                 }
                 else
                 {
-                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdSupprimeParoi);
+                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_SUPP);
                 }
             }
         }
@@ -1566,11 +1564,11 @@ namespace TalteNex.Forms
         {
             if (radioCreation.Checked || radioAgrandir.Checked)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdPointChangeDepart);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INVERSER_SENS);
             }
             else if (radioSupprimer.Checked)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdSupprimeAngle);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUPPRIMER);
             }
         }
 
@@ -1580,11 +1578,11 @@ namespace TalteNex.Forms
             {
                 if (FormPrincipale.THIS.UnAppareil3DEstActifEtConnecte(0))
                 {
-                    if (radioAgrandir.Checked && FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdValideContourOuvert) < 1)
+                    if (radioAgrandir.Checked && FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_OUVERT) < 1)
                     {
                         // Classique avec un appareil 3D : l'utilisateur a ajouté des points avec l'appareil 3D, maintenant il se déplace
                         // on propose de fermer le contour.
-                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdModifieParoiFerme);
+                        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDE_FERME);
                     }
                     else
                     {
@@ -1603,45 +1601,45 @@ namespace TalteNex.Forms
 
         private void contextMenuStripFermer_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            parIntersectionToolStripMenuItem.Enabled = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdModifieParoiFermeParIntersection) > 0;
-            parUnSegmentToolStripMenuItem.Enabled = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdModifieParoiFerme) > 0;
-            validerContourOuvertToolStripMenuItem.Enabled = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdValideContourOuvert) > 0;
+            parIntersectionToolStripMenuItem.Enabled = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_FERME_INTERS) > 0;
+            parUnSegmentToolStripMenuItem.Enabled = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_FERME) > 0;
+            validerContourOuvertToolStripMenuItem.Enabled = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_OUVERT) > 0;
         }
 
         private void parIntersectionToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdModifieParoiFermeParIntersection);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDE_FERME_INTERS);
         }
 
         private void parUnSegmentToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdModifieParoiFerme);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDE_FERME);
         }
 
         private void validerContourOuvertToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdValideContourOuvert);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDE_OUVERT);
         }
 
         private void contextMenuStripFermerAppareil3D_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            fermerContourAppareil3DToolStripMenuItem.Enabled = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdModifieParoiFerme) > 0;
-            validerContourOuvertAppareil3DToolStripMenuItem.Enabled = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdValideContourOuvert) > 0;
+            fermerContourAppareil3DToolStripMenuItem.Enabled = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_FERME) > 0;
+            validerContourOuvertAppareil3DToolStripMenuItem.Enabled = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_OUVERT) > 0;
         }
 
         private void fermerContourAppareil3DToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdModifieParoiFerme);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDE_FERME);
         }
 
         private void validerContourOuvertAppareil3DToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdValideContourOuvert);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDE_OUVERT);
         }
 
         private void btnModifierPremierPoint_Click(object sender, System.EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdCreeParoiChangeDepart);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CHANGE_ORIGINE);
         }
 
         public override bool EstUneCommandePourAppareil3D()
@@ -1651,8 +1649,8 @@ namespace TalteNex.Forms
 
         public override bool EnableMesureAppareil3D()
         {
-            // Measuring with the device is enabled only while cmdMeasurePt1 is allowed.
-            if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdMeasurePt1) > 0)
+            // Measuring with the device is enabled only while VALEUR_3D is allowed.
+            if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALEUR_3D) > 0)
             {
                 return (true);
             }
@@ -1666,7 +1664,7 @@ namespace TalteNex.Forms
 
         public override void ActivationAppareil3D()
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdAppareil3DConnecte);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTIVE_3D);
             // Index 2 is turned back to 1 before the refresh below recomputes the index from the
             // bridge.
             if (radioInsertion.Checked && m_iImage == 2)
@@ -1694,14 +1692,14 @@ namespace TalteNex.Forms
                 double dY;
                 double dZ;
                 // Device coordinates are converted to drawing coordinates, then X, Y and Z are
-                // stored before cmdMeasurePt1 is triggered.
+                // stored before VALEUR_3D is triggered.
                 InfosLeica3D.PasserCoordLeicaEnCoordonneesTalteNex(infosLeica3D.XCible, infosLeica3D.YCible,
                     infosLeica3D.ZCible, out dX, out dY, out dZ);
 
-                FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumValeur.CmdDoubleX, dX);
-                FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumValeur.CmdDoubleY, dY);
-                FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumValeur.CmdDoubleZ, dZ);
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdMeasurePt1);
+                FormPrincipale.PontTalteNex.SetDoubleCommande(10, dX);
+                FormPrincipale.PontTalteNex.SetDoubleCommande(11, dY);
+                FormPrincipale.PontTalteNex.SetDoubleCommande(12, dZ);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
             }
             else
             {
@@ -1765,9 +1763,9 @@ namespace TalteNex.Forms
             }
             else if (radioSupprimer.Checked)
             {
-                if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdSupprimeAngle) > 0)
+                if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.SUPPRIMER) > 0)
                 {
-                    if (FormPrincipale.PontTalteNex.GetIntCommande((int)enumValeur.CmdRien1) > 0)
+                    if (FormPrincipale.PontTalteNex.GetIntCommande(2) > 0)
                     {
                         labelAction.Text = ResourceLoader.LoadString("IDS_BTN_SUPPRIMER_CONT");
                     }
@@ -1813,7 +1811,7 @@ namespace TalteNex.Forms
 
         private void btnUndo_Click(object sender, System.EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdRetourArriere);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
         }
 
         private void btnAnnulerTout_Click(object sender, System.EventArgs e)

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 using Commun.Various.AppSettings.Profile;
 using Commun.XD2Components.Controls;
 using Telerik.WinControls.UI;
@@ -130,62 +130,62 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		// recess sill also allow 0; the other fields must be > 0.
 		cbLargeur.SetChiffresApresVirgule((short)3);
 		cbLargeur.SetNumericKeyboard(bNumerique);
-		cbLargeur.SetInputType(NumericComboBox.NumericEditType.Unsigned);
-		cbLargeur.SetIntervalValue(NumericComboBox.IntervalEditType.StrictlyPositive);
+		cbLargeur.SetInputType(NumericComboBox.NumericEditType.Double);
+		cbLargeur.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		cbFleche.SetChiffresApresVirgule((short)3);
 		cbFleche.SetNumericKeyboard(bNumerique);
-		cbFleche.SetInputType(NumericComboBox.NumericEditType.Unsigned);
+		cbFleche.SetInputType(NumericComboBox.NumericEditType.Double);
 		cbFleche.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		cbHauteur1.SetChiffresApresVirgule((short)3);
 		cbHauteur1.SetNumericKeyboard(bNumerique);
-		cbHauteur1.SetInputType(NumericComboBox.NumericEditType.Unsigned);
+		cbHauteur1.SetInputType(NumericComboBox.NumericEditType.Double);
 		cbHauteur1.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		cbHauteur2.SetChiffresApresVirgule((short)3);
 		cbHauteur2.SetNumericKeyboard(bNumerique);
-		cbHauteur2.SetInputType(NumericComboBox.NumericEditType.Unsigned);
+		cbHauteur2.SetInputType(NumericComboBox.NumericEditType.Double);
 		cbHauteur2.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		cbEpaisseur.SetChiffresApresVirgule((short)3);
 		cbEpaisseur.SetNumericKeyboard(bNumerique);
-		cbEpaisseur.SetInputType(NumericComboBox.NumericEditType.Unsigned);
-		cbEpaisseur.SetIntervalValue(NumericComboBox.IntervalEditType.StrictlyPositive);
+		cbEpaisseur.SetInputType(NumericComboBox.NumericEditType.Double);
+		cbEpaisseur.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		cbEpCadre.SetChiffresApresVirgule((short)3);
 		cbEpCadre.SetNumericKeyboard(bNumerique);
-		cbEpCadre.SetInputType(NumericComboBox.NumericEditType.Unsigned);
-		cbEpCadre.SetIntervalValue(NumericComboBox.IntervalEditType.StrictlyPositive);
+		cbEpCadre.SetInputType(NumericComboBox.NumericEditType.Double);
+		cbEpCadre.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		cbLargeurTrou.SetChiffresApresVirgule((short)3);
 		cbLargeurTrou.SetNumericKeyboard(bNumerique);
-		cbLargeurTrou.SetInputType(NumericComboBox.NumericEditType.Unsigned);
-		cbLargeurTrou.SetIntervalValue(NumericComboBox.IntervalEditType.StrictlyPositive);
+		cbLargeurTrou.SetInputType(NumericComboBox.NumericEditType.Double);
+		cbLargeurTrou.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		cbLargeurTrouAutreCote.SetChiffresApresVirgule((short)3);
 		cbLargeurTrouAutreCote.SetNumericKeyboard(bNumerique);
-		cbLargeurTrouAutreCote.SetInputType(NumericComboBox.NumericEditType.Unsigned);
-		cbLargeurTrouAutreCote.SetIntervalValue(NumericComboBox.IntervalEditType.StrictlyPositive);
+		cbLargeurTrouAutreCote.SetInputType(NumericComboBox.NumericEditType.Double);
+		cbLargeurTrouAutreCote.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		cbProfondeurTrou.SetChiffresApresVirgule((short)3);
 		cbProfondeurTrou.SetNumericKeyboard(bNumerique);
-		cbProfondeurTrou.SetInputType(NumericComboBox.NumericEditType.Unsigned);
-		cbProfondeurTrou.SetIntervalValue(NumericComboBox.IntervalEditType.StrictlyPositive);
+		cbProfondeurTrou.SetInputType(NumericComboBox.NumericEditType.Double);
+		cbProfondeurTrou.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		cbFlecheTrou.SetChiffresApresVirgule((short)3);
 		cbFlecheTrou.SetNumericKeyboard(bNumerique);
-		cbFlecheTrou.SetInputType(NumericComboBox.NumericEditType.Unsigned);
+		cbFlecheTrou.SetInputType(NumericComboBox.NumericEditType.Double);
 		cbFlecheTrou.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		cbHauteurTrou.SetChiffresApresVirgule((short)3);
 		cbHauteurTrou.SetNumericKeyboard(bNumerique);
-		cbHauteurTrou.SetInputType(NumericComboBox.NumericEditType.Unsigned);
-		cbHauteurTrou.SetIntervalValue(NumericComboBox.IntervalEditType.StrictlyPositive);
+		cbHauteurTrou.SetInputType(NumericComboBox.NumericEditType.Double);
+		cbHauteurTrou.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		cbAllegeTrou.SetChiffresApresVirgule((short)3);
 		cbAllegeTrou.SetNumericKeyboard(bNumerique);
-		cbAllegeTrou.SetInputType(NumericComboBox.NumericEditType.Unsigned);
+		cbAllegeTrou.SetInputType(NumericComboBox.NumericEditType.Double);
 		cbAllegeTrou.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 
 		comboTexteFleche.Items.Add(ResourceLoader.LoadString(nameof(StringsOfResources.IDS_PETITE_HAUTEUR)));
@@ -239,7 +239,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			if (FormPrincipale.PontTalteNex.EntreeMesureCommandeEnCours() &&
 				FormPrincipale.M_iniParam.GetValue("General", "EntreeAutoMesure", 1) != 0)
 			{
-				FormPrincipale.THIS.DebutCommande(enumCommande.cSaisieEnCours, IntPtr.Zero, 0);
+				FormPrincipale.THIS.DebutCommande(enumCommande.COMPLETER_MESURES, IntPtr.Zero, 0);
 				return 0; //Ici pas de MAJModification il est fait pour le retour de la commande de saisie
 			}
 		}
@@ -319,21 +319,21 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			//On montre les ctrl spécifiques onglet 'trou dans le mur'
 			MAJBoutonsCommuns(btnValider2, btnAnnulerTout2, btnUndo2);
 
-			EnableAndCheck(btnEffacerTrou, enumAction.cActionBtViderTrou);
-			EnableAndCheck(cbLargeurTrou, enumAction.cActionModifierLarg1Trou);//largeur
+			EnableAndCheck(btnEffacerTrou, enumAction.EFFACER_1);
+			EnableAndCheck(cbLargeurTrou, enumAction.PLACE_EDIT7);//largeur
 			double dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(7);
-			SetNumeric(cbLargeurTrou, enumTypeUnite.Meter, dValeur);
+			SetNumeric(cbLargeurTrou, enumTypeUnite.LONGUEUR, dValeur);
 
-			EnableAndCheck(cbLargeurTrouAutreCote, enumAction.cActionModifierLarg2Trou);//largeur autre côté
-			EnableAndCheck(cbProfondeurTrou, enumAction.cActionModifierProfTrou);//profondeur
+			EnableAndCheck(cbLargeurTrouAutreCote, enumAction.PLACE_EDIT11);//largeur autre côté
+			EnableAndCheck(cbProfondeurTrou, enumAction.PLACE_EDIT12);//profondeur
 			// The other-side width and the depth only carry meaning on an angle. Outside that case
 			// they are blanked, not refreshed.
 			if (bSurAngle)//Affichage de l'autre côté quand on est sur un angle
 			{
 				dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(15);
-				SetNumeric(cbLargeurTrouAutreCote, enumTypeUnite.Meter, dValeur);
+				SetNumeric(cbLargeurTrouAutreCote, enumTypeUnite.LONGUEUR, dValeur);
 				dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(16);
-				SetNumeric(cbProfondeurTrou, enumTypeUnite.Meter, dValeur);
+				SetNumeric(cbProfondeurTrou, enumTypeUnite.LONGUEUR, dValeur);
 			}
 			else
 			{
@@ -342,17 +342,17 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 				cbProfondeurTrou.Text = "";
 			}
 
-			EnableAndCheck(cbHauteurTrou, enumAction.cActionModifierHautTrou);//hauteur
+			EnableAndCheck(cbHauteurTrou, enumAction.PLACE_EDIT9);//hauteur
 			dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(13);
-			SetNumeric(cbHauteurTrou, enumTypeUnite.Meter, dValeur);
+			SetNumeric(cbHauteurTrou, enumTypeUnite.LONGUEUR, dValeur);
 
-			EnableAndCheck(cbAllegeTrou, enumAction.cActionModifierAllegeTrou);//allège
+			EnableAndCheck(cbAllegeTrou, enumAction.PLACE_EDIT10);//allège
 			dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(14);
-			SetNumeric(cbAllegeTrou, enumTypeUnite.Meter, dValeur);
+			SetNumeric(cbAllegeTrou, enumTypeUnite.LONGUEUR, dValeur);
 
-			EnableAndCheck(cbEpaisseur, enumAction.cActionModifierEpTrou);
+			EnableAndCheck(cbEpaisseur, enumAction.PLACE_EDIT6);
 			dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(6);
-			SetNumeric(cbEpaisseur, enumTypeUnite.Meter, dValeur);
+			SetNumeric(cbEpaisseur, enumTypeUnite.LONGUEUR, dValeur);
 
 			//la forme
 			int nValeur = 
@@ -376,9 +376,9 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 					if (nNewVal != comboTexteFlecheTrou.SelectedIndex)
 						comboTexteFlecheTrou.SelectedIndex = nNewVal;
 				}
-				EnableAndCheck(cbFlecheTrou, enumAction.cActionModifierFlecheTrou);
+				EnableAndCheck(cbFlecheTrou, enumAction.PLACE_EDIT8);
 				dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(8);
-				SetNumeric(cbFlecheTrou, enumTypeUnite.Meter, dValeur);
+				SetNumeric(cbFlecheTrou, enumTypeUnite.LONGUEUR, dValeur);
 				cbFlecheTrou.Show();
 				comboTexteFlecheTrou.Show();
 			}
@@ -399,7 +399,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			//Champs communs
 			MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo);
 			//Gestion du comboTyped'ouverture
-			EnableAndCheck(radSwitchPorteFen, enumAction.cActionModifierTypePorte);
+			EnableAndCheck(radSwitchPorteFen, enumAction.PORTE);
 			//Modification du combo type d'ouvrant
 			if (radSwitchPorteFen.Value && comboBoxOuvrant.Items.Count < 9)
 			{
@@ -462,12 +462,12 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			if (nValeur < 0)
 				nValeur = -nValeur - 1;
 			//On met à jour la grisée/activé du bouton init dim
-			EnableAndCheck(btnInitDim, enumAction.cActionInitDimOuv);
+			EnableAndCheck(btnInitDim, enumAction.INIT);
 			//Modification de la largeur
-			EnableAndCheck(cbLargeur, enumAction.cActionModifierLarg);
+			EnableAndCheck(cbLargeur, enumAction.PLACE_EDIT1);
 			double dValeur =
 				FormPrincipale.PontTalteNex.GetDoubleCommande(1);
-			SetNumeric(cbLargeur, enumTypeUnite.Meter, dValeur);
+			SetNumeric(cbLargeur, enumTypeUnite.LONGUEUR, dValeur);
 			//Hauteur de la flèche
 			if (nValeur == 3 || nValeur == 1)
 			{
@@ -480,10 +480,10 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 					if (nNewVal != comboTexteFleche.SelectedIndex)
 						comboTexteFleche.SelectedIndex = nNewVal;
 				}
-				EnableAndCheck(cbFleche, enumAction.cActionModifierFleche);
+				EnableAndCheck(cbFleche, enumAction.PLACE_EDIT2);
 				dValeur =
 					FormPrincipale.PontTalteNex.GetDoubleCommande(2);
-				SetNumeric(cbFleche, enumTypeUnite.Meter, dValeur);
+				SetNumeric(cbFleche, enumTypeUnite.LONGUEUR, dValeur);
 				cbFleche.Show();
 				comboTexteFleche.Show();
 			}
@@ -495,20 +495,20 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			}
 
 			//Modification de la hauteur1
-			EnableAndCheck(cbHauteur1, enumAction.cActionModifierHaut1);
+			EnableAndCheck(cbHauteur1, enumAction.PLACE_EDIT3);
 			dValeur =
 				FormPrincipale.PontTalteNex.GetDoubleCommande(3);
-			SetNumeric(cbHauteur1, enumTypeUnite.Meter, dValeur);
+			SetNumeric(cbHauteur1, enumTypeUnite.LONGUEUR, dValeur);
 
             //Modification de la hauteur2
-            EnableAndCheck(cbHauteur2, enumAction.cActionModifierHaut2);
+            EnableAndCheck(cbHauteur2, enumAction.PLACE_EDIT4);
 			dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(4);
-			SetNumeric(cbHauteur2, enumTypeUnite.Meter, dValeur);
+			SetNumeric(cbHauteur2, enumTypeUnite.LONGUEUR, dValeur);
 
             //Modification de l'épaisseur du cadre
-            EnableAndCheck(cbEpCadre, enumAction.cActionModifierEpCadre);
+            EnableAndCheck(cbEpCadre, enumAction.PLACE_EDIT5);
 			dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(5);
-			SetNumeric(cbEpCadre, enumTypeUnite.Meter, dValeur);
+			SetNumeric(cbEpCadre, enumTypeUnite.LONGUEUR, dValeur);
 
 			//Modification de la position du dormant
 			nValeur = FormPrincipale.PontTalteNex.GetIntCommande(3);
@@ -528,7 +528,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
             labelAction.Text = m_strAction;
 		}
-		else if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cActionSaisieEmbrasureObjDejaSaisis) < 1 && tabControlOuv.SelectedIndex == 2)
+		else if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.DEJA_MESURE) < 1 && tabControlOuv.SelectedIndex == 2)
 		{
 			//On sort si on a plus aucun élément de porte ou fenetre pour faire des calculs à l'identique
 			//On sort cte commande par sécurité
@@ -679,7 +679,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			// AffecterValeur returns the 1-based position, in the argument list, of the field that
 			// took the value. The case numbers must follow that order. Reordering the arguments
 			// without renumbering the cases would run the wrong Leave handler.
-			switch (AffecterValeur(dValeur, enumTypeUnite.Meter, cbLargeur, cbFleche, cbHauteur1, cbHauteur2, cbEpCadre, null, null))
+			switch (AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, cbLargeur, cbFleche, cbHauteur1, cbHauteur2, cbEpCadre, null, null))
 			{
 			case 1:
 				cbLargeur_Leave(null, null);
@@ -705,7 +705,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			// below.
 			if (radSwitchEmbrasureAngleDroite.Value)
 			{
-				switch (AffecterValeur(dValeur, enumTypeUnite.Meter, cbLargeurTrou, cbFlecheTrou, cbHauteurTrou, cbAllegeTrou, cbEpaisseur, null, null))
+				switch (AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, cbLargeurTrou, cbFlecheTrou, cbHauteurTrou, cbAllegeTrou, cbEpaisseur, null, null))
 				{
 				case 1:
 					cbLargeurTrou_Leave(null, null);
@@ -727,7 +727,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			else
 			{
 				// Angle case: seven fields, so cases 1 to 7 follow this longer argument order.
-				switch (AffecterValeur(dValeur, enumTypeUnite.Meter, cbLargeurTrou, cbLargeurTrouAutreCote, cbProfondeurTrou, cbFlecheTrou, cbHauteurTrou, cbAllegeTrou, cbEpaisseur))
+				switch (AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, cbLargeurTrou, cbLargeurTrouAutreCote, cbProfondeurTrou, cbFlecheTrou, cbHauteurTrou, cbAllegeTrou, cbEpaisseur))
 				{
 				case 1:
 					cbLargeurTrou_Leave(null, null);
@@ -759,7 +759,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 	{
 		// Only length fields are converted. Fields on both tabs are converted, whichever tab is
 		// showing.
-		if (eType == enumTypeUnite.Meter)
+		if (eType == enumTypeUnite.LONGUEUR)
 		{
 			Convertir(cbLargeur, eType, eOldUnite, eUnite);
 			Convertir(cbFleche, eType, eOldUnite, eUnite);
@@ -813,7 +813,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 	public override bool EnableMesureAppareil3D()
 	{
 		// Measuring is offered only while the engine accepts a measured point.
-		if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cActionCompleterDimPtMesure) > 0)
+		if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALEUR_3D) > 0)
 			return true;
 		return false;
 	}
@@ -823,7 +823,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 
 	public override void ActivationAppareil3D()
 	{
-		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionPositionMireAppareil3D);
+		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTIVE_3D);
 		if (tabControlOuv.SelectedIndex == 0)
 		{
 			//Onglet saisie dans mur
@@ -853,7 +853,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 				FormPrincipale.PontTalteNex.SetDoubleCommande(10, x);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(11, y);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(12, z);
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionCompleterDimPtMesure);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
 			}
 			else
 				FormPrincipale.ShowMessage(ResourceLoader.LoadString(nameof(StringsOfResources.IDS_ERREUR_MESURE_DISTO)));
@@ -866,7 +866,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 
 	public override void SimulationReceptionLeica3D()
 	{
-		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionCompleterDimPtMesure);
+		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
 		MettreOngletEnFonctionMesure3D(false);
 	}
 
@@ -891,7 +891,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		// The capture state is read before the undo, because the undo can move slot 15 back and
 		// the tab decision depends on whether a capture was running before.
 		bool bTestSaisie3D = FormPrincipale.THIS.UnAppareil3DEstActifEtConnecte(0) && FormPrincipale.PontTalteNex.GetIntCommande(15) > 0;
-		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionFinCommandeUndo);
+		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		//On teste si on a changeur d'onglet à cause de la mesure en cours
 		if (bTestSaisie3D)
 			MettreOngletEnFonctionMesure3D(false);
@@ -910,7 +910,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		if (FormPrincipale.THIS.FinCommande(true, false) > -1 && m_dataPiece != IntPtr.Zero)
 		{
 			//On récupère le liste des objets saisis
-			IntPtr[] pListObjSaisie = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.Objt, m_dataPiece);
+			IntPtr[] pListObjSaisie = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.PIECE, m_dataPiece);
 			// Slot 0 of the returned list is taken as the object just created, so its room image
 			// in the project tree can be refreshed. A null list skips the refresh.
 			if (pListObjSaisie != null)
@@ -1054,7 +1054,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 				{
 					// Tab 2 also needs the action to be allowed and at least one door or window of
 					// the current type. Otherwise slot 10 is reset and tab 1 is shown.
-					if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cActionSaisieEmbrasureObjDejaSaisis) < 1)
+					if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.DEJA_MESURE) < 1)
 					{
 						//On sort cte commande par sécurité
 						FormPrincipale.PontTalteNex.SetIntCommande(10, 0);
@@ -1109,7 +1109,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 						if (dValeur > 0)
 						{
 							FormPrincipale.PontTalteNex.SetDoubleCommande(1, dValeur);
-							FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierLarg);
+							FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT1);
 						}
 					}
 					// Height follows the same rule: copied from the recess height only when none
@@ -1121,14 +1121,14 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 						if (dValeur > 0)
 						{
 							FormPrincipale.PontTalteNex.SetDoubleCommande(3, dValeur);
-							FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierHaut1);
+							FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT3);
 						}
 					}
 					// A negative second height means auto. It is set to 0 on entering this tab.
 					if (FormPrincipale.PontTalteNex.GetDoubleCommande(4) < 0)
 					{
 						FormPrincipale.PontTalteNex.SetDoubleCommande(4, 0);
-						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierHaut2);
+						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT4);
 					}
 				}
 				else //Cas tree pas encore définit;
@@ -1339,12 +1339,12 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 	void radSwitchPorteFen_ValueChanged(object sender, EventArgs e)
 	{
 		//Gestion du commbo type d'ouvrant
-		FormPrincipale.PontTalteNex.SetActionCommande(radSwitchPorteFen.Value ? enumAction.cActionModifierTypePorte : enumAction.cActionModifierTypeFenetre);
+		FormPrincipale.PontTalteNex.SetActionCommande(radSwitchPorteFen.Value ? enumAction.PORTE : enumAction.FENETRE);
 	}
 
 	void btnInitDim_Click(object sender, EventArgs e)
 	{
-		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionInitDimOuv);
+		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INIT);
 	}
 
 	void cbLargeur_DropDown(object sender, EventArgs e)
@@ -1361,7 +1361,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		// "automatic".
 		if (cbLargeur.GetValue(out dValeur) && dValeur > 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 
 			//Message si la largeur entrée est inférieure à la largeur du pré-percement déjà saisi
 			double dValeurMax = FormPrincipale.PontTalteNex.GetDoubleCommande(7);
@@ -1376,14 +1376,14 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			}
 
 			FormPrincipale.PontTalteNex.SetDoubleCommande(1, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierLarg);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT1);
 		}
 		else
 		{
 			//Force l'arriere plan quand la valeur du controle est négative : pour l'AUTO
 			cbLargeur.Text = "";
 			FormPrincipale.PontTalteNex.SetDoubleCommande(1, -1);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierLarg);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT1);
 		}
 	}
 
@@ -1409,16 +1409,16 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		// Positive interval setting.
 		if (cbFleche.GetValue(out dValeur) && dValeur >= 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 			FormPrincipale.PontTalteNex.SetDoubleCommande(2, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierFleche);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT2);
 		}
 		else
 		{
 			//Force l'arriere plan quand la valeur du controle est négative : pour l'AUTO
 			cbFleche.Text = "";
 			FormPrincipale.PontTalteNex.SetDoubleCommande(2, -1);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierFleche);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT2);
 		}
 	}
 
@@ -1434,16 +1434,16 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		double dValeur;
 		if (cbHauteur1.GetValue(out dValeur) && dValeur > 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 			FormPrincipale.PontTalteNex.SetDoubleCommande(3, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierHaut1);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT3);
 		}
 		else
 		{
 			//Force l'arriere plan quand la valeur du controle est négative : pour l'AUTO
 			cbHauteur1.Text = "";
 			FormPrincipale.PontTalteNex.SetDoubleCommande(3, -1);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierHaut1);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT3);
 		}
 	}
 
@@ -1460,22 +1460,22 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		// Second height: 0 is valid. Only an empty or invalid entry becomes -1 (auto).
 		if (cbHauteur2.GetValue(out dValeur) && dValeur >= 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 			FormPrincipale.PontTalteNex.SetDoubleCommande(4, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierHaut2);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT4);
 		}
 		else
 		{
 			//Force l'arriere plan quand la valeur du controle est négative : pour l'AUTO
 			cbHauteur2.Text = "";
 			FormPrincipale.PontTalteNex.SetDoubleCommande(4, -1);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierHaut2);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT4);
 		}
 	}
 
 	void btnSens_Click(object sender, EventArgs e)
 	{
-		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionInverserSensOuv);
+		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INVERSER_SENS);
 	}
 
 
@@ -1496,7 +1496,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		int nb1 = this.RemplirMenuContextuel(ref cms,
 			ResourceLoader.LoadString(nameof(StringsOfResources.IDS_SENS_OUVERTURE)),
 			ResourceLoader.LoadString(nameof(StringsOfResources.IDS_BTN_SENS_OUV)),
-			btnSens_Click, enumAction.cActionInverserSensOuv);
+			btnSens_Click, enumAction.INVERSER_SENS);
 
 		cms.Items.Add(new ToolStripSeparator());
 
@@ -1504,7 +1504,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		int nb2 = this.RemplirMenuContextuel(ref cms, 
 			ResourceLoader.LoadString(nameof(StringsOfResources.IDS_SUPPRIMER)),
 			ResourceLoader.LoadString(nameof(StringsOfResources.IDS_BTN_SUPP_OBJET)),
-			btnSupprimer_Click,	enumAction.cBtnDeleteCurvePts);
+			btnSupprimer_Click,	enumAction.SUPPRIMER);
 		// When neither entry was added (both counts 0), null is returned instead of an empty menu.
 		if (nb1 + nb2 <= 0)
 			cms = null;
@@ -1517,7 +1517,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		if (e.KeyCode == Keys.Delete)
 		{
 			bool bEnabled, bChecked;
-			this.GetEnableAndCheck(enumAction.cBtnDeleteCurvePts, out bEnabled, out bChecked);
+			this.GetEnableAndCheck(enumAction.SUPPRIMER, out bEnabled, out bChecked);
 			// Delete acts only when the delete action is enabled, the same rule used for the menu
 			// entry.
 			if (bEnabled)
@@ -1527,7 +1527,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 
 	void btnSupprimer_Click(object sender, EventArgs e)
 	{
-		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cBtnDeleteCurvePts);
+		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUPPRIMER);
 	}
 
 
@@ -1542,16 +1542,16 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		double dValeur;
 		if (cbEpCadre.GetValue(out dValeur) && dValeur >= 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 			FormPrincipale.PontTalteNex.SetDoubleCommande(5, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierEpCadre);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT5);
 		}
 		else
 		{
 			//Force l'arriere plan quand la valeur du controle est négative : pour l'AUTO
 			cbEpCadre.Text = "";
 			FormPrincipale.PontTalteNex.SetDoubleCommande(5, -1);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierEpCadre);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT5);
 		}
 	}
 
@@ -1577,7 +1577,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 
 	void btnEffacerTrou_Click(object sender, EventArgs e)
 	{
-		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionBtViderTrou);
+		FormPrincipale.PontTalteNex.SetActionCommande(enumAction.EFFACER_1);
 	}
 
 	void cbLargeurTrou_DropDown(object sender, EventArgs e)
@@ -1592,7 +1592,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		double dValeur;
 		if (cbLargeurTrou.GetValue(out dValeur) && dValeur > 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 
 			//Message si la largeur entrée est inférieure à la largeur de l'ouverture déjà saisi
 			double dValeurMin = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
@@ -1605,7 +1605,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			}
 
 			FormPrincipale.PontTalteNex.SetDoubleCommande(7, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierLarg1Trou);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT7);
 		}
 		MAJModificationCommande(false);
 	}
@@ -1616,7 +1616,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		double dValeur;
 		if (cbLargeurTrouAutreCote.GetValue(out dValeur) && dValeur > 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 
 			//Message si la largeur entrée est inférieure à la largeur de l'ouverture déjà saisi
 			double dValeurMin = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
@@ -1627,7 +1627,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			}
 
 			FormPrincipale.PontTalteNex.SetDoubleCommande(15, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierLarg2Trou);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT11);
 		}
 		MAJModificationCommande(false);
 	}
@@ -1644,7 +1644,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		double dValeur;
 		if (cbProfondeurTrou.GetValue(out dValeur) && dValeur > 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 
 			//Message si la profondeur entrée est supérieure à l'épaisseur déjà saisie
 			double dValeurMin = FormPrincipale.PontTalteNex.GetDoubleCommande(6);
@@ -1658,7 +1658,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 
 
 			FormPrincipale.PontTalteNex.SetDoubleCommande(16, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierProfTrou);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT12);
 		}
 		MAJModificationCommande(false);
 	}
@@ -1684,16 +1684,16 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		double dValeur;
 		if (cbFlecheTrou.GetValue(out dValeur) && dValeur >= 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 			FormPrincipale.PontTalteNex.SetDoubleCommande(8, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierFlecheTrou);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT8);
 		}
 		else
 		{
 			//Force l'arriere plan quand la valeur du controle est négative : pour l'AUTO
 			cbFlecheTrou.Text = "";
 			FormPrincipale.PontTalteNex.SetDoubleCommande(8, -1);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierFlecheTrou);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT8);
 		}
 	}
 
@@ -1710,7 +1710,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		double dValeur;
 		if (cbHauteurTrou.GetValue(out dValeur) && dValeur > 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 
 			//Message si la hauteur entrée est inférieure à la hauteur de l'ouverture déjà saisie
 			double dValeurMin = FormPrincipale.PontTalteNex.GetDoubleCommande(3);
@@ -1722,7 +1722,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			}
 
 			FormPrincipale.PontTalteNex.SetDoubleCommande(13, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierHautTrou);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT9);
 		}
 		MAJModificationCommande(false);
 	}
@@ -1740,9 +1740,9 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		// The sill may be 0. An invalid entry sends nothing, so the stored sill is kept.
 		if (cbAllegeTrou.GetValue(out dValeur) && dValeur >= 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 			FormPrincipale.PontTalteNex.SetDoubleCommande(14, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierAllegeTrou);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT10);
 		}
 		MAJModificationCommande(false);
 	}
@@ -1759,7 +1759,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 		double dValeur;
 		if (cbEpaisseur.GetValue(out dValeur) && dValeur > 0)
 		{
-			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Meter);
+			dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 
 			// Switch off: the thickness has to be at least the depth in slot 16. Example: depth
 			// 0.25, entered 0.20 gives 0.25. This is the reverse of the cap in the depth handler.
@@ -1775,14 +1775,14 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 			}
 
 			FormPrincipale.PontTalteNex.SetDoubleCommande(6, dValeur);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierEpTrou);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT6);
 		}
 		else
 		{
 			//Force l'arriere plan quand la valeur du controle est négative : pour l'AUTO
 			cbEpaisseur.Text = "";
 			FormPrincipale.PontTalteNex.SetDoubleCommande(6, -1);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionModifierEpTrou);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT6);
 		}
 	}
 
@@ -1919,7 +1919,7 @@ public partial class Com_DessinOuvertureEmbrasure : Com_Generic
 						FormPrincipale.PontTalteNex.SetIntCommande(5, 7 + m_iNbPorte + iIndexPereSel);
 					// The child index is sent 1-based: the first child gives 1.
 					FormPrincipale.PontTalteNex.SetIntCommande(6, 1 + iIndexFilsSel);
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cActionSaisieEmbrasureObjDejaSaisis);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.DEJA_MESURE);
 				}
 			}
 		}

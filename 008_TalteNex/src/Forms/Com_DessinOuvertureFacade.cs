@@ -3,11 +3,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 using Commun;
 using Commun.Various;
 using Commun.Various.AppSettings.Profile;
-using TalteNex.MgdUI;
 
 namespace TalteNex.Forms
 {
@@ -126,8 +125,8 @@ namespace TalteNex.Forms
       if (iForme < 0)
         iForme = -iForme - 1;
 
-      // The opening is a door only when the bridge reports 2 for kActionCmdGeneriqueBool1.
-      bool bPorte = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.kActionCmdGeneriqueBool1) == 2;
+      // The opening is a door only when the bridge reports 2 for PORTE.
+      bool bPorte = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.PORTE) == 2;
       radSwitchPorteFen.Value = (bPorte ? true : false);
 
       // The item count tells which list is loaded: four for a window, which adds the fixed
@@ -227,7 +226,7 @@ namespace TalteNex.Forms
                                           ResourceLoader.LoadString("IDS_SUPPRIMER"),
                                           ResourceLoader.LoadString("IDS_BTN_SUPP_OBJET"),
                                           new onclick_delegate(btnSupprimer_Click),
-                                          enumAction.kActionCmdGeneriqueSupprimer) > 0);
+                                          enumAction.SUPPRIMER) > 0);
       // No menu is returned when no item was added.
       if (!bResultat)
       {
@@ -244,7 +243,7 @@ namespace TalteNex.Forms
       {
         bool enable = false;
         bool bChecked = false;
-        GetEnableAndCheck(enumAction.kActionCmdGeneriqueSupprimer, out enable, out bChecked);
+        GetEnableAndCheck(enumAction.SUPPRIMER, out enable, out bChecked);
 
         // The Delete key follows the same enabled state as the context menu's delete entry.
         if (enable)
@@ -297,7 +296,7 @@ namespace TalteNex.Forms
     public override bool EnableMesureAppareil3D()
     {
       // Measuring is enabled only while the bridge allows selecting a position.
-      if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.kActionDessineOuvSelPos) > 0)
+      if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALEUR_3D) > 0)
       {
         return true;
       }
@@ -312,7 +311,7 @@ namespace TalteNex.Forms
 
     public override void ActivationAppareil3D()
     {
-      FormPrincipale.PontTalteNex.SetActionCommande(enumAction.kActionDessineOuvMesurePos);
+      FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTIVE_3D);
     }
 
     public override void ReceptionLeica3D(InfosLeica3D infosLeica3D)
@@ -331,12 +330,12 @@ namespace TalteNex.Forms
         double dX, dY, dZ;
         InfosLeica3D.PasserCoordLeicaEnCoordonneesTalteNex(infosLeica3D.XCible, infosLeica3D.YCible, infosLeica3D.ZCible, out dX, out dY, out dZ);
         // Double slots 10, 11 and 12 receive X, Y and Z in TalteNex coordinates. They are filled
-        // before kActionDessineOuvSelPos is sent.
+        // before VALEUR_3D is sent.
         FormPrincipale.PontTalteNex.SetDoubleCommande(10, dX);
         FormPrincipale.PontTalteNex.SetDoubleCommande(11, dY);
         FormPrincipale.PontTalteNex.SetDoubleCommande(12, dZ);
 
-        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.kActionDessineOuvSelPos);
+        FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
       }
       else
       {
@@ -422,9 +421,9 @@ namespace TalteNex.Forms
     //instanciation du switch porte/fenêtre.
     private void radSwitchPorteFen_ValueChanged(object sender, EventArgs e)
     {
-      // On means door and sends kActionCmdGeneriqueBool1. Off means window and sends
-      // kActionCmdGeneriqueBool2. This matches the test in virtualModificationCommande.
-      FormPrincipale.PontTalteNex.SetActionCommande((radSwitchPorteFen.Value ? enumAction.kActionCmdGeneriqueBool1 : enumAction.kActionCmdGeneriqueBool2));
+      // On means door and sends PORTE. Off means window and sends
+      // FENETRE. This matches the test in virtualModificationCommande.
+      FormPrincipale.PontTalteNex.SetActionCommande((radSwitchPorteFen.Value ? enumAction.PORTE : enumAction.FENETRE));
     }
 
     //instanciation des actions combobox.
@@ -443,13 +442,13 @@ namespace TalteNex.Forms
     //instanciation du bouton supprimer le dessin d'ouverture.
     private void btnSupprimer_Click(object sender, System.EventArgs e)
     {
-      FormPrincipale.PontTalteNex.SetActionCommande(enumAction.kActionCmdGeneriqueSupprimer);
+      FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUPPRIMER);
     }
 
     private void btnUndo_Click(object sender, System.EventArgs e)
     {
       //*Sert à annuler la dernière action de la commande.
-      FormPrincipale.PontTalteNex.SetActionCommande(enumAction.kUndoLastActionCommande);
+      FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
     }
 
     private void btnAnnulerTout_Click(object sender, System.EventArgs e)

@@ -7,7 +7,6 @@ using VizaLien;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Common;
-using MenusStandard;
 using L = Commun.ResourceLoader;
 
 namespace TalteNex.Forms {
@@ -79,9 +78,9 @@ namespace TalteNex.Forms {
          tmpBmp.MakeTransparent(Color.Magenta);
       
       //---- Chargement des groupes
-      int nbGroupes = FormPrincipale.PontTalteNex.GetIntCommande(VizaPont.enumIntCom.COM_INT_GROUPES);
+      int nbGroupes = FormPrincipale.PontTalteNex.GetIntCommande(2);
       for( int i=0 ; i < nbGroupes ; i++) {
-        string strGroupe = FormPrincipale.PontTalteNex.GetTabStringCommande(VizaPont.enumStringCom.COM_STRING_GROUPES, i);
+        string strGroupe = FormPrincipale.PontTalteNex.GetTabStringCommande(2, i);
         comboBoxGroupe.Items.Add(strGroupe);
       }
 
@@ -117,7 +116,7 @@ namespace TalteNex.Forms {
         iAuto = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("General","EntreeAutoMesure",1);
         if( bAppareilEnAttenteMesure && (iAuto!=0) )
         {
-          FormPrincipale.THIS.DebutCommande(VizaPont.enumCommande.COM_POINT_3D, System.IntPtr.Zero, 0);
+          FormPrincipale.THIS.DebutCommande(VizaPont.enumCommande.COMPLETER_MESURES, System.IntPtr.Zero, 0);
           return 0;
         }
       }
@@ -146,11 +145,11 @@ namespace TalteNex.Forms {
 
       MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo);
 
-      EnableAndCheck(groupBoxGroupe, VizaPont.enumAction.ACT_CHANGERGROUPE);
+      EnableAndCheck(groupBoxGroupe, VizaPont.enumAction.MODIFIER);
       if( bClicDansVue ) {
 				// Below -1 marks an error, -1 means the point has no group, and any other value
 				// means it belongs to a named group.
-				int numPoint = FormPrincipale.PontTalteNex.GetIntCommande(VizaPont.enumIntCom.COM_INT_POINTSELECTION);
+				int numPoint = FormPrincipale.PontTalteNex.GetIntCommande(3);
 				if ( numPoint < -1 ) {
 					// marque d'erreur
 					labelGroupe.Text = "";
@@ -159,7 +158,7 @@ namespace TalteNex.Forms {
 					labelGroupe.Text = L.LoadString("IDS_AUCUN");
 				  comboBoxGroupe.Text = "";
 				}else {
-					labelGroupe.Text = FormPrincipale.PontTalteNex.GetStringCommande(VizaPont.enumStringCom.COM_STRING_POINTSELECTION);
+					labelGroupe.Text = FormPrincipale.PontTalteNex.GetStringCommande(3);
 				  comboBoxGroupe.Text = "";
 				}
 			}
@@ -167,7 +166,7 @@ namespace TalteNex.Forms {
 		// The "non mesuré" option exists only for a piece, because its box is hidden in facade
 		// mode.
 		if(m_dataFacade == System.IntPtr.Zero) {
-			EnableAndCheck(checkBoxPositionAuto, VizaPont.enumAction.ACT_POINT_POSITION_AUTO);
+			EnableAndCheck(checkBoxPositionAuto, VizaPont.enumAction.POINT_NON_MESURABLE);
 		}
 		
 		// This is kept so the hover handlers can put the command text back when the mouse leaves.
@@ -182,9 +181,9 @@ namespace TalteNex.Forms {
       int fontSize = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
       menu.Font = new Font(menu.Font.Name, fontSize);
       int compter = 0;
-      compter += RemplirMenuContextuel(ref menu, L.LoadString("IDS_DEPLACER"), L.LoadString("IDS_BTN_DEPLACER"), new onclick_delegate(this.btnDeplacer_Click), VizaPont.enumAction.ACT_DEPLACE_PIGUE);
+      compter += RemplirMenuContextuel(ref menu, L.LoadString("IDS_DEPLACER"), L.LoadString("IDS_BTN_DEPLACER"), new onclick_delegate(this.btnDeplacer_Click), VizaPont.enumAction.DEPLACER);
       menu.Items.Add(new ToolStripSeparator());
-      compter += RemplirMenuContextuel(ref menu, L.LoadString("IDS_SUPPRIMER"), L.LoadString("IDS_BTN_SUPP_OBJET"), new onclick_delegate(this.btnSupprimer_Click), VizaPont.enumAction.ACT_EFFACE_PIGUE);
+      compter += RemplirMenuContextuel(ref menu, L.LoadString("IDS_SUPPRIMER"), L.LoadString("IDS_BTN_SUPP_OBJET"), new onclick_delegate(this.btnSupprimer_Click), VizaPont.enumAction.SUPPRIMER);
       // When no entry was added, null is returned so no menu made of only a separator is shown.
       return (compter > 0)? menu : null;
     }
@@ -220,7 +219,7 @@ namespace TalteNex.Forms {
 		/// Indique si cette commande peut utiliser la distancemètre de l'appareil 3D
 		public override bool EnableMesureAppareil3D()
 		{ 
-		  if( FormPrincipale.PontTalteNex.ActionAutorisee(VizaPont.enumAction.ACT_MESURE_3D)>0)
+		  if( FormPrincipale.PontTalteNex.ActionAutorisee(VizaPont.enumAction.VALEUR_3D)>0)
 			return true;
 		  else
 		    return false;
@@ -234,7 +233,7 @@ namespace TalteNex.Forms {
 		public override void ActivationAppareil3D()
 		{
       // Activating the device selects the move action in the command.
-      FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACT_DEPLACE_3D);
+      FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACTIVE_3D);
 		}
 		/// Envoi dans la commande contenu dans la vue, l'activation de l'action en cours
 		public override void ReceptionLeica3D(TalteNex.InfosLeica3D infosLeica3D)
@@ -252,11 +251,11 @@ namespace TalteNex.Forms {
 				TalteNex.InfosLeica3D.PasserCoordLeicaEnCoordonneesTalteNex(infosLeica3D.XCible, infosLeica3D.YCible, infosLeica3D.ZCible, out X, out Y, out Z);
 
 				// X, Y and Z are stored before the action is sent so the command can read them
-				// when it handles ACT_MESURE_3D.
-				FormPrincipale.PontTalteNex.SetDoubleCommande(VizaPont.enumDoubleCom.COM_DOUBLE_MESURE_3D_X, X);
-				FormPrincipale.PontTalteNex.SetDoubleCommande(VizaPont.enumDoubleCom.COM_DOUBLE_MESURE_3D_Y, Y);
-				FormPrincipale.PontTalteNex.SetDoubleCommande(VizaPont.enumDoubleCom.COM_DOUBLE_MESURE_3D_Z, Z);
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACT_MESURE_3D); 
+				// when it handles VALEUR_3D.
+				FormPrincipale.PontTalteNex.SetDoubleCommande(10, X);
+				FormPrincipale.PontTalteNex.SetDoubleCommande(11, Y);
+				FormPrincipale.PontTalteNex.SetDoubleCommande(12, Z);
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VALEUR_3D); 
 			}else { 
 				// mesure impossible
 				FormPrincipale.ShowMessage(L.LoadString("IDS_ERREUR_MESURE_DISTO"));
@@ -278,14 +277,14 @@ namespace TalteNex.Forms {
 	private void checkBoxPositionAuto_Click(object sender, System.EventArgs e)
 	{
 			if( m_dataFacade == System.IntPtr.Zero ) {
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACT_POINT_POSITION_AUTO);
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.POINT_NON_MESURABLE);
 			}
 	
 	}
 
 	private void btnDeplacer_Click(object sender, System.EventArgs e)
 	{
-      FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACT_DEPLACE_PIGUE);
+      FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.DEPLACER);
 	}
 
 		private void Com_DessinPoints_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
@@ -293,7 +292,7 @@ namespace TalteNex.Forms {
 				bool bEnable, bChecked;
 				// Delete goes through the same path as the menu entry, and only while the command
 				// allows erasing.
-				GetEnableAndCheck(VizaPont.enumAction.ACT_EFFACE_PIGUE, out bEnable, out bChecked);
+				GetEnableAndCheck(VizaPont.enumAction.SUPPRIMER, out bEnable, out bChecked);
 				if( bEnable )
 					this.btnSupprimer_Click(sender, e);
 			}
@@ -303,13 +302,13 @@ namespace TalteNex.Forms {
 
 		private void btnSupprimer_Click(object sender, System.EventArgs e)
 		{
-	  FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACT_EFFACE_PIGUE);
+	  FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.SUPPRIMER);
 		}
 
 		private void btnAucunGroupe_Click(object sender, System.EventArgs e)
 		{
       //---- On supprime l'affectation d'un groupe
-      FormPrincipale.PontTalteNex.SetStringCommande(VizaPont.enumStringCom.COM_STRING_GROUPE, "");
+      FormPrincipale.PontTalteNex.SetStringCommande(2, "");
       labelGroupe.Text = L.LoadString("IDS_AUCUN");
       comboBoxGroupe.Text = "";
       MAJModificationCommande(false);
@@ -341,7 +340,7 @@ namespace TalteNex.Forms {
 		private void comboBoxGroupe_Validated(object sender, System.EventArgs e)
 		{
 		  //---- On saisit le groupe
-				FormPrincipale.PontTalteNex.SetStringCommande(VizaPont.enumStringCom.COM_STRING_GROUPE, comboBoxGroupe.Text); 
+				FormPrincipale.PontTalteNex.SetStringCommande(2, comboBoxGroupe.Text); 
 			
 		  //---- MAJ du texte du groupe
 		  labelGroupe.Text = comboBoxGroupe.Text;
@@ -349,9 +348,9 @@ namespace TalteNex.Forms {
 		  //---- Mise à jour de la liste déroulante (nouveau groupe créé)
 		  comboBoxGroupe.Items.Clear();
 		  // The list is reloaded because typing a new name may have created a group.
-		  int nbGroupes = FormPrincipale.PontTalteNex.GetIntCommande(VizaPont.enumIntCom.COM_INT_GROUPES);
+		  int nbGroupes = FormPrincipale.PontTalteNex.GetIntCommande(2);
 		  for( int i=0 ; i < nbGroupes ; i++) {
-			string strGroupe = FormPrincipale.PontTalteNex.GetTabStringCommande(VizaPont.enumStringCom.COM_STRING_GROUPES, i);
+			string strGroupe = FormPrincipale.PontTalteNex.GetTabStringCommande(2, i);
 			comboBoxGroupe.Items.Add(strGroupe);
 		  }
 		  // The entered name is set again after the reload so the combo still shows it.
@@ -362,7 +361,7 @@ namespace TalteNex.Forms {
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-	  FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACT_UNDO);
+	  FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.UNDO_ACTION);
 		}
 
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)

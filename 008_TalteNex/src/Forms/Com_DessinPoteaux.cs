@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Commun;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 using Commun.Various.AppSettings;
 using Commun.XD2Components.Controls;
 
@@ -91,14 +91,14 @@ namespace TalteNex.Forms
 			// Both fields accept three decimals and start empty, so nothing is stored before the
 			// user types.
 			tbValeur1.SetChiffresApresVirgule(3);
-			tbValeur1.SetInputType(NumericEdit.NumericEditType.ENF);
-			tbValeur1.SetIntervalValue(NumericEdit.IntervalEditType.Superieur);
+			tbValeur1.SetInputType(NumericEdit.NumericEditType.Double);
+			tbValeur1.SetIntervalValue(NumericEdit.IntervalEditType.Positive);
 			tbValeur1.SetNumericKeyboard(afficherClavierNumerique);
 			tbValeur1.Text="";
 
 			tbValeur2.SetChiffresApresVirgule(3);
-			tbValeur2.SetInputType(NumericEdit.NumericEditType.ENF);
-			tbValeur2.SetIntervalValue(NumericEdit.IntervalEditType.Superieur);
+			tbValeur2.SetInputType(NumericEdit.NumericEditType.Double);
+			tbValeur2.SetIntervalValue(NumericEdit.IntervalEditType.Positive);
 			tbValeur2.SetNumericKeyboard(afficherClavierNumerique);
 			tbValeur2.Text="";
 
@@ -145,7 +145,7 @@ namespace TalteNex.Forms
 				FormPrincipale.PontTalteNex.EntreeMesureCommandeEnCours() &&	
 				FormPrincipale.M_iniParam.GetValue("General","EntreeAutoMesure",1) !=0)
 			{
-				FormPrincipale.THIS.DebutCommande(enumCommande.enumCommande_SaisieMesureArmature,System.IntPtr.Zero,0);
+				FormPrincipale.THIS.DebutCommande(enumCommande.COMPLETER_MESURES,System.IntPtr.Zero,0);
 				return 0;				
 			}
 			else
@@ -201,9 +201,9 @@ namespace TalteNex.Forms
 			MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo);
 
 			// Mise à jour des radios 
-			EnableAndCheck(radioCreation, enumAction.enumCommun_CreerPotelet);
-			EnableAndCheck(radioSupp, enumAction.enumCommun_SupprimerPotelet);
-			EnableAndCheck(radioCopie, enumAction.enumCommun_CopierPotelet);
+			EnableAndCheck(radioCreation, enumAction.MODE_CREATION);
+			EnableAndCheck(radioSupp, enumAction.MODE_SUPP);
+			EnableAndCheck(radioCopie, enumAction.MODE_INSER);
 
 			// Mise a jour de l'image de la forme des poteaux
 			this.MiseAJourImageForme();
@@ -339,7 +339,7 @@ namespace TalteNex.Forms
 		{
 			// The returned index tells which box took the value. Running that box's Leave handler
 			// stores the value in the bridge; any other result stores nothing.
-			switch(base.AffecterValeur(dValeur,enumTypeUnite.enumNormal,tbValeur1,tbValeur2,null, null, null, null, null))
+			switch(base.AffecterValeur(dValeur,enumTypeUnite.LONGUEUR,tbValeur1,tbValeur2,null, null, null, null, null))
 			{
 				case 1:tbValeur1_Leave(null,null);break;
 				case 2:tbValeur2_Leave(null,null);break;
@@ -355,7 +355,7 @@ namespace TalteNex.Forms
 		{
 			// Only fields of the normal unit type are shown here, so other unit types leave the
 			// fields untouched.
-			if(eType==enumTypeUnite.enumNormal)
+			if(eType==enumTypeUnite.LONGUEUR)
 			{
 				// Conversion des champs
 				Convertir(tbValeur1,eType,eOldUnite,eUnite);
@@ -444,7 +444,7 @@ namespace TalteNex.Forms
 					tbValeur2.Visible=false;
 					radioDiametre.Visible=false;
 					radioCirconference.Visible=false;
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.enumCommun_CopierPotelet);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_INSER);
 				}
 				else
 				{
@@ -469,9 +469,9 @@ namespace TalteNex.Forms
 					// The action is set last, after the shape and the dimension slots have been
 					// reset.
 					if (rb == radioCreation)
-						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.enumCommun_CreerPotelet);
+						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_CREATION);
 					else
-						FormPrincipale.PontTalteNex.SetActionCommande( enumAction.enumCommun_SupprimerPotelet);
+						FormPrincipale.PontTalteNex.SetActionCommande( enumAction.MODE_SUPP);
 				}
 			}
 
@@ -586,7 +586,7 @@ namespace TalteNex.Forms
 			if( tbValeur1.GetValue(out dix) && dix>0.0)
 			{
 				// On passe en unités standards
-				dix = Unites.UniteCouranteVersDefaut(dix,enumTypeUnite.enumNormal);
+				dix = Unites.UniteCouranteVersDefaut(dix,enumTypeUnite.LONGUEUR);
 				if(radioCopie.Checked)
 					FormPrincipale.PontTalteNex.SetDoubleCommande(3, dix);
 				else
@@ -623,7 +623,7 @@ namespace TalteNex.Forms
 			if( tbValeur2.GetValue(out dix) && dix>0.0)
 			{
 				// On passe en unités standards
-				dix = Unites.UniteCouranteVersDefaut(dix,enumTypeUnite.enumNormal);
+				dix = Unites.UniteCouranteVersDefaut(dix,enumTypeUnite.LONGUEUR);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(2, dix);
 			}
 			else
@@ -653,7 +653,7 @@ namespace TalteNex.Forms
 			// Remplissage du menu contextuel: avec l'action utilisateur.
 			int nbr=RemplirMenuContextuel(ref ctxMenuIci,ResourceLoader.LoadString("IDS_SUPPRIMER"),
 				ResourceLoader.LoadString("IDS_BTN_SUPPRIMER_CONT"),
-				new onclick_delegate(btnSupprimer_Click),enumAction.enumCommun_EffacerPotelet);
+				new onclick_delegate(btnSupprimer_Click),enumAction.SUPPRIMER);
 
 			// This returns null rather than an empty menu when no entry was added.
 			if(nbr>0) 
@@ -672,7 +672,7 @@ namespace TalteNex.Forms
 			{
 				case	Keys.Delete:
 					// The Delete key acts only while the erase action is enabled.
-					GetEnableAndCheck(enumAction.enumCommun_EffacerPotelet,out b1,out b2);
+					GetEnableAndCheck(enumAction.SUPPRIMER,out b1,out b2);
 					if(b1) 
 						btnSupprimer_Click(sender,e);
 					break;
@@ -686,7 +686,7 @@ namespace TalteNex.Forms
 			if(m_bInMAJModificationCommande)
 				return;
 			else if((sender as System.Windows.Forms.RadioButton).Checked)
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.enumCommun_PresSelection);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUR_1);
 		}
 
 		private void radioButtonLoinSelection_CheckedChanged(object sender, System.EventArgs e)
@@ -694,13 +694,13 @@ namespace TalteNex.Forms
 			if(m_bInMAJModificationCommande)
 				return;
 			else if((sender as System.Windows.Forms.RadioButton).Checked)
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.enumCommun_LoinSelection);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUR_2);
 		}
 
 
 		private	void btnSupprimer_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.enumCommun_EffacerPotelet);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUPPRIMER);
 		}
 		#endregion // realisation des fonctions virtuelles protected d'un Com_Generic	
 
@@ -721,7 +721,7 @@ namespace TalteNex.Forms
 		public override bool EnableMesureAppareil3D()
 		{
 			// The measure button is enabled only when ActionAutorisee returns a positive answer.
-			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.enumCommun_SaisieMesureLeica3D) > 0)
+			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALEUR_3D) > 0)
 				return true;
 			else
 				return false;
@@ -744,7 +744,7 @@ namespace TalteNex.Forms
 		{
 			// The action is set first; the image and the action text are then read back from the
 			// bridge.
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.enumCommun_ActivationLeica3D);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTIVE_3D);
 			this.MiseAJourImageForme();
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
 			labelAction.Text = m_strAction;
@@ -775,7 +775,7 @@ namespace TalteNex.Forms
 				FormPrincipale.PontTalteNex.SetDoubleCommande(11, yDest);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(12, zDest);
 				// Déclenchement de la mesure
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.enumCommun_SaisieMesureLeica3D);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
 			}
 			else
 			{
@@ -811,16 +811,16 @@ namespace TalteNex.Forms
 		///</summary> 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.enumCommun_Undo);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 			if(radioCreation.Checked)
 			{
 				// Undo runs first, then the panel is rebuilt from the bridge. PutFormeControle
 				// empties both fields, so the stored dimensions are written back only after it.
 				PutFormeControle(FormPrincipale.PontTalteNex.GetIntCommande(1));
 				this.MAJModificationCommande(false);
-				Com_Generic.SetNumeric(this.tbValeur1,enumTypeUnite.enumNormal,
+				Com_Generic.SetNumeric(this.tbValeur1,enumTypeUnite.LONGUEUR,
 					FormPrincipale.PontTalteNex.GetDoubleCommande(1));
-				Com_Generic.SetNumeric(this.tbValeur2,enumTypeUnite.enumNormal,
+				Com_Generic.SetNumeric(this.tbValeur2,enumTypeUnite.LONGUEUR,
 					FormPrincipale.PontTalteNex.GetDoubleCommande(2));
 				// Slot 1 holds a diameter, so the diameter radio is selected. When this changes
 				// its state, CheckedChanged reruns tbValeur1_Leave, which stores the shown value

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using Commun.Various_Initer;
 using Commun.XD2Components.Controls;
 using Commun.XD2Components.Graphic;
 using VizaLien;
@@ -356,7 +355,7 @@ namespace TalteNex.Forms
 		/// </summary>
 		protected bool FinCommandeOuUndo(System.EventHandler ev, string strTexteAnnuler)
 		{
-			if(ev != null && FormPrincipale.PontTalteNex.ActionAutorisee(VizaPont.enumAction.action_Undo) > 1)
+			if(ev != null && FormPrincipale.PontTalteNex.ActionAutorisee(VizaPont.enumAction.UNDO_ACTION) > 1)
 			{
 				AfficherMenu_Undo_Annuler(ev, strTexteAnnuler);
 			}
@@ -413,12 +412,12 @@ namespace TalteNex.Forms
 		{
 			if(btnUndo != null)
 			{
-				EnableAndCheck(btnUndo, VizaPont.enumAction.action_Undo);
+				EnableAndCheck(btnUndo, VizaPont.enumAction.UNDO_ACTION);
 			}
 
 			if(btnValider != null)
 			{
-				EnableAndCheck(btnValider, VizaPont.enumAction.action_ClotureFenetre);
+				EnableAndCheck(btnValider, VizaPont.enumAction.VALIDE_COMMANDE);
 			}
 
 			if(btnAnnuler != null)
@@ -434,7 +433,7 @@ namespace TalteNex.Forms
 				}
 				else
 				{
-					EnableAndCheck(btnAnnuler, VizaPont.enumAction.action_AnnulerFenetre);
+					EnableAndCheck(btnAnnuler, VizaPont.enumAction.ANNULE_COMMANDE);
 				}
 			}
 			
@@ -463,7 +462,7 @@ namespace TalteNex.Forms
 					break;
 				case 2:	
 					bEnable = true;
-					if(eAction == VizaPont.enumAction.action_Undo)
+					if(eAction == VizaPont.enumAction.UNDO_ACTION)
 						bCheck = false;
 					else
 						bCheck = true;
@@ -548,7 +547,7 @@ namespace TalteNex.Forms
 			{
 				if(eOldUnite != eUnite)
 				{
-					if(eType == VizaPont.enumTypeUnite.Unite_Distance || eType == VizaPont.enumTypeUnite.Unite_Surface)
+					if(eType == VizaPont.enumTypeUnite.LONGUEUR || eType == VizaPont.enumTypeUnite.ANGLE)
 					{
 						double dValeur;
 
@@ -557,24 +556,24 @@ namespace TalteNex.Forms
 							// Brings the value back to meters. For example, 250 cm gives 2.5, and
 							// 12 inch gives about 0.3048. Old units not listed pass through
 							// unchanged.
-							if(eType == VizaPont.enumTypeUnite.Unite_Distance)
+							if(eType == VizaPont.enumTypeUnite.LONGUEUR)
 							{
-								if(eOldUnite == VizaPont.enumUnite.Unite_mm)
+								if(eOldUnite == VizaPont.enumUnite.MILLIMETRE)
 									dValeur /= (double)1000;
-								else if(eOldUnite == VizaPont.enumUnite.Unite_cm)
+								else if(eOldUnite == VizaPont.enumUnite.CENTIMETRE)
 									dValeur /= (double)100;
-								else if(eOldUnite == VizaPont.enumUnite.Unite_inch)
+								else if(eOldUnite == VizaPont.enumUnite.POUCE)
 									dValeur /= (double)39.3700787;
-								else if(eOldUnite == VizaPont.enumUnite.Unite_feet)
+								else if(eOldUnite == VizaPont.enumUnite.PIED)
 									dValeur /= (double)3.28083990E+0; // soit 1/3.048E-1
 							}
 							else
 							{
-								// For surfaces, only Unite_cm and Unite_pan are rescaled. Any
-								// other old unit passes through unchanged.
-								if(eOldUnite == VizaPont.enumUnite.Unite_cm)
+								// For angles, only radians and grades are rescaled to degrees.
+								// Any other old unit passes through unchanged.
+								if(eOldUnite == VizaPont.enumUnite.RADIAN)
 									dValeur *= (double)(57.2957795131);
-								else if(eOldUnite == VizaPont.enumUnite.Unite_pan)
+								else if(eOldUnite == VizaPont.enumUnite.GRADE)
 									dValeur *= (double)(0.9);
 							}
 
@@ -591,28 +590,28 @@ namespace TalteNex.Forms
 			{
 				if(eOldUnite != eUnite)
 				{
-					if(eType == VizaPont.enumTypeUnite.Unite_Distance || eType == VizaPont.enumTypeUnite.Unite_Surface)
+					if(eType == VizaPont.enumTypeUnite.LONGUEUR || eType == VizaPont.enumTypeUnite.ANGLE)
 					{
 						double dValeur;
 
 						if(cbNumeric.GetValue(out dValeur))
 						{
-							if(eType == VizaPont.enumTypeUnite.Unite_Distance)
+							if(eType == VizaPont.enumTypeUnite.LONGUEUR)
 							{
-								if(eOldUnite == VizaPont.enumUnite.Unite_mm)
+								if(eOldUnite == VizaPont.enumUnite.MILLIMETRE)
 									dValeur /= (double)1000;
-								else if(eOldUnite == VizaPont.enumUnite.Unite_cm)
+								else if(eOldUnite == VizaPont.enumUnite.CENTIMETRE)
 									dValeur /= (double)100;
-								else if(eOldUnite == VizaPont.enumUnite.Unite_inch)
+								else if(eOldUnite == VizaPont.enumUnite.POUCE)
 									dValeur /= (double)39.3700787;
-								else if(eOldUnite == VizaPont.enumUnite.Unite_feet)
+								else if(eOldUnite == VizaPont.enumUnite.PIED)
 									dValeur /= (double)3.28083990E+0; // soit 1/3.048E-1
 							}
 							else
 							{
-								if(eOldUnite == VizaPont.enumUnite.Unite_cm)
+								if(eOldUnite == VizaPont.enumUnite.RADIAN)
 									dValeur *= (double)(57.2957795131);
-								else if(eOldUnite == VizaPont.enumUnite.Unite_pan)
+								else if(eOldUnite == VizaPont.enumUnite.GRADE)
 									dValeur *= (double)(0.9);
 							}
 
@@ -647,7 +646,7 @@ namespace TalteNex.Forms
 		///		6 si le controleNumeric6 a le focus et qu'on peut pas lui donner la valeur
 		///		7 si le controleNumeric7 a le focus et qu'on peut pas lui donner la valeur
 		/// </returns>
-		protected int AffecterValeur(double dValeur, VizaPont.enumTypeUnite eType, NumericEdit tbNumeric1, NumericEdit tbNumeric2, NumericEdit tbNumeric3, NumericEdit tbNumeric4, NumericEdit tbNumeric5, NumericEdit tbNumeric6, NumericEdit tbNumeric7)
+		protected int AffecterValeur(double dValeur, VizaPont.enumTypeUnite eType, NumericEdit tbNumeric1, NumericEdit tbNumeric2 = null, NumericEdit tbNumeric3 = null, NumericEdit tbNumeric4 = null, NumericEdit tbNumeric5 = null, NumericEdit tbNumeric6 = null, NumericEdit tbNumeric7 = null)
 		{
 			// Returns the position (1 to 7) of the field that was filled when focus could not then
 			// be moved on. Otherwise it returns 0, including when no listed field was found.
@@ -830,7 +829,7 @@ namespace TalteNex.Forms
 		///		6 si le controleNumeric6 a le focus et qu'on peut pas lui donner la valeur
 		///		7 si le controleNumeric7 a le focus et qu'on peut pas lui donner la valeur
 		/// </returns>
-		protected int AffecterValeur(double dValeur, VizaPont.enumTypeUnite eType, ValidatedNumericComboBox cbNumeric1, ValidatedNumericComboBox cbNumeric2, ValidatedNumericComboBox cbNumeric3, ValidatedNumericComboBox cbNumeric4, ValidatedNumericComboBox cbNumeric5, ValidatedNumericComboBox cbNumeric6, ValidatedNumericComboBox cbNumeric7)
+		protected int AffecterValeur(double dValeur, VizaPont.enumTypeUnite eType, ValidatedNumericComboBox cbNumeric1, ValidatedNumericComboBox cbNumeric2 = null, ValidatedNumericComboBox cbNumeric3 = null, ValidatedNumericComboBox cbNumeric4 = null, ValidatedNumericComboBox cbNumeric5 = null, ValidatedNumericComboBox cbNumeric6 = null, ValidatedNumericComboBox cbNumeric7 = null)
 		{
 			if(cbNumeric1 != null)
 			{
@@ -1157,10 +1156,10 @@ namespace TalteNex.Forms
 			{
 				NumericEdit.IntervalEditType eInterval = tbNumeric.GetIntervalValue();
 				// Depending on the interval set on the field, a zero or negative value
-				// (IET_Min_Too_Big) or a negative value (IET_Min_Too_Small) empties the field
+				// (Positive) or a negative value (PositiveOrNull) empties the field
 				// instead of being shown.
-				if((eInterval == NumericEdit.IntervalEditType.IET_Min_Too_Big && dValeurDefaut <= 0) || 
-					(eInterval == NumericEdit.IntervalEditType.IET_Min_Too_Small && dValeurDefaut < 0))
+				if((eInterval == NumericEdit.IntervalEditType.Positive && dValeurDefaut <= 0) || 
+					(eInterval == NumericEdit.IntervalEditType.PositiveOrNull && dValeurDefaut < 0))
 				{
 					tbNumeric.Text = "";
 					return;
@@ -1197,8 +1196,8 @@ namespace TalteNex.Forms
 			if(cbNumeric != null)
 			{
 				NumericComboBox.IntervalEditType eInterval = cbNumeric.GetIntervalValue();
-				if((eInterval == NumericComboBox.IntervalEditType.IET_Min_Too_Big && dValeurDefaut <= 0) || 
-					(eInterval == NumericComboBox.IntervalEditType.IET_Min_Too_Small && dValeurDefaut < 0))
+				if((eInterval == NumericComboBox.IntervalEditType.Positive && dValeurDefaut <= 0) || 
+					(eInterval == NumericComboBox.IntervalEditType.PositiveOrNull && dValeurDefaut < 0))
 				{
 					cbNumeric.Text = "";
 					return;
@@ -1235,8 +1234,8 @@ namespace TalteNex.Forms
 			if(tbNumeric != null)
 			{
 				NumericEdit.IntervalEditType eInterval = tbNumeric.GetIntervalValue();
-				if((eInterval == NumericEdit.IntervalEditType.IET_Min_Too_Big && dValeurDefaut <= 0) || 
-					(eInterval == NumericEdit.IntervalEditType.IET_Min_Too_Small && dValeurDefaut < 0))
+				if((eInterval == NumericEdit.IntervalEditType.Positive && dValeurDefaut <= 0) || 
+					(eInterval == NumericEdit.IntervalEditType.PositiveOrNull && dValeurDefaut < 0))
 				{
 					tbNumeric.Text = "";
 					return;

@@ -319,8 +319,8 @@ namespace TalteNex.Forms
 			// Any non-zero setting turns on the on-screen numeric keyboard.
 			bool bNumerique = (FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique", 0) != 0);
 			tbDistance.SetChiffresApresVirgule(3);
-			tbDistance.SetInputType(NumericEdit.NumericEditType.Real);
-			tbDistance.SetIntervalValue(NumericEdit.IntervalEditType.StrictlyPositive);
+			tbDistance.SetInputType(NumericEdit.NumericEditType.Double);
+			tbDistance.SetIntervalValue(NumericEdit.IntervalEditType.Positive);
 			tbDistance.SetNumericKeyboard(bNumerique);
 
 			// Command value 1 is the same slot written by tbDistance_Leave. A negative value means
@@ -329,7 +329,7 @@ namespace TalteNex.Forms
 
 			if (dAltRef >= 0)
 			{
-				labelValCur.Text = String.Format("{0} {1}", Unites.GetNombreFormate(dAltRef, VizaLien.VizaPont.enumTypeUnite.Longueur, false), Unites.GetSymboleUnite(VizaLien.VizaPont.enumTypeUnite.Longueur));
+				labelValCur.Text = String.Format("{0} {1}", Unites.GetNombreFormate(dAltRef, VizaLien.VizaPont.enumTypeUnite.LONGUEUR, false), Unites.GetSymboleUnite(VizaLien.VizaPont.enumTypeUnite.LONGUEUR));
 			}
 			else
 			{
@@ -397,7 +397,7 @@ namespace TalteNex.Forms
 
 			MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo);
 			
-			EnableAndCheck(tbDistance, VizaLien.VizaPont.enumAction.EdtDistanceHautPutOriCSys);
+			EnableAndCheck(tbDistance, VizaLien.VizaPont.enumAction.PLACE_EDIT1);
 			// The field is emptied on every refresh; the stored value is shown in labelValCur
 			// instead.
 			tbDistance.Text = "";
@@ -409,7 +409,7 @@ namespace TalteNex.Forms
 				{
 					labelValCur.Show();
 					labelTexteVal.Show();
-					labelValCur.Text = String.Format("{0} {1}", Unites.GetNombreFormate(dAltRef, VizaLien.VizaPont.enumTypeUnite.Longueur, false), Unites.GetSymboleUnite(VizaLien.VizaPont.enumTypeUnite.Longueur));
+					labelValCur.Text = String.Format("{0} {1}", Unites.GetNombreFormate(dAltRef, VizaLien.VizaPont.enumTypeUnite.LONGUEUR, false), Unites.GetSymboleUnite(VizaLien.VizaPont.enumTypeUnite.LONGUEUR));
 				}
 				else
 				{
@@ -443,7 +443,7 @@ namespace TalteNex.Forms
 			menu.Font = new Font(menu.Font.Name, iTexte);
 
 			int nb = 0;
-			nb += this.RemplirMenuContextuel(ref menu, ResourceLoader.LoadString("IDS_SUPPRIMER"), ResourceLoader.LoadString("IDS_BTN_MESURE_HAUT_SUPP"), new onclick_delegate(btnSupprimer_Click), VizaLien.VizaPont.enumAction.EffacerHautPointOuHautEstCSys);
+			nb += this.RemplirMenuContextuel(ref menu, ResourceLoader.LoadString("IDS_SUPPRIMER"), ResourceLoader.LoadString("IDS_BTN_MESURE_HAUT_SUPP"), new onclick_delegate(btnSupprimer_Click), VizaLien.VizaPont.enumAction.SUPPRIMER);
 			// Null is returned when no item was added, so no empty menu is shown.
 			if (nb > 0)
 				return menu;
@@ -459,7 +459,7 @@ namespace TalteNex.Forms
 				bool bCheck;
 				
 				// Delete acts only when the erase action is currently enabled.
-				GetEnableAndCheck(VizaLien.VizaPont.enumAction.EffacerHautPointOuHautEstCSys, out bEnable, out bCheck);
+				GetEnableAndCheck(VizaLien.VizaPont.enumAction.SUPPRIMER, out bEnable, out bCheck);
 				if (bEnable)
 					this.btnSupprimer_Click(sender, e);
 			}
@@ -484,7 +484,7 @@ namespace TalteNex.Forms
 			// is authorised.
 			if (FormPrincipale.THIS.TelemetreEstActive())
 			{
-				bEnable = (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.EdtDistanceHautPutOriCSys) > 0);
+				bEnable = (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.PLACE_EDIT1) > 0);
 			}
 
 			if (!bEnable)
@@ -509,7 +509,7 @@ namespace TalteNex.Forms
 			// Any pending delay or tracking timer is cancelled first, so it cannot fire after a
 			// reading has arrived.
 			StopTimers();
-			if (AffecterValeur(dValeur, VizaLien.VizaPont.enumTypeUnite.Longueur, tbDistance, null, null, null, null, null, null) > 0)
+			if (AffecterValeur(dValeur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR, tbDistance, null, null, null, null, null, null) > 0)
 			{
 				// Reuses the field's leave handler to convert the value and send it as the command
 				// value.
@@ -521,7 +521,7 @@ namespace TalteNex.Forms
 
 		public override void ConvertirUnite(VizaLien.VizaPont.enumTypeUnite eType, VizaLien.VizaPont.enumUnite eOldUnite, VizaLien.VizaPont.enumUnite eUnite)
 		{
-			if (eType == VizaLien.VizaPont.enumTypeUnite.Longueur)
+			if (eType == VizaLien.VizaPont.enumTypeUnite.LONGUEUR)
 			{
 				Convertir(tbDistance, eType, eOldUnite, eUnite);
 
@@ -531,7 +531,7 @@ namespace TalteNex.Forms
 				{
 					labelValCur.Show();
 					labelTexteVal.Show();
-					labelValCur.Text = String.Format("{0} {1}", Unites.GetNombreFormate(dAltRef, VizaLien.VizaPont.enumTypeUnite.Longueur, false), Unites.GetSymboleUnite(VizaLien.VizaPont.enumTypeUnite.Longueur));
+					labelValCur.Text = String.Format("{0} {1}", Unites.GetNombreFormate(dAltRef, VizaLien.VizaPont.enumTypeUnite.LONGUEUR, false), Unites.GetSymboleUnite(VizaLien.VizaPont.enumTypeUnite.LONGUEUR));
 				}
 				else
 				{
@@ -862,7 +862,7 @@ namespace TalteNex.Forms
 		{
 			StopTimers();
 
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.EffacerHautPointOuHautEstCSys);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.SUPPRIMER);
 		}
 
 		private void tbDistance_Leave(object bidon1, System.EventArgs bidon2)
@@ -881,9 +881,9 @@ namespace TalteNex.Forms
 			// default one.
 			if (dVal >= 0)
 			{
-				dVal = Unites.UniteCouranteVersDefaut(dVal, VizaLien.VizaPont.enumTypeUnite.Longueur);	// Ex : "ft" en "m"
+				dVal = Unites.UniteCouranteVersDefaut(dVal, VizaLien.VizaPont.enumTypeUnite.LONGUEUR);	// Ex : "ft" en "m"
 				FormPrincipale.PontTalteNex.SetDoubleCommande(1, dVal);
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.EdtDistanceHautPutOriCSys);
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PLACE_EDIT1);
 			}
 		}
 
@@ -891,7 +891,7 @@ namespace TalteNex.Forms
 		{
 			StopTimers();
 
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.AnnulerDerniereAction);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.UNDO_ACTION);
 		}
 	
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)

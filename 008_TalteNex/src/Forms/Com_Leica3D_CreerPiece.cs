@@ -13,6 +13,35 @@ namespace TalteNex.Forms
     /// </summary>
     public class Com_Leica3D_CreerPiece : TalteNex.Forms.Com_Generic
     {
+         /// <summary>
+         /// Numbered slots of the command (enumCommande.CREER_PIECE_LEICA3D): int slots 1 to 7,
+         /// double slots (wall thickness 3, length 1, the measured point 10 to 12) and string
+         /// slots (the thicknesses offered 1, the wall type 2).
+         /// </summary>
+         public enum enumTypeCommande
+         {
+            TYPECOMMANDE_DATA_EN_COURS = 1,     // int: reference room for the level difference (0 none)
+            TYPECOMMANDE_TYPECONTOUR = 2,       // int: 1 when that room is in the current block
+            TYPECOMMANDE_NBTABSTRING_INFOS = 3, // int: number of canvases
+            TYPECOMMANDE_INDICECANEVAS = 4,     // int: canvas shown (0 the room's own)
+            TYPECOMMANDE_ANGLEDROIT = 5,        // int: 1 once a wall gives the length, 0 right angle
+            TYPECOMMANDE_INDICE_MATERIAU = 6,   // int: wall type chosen
+            TYPECOMMANDE_WID_BTN_1 = 7,         // int: 1 while the "other canvas" menu is open
+            TYPECOMMANDE_DISTANCE = 1,          // double: length typed for the last wall
+            TYPECOMMANDE_EPAISSEURMUR = 3,      // double: wall thickness (-1 none)
+            TYPECOMMANDE_ORIGINE_X = 10,        // double: point measured by the device
+            TYPECOMMANDE_ORIGINE_Y = 11,
+            TYPECOMMANDE_ORIGINE_Z = 12,
+            TYPECOMMANDE_EQUIPEMENT = 1,        // string: thicknesses offered, separated by ';'
+            TYPECOMMANDE_MATERIAU = 2           // string: wall type
+         }
+         /// <summary>
+         /// Lists of the command read through GetTabStringCommande: the canvases.
+         /// </summary>
+         public enum enumTabString
+         {
+            TABSTRING_INFO = 1
+         }
          private IntPtr m_dataPiece;   // l'id de la pièce en cours d'ajout
          private PanelView  m_panelCourant;
          string m_strTexteLongueurDerniereParoi;      // le texte initial du label de longueur
@@ -82,12 +111,12 @@ namespace TalteNex.Forms
          if (FormPrincipale.THIS.GetTreeProjet() != null)
          {
             // mise à jour des comboBox selon la pièce
-            IntPtr[] tabPiece = FormPrincipale.PontTalteNex.GetListeItems((VizaLien.VizaPont.enumTypeObjet.TYPEOBJ_PROJET), m_dataPiece);
+            IntPtr[] tabPiece = FormPrincipale.PontTalteNex.GetListeItems((VizaLien.VizaPont.enumTypeObjet.PROJET), m_dataPiece);
             // The lists are built only when the room belongs to exactly one project that has more
             // than one contour.
             if (tabPiece != null && tabPiece.Length == 1)
             {
-               IntPtr[] tabPieces = FormPrincipale.PontTalteNex.GetListeItems((VizaLien.VizaPont.enumTypeObjet.TYPEOBJ_CONTOUR), tabPiece[0]);
+               IntPtr[] tabPieces = FormPrincipale.PontTalteNex.GetListeItems((VizaLien.VizaPont.enumTypeObjet.PIECE), tabPiece[0]);
                if (tabPieces != null && tabPieces.Length > 1)
                {
                   foreach (IntPtr dataPieceEnCours in tabPieces)
@@ -98,10 +127,10 @@ namespace TalteNex.Forms
                      {
                         // Each other room is written to TYPECOMMANDE_DATA_EN_COURS just before
                         // TYPECOMMANDE_TYPECONTOUR is read, so each read is paired with that room.
-                        FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, (int)dataPieceEnCours);
+                        FormPrincipale.PontTalteNex.SetIntCommande((int)enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, (int)dataPieceEnCours);
                         // A positive contour type sorts the room into the same block, and zero or
                         // negative sorts it outside the block.
-                        if (FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_TYPECONTOUR) > 0)
+                        if (FormPrincipale.PontTalteNex.GetIntCommande((int)enumTypeCommande.TYPECOMMANDE_TYPECONTOUR) > 0)
                         {
                            // pièce dans le même bloc
                            if (m_arrayDataPieceDsBloc == null)
@@ -119,18 +148,18 @@ namespace TalteNex.Forms
                   // -1 is written back after the scan so that the last scanned room is not left as
                   // the current data. btnDiffNiveau reads a value above 0 as a reference room
                   // being set.
-                  FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, -1);
+                  FormPrincipale.PontTalteNex.SetIntCommande((int)enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, -1);
                }
             }
          }
          // One menu item per canvas. Each item keeps its index in Tag, and only the item matching
          // the current index is checked.
-         int  nbre = FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_NBTABSTRING_INFOS);	// nb de canevas
-         int	iIndiceCanevas	= FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_INDICECANEVAS); // 0 indicie normal < 0 => autre canevas
+         int  nbre = FormPrincipale.PontTalteNex.GetIntCommande((int)enumTypeCommande.TYPECOMMANDE_NBTABSTRING_INFOS);	// nb de canevas
+         int	iIndiceCanevas	= FormPrincipale.PontTalteNex.GetIntCommande((int)enumTypeCommande.TYPECOMMANDE_INDICECANEVAS); // 0 indicie normal < 0 => autre canevas
          for (int i = 0; i < nbre; i++)
          {
             ToolStripMenuItem toolItem;
-            toolItem = new ToolStripMenuItem(FormPrincipale.PontTalteNex.GetTabStringCommande((int)VizaLien.VizaPont.enumTabString.TABSTRING_INFO, i));
+            toolItem = new ToolStripMenuItem(FormPrincipale.PontTalteNex.GetTabStringCommande((int)enumTabString.TABSTRING_INFO, i));
             toolItem.Tag = i;
             if (iIndiceCanevas == i)
                toolItem.Checked = true;
@@ -149,13 +178,13 @@ namespace TalteNex.Forms
          this.tbLongueur.SetChiffresApresVirgule(3);
          // Length and thickness both allow three decimals. The last argument sets the allowed
          // interval for each field.
-         this.tbLongueur.SetInputType(NumericEdit.NumericEditType.DECIMAL);
-         this.tbLongueur.SetIntervalValue(NumericEdit.IntervalEditType.INTERVALOUVERT_00);
+         this.tbLongueur.SetInputType(NumericEdit.NumericEditType.Double);
+         this.tbLongueur.SetIntervalValue(NumericEdit.IntervalEditType.All);
          this.tbLongueur.SetNumericKeyboard(bSaisieSimplifiee);
          // régler les unités pour l'épaisseur
          this.cbEpaisseur.SetChiffresApresVirgule(3);
-         this.cbEpaisseur.SetInputType(NumericComboBox.NumericEditType.DECIMAL);
-         this.cbEpaisseur.SetIntervalValue(NumericComboBox.IntervalEditType.INTERVALOUVERT_00);
+         this.cbEpaisseur.SetInputType(NumericComboBox.NumericEditType.Double);
+         this.cbEpaisseur.SetIntervalValue(NumericComboBox.IntervalEditType.All);
          this.cbEpaisseur.SetNumericKeyboard(bSaisieSimplifiee);
 
          // replacer les boutons Valider et Annuler
@@ -184,7 +213,7 @@ namespace TalteNex.Forms
             // the contour can still be closed, and the room command is restarted on the same room.
             if (FormPrincipale.PontTalteNex.PieceAContourPrincipal(m_dataPiece) == false)
             {
-               bool bFermerContour = (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_FERMER_CONTOUR) > 0);
+               bool bFermerContour = (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.VALIDE_FERME) > 0);
                if (bFermerContour == false)
                {
                   FormPrincipale.ShowMessage(Commun.ResourceLoader.LoadString("IDS_CONTOUR_NON_VALIDE"));
@@ -193,16 +222,16 @@ namespace TalteNex.Forms
                {
                   FormPrincipale.ShowMessage(Commun.ResourceLoader.LoadString("IDS_CONTOUR_PRINC_FERMER"));
                }
-               FormPrincipale.THIS.DebutCommande(VizaLien.VizaPont.enumCommande.TYPECOMMANDE_PIECE, m_dataPiece, 0);
+               FormPrincipale.THIS.DebutCommande(VizaLien.VizaPont.enumCommande.CREER_PIECE_LEICA3D, m_dataPiece, 0);
                return -1;
             }
             else if (FormPrincipale.THIS.clientView.CreerUneVueParData(m_dataPiece, true, (int)TreeProjet.DonneImageItem(m_dataPiece)) != IntPtr.Zero)
             {
                // When openings may be added, the panel moves straight to the point command and
                // returns 0.
-               if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_INSERER_OUVERTURE) > 0)
+               if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.OUVERTURE) > 0)
                {
-                  FormPrincipale.THIS.DebutCommande(VizaLien.VizaPont.enumCommande.TYPECOMMANDE_DIVERS_POINT, IntPtr.Zero, 0);
+                  FormPrincipale.THIS.DebutCommande(VizaLien.VizaPont.enumCommande.DESSIN_POINTS, IntPtr.Zero, 0);
                   return 0;
                }
             }
@@ -236,30 +265,30 @@ namespace TalteNex.Forms
          this.MAJBoutonsCommuns(this.btnValider, this.btnAnnulerTout, this.btnUndo);
 
          // boutons de commandes
-         EnableAndCheck(this.btnDistoPlaf, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_POINT_LASER_CIBLE);
-         EnableAndCheck(this.btnDistoMurCache, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_POINT_LASER_CIBLE_RETOUR);
-         EnableAndCheck(this.btnDistoMurCoin, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_POINT_LASER_CIBLE_COIN);
-         EnableAndCheck(this.btnDistoMurArc, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_POINT_LASER_CIBLE_CROSS);
+         EnableAndCheck(this.btnDistoPlaf, VizaLien.VizaPont.enumAction.PLAFOND);
+         EnableAndCheck(this.btnDistoMurCache, VizaLien.VizaPont.enumAction.MUR_COIN_CACHE);
+         EnableAndCheck(this.btnDistoMurCoin, VizaLien.VizaPont.enumAction.MUR_COIN);
+         EnableAndCheck(this.btnDistoMurArc, VizaLien.VizaPont.enumAction.MUR_ARC);
 
          // Only the controls of the visible tab are refreshed. The Disto buttons above are on
          // every tab.
          if (this.tabControlLeica.SelectedIndex == 0)
          {
             // longueur
-            if (FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_ANGLEDROIT) > 0)
+            if (FormPrincipale.PontTalteNex.GetIntCommande((int)enumTypeCommande.TYPECOMMANDE_ANGLEDROIT) > 0)
                this.labelLongueur.Text = m_strTexteLongueurDerniereParoi;
             else // angle droit
                this.labelLongueur.Text = Commun.ResourceLoader.LoadString("IDS_LONGUEUR_ANGLE_DROIT");
-            EnableAndCheck(this.tbLongueur, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_LONGUEUR);
-            EnableAndCheck(this.btnFermerContour, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_FERMER_CONTOUR);
-            EnableAndCheck(this.btnInverserParcoursPiece, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_INVERSER_PARCOURS);
+            EnableAndCheck(this.tbLongueur, VizaLien.VizaPont.enumAction.CHANGE_LONGUEUR);
+            EnableAndCheck(this.btnFermerContour, VizaLien.VizaPont.enumAction.VALIDE_FERME);
+            EnableAndCheck(this.btnInverserParcoursPiece, VizaLien.VizaPont.enumAction.INVERSER_SENS);
             if ((m_arrayDataPieceDsBloc != null && m_arrayDataPieceDsBloc.Count > 0) ||
                (m_arrayDataPieceHorsBloc != null && m_arrayDataPieceHorsBloc.Count > 0))
             {
                this.btnDiffNiveau.Enabled = true;
                // Pushed while a reference room is set, that is while TYPECOMMANDE_DATA_EN_COURS is
                // above 0.
-               this.btnDiffNiveau.Pushed = (FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS) > 0);
+               this.btnDiffNiveau.Pushed = (FormPrincipale.PontTalteNex.GetIntCommande((int)enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS) > 0);
             }
             else
                this.btnDiffNiveau.Enabled = false;
@@ -267,29 +296,29 @@ namespace TalteNex.Forms
          else if (this.tabControlLeica.SelectedIndex == 1)
          {
             // liaison
-            EnableAndCheck(this.checkBoxPiecesAppui, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_PIECE_CACHER_APPUI);
+            EnableAndCheck(this.checkBoxPiecesAppui, VizaLien.VizaPont.enumAction.VOIR_PIECES_APPUI);
             // btnAutreCanevas is enabled only when canvases are shown and there is more than one
             // to choose from.
-            EnableAndCheck(this.checkBoxCanevasAppui, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_CANEVAS_CACHER_APPUI);
+            EnableAndCheck(this.checkBoxCanevasAppui, VizaLien.VizaPont.enumAction.VOIR_CANEVAS_APPUI);
             if (this.checkBoxCanevasAppui.Checked)
-               this.btnAutreCanevas.Enabled = (FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_NBTABSTRING_INFOS) > 1);
+               this.btnAutreCanevas.Enabled = (FormPrincipale.PontTalteNex.GetIntCommande((int)enumTypeCommande.TYPECOMMANDE_NBTABSTRING_INFOS) > 1);
             else
                this.btnAutreCanevas.Enabled = false;
-            EnableAndCheck(this.btnParoiProlongement, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_PAROI_PROLONGEMENT);
-            EnableAndCheck(this.btnParoiOpp, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_PAROI_OPPOSE);
-            EnableAndCheck(this.btnParoiValider, VizaLien.VizaPont.enumAction.ACTION_PAROI_VALIDER_APPUI_EN_COURS);
+            EnableAndCheck(this.btnParoiProlongement, VizaLien.VizaPont.enumAction.PROLONGEMENT_PAROI);
+            EnableAndCheck(this.btnParoiOpp, VizaLien.VizaPont.enumAction.PAROI_MITOYENNE);
+            EnableAndCheck(this.btnParoiValider, VizaLien.VizaPont.enumAction.FIN_MUR);
             // epaisseur
-            EnableAndCheck(this.cbEpaisseur, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_EPAISSEUR_MUR);
-            double dEpaisseur = FormPrincipale.PontTalteNex.GetDoubleCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_EPAISSEURMUR);
+            EnableAndCheck(this.cbEpaisseur, VizaLien.VizaPont.enumAction.CHANGE_EPAISSEUR);
+            double dEpaisseur = FormPrincipale.PontTalteNex.GetDoubleCommande((int)enumTypeCommande.TYPECOMMANDE_EPAISSEURMUR);
             // A negative thickness blanks the field. cbEpaisseur_Leave writes -1 when the field
             // holds no valid value.
             if (dEpaisseur >= 0)
-               SetNumeric(this.cbEpaisseur, VizaLien.VizaPont.enumTypeUnite.TYPEUNITE_LONGUEUR, dEpaisseur);
+               SetNumeric(this.cbEpaisseur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR, dEpaisseur);
             else
                this.cbEpaisseur.Text = "";
             // type de murs
-            EnableAndCheck(this.comboBoxTypeMurs, VizaLien.VizaPont.enumAction.ACTION_COMMANDE_MODIFIER_MATERIAU);
-            int nIndice = FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_INDICE_MATERIAU);
+            EnableAndCheck(this.comboBoxTypeMurs, VizaLien.VizaPont.enumAction.CHANGE_TYPE);
+            int nIndice = FormPrincipale.PontTalteNex.GetIntCommande((int)enumTypeCommande.TYPECOMMANDE_INDICE_MATERIAU);
             // Any index of 0 or below selects the first wall type.
             if (nIndice > 0)
                this.comboBoxTypeMurs.SelectedIndex = nIndice;
@@ -301,8 +330,8 @@ namespace TalteNex.Forms
             // tabPageAdd 
          bool bActionEnCours;
          bool bDispo;
-            // All the add buttons share the state of ACTION_COMMANDE_SELECT.
-            this.GetEnableAndCheck(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_SELECT, out bActionEnCours, out bDispo);
+            // All the add buttons share the state of AJOUTER.
+            this.GetEnableAndCheck(VizaLien.VizaPont.enumAction.AJOUTER, out bActionEnCours, out bDispo);
 
             EnableAndCheck(this.btnAddPointSeul, bActionEnCours, bDispo);
             EnableAndCheck(this.btnAddEquipement, bActionEnCours, bDispo);
@@ -335,11 +364,11 @@ namespace TalteNex.Forms
          // fills the newly shown tab.
          if (this.tabControlLeica.SelectedIndex == 1)
          {  // page pour la liaison
-            FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_WID_BTN_1, 1);
+            FormPrincipale.PontTalteNex.SetIntCommande((int)enumTypeCommande.TYPECOMMANDE_WID_BTN_1, 1);
          }
          else
          {
-            FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_WID_BTN_1, 0);
+            FormPrincipale.PontTalteNex.SetIntCommande((int)enumTypeCommande.TYPECOMMANDE_WID_BTN_1, 0);
          }
          MAJModificationCommande(false);
       }
@@ -461,10 +490,10 @@ namespace TalteNex.Forms
    // surcharge des méthodes de Com_Generic pour gérer l'appareil 3D Leica du Disto série8
    // la commande utilise ces méthodes pour savoir si elle accèpte une telle intervention
    // les actions utilisées sont 
-   //    ACTION_COMMANDE_POINT_LASER_CIBLE       (mesure distance depuis lunette) 
-   //    ACTION_COMMANDE_POINT_LASER_CIBLE_RETOUR (mesure distance voile/mur depuis lunette) 
-   //    ACTION_COMMANDE_POINT_LASER_CIBLE_COIN   (meusure distance coin d'un mur depuis lunette) 
-   //    ACTION_COMMANDE_POINT_LASER_CIBLE_CROSS  (meusure distance arc de cercle mur depuis lunette) 
+   //    PLAFOND                                  (mesure distance depuis lunette) 
+   //    MUR_COIN_CACHE                           (mesure distance voile/mur depuis lunette) 
+   //    MUR_COIN                                 (meusure distance coin d'un mur depuis lunette) 
+   //    MUR_ARC                                  (meusure distance arc de cercle mur depuis lunette) 
 
    public override bool EstUneCommandePourAppareil3D()
    {
@@ -473,15 +502,15 @@ namespace TalteNex.Forms
 
    public override bool EnableMesureAppareil3D()
    {
-      // Laser measurement is offered only while the command accepts ACTION_COMMANDE_POINT_LASER.
-      if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_POINT_LASER) > 0)
+      // Laser measurement is offered only while the command accepts VALEUR_3D.
+      if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.VALEUR_3D) > 0)
          return true;   // mesure par point laser
       return false;
    }
 
    public override bool EnableDeplaceAppareil3D()
    {
-      if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_DEPLACER_APPAREIL3D) > 0)
+      if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.DEPLACER) > 0)
          return true;
       return false;
    }
@@ -507,10 +536,10 @@ namespace TalteNex.Forms
          // the action is set so the action sees this reading.
          InfosLeica3D.PasserCoordLeicaEnCoordonneesTalteNex(infosLeica3D.XCible, infosLeica3D.YCible, infosLeica3D.ZCible,
                                                                out xRel, out yRel, out zRel);
-         FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_ORIGINE_X, xRel); 
-         FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_ORIGINE_Y, yRel); 
-         FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_ORIGINE_Z, zRel); 
-         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_POINT_LASER);
+         FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumTypeCommande.TYPECOMMANDE_ORIGINE_X, xRel); 
+         FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumTypeCommande.TYPECOMMANDE_ORIGINE_Y, yRel); 
+         FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumTypeCommande.TYPECOMMANDE_ORIGINE_Z, zRel); 
+         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.VALEUR_3D);
       }
       else
       {
@@ -530,21 +559,21 @@ namespace TalteNex.Forms
    }
    private void btnDistoPlaf_Click(object sender, System.EventArgs e)
    {
-     FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_POINT_LASER_CIBLE);
+     FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PLAFOND);
    }
 
    private void btnDistoMurCache_Click(object sender, System.EventArgs e)
    {
-      FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_POINT_LASER_CIBLE_RETOUR);
+      FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.MUR_COIN_CACHE);
    }
    private void btnDistoMurCoin_Click(object sender, System.EventArgs e)
    {
-      FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_POINT_LASER_CIBLE_COIN);
+      FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.MUR_COIN);
    }
 
    private void btnDistoMurArc_Click(object sender, System.EventArgs e)
    {
-      FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_POINT_LASER_CIBLE_CROSS);
+      FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.MUR_ARC);
    }
 
    public override void ReceptionMesure(double dValeur)
@@ -553,7 +582,7 @@ namespace TalteNex.Forms
       if (tabControlLeica.SelectedIndex == 0)
       {
          // page pour la longueur
-         if (this.AffecterValeur(dValeur, VizaLien.VizaPont.enumTypeUnite.TYPEUNITE_LONGUEUR, tbLongueur) > 0)
+         if (this.AffecterValeur(dValeur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR, tbLongueur) > 0)
          {
             // le nouvel éventuel longueur doit être directement mis à jour pour pouvoir être nouvelle limite du cône d'action en cours
             tbLongueur_Leave(null, null);
@@ -566,7 +595,7 @@ namespace TalteNex.Forms
          {
             // Only when the thickness box can take focus. When it is disabled, the value goes
             // nowhere.
-            AffecterValeur(dValeur, VizaLien.VizaPont.enumTypeUnite.TYPEUNITE_LONGUEUR, this.cbEpaisseur);
+            AffecterValeur(dValeur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR, this.cbEpaisseur);
          }
       }
    }
@@ -580,13 +609,13 @@ namespace TalteNex.Forms
       if (tabControlLeica.SelectedIndex == 0)
       {
          // page pour la longueur
-         if (eType == VizaLien.VizaPont.enumTypeUnite.TYPEUNITE_LONGUEUR)
+         if (eType == VizaLien.VizaPont.enumTypeUnite.LONGUEUR)
             Convertir(tbLongueur, eType, eOldUnite, eUnite);
       }
       else if (tabControlLeica.SelectedIndex == 1)
       {
          // page pour la liaison
-           if (eType == VizaLien.VizaPont.enumTypeUnite.TYPEUNITE_LONGUEUR)
+           if (eType == VizaLien.VizaPont.enumTypeUnite.LONGUEUR)
             Convertir(cbEpaisseur, eType, eOldUnite, eUnite);
       }
    }
@@ -605,9 +634,9 @@ namespace TalteNex.Forms
          {
             // The value typed in the current unit is converted to the default unit before being
             // passed to the command.
-            dLongueur = Unites.UniteCouranteVersDefaut(dLongueur, VizaLien.VizaPont.enumTypeUnite.TYPEUNITE_LONGUEUR);
-            FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_DISTANCE, dLongueur);
-            FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_LONGUEUR);
+            dLongueur = Unites.UniteCouranteVersDefaut(dLongueur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR);
+            FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumTypeCommande.TYPECOMMANDE_DISTANCE, dLongueur);
+            FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.CHANGE_LONGUEUR);
          }
          // The box is always emptied, valid or not, so each wall length is typed anew.
          tbLongueur.Text = "";
@@ -615,12 +644,12 @@ namespace TalteNex.Forms
 
       private void btnInverserParcoursPiece_Click(object sender, System.EventArgs e)
       {
-         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_INVERSER_PARCOURS);
+         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.INVERSER_SENS);
       }
 
       private void btnFermerContour_Click(object sender, System.EventArgs e)
       {
-         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_FERMER_CONTOUR);
+         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.VALIDE_FERME);
       }
 
       private void btnDiffNiveau_Click(object sender, System.EventArgs e)
@@ -632,10 +661,10 @@ namespace TalteNex.Forms
          {
             // A reference room is already set (value above 0), so a second click clears it by
             // writing -1.
-            if (FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS) > 0)
+            if (FormPrincipale.PontTalteNex.GetIntCommande((int)enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS) > 0)
             {
                // on annule
-               FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, -1);
+               FormPrincipale.PontTalteNex.SetIntCommande((int)enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, -1);
             }
             else if (m_arrayDataPieceDsBloc != null && m_arrayDataPieceDsBloc.Count > 0  && m_arrayDataPieceHorsBloc != null && m_arrayDataPieceHorsBloc.Count > 0)
             {
@@ -652,7 +681,7 @@ namespace TalteNex.Forms
             {
                // Only rooms in the same block exist. 0 is the value written for the in-block
                // choice, as the menu handler also writes.
-               FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, 0);
+               FormPrincipale.PontTalteNex.SetIntCommande((int)enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, 0);
             }
             MAJModificationCommande(false);
          }
@@ -662,7 +691,7 @@ namespace TalteNex.Forms
       {
          // 0 stands for an in-block reference, as opposed to -1 for none and a room handle for a
          // room outside the block.
-         FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, 0);
+         FormPrincipale.PontTalteNex.SetIntCommande((int)enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, 0);
       }
 
       private void parRapportÀUneAutrePièceToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -706,7 +735,7 @@ namespace TalteNex.Forms
                {
                   // The handle is narrowed to int because SetIntCommande takes an int, as in the
                   // constructor scan.
-                  FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, (int)data);
+                  FormPrincipale.PontTalteNex.SetIntCommande((int)enumTypeCommande.TYPECOMMANDE_DATA_EN_COURS, (int)data);
                }
                 }
             }
@@ -728,7 +757,7 @@ namespace TalteNex.Forms
 
       private void btnAddPointSeul_Click(object sender, System.EventArgs e)
       {
-         const int AJOUTPOINT = ((int)VizaLien.VizaPont.enumCommande.TYPECOMMANDE_POINTCARACT);
+         const int AJOUTPOINT = ((int)VizaLien.VizaPont.enumCommande.DESSIN_POINTS);
          IntPtr   wndVue = OuvrirLaVueDeLaPiece();
          if (wndVue != IntPtr.Zero)
          {
@@ -738,7 +767,7 @@ namespace TalteNex.Forms
 
       private void btnAddEquipement_Click(object sender, System.EventArgs e)
       {
-         const int AJOUTEQUIP = ((int)VizaLien.VizaPont.enumCommande.TYPECOMMANDE_AJOUT_EQUIPEMENT);
+         const int AJOUTEQUIP = ((int)VizaLien.VizaPont.enumCommande.DESSIN_EQUIPEMENTS);
          IntPtr   wndVue = OuvrirLaVueDeLaPiece();
          if (wndVue != IntPtr.Zero)
          {
@@ -747,7 +776,7 @@ namespace TalteNex.Forms
       }
       private void btnAddPoteau_Click(object sender, System.EventArgs e)
       {
-         const int AJOUTPOTEAU = ((int)VizaLien.VizaPont.enumCommande.TYPECOMMANDE_AJOUT_POTEAU);
+         const int AJOUTPOTEAU = ((int)VizaLien.VizaPont.enumCommande.DESSIN_POTEAUX);
          IntPtr   wndVue = OuvrirLaVueDeLaPiece();
          if (wndVue != IntPtr.Zero)
          {
@@ -757,7 +786,7 @@ namespace TalteNex.Forms
 
       private void btnAddParoi_Click(object sender, System.EventArgs e)
       {
-         const int AJOUTPOIN = ((int)VizaLien.VizaPont.enumCommande.TYPECOMMANDE_CONTOUR_POINTSSEULS);
+         const int AJOUTPOIN = ((int)VizaLien.VizaPont.enumCommande.DESSIN_MURS);
          IntPtr   wndVue = OuvrirLaVueDeLaPiece();
          if (wndVue != IntPtr.Zero)
          {
@@ -772,7 +801,7 @@ namespace TalteNex.Forms
 
       private void simpleEmbrasureToolStripMenuItem_Click(object sender, EventArgs e)
       {
-         const int AJOUTOUVERTURE = ((int)VizaLien.VizaPont.enumCommande.TYPECOMMANDE_OUVERTURE);
+         const int AJOUTOUVERTURE = ((int)VizaLien.VizaPont.enumCommande.DESSIN_OUVERTURES_SIMPLES);
          IntPtr wndVue = OuvrirLaVueDeLaPiece();
          if (wndVue != IntPtr.Zero)
          {
@@ -782,7 +811,7 @@ namespace TalteNex.Forms
 
       private void complexeToolStripMenuItem_Click(object sender, EventArgs e)
       {
-         const int AJOUTOUVERTURECPX = ((int)VizaLien.VizaPont.enumCommande.TYPECOMMANDE_OUVERTURE_CPX);
+         const int AJOUTOUVERTURECPX = ((int)VizaLien.VizaPont.enumCommande.DESSIN_OUVERTURES_COMPLEXES);
          IntPtr wndVue = OuvrirLaVueDeLaPiece();
          if (wndVue != IntPtr.Zero)
          {
@@ -792,7 +821,7 @@ namespace TalteNex.Forms
 
       private void btnAddOuvertureAutrePiece_Click(object sender, System.EventArgs e)
       {
-         const int AJOUTOUVERTURE_AUTREPIECE_ALL = ((int)VizaLien.VizaPont.enumCommande.TYPECOMMANDE_AJOUT_OUVERTURE_PIECEDIFF);
+         const int AJOUTOUVERTURE_AUTREPIECE_ALL = ((int)VizaLien.VizaPont.enumCommande.CHOIX_OUVERTURES);
          IntPtr ptr = OuvrirLaVueDeLaPiece();
          if (ptr != IntPtr.Zero)
          {
@@ -801,7 +830,7 @@ namespace TalteNex.Forms
       }
       private void btnAddObjet3D_Click(object sender, System.EventArgs e)
       {
-         const int AJOUTOBJET3D = ((int)VizaLien.VizaPont.enumCommande.TYPECOMMANDE_INSERER_OBJET3D);
+         const int AJOUTOBJET3D = ((int)VizaLien.VizaPont.enumCommande.OBJETS_3D);
          IntPtr ptr = OuvrirLaVueDeLaPiece();
          if (ptr != IntPtr.Zero)
          {
@@ -810,7 +839,7 @@ namespace TalteNex.Forms
       }
       private void btnAddPoutres_Click(object sender, System.EventArgs e)
       {
-         const int AJOUTPOUTRES = ((int)VizaLien.VizaPont.enumCommande.TYPECOMMANDE_INSERER_POUTRES);
+         const int AJOUTPOUTRES = ((int)VizaLien.VizaPont.enumCommande.POUTRE);
          IntPtr ptr = OuvrirLaVueDeLaPiece();
          if (ptr != IntPtr.Zero)
          {
@@ -821,7 +850,7 @@ namespace TalteNex.Forms
       {
          if (this.m_bInMAJModificationCommande == true)
             return;
-         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_PIECE_CACHER_APPUI);
+         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.VOIR_PIECES_APPUI);
          // Only showing the supports triggers a zoom to full extent. Hiding them does not.
          if (this.checkBoxPiecesAppui.Checked )
             ZoomToutMAJVue();
@@ -831,7 +860,7 @@ namespace TalteNex.Forms
       {
          if (this.m_bInMAJModificationCommande == true)
             return;
-         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_CANEVAS_CACHER_APPUI);
+         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.VOIR_CANEVAS_APPUI);
          if (this.checkBoxCanevasAppui.Checked )
             ZoomToutMAJVue();
       }
@@ -843,7 +872,7 @@ namespace TalteNex.Forms
          {
             // Check marks are reset from the current canvas index, because it may have changed
             // since the menu was built. A negative index leaves every item unchecked.
-            int	nIndiceCanevas	= FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_INDICECANEVAS);//0 indicie normal < 0 => autre canevas
+            int	nIndiceCanevas	= FormPrincipale.PontTalteNex.GetIntCommande((int)enumTypeCommande.TYPECOMMANDE_INDICECANEVAS);//0 indicie normal < 0 => autre canevas
             for (int i=0; i<this.contextMenuStripCanevas.Items.Count; i++)
             {
                ToolStripMenuItem menuItem = (ToolStripMenuItem)this.contextMenuStripCanevas.Items[i];
@@ -866,7 +895,7 @@ namespace TalteNex.Forms
             int indice = (int)menu.Tag;
             if (indice > -1 && this.contextMenuStripCanevas.Items.Count > 0)
             {
-               FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_INDICECANEVAS , indice);
+               FormPrincipale.PontTalteNex.SetIntCommande((int)enumTypeCommande.TYPECOMMANDE_INDICECANEVAS , indice);
                ZoomToutMAJVue();
                MAJModificationCommande(false);
             }
@@ -875,7 +904,7 @@ namespace TalteNex.Forms
 
       private void btnParoiProlongement_Click(object sender, System.EventArgs e)
       {
-         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_PAROI_PROLONGEMENT);
+         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PROLONGEMENT_PAROI);
          // The wall-type list depends on the support type, so it is rebuilt after each support
          // change.
          ChangerTypeMur();
@@ -883,7 +912,7 @@ namespace TalteNex.Forms
 
       private void btnParoiOpp_Click(object sender, System.EventArgs e)
       {
-         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_PAROI_OPPOSE);
+         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PAROI_MITOYENNE);
          ChangerTypeMur();
       }
 
@@ -897,7 +926,7 @@ namespace TalteNex.Forms
          // The list is rebuilt from a ';'-separated string, and empty segments are skipped. For
          // example "a;;b;" gives two items.
          this.comboBoxTypeMurs.Items.Clear();
-         string strMat = FormPrincipale.PontTalteNex.GetStringCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_MATERIAU);
+         string strMat = FormPrincipale.PontTalteNex.GetStringCommande((int)enumTypeCommande.TYPECOMMANDE_MATERIAU);
          if (strMat.Length > 0)
          {
             string[] matName = strMat.Split(';');
@@ -930,7 +959,7 @@ namespace TalteNex.Forms
          if (this.m_bInMAJModificationCommande == true)
             return;
          // a la création sélection d'un nouveau matériau
-         FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_INDICE_MATERIAU, this.comboBoxTypeMurs.SelectedIndex);
+         FormPrincipale.PontTalteNex.SetIntCommande((int)enumTypeCommande.TYPECOMMANDE_INDICE_MATERIAU, this.comboBoxTypeMurs.SelectedIndex);
          // The refresh reflects the material just chosen.
          MAJModificationCommande(false);
       }
@@ -941,7 +970,7 @@ namespace TalteNex.Forms
          this.cbEpaisseur.Items.Clear();  
          // Refilled every time the list opens, from the ';'-separated string read at that moment.
          // Empty segments are skipped.
-         string[] strEpaisseur = FormPrincipale.PontTalteNex.GetStringCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_EQUIPEMENT).Split(';');  
+         string[] strEpaisseur = FormPrincipale.PontTalteNex.GetStringCommande((int)enumTypeCommande.TYPECOMMANDE_EQUIPEMENT).Split(';');  
          if (strEpaisseur != null)
          {
             for (int i = 0; i < strEpaisseur.Length; i++)
@@ -960,14 +989,14 @@ namespace TalteNex.Forms
          // field and sends -1, which the refresh shows as blank.
          if (this.cbEpaisseur.GetValue(out dEpaisseur) && dEpaisseur >= 0)
          {
-            dEpaisseur = Unites.UniteCouranteVersDefaut(dEpaisseur, VizaLien.VizaPont.enumTypeUnite.TYPEUNITE_LONGUEUR);
-            FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_EPAISSEURMUR, dEpaisseur);
+            dEpaisseur = Unites.UniteCouranteVersDefaut(dEpaisseur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR);
+            FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumTypeCommande.TYPECOMMANDE_EPAISSEURMUR, dEpaisseur);
          }
          else
          {
             this.cbEpaisseur.Text = "";
             // -1 means no thickness.
-            FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaLien.VizaPont.enumTypeCommande.TYPECOMMANDE_EPAISSEURMUR, -1.0);
+            FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumTypeCommande.TYPECOMMANDE_EPAISSEURMUR, -1.0);
          }
       }
 
@@ -977,12 +1006,12 @@ namespace TalteNex.Forms
          // Any thickness still being typed is pushed before the support is validated, so the
          // action uses it.
          cbEpaisseur_Leave(null, null);
-         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_PAROI_VALIDER_APPUI_EN_COURS);
+         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.FIN_MUR);
       }
 
       private void btnUndo_Click(object sender, System.EventArgs e)
       {
-         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_UNDO);
+         FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.UNDO_ACTION);
       }
       public override void AfterAnnuler()
       {
@@ -1000,10 +1029,10 @@ namespace TalteNex.Forms
       private void btnAnnulerTout_Click(object sender, System.EventArgs e)
       {
          // While selection is allowed, a menu is shown. The undo entry is offered only when
-         // ACTION_COMMANDE_UNDO returns more than 1.
-         if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_SELECT) > 0)
+         // UNDO_ACTION returns more than 1.
+         if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.AJOUTER) > 0)
          {
-            if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.ACTION_COMMANDE_UNDO) > 1)
+            if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.UNDO_ACTION) > 1)
                AfficherMenu_Undo_Annuler(new System.EventHandler(this.btnUndo_Click), btnUndo.Text);
             else
                AfficherMenu_Undo_Annuler(null, btnUndo.Text);

@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Drawing.Drawing2D;
 using Commun;
 using Crownwood.DotNetMagic.Controls;
-using Commun.Uti ;
 using VizaLien;
 
 
@@ -47,7 +46,7 @@ namespace TalteNex.Forms
 				Img.MakeTransparent(Color.Magenta);
 			// Any value other than Oui, including a missing key read as Defaut, counts as not a 3D
 			// telemeter.
-			m_bAppareilEstTelemetre3D = FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)enumOuiNonDefaut.Defaut) == (int)enumOuiNonDefaut.Oui;
+			m_bAppareilEstTelemetre3D = FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_BT_SMART) == (int)TypeAppareilMesureTelemetre.TAMT_3D;
 			// Passing false refreshes the controls on construction without aiming the device.
 			MAJModificationCommande(false);
 			SetLabelForTooltips(labelAction);
@@ -70,31 +69,31 @@ namespace TalteNex.Forms
 			MAJBoutonsCommuns(btnValider, null, btnUndo);
 			switch(FormPrincipale.PontTalteNex.GetIntCommande((int)VizaInterfaceCOMClass.enumValCommande.iVc_ModeDeplacement))
 			{
-				case (int)VizaPont.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_TRIPIED: // déplacer 
+				case (int)VizaInterfaceCOMClass.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_TRIPIED: // déplacer 
 					btnDeplacerTrepied.Enabled = true;							
 					labelPoint.BackColor = Color.Transparent;							
 					labelPlan.BackColor = Color.Transparent;							
 					btnCalculer.Enabled = false;
 					break;
-				case (int)VizaPont.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_POINT_SPEC1 : 
-				case (int)VizaPont.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_POINT_SPEC2 : 
+				case (int)VizaInterfaceCOMClass.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_POINT_SPEC1 : 
+				case (int)VizaInterfaceCOMClass.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_POINT_SPEC2 : 
 					btnDeplacerTrepied.Enabled = false;							
 					labelPoint.BackColor = couleurSurbrillance;							
 					labelPlan.BackColor = Color.Transparent;							
 					btnCalculer.Enabled = false;
 					break;
-				case (int)VizaPont.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_DEFACADE : 
+				case (int)VizaInterfaceCOMClass.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_DEFACADE : 
 					btnDeplacerTrepied.Enabled = false;							
 					labelPoint.BackColor = Color.Transparent;
 					labelPlan.BackColor = couleurSurbrillance;
 					// Calculate is enabled only when the bridge authorizes the action with a
 					// positive result.
-					if(FormPrincipale.PontTalteNex.ActionAutorisee(VizaPont.enumAction.AC_Leica3D_DeplacerFacade_Calculer) > 0)
+					if(FormPrincipale.PontTalteNex.ActionAutorisee(VizaPont.enumAction.CALCUL_NEW) > 0)
 						btnCalculer.Enabled = true;
 					else
 						btnCalculer.Enabled = false;
 					break;
-				case (int)VizaPont.enumCodeModeLeica3D.MODELEICA3D_MESURE : 
+				case (int)VizaInterfaceCOMClass.enumCodeModeLeica3D.MODELEICA3D_MESURE : 
 					btnDeplacerTrepied.Enabled = true;							
 					labelPoint.BackColor = Color.Transparent;							
 					labelPlan.BackColor = Color.Transparent;							
@@ -153,16 +152,16 @@ namespace TalteNex.Forms
 				return true;
 			switch(FormPrincipale.PontTalteNex.GetIntCommande((int)VizaInterfaceCOMClass.enumValCommande.iVc_ModeDeplacement))
 			{
-				case (int)VizaPont.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_TRIPIED: // déplacer 
+				case (int)VizaInterfaceCOMClass.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_TRIPIED: // déplacer 
 					return false;
 
-				case (int)VizaPont.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_POINT_SPEC1 : 
+				case (int)VizaInterfaceCOMClass.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_POINT_SPEC1 : 
 					return true;
 
-				case (int)VizaPont.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_POINT_SPEC2 : 
+				case (int)VizaInterfaceCOMClass.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_POINT_SPEC2 : 
 					return true;
 
-				case (int)VizaPont.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_DEFACADE : 
+				case (int)VizaInterfaceCOMClass.enumCodeModeLeica3D.MODELEICA3D_DEPLACE_DEFACADE : 
 					return true;
 
 				default:
@@ -196,7 +195,7 @@ namespace TalteNex.Forms
 					FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaInterfaceCOMClass.enumValCommande.dbVc_Leica3D_XX, infosLeica3D.XCible);
 					FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaInterfaceCOMClass.enumValCommande.dbVc_Leica3D_YY, infosLeica3D.YCible);
 					FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaInterfaceCOMClass.enumValCommande.dbVc_Leica3D_ZZ, infosLeica3D.ZCible);
-					FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.AC_Leica3D_DeplacerFacade_Saisie);
+					FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VALEUR_3D);
 				}
 				else
 					FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_ERREUR_MESURE_DISTO"));
@@ -205,7 +204,7 @@ namespace TalteNex.Forms
 			}
 			// In start and measure modes, only an explicit point request is accepted. It is
 			// converted to TalteNex coordinates, and only XY validity is checked.
-			if (InfosLeica3D.MesureDemandee == InfosLeica3D.EnumDemandeMesure.MesurePoint)
+			if (InfosLeica3D.MesureDemandee == InfosLeica3D.EnumDemandeMesure.Laser)
 			{
 				double dbNordX, dbNordY, dbNordZ;
 				if (infosLeica3D.XyCibleValide)
@@ -216,7 +215,7 @@ namespace TalteNex.Forms
 					FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaInterfaceCOMClass.enumValCommande.dbVc_Leica3D_XX, dbNordX);
 					FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaInterfaceCOMClass.enumValCommande.dbVc_Leica3D_YY, dbNordY);
 					FormPrincipale.PontTalteNex.SetDoubleCommande((int)VizaInterfaceCOMClass.enumValCommande.dbVc_Leica3D_ZZ, dbNordZ);
-					FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.AC_Leica3D_DeplacerFacade_Saisie);
+					FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VALEUR_3D);
 				}
 				else
 					FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_ERREUR_MESURE_DISTO"));
@@ -232,19 +231,19 @@ namespace TalteNex.Forms
 		{
 			// The device position is initialized before the bridge receives the start action.
 			FormPrincipale.THIS.InitialisationPositionAppareil3D();
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.AC_Leica3D_BoutonDeplacerTrepied);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.DEPLACER);
 		}
 
 		private void btnCalculer_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.AC_Leica3D_DeplacerFacade_Calculer);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.CALCUL_NEW);
 		}
 
 		#endregion
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.AC_Leica3D_DeplacerFacade_Undo);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.UNDO_ACTION);
 		}
 
 		private void btnValider_Click(object sender, System.EventArgs e)

@@ -12,18 +12,10 @@ using Crownwood.Magic.Docking;
 using Crownwood.Magic.Menus;
 
 using Commun;
-using Commun.HTI;
 using Commun.Various.AppSettings.Profile;
-using BaseCalcul;
-using DessinSymbole;
-using Graphes;
-using GrapheDessin;
 using VizaLien;
 using VizaExt;
-using BaseElement;
-using VizaLien.VizaPont;
-using Commun.DeeConnection;
-using Commun.Station;
+using static VizaLien.VizaPont;
 
 namespace TalteNex.Forms
 {
@@ -75,7 +67,7 @@ namespace TalteNex.Forms
 				tmpImage.MakeTransparent(Color.Magenta);
 
 			// An authorisation value below 1 means the TalteNex move is forbidden.
-			m_bDeplacementTalteNexInterdit = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.cmdDEEDeplacerAppareil3D) < 1;
+			m_bDeplacementTalteNexInterdit = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.DEPLACER) < 1;
 
 			// AppareilMesure defaults to 1 when the key is missing. Only 2 marks the telemeter.
 			m_bAppareilEstTelemetre3D = FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)1) == 2;
@@ -159,7 +151,7 @@ namespace TalteNex.Forms
 						this.labelParoi2.BackColor = couleurSurbrillance;
 						// Calculation is offered only at the second-wall step, and only if that
 						// action is authorised.
-						if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.cmdDEESolutionDEE3D) > 0)
+						if (FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.CALCUL_NEW) > 0)
 						{
 							this.btnCalculer.Enabled = true;
 						}
@@ -207,7 +199,7 @@ namespace TalteNex.Forms
 				else
 				{
 					// point au sol => angle vertical 90
-					vcDouble = Unites.Convertir(90, enumTypeUnite.Angle, enumUnite.Degre, InfosLeica3D.UniteAngle);
+					vcDouble = Unites.Convertir(90, enumTypeUnite.ANGLE, enumUnite.DEGRE, InfosLeica3D.UniteAngle);
 				}
 				// Angles are formatted with the en-US culture so the decimal separator is always a
 				// dot, whatever the user's culture, with three decimals. For example, 12.3456 and
@@ -326,7 +318,7 @@ namespace TalteNex.Forms
 						FormPrincipale.PontTalteNex.SetDoubleCommande(StateLeica3D.paramXRecupDEE, infosLeica3D.XCible);
 						FormPrincipale.PontTalteNex.SetDoubleCommande(StateLeica3D.paramYRecupDEE, infosLeica3D.YCible);
 						FormPrincipale.PontTalteNex.SetDoubleCommande(StateLeica3D.paramZRecupDEE, infosLeica3D.ZCible);
-						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdDEERecupererPositionDisto3D);
+						FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
 					}
 					else
 					{
@@ -348,7 +340,7 @@ namespace TalteNex.Forms
 							// on ne recupere l'altitude DEE que pour le point au sol, ne pas passer z
 							FormPrincipale.PontTalteNex.SetDoubleCommande(StateLeica3D.paramXRecupDEE, x1);
 							FormPrincipale.PontTalteNex.SetDoubleCommande(StateLeica3D.paramYRecupDEE, y1);
-							FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdDEERecupererPositionDisto3D);
+							FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
 						}
 						else
 						{
@@ -367,12 +359,12 @@ namespace TalteNex.Forms
 		{
 			// The device position is initialised before the move command starts.
 			FormPrincipale.THIS.InitialisationPositionAppareil3D();
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdDEEDeplacerAppareil3D);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.DEPLACER);
 		}
 
 		private void btnCalculer_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdDEESolutionDEE3D);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CALCUL_NEW);
 		}
 
 		private void btnFinMethodeLeica_Click(object sender, System.EventArgs e)
@@ -398,7 +390,7 @@ namespace TalteNex.Forms
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.cmdAnnuler);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		}
 		private void btnValider_Click(object sender, EventArgs e)
 		{

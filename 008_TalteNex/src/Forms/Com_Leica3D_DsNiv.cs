@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Globalization;
 
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 
 using Commun.Various.AppSettings.Profile;
 using Commun.XD2Components.Controls;
@@ -132,8 +132,8 @@ namespace TalteNex.Forms
 			
 			// Configurer le contrôle pour les valeurs numériques.
 			cbEpaisseur.SetChiffresApresVirgule(3);
-			cbEpaisseur.SetInputType(NumericComboBox.NumericEditType.EditType_Pos);
-			cbEpaisseur.SetIntervalValue(NumericComboBox.IntervalEditType.IntervalType_NonZeroExcluded);
+			cbEpaisseur.SetInputType(NumericComboBox.NumericEditType.Double);
+			cbEpaisseur.SetIntervalValue(NumericComboBox.IntervalEditType.Positive);
 			cbEpaisseur.SetNumericKeyboard(checkKeyboard);
 			
 			// Lire la taille du texte dans le .ini pour les menu contextuels.
@@ -209,13 +209,13 @@ namespace TalteNex.Forms
 			m_bInMAJModificationCommande = true;
 
 			// Mise à jour des bouton radio des blocs
-			EnableAndCheck(checkBoxPiecesAppui, enumAction.ActionToggleBlocPiece);
+			EnableAndCheck(checkBoxPiecesAppui, enumAction.VOIR_PIECES_APPUI);
 			if (checkBoxPiecesAppui.Checked)
 				btnAutreBlocPiece.Enabled = FormPrincipale.PontTalteNex.GetIntCommande(2) > 1;
 			else
 				btnAutreBlocPiece.Enabled = false;
 			// Activer édition des canevases
-			EnableAndCheck(checkBoxCanevasAppui, enumAction.ActionToggleAfficheCanevasAppui);
+			EnableAndCheck(checkBoxCanevasAppui, enumAction.VOIR_CANEVAS_APPUI);
 			if (checkBoxCanevasAppui.Checked)
 				btnAutreCanevas.Enabled = FormPrincipale.PontTalteNex.GetIntCommande(5) > 1;
 			else
@@ -240,19 +240,19 @@ namespace TalteNex.Forms
 
 				// Groupe appui
 				// Boutons radios pour les pièces actives
-				EnableAndCheck(btnParoiProlongement, enumAction.ActionAjouterAppuiProlongement);
-				EnableAndCheck(btnParoiOpp, enumAction.ActionAjouterAppuiOpposition);
-				EnableAndCheck(btnParoiReelle, enumAction.ActionAjouterAppuiReel);
-				EnableAndCheck(btnInverserLiaison, enumAction.ActionInverserLiaison);
+				EnableAndCheck(btnParoiProlongement, enumAction.PROLONGEMENT_PAROI);
+				EnableAndCheck(btnParoiOpp, enumAction.PAROI_MITOYENNE);
+				EnableAndCheck(btnParoiReelle, enumAction.PAROI_REELLE);
+				EnableAndCheck(btnInverserLiaison, enumAction.INVERSER_LIAISON);
 				// Valider appui en cours si appui est possible
-				EnableAndCheck(btnParoiValider, enumAction.ActionValiderMurCourant);
+				EnableAndCheck(btnParoiValider, enumAction.FIN_MUR);
 				// Affichage épaisseur actuelle. Vide si aucun appui n'est en cours
-				EnableAndCheck(cbEpaisseur, enumAction.ActionCreerDistoPiece_Saisir_Epaisseur);
+				EnableAndCheck(cbEpaisseur, enumAction.CHANGE_EPAISSEUR);
 				double dEpaisseur = FormPrincipale.PontTalteNex.GetDoubleCommande(3);
 				// A negative thickness at index 3 means none is set, matching the -1 stored when
 				// input is rejected.
 				if (dEpaisseur >= 0)
-					SetNumeric(cbEpaisseur, enumTypeUnite.LongUnit, dEpaisseur);
+					SetNumeric(cbEpaisseur, enumTypeUnite.LONGUEUR, dEpaisseur);
 				else
 					cbEpaisseur.Text = "";
 
@@ -260,7 +260,7 @@ namespace TalteNex.Forms
                 // Gestion de l'implantation
                 if (true == m_bDeplacementTalteNexCommencer)
                 {
-                    EnableAndCheck(btnOptionsImplantation, enumAction.ActionCreerDistoPiece_Implantation);
+                    EnableAndCheck(btnOptionsImplantation, enumAction.DEPLACER);
                 }
                 else
                 {
@@ -280,7 +280,7 @@ namespace TalteNex.Forms
 			// positioning already started or implantation allowed.
 			if ((false == m_bAppareilEstTelemetre3D) 
 				&& (FormPrincipale.LeDisto3D != null) 
-				&& ((true == m_bDeplacementLeicaCommencer) || (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ActionCreerDistoPiece_Implantation) > 0)) 
+				&& ((true == m_bDeplacementLeicaCommencer) || (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.DEPLACER) > 0)) 
 				&& (true == bClicDansVue))
 			{
 				double dx = FormPrincipale.PontTalteNex.GetDoubleCommande(0);
@@ -300,7 +300,7 @@ namespace TalteNex.Forms
 				else
 				{
 					// On veut mesurer suivant le plan, Zcible = 90
-					v = Unites.Convertir(90, enumTypeUnite.AngleUnit, enumUnite.M, InfosLeica3D.UniteAngle);
+					v = Unites.Convertir(90, enumTypeUnite.ANGLE, enumUnite.DEGRE, InfosLeica3D.UniteAngle);
 				}
 
 				// Angles are always formatted with en-US so the decimal separator is a dot
@@ -391,7 +391,7 @@ namespace TalteNex.Forms
 		/// </summary>
 		public override bool EnableMesureAppareil3D()
 		{
-			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ActionCreerMurAvecDisto3D) > 0)
+			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALEUR_3D) > 0)
 				return true;
 			else
 				return false;
@@ -429,7 +429,7 @@ namespace TalteNex.Forms
 					// target is passed at indices 10 to 12 as the device gives it. Otherwise it is
 					// converted to program coordinates first. Both branches then fire the
 					// wall-creation action.
-					if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ActionCreerDistoPiece_Implantation) < 1)
+					if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.DEPLACER) < 1)
 					{
 						// Coordonnées sont dans les coordonnées de la commande courante
 						cbEpaisseur_Leave(null, null);
@@ -446,7 +446,7 @@ namespace TalteNex.Forms
 						FormPrincipale.PontTalteNex.SetDoubleCommande(10, x);
 						FormPrincipale.PontTalteNex.SetDoubleCommande(11, y);
 					}
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActionCreerMurAvecDisto3D);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
 				}
 				else
 				{
@@ -463,7 +463,7 @@ namespace TalteNex.Forms
 			// CanFocus is false when the box is hidden or disabled, so a measure is only taken as
 			// thickness while it can be edited.
 			if (cbEpaisseur.CanFocus)
-				base.AffecterValeur(dValeur, enumTypeUnite.LongUnit, cbEpaisseur);
+				base.AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, cbEpaisseur);
 		}
 
 
@@ -473,7 +473,7 @@ namespace TalteNex.Forms
 		/// </summary>
 		public override void ConvertirUnite(enumTypeUnite eType, enumUnite eOldUnite, enumUnite eUnite)
 		{
-			if (eType == enumTypeUnite.LongUnit)
+			if (eType == enumTypeUnite.LONGUEUR)
 			{
 				Convertir(cbEpaisseur, eType, eOldUnite, eUnite);
 			}
@@ -490,7 +490,7 @@ namespace TalteNex.Forms
 			// zooms to fit when they become visible.
 			if (false == m_bInMAJModificationCommande)
 			{
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActionToggleBlocPiece);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VOIR_PIECES_APPUI);
 				if (true == checkBoxPiecesAppui.Checked)
 					ZoomToutMAJVue();
 			}
@@ -536,7 +536,7 @@ namespace TalteNex.Forms
 			// Same guard as for blocks, applied to the outline toggle.
 			if (false == m_bInMAJModificationCommande)
 			{
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActionToggleAfficheCanevasAppui);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VOIR_CANEVAS_APPUI);
 				if (checkBoxCanevasAppui.Checked)
 					ZoomToutMAJVue();
 			}
@@ -576,24 +576,24 @@ namespace TalteNex.Forms
 		private void btnParoiProlongement_Click(object sender, EventArgs e)
 		{
 			// Saisie plan d'appui avec largeur
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActionAjouterAppuiProlongement);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PROLONGEMENT_PAROI);
 		}
 
 		private void btnParoiOpp_Click(object sender, EventArgs e)
 		{
 			// Saisie plan d'appui en opposition à largeur
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActionAjouterAppuiOpposition);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAROI_MITOYENNE);
 		}
 
 		private void btnParoiReelle_Click(object sender, EventArgs e)
 		{
 			// Saisie plan d'appui réel (sans largeur)
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActionAjouterAppuiReel);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAROI_REELLE);
 		}
 
 		private void btnInverserLiaison_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActionInverserLiaison);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INVERSER_LIAISON);
 		}
 		#endregion
 
@@ -627,7 +627,7 @@ namespace TalteNex.Forms
 			if (cbEpaisseur.GetValue(out valeur) && valeur >= 0)
 			{
 				#region VALIDER EPAISSEUR
-				valeur = Unites.UniteCouranteVersDefaut(valeur, enumTypeUnite.LongUnit);
+				valeur = Unites.UniteCouranteVersDefaut(valeur, enumTypeUnite.LONGUEUR);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(3, valeur);
 				#endregion
 			}
@@ -643,10 +643,10 @@ namespace TalteNex.Forms
 			// Commit the typed thickness before validating the wall. The panel buttons are set not
 			// selectable, so focus may stay in the box and its Leave handler may not have run yet.
 			cbEpaisseur_Leave(null, null);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActionValiderMurCourant);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.FIN_MUR);
 
 			// si la commande est finie on zoome toute la pièce sur laquelle on a travaillé.
-			if ( FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ActionCreerDistoPiece_Implantation) > 0)
+			if ( FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.DEPLACER) > 0)
 			{
 				ZoomToutMAJVue();
 			}
@@ -663,7 +663,7 @@ namespace TalteNex.Forms
 				if (true == m_bDeplacementTalteNexCommencer)
 				{
 					FormPrincipale.THIS.InitialisationPositionAppareil3D();
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActionCreerDistoPiece_Implantation);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.DEPLACER);
 				}
 				else
 				{
@@ -671,14 +671,14 @@ namespace TalteNex.Forms
 					// and Annuler active, and ReceptionLeica3D skips measures.
 					m_bDeplacementLeicaCommencer = true;
 					FormPrincipale.LeDisto3D.ExecuterCommande("GET/I/WI84/WI85/WI86", false);
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActionCreerDistoPiece_SaisirPositionLeica);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTIVE_3D);
 				}
 			}
 		}
 
 		private void btnUndo_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActionUndo);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		}
 
 		public override void AfterAnnuler()
@@ -708,7 +708,7 @@ namespace TalteNex.Forms
 		{
 			// Si l'estime n'a pas été obtenu, faire un message.
 			if ((false == m_bDeplacementLeicaCommencer)
-				&& FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ActionOrienter) < 1
+				&& FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ORIENTER) < 1
 				&& FormPrincipale.ShowMessage(
 				ResourceLoader.LoadString("IDS_CONFIRME_ANNULE_POS_LEICA3D"),
 				MessageBoxButtons.YesNo,
@@ -720,7 +720,7 @@ namespace TalteNex.Forms
 			// this transition command.
 			FormPrincipale.THIS.PasserDuneCommandeAUneAutre(
 				m_panelCourant.RefVue,
-				enumCommande.CommandePieceParAppareil3D,
+				enumCommande.CREER_PIECE_LEICA3D,
 				m_dataPiece);
 
 			// annuler cette commande de transition.

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Controls;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 
 using Commun;
 using Commun.XD2Components.Controls;
@@ -98,13 +98,13 @@ namespace TalteNex.Forms
             int iNb;
             
             // Mise à jour de la liste des pièces soulignées
-            iNb = FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumParamCommande.PARAM_INT_AFF_NB);
-            int index = FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumParamCommande.PARAM_INT_AFF_NUM);
+            iNb = FormPrincipale.PontTalteNex.GetIntCommande(3);
+            int index = FormPrincipale.PontTalteNex.GetIntCommande(2);
 			// Each menu item's Tag holds its position, which the click handler casts back to int
 			// and sends as the displayed index.
 			for (int i=0; i<iNb; i++)
 			{
-                ToolStripMenuItem mnuItem = new ToolStripMenuItem(FormPrincipale.PontTalteNex.GetTabStringCommande((int)VizaLien.VizaPont.enumTabPartageCommande.PARAM_TABSTRING_AFFAUTRE, i));
+                ToolStripMenuItem mnuItem = new ToolStripMenuItem(FormPrincipale.PontTalteNex.GetTabStringCommande(0, i));
                 mnuItem.Tag = i;
                 mnuItem.Checked = (i == index);
                 mnuItem.Click += new EventHandler(menuItemAutreBloc_Click);
@@ -112,11 +112,11 @@ namespace TalteNex.Forms
 			}
 
 			// Mise à jour de la liste des canevas soulignées
-            iNb = FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumParamCommande.PARAM_INT_CANEVAS_AFF_NB);
-            index = FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumParamCommande.PARAM_INT_CANEVAS_AFF_NUM);
+            iNb = FormPrincipale.PontTalteNex.GetIntCommande(5);
+            index = FormPrincipale.PontTalteNex.GetIntCommande(4);
 			for (int i=0; i<iNb; i++)
 			{
-                ToolStripMenuItem mnuItem = new ToolStripMenuItem(FormPrincipale.PontTalteNex.GetTabStringCommande((int)VizaLien.VizaPont.enumTabPartageCommande.PARAM_TABSTRING_CANEVAS_AFFAUTRE, i));
+                ToolStripMenuItem mnuItem = new ToolStripMenuItem(FormPrincipale.PontTalteNex.GetTabStringCommande(1, i));
 				mnuItem.Tag = i;
 				mnuItem.Checked = (i == index);
 				mnuItem.Click += new System.EventHandler(this.menuItemAutreCanevas_Click);
@@ -125,7 +125,7 @@ namespace TalteNex.Forms
 
             // The temporary view is opened at start only when closing it is not currently allowed.
             // The command view is zoomed in either case.
-            if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ACTION_FERMER_FENETRE_SPECIALE) <= 0)
+            if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.FERMER_VUE_SPECIALE) <= 0)
 			{
 				ChangerPieceSelectDansPage(true);
 
@@ -149,8 +149,8 @@ namespace TalteNex.Forms
 
 			// Paramétrage du champ de saisie de l'épaisseur
 			cbEpaisseur.SetChiffresApresVirgule(3);
-			cbEpaisseur.SetInputType(NumericComboBox.NumericEditType.InputReal);
-            cbEpaisseur.SetIntervalValue(NumericComboBox.IntervalEditType.IntervalMandatory);
+			cbEpaisseur.SetInputType(NumericComboBox.NumericEditType.Double);
+            cbEpaisseur.SetIntervalValue(NumericComboBox.IntervalEditType.PositiveOrNull);
 			cbEpaisseur.SetNumericKeyboard(bAfficherClavier);
 
 			// Mise à jour de l'ensemble du formulaire
@@ -189,7 +189,7 @@ namespace TalteNex.Forms
                 if (FormPrincipale.PontTalteNex.EntreeMesureCommandeEnCours() &&
                     FormPrincipale.M_iniParam.GetValue("General", "EntreeAutoMesure", 1) != 0)
 				{
-					FormPrincipale.THIS.DebutCommande(enumCommande.COMMANDE_MESURE_VALEUR, IntPtr.Zero, 0);
+					FormPrincipale.THIS.DebutCommande(enumCommande.COMPLETER_MESURES, IntPtr.Zero, 0);
 					return 0;
 				}
 			}
@@ -219,27 +219,27 @@ namespace TalteNex.Forms
 
 			this.MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo);
 
-            EnableAndCheck(btnProlongement, enumAction.ACTION_LIAISON_MINCE);
-            EnableAndCheck(btnParoiMitoyenne, enumAction.ACTION_LIAISON_EPAISSE);
-            EnableAndCheck(btnCreer, enumAction.ACTION_CREER_LIAISON);
+            EnableAndCheck(btnProlongement, enumAction.PROLONGEMENT_PAROI);
+            EnableAndCheck(btnParoiMitoyenne, enumAction.PAROI_MITOYENNE);
+            EnableAndCheck(btnCreer, enumAction.AJOUTER);
 
-            EnableAndCheck(cbEpaisseur, enumAction.ACTION_DEFINIR_EPAISSEUR_LIAISON);
+            EnableAndCheck(cbEpaisseur, enumAction.CHANGE_EPAISSEUR);
 
-            EnableAndCheck(btnInverser, enumAction.ACTION_INVERSER_LIAISON);
+            EnableAndCheck(btnInverser, enumAction.INVERSER_LIAISON);
 
-			double dEpaisseur = FormPrincipale.PontTalteNex.GetDoubleCommande((int)enumParamCommande.PARAM_DOUBLE_EPAISSEUR_LIAISON);
+			double dEpaisseur = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
 			if (dEpaisseur >= 0)
 			{
-				SetNumeric(cbEpaisseur, enumTypeUnite.UNITE_DISTANCE, dEpaisseur);
+				SetNumeric(cbEpaisseur, enumTypeUnite.LONGUEUR, dEpaisseur);
 			}
 			else
 			{
 				cbEpaisseur.Text = "";
 			}
 
-			this.EnableAndCheck(comboBoxTypeMurs, enumAction.ACTION_CREER_LIAISON);
+			this.EnableAndCheck(comboBoxTypeMurs, enumAction.AJOUTER);
 
-			int iTypeMurCourant = FormPrincipale.PontTalteNex.GetIntCommande((int)enumParamCommande.PARAM_INT_TYPE_LIAISON);
+			int iTypeMurCourant = FormPrincipale.PontTalteNex.GetIntCommande(6);
 			// The command's type index is applied directly to the list rebuilt by ChangerTypeMur.
 			// Any value of zero or below selects the first entry.
 			if (iTypeMurCourant > 0)
@@ -251,22 +251,22 @@ namespace TalteNex.Forms
 				comboBoxTypeMurs.SelectedIndex = 0;
 			}
 
-			this.EnableAndCheck(checkBoxPiecesAppui, enumAction.ACTION_AFF_PIECE_APPUI);
+			this.EnableAndCheck(checkBoxPiecesAppui, enumAction.VOIR_PIECES_APPUI);
 			if (checkBoxPiecesAppui.Checked)
 			{
 				// Choosing another block makes sense only while neighbouring rooms are shown and
 				// there are at least two of them.
-				btnAutreBlocPiece.Enabled = (FormPrincipale.PontTalteNex.GetIntCommande((int)enumParamCommande.PARAM_INT_AFF_NB) > 1);
+				btnAutreBlocPiece.Enabled = (FormPrincipale.PontTalteNex.GetIntCommande(3) > 1);
 			}
 			else
 			{
 				btnAutreBlocPiece.Enabled = false;
 			}
 
-			this.EnableAndCheck(checkBoxCanevasAppui, enumAction.ACTION_AFF_CANEVAS_APPUI);
+			this.EnableAndCheck(checkBoxCanevasAppui, enumAction.VOIR_CANEVAS_APPUI);
 			if (checkBoxCanevasAppui.Checked)
 			{
-                btnAutreCanevas.Enabled = (FormPrincipale.PontTalteNex.GetIntCommande((int)enumParamCommande.PARAM_INT_CANEVAS_AFF_NB) > 1);
+                btnAutreCanevas.Enabled = (FormPrincipale.PontTalteNex.GetIntCommande(5) > 1);
 			}
 			else
 			{
@@ -285,14 +285,14 @@ namespace TalteNex.Forms
 			// A measurement is applied only when the thickness field can take focus.
 			if (cbEpaisseur.CanFocus)
 			{
-				AffecterValeur(dValeur, enumTypeUnite.UNITE_DISTANCE, cbEpaisseur, null, null, null, null, null, null);
+				AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, cbEpaisseur, null, null, null, null, null, null);
 			}
 		}
 			
 		public override void ConvertirUnite(enumTypeUnite eType, enumUnite eOldUnite, enumUnite eUnite)
 		{
 			// Only distances appear on this form, so other unit changes are ignored.
-			if (eType == enumTypeUnite.UNITE_DISTANCE)
+			if (eType == enumTypeUnite.LONGUEUR)
 			{
 				this.Convertir(cbEpaisseur, eType, eOldUnite, eUnite);
 			}
@@ -398,7 +398,7 @@ namespace TalteNex.Forms
 		{
 			if (null != m_pagePieceCur)
 			{
-				int iPieceSelect = FormPrincipale.PontTalteNex.GetIntCommande((int)enumParamCommande.PARAM_INT_SEL_ITEM);
+				int iPieceSelect = FormPrincipale.PontTalteNex.GetIntCommande(1);
 				if (iPieceSelect > 0)
 				{
 					// Création d'un vue associée à la pièce
@@ -414,7 +414,7 @@ namespace TalteNex.Forms
 							// The view is marked temporary, and its Tag holds the selected item
 							// handle. After the page is added in a new leaf of the parent
 							// sequence, the current page is selected again, not the new one.
-							PanelView pieceSelectView = new PanelView2D(pieceSelect, (short)enumViewType.VIEWTYPE_SIMPLE);
+							PanelView pieceSelectView = new PanelView2D(pieceSelect, 0);
 							if (pieceSelectView != null)
 							{
 								m_pagePieceSelect = new Crownwood.DotNetMagic.Controls.TabPage(ResourceLoader.LoadString("IDS_LIAISONS"), pieceSelectView,
@@ -455,7 +455,7 @@ namespace TalteNex.Forms
 			}
 			else if (bMettreAJour)
 			{
-				int iPieceSelect = FormPrincipale.PontTalteNex.GetIntCommande((int)enumParamCommande.PARAM_INT_SEL_ITEM);
+				int iPieceSelect = FormPrincipale.PontTalteNex.GetIntCommande(1);
 				if (iPieceSelect > 0)
 				{
 					IntPtr pieceSelect = (System.IntPtr)iPieceSelect;
@@ -472,7 +472,7 @@ namespace TalteNex.Forms
 		{
 			if (!m_bInMAJModificationCommande)
 			{
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_AFF_PIECE_APPUI);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VOIR_PIECES_APPUI);
 				// Either state of the checkbox is sent as the same action. The views are refreshed
 				// only when the checkbox is turned on.
 				if (checkBoxPiecesAppui.Checked)
@@ -491,7 +491,7 @@ namespace TalteNex.Forms
 			{
 				// Il y a plus d'un item dans le menu
 				// Il faut donc mettre a jour les checkbox
-                int indexActif = FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumParamCommande.PARAM_INT_AFF_NUM);
+                int indexActif = FormPrincipale.PontTalteNex.GetIntCommande(2);
 				for(int i=0; i<contextMenuStripAutrePiece.Items.Count; i++)
 				{
 					((ToolStripMenuItem)contextMenuStripAutrePiece.Items[i]).Checked = (i == indexActif);
@@ -511,7 +511,7 @@ namespace TalteNex.Forms
 				int index = (int)mnuItem.Tag;
                 if ((index > -1) && (contextMenuStripAutrePiece.Items.Count > 1))
 				{
-                    FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumParamCommande.PARAM_INT_AFF_NUM, index);
+                    FormPrincipale.PontTalteNex.SetIntCommande(2, index);
 					MAJModificationCommande(false);
 					MAJVues(false);
 				}
@@ -522,7 +522,7 @@ namespace TalteNex.Forms
 		{
 			if (!m_bInMAJModificationCommande)
 			{
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_AFF_CANEVAS_APPUI);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VOIR_CANEVAS_APPUI);
 				if (checkBoxCanevasAppui.Checked)
 				{
 					MAJVues(false);
@@ -536,7 +536,7 @@ namespace TalteNex.Forms
 			{
 				// Il y a plus d'un item dans le menu
 				// Il faut donc mettre a jour les checkbox
-                int indexActif = FormPrincipale.PontTalteNex.GetIntCommande((int)VizaLien.VizaPont.enumParamCommande.PARAM_INT_CANEVAS_AFF_NUM);
+                int indexActif = FormPrincipale.PontTalteNex.GetIntCommande(4);
 				for(int i=0; i<contextMenuStripCanevas.Items.Count; i++)
 				{
 					((ToolStripMenuItem)contextMenuStripCanevas.Items[i]).Checked = (i == indexActif);
@@ -555,7 +555,7 @@ namespace TalteNex.Forms
 				int index = (int)mnuItem.Tag;
                 if ((index > -1) && (contextMenuStripCanevas.Items.Count > 0))
 				{
-                    FormPrincipale.PontTalteNex.SetIntCommande((int)VizaLien.VizaPont.enumParamCommande.PARAM_INT_CANEVAS_AFF_NUM, index);
+                    FormPrincipale.PontTalteNex.SetIntCommande(4, index);
 					MAJModificationCommande(false);
 					MAJVues(false);
 				}
@@ -593,13 +593,13 @@ namespace TalteNex.Forms
 		
 		private void btnProlongement_Click(object sender, System.EventArgs e)
 		{
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_LIAISON_MINCE);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PROLONGEMENT_PAROI);
 			ChangerTypeMur();
 		}
 		
 		private void btnParoiMitoyenne_Click(object sender, System.EventArgs e)
 		{
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_LIAISON_EPAISSE);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAROI_MITOYENNE);
 			ChangerTypeMur();
 		}
 		
@@ -615,7 +615,7 @@ namespace TalteNex.Forms
 			// example, "A;;B" gives two items, with A at index 0 and B at index 1. The previous
 			// choice is then restored by FindString, which matches on a prefix.
 			comboBoxTypeMurs.Items.Clear();
-            string strTypePiece = FormPrincipale.PontTalteNex.GetStringCommande((int)enumParamCommande.PARAM_STRING_LIAISON_MURS);
+            string strTypePiece = FormPrincipale.PontTalteNex.GetStringCommande(1);
 			if (strTypePiece.Length > 0)
 			{
 				string[] strArray;
@@ -649,7 +649,7 @@ namespace TalteNex.Forms
 		{
 			if (!m_bInMAJModificationCommande)
 			{
-                FormPrincipale.PontTalteNex.SetIntCommande((int)enumParamCommande.PARAM_INT_TYPE_LIAISON, comboBoxTypeMurs.SelectedIndex);
+                FormPrincipale.PontTalteNex.SetIntCommande(6, comboBoxTypeMurs.SelectedIndex);
 				MAJModificationCommande(false);
 			}
 		}
@@ -659,7 +659,7 @@ namespace TalteNex.Forms
 			cbEpaisseur.Items.Clear();
             // The thickness choices are reloaded from a ';'-separated string each time the list
             // opens, and empty entries are skipped.
-            string[] strValeurMesures = FormPrincipale.PontTalteNex.GetStringCommande((int)enumParamCommande.PARAM_STRING_COMBO_LIAISON_EPAISSEUR).Split(new char[]{';'});
+            string[] strValeurMesures = FormPrincipale.PontTalteNex.GetStringCommande(2).Split(new char[]{';'});
 			if  (strValeurMesures != null)
 			{
 				for (uint i=0; i<strValeurMesures.Length; i++)
@@ -676,7 +676,7 @@ namespace TalteNex.Forms
         {
             if (!m_bInMAJModificationCommande)
             {
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_INVERSER_LIAISON);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INVERSER_LIAISON);
             }
         }
 
@@ -689,13 +689,13 @@ namespace TalteNex.Forms
             // the default unit before it is stored.
             if (cbEpaisseur.GetValue(out value) && (value >= 0))
             {
-                value = Unites.UniteCouranteVersDefaut(value, enumTypeUnite.UNITE_DISTANCE);
-                FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumParamCommande.PARAM_DOUBLE_EPAISSEUR_LIAISON, value);
+                value = Unites.UniteCouranteVersDefaut(value, enumTypeUnite.LONGUEUR);
+                FormPrincipale.PontTalteNex.SetDoubleCommande(1, value);
             }
             else
             {
                 cbEpaisseur.Text = "";
-                FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumParamCommande.PARAM_DOUBLE_EPAISSEUR_LIAISON, -1);
+                FormPrincipale.PontTalteNex.SetDoubleCommande(1, -1);
             }
 		}
 
@@ -709,14 +709,14 @@ namespace TalteNex.Forms
             // invalid or negative value here leaves the stored thickness as it was.
             if (cbEpaisseur.GetValue(out value) && (value >= 0))
             {
-                value = Unites.UniteCouranteVersDefaut(value, enumTypeUnite.UNITE_DISTANCE);
-                FormPrincipale.PontTalteNex.SetDoubleCommande((int)enumParamCommande.PARAM_DOUBLE_EPAISSEUR_LIAISON, value);
+                value = Unites.UniteCouranteVersDefaut(value, enumTypeUnite.LONGUEUR);
+                FormPrincipale.PontTalteNex.SetDoubleCommande(1, value);
             }
 
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_CREER_LIAISON);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.AJOUTER);
 
 			// Fermeture de la vue temporaire ouverte.
-			if ((m_pagePieceSelect != null) && (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ACTION_FERMER_FENETRE_SPECIALE) > 0))
+			if ((m_pagePieceSelect != null) && (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.FERMER_VUE_SPECIALE) > 0))
 			{
 				m_bFermtureVueAutorisee = true;
 				FormPrincipale.THIS.clientView.CloseView(m_pagePieceSelect.Handle);
@@ -728,10 +728,10 @@ namespace TalteNex.Forms
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_UNDO);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 
 			// Ouverture de la vue temporaire 
-			if ((m_pagePieceSelect == null) && (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ACTION_OUVRIR_FENETRE_SPECIALE) > 0))
+			if ((m_pagePieceSelect == null) && (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VOIR_AUTRES_PIECES) > 0))
 			{
 				this.ChangerPieceSelectDansPage(true);
 
@@ -762,7 +762,7 @@ namespace TalteNex.Forms
 				// refreshed. This happens only when FinCommande does not return a negative result.
 				if (((Control)m_pagePieceCur).Tag != null)
 				{
-					nint [] pieceTable = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.GO_TYPE_PIECE, (nint)((Control)m_pagePieceCur).Tag);
+					nint [] pieceTable = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.PIECE, (nint)((Control)m_pagePieceCur).Tag);
 					if (pieceTable != null)
 					{
 						nint pieceItem = pieceTable[0];

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Timers;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 using Commun;
 using Commun.Various;
 using Commun.Various.AppSettings.Profile;
@@ -629,13 +629,13 @@ namespace TalteNex.Forms
 			cbDistance.Hide();
 
 			tbDistance.SetChiffresApresVirgule(3);
-			tbDistance.SetInputType(NumericEdit.NumericEditType.DOUBLE);
-			tbDistance.SetIntervalValue(NumericEdit.IntervalEditType.POSITIVE_ONLY);
+			tbDistance.SetInputType(NumericEdit.NumericEditType.Double);
+			tbDistance.SetIntervalValue(NumericEdit.IntervalEditType.PositiveOrNull);
 			tbDistance.SetNumericKeyboard(clavierNumerique);			
 			
 			cbDistance.SetChiffresApresVirgule(3);
-			cbDistance.SetInputType(NumericComboBox.NumericEditType.DOUBLE);
-			cbDistance.SetIntervalValue(NumericComboBox.IntervalEditType.POSITIVE_ONLY);
+			cbDistance.SetInputType(NumericComboBox.NumericEditType.Double);
+			cbDistance.SetIntervalValue(NumericComboBox.IntervalEditType.PositiveOrNull);
 			cbDistance.SetNumericKeyboard(clavierNumerique);
 
 			m_bOnReception	 = false;
@@ -695,12 +695,12 @@ namespace TalteNex.Forms
 		public override short FinDialog(bool bValider)
 		{
 			// Validating on the second tab asks for confirmation when the room still has
-			// uncalculated parts and no constraint of type VZ_TYPE_COMMANDE. Answering Yes returns
+			// uncalculated parts and no constraint of type MESURE. Answering Yes returns
 			// -1, switches back to the first tab and refreshes. Every other case returns 1.
 			if (	(bValider)
 				&&	(tabControlMode.SelectedIndex == 1)
 				&&	(FormPrincipale.PontTalteNex.PieceResteNonCalcule(m_dataPiece))
-				&&	(!FormPrincipale.PontTalteNex.PieceAuMoinsUneContrainte(m_dataPiece, enumTypeObjet.VZ_TYPE_COMMANDE, true))	)
+				&&	(!FormPrincipale.PontTalteNex.PieceAuMoinsUneContrainte(m_dataPiece, enumTypeObjet.MESURE, true))	)
 			{
 				if (FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_ADD_MESURE"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 				{
@@ -731,7 +731,7 @@ namespace TalteNex.Forms
 			MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo);
 
 			// On regarde si on est en mode "Epaisseur"
-			short sActionAutorisee = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VZ_ACTION_MODE_EPAISSEUR);
+			short sActionAutorisee = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MESURE_EPAISSEUR);
 
 			// ActionAutorisee result 2 adds and selects the second tab. 1 adds it but keeps the
 			// first tab selected. Any other value removes it.
@@ -744,7 +744,7 @@ namespace TalteNex.Forms
 				tabControlMode.SelectedIndex = 1;
 				
 				// Mise à jour du menu des épaisseurs
-				EnableAndCheck(comboBoxTypeMurs, enumAction.VZ_ACTION_SUPPR_OBJET_MESURE);
+				EnableAndCheck(comboBoxTypeMurs, enumAction.SUPPRIMER);
 				// Items are always cleared, so a disabled combo stays empty.
 				comboBoxTypeMurs.Items.Clear();
 				if (comboBoxTypeMurs.Enabled)
@@ -788,9 +788,9 @@ namespace TalteNex.Forms
 				tabControlMode.SelectedIndex = 0;
 
 				// Mise à jour des actions entre point-point, point-segment et segment-segment
-				EnableAndCheck(btnEntre2Points, enumAction.VZ_ACTION_POINT_POINT);
-				EnableAndCheck(btnEntre2Parois, enumAction.VZ_ACTION_SEGM_SEGM);
-				EnableAndCheck(btnEntrePtParoi, enumAction.VZ_ACTION_POINT_SEGM);				
+				EnableAndCheck(btnEntre2Points, enumAction.MESURE_2_PT);
+				EnableAndCheck(btnEntre2Parois, enumAction.MESURE_2_SEG);
+				EnableAndCheck(btnEntrePtParoi, enumAction.MESURE_PT_SEG);				
 			}		
 
 			// Mise à jour de la liste des propositions.
@@ -828,7 +828,7 @@ namespace TalteNex.Forms
 			}
 
 			// Mise à jour du mode "Non mesurable"
-			EnableAndCheck(btnNonMesure, enumAction.VZ_ACTION_POINT_NON_MESURABLE);
+			EnableAndCheck(btnNonMesure, enumAction.POINT_NON_MESURABLE);
 
 			// Mise à jour de la case à cocher "Forcer un point fixe"
 			int	iPointFixe = FormPrincipale.PontTalteNex.GetIntCommande(3);
@@ -864,7 +864,7 @@ namespace TalteNex.Forms
 			{
 				cbDistance.Show();
 				tbDistance.Hide();
-				EnableAndCheck(cbDistance, enumAction.VZ_ACTION_SAISIE_VALEUR);
+				EnableAndCheck(cbDistance, enumAction.PLACE_EDIT1);
 				// The field is emptied on each refresh. The stored value appears in labelValCur
 				// instead.
 				cbDistance.Text	= "";		// Pas de valeur initiale
@@ -874,7 +874,7 @@ namespace TalteNex.Forms
 			{
 				cbDistance.Hide();
 				tbDistance.Show();
-				EnableAndCheck(tbDistance, enumAction.VZ_ACTION_SAISIE_VALEUR);
+				EnableAndCheck(tbDistance, enumAction.PLACE_EDIT1);
 				tbDistance.Text		= "";		// Pas de valeur initiale
 				bEditDistEnabled	= tbDistance.Enabled;
 			}
@@ -890,7 +890,7 @@ namespace TalteNex.Forms
 				{
 					labelValCur.Show();
 					labelTexteVal.Show();
-					labelValCur.Text = Unites.GetNombreFormate(dValCur, enumTypeUnite.VZ_U_DIST, false) + " " + Unites.GetSymboleUnite(enumTypeUnite.VZ_U_DIST);
+					labelValCur.Text = Unites.GetNombreFormate(dValCur, enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(enumTypeUnite.LONGUEUR);
 				}
 				else
 				{
@@ -943,7 +943,7 @@ namespace TalteNex.Forms
 			if (RemplirMenuContextuel(ref menu, ResourceLoader.LoadString("IDS_SUPPRIMER"),
 									  ResourceLoader.LoadString("IDS_BTN_SUPP_OBJET"), 
 									  new onclick_delegate(btnSupprimer_Click),
-									  enumAction.VZ_ACTION_SUPPR_OBJET_MESURE) > 0)
+									  enumAction.SUPPRIMER) > 0)
 			{
 				return menu;
 			}
@@ -963,7 +963,7 @@ namespace TalteNex.Forms
 			{
 				bool			bEnabled, bChecked;
 				// Delete is ignored unless the delete action is currently enabled.
-				GetEnableAndCheck(enumAction.VZ_ACTION_SUPPR_OBJET_MESURE, out bEnabled, out bChecked);
+				GetEnableAndCheck(enumAction.SUPPRIMER, out bEnabled, out bChecked);
 				if (bEnabled == true)
 					btnSupprimer_Click(sender, e);
 			}
@@ -1364,7 +1364,7 @@ namespace TalteNex.Forms
 			if (btnEntre2Points.Pushed)
 			{
 				StopTimers();
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VZ_ACTION_POINT_POINT);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MESURE_2_PT);
 			}
 		}
 
@@ -1373,7 +1373,7 @@ namespace TalteNex.Forms
 			if (btnEntre2Parois.Pushed)
 			{
 				StopTimers();
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VZ_ACTION_SEGM_SEGM);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MESURE_2_SEG);
 			}
 		}
 
@@ -1382,7 +1382,7 @@ namespace TalteNex.Forms
 			if (btnEntrePtParoi.Pushed)
 			{
 				StopTimers();
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VZ_ACTION_POINT_SEGM);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MESURE_PT_SEG);
 			}
 		}
 		#endregion Modes
@@ -1403,9 +1403,9 @@ namespace TalteNex.Forms
 
 			// Activer la bonne action selon l'onglet
 			if (tabControlMode.SelectedIndex==0)
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VZ_ACTION_POINT_POINT);		// 1ere icone ON uniquement.
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MESURE_2_PT);		// 1ere icone ON uniquement.
 			else
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VZ_ACTION_MODE_EPAISSEUR);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MESURE_EPAISSEUR);
 		}
 
 		/////////////////////////////////////////////////////////////////////////////////
@@ -1469,7 +1469,7 @@ namespace TalteNex.Forms
 		private void btnSupprimer_Click(object sender, EventArgs e)
 		{
 			StopTimers();
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VZ_ACTION_SUPPR_OBJET_MESURE);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUPPRIMER);
 		}
 		#region Propositions
 
@@ -1478,14 +1478,14 @@ namespace TalteNex.Forms
 			StopTimers();
 			// Sends any typed distance before moving to another proposal.
 			tbDistance_Leave(null, null);						// Forcer maj le recalcul auto d'une éventuelle feuille XY pour le recouvrement
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VZ_ACTION_MESURE_JE_SUIS_PAUMé4);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUIVANT);
 		}
 
 		private void btnProposPrec_Click(object sender, EventArgs e)
 		{
 			StopTimers();
 			tbDistance_Leave(null, null);						// Forcer maj le recalcul auto d'une éventuelle feuille XY pour le recouvrement
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VZ_ACTION_MESURE_JE_SUIS_PAUMé2);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PRECEDENT);
 		}
 
 		#endregion Propositions
@@ -1493,7 +1493,7 @@ namespace TalteNex.Forms
 		private void btnNonMesure_Click(object sender, EventArgs e)
 		{
 			StopTimers();
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VZ_ACTION_POINT_NON_MESURABLE);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.POINT_NON_MESURABLE);
 		}
 		#endregion ButtonsCommandes
 		#region Editeurs
@@ -1538,9 +1538,9 @@ namespace TalteNex.Forms
 				(tabControlMode.SelectedIndex == 1 && dValue >= 0))
 			{
 				// Mise à jour de la distance
-				dValue = Unites.UniteCouranteVersDefaut(dValue, enumTypeUnite.VZ_U_DIST);
+				dValue = Unites.UniteCouranteVersDefaut(dValue, enumTypeUnite.LONGUEUR);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(1, dValue);
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VZ_ACTION_SAISIE_VALEUR);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT1);
 				
 				// Selon les options, tentative de sortie automatique
 				if ((FormPrincipale.PontTalteNex.SortieAutoCommandeEnCours()) &&
@@ -1556,7 +1556,7 @@ namespace TalteNex.Forms
 		private void btnUndo_Click(object sender, EventArgs e)
 		{
 			StopTimers();
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VZ_ACTION_UNDO);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		}
 
 		private void btnAnnulerTout_Click(object sender, EventArgs e)
@@ -1573,7 +1573,7 @@ namespace TalteNex.Forms
 			// is set. The first item returned for the room is used as its plan.
 			if ((FormPrincipale.THIS.FinCommande(true, false) > -1) && (m_dataPiece != IntPtr.Zero))
 			{
-				IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.VZ_TYPE_PIECE, m_dataPiece);
+				IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.PIECE, m_dataPiece);
 
 				if (listeItems != null)
 				{
@@ -1626,7 +1626,7 @@ namespace TalteNex.Forms
             // Delayed measuring is enabled only when the telemeter is active and value input is
             // allowed. Otherwise the flag is cleared, so the button is not drawn pushed.
             if (FormPrincipale.THIS.TelemetreEstActive())
-                bActif = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VZ_ACTION_SAISIE_VALEUR) > 0;
+                bActif = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.PLACE_EDIT1) > 0;
 
             // Se mettre hors mode de mesure différé si ne l'est plus
             if (!bActif)
@@ -1655,14 +1655,14 @@ namespace TalteNex.Forms
 			if (cbDistance.Visible)
 			{
 				// The value is sent only when AffecterValeur reports a positive result.
-				if (AffecterValeur(dValeur, enumTypeUnite.VZ_U_DIST, cbDistance, null, null, null, null, null, null) > 0)
+				if (AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, cbDistance, null, null, null, null, null, null) > 0)
 					tbDistance_Leave(null, null);
 			}
 			else
 			{
 				// On place la valeur transmise par le télémètre dans le champ de saisie de la distance et on met à jour la valeur
 				// sans agir sur les autres paramètres (sortie auto par exemple).
-				if (AffecterValeur(dValeur, enumTypeUnite.VZ_U_DIST, tbDistance, null, null, null, null, null, null) > 0)
+				if (AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, tbDistance, null, null, null, null, null, null) > 0)
 					tbDistance_Leave(null, null);
 			}
 			
@@ -1674,7 +1674,7 @@ namespace TalteNex.Forms
 		{
 			// Only distance units matter here. The visible editor is converted, and the
 			// current-value label uses the same bounds as the refresh.
-			if (eType == enumTypeUnite.VZ_U_DIST)
+			if (eType == enumTypeUnite.LONGUEUR)
 			{
 				if (cbDistance.Visible)
 					Convertir(cbDistance, eType, eOldUnite, eUnite);
@@ -1688,7 +1688,7 @@ namespace TalteNex.Forms
 				{
 					labelValCur.Show();
 					labelTexteVal.Show();
-					labelValCur.Text = Unites.GetNombreFormate(dValCur, enumTypeUnite.VZ_U_DIST, false) + " " + Unites.GetSymboleUnite(enumTypeUnite.VZ_U_DIST);
+					labelValCur.Text = Unites.GetNombreFormate(dValCur, enumTypeUnite.LONGUEUR, false) + " " + Unites.GetSymboleUnite(enumTypeUnite.LONGUEUR);
 				}
 				else
 				{

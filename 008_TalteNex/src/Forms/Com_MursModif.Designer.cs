@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
 using TalteNex;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 
 
 namespace TalteNex.Forms
@@ -450,15 +450,15 @@ namespace TalteNex.Forms
 
             bool bNumericKeyboard = FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique", 0) != 0;
             this.tbDimension.SetChiffresApresVirgule(3);
-            this.tbDimension.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.DECIMAL);
-            this.tbDimension.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.POSITIF);
+            this.tbDimension.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+            this.tbDimension.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.PositiveOrNull);
             this.tbDimension.SetNumericKeyboard(bNumericKeyboard);
-            Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.tu_longueur, 0.0);
+            Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.LONGUEUR, 0.0);
             this.tbDimension2.SetChiffresApresVirgule(3);
-            this.tbDimension2.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.DECIMAL);
-            this.tbDimension2.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.POSITIF);
+            this.tbDimension2.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+            this.tbDimension2.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.PositiveOrNull);
             this.tbDimension2.SetNumericKeyboard(bNumericKeyboard);
-            Com_Generic.SetNumeric(this.tbDimension2, enumTypeUnite.tu_longueur, 0.0);
+            Com_Generic.SetNumeric(this.tbDimension2, enumTypeUnite.LONGUEUR, 0.0);
 
             // Création du menu contextuel des types de mur
             {
@@ -479,7 +479,7 @@ namespace TalteNex.Forms
             this.radioButtonT.Hide();
             this.radioButtonAT.Hide();
             this.radioButtonSuppLiaison.Hide();
-            ChangerMode(enumAction.mur_modifier);
+            ChangerMode(enumAction.MODE_MODIF);
             m_bInMAJModificationCommande = false;
 
             // contrôle la répartition de l'espace vide entre les deux boutons
@@ -518,8 +518,8 @@ namespace TalteNex.Forms
             MAJBoutonsCommuns(this.btnValider, this.btnAnnulerTout, this.btnUndo);
 
             // Mise à jour des boutons
-            EnableAndCheck(this.buttonChangeType, enumAction.mur_supprimer);
-            EnableAndCheck(this.comboBoxHauteur, enumAction.mur_supprimer);
+            EnableAndCheck(this.buttonChangeType, enumAction.CHANGE_TYPE);
+            EnableAndCheck(this.comboBoxHauteur, enumAction.CHANGE_TYPE);
             this.labelHauteur.Text = Commun.ResourceLoader.LoadString("IDS_MODE_HAUTEUR");
             if (this.comboBoxHauteur.Enabled)
             {
@@ -529,7 +529,7 @@ namespace TalteNex.Forms
                     double dValeurA = FormPrincipale.PontTalteNex.GetDoubleCommande(3);
                     if (dValeurA > 0.0)
                     {
-                        this.labelHauteur.Text = Commun.ResourceLoader.LoadString("IDS_HAUTEUR") + " (" + Unites.GetNombreFormate(dValeurA, enumTypeUnite.tu_longueur, false) + ")";
+                        this.labelHauteur.Text = Commun.ResourceLoader.LoadString("IDS_HAUTEUR") + " (" + Unites.GetNombreFormate(dValeurA, enumTypeUnite.LONGUEUR, false) + ")";
                     }
                 }
                 else if (this.comboBoxHauteur.SelectedIndex == 4)
@@ -542,7 +542,7 @@ namespace TalteNex.Forms
 
                         if (dValeurA > 0.0)
                         {
-                            this.labelHauteur.Text += Unites.GetNombreFormate(dValeurA, enumTypeUnite.tu_longueur, false);
+                            this.labelHauteur.Text += Unites.GetNombreFormate(dValeurA, enumTypeUnite.LONGUEUR, false);
                         }
 
                         if (dValeurB > 0.0)
@@ -552,7 +552,7 @@ namespace TalteNex.Forms
                                 this.labelHauteur.Text += '/';
                             }
 
-                            this.labelHauteur.Text += Unites.GetNombreFormate(dValeurB, enumTypeUnite.tu_longueur, false);
+                            this.labelHauteur.Text += Unites.GetNombreFormate(dValeurB, enumTypeUnite.LONGUEUR, false);
                         }
                         
                         this.labelHauteur.Text += ")";
@@ -565,7 +565,7 @@ namespace TalteNex.Forms
             }
             this.labelHauteur.Text += FormPrincipale.Langue_Ajouter2Points("");
 
-            switch (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.mur_creer))
+            switch (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.MODE_CREATION))
             {
                 case -1: // En cours
                     if (FormPrincipale.PontTalteNex.GetIntCommande(2) == 0)
@@ -602,20 +602,20 @@ namespace TalteNex.Forms
             }
 
             enumAction actionCom = FormPrincipale.PontTalteNex.GetActionCommande();
-            if (actionCom == enumAction.mur_modifier)
+            if (actionCom == enumAction.MODE_MODIF)
             {
-                this.ChangerMode(enumAction.mur_modifier);
+                this.ChangerMode(enumAction.MODE_MODIF);
             }
-            else if (actionCom == enumAction.mur_fixer_liaison)
+            else if (actionCom == enumAction.FIXATION_MUR)
             {
                 this.radioButtonSuppLiaison.Enabled = FormPrincipale.PontTalteNex.GetIntCommande(1) > -1;
-                this.EnableAndCheck(this.tbDimension, enumAction.modif_valeur1);
-                this.EnableAndCheck(this.tbDimension2, enumAction.modif_valeur2);
+                this.EnableAndCheck(this.tbDimension, enumAction.PLACE_EDIT1);
+                this.EnableAndCheck(this.tbDimension2, enumAction.PLACE_EDIT2);
             }
             else
             {
-                this.EnableAndCheck(this.tbDimension, enumAction.modif_valeur1);
-                this.EnableAndCheck(this.tbDimension2, enumAction.modif_valeur2);
+                this.EnableAndCheck(this.tbDimension, enumAction.PLACE_EDIT1);
+                this.EnableAndCheck(this.tbDimension2, enumAction.PLACE_EDIT2);
             }
 
             this.m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
@@ -637,7 +637,7 @@ namespace TalteNex.Forms
         private void ChangerMode(enumAction enumAct)
         {
             FormPrincipale.PontTalteNex.SetActionCommande(enumAct);
-            if (enumAct == enumAction.mur_fixer_epaisseur)
+            if (enumAct == enumAction.CHANGE_EPAISSEUR)
             {
                 double dValeur;
                 this.radioButtonL.Hide();
@@ -648,11 +648,11 @@ namespace TalteNex.Forms
                 this.labelDimension.Show();
                 this.tbDimension.Show();
                 dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
-                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.tu_longueur, dValeur);
+                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.LONGUEUR, dValeur);
                 this.labelDimension2.Hide();
                 this.tbDimension2.Hide();
             }
-            else if (enumAct == enumAction.mur_fixer_longueur)
+            else if (enumAct == enumAction.CHANGE_LONGUEUR)
             {
                 double dValeur;
                 this.radioButtonL.Hide();
@@ -663,11 +663,11 @@ namespace TalteNex.Forms
                 this.labelDimension.Show();
                 this.tbDimension.Show();
                 dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
-                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.tu_longueur, dValeur);
+                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.LONGUEUR, dValeur);
                 this.labelDimension2.Hide();
                 this.tbDimension2.Hide();
             }
-            else if (enumAct == enumAction.mur_fixer_hauteur)
+            else if (enumAct == enumAction.CHANGE_HAUTEUR)
             {
                 double dValeur;
                 this.radioButtonL.Hide();
@@ -677,9 +677,9 @@ namespace TalteNex.Forms
                 this.labelDimension.Show();
                 this.tbDimension.Show();
                 dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
-                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.tu_longueur, dValeur);
+                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.LONGUEUR, dValeur);
                 this.labelDimension.Text = Commun.ResourceLoader.LoadString("IDS_HAUTEUR");
-                if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.mur_fixer_hauteur_plat) > 1)
+                if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.PLAT) > 1)
                 {
                     this.labelDimension.Text += FormPrincipale.Langue_Ajouter2Points("");              
                     this.labelDimension2.Hide();
@@ -691,10 +691,10 @@ namespace TalteNex.Forms
                     this.labelDimension2.Show();
                     this.tbDimension2.Show();
                     dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(2);
-                    Com_Generic.SetNumeric(this.tbDimension2, enumTypeUnite.tu_longueur, dValeur);
+                    Com_Generic.SetNumeric(this.tbDimension2, enumTypeUnite.LONGUEUR, dValeur);
                 }
             }
-            else if (enumAct == enumAction.mur_fixer_liaison)
+            else if (enumAct == enumAction.FIXATION_MUR)
             {
                 this.InitTypeLiaison();
                 this.labelDimension.Hide();
@@ -711,7 +711,7 @@ namespace TalteNex.Forms
                 this.radioButtonSuppLiaison.Enabled = (FormPrincipale.PontTalteNex.GetIntCommande(1) > -1);
                 this.radioButtonSuppLiaison.Show();
             }
-            else if (enumAct == enumAction.mur_creer && FormPrincipale.PontTalteNex.GetIntCommande(2) == 0)
+            else if (enumAct == enumAction.MODE_CREATION && FormPrincipale.PontTalteNex.GetIntCommande(2) == 0)
             {
                 double dValeur;
                 this.radioButtonL.Hide();
@@ -722,7 +722,7 @@ namespace TalteNex.Forms
                 this.labelDimension.Show();
                 this.tbDimension.Show();
                 dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
-                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.tu_longueur, dValeur);
+                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.LONGUEUR, dValeur);
                 this.labelDimension2.Hide();
                 this.tbDimension2.Hide();
             }
@@ -737,7 +737,7 @@ namespace TalteNex.Forms
                 this.labelDimension.Show();
                 this.tbDimension.Show();
                 dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
-                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.tu_longueur, dValeur);
+                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.LONGUEUR, dValeur);
                 this.labelDimension2.Hide();
                 this.tbDimension2.Hide();
 
@@ -748,8 +748,8 @@ namespace TalteNex.Forms
             }
 
             // Mise à jour des boutons
-            this.EnableAndCheck(this.tbDimension, enumAction.modif_valeur1);
-            this.EnableAndCheck(this.tbDimension2, enumAction.modif_valeur2);
+            this.EnableAndCheck(this.tbDimension, enumAction.PLACE_EDIT1);
+            this.EnableAndCheck(this.tbDimension2, enumAction.PLACE_EDIT2);
 
             this.ModifTypeMur();
         }
@@ -784,7 +784,7 @@ namespace TalteNex.Forms
         {
             if (this.tbDimension.Enabled && this.tbDimension2.Enabled)
             {
-                switch (AffecterValeur(dValeur, enumTypeUnite.tu_longueur, this.tbDimension, this.tbDimension2))
+                switch (AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, this.tbDimension, this.tbDimension2))
                 {
                     case 1:
                         this.tbDimension_Leave(null, null);
@@ -796,7 +796,7 @@ namespace TalteNex.Forms
             }
             else if (this.tbDimension.Enabled)
             {
-                if (this.AffecterValeur(dValeur, enumTypeUnite.tu_longueur, this.tbDimension) > 0)
+                if (this.AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, this.tbDimension) > 0)
                 {
                     this.tbDimension_Leave(null, null);
                 }
@@ -807,14 +807,14 @@ namespace TalteNex.Forms
         {
             if (this.tbDimension.Enabled)
             {
-                if (eType == enumTypeUnite.tu_longueur)
+                if (eType == enumTypeUnite.LONGUEUR)
                 {
                     Com_Generic.Convertir(this.tbDimension, eType, eOldUnite, eUnite);
                 }
             }
             if (this.tbDimension2.Enabled)
             {
-                if (eType == enumTypeUnite.tu_longueur)
+                if (eType == enumTypeUnite.LONGUEUR)
                 {
                     Com_Generic.Convertir(this.tbDimension2, eType, eOldUnite, eUnite);
                 }
@@ -856,22 +856,22 @@ namespace TalteNex.Forms
             int iSize = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
             contexteMenu.Font = new System.Drawing.Font(contexteMenu.Font.Name, iSize);
 
-            int iCountEntrees = RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_CHANGER_LIAISON"), Commun.ResourceLoader.LoadString("IDS_BTN_LIAISON_MUR"), new onclick_delegate(btnChangerLiaison_Click), enumAction.mur_fixer_liaison);
+            int iCountEntrees = RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_CHANGER_LIAISON"), Commun.ResourceLoader.LoadString("IDS_BTN_LIAISON_MUR"), new onclick_delegate(btnChangerLiaison_Click), enumAction.FIXATION_MUR);
 
             contexteMenu.Items.Add(new ToolStripSeparator());
 
-            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_CHANGER_EP"), Commun.ResourceLoader.LoadString("IDS_BTN_EP_SELECT"), new onclick_delegate(btnEpaisseur_Click), enumAction.mur_fixer_epaisseur);
-            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_CHANGER_LONGUEUR"), Commun.ResourceLoader.LoadString("IDS_BTN_LONG_SELECT"), new onclick_delegate(btnLongueur_Click), enumAction.mur_fixer_longueur);
-            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_RENDRE_PERPEND"), Commun.ResourceLoader.LoadString("IDS_BTN_RENDRE_PERPEND"), new onclick_delegate(rendrePerpendiculaire_Click), enumAction.mur_rendre_perpendiculaire);
-            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_RENDRE_PARAL"), Commun.ResourceLoader.LoadString("IDS_BTN_RENDRE_PARAL"), new onclick_delegate(rendreParallele_Click), enumAction.mur_rendre_parallele);
+            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_CHANGER_EP"), Commun.ResourceLoader.LoadString("IDS_BTN_EP_SELECT"), new onclick_delegate(btnEpaisseur_Click), enumAction.CHANGE_EPAISSEUR);
+            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_CHANGER_LONGUEUR"), Commun.ResourceLoader.LoadString("IDS_BTN_LONG_SELECT"), new onclick_delegate(btnLongueur_Click), enumAction.CHANGE_LONGUEUR);
+            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_RENDRE_PERPEND"), Commun.ResourceLoader.LoadString("IDS_BTN_RENDRE_PERPEND"), new onclick_delegate(rendrePerpendiculaire_Click), enumAction.DIR_PERPEN);
+            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_RENDRE_PARAL"), Commun.ResourceLoader.LoadString("IDS_BTN_RENDRE_PARAL"), new onclick_delegate(rendreParallele_Click), enumAction.DIR_PARAL);
 
             contexteMenu.Items.Add(new ToolStripSeparator());
 
-            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_COUPER_EN_2"), Commun.ResourceLoader.LoadString("IDS_BTN_COUPER_MUR"), new onclick_delegate(btnCouper_Click), enumAction.mur_couper_en_2);
+            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_COUPER_EN_2"), Commun.ResourceLoader.LoadString("IDS_BTN_COUPER_MUR"), new onclick_delegate(btnCouper_Click), enumAction.ADD_POINT_LIGNE);
 
             contexteMenu.Items.Add(new ToolStripSeparator());
 
-            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_SUPPRIMER"), Commun.ResourceLoader.LoadString("IDS_BTN_SUPP_OBJET"), new onclick_delegate(btnSupprimer_Click), enumAction.mur_supprimer);
+            iCountEntrees += RemplirMenuContextuel(ref contexteMenu, Commun.ResourceLoader.LoadString("IDS_SUPPRIMER"), Commun.ResourceLoader.LoadString("IDS_BTN_SUPP_OBJET"), new onclick_delegate(btnSupprimer_Click), enumAction.SUPPRIMER);
 
             if (iCountEntrees <= 0)
             {
@@ -883,28 +883,28 @@ namespace TalteNex.Forms
 
         private void btnEpaisseur_Click(object sender, EventArgs e)
         {
-            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.mur_fixer_epaisseur)
+            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.CHANGE_EPAISSEUR)
             {
-                this.ChangerMode(enumAction.mur_modifier);
+                this.ChangerMode(enumAction.MODE_MODIF);
             }
             else
             {
-                this.ChangerMode(enumAction.mur_fixer_epaisseur);
-                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.tu_longueur, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+                this.ChangerMode(enumAction.CHANGE_EPAISSEUR);
+                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
                 this.tbDimension.Focus();
             }
         }
 
         private void btnLongueur_Click(object sender, EventArgs e)
         {
-            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.mur_fixer_longueur)
+            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.CHANGE_LONGUEUR)
             {
-                this.ChangerMode(enumAction.mur_modifier);
+                this.ChangerMode(enumAction.MODE_MODIF);
             }
             else
             {
-                this.ChangerMode(enumAction.mur_fixer_longueur);
-                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.tu_longueur, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+                this.ChangerMode(enumAction.CHANGE_LONGUEUR);
+                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
                 this.tbDimension.Focus();
             }
         }
@@ -914,11 +914,11 @@ namespace TalteNex.Forms
             double dTemp;
             if (this.tbDimension.GetValue(out dTemp))
             {						
-				dTemp = Unites.UniteCouranteVersDefaut(dTemp, enumTypeUnite.tu_longueur);
+				dTemp = Unites.UniteCouranteVersDefaut(dTemp, enumTypeUnite.LONGUEUR);
 
                 FormPrincipale.PontTalteNex.SetDoubleCommande(1, dTemp);
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.modif_valeur1);
-                if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.mur_creer)
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT1);
+                if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.MODE_CREATION)
                 {
                     this.m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
                     this.labelAction.Text = this.m_strAction;
@@ -931,44 +931,44 @@ namespace TalteNex.Forms
             double dTemp;
             if (this.tbDimension2.GetValue(out dTemp))
             {
-                dTemp = Unites.UniteCouranteVersDefaut(dTemp, enumTypeUnite.tu_longueur);
+                dTemp = Unites.UniteCouranteVersDefaut(dTemp, enumTypeUnite.LONGUEUR);
                 
                 FormPrincipale.PontTalteNex.SetDoubleCommande(2, dTemp);
-                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.modif_valeur2);
+                FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT2);
             }
         }
 
         private void rendrePerpendiculaire_Click(object sender, EventArgs e)
         {
-            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.mur_rendre_perpendiculaire)
+            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.DIR_PERPEN)
             {
-                this.ChangerMode(enumAction.mur_modifier);
+                this.ChangerMode(enumAction.MODE_MODIF);
             }
             else
             {
-                this.ChangerMode(enumAction.mur_rendre_perpendiculaire);
+                this.ChangerMode(enumAction.DIR_PERPEN);
             }
         }
 
         private void rendreParallele_Click(object sender, EventArgs e)
         {
-            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.mur_rendre_parallele)
+            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.DIR_PARAL)
             {
-                this.ChangerMode(enumAction.mur_modifier);
+                this.ChangerMode(enumAction.MODE_MODIF);
             }
             else
             {
-                this.ChangerMode(enumAction.mur_rendre_parallele);
+                this.ChangerMode(enumAction.DIR_PARAL);
             }
         }
 
         private void btnCreerNouveauMur_Click(object sender, EventArgs e)
         {
-            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.mur_creer)
+            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.MODE_CREATION)
             {
                 if (FormPrincipale.PontTalteNex.GetIntCommande(2) == 0)
                 {
-                    this.ChangerMode(enumAction.mur_modifier);
+                    this.ChangerMode(enumAction.MODE_MODIF);
                 }
                 else
                 {
@@ -979,19 +979,19 @@ namespace TalteNex.Forms
             else
             {
                 FormPrincipale.PontTalteNex.SetIntCommande(2, 0); // 0=mur, 1=poteau
-                this.ChangerMode(enumAction.mur_creer);
-                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.tu_longueur, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+                this.ChangerMode(enumAction.MODE_CREATION);
+                Com_Generic.SetNumeric(this.tbDimension, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
                 this.tbDimension.Focus();
             }
         }
 
         private void btnCreerNouveauPoteau_Click(object sender, EventArgs e)
         {
-            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.mur_creer)
+            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.MODE_CREATION)
             {
                 if (FormPrincipale.PontTalteNex.GetIntCommande(2) == 1)
                 {
-                    this.ChangerMode(enumAction.mur_modifier);
+                    this.ChangerMode(enumAction.MODE_MODIF);
                 }
                 else
                 {
@@ -1002,19 +1002,19 @@ namespace TalteNex.Forms
             else
             {
                 FormPrincipale.PontTalteNex.SetIntCommande(2, 1); // 0=mur, 1=poteau
-                this.ChangerMode(enumAction.mur_creer);
+                this.ChangerMode(enumAction.MODE_CREATION);
             }
         }
 
         private void btnChangerLiaison_Click(object sender, EventArgs e)
         {
-            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.mur_fixer_liaison)
+            if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.FIXATION_MUR)
             {
-                this.ChangerMode(enumAction.mur_modifier);
+                this.ChangerMode(enumAction.MODE_MODIF);
             }
             else
             {
-                this.ChangerMode(enumAction.mur_fixer_liaison);
+                this.ChangerMode(enumAction.FIXATION_MUR);
             }
         }
    
@@ -1083,7 +1083,7 @@ namespace TalteNex.Forms
             if (e.KeyCode == Keys.Delete)
             {
                 bool bEnable, bCheck;
-                this.GetEnableAndCheck(enumAction.mur_supprimer, out bEnable, out bCheck);
+                this.GetEnableAndCheck(enumAction.SUPPRIMER, out bEnable, out bCheck);
                 if (bEnable)
                 {
                     this.btnSupprimer_Click(sender, e);
@@ -1093,7 +1093,7 @@ namespace TalteNex.Forms
   
         private void btnSupprimer_Click(Object bidon1, System.EventArgs bidon2)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.mur_supprimer);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUPPRIMER);
         }
 
         private void comboBoxHauteur_SelectedIndexChanged(object sender, EventArgs e)
@@ -1102,14 +1102,14 @@ namespace TalteNex.Forms
             {
                 if (this.comboBoxHauteur.SelectedIndex == 3)
                 {
-                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.mur_fixer_hauteur_plat);
-                    ChangerMode(enumAction.mur_fixer_hauteur);
+                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLAT);
+                    ChangerMode(enumAction.CHANGE_HAUTEUR);
                     this.tbDimension.Focus();
                 }
                 else if (this.comboBoxHauteur.SelectedIndex == 4)
                 {
-                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.mur_fixer_hauteur_oblique);
-                    ChangerMode(enumAction.mur_fixer_hauteur);
+                    FormPrincipale.PontTalteNex.SetActionCommande(enumAction.RAMPANT);
+                    ChangerMode(enumAction.CHANGE_HAUTEUR);
                     this.tbDimension.Focus();
                 }
                 else
@@ -1157,19 +1157,19 @@ namespace TalteNex.Forms
 
 		private void btnCouper_Click(object sender, EventArgs e)
 		{
-			if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.mur_couper_en_2)
+			if (FormPrincipale.PontTalteNex.GetActionCommande() == enumAction.ADD_POINT_LIGNE)
 			{
-				this.ChangerMode(enumAction.mur_modifier);
+				this.ChangerMode(enumAction.MODE_MODIF);
 			}
 			else
 			{
-				this.ChangerMode(enumAction.mur_couper_en_2);
+				this.ChangerMode(enumAction.ADD_POINT_LIGNE);
 			}
 		}
 
         private void btnUndo_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.modif_goback_undo);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
         }
 
         private void btnAnnulerTout_Click(object sender, EventArgs e)

@@ -339,12 +339,12 @@ namespace TalteNex.Forms
             // action.
             MAJBoutonsCommuns(btnValider,btnAnnulerTout,btnUndo);
 
-            EnableAndCheck(btnOrigine, VizaPont.enumAction.ORIGINE_REP);
-            EnableAndCheck(btnAxeY, VizaPont.enumAction.AXE_Y_REP);
-            EnableAndCheck(btnAxeX, VizaPont.enumAction.AXE_X_REP);
-            EnableAndCheck(btnNivSup, VizaPont.enumAction.NIV_SUP);
-            EnableAndCheck(btnNivInf, VizaPont.enumAction.NIV_INF);
-            EnableAndCheck(btnInverserDir, VizaPont.enumAction.INVERSER_DIR);
+            EnableAndCheck(btnOrigine, VizaPont.enumAction.CHANGE_ORIGINE);
+            EnableAndCheck(btnAxeY, VizaPont.enumAction.CHANGE_AXE_Y);
+            EnableAndCheck(btnAxeX, VizaPont.enumAction.CHANGE_AXE_X);
+            EnableAndCheck(btnNivSup, VizaPont.enumAction.SUPERPOSER_NIV_SUP);
+            EnableAndCheck(btnNivInf, VizaPont.enumAction.SUPERPOSER_NIV_INF);
+            EnableAndCheck(btnInverserDir, VizaPont.enumAction.INVERSER_SENS);
 
             // Kept in a field so that all_MouseLeave can restore the command text once a hover
             // hint is gone.
@@ -403,43 +403,43 @@ namespace TalteNex.Forms
 
 		private void btnOrigine_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ORIGINE_REP);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.CHANGE_ORIGINE);
 		}
 
 		private void btnAxeX_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.AXE_X_REP);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.CHANGE_AXE_X);
 		}
 
 		private void btnAxeY_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.AXE_Y_REP);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.CHANGE_AXE_Y);
 		}
 
 		private void btnNivInf_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.NIV_INF);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.SUPERPOSER_NIV_INF);
 		}
 
 		private void btnNivSup_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.NIV_SUP);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.SUPERPOSER_NIV_SUP);
 		}
 
 		private void btnInverserDir_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.INVERSER_DIR);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.INVERSER_SENS);
 		}
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.COMMANDE_PRECEDENTE);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.UNDO_ACTION);
 		}
 
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)
 		{
             // Passes the undo button's handler and caption, so this path uses the same
-            // COMMANDE_PRECEDENTE action as the undo button.
+            // UNDO_ACTION action as the undo button.
             FinCommandeOuUndo(new EventHandler(this.btnUndo_Click), this.btnUndo.Text);
 		}
 

@@ -5,9 +5,7 @@ using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Docking;
 using Commun;
 using Commun.Various.AppSettings.Profile;
-using XD2DesignerClasses;
 using VizaLien;
-using XD2KeyFigure;
 using static VizaLien.VizaPont;
 
 namespace TalteNex.Forms
@@ -120,9 +118,9 @@ namespace TalteNex.Forms
 		{
 			// If validating the profile is still allowed, that action is sent before the dialog
 			// ends. -1 is returned only when the bridge refuses it.
-			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.PAC_OPEN_OBJET3D) > 0)
+			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_OUVERT) > 0)
 			{
-				if (!FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAC_OPEN_OBJET3D))
+				if (!FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDE_OUVERT))
 					return -1;
 			}
 
@@ -156,13 +154,13 @@ namespace TalteNex.Forms
 
 			MiseAJourImagePlanProj();
 
-			EnableAndCheck(checkBoxFermer, enumAction.PAC_OPEN_OBJET3D_FERMER_PROFIL);
-			EnableAndCheck(btnValiderProfil, enumAction.PAC_OPEN_OBJET3D);
+			EnableAndCheck(checkBoxFermer, enumAction.VALIDE_FERME);
+			EnableAndCheck(btnValiderProfil, enumAction.VALIDE_OUVERT);
 
-			EnableAndCheck(textBoxNom, enumAction.PAC_OPEN_OBJET3D);
+			EnableAndCheck(textBoxNom, enumAction.VALIDE_OUVERT);
 			textBoxNom.Text = FormPrincipale.PontTalteNex.GetStringCommande(1);
 
-			EnableAndCheck(radioLinéaire, enumAction.PAC_OPEN_OBJET3D_TYPE_LIN);
+			EnableAndCheck(radioLinéaire, enumAction.LIGNE);
 
 			int iType = FormPrincipale.PontTalteNex.GetIntCommande(3);
 
@@ -173,14 +171,14 @@ namespace TalteNex.Forms
 				// test the same value and must stay in step with this branch.
 				if (iType == 1)
 				{
-					EnableAndCheck(radioSurface, enumAction.PAC_OPEN_OBJET3D_TYPE_VOLUME);
+					EnableAndCheck(radioSurface, enumAction.VOLUME);
 					radioVolume.Visible = false;
 					radioSurface.Text = ResourceLoader.LoadString("IDS_SURFACE_PAR_EXTRUSION");
 				}
 				else
 				{
-					EnableAndCheck(radioSurface, enumAction.PAC_OPEN_OBJET3D_TYPE_SURFACE_MULTIPLE);
-					EnableAndCheck(radioVolume, enumAction.PAC_OPEN_OBJET3D_TYPE_VOLUME);
+					EnableAndCheck(radioSurface, enumAction.PLAN);
+					EnableAndCheck(radioVolume, enumAction.VOLUME);
 					radioVolume.Visible = true;
 					radioSurface.Text = m_strSurface;			// Surface
 				}
@@ -188,8 +186,8 @@ namespace TalteNex.Forms
 			}
 			else
 			{
-				EnableAndCheck(radioSurface, enumAction.PAC_OPEN_OBJET3D_TYPE_SURFACE_MULTIPLE);
-				EnableAndCheck(radioVolume, enumAction.PAC_OPEN_OBJET3D_TYPE_VOLUME);
+				EnableAndCheck(radioSurface, enumAction.PLAN);
+				EnableAndCheck(radioVolume, enumAction.VOLUME);
 				radioVolume.Visible = true;
 				radioSurface.Text = m_strSurface;			// Surface
 			}
@@ -214,7 +212,7 @@ namespace TalteNex.Forms
 										ResourceLoader.LoadString("IDS_SUPPRIMER"),
 										ResourceLoader.LoadString("IDS_BTN_SUPPRIMER_SELECT"),
 										new onclick_delegate(btnSupprimer_Click),
-										enumAction.PAC_SELECT_OBJET3D_SUPPR) > 0)
+										enumAction.SUPPRIMER) > 0)
 				return contextMenuStrip;
 
             return null;
@@ -273,7 +271,7 @@ namespace TalteNex.Forms
 
 		public override bool EnableMesureAppareil3D()
 		{
-			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.PAC_SELECT_LEICA) > 0)
+			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALEUR_3D) > 0)
 				return true;
 
 			return false;
@@ -286,7 +284,7 @@ namespace TalteNex.Forms
 
 		public override void ActivationAppareil3D()
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAC_ACTIV_3DAPPAREIL);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTIVE_3D);
 		}
 
 		public override void ReceptionLeica3D(InfosLeica3D infosLeica3D)
@@ -309,7 +307,7 @@ namespace TalteNex.Forms
 					FormPrincipale.PontTalteNex.SetDoubleCommande(11, yTalteNex);
 					FormPrincipale.PontTalteNex.SetDoubleCommande(12, zTalteNex);
 
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAC_SELECT_LEICA);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
 				}
 				else
 					FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_ERREUR_MESURE_DISTO"));
@@ -461,7 +459,7 @@ namespace TalteNex.Forms
             {
 				// The Delete key follows the same enable rule as the context menu entry, so
 				// deletion is never sent while that action is refused.
-				GetEnableAndCheck(enumAction.PAC_SELECT_OBJET3D_SUPPR, out bool bEnable, out bool _);
+				GetEnableAndCheck(enumAction.SUPPRIMER, out bool bEnable, out bool _);
 
 				if (bEnable)
 					btnSupprimer_Click(sender, e);
@@ -470,13 +468,13 @@ namespace TalteNex.Forms
 
         private void btnSupprimer_Click(object sender, System.EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAC_SELECT_OBJET3D_SUPPR);
+            FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUPPRIMER);
         }
 
 		private void checkBoxFermer_CheckedChanged(object sender, EventArgs e)
 		{
 			if (!m_bInMAJModificationCommande)
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAC_OPEN_OBJET3D_FERMER_PROFIL);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDE_FERME);
 		}
 
 		private void btnValiderProfil_Click(object sender, EventArgs e)
@@ -485,7 +483,7 @@ namespace TalteNex.Forms
 			// profile carries the name that is typed. virtualModificationCommande reads it back
 			// from the same slot.
 			FormPrincipale.PontTalteNex.SetStringCommande(1, textBoxNom.Text);
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAC_OPEN_OBJET3D);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDE_OUVERT);
 		}
 
 		private void radioLinéaire_CheckedChanged(object sender, EventArgs e)
@@ -494,7 +492,7 @@ namespace TalteNex.Forms
 			// checked. Only the newly checked one sends the action, so each user choice sends
 			// exactly one action.
 			if (!m_bInMAJModificationCommande && (sender as RadioButton).Checked)
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAC_OPEN_OBJET3D_TYPE_LIN);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.LIGNE);
 		}
 
 		private void radioSurface_CheckedChanged(object sender, EventArgs e)
@@ -504,16 +502,16 @@ namespace TalteNex.Forms
 				// Same mapping as in virtualModificationCommande: when type 1 is active, the
 				// surface button sends the volume action.
 				if (FormPrincipale.PontTalteNex.GetIntCommande(3) == 1)
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAC_OPEN_OBJET3D_TYPE_VOLUME);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VOLUME);
 				else
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAC_OPEN_OBJET3D_TYPE_SURFACE_MULTIPLE);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLAN);
 			}
 		}
 
 		private void radioVolume_CheckedChanged(object sender, EventArgs e)
 		{
 			if (!m_bInMAJModificationCommande && (sender as RadioButton).Checked)
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAC_OPEN_OBJET3D_TYPE_VOLUME);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VOLUME);
 		}
 		#endregion
 		// ******************* Boutons communs au toutes les commandes : annuler, tout annuler, valider *****************
@@ -522,7 +520,7 @@ namespace TalteNex.Forms
 		// Bouton "Annuler"
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PAC_COMMUN_ANNULER);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		}
 
 		// Bouton "Tout annuler"

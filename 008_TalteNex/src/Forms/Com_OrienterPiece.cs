@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using VizaLien ;
-using VizaLien.Base ;
-using Outils ;
 using TalteNex.Forms ;
-using TalteNex.Ecran ;
 
 namespace TalteNex.Forms
 {
@@ -275,22 +272,22 @@ namespace TalteNex.Forms
 
 		private void btnAxeX_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.actCFG_FORCER_AXES_ORIENTATION_X) ;
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.CHANGE_AXE_X) ;
 		}
 
 		private void btnAxeY_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.actCFG_FORCER_AXES_ORIENTATION_Y) ;
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.CHANGE_AXE_Y) ;
 		}
 
 		private void btnInverserDir_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.actCFG_ORIENTER_INVERSER_SENS_AXE) ;
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.INVERSER_SENS) ;
 		}
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.actCFG_UNDO) ;
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.UNDO_ACTION) ;
 		}
 
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)
@@ -314,7 +311,7 @@ namespace TalteNex.Forms
 			if(	   (bValider) 
 				&& FormPrincipale.THIS.UnAppareil3DEstActifEtConnecte(0)) 
 			{
-					FormPrincipale.THIS.DebutCommande(VizaPont.enumCommande.cmdPROC_SAUVER_CONFIG, IntPtr.Zero, 0) ;
+					FormPrincipale.THIS.DebutCommande(VizaPont.enumCommande.PLACER_LEICA3D_DS_PIECE, IntPtr.Zero, 0) ;
 					return 0 ;
 			}
 			return 1 ;
@@ -324,9 +321,9 @@ namespace TalteNex.Forms
 		{
 			MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo) ;
 			// Each orientation button is enabled and checked from the state of its own action.
-			EnableAndCheck(btnAxeY, VizaPont.enumAction.actCFG_FORCER_AXES_ORIENTATION_Y) ;
-			EnableAndCheck(btnAxeX, VizaPont.enumAction.actCFG_FORCER_AXES_ORIENTATION_X) ;
-			EnableAndCheck(btnInverserDir, VizaPont.enumAction.actCFG_ORIENTER_INVERSER_SENS_AXE) ;
+			EnableAndCheck(btnAxeY, VizaPont.enumAction.CHANGE_AXE_Y) ;
+			EnableAndCheck(btnAxeX, VizaPont.enumAction.CHANGE_AXE_X) ;
+			EnableAndCheck(btnInverserDir, VizaPont.enumAction.INVERSER_SENS) ;
 			
 			// The step text is stored as well as shown so that all_MouseLeave can bring it back
 			// after a hover hint.

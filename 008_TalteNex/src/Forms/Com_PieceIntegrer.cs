@@ -61,17 +61,17 @@ namespace TalteNex.Forms
 			bool bClavierNumerique = FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique", 0) != 0;
 
 			tbEpaisseur.SetChiffresApresVirgule(3);
-			tbEpaisseur.SetInputType(NumericEdit.NumericEditType.TYPE_DISTANCE);
-			tbEpaisseur.SetIntervalValue(NumericEdit.IntervalEditType.INTERVAL_GT_ZERO);
+			tbEpaisseur.SetInputType(NumericEdit.NumericEditType.Double);
+			tbEpaisseur.SetIntervalValue(NumericEdit.IntervalEditType.Positive);
 
 			tbVersA.SetChiffresApresVirgule(3);
-			tbVersA.SetInputType(NumericEdit.NumericEditType.TYPE_DISTANCE);
-			tbVersA.SetIntervalValue(NumericEdit.IntervalEditType.INTERVAL_GT_ZERO);
+			tbVersA.SetInputType(NumericEdit.NumericEditType.Double);
+			tbVersA.SetIntervalValue(NumericEdit.IntervalEditType.Positive);
 			tbVersA.SetNumericKeyboard(bClavierNumerique);
 			
 			tbVersB.SetChiffresApresVirgule(3);
-			tbVersB.SetInputType(NumericEdit.NumericEditType.TYPE_DISTANCE);
-			tbVersB.SetIntervalValue(NumericEdit.IntervalEditType.INTERVAL_GT_ZERO);
+			tbVersB.SetInputType(NumericEdit.NumericEditType.Double);
+			tbVersB.SetIntervalValue(NumericEdit.IntervalEditType.Positive);
 			tbVersB.SetNumericKeyboard(bClavierNumerique);
 
 			MAJModificationCommande(false);
@@ -93,15 +93,15 @@ namespace TalteNex.Forms
 		protected override bool virtualModificationCommande(bool bClicDansVue)
 		{
 			MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo);
-			SetNumeric(tbVersA,enumTypeUnite.TYPE_REGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(2));
-			SetNumeric(tbVersB,enumTypeUnite.TYPE_REGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(3));
-			SetNumeric(tbEpaisseur,enumTypeUnite.TYPE_REGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+			SetNumeric(tbVersA,enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(2));
+			SetNumeric(tbVersB,enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(3));
+			SetNumeric(tbEpaisseur,enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 
-			EnableAndCheck(btnChangerMur, enumAction.ACTION_PIECEINTEGRER_CHANGERPAROILIAISON);
-			EnableAndCheck(btnInverserCote, enumAction.ACTION_PIECEINTEGRER_INVERSER);
-			EnableAndCheck(tbEpaisseur, enumAction.ACTION_PIECEINTEGRER_EPAISSEURLIAISON);
-			EnableAndCheck(tbVersA, enumAction.ACTION_PIECEINTEGRER_DISTANCE_A);
-			EnableAndCheck(tbVersB, enumAction.ACTION_PIECEINTEGRER_DISTANCE_B);
+			EnableAndCheck(btnChangerMur, enumAction.FIXATION_MUR);
+			EnableAndCheck(btnInverserCote, enumAction.INVERSER_SENS);
+			EnableAndCheck(tbEpaisseur, enumAction.PLACE_EDIT1);
+			EnableAndCheck(tbVersA, enumAction.PLACE_EDIT2);
+			EnableAndCheck(tbVersB, enumAction.PLACE_EDIT3);
 
 			// This is kept so all_MouseLeave can restore the command text after a hover hint
 			// replaced it.
@@ -116,7 +116,7 @@ namespace TalteNex.Forms
 		{
 			// The result is the 1-based position of the edit that took the value, in the order
 			// passed: 1 for A, 2 for B, 3 for thickness. Any other result sends nothing.
-			int iResult = AffecterValeur( dValeur, enumTypeUnite.TYPE_REGLE, tbVersA,tbVersB,tbEpaisseur,null,null,null,null);
+			int iResult = AffecterValeur( dValeur, enumTypeUnite.LONGUEUR, tbVersA,tbVersB,tbEpaisseur,null,null,null,null);
 			switch(iResult)
 			{
 			case 1:
@@ -135,7 +135,7 @@ namespace TalteNex.Forms
 
 		public override void ConvertirUnite (enumTypeUnite eType, enumUnite eOldUnite, enumUnite eUnite)
 		{
-			if (eType == enumTypeUnite.TYPE_REGLE)
+			if (eType == enumTypeUnite.LONGUEUR)
 			{
 				Com_Generic.Convertir(tbEpaisseur, eType,	eOldUnite, eUnite);
 				Com_Generic.Convertir(tbVersA, eType, eOldUnite,eUnite);
@@ -180,12 +180,12 @@ namespace TalteNex.Forms
 
 		private void btnChangerMur_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_PIECEINTEGRER_CHANGERPAROILIAISON);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.FIXATION_MUR);
 		}
 
 		private void btnInverserCote_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_PIECEINTEGRER_INVERSER);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INVERSER_SENS);
 		}
 
 		private void tbEpaisseur_Leave(object bidon1, System.EventArgs bidon2)
@@ -195,18 +195,18 @@ namespace TalteNex.Forms
 			{
 				// The edit shows the current unit, but the command stores the default unit. This
 				// conversion is the inverse of the one SetNumeric applies on display.
-				d = Unites.UniteCouranteVersDefaut(d, enumTypeUnite.TYPE_REGLE);
+				d = Unites.UniteCouranteVersDefaut(d, enumTypeUnite.LONGUEUR);
 				// Slot 1 holds the thickness, slot 2 distance A and slot 3 distance B.
 				// virtualModificationCommande reads back the same slots, so both places must
 				// change together.
 				FormPrincipale.PontTalteNex.SetDoubleCommande(1, d );
 				// The value goes into its slot before the action is sent, so the action runs with
 				// the new thickness already in place.
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_PIECEINTEGRER_EPAISSEURLIAISON);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT1);
 				return;
 			}	
 			// le numeric edit n'a pas de valeur valide, on garde l'ancienne
-			SetNumeric(tbEpaisseur, enumTypeUnite.TYPE_REGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+			SetNumeric(tbEpaisseur, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 		}
 
 		private void tbVersA_Leave(object bidon1, System.EventArgs bidon2)
@@ -214,13 +214,13 @@ namespace TalteNex.Forms
 			double d;
 			if(tbVersA.GetValue(out d))
 			{
-				d = Unites.UniteCouranteVersDefaut(d, enumTypeUnite.TYPE_REGLE);
+				d = Unites.UniteCouranteVersDefaut(d, enumTypeUnite.LONGUEUR);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(2,d);
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_PIECEINTEGRER_DISTANCE_A);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT2);
 				return;
 			}	
 			// le numeric edit n'a pas de valeur valide, on garde l'ancienne
-			SetNumeric(tbVersA, enumTypeUnite.TYPE_REGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(2));
+			SetNumeric(tbVersA, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(2));
 		}
 
 		private void tbVersB_Leave(object bidon1, System.EventArgs bidon2)
@@ -228,18 +228,18 @@ namespace TalteNex.Forms
 			double d;
 			if(tbVersB.GetValue(out d))
 			{
-				d = Unites.UniteCouranteVersDefaut(d, enumTypeUnite.TYPE_REGLE);
+				d = Unites.UniteCouranteVersDefaut(d, enumTypeUnite.LONGUEUR);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(3,d );
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_PIECEINTEGRER_DISTANCE_B);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT3);
 				return;
 			}	
 			// le numeric edit n'a pas de valeur valide, on garde l'ancienne
-			SetNumeric(tbVersB, enumTypeUnite.TYPE_REGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(3));
+			SetNumeric(tbVersB, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(3));
 		}
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_COMMANDEOBJET_UNDO);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		}
 
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)
@@ -254,7 +254,7 @@ namespace TalteNex.Forms
 			if( FormPrincipale.THIS.FinCommande(true, false) > -1 && m_dataPiece != IntPtr.Zero)
 			{
 				//recherche du mur associé
-				nint[] pMur = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.TYPE_PIECE, m_dataPiece);
+				nint[] pMur = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.PIECE, m_dataPiece);
 				if(pMur != null)
 				{
 					// Only the first returned item is used as the wall.

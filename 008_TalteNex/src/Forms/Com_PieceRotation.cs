@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Commun.Various;
 using Commun.XD2Components.Controls;
 using VizaLien;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 using Commun;
 
 namespace TalteNex.Forms
@@ -54,10 +54,10 @@ namespace TalteNex.Forms
 			// reads as 0, which leaves it off.
 			bool bClavierNum = (FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique", 0) != 0);
 			tbAngle.SetChiffresApresVirgule(3);
-			tbAngle.SetInputType(NumericEdit.NumericEditType.ABSOLUTE); 
-			tbAngle.SetIntervalValue(NumericEdit.IntervalEditType.LEFTCLOSED);
+			tbAngle.SetInputType(NumericEdit.NumericEditType.Double); 
+			tbAngle.SetIntervalValue(NumericEdit.IntervalEditType.PositiveOrNull);
 			tbAngle.SetNumericKeyboard(bClavierNum);
-			SetNumeric(tbAngle, enumTypeUnite.U_ANGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+			SetNumeric(tbAngle, enumTypeUnite.ANGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 
 			MAJModificationCommande(false);	
 			// With a width of 214 and two 96-pixel buttons, the gap is 22, so each button gets an
@@ -242,9 +242,9 @@ namespace TalteNex.Forms
 			
 			// The box is refilled from slot 1 every time the command changes, so it never shows a
 			// stale angle.
-			SetNumeric(tbAngle, enumTypeUnite.U_ANGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+			SetNumeric(tbAngle, enumTypeUnite.ANGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 
-			this.EnableAndCheck((Object)this.tbAngle, enumAction.EN_ROTATIONER);	
+			this.EnableAndCheck((Object)this.tbAngle, enumAction.PLACE_EDIT1);	
 			// The text is kept so that mouse-leave can restore it after hover help has replaced
 			// it.
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
@@ -256,7 +256,7 @@ namespace TalteNex.Forms
 			)
 		{
 			// Other unit types are ignored because only the angle box depends on a unit.
-			if (eType == enumTypeUnite.U_ANGLE)
+			if (eType == enumTypeUnite.ANGLE)
 				Convertir(tbAngle, eType, eOldUnite, eUnite);
 		}
 
@@ -279,21 +279,21 @@ namespace TalteNex.Forms
 			if (tbAngle.GetValue(out dValeurAngle))
 			{								
 				// Attention l'angle est saisi en unité courante...
-				dValeurAngle = Unites.UniteCouranteVersDefaut(dValeurAngle, enumTypeUnite.U_ANGLE);
+				dValeurAngle = Unites.UniteCouranteVersDefaut(dValeurAngle, enumTypeUnite.ANGLE);
 
 				// The converted angle is stored before the rotation action is raised.
 				FormPrincipale.PontTalteNex.SetDoubleCommande(1, dValeurAngle);			
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.EN_ROTATIONER);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT1);
 			}
 			else
-				SetNumeric(tbAngle, enumTypeUnite.U_ANGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+				SetNumeric(tbAngle, enumTypeUnite.ANGLE, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 
 			return;
 		}
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.EN_UNDO);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		}
 
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Commun.Various;
 using Commun.XD2Components.Controls;
 using VizaLien;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 using Commun;
 
 namespace TalteNex.Forms
@@ -213,9 +213,9 @@ namespace TalteNex.Forms
 		{
 			// Maintenant que le contenu des listes est connu, on peut activer les boutons
 			this.MAJBoutonsCommuns(this.btnValider, this.btnAnnulerTout, this.btnUndo);		
-			// The calculation button's enabled and checked state follows the EN_LANCER_CALCUL
+			// The calculation button's enabled and checked state follows the CALCUL_TOUT
 			// action.
-			this.EnableAndCheck((Object)this.btnCalculEtPositionne, enumAction.EN_LANCER_CALCUL);	
+			this.EnableAndCheck((Object)this.btnCalculEtPositionne, enumAction.CALCUL_TOUT);	
 			// The text is kept so that mouse-leave can put it back after hover help.
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
 			this.labelAction.Text = m_strAction;	
@@ -235,12 +235,12 @@ namespace TalteNex.Forms
 		private void btnCalculEtPositionne_Click(object sender, System.EventArgs e)
 		{
 			// The click only posts the action; nothing is computed in this panel.
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.EN_LANCER_CALCUL);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CALCUL_TOUT);
 		}
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.EN_UNDO);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		}
 
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)

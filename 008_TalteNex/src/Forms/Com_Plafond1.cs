@@ -5,9 +5,7 @@ using System.Windows.Forms;
 
 
 using Crownwood.DotNetMagic.Controls;
-using XD2Magic.IXD2Interface;
-using XD2Magic.IXD2Specific;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 using Commun;
 
 namespace TalteNex.Forms
@@ -92,12 +90,12 @@ namespace TalteNex.Forms
 			MAJBoutonsCommuns(null, btnAnnulerTout, btnUndo);
 
 			// boutons centraux du plafond
-			EnableAndCheck(btnIntersection, enumAction.ActCommande_plafond_sans_decroche);
-			EnableAndCheck(btnVerticale, enumAction.ActCommande_plafond_avec_decroche);
+			EnableAndCheck(btnIntersection, enumAction.MODE_INTERS);
+			EnableAndCheck(btnVerticale, enumAction.MODE_VERT);
 
 			// boutons de navigation
-			EnableAndCheck(btnPrecedent, enumAction.ActCommande_multi_precedent);
-			EnableAndCheck(btnSuivant, enumAction.ActCommande_multi_suivant);
+			EnableAndCheck(btnPrecedent, enumAction.PRECEDENT);
+			EnableAndCheck(btnSuivant, enumAction.SUIVANT);
 			
 			// Kept in m_strAction so all_MouseLeave can restore it after a button hover text.
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
@@ -123,12 +121,12 @@ namespace TalteNex.Forms
 
 		private void btnIntersection_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActCommande_plafond_sans_decroche);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_INTERS);
 		}
 
 		private void btnVerticale_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActCommande_plafond_avec_decroche);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_VERT);
 		}		
 
 		private void radio_CheckedChanged(object sender, System.EventArgs e)
@@ -139,9 +137,9 @@ namespace TalteNex.Forms
 			if (rbtn.Checked )
 			{
 				if (rbtn == radioCreation)
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActCommande_plafond_ajoute_decroupe);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_CREATION);
 				else
-					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActCommande_plafond_supprime_decroupe);
+					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_SUPP);
 			}
 		}
 
@@ -165,7 +163,7 @@ namespace TalteNex.Forms
 
 		public override void ActivationAppareil3D()
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActCommande_DefAppareil_Deplace);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTIVE_3D);
 		}
 
 
@@ -183,14 +181,14 @@ namespace TalteNex.Forms
 		
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActCommande_multi_annulation);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		}		
 
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)
 		{
 			// When the undo query returns less than 2, the command ends without asking. Otherwise
 			// only an explicit Yes abandons, since No is the default button.
-			if(FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ActCommande_multi_annulation )<2 ||
+			if(FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.UNDO_ACTION )<2 ||
 				FormPrincipale.ShowMessage( ResourceLoader.LoadString( "IDS_PLAF_NON_DEF"), 
 				MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2)==DialogResult.Yes)
 				FormPrincipale.THIS.FinCommande(false, false);
@@ -198,10 +196,10 @@ namespace TalteNex.Forms
 		
 		private void btnSuivant_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ActCommande_multi_suivant);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUIVANT);
 			// This is queried after the next action has been sent, so it reflects the state after
 			// advancing. Any value other than 1, 2 or 3 leaves this panel open.
-			short ret = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ActCommande_Annulation_Creation);
+			short ret = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_COMMANDE);
 			switch(ret)
 			{
 				case 2 : // fin creation plafond

@@ -5,12 +5,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Commun.Various.AppSettings.Profile;
 using VizaLien;
-using VizaLien.VizaPont;
-using VizaLien.VizaConst;
-using VizaLien.VizaRace;
-using Commun.ResourceLoader;
+using static VizaLien.VizaPont;
+using LangTable = Commun.ResourceLoader;
 using Commun.XD2Components.Controls;
-using Commun.XD2Components.TypesObjets;
 using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Controls;
 
@@ -64,8 +61,8 @@ namespace TalteNex.Forms {
 				"Interface", "AfficherClavierNumerique", 0) != 0);
 
 			tbValeur.SetChiffresApresVirgule(3);
-			tbValeur.SetInputType(NumericEdit.NumericEditType.NUMERIQUE);
-			tbValeur.SetIntervalValue(NumericEdit.IntervalEditType.POSITIF);
+			tbValeur.SetInputType(NumericEdit.NumericEditType.Double);
+			tbValeur.SetIntervalValue(NumericEdit.IntervalEditType.PositiveOrNull);
 			tbValeur.SetNumericKeyboard(bShowNumericKeyboard);
 
 			// Initialiser la liste des pans
@@ -111,56 +108,56 @@ namespace TalteNex.Forms {
 				comboBoxPans.SelectedIndex = indexCourant-1;
 
 			// Panes
-			EnableAndCheck(btnPrecedent, VizaPont.enumAction.ACT_RUBAN_PRECEDENTPAN);
-			EnableAndCheck(btnSuivant, VizaPont.enumAction.ACT_RUBAN_SUIVANTPAN);
-			EnableAndCheck(radioPlat, VizaPont.enumAction.ACT_LEVEL_VAL_PENTE_NULLE);
-			EnableAndCheck(radioRampant, VizaPont.enumAction.ACT_LEVEL_VAL_PENTE_VALEUR);
-			EnableAndCheck(tbValeur, VizaPont.enumAction.ACT_LEVEL_VAL_PENTE); // NUMERIQUE
-			EnableAndCheck(labelValeur, VizaPont.enumAction.ACT_LEVEL_VAL_PENTE);
+			EnableAndCheck(btnPrecedent, VizaPont.enumAction.PRECEDENT);
+			EnableAndCheck(btnSuivant, VizaPont.enumAction.SUIVANT);
+			EnableAndCheck(radioPlat, VizaPont.enumAction.PLAT);
+			EnableAndCheck(radioRampant, VizaPont.enumAction.RAMPANT);
+			EnableAndCheck(tbValeur, VizaPont.enumAction.PLACE_EDIT1); // NUMERIQUE
+			EnableAndCheck(labelValeur, VizaPont.enumAction.PLACE_EDIT1);
 			double dPente = FormPrincipale.PontTalteNex.GetDoubleCommande(
 				(int)VizaTransactionICDV.VALDBLMAJEdicPlafond.VALDBL_PENTE);
 			if (radioPlat.Checked) {
 				// Pente
 				if (dPente > 0.001)
-					SetNumeric(tbValeur, VizaPont.enumTypeUnite.UNT_PENTE, dPente);
+					SetNumeric(tbValeur, VizaPont.enumTypeUnite.LONGUEUR, dPente);
 				else
 					tbValeur.Text = "";
 				// Unité et axe
 				labelValeur.Text = FormPrincipale.Langue_Ajouter2Points(
 					LangTable.LoadString("IDS_HAUTEUR")); 
-				labelUnite.Text = Unites.GetSymboleUnite(VizaPont.enumTypeUnite.UNT_PENTE);
+				labelUnite.Text = Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR);
 				comboBoxAxe.Visible = false;
 				buttonWithStyleAxe.Visible = false;
 			} else {
 				// Pente
 				if (dPente > 0.002 || dPente < -0.002)
-					SetNumeric(tbValeur, VizaPont.enumTypeUnite.UNT_PENTE_RAMPANT, dPente);
+					SetNumeric(tbValeur, VizaPont.enumTypeUnite.ANGLE, dPente);
 				else
 					tbValeur.Text = "";
 				// Unité et axe
 				labelValeur.Text = FormPrincipale.Langue_Ajouter2Points(
 					LangTable.LoadString("IDS_PENTE"));
 				labelUnite.Text = Unites.GetSymboleUnite(
-					VizaPont.enumTypeUnite.UNT_PENTE_RAMPANT);
+					VizaPont.enumTypeUnite.ANGLE);
 				comboBoxAxe.Visible = true;
 				// On recherche les actions activées
 				if (FormPrincipale.PontTalteNex.ActionAutorisee(
-						VizaPont.enumAction.ACT_LEVEL_PENTE_HORIZ) > (short) VizaPont.EnumEtatsActions.ACTION_ACTIVE) {
+						VizaPont.enumAction.DIR_PARAL) > (short) EnumEtatsActions.ACTION_ACTIVE) {
 					if (FormPrincipale.PontTalteNex.ActionAutorisee(
-						VizaPont.enumAction.ACT_BOUTTON_OPPOSE) > (short) VizaPont.EnumEtatsActions.ACTION_ACTIVE)
+						VizaPont.enumAction.INVERSER_SENS) > (short) EnumEtatsActions.ACTION_ACTIVE)
 						comboBoxAxe.SelectedIndex = 1;
 					else
 						comboBoxAxe.SelectedIndex = 0;
 				} else {
 					if (FormPrincipale.PontTalteNex.ActionAutorisee(
-							VizaPont.enumAction.ACT_BOUTTON_OPPOSE) > (short) VizaPont.EnumEtatsActions.ACTION_ACTIVE)
+							VizaPont.enumAction.INVERSER_SENS) > (short) EnumEtatsActions.ACTION_ACTIVE)
 						comboBoxAxe.SelectedIndex = 3;
 					else
 						comboBoxAxe.SelectedIndex = 2;
 				}
 				// Bouton axe
 				buttonWithStyleAxe.Visible = true;
-				EnableAndCheck(buttonWithStyleAxe, VizaPont.enumAction.ACT_BOUTTON_OTE_PLAFOND);
+				EnableAndCheck(buttonWithStyleAxe, VizaPont.enumAction.CHANGE_AXE_X);
 			}
 
 			// Label
@@ -176,7 +173,7 @@ namespace TalteNex.Forms {
 			// A measure is only used as a flat height, and is committed only when AffecterValeur
 			// reports success.
 			if (radioPlat.Checked
-					&& AffecterValeur(dValeur, VizaPont.enumTypeUnite.UNT_PENTE, tbValeur) > 0)
+					&& AffecterValeur(dValeur, VizaPont.enumTypeUnite.LONGUEUR, tbValeur) > 0)
 				tbValeur_Leave(null, null);
 		}
 
@@ -185,7 +182,7 @@ namespace TalteNex.Forms {
 			// An angle is only used as a pitch, and is committed the same way.
 			if (radioRampant.Checked
 					&& AffecterValeur(dAngle, 
-					VizaPont.enumTypeUnite.UNT_PENTE_RAMPANT, tbValeur) > 0)
+					VizaPont.enumTypeUnite.ANGLE, tbValeur) > 0)
 				tbValeur_Leave(null, null);
 		}
 
@@ -193,17 +190,17 @@ namespace TalteNex.Forms {
 				VizaPont.enumUnite eOldUnite, VizaPont.enumUnite eUnite)
 		{
 			// Only slope unit changes affect this field. Other unit types are ignored.
-			if (eType == VizaPont.enumTypeUnite.UNT_PENTE
-					|| eType == VizaPont.enumTypeUnite.UNT_PENTE_RAMPANT)
+			if (eType == VizaPont.enumTypeUnite.LONGUEUR
+					|| eType == VizaPont.enumTypeUnite.ANGLE)
 			{
 				Convertir(tbValeur, eType, eOldUnite, eUnite);
 
 				if (radioPlat.Checked)
 					labelUnite.Text = Unites.GetSymboleUnite(
-						VizaPont.enumTypeUnite.UNT_PENTE);
+						VizaPont.enumTypeUnite.LONGUEUR);
 				else
 					labelUnite.Text = Unites.GetSymboleUnite(
-						VizaPont.enumTypeUnite.UNT_PENTE_RAMPANT);
+						VizaPont.enumTypeUnite.ANGLE);
 			}
 			return;
 		}
@@ -266,12 +263,12 @@ namespace TalteNex.Forms {
 			if (radio.Checked) {
 				if (radio == radioPlat) {
 					// A flat height is positive only, and a pitch may be signed.
-					tbValeur.SetIntervalValue(NumericEdit.IntervalEditType.POSITIF);
-					FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACT_LEVEL_VAL_PENTE_NULLE);
+					tbValeur.SetIntervalValue(NumericEdit.IntervalEditType.PositiveOrNull);
+					FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.PLAT);
 				}
 				else {
-					tbValeur.SetIntervalValue(NumericEdit.IntervalEditType.ALGEBRIQUE);
-					FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.ACT_LEVEL_VAL_PENTE_VALEUR);
+					tbValeur.SetIntervalValue(NumericEdit.IntervalEditType.All);
+					FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.RAMPANT);
 				}
 				tbValeur.Focus();
 			}
@@ -289,12 +286,12 @@ namespace TalteNex.Forms {
 					// The field shows the current display unit. The command takes the default
 					// unit, so convert before sending.
 					dPente = Unites.UniteCouranteVersDefaut(dPente,
-							VizaPont.enumTypeUnite.UNT_PENTE);
+							VizaPont.enumTypeUnite.LONGUEUR);
 					FormPrincipale.PontTalteNex.SetDoubleCommande(
 						(int)VizaTransactionICDV.VALDBLMAJEdicPlafond.VALDBL_PENTE,
 						dPente);
 					FormPrincipale.PontTalteNex.SetActionCommande(
-						VizaPont.enumAction.ACT_LEVEL_VAL_PENTE);
+						VizaPont.enumAction.PLACE_EDIT1);
 				} else
 					tbValeur.Text = "";
 			} else {
@@ -302,12 +299,12 @@ namespace TalteNex.Forms {
 				// field is blanked and nothing is sent.
 				if (tbValeur.GetValue(out dPente) && (dPente > 0.002 || dPente < -0.002)) {
 					dPente = Unites.UniteCouranteVersDefaut(dPente, 
-						VizaPont.enumTypeUnite.UNT_PENTE_RAMPANT);
+						VizaPont.enumTypeUnite.ANGLE);
 					FormPrincipale.PontTalteNex.SetDoubleCommande(
 						(int)VizaTransactionICDV.VALDBLMAJEdicPlafond.VALDBL_PENTE,
 						dPente);
 					FormPrincipale.PontTalteNex.SetActionCommande(
-						VizaPont.enumAction.ACT_LEVEL_VAL_PENTE);
+						VizaPont.enumAction.PLACE_EDIT1);
 				} else
 					tbValeur.Text = "";
 			}
@@ -321,26 +318,26 @@ namespace TalteNex.Forms {
 				// ||
 				case 0:
 					FormPrincipale.PontTalteNex.SetActionCommande(
-						VizaPont.enumAction.ACT_LEVEL_PENTE_HORIZ); 
+						VizaPont.enumAction.DIR_PARAL); 
 					break;
 				// || et opposé
 				case 1:
 					FormPrincipale.PontTalteNex.SetActionCommande(
-						VizaPont.enumAction.ACT_LEVEL_PENTE_HORIZ);
+						VizaPont.enumAction.DIR_PARAL);
 					FormPrincipale.PontTalteNex.SetActionCommande(
-						VizaPont.enumAction.ACT_BOUTTON_OPPOSE);
+						VizaPont.enumAction.INVERSER_SENS);
 					break;
 				// Perpendiculaire
 				case 2:
 					FormPrincipale.PontTalteNex.SetActionCommande(
-						VizaPont.enumAction.ACT_LEVEL_PENTE_VERTI);
+						VizaPont.enumAction.DIR_PERPEN);
 					break;
 				// Perpendiculaire et opposé
 				default:
 					FormPrincipale.PontTalteNex.SetActionCommande(
-						VizaPont.enumAction.ACT_LEVEL_PENTE_VERTI);
+						VizaPont.enumAction.DIR_PERPEN);
 					FormPrincipale.PontTalteNex.SetActionCommande(
-						VizaPont.enumAction.ACT_BOUTTON_OPPOSE);
+						VizaPont.enumAction.INVERSER_SENS);
 					break;
 			}
 		}
@@ -351,12 +348,12 @@ namespace TalteNex.Forms {
 			if (tbValeur.Focused)
 				tbValeur_Leave(null, null);
 			FormPrincipale.PontTalteNex.SetActionCommande(
-					VizaPont.enumAction.ACT_BOUTTON_OTE_PLAFOND);
+					VizaPont.enumAction.CHANGE_AXE_X);
 		}
 
 		private void btnUndo_Click(object sender, EventArgs e) {
 			FormPrincipale.PontTalteNex.SetActionCommande(
-					VizaPont.enumAction.ACT_RUBAN_UNDO);
+					VizaPont.enumAction.UNDO_ACTION);
 		}
 
 		private void btnAnnulerTout_Click(object sender, EventArgs e) {
@@ -371,23 +368,23 @@ namespace TalteNex.Forms {
 
 		private void btnSuivant_Click(object sender, EventArgs e) {
 			FormPrincipale.PontTalteNex.SetActionCommande(
-					VizaPont.enumAction.ACT_RUBAN_SUIVANTPAN);
+					VizaPont.enumAction.SUIVANT);
 			// On peut accepter sans dimensionner (non attendu)
 			short accepterPans = FormPrincipale.PontTalteNex.ActionAutorisee(
-					VizaPont.enumAction.ACT_TRANSACTION_VALIDER1);
-			if (accepterPans == (short) VizaPont.EnumEtatsActions.ACTION_FORCEE) 
+					VizaPont.enumAction.VALIDE_COMMANDE);
+			if (accepterPans == (short) EnumEtatsActions.ACTION_FORCEE) 
 				FormPrincipale.THIS.FinCommande(true, false);
 			else // On peut passer à l'étape 3
-				if (accepterPans == (short) VizaPont.EnumEtatsActions.ACTION_ACTIVE)
+				if (accepterPans == (short) EnumEtatsActions.ACTION_ACTIVE)
 					FormPrincipale.THIS.ChangerEtapePlafond(3, false);
 				else // On peut dimensionner, c'est l'étape 4
-					if (accepterPans == (short) VizaPont.EnumEtatsActions.ACTION_OPTIONELLE) 
+					if (accepterPans == (short) EnumEtatsActions.ACTION_OPTIONELLE) 
 						FormPrincipale.THIS.ChangerEtapePlafond(4, false);
 		}
 	
 		private void btnPrecedent_Click(object sender, EventArgs e) {
 			FormPrincipale.PontTalteNex.SetActionCommande(
-					VizaPont.enumAction.ACT_RUBAN_PRECEDENTPAN);
+					VizaPont.enumAction.PRECEDENT);
 			// Always returns to step 1 after moving to the previous pane.
 			FormPrincipale.THIS.ChangerEtapePlafond(1, false);
 		}
@@ -667,5 +664,17 @@ namespace TalteNex.Forms {
 			base.Dispose(disposing);
 		}
 
+	}
+	/// <summary>
+	/// States of an action as ActionAutorisee returns them: 0 not allowed, 1 allowed, 2 allowed
+	/// and current. The ceiling steps read the step that follows from them: 2 ends the command,
+	/// 1 goes to the next step and 3 to the one after.
+	/// </summary>
+	public enum EnumEtatsActions : short
+	{
+		ACTION_INTERDITE = 0,
+		ACTION_ACTIVE = 1,
+		ACTION_FORCEE = 2,
+		ACTION_OPTIONELLE = 3
 	}
 }

@@ -49,8 +49,8 @@ namespace TalteNex.Forms
             bool bAfficherClavierNumerique = FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique",0) != 0;
 
 			tbHauteur.SetChiffresApresVirgule(3);
-			tbHauteur.SetInputType(NumericEdit.NumericEditType.TYPE_NUMERIC);
-            tbHauteur.SetIntervalValue(NumericEdit.IntervalEditType.INTERVALLE_POSITIF);
+			tbHauteur.SetInputType(NumericEdit.NumericEditType.Double);
+            tbHauteur.SetIntervalValue(NumericEdit.IntervalEditType.PositiveOrNull);
             tbHauteur.SetNumericKeyboard(bAfficherClavierNumerique);
 			
 			MAJModificationCommande(false);
@@ -76,19 +76,19 @@ namespace TalteNex.Forms
 			MAJBoutonsCommuns(null,btnAnnulerTout,btnUndo);
 
 			// Activation des boutons dynamiques
-			EnableAndCheck(btnPrecedent,VizaLien.VizaPont.enumAction.ACT_PLAFOND_AVANT_ORG);
-			EnableAndCheck(btnSuivant,VizaLien.VizaPont.enumAction.ACT_PLAFOND_APRES_ORG);
+			EnableAndCheck(btnPrecedent,VizaLien.VizaPont.enumAction.PRECEDENT);
+			EnableAndCheck(btnSuivant,VizaLien.VizaPont.enumAction.SUIVANT);
 
 			// Activation des contrôles texte dynamiques
-			EnableAndCheck(tbHauteur,VizaLien.VizaPont.enumAction.ACT_HAUTEUR_POINT);
-			EnableAndCheck(labelHauteur,VizaLien.VizaPont.enumAction.ACT_HAUTEUR_POINT);
+			EnableAndCheck(tbHauteur,VizaLien.VizaPont.enumAction.PLACE_EDIT1);
+			EnableAndCheck(labelHauteur,VizaLien.VizaPont.enumAction.PLACE_EDIT1);
 
 			// Récup de l'altitude du point et du côté
 			double dAltitude = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
             // A negative altitude means no height is available, so the field is shown empty rather
             // than negative.
             if (dAltitude >= 0)
-				SetNumeric(tbHauteur, VizaLien.VizaPont.enumTypeUnite.TU_LONGUEUR,dAltitude);
+				SetNumeric(tbHauteur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR,dAltitude);
             else
 				tbHauteur.Text = "";
 			
@@ -114,7 +114,7 @@ namespace TalteNex.Forms
 		{
 			// A measured value that is accepted is committed through the same path as leaving the
 			// field.
-			if(AffecterValeur(dValeur, VizaLien.VizaPont.enumTypeUnite.TU_LONGUEUR, 
+			if(AffecterValeur(dValeur, VizaLien.VizaPont.enumTypeUnite.LONGUEUR, 
 				tbHauteur, null, null,null,null,null,null)>0)
 			tbHauteur_Leave(null, null);
 		}
@@ -122,7 +122,7 @@ namespace TalteNex.Forms
 		public override void ConvertirUnite(VizaLien.VizaPont.enumTypeUnite eType, VizaLien.VizaPont.enumUnite eOldUnite, VizaLien.VizaPont.enumUnite eUnite)
 		{
 			// Only lengths appear on this step, so other unit types are ignored.
-			if (eType == VizaLien.VizaPont.enumTypeUnite.TU_LONGUEUR)
+			if (eType == VizaLien.VizaPont.enumTypeUnite.LONGUEUR)
 			{
 				Convertir(tbHauteur, eType, eOldUnite, eUnite);
 			}
@@ -145,9 +145,9 @@ namespace TalteNex.Forms
             // unit and sent. Anything else clears the field.
             if (tbHauteur.GetValue(out d) && (d>=0))
 			{								
-				d = Unites.UniteCouranteVersDefaut(d, VizaLien.VizaPont.enumTypeUnite.TU_LONGUEUR);
+				d = Unites.UniteCouranteVersDefaut(d, VizaLien.VizaPont.enumTypeUnite.LONGUEUR);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(1, d);
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACT_HAUTEUR_POINT);
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PLACE_EDIT1);
 			}
 			else
 				tbHauteur.Text = "";
@@ -155,7 +155,7 @@ namespace TalteNex.Forms
 
         private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACT_ANNULER);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.UNDO_ACTION);
 		}
 
 		private void btnAnnulerTout_Click(object sender, System.EventArgs e)
@@ -168,13 +168,13 @@ namespace TalteNex.Forms
 
         private void btnSuivant_Click(object sender, System.EventArgs e)
 		{
-			// The move is sent before ACT_FIN_PLAFOND is queried, so the answer reflects the state
+			// The move is sent before VALIDE_COMMANDE is queried, so the answer reflects the state
 			// after leaving this step.
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACT_PLAFOND_APRES_ORG);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.SUIVANT);
 
-			short iRes = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.ACT_FIN_PLAFOND);
+			short iRes = FormPrincipale.PontTalteNex.ActionAutorisee(VizaLien.VizaPont.enumAction.VALIDE_COMMANDE);
 			// Codes from ActionAutorisee: 2 ends the command, 1 goes to step 4, 3 goes to step 5.
-			// Any other value leaves the wizard on this step, although ACT_PLAFOND_APRES_ORG has
+			// Any other value leaves the wizard on this step, although SUIVANT has
 			// already been sent.
 			if (iRes == 2)
 				FormPrincipale.THIS.FinCommande(true, false);
@@ -186,7 +186,7 @@ namespace TalteNex.Forms
 
 		private void btnPrecedent_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.ACT_PLAFOND_AVANT_ORG);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaLien.VizaPont.enumAction.PRECEDENT);
             FormPrincipale.THIS.ChangerEtapePlafond(2, false);
 		}
 

@@ -8,12 +8,10 @@ using Commun.Various;
 using Commun.Various.AppSettings.Profile;
 using Commun.XD2Components;
 using Commun.XD2Components.Controls;
-using Commun.XD2Components.Dockable.Views;
 
 
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 using VizaPont = VizaLien.VizaPont;
-using TalteNex.Docking;
 using Telerik.WinControls;
 
 namespace TalteNex.Forms
@@ -63,8 +61,8 @@ namespace TalteNex.Forms
 
 
 			tbDistance.SetChiffresApresVirgule(3);
-			tbDistance.SetInputType(NumericEdit.NumericEditType.HUMI6_VOLUME);
-			tbDistance.SetIntervalValue(NumericEdit.IntervalEditType.POSITIF);
+			tbDistance.SetInputType(NumericEdit.NumericEditType.Double);
+			tbDistance.SetIntervalValue(NumericEdit.IntervalEditType.PositiveOrNull);
 			tbDistance.SetNumericKeyboard(bNumKeyboard);
 
 
@@ -85,19 +83,19 @@ namespace TalteNex.Forms
 		{
 			MAJBoutonsCommuns(null, btnAnnulerTout, btnUndo);
 
-			EnableAndCheck(btnPrecedent, VizaPont.enumAction.IDM_PREVIOUS_STEP );
-			EnableAndCheck(btnSuivant, VizaPont.enumAction.IDM_NEXT_STEP );
+			EnableAndCheck(btnPrecedent, VizaPont.enumAction.PRECEDENT );
+			EnableAndCheck(btnSuivant, VizaPont.enumAction.SUIVANT );
 
-			EnableAndCheck(tbDistance, VizaPont.enumAction.IDM_NEW_DIST);
-			EnableAndCheck(labelDistance, VizaPont.enumAction.IDM_NEW_DIST);
+			EnableAndCheck(tbDistance, VizaPont.enumAction.PLACE_EDIT1);
+			EnableAndCheck(labelDistance, VizaPont.enumAction.PLACE_EDIT1);
 			double dist = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
 			// A negative distance means none is set, so the field is shown empty.
 			if (dist >= 0)
-				Com_Generic.SetNumeric(tbDistance, enumTypeUnite.TYPE_LONGUEUR, dist);
+				Com_Generic.SetNumeric(tbDistance, enumTypeUnite.LONGUEUR, dist);
 			else
 				tbDistance.Text="";
-			EnableAndCheck(btnInverser, VizaPont.enumAction.IDM_SET_REV);
-			EnableAndCheck(checkBoxCoupe, VizaPont.enumAction.IDM_RESET_DIRECTION);
+			EnableAndCheck(btnInverser, VizaPont.enumAction.INVERSER_SENS);
+			EnableAndCheck(checkBoxCoupe, VizaPont.enumAction.DIR_PARAL);
 			// The text is reloaded from the resource each time so the suffix is not appended again
 			// on every refresh.
 			checkBoxCoupe.Text = ResourceLoader.LoadString("IDS_COUPE_PENTE");
@@ -114,7 +112,7 @@ namespace TalteNex.Forms
 		{
 			// The handler ignores its arguments, so nulls are passed; it runs only when a value
 			// was assigned.
-			if (AffecterValeur(dValeur, VizaPont.enumTypeUnite.TYPE_LONGUEUR, tbDistance) > 0)
+			if (AffecterValeur(dValeur, VizaPont.enumTypeUnite.LONGUEUR, tbDistance) > 0)
 				tbDistance_Leave(null, null);
 		}
 		public override void ConvertirUnite(enumTypeUnite eType, enumUnite eOldUnite, enumUnite eUnite)
@@ -122,7 +120,7 @@ namespace TalteNex.Forms
 			// Only lengths are shown on this step; other unit types are ignored.
 			switch (eType)
 			{
-				case VizaPont.enumTypeUnite.TYPE_LONGUEUR:
+				case VizaPont.enumTypeUnite.LONGUEUR:
 					Com_Generic.Convertir(tbDistance, eType, eOldUnite, eUnite);
 					break;
 				default:
@@ -158,27 +156,27 @@ namespace TalteNex.Forms
 			{
 				// The bridge works in the default length unit, so the entered value is converted
 				// from the current display unit first.
-				dist = Unites.UniteCouranteVersDefaut(dist, VizaPont.enumTypeUnite.TYPE_LONGUEUR);
+				dist = Unites.UniteCouranteVersDefaut(dist, VizaPont.enumTypeUnite.LONGUEUR);
 				// The value is stored in slot 1 before the action is posted;
 				// virtualModificationCommande reads the same slot back for display.
 				FormPrincipale.PontTalteNex.SetDoubleCommande (1, dist);
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.IDM_NEW_DIST);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT1);
 			}
 			else 
 				tbDistance.Text = "";
 		}
 		private void btnInverser_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.IDM_SET_REV);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INVERSER_SENS);
 		}
 		private void checkBoxCoupe_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.IDM_RESET_DIRECTION);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.DIR_PARAL);
 		}
 
 		private void btnUndo_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.IDM_UNDO);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 		}
 
 
@@ -194,8 +192,8 @@ namespace TalteNex.Forms
 		{
 			// Only after the next-step action is posted: a result of 2 ends the command, 1 moves
 			// to step 5, and any other value leaves the wizard on this step.
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.IDM_NEXT_STEP);
-			short bRet = FormPrincipale.PontTalteNex.ActionAutorisee(VizaPont.enumAction.IDM_CALC_ONLY);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUIVANT);
+			short bRet = FormPrincipale.PontTalteNex.ActionAutorisee(VizaPont.enumAction.VALIDE_COMMANDE);
 
 			if (bRet == 2)
 				FormPrincipale.THIS.FinCommande(true, false);
@@ -206,7 +204,7 @@ namespace TalteNex.Forms
 		private void btnPrecedent_Click(object sender, System.EventArgs e)
 		{
 			// The wizard goes back to step 3 only if the bridge accepts the previous-step action.
-			if (FormPrincipale.PontTalteNex.SetActionCommande(enumAction.IDM_PREVIOUS_STEP))
+			if (FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PRECEDENT))
 				FormPrincipale.THIS.ChangerEtapePlafond(3, false);
 		}
 

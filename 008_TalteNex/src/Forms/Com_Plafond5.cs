@@ -4,10 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Commun;
-using Commun.Various.AppSettings.Extensions;
 using Commun.XD2Components.Controls;
 
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 
 namespace TalteNex.Forms
 {
@@ -49,12 +48,12 @@ namespace TalteNex.Forms
 			// A missing key reads as 0, which keeps the numeric keyboard off.
 			bool bNumericKeyboard = FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique", (int)0) != (int)0;
 			tbDistance.SetChiffresApresVirgule(3);
-			tbDistance.SetInputType(NumericEdit.NumericEditType.ENT_POSITIF);
-			tbDistance.SetIntervalValue(NumericEdit.IntervalEditType.ALL_OVALUE);
+			tbDistance.SetInputType(NumericEdit.NumericEditType.Double);
+			tbDistance.SetIntervalValue(NumericEdit.IntervalEditType.All);
 			tbDistance.SetNumericKeyboard(bNumericKeyboard);
 			tbHauteur.SetChiffresApresVirgule(3);
-			tbHauteur.SetInputType(NumericEdit.NumericEditType.ENT_POSITIF);
-			tbHauteur.SetIntervalValue(NumericEdit.IntervalEditType.ALL_OVALUE);
+			tbHauteur.SetInputType(NumericEdit.NumericEditType.Double);
+			tbHauteur.SetIntervalValue(NumericEdit.IntervalEditType.All);
 			tbHauteur.SetNumericKeyboard(bNumericKeyboard);
 			MAJModificationCommande(false);
 
@@ -76,25 +75,25 @@ namespace TalteNex.Forms
 		{
 			MAJBoutonsCommuns(null, btnAnnulerTout, null);
 
-			// btnUndo skips the point; it is tied to ACTION_PASSER.
-			EnableAndCheck(btnUndo, enumAction.ACTION_PASSER);
-			EnableAndCheck(btnPrecedent, enumAction.ACTION_PRECEDENT);
-			EnableAndCheck(btnSuivant, enumAction.ACTION_SUIVANT);
+			// btnUndo skips the point; it is tied to POINT_NON_MESURABLE.
+			EnableAndCheck(btnUndo, enumAction.POINT_NON_MESURABLE);
+			EnableAndCheck(btnPrecedent, enumAction.PRECEDENT);
+			EnableAndCheck(btnSuivant, enumAction.SUIVANT);
 
-			EnableAndCheck(tbHauteur, enumAction.ACTION_SAISIE_DOUBLE2);
-			EnableAndCheck(labelHauteur, enumAction.ACTION_SAISIE_DOUBLE2);
+			EnableAndCheck(tbHauteur, enumAction.PLACE_EDIT2);
+			EnableAndCheck(labelHauteur, enumAction.PLACE_EDIT2);
 			double dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(2);
 			// A negative stored value leaves the field blank.
 			if (dValeur >= 0)
-				SetNumeric(tbHauteur, enumTypeUnite.TYPE_COORD_LIN, dValeur);
+				SetNumeric(tbHauteur, enumTypeUnite.LONGUEUR, dValeur);
 			else
 				tbHauteur.Text = "";
 
-			EnableAndCheck(tbDistance, enumAction.ACTION_SAISIE_DOUBLE1);
-			EnableAndCheck(labelDistance, enumAction.ACTION_SAISIE_DOUBLE1);
+			EnableAndCheck(tbDistance, enumAction.PLACE_EDIT1);
+			EnableAndCheck(labelDistance, enumAction.PLACE_EDIT1);
 			dValeur = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
 			if (dValeur >= 0)
-				SetNumeric(tbDistance, enumTypeUnite.TYPE_COORD_LIN, dValeur);
+				SetNumeric(tbDistance, enumTypeUnite.LONGUEUR, dValeur);
 			else
 				tbDistance.Text = "";
 
@@ -123,7 +122,7 @@ namespace TalteNex.Forms
 			// AffecterValeur reports which field took the measured value: 1 for tbDistance, 2 for
 			// tbHauteur, in argument order. The matching Leave handler then sends it on as if the
 			// user had typed it. Any other result sends nothing.
-			switch (AffecterValeur(dValeur, enumTypeUnite.TYPE_COORD_LIN, tbDistance, tbHauteur, null, null))
+			switch (AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, tbDistance, tbHauteur, null, null))
 			{
 				case 1:
 					tbDistance_Leave(null, null);
@@ -138,7 +137,7 @@ namespace TalteNex.Forms
 		#region Gestion de l'unité
 		public override void ConvertirUnite(enumTypeUnite eType, enumUnite eOldUnite, enumUnite eUnite)
 		{
-			if (eType == enumTypeUnite.TYPE_COORD_LIN)
+			if (eType == enumTypeUnite.LONGUEUR)
 			{
 				Convertir(tbDistance, eType, eOldUnite, eUnite);
 				Convertir(tbHauteur, eType, eOldUnite, eUnite);
@@ -180,11 +179,11 @@ namespace TalteNex.Forms
 			// converted from the current unit to the default unit before it is stored.
 			if (tbDistance.GetValue(out double d) && (d >= 0))
 			{
-				d = Unites.UniteCouranteVersDefaut(d, enumTypeUnite.TYPE_COORD_LIN);
+				d = Unites.UniteCouranteVersDefaut(d, enumTypeUnite.LONGUEUR);
 				// Index 1 is the distance and index 2 the height, the same indices that are read
 				// back when the step is refreshed.
 				FormPrincipale.PontTalteNex.SetDoubleCommande(1, d);
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_SAISIE_DOUBLE1);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT1);
 			}
 			else
 				tbDistance.Text = "";
@@ -192,16 +191,16 @@ namespace TalteNex.Forms
 
 		private void btnInverser_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_INVERSER);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.INVERSER_SENS);
 		}
 
 		private void tbHauteur_Leave(Object bidon1, EventArgs bidon2)
 		{
 			if (tbHauteur.GetValue(out double d) && (d >= 0))
 			{
-				d = Unites.UniteCouranteVersDefaut(d, enumTypeUnite.TYPE_COORD_LIN);
+				d = Unites.UniteCouranteVersDefaut(d, enumTypeUnite.LONGUEUR);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(2, d);
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_SAISIE_DOUBLE2);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PLACE_EDIT2);
 			}
 			else
 				tbHauteur.Text = "";
@@ -209,10 +208,10 @@ namespace TalteNex.Forms
 
 		private void btnUndo_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_PASSER);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.POINT_NON_MESURABLE);
 			// After skipping, the validation check decides where to go: 2 ends the command as
 			// completed, 1 returns to step 4, and anything else keeps this step and refreshes it.
-			short iRes = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ACTION_VALIDER);
+			short iRes = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_COMMANDE);
 			if (iRes == 2)
 				FormPrincipale.THIS.FinCommande(true, false);
 			else if (iRes == 1)
@@ -230,10 +229,10 @@ namespace TalteNex.Forms
 
 		private void btnSuivant_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_SUIVANT);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUIVANT);
 			// Unlike skipping, a result other than 1 or 2 leaves this step as it is, with no
 			// refresh.
-			short iRes = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ACTION_VALIDER);
+			short iRes = FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALIDE_COMMANDE);
 			if (iRes == 2)
 				FormPrincipale.THIS.FinCommande(true, false);
 			else if (iRes == 1)
@@ -242,7 +241,7 @@ namespace TalteNex.Forms
 
 		private void btnPrecedent_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTION_PRECEDENT);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.PRECEDENT);
 			// Going back always returns to step 4, with no check.
 			FormPrincipale.THIS.ChangerEtapePlafond (4, false);
 		}

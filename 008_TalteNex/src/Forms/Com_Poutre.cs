@@ -7,7 +7,7 @@ using Commun.Various.AppSettings.Profile;
 using Commun.XD2Components.Controls;
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 
 namespace TalteNex.Forms
 {
@@ -90,7 +90,7 @@ namespace TalteNex.Forms
 			bool value = ((Profile)FormPrincipale.M_iniParam).GetValue("Interface", "AfficherClavierNumerique", 0) != 0;
 			tbHauteur.SetChiffresApresVirgule(3);
 			tbHauteur.SetInputType(NumericEdit.NumericEditType.
-				Normal);
+				Double);
 			tbHauteur.SetIntervalValue(NumericEdit.IntervalEditType.
 				Positive);
 			tbHauteur.SetNumericKeyboard(value);
@@ -118,7 +118,7 @@ namespace TalteNex.Forms
 		{
 			// Returns -1 only when continuing is allowed and the action fails; if continuing is
 			// not allowed, the dialog still ends with 1.
-			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ABTN_POURSUITE) > 0 && !FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ABTN_POURSUITE))
+			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.SUIVANT) > 0 && !FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUIVANT))
 			{
 				return -1;
 			}
@@ -141,8 +141,8 @@ namespace TalteNex.Forms
 			// nothing.
 			m_bInMAJModificationCommande = true;
 			MAJBoutonsCommuns(btnValider, btnAnnulerTout, btnUndo);
-			EnableAndCheck(radioButtonModeCreation, enumAction.ARDO_CREATION);
-			EnableAndCheck(radioButtonModeCopie, enumAction.ARDO_COPIE);
+			EnableAndCheck(radioButtonModeCreation, enumAction.MODE_CREATION);
+			EnableAndCheck(radioButtonModeCopie, enumAction.MODE_INSER);
 			if (radioButtonModeCreation.Checked)
 			{
 				groupBoxType.Enabled = true;
@@ -170,11 +170,11 @@ namespace TalteNex.Forms
 					// the ceiling.
 					radioButtonHauteurPlafond.Checked = !( (int)intCommande3 == 2 ); 
 					radioButtonHauteurMesuree.Checked = ( (int)intCommande3 == 2 );
-					EnableAndCheck(btnHauteur, enumAction.ABTN_MESURE_HAUTEUR_POUTRE);
+					EnableAndCheck(btnHauteur, enumAction.CHANGE_HAUTEUR);
 					if (((Control)btnHauteur).Enabled)
 					{
 						((Control)tbHauteur).Enabled = true;
-						Com_Generic.SetNumeric(tbHauteur, enumTypeUnite.TYPE_UNITE_LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
+						Com_Generic.SetNumeric(tbHauteur, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
 						((Control)labelHauteur).Enabled = true;
 					}
 					else
@@ -190,7 +190,7 @@ namespace TalteNex.Forms
 					// the walls.
 					radioButtonLongueurAParoi.Checked = !( (int)intCommande4 == 2 ); 
 					radioButtonLongueurMesuree.Checked = ( (int)intCommande4 == 2 );
-					EnableAndCheck(btnLongueur, enumAction.ABTN_MESURE_LONGUEUR_POUTRE);
+					EnableAndCheck(btnLongueur, enumAction.CHANGE_LONGUEUR);
 				}
 				else if (intCommande > 0)
 				{
@@ -246,7 +246,7 @@ namespace TalteNex.Forms
 			float value = ((Profile)FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
 			contextMenuStrip.Font = new System.Drawing.Font(contextMenuStrip.Font.Name, value);
 			// With no menu entry added, null is returned and no menu is shown.
-			if (RemplirMenuContextuel(ref contextMenuStrip, ResourceLoader.LoadString("IDS_SUPPRIMER"), ResourceLoader.LoadString("IDS_BTN_SUPPRIMER_SELECT"), btnSupprimer_Click, enumAction.ABTN_PUMODIFY_DELETE) > 0)
+			if (RemplirMenuContextuel(ref contextMenuStrip, ResourceLoader.LoadString("IDS_SUPPRIMER"), ResourceLoader.LoadString("IDS_BTN_SUPPRIMER_SELECT"), btnSupprimer_Click, enumAction.SUPPRIMER) > 0)
 			{
 				return contextMenuStrip;
 			}
@@ -257,7 +257,7 @@ namespace TalteNex.Forms
 		{
 			// The height is pushed to the command only when AffecterValeur reports a value was
 			// set; it then takes the same path as leaving the box.
-			if (AffecterValeur(dValeur, enumTypeUnite.TYPE_UNITE_LONGUEUR, tbHauteur, null, null, null, null, null, null) > 0)
+			if (AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, tbHauteur, null, null, null, null, null, null) > 0)
 			{
 				tbHauteur_Leave(null, null);
 			}
@@ -265,9 +265,9 @@ namespace TalteNex.Forms
 
 		public override void ConvertirUnite(enumTypeUnite eType, enumUnite eOldUnite, enumUnite eUnite)
 		{
-			if (eType == enumTypeUnite.TYPE_UNITE_LONGUEUR)
+			if (eType == enumTypeUnite.LONGUEUR)
 			{
-				Com_Generic.Convertir(tbHauteur, enumTypeUnite.TYPE_UNITE_LONGUEUR, eOldUnite, eUnite);
+				Com_Generic.Convertir(tbHauteur, enumTypeUnite.LONGUEUR, eOldUnite, eUnite);
 			}
 		}
 
@@ -315,7 +315,7 @@ namespace TalteNex.Forms
 		public override bool EnableMesureAppareil3D()
 		{
 			// Device measurement follows the permission for the length measure action.
-			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.ABTN_MESURE_LONGUEUR) > 0)
+			if (FormPrincipale.PontTalteNex.ActionAutorisee(enumAction.VALEUR_3D) > 0)
 			{
 				return true;
 			}
@@ -329,7 +329,7 @@ namespace TalteNex.Forms
 
 		public override void ActivationAppareil3D()
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ABTN_ACTIVATION_APPAREIL3D);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ACTIVE_3D);
 		}
 
 		public override void ReceptionLeica3D(InfosLeica3D infosLeica3D)
@@ -352,7 +352,7 @@ namespace TalteNex.Forms
 				FormPrincipale.PontTalteNex.SetDoubleCommande(10, pX);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(11, pY);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(12, pZ);
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ABTN_MESURE_LONGUEUR);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
 			}
 			// Runs after both a rejected and an accepted reading, so the device is always asked
 			// for the next measurement.
@@ -372,12 +372,12 @@ namespace TalteNex.Forms
 
 		private void radioButtonModeCreation_CheckedChanged(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ARDO_CREATION);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_CREATION);
 		}
 
 		private void radioButtonModeCopie_CheckedChanged(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ARDO_COPIE);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.MODE_INSER);
 		}
 
 		private void radioButtonBois_CheckedChanged(object sender, EventArgs e)
@@ -421,13 +421,13 @@ namespace TalteNex.Forms
 				// Choosing a measured height starts the measurement action directly instead of
 				// refreshing the panel.
 				FormPrincipale.PontTalteNex.SetIntCommande(3, 2);
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ABTN_MESURE_HAUTEUR_POUTRE);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CHANGE_HAUTEUR);
 			}
 		}
 
 		private void btnHauteur_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ABTN_MESURE_HAUTEUR_POUTRE);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CHANGE_HAUTEUR);
 		}
 
 		private void tbHauteur_Leave(object sender, EventArgs e)
@@ -435,9 +435,9 @@ namespace TalteNex.Forms
 			// Empty, unparsable, zero or negative input clears the box and sends -1.0 instead of a
 			// height. A valid value is converted from the current unit to the default unit before
 			// it is sent.
-			if (tbHauteur.GetValue(out var dValeur) && dValeur > 0.0)
+			if (tbHauteur.GetValue(out double dValeur) && dValeur > 0.0)
 			{
-				dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.TYPE_UNITE_LONGUEUR);
+				dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 				FormPrincipale.PontTalteNex.SetDoubleCommande(1, dValeur);
 			}
 			else
@@ -463,13 +463,13 @@ namespace TalteNex.Forms
 			if (!m_bInMAJModificationCommande && ((RadioButton)sender).Checked)
 			{
 				FormPrincipale.PontTalteNex.SetIntCommande(4, 2);
-				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ABTN_MESURE_LONGUEUR_POUTRE);
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CHANGE_LONGUEUR);
 			}
 		}
 
 		private void btnLongueur_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ABTN_MESURE_LONGUEUR_POUTRE);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.CHANGE_LONGUEUR);
 		}
 
 		private void Com_Poutre_KeyDown(object sender, KeyEventArgs e)
@@ -477,7 +477,7 @@ namespace TalteNex.Forms
 			if (e.KeyCode == Keys.Delete)
 			{
 				// Delete goes through the same permission check as the context menu entry.
-				GetEnableAndCheck(enumAction.ABTN_PUMODIFY_DELETE, out var bEnable, out var _);
+				GetEnableAndCheck(enumAction.SUPPRIMER, out var bEnable, out var _);
 				if (bEnable)
 				{
 					btnSupprimer_Click(sender, e);
@@ -487,12 +487,12 @@ namespace TalteNex.Forms
 
 		private void btnSupprimer_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ABTN_PUMODIFY_DELETE);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.SUPPRIMER);
 		}
 
 		private void btnUndo_Click(object sender, EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ABTN_UNDO);
+			FormPrincipale.PontTalteNex.SetActionCommande(enumAction.UNDO_ACTION);
 			if (radioButtonModeCreation.Checked)
 			{
 				// These Checked setters run outside the refresh guard, so the type button that

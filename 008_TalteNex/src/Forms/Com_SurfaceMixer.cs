@@ -79,10 +79,10 @@ namespace TalteNex.Forms
                 
                 MAJBoutonsCommuns(btnValider, btnAnnulerTout, null);
 
-				EnableAndCheck(radioButtonAdd, VizaPont.enumAction.eActAddRegroupement);
-				EnableAndCheck(radioButtonSupp, VizaPont.enumAction.eActDelRegroupement);
-				EnableAndCheck(btnEtape, VizaPont.enumAction.eActValiderPiece);
-				EnableAndCheck(btnSupp, VizaPont.enumAction.eActDelRegroupement2);
+				EnableAndCheck(radioButtonAdd, VizaPont.enumAction.AJOUTER);
+				EnableAndCheck(radioButtonSupp, VizaPont.enumAction.MODE_SUPP);
+				EnableAndCheck(btnEtape, VizaPont.enumAction.SUIVANT);
+				EnableAndCheck(btnSupp, VizaPont.enumAction.SUPPRIMER);
 
 				if (radioButtonSupp.Checked)
 				{
@@ -153,7 +153,7 @@ namespace TalteNex.Forms
 		{
 			if (radioButtonAdd.Checked)
 			{
-			    FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.eActAddRegroupement);
+			    FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.AJOUTER);
 				groupBoxAdd.Visible = true;
 				groupBoxSupp.Visible = false;
 			}
@@ -163,7 +163,7 @@ namespace TalteNex.Forms
 		{
 			if (radioButtonSupp.Checked)
 			{
-			    FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.eActDelRegroupement);
+			    FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.MODE_SUPP);
 				RemplirListRegroupemement();
 				groupBoxAdd.Visible = false;
 				groupBoxSupp.Visible = true;
@@ -172,7 +172,7 @@ namespace TalteNex.Forms
 
 		private void btnEtape_Click(object sender, System.EventArgs e)
 		{
-			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.eActValiderPiece);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.SUIVANT);
 		}
 
 		private void listBoxSupp_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -190,7 +190,7 @@ namespace TalteNex.Forms
 			// Without a selection, the click does nothing.
 			if (listBoxSupp.SelectedIndex > -1)
 			{
-			    FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.eActDelRegroupement2);
+			    FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.SUPPRIMER);
 
 				RemplirListRegroupemement();
 

@@ -15,7 +15,7 @@ using Commun.Various;
 
 using Commun.XD2Components.Controls;
 
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 
 
 namespace TalteNex.Forms
@@ -36,28 +36,28 @@ namespace TalteNex.Forms
 
 			// All five fields accept positive values with three decimals.
 			this.tbSelonX.SetChiffresApresVirgule(3);
-			this.tbSelonX.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Positive);
-			this.tbSelonX.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.SuperiorToZero);
+			this.tbSelonX.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+			this.tbSelonX.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Positive);
 
 			this.tbSelonY.SetChiffresApresVirgule(3);
-			this.tbSelonY.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Positive);
-			this.tbSelonY.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.SuperiorToZero);
+			this.tbSelonY.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+			this.tbSelonY.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Positive);
 
 			this.tbSurfSup180.SetChiffresApresVirgule(3);
-			this.tbSurfSup180.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Positive);
-			this.tbSurfSup180.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.SuperiorToZero);
+			this.tbSurfSup180.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+			this.tbSurfSup180.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Positive);
 
 			this.tbSurfTansfert.SetChiffresApresVirgule(3);
-			this.tbSurfTansfert.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Positive);
-			this.tbSurfTansfert.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.SuperiorToZero);
+			this.tbSurfTansfert.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+			this.tbSurfTansfert.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Positive);
 
 			this.tbSurfInf180.SetChiffresApresVirgule(3);
-			this.tbSurfInf180.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Positive);
-			this.tbSurfInf180.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.SuperiorToZero);
+			this.tbSurfInf180.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+			this.tbSurfInf180.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Positive);
 
-			this.labelLong1.Text = Unites.GetSymboleUnite(enumTypeUnite.Longueur);
+			this.labelLong1.Text = Unites.GetSymboleUnite(enumTypeUnite.LONGUEUR);
 			this.labelLong2.Text = labelLong1.Text;
-			this.labelSurf1.Text = Unites.GetSymboleUnite(enumTypeUnite.Surface);
+			this.labelSurf1.Text = Unites.GetSymboleUnite(enumTypeUnite.SURFACE);
 			this.labelSurf2.Text = labelSurf1.Text;
 			this.labelSurf3.Text = labelSurf1.Text;
 			
@@ -74,47 +74,47 @@ namespace TalteNex.Forms
 			// "Retirer".
 			if (dSurf < -0.001)
 			{
-				Com_Generic.SetNumeric(this.tbSurfSup180, enumTypeUnite.Surface, -dSurf);
+				Com_Generic.SetNumeric(this.tbSurfSup180, enumTypeUnite.SURFACE, -dSurf);
 				this.radioRetirerSurfSup180.Checked = true;
 				this.radioAjouterSurfSup180.Checked = false;
 			}
 			else if (dSurf > 0.001)
 			{
-				Com_Generic.SetNumeric(this.tbSurfSup180, enumTypeUnite.Surface, dSurf);
+				Com_Generic.SetNumeric(this.tbSurfSup180, enumTypeUnite.SURFACE, dSurf);
 				this.radioRetirerSurfSup180.Checked = false;
 				this.radioAjouterSurfSup180.Checked = true;
 			}
 			else
 			{
-				Com_Generic.SetNumeric(this.tbSurfSup180, enumTypeUnite.Surface, 0);
+				Com_Generic.SetNumeric(this.tbSurfSup180, enumTypeUnite.SURFACE, 0);
 			}
 
 			if (dSurfTransfere > 0.001)
 			{
-				Com_Generic.SetNumeric(this.tbSurfTansfert, enumTypeUnite.Surface, dSurfTransfere);
+				Com_Generic.SetNumeric(this.tbSurfTansfert, enumTypeUnite.SURFACE, dSurfTransfere);
 			}
 			else
 			{
-				Com_Generic.SetNumeric(this.tbSurfTansfert, enumTypeUnite.Surface, 0);
+				Com_Generic.SetNumeric(this.tbSurfTansfert, enumTypeUnite.SURFACE, 0);
 			}
 
 			dSurf = FormPrincipale.PontTalteNex.GetDoubleCommande(4);
 
 			if (dSurf < -0.001)
 			{
-				Com_Generic.SetNumeric(this.tbSurfInf180, enumTypeUnite.Surface, -dSurf);
+				Com_Generic.SetNumeric(this.tbSurfInf180, enumTypeUnite.SURFACE, -dSurf);
 				this.radioRetirerSurfInf180.Checked = true;
 				this.radioAjouterSurfInf180.Checked = false;
 			}
 			else if (dSurf > 0.001)
 			{
-				Com_Generic.SetNumeric(this.tbSurfInf180, enumTypeUnite.Surface, dSurf);
+				Com_Generic.SetNumeric(this.tbSurfInf180, enumTypeUnite.SURFACE, dSurf);
 				this.radioRetirerSurfInf180.Checked = false;
 				this.radioAjouterSurfInf180.Checked = true;
 			}
 			else
 			{
-				Com_Generic.SetNumeric(this.tbSurfInf180, enumTypeUnite.Surface, 0);
+				Com_Generic.SetNumeric(this.tbSurfInf180, enumTypeUnite.SURFACE, 0);
 			}
 
 			// Shows the initial area. As a side effect it writes the parsed X and Y back to
@@ -123,7 +123,7 @@ namespace TalteNex.Forms
 
 			// Appended to titles whose designer text ends with "à ", giving e.g. "La surface
 			// supérieure à 1.80 m".
-			string sHauteurLimite = Unites.GetNombreFormateSansConversion(Unites.UniteDefautVersCourante(FormPrincipale.PontTalteNex.GetHauteurLimite(), enumTypeUnite.Longueur), enumTypeUnite.Longueur, true) + " " + Unites.GetSymboleUnite(enumTypeUnite.Longueur);
+			string sHauteurLimite = Unites.GetNombreFormateSansConversion(Unites.UniteDefautVersCourante(FormPrincipale.PontTalteNex.GetHauteurLimite(), enumTypeUnite.LONGUEUR), enumTypeUnite.LONGUEUR, true) + " " + Unites.GetSymboleUnite(enumTypeUnite.LONGUEUR);
 
 			this.groupBoxSurfSup180m.Text += sHauteurLimite;
 			this.groupBoxSurfInf180m.Text += sHauteurLimite;
@@ -179,16 +179,15 @@ namespace TalteNex.Forms
 
 		protected override bool virtualModificationCommande(bool bClicDansVue)
 		{
-			// The action is the base action plus the "Demandee" offset. IN_1 is the size mode and
-			// IN_2 is the scale mode.
-			EnableAndCheck(radioTaille, (enumAction) ((int) enumAction.ESPACE_3_IN_1 + (int) enumTypeValeur.Demandee));
-			EnableAndCheck(radioEchelle, (enumAction) ((int) enumAction.ESPACE_3_IN_2 + (int) enumTypeValeur.Demandee));
+			// TAILLE is the size mode and ECHELLE is the scale mode.
+			EnableAndCheck(radioTaille, enumAction.TAILLE);
+			EnableAndCheck(radioEchelle, enumAction.ECHELLE);
 
 			// In size mode the value is a length shown in the current unit. In scale mode it is a
 			// raw factor and gets no unit conversion.
 			double d = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
 			if (radioTaille.Checked)
-				Com_Generic.SetNumeric(this.tbSelonX, enumTypeUnite.Longueur, d);
+				Com_Generic.SetNumeric(this.tbSelonX, enumTypeUnite.LONGUEUR, d);
 			else
 				Com_Generic.SetValeur(this.tbSelonX, d);
 
@@ -196,7 +195,7 @@ namespace TalteNex.Forms
 
 			d = FormPrincipale.PontTalteNex.GetDoubleCommande(2);
 			if (radioTaille.Checked)
-				Com_Generic.SetNumeric(this.tbSelonY, enumTypeUnite.Longueur, d);
+				Com_Generic.SetNumeric(this.tbSelonY, enumTypeUnite.LONGUEUR, d);
 			else 
 				Com_Generic.SetValeur(this.tbSelonY, d);
 
@@ -218,20 +217,20 @@ namespace TalteNex.Forms
 				{
 					if (this.tbSelonX.Enabled && this.tbSelonY.Enabled)
 					{
-						AffecterValeur(dValeur, enumTypeUnite.Longueur, this.tbSelonX, this.tbSelonY,null,null,null,null,null);
+						AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, this.tbSelonX, this.tbSelonY,null,null,null,null,null);
 					}
 					else if(this.tbSelonX.Enabled)
 					{
-						AffecterValeur(dValeur, enumTypeUnite.Longueur, this.tbSelonX, null,null,null,null,null,null);
+						AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, this.tbSelonX, null,null,null,null,null,null);
 					}
 					else if(this.tbSelonY.Enabled)
 					{
-						AffecterValeur(dValeur, enumTypeUnite.Longueur, this.tbSelonY, null,null,null,null,null,null);
+						AffecterValeur(dValeur, enumTypeUnite.LONGUEUR, this.tbSelonY, null,null,null,null,null,null);
 					}
 				}
 				else if (iDistance == 2)
 				{
-					AffecterValeur(dValeur, enumTypeUnite.Surface, this.tbSurfSup180, this.tbSurfTansfert,this.tbSurfInf180,null,null,null,null);
+					AffecterValeur(dValeur, enumTypeUnite.SURFACE, this.tbSurfSup180, this.tbSurfTansfert,this.tbSurfInf180,null,null,null,null);
 				}
 			}
 		}
@@ -249,7 +248,7 @@ namespace TalteNex.Forms
 				// action.
 				MAJEdit(false);
 
-				FormPrincipale.PontTalteNex.SetActionCommande((enumAction) ((int) enumAction.ESPACE_3_IN_1 + (int) enumTypeValeur.Demandee));
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.TAILLE);
 
 				MAJModificationCommande(false);
 			}
@@ -264,7 +263,7 @@ namespace TalteNex.Forms
 				// The boxes still hold lengths from size mode, so they are converted before being
 				// stored under the old action.
 				MAJEdit(true);
-				FormPrincipale.PontTalteNex.SetActionCommande((enumAction) ((int) enumAction.ESPACE_3_IN_2 + (int) enumTypeValeur.Demandee));
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ECHELLE);
 
 				MAJModificationCommande(false);
 			}
@@ -277,8 +276,8 @@ namespace TalteNex.Forms
 
 			if (dSurf > 0)
 			{
-				dSurf = Unites.UniteDefautVersCourante(dSurf, enumTypeUnite.Surface);
-				this.labelLargLong.Text = Unites.GetNombreFormateSansConversion(dSurf, enumTypeUnite.Surface, false) + " " + Unites.GetSymboleUnite(enumTypeUnite.Surface);
+				dSurf = Unites.UniteDefautVersCourante(dSurf, enumTypeUnite.SURFACE);
+				this.labelLargLong.Text = Unites.GetNombreFormateSansConversion(dSurf, enumTypeUnite.SURFACE, false) + " " + Unites.GetSymboleUnite(enumTypeUnite.SURFACE);
 			}
 		}
 
@@ -295,7 +294,7 @@ namespace TalteNex.Forms
 			{
 				if (radioTaille.Checked)
 				{
-					dValeurX = Unites.UniteCouranteVersDefaut(dValeurX, enumTypeUnite.Longueur);
+					dValeurX = Unites.UniteCouranteVersDefaut(dValeurX, enumTypeUnite.LONGUEUR);
 				}
 				FormPrincipale.PontTalteNex.SetDoubleCommande(1, dValeurX);
 			}
@@ -306,7 +305,7 @@ namespace TalteNex.Forms
 			{
 				if (radioTaille.Checked)
 				{
-					dValeurY = Unites.UniteCouranteVersDefaut(dValeurY, enumTypeUnite.Longueur);
+					dValeurY = Unites.UniteCouranteVersDefaut(dValeurY, enumTypeUnite.LONGUEUR);
 				}
 				FormPrincipale.PontTalteNex.SetDoubleCommande(2, dValeurY);
 			}
@@ -325,12 +324,12 @@ namespace TalteNex.Forms
 				// In scale mode the resulting lengths are read by briefly switching to the size
 				// action, then switching back. For example, scales 2 and 3 applied to a 1 × 1 item
 				// read back 2 and 3, giving an area of 6.
-				FormPrincipale.PontTalteNex.SetActionCommande((enumAction) ((int) enumAction.ESPACE_3_IN_1 + (int) enumTypeValeur.Demandee));
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.TAILLE);
 
 				dLongueur = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
 				dLargeur = FormPrincipale.PontTalteNex.GetDoubleCommande(2);
 
-				FormPrincipale.PontTalteNex.SetActionCommande((enumAction) ((int) enumAction.ESPACE_3_IN_2 + (int) enumTypeValeur.Demandee));
+				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.ECHELLE);
 			}
 
 			return (dLongueur * dLargeur);
@@ -348,7 +347,7 @@ namespace TalteNex.Forms
 			{
 				if (bEnModeTaille)
 				{
-					dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Longueur);
+					dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 				}
 				FormPrincipale.PontTalteNex.SetDoubleCommande(1, dValeur);
 			}
@@ -357,7 +356,7 @@ namespace TalteNex.Forms
 				double dValTmp = FormPrincipale.PontTalteNex.GetDoubleCommande(1);
 				
 				if (bEnModeTaille)
-					Com_Generic.SetNumeric(this.tbSelonX, enumTypeUnite.Longueur, dValTmp);
+					Com_Generic.SetNumeric(this.tbSelonX, enumTypeUnite.LONGUEUR, dValTmp);
 				else
 					Com_Generic.SetValeur(this.tbSelonX, dValTmp);
 			}
@@ -367,7 +366,7 @@ namespace TalteNex.Forms
 			{
 				if (bEnModeTaille)
 				{
-					dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.Longueur);
+					dValeur = Unites.UniteCouranteVersDefaut(dValeur, enumTypeUnite.LONGUEUR);
 				}
 				FormPrincipale.PontTalteNex.SetDoubleCommande(2, dValeur);
 			}
@@ -376,7 +375,7 @@ namespace TalteNex.Forms
 				double dValTmp = FormPrincipale.PontTalteNex.GetDoubleCommande(2);
 				
 				if (bEnModeTaille)
-					Com_Generic.SetNumeric(this.tbSelonY, enumTypeUnite.Longueur, dValTmp);
+					Com_Generic.SetNumeric(this.tbSelonY, enumTypeUnite.LONGUEUR, dValTmp);
 				else
 					Com_Generic.SetValeur(this.tbSelonY, dValTmp);
 			}
@@ -406,7 +405,7 @@ namespace TalteNex.Forms
 			if (tbSurfSup180.GetValue(out m_dSurfaceSup180m))
 			{
 				// Tout vérificateur est passé
-				m_dSurfaceSup180m = Unites.UniteCouranteVersDefaut(m_dSurfaceSup180m, enumTypeUnite.Surface);
+				m_dSurfaceSup180m = Unites.UniteCouranteVersDefaut(m_dSurfaceSup180m, enumTypeUnite.SURFACE);
 
 				if (this.radioRetirerSurfSup180.Checked)
 				{
@@ -420,7 +419,7 @@ namespace TalteNex.Forms
 			if (tbSurfTansfert.GetValue(out m_dSurfaceTransferer))
 			{
 				// Tout vérificateur est passé
-				m_dSurfaceTransferer = Unites.UniteCouranteVersDefaut(m_dSurfaceTransferer, enumTypeUnite.Surface);
+				m_dSurfaceTransferer = Unites.UniteCouranteVersDefaut(m_dSurfaceTransferer, enumTypeUnite.SURFACE);
 			}
 			else
 				m_dSurfaceTransferer = 0;
@@ -428,7 +427,7 @@ namespace TalteNex.Forms
 			if (tbSurfInf180.GetValue(out m_dSurfaceInf180m))
 			{
 				// Tout vérificateur est passé
-				m_dSurfaceInf180m = Unites.UniteCouranteVersDefaut(m_dSurfaceInf180m, enumTypeUnite.Surface);
+				m_dSurfaceInf180m = Unites.UniteCouranteVersDefaut(m_dSurfaceInf180m, enumTypeUnite.SURFACE);
 				if (this.radioRetirerSurfInf180.Checked)
 				{
 					m_dSurfaceInf180m *= -1;

@@ -5,11 +5,10 @@ using System.Windows.Forms;
 using System.Data;
 
 using Commun;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 using Commun.Various;
 using Commun.Various.AppSettings.Profile;
 using Commun.XD2Components.Controls;
-using Commun.XD2Components.WinForms;
 
 
 namespace TalteNex.Forms
@@ -61,8 +60,8 @@ namespace TalteNex.Forms
 
             bool bModeClavier = FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique", 0) != 0;
             tbHauteur.SetChiffresApresVirgule(3);
-            tbHauteur.SetInputType(NumericEdit.NumericEditType.Number);
-            tbHauteur.SetIntervalValue(NumericEdit.IntervalEditType.Positif);
+            tbHauteur.SetInputType(NumericEdit.NumericEditType.Double);
+            tbHauteur.SetIntervalValue(NumericEdit.IntervalEditType.PositiveOrNull);
             tbHauteur.SetNumericKeyboard(bModeClavier);
             // Magenta pixels in the button image are made transparent.
             System.Drawing.Bitmap bmp = buttonBluetooth.Image as System.Drawing.Bitmap;
@@ -72,7 +71,7 @@ namespace TalteNex.Forms
             double dHauteur = FormPrincipale.PontTalteNex.GetHauteurPlafond(m_dataPiece);
             
             // CPT224 27/11/2007 Met a jour avec l'unité courante
-            Com_Generic.SetNumeric(tbHauteur, enumTypeUnite.enumTu_Distance, dHauteur);
+            Com_Generic.SetNumeric(tbHauteur, enumTypeUnite.LONGUEUR, dHauteur);
             MAJNiveau();
             
             m_bMiseAEchelle = FormPrincipale.PontTalteNex.PieceEstMiseAEchelle(m_dataPiece);
@@ -150,7 +149,7 @@ namespace TalteNex.Forms
             // without a message.
             if (buttonBluetooth.Pushed && (dValeur >= 0) && (iDistance == 0) && tbHauteur.Visible && tbHauteur.Enabled)
                 {
-                Com_Generic.SetNumeric(tbHauteur, enumTypeUnite.enumTu_Distance, dValeur);
+                Com_Generic.SetNumeric(tbHauteur, enumTypeUnite.LONGUEUR, dValeur);
                 }
             }
         // ---------------------------------------------------------------
@@ -171,7 +170,7 @@ namespace TalteNex.Forms
                     double d = (double)infosLeica3D.ZCible + Z;
 
                     // Rempli la case de hauteur sous plafond
-                    Com_Generic.SetNumeric(tbHauteur, enumTypeUnite.enumTu_Distance, d);
+                    Com_Generic.SetNumeric(tbHauteur, enumTypeUnite.LONGUEUR, d);
                     }
                 else
                     FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_ERREUR_MESURE_DISTO"));
@@ -187,7 +186,7 @@ namespace TalteNex.Forms
             double dHauteur = FormPrincipale.PontTalteNex.GetHauteurPlafondDefautNiveau(m_dataNiveau);
             
             // CPT224 27/11/2007 Met a jour avec l'unité courante
-            string sH = string.Format("{0} {1}", Unites.GetNombreFormate(dHauteur, enumTypeUnite.enumTu_Distance, false), Unites.GetSymboleUnite(enumTypeUnite.enumTu_Distance));
+            string sH = string.Format("{0} {1}", Unites.GetNombreFormate(dHauteur, enumTypeUnite.LONGUEUR, false), Unites.GetSymboleUnite(enumTypeUnite.LONGUEUR));
 
             labelHNiveau.Text = sH;
             }
@@ -262,7 +261,7 @@ namespace TalteNex.Forms
             // unit to the default unit before it is saved.
             if (tbHauteur.GetValue(out dHauteur) && dHauteur > 0)
                 {
-                dHauteur = Unites.UniteCouranteVersDefaut(dHauteur, enumTypeUnite.enumTu_Distance);
+                dHauteur = Unites.UniteCouranteVersDefaut(dHauteur, enumTypeUnite.LONGUEUR);
                 FormPrincipale.PontTalteNex.SetHauteurPlafondDefautNiveau(m_dataNiveau, dHauteur);
                 MAJNiveau();
                 }
@@ -293,7 +292,7 @@ namespace TalteNex.Forms
                     if (m_dValeur < 0)
                         m_dValeur = -1;
                     else
-                        m_dValeur = Unites.UniteCouranteVersDefaut(m_dValeur, enumTypeUnite.enumTu_Distance);
+                        m_dValeur = Unites.UniteCouranteVersDefaut(m_dValeur, enumTypeUnite.LONGUEUR);
                     }
 
                 if (m_dValeur < 0)
