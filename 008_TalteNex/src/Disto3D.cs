@@ -112,6 +112,7 @@ namespace TalteNex
 				{
 					InitialiserPortCom();
 					m_serialPort.Open();
+					EcoutePortSerie.DemarrerSousMono(m_serialPort, serialPort_DataReceived);
 					Thread.Sleep(m_iDelay);
 					// While set, a W100 busy reply to "x" shows the communication error instead of
 					// the busy warning.
@@ -770,7 +771,7 @@ namespace TalteNex
 						case '0':
 							// mètre
 							dValeur = dSigne * System.Convert.ToDouble(strValeur) * 0.001;
-							uniteMesure = VizaPont.enumUnite.Unite_Metre;
+							uniteMesure = VizaPont.enumUnite.METRE;
 							break;
 						
 						// The digits are thousandths of a foot, converted to metres: 12345 gives
@@ -778,7 +779,7 @@ namespace TalteNex
 						case '1':
 							// pied
 							dValeur = dSigne * System.Convert.ToDouble(strValeur) * dUnite * 0.001;
-							uniteMesure = VizaPont.enumUnite.Unite_Pied;
+							uniteMesure = VizaPont.enumUnite.PIED;
 							break;
 						
 						// The digits are 1e-5 gon converted to degrees (× 0.9): 10000000 gives 90.
@@ -792,7 +793,7 @@ namespace TalteNex
 							{
 								dValeur = System.Convert.ToDouble(strValeur) * 0.9 * 0.00001;
 							}
-							uniteMesure = VizaPont.enumUnite.Unite_Gradian;
+							uniteMesure = VizaPont.enumUnite.GRADE;
 							break;
 						
 						// The digits are 1e-5 degree: 9000000 gives 90.
@@ -806,7 +807,7 @@ namespace TalteNex
 							{
 								dValeur = System.Convert.ToDouble(strValeur) * 0.00001;
 							}
-							uniteMesure = VizaPont.enumUnite.Unite_Degre;
+							uniteMesure = VizaPont.enumUnite.DEGRE;
 							break;
 						
 						default:

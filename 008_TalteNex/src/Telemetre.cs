@@ -179,6 +179,7 @@ namespace TalteNex
                     // Open throws if the port is absent or busy. GererException then handles it,
                     // the setup commands are skipped, and EstConnecte stays false.
                     m_serialPort.Open();                                 // Ouvrir le port COM
+                    EcoutePortSerie.DemarrerSousMono(m_serialPort, serialPort_DataReceived);
                     
                     // Gives the device time after opening. If the setup write fails, the
                     // connection message is shown and the LED command is not sent.
@@ -1026,5 +1027,48 @@ namespace TalteNex
         const double MATH_RADTODEG  = 57.2957795131;
 
         #endregion
+    }
+
+    /// <summary>
+    /// Mono on Linux never raises SerialPort.DataReceived. Under Mono a background thread watches
+    /// the open port and calls the same handler while bytes wait to be read; a call that reads
+    /// nothing (a line not yet ended) waits for more bytes. The thread ends with the port. Under
+    /// .NET the event does this and no thread is started.
+    /// </summary>
+    internal static class EcoutePortSerie
+    {
+        public static void DemarrerSousMono(SerialPort serialPort, SerialDataReceivedEventHandler handler)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                return;
+            }
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    int iResteNonLu = -1;
+                    while (serialPort.IsOpen)
+                    {
+                        int iEnAttente = serialPort.BytesToRead;
+                        if (iEnAttente > 0 && iEnAttente != iResteNonLu)
+                        {
+                            handler(serialPort, null);
+                            iResteNonLu = (serialPort.IsOpen && serialPort.BytesToRead == iEnAttente) ? iEnAttente : -1;
+                        }
+                        else
+                        {
+                            Thread.Sleep(20);
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    // The port was closed meanwhile.
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+        }
     }
 }

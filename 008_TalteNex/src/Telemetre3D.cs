@@ -246,7 +246,7 @@ namespace TalteNex
                 // unparsable.
                 if (strsplit.Length > 3 && Double.TryParse(strsplit[0].Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture, out x))
                 {
-                    var distance = Unites.UniteCouranteVersDefaut(x, VizaLien.VizaPont.enumTypeUnite.MESURE_DISTANCE);
+                    var distance = Unites.UniteCouranteVersDefaut(x, VizaLien.VizaPont.enumTypeUnite.LONGUEUR);
                     // The point is sent only when requested, a callback is set and x, y and z all
                     // parse. The distance is returned either way.
                     if (bEnvoi && m_delegateReceptionTelemetre3DInfos != null)
@@ -261,10 +261,10 @@ namespace TalteNex
 
                             var pointInfos = new InfosLeica3D(InfosLeica3D.EnumMethodeReleve.Dst360Bt);
                             pointInfos.DistanceDirecte = distance;
-                            pointInfos.XCible = Unites.UniteCouranteVersDefaut(dX, VizaLien.VizaPont.enumTypeUnite.MESURE_DISTANCE);
-                            pointInfos.YCible = Unites.UniteCouranteVersDefaut(dY, VizaLien.VizaPont.enumTypeUnite.MESURE_DISTANCE );
+                            pointInfos.XCible = Unites.UniteCouranteVersDefaut(dX, VizaLien.VizaPont.enumTypeUnite.LONGUEUR);
+                            pointInfos.YCible = Unites.UniteCouranteVersDefaut(dY, VizaLien.VizaPont.enumTypeUnite.LONGUEUR );
                             pointInfos.XyCibleValide = true;
-                            pointInfos.ZCible = Unites.UniteCouranteVersDefaut(dZ, VizaLien.VizaPont.enumTypeUnite.MESURE_DISTANCE);
+                            pointInfos.ZCible = Unites.UniteCouranteVersDefaut(dZ, VizaLien.VizaPont.enumTypeUnite.LONGUEUR);
                             pointInfos.ZCibleValide = true;
 
 
