@@ -124,6 +124,7 @@ EXPORT bool _InitialisationCommande(int ptrDataVue, unsigned uiCommande, int ptr
 	c.vue = ptrDataVue; c.actif = 1; c.commande = uiCommande; c.action = 0; c.nCrees = 0;
 	c.i[0] = ptrvalue;
 	dessin_init(ptrvalue);
+	mesures_debut(uiCommande);
 	/* the Leica 3D commands ask the application to get its 3D device ready (reason 2) */
 	if ((uiCommande == 32030 || uiCommande == 32037 || uiCommande == 32927 || uiCommande == 32024) && g_cbCourant)
 		g_cbCourant(2);
@@ -138,6 +139,8 @@ EXPORT bool _EntreeMesureCommandeEnCours(void) { return c.actif && c.nCrees > 0;
 EXPORT short _ActionAutorisee(unsigned uiAction)
 {
 	if (!c.actif) return 0;
+	short r = mesures_autorisee(c.commande, uiAction);
+	if (r >= 0) return r;
 	if (uiAction == UNDO) return c.nCrees > 0;
 	return uiAction == c.action || dessin_etat(uiAction) ? 2 : 1;
 }
@@ -188,7 +191,8 @@ EXPORT bool _SetActionCommande(unsigned uiAction)
 {
 	if (!c.actif) return false;
 	c.action = uiAction;
-	executer(uiAction);
+	if (!mesures_action(c.commande, uiAction))
+		executer(uiAction);
 	cb_commande(false);
 	return true;
 }
@@ -197,6 +201,7 @@ EXPORT void _TerminerCommande(bool bValide)
 	if (!c.actif) return;
 	if (!bValide) while (c.nCrees) executer(UNDO);
 	dessin_fin(bValide);
+	mesures_fin(bValide);
 	c.precedente = c.vue; c.commandePrecedente = c.commande;
 	c.actif = 0; c.nCrees = 0;
 	g_cbCommande = NULL;
@@ -696,7 +701,14 @@ static void dessin_init(int ptrvalue)
 	s_d.mode = 0; s_d.porte = 0; s_d.niveau = 0; s_d.nonMesure = 0; s_d.sel = 0; s_d.depart = 0; s_d.objet3D = 0; s_d.outline = 0;
 	free(s_d.sauve); s_d.sauve = NULL; s_d.nSauve = 0;
 	switch (c.commande) {
-	case CMD_CONTOUR_MANU: case CMD_MODIF_CONTOUR: sauver_contour(data); s_d.sel = -1; c.d[1] = pd(data, "EP_CONTOUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30)); break;
+	/* curved walls: 8 segments (int slot 1; the panels take 1 to 100) */
+	case DESSIN_MURS: c.i[1] = 8; break;
+	case CMD_CREER_PIECE: c.i[1] = 8; break;
+	/* the thickness of the contour's walls, at both ends for the manual one (double slots 1, 2) */
+	case CMD_CONTOUR_MANU: case CMD_MODIF_CONTOUR:
+		sauver_contour(data); s_d.sel = -1;
+		c.d[1] = c.d[2] = pd(data, "EP_CONTOUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30));
+		break;
 	case CMD_CONTOUR_AUTO:
 		sauver_contour(data);
 		c.d[1] = pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30); c.i[1] = 1;
@@ -982,7 +994,6 @@ EXPORT void _CopieContourNiveau(int v, int niveauSource)
 	for (int k = 0; k < item(niveauSource)->nPts; k++) pt_ajouter(n, item(niveauSource)->pts[2 * k], item(niveauSource)->pts[2 * k + 1]);
 }
 EXPORT void _SupprimerContour(int v) { Item *n = item(vue_item(v)); if (n) { n->nPts = 0; g_modifie = 1; } }
-EXPORT void _VerifierAjoutContourExterieur(int niveau) { (void)niveau; }
 /* The walls of the outer contour: one per side, children of the level (the rooms keep theirs). */
 EXPORT void _CreerLesMurs(int v)
 {

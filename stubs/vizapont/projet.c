@@ -53,13 +53,14 @@ EXPORT int _InitDelegateProprietesObjet(void *cbProprietesObjet, char *strTexte,
 }
 EXPORT void _FinChargementAppli(void) {}
 EXPORT void _Terminer(void) { g_cbCourant = NULL; g_cbCommande = NULL; g_cbProprietes = NULL; g_cbProgress = NULL; }
-EXPORT const char *_RepertoireDonnees(void) { return chaine(g_repertoire); }
+/* The open project's data folder, beside its .rel, without a trailing separator ("" with none open). */
+EXPORT const char *_RepertoireDonnees(void) { return chaine(g_donnees); }
 
 /* ---- Project */
 static void fermer(void)
 {
 	vider_modele(1);
-	g_racine = 0; g_fichier[0] = 0; s_description[0] = 0; g_modifie = 0;
+	g_racine = 0; g_fichier[0] = 0; g_donnees[0] = 0; s_description[0] = 0; g_modifie = 0;
 }
 
 static const char *nom_de_fichier(const char *fichier, char *nom, int taille)
@@ -83,18 +84,20 @@ EXPORT short _NouveauProjet(const char *strFichier, const char *strDescription, 
 	copier_chaine(s_description, sizeof s_description, strDescription);
 	set_s(g_racine, "DESCRIPTION", strDescription);
 	copier_chaine(g_fichier, sizeof g_fichier, strFichier);
-	short erreur = projet_enregistrer(g_fichier);
+	short erreur = rel_enregistrer(g_fichier);
 	g_modifie = 0;
 	return erreur;
 }
 
 EXPORT short _OuvrirProjet(const char *strFichier)
 {
-	FILE *f = fopen(strFichier, "r");
+	char rel[1024];
+	chemin_local(rel, sizeof rel, strFichier);
+	FILE *f = fopen(rel, "r");
 	if (!f) return 5;
 	fclose(f);
 	fermer();
-	short erreur = projet_lire(strFichier, 0);
+	short erreur = rel_lire(strFichier, 0);
 	if (erreur) return erreur;
 	g_racine = desc_suivant(0, T_PROJET, 0);
 	if (!g_racine) { fermer(); return 5; }
@@ -114,7 +117,7 @@ EXPORT short _EnregistrerProjet(const char *strFichier)
 		item_renommer(g_racine, nom_de_fichier(strFichier, nom, sizeof nom));
 	}
 	if (!g_fichier[0]) return 6;
-	short erreur = projet_enregistrer(g_fichier);
+	short erreur = rel_enregistrer(g_fichier);
 	if (!erreur) g_modifie = 0;
 	return erreur;
 }
@@ -122,25 +125,28 @@ EXPORT short _EnregistrerProjet(const char *strFichier)
 EXPORT short _FermerProjet(bool bSansSauver)
 {
 	if (g_racine && !bSansSauver && g_modifie && g_fichier[0]) {
-		short erreur = projet_enregistrer(g_fichier);
+		short erreur = rel_enregistrer(g_fichier);
 		if (erreur) return erreur;
 	}
 	fermer();
 	return 0;
 }
 
+/* Item 0: under the project. */
 EXPORT short _CompleterLeProjet(int dataItem, const char *strFichier)
 {
+	if (!dataItem) dataItem = g_racine;
 	if (!item(dataItem)) return 5;
-	return projet_lire(strFichier, dataItem);
+	return rel_lire(strFichier, dataItem);
 }
-EXPORT short _SupprimerProjet(const char *strFichier) { return remove(strFichier) == 0 ? 0 : 5; }
+EXPORT short _SupprimerProjet(const char *strFichier) { return rel_supprimer(strFichier); }
 EXPORT short _RenommerProjet(const char *strFichier, const char *strNouveauNom)
 {
-	char nouveau[1024], rep[1024];
-	repertoire_de(strFichier, rep, sizeof rep);
+	char nouveau[1024], rep[1024], ancien[1024];
+	chemin_local(ancien, sizeof ancien, strFichier);
+	repertoire_de(ancien, rep, sizeof rep);
 	snprintf(nouveau, sizeof nouveau, "%s%s%s", rep, strNouveauNom, strrchr(strNouveauNom, '.') ? "" : ".rel");
-	if (rename(strFichier, nouveau) != 0) return 6;
+	if (rename(ancien, nouveau) != 0) return 6;
 	if (strcmp(strFichier, g_fichier) == 0) copier_chaine(g_fichier, sizeof g_fichier, nouveau);
 	return 0;
 }
@@ -177,15 +183,18 @@ EXPORT void _GetEpaisseurMurDuProjet(double *d0, double *d1, double *d2, double 
 /* ---- Tree */
 EXPORT void *_GetNoeudRoot(void) { return (void *)(long)g_racine; }
 EXPORT short _GetTypeDataItem(int ptrDataItem) { return type_de(ptrDataItem); }
-EXPORT int _GetNumeroData(int ptrDataItem)
+/* Rank of the item among the children of its parent of the same type, from 1. */
+static int rang_data(int ptrDataItem)
 {
-	/* rank of the item among the children of its parent of the same type, from 1 */
 	Item *p = item(ptrDataItem);
 	int n = 0;
 	if (!p) return 0;
 	for (int f = fils_suivant(p->parent, p->type, 0); f; f = fils_suivant(p->parent, p->type, f)) { n++; if (f == ptrDataItem) break; }
 	return n;
 }
+/* The project's own number for its tree items and canvases (Projet.xml, the converter's files),
+ * the rank for the other kinds. */
+EXPORT int _GetNumeroData(int ptrDataItem) { return numero_data(ptrDataItem) ? numero_data(ptrDataItem) : rang_data(ptrDataItem); }
 EXPORT void *_GetFilsNoeud(int dataItem)
 {
 	liste_debut();
@@ -231,6 +240,7 @@ static int copier(int id, int parent)
 	int copie = item_nouveau(item(id)->type, parent, item(id)->nom);
 	Item *p = item(id);
 	for (int k = 0; k < p->nProps; k++) {
+		if (strcmp(p->props[k].cle, "NUMERO") == 0) continue;   /* the copy takes its own */
 		set_d(copie, p->props[k].cle, p->props[k].d);
 		if (p->props[k].s) set_s(copie, p->props[k].cle, p->props[k].s);
 	}
@@ -283,7 +293,7 @@ EXPORT const char *_GetTexteContrainte(int dataPiece, int objContrainte) { (void
 EXPORT const char *_GetTexteLiaisonParoi(int dataPiece, int objLiaison) { (void)dataPiece; return _GetTexte(objLiaison); }
 
 /* ---- Levels */
-EXPORT int _GetNoEmpilementNiveau(int ptrDataItem) { return (int)pd(ptrDataItem, "EMPILEMENT", _GetNumeroData(ptrDataItem)); }
+EXPORT int _GetNoEmpilementNiveau(int ptrDataItem) { return (int)pd(ptrDataItem, "EMPILEMENT", rang_data(ptrDataItem)); }
 EXPORT void _SetNoEmpilementNiveau(int ptrDataItem, int liEmpilement) { set_d(ptrDataItem, "EMPILEMENT", liEmpilement); }
 EXPORT double _GetAltitudeNiveau(int ptrDataItem) { return pd(ptrDataItem, "ALTITUDE", 0); }
 EXPORT void _SetAltitudeNiveau(int ptrDataItem, double dAltitude) { set_d(ptrDataItem, "ALTITUDE", dAltitude); }
@@ -433,21 +443,20 @@ EXPORT void *_CreerCanevasParCopieContourExt(int ptrDataNiveau)
 	return (void *)(long)c;
 }
 EXPORT void _SupprimerCanevas(int ptrCanevas) { if (type_de(ptrCanevas) == T_CANEVAS) item_supprimer(ptrCanevas); }
-EXPORT void _VerifierAjoutCanevas(void) {}
 
-/* ---- Excel templates: the workbooks of the Config folder beside the settings file. */
+/* ---- Excel templates: the workbooks of the Config folder beside the settings file, full paths. */
 EXPORT const char *_GetListeModelesXls(void)
 {
-	char rep[1200], liste[8192] = "";
+	char rep[1200], liste[32768] = "";
 	snprintf(rep, sizeof rep, "%sConfig", g_repertoire);
 	for (char *c = rep; *c; c++) if (*c == '\\') *c = '/';
 	DIR *d = opendir(rep);
 	struct dirent *e;
 	while (d && (e = readdir(d))) {
 		const char *ext = strrchr(e->d_name, '.');
-		if (ext && strncasecmp(ext, ".xls", 4) == 0 && strlen(liste) + strlen(e->d_name) + 2 < sizeof liste) {
+		if (ext && strncasecmp(ext, ".xls", 4) == 0 && strlen(liste) + strlen(rep) + strlen(e->d_name) + 3 < sizeof liste) {
 			if (*liste) strcat(liste, "\n");
-			strcat(liste, e->d_name);
+			strcat(strcat(strcat(liste, rep), "/"), e->d_name);
 		}
 	}
 	if (d) closedir(d);

@@ -84,4 +84,19 @@ void   set_opt_s(const char *cle, const char *s);
 void   signaler_selection(void);
 int    vue_item(int vue);
 
+/* mesures.c: the measuring and building commands, handed their actions first by commandes.c */
+void   mesures_debut(unsigned cmd);
+short  mesures_autorisee(unsigned cmd, unsigned a);   /* -1: not one of them */
+int    mesures_action(unsigned cmd, unsigned a);      /* 0: not one of them */
+void   mesures_fin(int bValide);
+
+/* donnees.c: the project on disk. The .rel's first line names the data folder beside it, which
+ * holds the model (Modele.txt), Projet.xml and the level files N<number>.xml of the converter (012). */
+extern char g_donnees[1024];
+void   chemin_local(char *dest, int iTaille, const char *src);   /* '\\' -> '/' */
+int    numero_data(int id);                                     /* 0 for kinds without a number */
+short  rel_enregistrer(const char *fichier);
+short  rel_lire(const char *fichier, int greffe);
+short  rel_supprimer(const char *fichier);
+
 #endif

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using VizaLien;
 using Xunit;
 
@@ -70,6 +72,50 @@ namespace VizaLien.Tests
         }
 
         [Fact]
+        public void EnregistrerProjet_TheRelNamesItsDataFolder()
+        {
+            string strFichier = NouveauProjet();
+
+            Assert.Equal("Maison", File.ReadAllLines(strFichier, Encoding.GetEncoding("ISO-8859-1"))[0]);
+            Assert.Equal(Path.Combine(m_strDossier, "Maison"), m_pont.RepertoireDonnees());
+            Assert.True(File.Exists(Path.Combine(m_pont.RepertoireDonnees(), "Projet.xml")));
+            // Saved under another name, the project gets a folder of its own.
+            m_pont.EnregistrerProjet(Path.Combine(m_strDossier, "Copie.rel"));
+            Assert.Equal(Path.Combine(m_strDossier, "Copie"), m_pont.RepertoireDonnees());
+        }
+
+        [Fact]
+        public void VerifierAjoutContourExterieur_TakesTheContourTheConverterWrote()
+        {
+            string strFichier = NouveauProjet();
+            IntPtr niveau = m_pont.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, IntPtr.Zero)[0];
+            // "Convertisseur.exe <level number> Maison.rel" completes the level's N file in the
+            // folder the .rel names, as Donnees.EcrireContourExterieurDuNiveau does: a 6 x 4 outline.
+            Encoding latin1 = Encoding.GetEncoding("ISO-8859-1");
+            string strN = Path.Combine(m_strDossier, File.ReadAllLines(strFichier, latin1)[0], "N" + m_pont.GetNumeroData(niveau) + ".xml");
+            string strTxt = File.ReadAllText(strN, latin1);
+            StringBuilder points = new StringBuilder("<LesPoints>\n"), segments = new StringBuilder("<LesSegments>\n");
+            double[,] pts = { { 0, 0 }, { 6, 0 }, { 6, 4 }, { 0, 4 } };
+            for (int i = 0; i < 4; i++)
+            {
+                points.AppendFormat(CultureInfo.InvariantCulture, "<Point Numero=\"{0}\" X=\"{1:F3}\" Y=\"{2:F3}\" Z=\"0.000\" Hauteur=\"-1.000\" Calcul=\"1\" Caractere=\"2\"/>\n", i + 1, pts[i, 0], pts[i, 1]);
+                segments.AppendFormat("<Segment Numero=\"{0}\" NumPt=\"{0}\" Marqueur=\"{1}\" Valeur=\"0.000\" Calcul=\"1\" Caractere=\"0\"/>\n", i + 1, i == 0 ? 1 : 0);
+            }
+            segments.Append("<Segment Numero=\"5\" NumPt=\"1\" Marqueur=\"2\" Valeur=\"0.000\" Calcul=\"1\" Caractere=\"0\"/>\n");
+            File.WriteAllText(strN, strTxt.Substring(0, strTxt.LastIndexOf("</Niveau>")) + points + "</LesPoints>\n" + segments + "</LesSegments>\n</Niveau>\n", latin1);
+            Assert.False(m_pont.ContourExiste(niveau));
+
+            m_pont.VerifierAjoutContourExterieur(niveau);
+
+            Assert.True(m_pont.ContourExiste(niveau));
+            m_pont.CreerLesMurs(m_pont.NouvelleDataVue(new IntPtr(0x200012), niveau, true));
+            IntPtr calcul = m_pont.InitCalculParam(false, false, true, "Contour extérieur", false);
+            Assert.Equal(new[] { "6.000", "4.000", "6.000", "4.000" },
+                m_pont.GetListeItems(VizaPont.enumTypeObjet.MUR, niveau).Select(m => m_pont.CalculParamObjet(calcul, niveau, m, true, "LONGUEUR")));
+            m_pont.FinCalculParam(calcul);
+        }
+
+        [Fact]
         public void OuvrirProjet_UnknownFile_ThrowsVizaException()
         {
             VizaException ex = Assert.Throws<VizaException>(() => m_pont.OuvrirProjet(Path.Combine(m_strDossier, "Absent.rel")));
@@ -115,7 +161,7 @@ namespace VizaLien.Tests
             Assert.Equal(0, m_pont.ActionAutorisee(VizaPont.enumAction.MODE_CREATION));
 
             m_pont.InitialisationModifCallBack(refVue, cb);
-            m_pont.InitialisationCommande(refVue, VizaPont.enumCommande.COTATION, IntPtr.Zero);
+            m_pont.InitialisationCommande(refVue, VizaPont.enumCommande.DESSIN_POINTS, IntPtr.Zero);
             m_pont.SetIntCommande(3, 7);
             m_pont.SetDoubleCommande(4, 2.5);
             m_pont.SetStringCommande(1, "Groupe A");

@@ -92,13 +92,12 @@ namespace TalteNex.Forms
 
 		/// <summary>
 		/// Extracts the archive. Root entries that are project files go to strRepProjets, the
-		/// entries of the archive's data folder to the engine's data folder, without the name of
-		/// the folder they were exported from. An existing project file is replaced only if the
+		/// entries of the archive's data folder to the folder of that name beside them, which the
+		/// project file names. An existing project file is replaced only if the
 		/// user agrees; otherwise nothing is extracted and false is returned.
 		/// </summary>
 		private bool DecompresserProjet(string strZipFile, string strRepProjets)
 		{
-			string strRepData = FormPrincipale.PontTalteNex.RepertoireDonnees();
 			using (ZipArchive zip = ZipFile.OpenRead(strZipFile))
 			{
 				progressBar.Minimum = 0;
@@ -133,11 +132,11 @@ namespace TalteNex.Forms
 					}
 					else if (entry.Name.Length > 0)
 					{
-						// "<data folder>/<path>": the first part is dropped.
+						// "<data folder>/<path>": the data folder goes beside the project file.
 						string[] parts = entry.FullName.Split('/', '\\');
 						if (parts.Length > 1)
 						{
-							parts[0] = strRepData;
+							parts[0] = Path.Combine(strRepProjets, parts[0]);
 							string strFichier = Path.Combine(parts);
 							parts[parts.Length - 1] = "";
 							Directory.CreateDirectory(Path.Combine(parts));

@@ -1,0 +1,521 @@
+/* Stand-in for vizapont.dll: the measuring and building commands of TalteNex (the panels
+ * Com_Mesure, Com_HauteurPt, Com_Calculer, Com_CompleterMesures, Com_OrienterPiece,
+ * Com_SurfaceDecouper, Com_PieceIntegrer, Com_PieceDecaler, Com_PieceAligner, Com_PieceRotation,
+ * Com_PiecesPosition, Com_NiveauPosition, Com_SurfaceMixer, Com_Plafond1..5, Com_Cotation,
+ * Com_OutilsDistance and the 3D Disto panels). commandes.c hands each of their actions here
+ * first; the values of the slots go into the model, each change kept for undo. */
+#include "vizapont.h"
+#include <stdlib.h>
+#include <string.h>
+#include <math.h>
+
+extern double _GetDoubleCommande(int n);
+extern void   _SetDoubleCommande(int n, double d);
+extern int    _GetIntCommande(int n);
+extern void   _SetIntCommande(int n, int v);
+extern void   _SetStringCommande(int n, const char *s);
+extern void  *_GetVueCommande(void);
+extern void   _GetEpaisseurMurDuProjet(double *, double *, double *, double *, double *, double *, double *, double *, double *);
+
+/* enumCommande */
+enum { M_INTEGRER = 32771, M_CALCUL_DISTANCE = 32772, M_DECALER = 32776, M_REPERE = 32777, M_ORIENTER = 32802,
+	M_ALIGNER = 32817, M_ROTATION = 32819, M_POSITIONNER = 32017, M_COTATION = 32865, M_MESURE = 32842,
+	M_HAUTEUR = 32859, M_CALCUL = 32869, M_PLAFOND = 32898, M_COMPLETER = 32029, M_MIXER = 32825,
+	M_DECOUPER = 32910, M_L3D_PIECE = 32030, M_L3D_BLOC = 32037, M_L3D_FACADE = 32927, M_L3D_CREER = 32024 };
+/* enumAction */
+enum { X_UNDO = 32774, X_VALIDE = 32861, X_EDIT1 = 32805, X_EDIT2 = 32806, X_EDIT3 = 32807, X_CREATION = 32812,
+	X_SUPP_MODE = 32814, X_INVERSER = 32821, X_PERPEN = 32892, X_PARAL = 32893, X_ORIENTER = 32866, X_SUPPRIMER = 32856,
+	X_DEPLACER = 32832, X_AJOUTER = 32908, X_PRECEDENT = 32899, X_SUIVANT = 32900, X_FERME = 32877,
+	X_VOIR_PIECES = 32852, X_VOIR_CANEVAS = 32018, X_EPAISSEUR = 32828, X_LONGUEUR = 32911, X_TYPE = 32036,
+	X_PLAFOND = 32022, X_OUVERTURE = 32023, X_LIGNE = 32888, X_FIN_MUR = 32848, X_PROLONGEMENT = 32879,
+	X_MITOYENNE = 32880, X_REELLE = 32021, X_INV_LIAISON = 32035, X_INTERS = 32901, X_VERT = 32902,
+	X_VALEUR_3D = 32031, X_ACTIVE_3D = 32032, X_COTE_GENERALE = 32864, X_COTE_PRINCIPALE = 32860,
+	X_COTE_COUPEE = 32854, X_COTE_OUV = 32844, X_COTE_AXE = 32845, X_COTE_2PT = 32833, X_ALIGNE = 32829,
+	X_FIXATION = 32775, X_AXE_X = 32800, X_AXE_Y = 32801, X_ORIGINE = 32779, X_NIV_SUP = 32851, X_NIV_INF = 32850,
+	X_ALIGNER_ENCORE = 32818, X_2PT = 32867, X_2SEG = 32868, X_PT_SEG = 32815, X_MESURE_EP = 32773,
+	X_HORZ_VERT = 32874, X_PLAT = 32903, X_RAMPANT = 32904, X_CALCUL_TOUT = 32014, X_FIGER = 32015,
+	X_CALCUL_NEW = 32016, X_NON_MESURE = 32043, X_MUR_COIN = 32028, X_MUR_CACHE = 32026, X_MUR_ARC = 32027 };
+enum { T_MESURE = 11, T_COTE = 13 };
+
+/* ---- Undo: what each action changed, newest last. */
+typedef struct { int groupe, genre, id; char cle[40]; double ancien; int avait; double *pts; int nPts; } Retour;
+static Retour s_retours[256];
+static int s_nRetours, s_groupe;     /* the changes of one action share a group */
+static struct { unsigned commande; int mode, etape, suite, proposition, nonMesure, alignement; double sol[2]; } m;
+
+static void garder_item(int id) { if (id && s_nRetours < 256) { Retour *r = &s_retours[s_nRetours++]; memset(r, 0, sizeof *r); r->groupe = s_groupe; r->genre = 0; r->id = id; } }
+static void changer(int id, const char *cle, double d)
+{
+	if (!item(id)) return;
+	if (s_nRetours < 256) {
+		Retour *r = &s_retours[s_nRetours++];
+		memset(r, 0, sizeof *r);
+		r->groupe = s_groupe; r->genre = 1; r->id = id; strncpy(r->cle, cle, sizeof r->cle - 1);
+		r->avait = a_prop(id, cle); r->ancien = pd(id, cle, 0);
+	}
+	set_d(id, cle, d);
+}
+static void garder_contour(int id)
+{
+	Item *p = item(id);
+	if (!p || s_nRetours >= 256) return;
+	Retour *r = &s_retours[s_nRetours++];
+	memset(r, 0, sizeof *r);
+	r->groupe = s_groupe; r->genre = 2; r->id = id; r->nPts = p->nPts;
+	r->pts = malloc((p->nPts ? p->nPts : 1) * 2 * sizeof(double));
+	memcpy(r->pts, p->pts, p->nPts * 2 * sizeof(double));
+}
+static void defaire_un(void)
+{
+	Retour *r = &s_retours[--s_nRetours];
+	if (r->genre == 0) item_supprimer(r->id);
+	else if (r->genre == 1 && item(r->id)) set_d(r->id, r->cle, r->avait ? r->ancien : 0);
+	else if (r->genre == 2 && item(r->id)) {
+		Item *p = item(r->id);
+		p->nPts = 0;
+		for (int k = 0; k < r->nPts; k++) pt_ajouter(r->id, r->pts[2 * k], r->pts[2 * k + 1]);
+		g_modifie = 1;
+	}
+	free(r->pts); r->pts = NULL;
+}
+static void defaire(void)
+{
+	int groupe = s_nRetours ? s_retours[s_nRetours - 1].groupe : 0;
+	while (s_nRetours && s_retours[s_nRetours - 1].groupe == groupe) defaire_un();
+}
+static void oublier(void) { while (s_nRetours) { free(s_retours[--s_nRetours].pts); s_retours[s_nRetours].pts = NULL; } }
+
+static int mienne(unsigned cmd)
+{
+	static const unsigned t[] = { M_INTEGRER, M_CALCUL_DISTANCE, M_DECALER, M_REPERE, M_ORIENTER, M_ALIGNER, M_ROTATION,
+		M_POSITIONNER, M_COTATION, M_MESURE, M_HAUTEUR, M_CALCUL, M_PLAFOND, M_COMPLETER, M_MIXER, M_DECOUPER,
+		M_L3D_PIECE, M_L3D_BLOC, M_L3D_FACADE, M_L3D_CREER };
+	for (unsigned k = 0; k < sizeof t / sizeof *t; k++) if (t[k] == cmd) return 1;
+	return 0;
+}
+static int donnee(void) { return vue_item((int)(long)_GetVueCommande()); }
+/* the room the command works on: its value when a room was given, else the item of the view */
+static int piece(void) { int p = _GetIntCommande(0); return type_de(p) == T_PIECE ? p : donnee(); }
+static int compter(int parent, int type) { int n = 0; for (int f = fils_suivant(parent, type, 0); f; f = fils_suivant(parent, type, f)) n++; return n; }
+static int nb_canevas(void) { int n = 0; for (int f = desc_suivant(0, T_CANEVAS, 0); f; f = desc_suivant(0, T_CANEVAS, f)) n++; return n; }
+static int point_choisi(void) { int s = fils_suivant((int)(long)_GetVueCommande(), T_SELECTION, 0); int o = (int)pd(s, "OBJ", 0); return o ? o : (int)pd(s, "DATA", 0); }
+static double longueur_mur(int mur) { return hypot(pd(mur, "X2", 0) - pd(mur, "X1", 0), pd(mur, "Y2", 0) - pd(mur, "Y1", 0)); }
+
+/* Moves (dx, dy) then turns by a degrees about (cx, cy) the outline of a room and its walls. */
+static void deplacer_piece(int p, double dx, double dy, double a, double cx, double cy)
+{
+	Item *q = item(p);
+	if (!q) return;
+	garder_contour(p);
+	double c = cos(a * M_PI / 180), s = sin(a * M_PI / 180);
+	q = item(p);
+	for (int k = 0; k < q->nPts; k++) {
+		double x = q->pts[2 * k] - cx, y = q->pts[2 * k + 1] - cy;
+		q->pts[2 * k] = cx + x * c - y * s + dx; q->pts[2 * k + 1] = cy + x * s + y * c + dy;
+	}
+	for (int w = fils_suivant(p, T_MUR, 0); w; w = fils_suivant(p, T_MUR, w))
+		for (int e = 1; e <= 2; e++) {
+			char kx[4] = { 'X', (char)('0' + e), 0 }, ky[4] = { 'Y', (char)('0' + e), 0 };
+			double x = pd(w, kx, 0) - cx, y = pd(w, ky, 0) - cy;
+			changer(w, kx, cx + x * c - y * s + dx); changer(w, ky, cy + x * s + y * c + dy);
+		}
+	g_modifie = 1;
+}
+
+/* A wall from the last outline point to (x, y), of the thickness given, the point added. */
+static void mur_vers(int p, double x, double y, double ep)
+{
+	Item *q = item(p);
+	if (!q) return;
+	garder_contour(p);
+	if (q->nPts) {
+		double x1 = q->pts[2 * q->nPts - 2], y1 = q->pts[2 * q->nPts - 1];
+		int w = item_nouveau(T_MUR, p, "");
+		set_d(w, "X1", x1); set_d(w, "Y1", y1); set_d(w, "X2", x); set_d(w, "Y2", y);
+		if (ep > 0) set_d(w, "EPAISSEUR", ep);
+		garder_item(w);
+	}
+	pt_ajouter(p, x, y);
+}
+
+/* The proposals of COMPLETER_MESURES: the walls of the room without a measured length. */
+static int a_completer(int p, int k, int *n)
+{
+	int trouve = 0; *n = 0;
+	for (int w = fils_suivant(p, T_MUR, 0); w; w = fils_suivant(p, T_MUR, w))
+		if (!a_prop(w, "LONGUEUR_MESUREE") && !pd(w, "NON_MESURABLE", 0)) { if (*n == k) trouve = w; (*n)++; }
+	return trouve;
+}
+static void completer_slots(void)
+{
+	int n, w = a_completer(piece(), m.proposition, &n);
+	if (m.proposition >= n) m.proposition = n ? n - 1 : 0, w = a_completer(piece(), m.proposition, &n);
+	_SetIntCommande(1, n); _SetIntCommande(2, n ? m.proposition + 1 : 0);
+	_SetDoubleCommande(1, w ? longueur_mur(w) : 0);
+}
+
+/* The distance tool: between the first two objects selected in the view (points by X, Y;
+ * walls by their ends). */
+static double dist_pt_seg(double x, double y, int w)
+{
+	double x1 = pd(w, "X1", 0), y1 = pd(w, "Y1", 0), dx = pd(w, "X2", 0) - x1, dy = pd(w, "Y2", 0) - y1, l2 = dx * dx + dy * dy;
+	double u = l2 > 0 ? ((x - x1) * dx + (y - y1) * dy) / l2 : 0;
+	u = u < 0 ? 0 : u > 1 ? 1 : u;
+	return hypot(x - x1 - u * dx, y - y1 - u * dy);
+}
+static void distance_slots(void)
+{
+	int v = (int)(long)_GetVueCommande(), o[2] = { 0, 0 }, n = 0;
+	for (int s = fils_suivant(v, T_SELECTION, 0); s && n < 2; s = fils_suivant(v, T_SELECTION, s)) {
+		int obj = (int)pd(s, "OBJ", 0);
+		o[n++] = obj ? obj : (int)pd(s, "DATA", 0);
+	}
+	_SetIntCommande(1, 0);
+	if (n < 2) return;
+	double d;
+	int t0 = type_de(o[0]), t1 = type_de(o[1]);
+	if (t0 == T_MUR && t1 == T_MUR)
+		d = fmin(dist_pt_seg(pd(o[0], "X1", 0), pd(o[0], "Y1", 0), o[1]), dist_pt_seg(pd(o[0], "X2", 0), pd(o[0], "Y2", 0), o[1]));
+	else if (t0 == T_MUR || t1 == T_MUR) { int pt = t0 == T_MUR ? o[1] : o[0], w = t0 == T_MUR ? o[0] : o[1]; d = dist_pt_seg(pd(pt, "X", 0), pd(pt, "Y", 0), w); }
+	else d = hypot(pd(o[0], "X", 0) - pd(o[1], "X", 0), pd(o[0], "Y", 0) - pd(o[1], "Y", 0));
+	_SetIntCommande(1, 1); _SetDoubleCommande(1, d);
+}
+
+/* The groupings of surfaces of a room (MIXER_SURFACES): string slots 0..n-1, int slot 1 n. */
+static void regroupements_slots(void)
+{
+	int p = piece(), n = (int)pd(p, "NB_REGROUPEMENTS", 0);
+	_SetIntCommande(1, n);
+	for (int k = 0; k < n; k++) _SetStringCommande(k, chaine_fmt("Regroupement %d", k + 1));
+}
+
+/* The ceiling panes: one for the room and one for each cut-out (Com_Plafond2, int slot 1 their
+ * number, string slots 1..n their names, int slot 2 the current one). */
+static void pans_slots(void)
+{
+	int p = piece(), n = 1 + compter(p, T_DECOUPE);
+	_SetIntCommande(1, n);
+	for (int k = 1; k <= n; k++) _SetStringCommande(k, chaine_fmt("Pan %d", k));
+	int pan = _GetIntCommande(2);
+	if (pan < 1 || pan > n) _SetIntCommande(2, pan = 1);
+	_SetDoubleCommande(1, pd(p, chaine_fmt("PAN_%d_VALEUR", pan), 0));
+}
+
+/* The wall thicknesses of the project (walls and partitions), as the lists of the panels show
+ * them: "0.30;0.20;...". */
+static const char *epaisseurs(void)
+{
+	double e[9];
+	_GetEpaisseurMurDuProjet(&e[0], &e[1], &e[2], &e[3], &e[4], &e[5], &e[6], &e[7], &e[8]);
+	return chaine_fmt("%.2f;%.2f;%.2f;%.2f;%.2f;%.2f", e[0], e[1], e[2], e[3], e[4], e[5]);
+}
+
+static void initialiser(unsigned cmd)
+{
+	int p = piece(), d = donnee();
+	m.commande = cmd;
+	switch (cmd) {
+	case M_MESURE: m.mode = X_2PT; _SetIntCommande(3, 0); _SetIntCommande(4, 0); _SetStringCommande(7, epaisseurs()); break;
+	case M_HAUTEUR: _SetDoubleCommande(1, a_prop(p, "ALTITUDE_REF") ? pd(p, "ALTITUDE_REF", 0) : -1); break;
+	case M_COMPLETER: completer_slots(); break;
+	case M_INTEGRER:
+		_SetDoubleCommande(1, pd(p, "EP_LIAISON", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30)));
+		_SetDoubleCommande(2, pd(p, "DISTANCE_A", 0)); _SetDoubleCommande(3, pd(p, "DISTANCE_B", 0));
+		break;
+	case M_ROTATION: _SetDoubleCommande(1, pd(p, "ROTATION", 0)); break;
+	case M_MIXER: m.mode = X_AJOUTER; regroupements_slots(); _SetIntCommande(2, -1); break;
+	case M_PLAFOND: m.etape = 1; pans_slots(); break;
+	case M_L3D_BLOC: {
+		/* the blocks of rooms, as GetTabStringCommande(0, k) names them: the other rooms of the
+		 * level of a room's view, or the rooms of a level's view */
+		int niv = type_de(d) == T_PIECE ? item(d)->parent : d, n = 0;
+		for (int f = desc_suivant(niv, T_PIECE, 0); f; f = desc_suivant(niv, T_PIECE, f)) n += f != d;
+		_SetIntCommande(2, n); _SetIntCommande(1, 0);
+		_SetIntCommande(5, nb_canevas());
+		_SetDoubleCommande(3, pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30));
+		_SetStringCommande(1, epaisseurs());
+		break;
+	}
+	case M_L3D_CREER:
+		_SetDoubleCommande(3, pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30)); _SetIntCommande(5, item(p) && item(p)->nPts > 0);
+		_SetIntCommande(3, nb_canevas()); _SetStringCommande(1, epaisseurs());
+		break;
+	default: break;
+	}
+	(void)d;
+}
+
+/* Called when a command starts, its view and value set: the slots get the values of the model. */
+void mesures_debut(unsigned cmd)
+{
+	oublier();
+	memset(&m, 0, sizeof m);
+	if (mienne(cmd)) initialiser(cmd);
+}
+
+/* -1: not this file's; else the state of the action (0 not allowed, 1 allowed, 2 current; the
+ * ceiling steps read VALIDE_COMMANDE as the step that follows: 2 the end, 1 the next, 3 the one
+ * after). */
+short mesures_autorisee(unsigned cmd, unsigned a)
+{
+	if (!mienne(cmd)) return -1;
+	if (m.commande != cmd) initialiser(cmd);
+	int p = piece();
+	if (a == X_UNDO) return s_nRetours > 0;
+	switch (cmd) {
+	case M_MESURE:
+		if (a == X_MESURE_EP || a == X_2PT || a == X_2SEG || a == X_PT_SEG) return m.mode == (int)a ? 2 : 1;
+		if (a == X_NON_MESURE) return m.nonMesure ? 2 : 1;
+		if (a == X_SUPPRIMER) return compter(p, T_MESURE) > 0;
+		break;
+	case M_HAUTEUR: if (a == X_SUPPRIMER) return type_de(point_choisi()) == T_POINT || pd(p, "ALTITUDE_REF", -1) >= 0; break;
+	case M_COMPLETER: { int n; a_completer(p, 0, &n); if (a == X_PRECEDENT) return m.proposition > 0; if (a == X_SUIVANT) return m.proposition + 1 < n; if (a == X_EDIT1 || a == X_NON_MESURE) return n > 0; break; }
+	case M_CALCUL: if (a == X_FIGER) return !pd(p, "NON_CALCULEE", 0); break;
+	case M_DECOUPER: if (a == X_SUPPRIMER) return fils_suivant(p, T_DECOUPE, 0) != 0; if (a == X_LIGNE || a == X_HORZ_VERT) return m.mode == (int)a ? 2 : 1; break;
+	case M_ORIENTER: if (a == X_AXE_X) return pd(p, "AXE", 0) == 0 ? 2 : 1; if (a == X_AXE_Y) return pd(p, "AXE", 0) == 1 ? 2 : 1; if (a == X_INVERSER) return pd(p, "AXE_INVERSE", 0) ? 2 : 1; break;
+	case M_REPERE: if (a == X_AXE_X) return pd(p, "REPERE_AXE", 0) == 0 ? 2 : 1; if (a == X_AXE_Y) return pd(p, "REPERE_AXE", 0) == 1 ? 2 : 1; if (a == X_INVERSER) return pd(p, "REPERE_INVERSE", 0) ? 2 : 1; break;
+	case M_MIXER: if (a == X_AJOUTER || a == X_SUPP_MODE) return m.mode == (int)a ? 2 : 1; if (a == X_SUPPRIMER) return _GetIntCommande(2) >= 0 && pd(p, "NB_REGROUPEMENTS", 0) > 0; break;
+	case M_COTATION: if (a == X_SUPPRIMER) return fils_suivant(donnee(), T_COTE, 0) != 0; if (a == X_PARAL || a == X_PERPEN) return m.etape == (int)a ? 2 : 1; break;
+	case M_CALCUL_DISTANCE: if (a == X_2PT || a == X_2SEG || a == X_PT_SEG) return m.mode == (int)a || (!m.mode && a == X_2PT) ? 2 : 1; break;
+	case M_PLAFOND:
+		if (a == X_VALIDE) return (short)m.suite;            /* set by the last SUIVANT */
+		if (a == X_CREATION || a == X_SUPP_MODE || a == X_INTERS || a == X_VERT) return m.mode == (int)a ? 2 : 1;
+		if (a == X_PLAT) return pd(p, chaine_fmt("PAN_%d_RAMPANT", _GetIntCommande(2)), 0) ? 1 : 2;
+		if (a == X_RAMPANT) return pd(p, chaine_fmt("PAN_%d_RAMPANT", _GetIntCommande(2)), 0) ? 2 : 1;
+		if (a == X_PRECEDENT) return m.etape > 1;
+		break;
+	/* The 3D Disto: the tripod is moved once no move is under way; the new position is
+	 * calculated once the points are measured again. */
+	case M_L3D_PIECE: case M_L3D_FACADE:
+		if (a == X_DEPLACER) return m.etape == 0 || (cmd == M_L3D_PIECE && m.etape == 4);
+		if (a == X_CALCUL_NEW) return m.suite && m.etape == (cmd == M_L3D_PIECE ? 3 : 4);
+		break;
+	case M_L3D_BLOC:
+		if (a == X_DEPLACER) return compter(p, T_MUR) >= 2;
+		if (a == X_ORIENTER) return pd(p, "STATION_ESTIMEE", 0) != 0;
+		if (a == X_VOIR_PIECES || a == X_VOIR_CANEVAS) return pd(p, a == X_VOIR_PIECES ? "VOIR_PIECES_APPUI" : "VOIR_CANEVAS_APPUI", 0) ? 2 : 1;
+		break;
+	case M_L3D_CREER:
+		if (a == X_FERME) return item(p) && item(p)->nPts >= 3;
+		if (a == X_OUVERTURE) return item(p) && item(p)->nPts >= 3 && compter(p, T_MUR) >= 3;
+		if (a == X_VOIR_PIECES || a == X_VOIR_CANEVAS) return pd(p, a == X_VOIR_PIECES ? "VOIR_PIECES_APPUI" : "VOIR_CANEVAS_APPUI", 0) ? 2 : 1;
+		if (a == X_DEPLACER) return compter(p, T_MUR) >= 3;
+		break;
+	}
+	return a == (unsigned)m.mode ? 2 : 1;
+}
+
+/* 0: not this file's (commandes.c goes on with it); 1: done. */
+int mesures_action(unsigned cmd, unsigned a)
+{
+	if (!mienne(cmd)) return 0;
+	if (m.commande != cmd) initialiser(cmd);
+	int p = piece(), d = donnee();
+	s_groupe++;
+	double d1 = _GetDoubleCommande(1), d2 = _GetDoubleCommande(2), d3 = _GetDoubleCommande(3);
+	if (a == X_UNDO) { defaire(); if (cmd == M_COMPLETER) completer_slots(); if (cmd == M_MIXER) regroupements_slots(); return 1; }
+	switch (cmd) {
+	case M_MESURE:
+		if (a == X_MESURE_EP || a == X_2PT || a == X_2SEG || a == X_PT_SEG) m.mode = (int)a;
+		else if (a == X_NON_MESURE) m.nonMesure = !m.nonMesure;
+		else if (a == X_EDIT1 && d1 > 0 && type_de(p) == T_PIECE) {
+			/* a distance measure of the room, of the kind chosen */
+			int k = item_nouveau(T_MESURE, p, "");
+			set_d(k, "VALEUR_MESUREE", d1); set_d(k, "TYPE_MESURE", m.mode); set_d(k, "CALCULEE", m.nonMesure);
+			if (m.mode == X_MESURE_EP) set_d(k, "EPAISSEUR", _GetIntCommande(7));
+			garder_item(k);
+			changer(p, "NON_CALCULEE", 1);
+		} else if (a == X_SUPPRIMER) { int k = 0; for (int f = fils_suivant(p, T_MESURE, 0); f; f = fils_suivant(p, T_MESURE, f)) k = f; if (k) item_supprimer(k); }
+		else if (a == X_SUIVANT || a == X_PRECEDENT) break;
+		break;
+	case M_HAUTEUR: {
+		/* the height of the point selected in the view, else the reference height of the room
+		 * (-1: none) */
+		int pt = point_choisi();
+		if (a == X_EDIT1 && d1 >= 0) changer(type_de(pt) == T_POINT ? pt : p, type_de(pt) == T_POINT ? "Z" : "ALTITUDE_REF", d1);
+		else if (a == X_SUPPRIMER) { changer(type_de(pt) == T_POINT ? pt : p, type_de(pt) == T_POINT ? "Z" : "ALTITUDE_REF", type_de(pt) == T_POINT ? 0 : -1); _SetDoubleCommande(1, -1); }
+		else if (a != X_EDIT1) return 0;                   /* AJOUTER: the ceiling, in commandes.c */
+		break;
+	}
+	case M_CALCUL:
+		/* the measures of the room are taken as calculated: the values computed are the measured ones */
+		if (a == X_CALCUL_TOUT || a == X_CALCUL_NEW) {
+			for (int k = fils_suivant(p, T_MESURE, 0); k; k = fils_suivant(p, T_MESURE, k)) changer(k, "VALEUR_CALCULEE", pd(k, "VALEUR_MESUREE", 0));
+			changer(p, "NON_CALCULEE", 0);
+		} else if (a == X_FIGER) changer(p, "FIGEE", 1);
+		break;
+	case M_COMPLETER: {
+		int n, w = a_completer(p, m.proposition, &n);
+		if (a == X_SUIVANT && m.proposition + 1 < n) m.proposition++;
+		else if (a == X_PRECEDENT && m.proposition > 0) m.proposition--;
+		else if (a == X_EDIT1 && w && d1 > 0) {
+			changer(w, "LONGUEUR_MESUREE", d1);
+			int k = item_nouveau(T_MESURE, p, ""); set_d(k, "VALEUR_MESUREE", d1); set_d(k, "MUR", w); garder_item(k);
+		} else if (a == X_NON_MESURE && w) changer(w, "NON_MESURABLE", 1);
+		completer_slots();
+		break;
+	}
+	case M_ORIENTER:
+		if (a == X_AXE_X) changer(p, "AXE", 0);
+		else if (a == X_AXE_Y) changer(p, "AXE", 1);
+		else if (a == X_INVERSER) changer(p, "AXE_INVERSE", !pd(p, "AXE_INVERSE", 0));
+		break;
+	case M_DECOUPER:
+		if (a == X_LIGNE || a == X_HORZ_VERT) {
+			m.mode = (int)a;
+			int k = item_nouveau(T_DECOUPE, p, chaine_fmt("Découpe %d", compter(p, T_DECOUPE) + 1));
+			set_d(k, "HORZ_VERT", a == X_HORZ_VERT); garder_item(k);
+		} else if (a == X_SUPPRIMER) { int k = 0; for (int f = fils_suivant(p, T_DECOUPE, 0); f; f = fils_suivant(p, T_DECOUPE, f)) k = f; if (k) item_supprimer(k); }
+		break;
+	case M_INTEGRER:
+		/* the room joins the level of the view, linked by a wall of the thickness given */
+		if (a == X_EDIT1 && d1 > 0) changer(p, "EP_LIAISON", d1);
+		else if (a == X_EDIT2) changer(p, "DISTANCE_A", d2);
+		else if (a == X_EDIT3) changer(p, "DISTANCE_B", d3);
+		else if (a == X_FIXATION) { int n = compter(p, T_MUR); changer(p, "MUR_LIAISON", n ? ((int)pd(p, "MUR_LIAISON", -1) + 1) % n : 0); }
+		else if (a == X_INVERSER) changer(p, "COTE_INVERSE", !pd(p, "COTE_INVERSE", 0));
+		break;
+	case M_DECALER:
+		if ((a == X_EDIT1 || a == X_EDIT2) && type_de(p) == T_PIECE) {
+			double dx = a == X_EDIT1 ? d1 - pd(p, "DECALAGE_X", 0) : 0, dy = a == X_EDIT2 ? d2 - pd(p, "DECALAGE_Y", 0) : 0;
+			deplacer_piece(p, dx, dy, 0, 0, 0);
+			changer(p, a == X_EDIT1 ? "DECALAGE_X" : "DECALAGE_Y", a == X_EDIT1 ? d1 : d2);
+		}
+		break;
+	case M_ROTATION:
+		if (a == X_EDIT1 && type_de(p) == T_PIECE && item(p)->nPts) {
+			double cx = item(p)->pts[0], cy = item(p)->pts[1];
+			deplacer_piece(p, 0, 0, d1 - pd(p, "ROTATION", 0), cx, cy);
+			changer(p, "ROTATION", d1);
+		}
+		break;
+	case M_ALIGNER:
+		/* the first side of the room turns parallel to a side of its level's outline (the next one
+		 * each time again), or to the X axis when the level has none */
+		if ((a == X_ALIGNE || a == X_ALIGNER_ENCORE) && type_de(p) == T_PIECE && item(p)->nPts >= 2) {
+			Item *q = item(p), *n = item(q->parent);
+			double cible = 0;
+			if (a == X_ALIGNER_ENCORE) m.alignement++; else m.alignement = 0;
+			if (n && n->nPts >= 2) { int k = m.alignement % n->nPts, j = (k + 1) % n->nPts; cible = atan2(n->pts[2*j+1] - n->pts[2*k+1], n->pts[2*j] - n->pts[2*k]) * 180 / M_PI; }
+			double actuel = atan2(q->pts[3] - q->pts[1], q->pts[2] - q->pts[0]) * 180 / M_PI;
+			deplacer_piece(p, 0, 0, cible - actuel, q->pts[0], q->pts[1]);
+		}
+		break;
+	case M_POSITIONNER:
+		if (a == X_CALCUL_TOUT)
+			for (int f = desc_suivant(d, T_PIECE, 0); f; f = desc_suivant(d, T_PIECE, f)) changer(f, "POSITION_CALCULEE", 1);
+		break;
+	case M_REPERE: {
+		Item *n = item(d);
+		if (a == X_ORIGINE && n && n->nPts) { changer(d, "ORIGINE_X", n->pts[0]); changer(d, "ORIGINE_Y", n->pts[1]); }
+		else if (a == X_AXE_X) changer(d, "REPERE_AXE", 0);
+		else if (a == X_AXE_Y) changer(d, "REPERE_AXE", 1);
+		else if (a == X_INVERSER) changer(d, "REPERE_INVERSE", !pd(d, "REPERE_INVERSE", 0));
+		else if (a == X_NIV_SUP || a == X_NIV_INF) changer(d, "SUPERPOSE", a == X_NIV_SUP ? 1 : -1);
+		break;
+	}
+	case M_MIXER:
+		if (a == X_AJOUTER || a == X_SUPP_MODE) { m.mode = (int)a; _SetIntCommande(3, 0); }
+		else if (a == X_SUIVANT) {
+			/* source picked, then target: the second step makes the grouping */
+			if (_GetIntCommande(3) == 0) _SetIntCommande(3, 1);
+			else { _SetIntCommande(3, 0); changer(p, "NB_REGROUPEMENTS", pd(p, "NB_REGROUPEMENTS", 0) + 1); }
+		} else if (a == X_SUPPRIMER && _GetIntCommande(2) >= 0 && pd(p, "NB_REGROUPEMENTS", 0) > 0) {
+			changer(p, "NB_REGROUPEMENTS", pd(p, "NB_REGROUPEMENTS", 0) - 1);
+			_SetIntCommande(2, -1);
+		}
+		regroupements_slots();
+		break;
+	case M_COTATION:
+		if (a == X_COTE_GENERALE || a == X_COTE_PRINCIPALE || a == X_COTE_COUPEE || a == X_COTE_OUV || a == X_COTE_AXE || a == X_COTE_2PT) {
+			/* a dimension line of the kind chosen, on the item of the view */
+			m.mode = (int)a;
+			int k = item_nouveau(T_COTE, d, ""); set_d(k, "TYPE_COTE", a); set_d(k, "DIRECTION", m.etape); garder_item(k);
+		} else if (a == X_PARAL || a == X_PERPEN) m.etape = (int)a;
+		else if (a == X_SUPPRIMER) { int k = 0; for (int f = fils_suivant(d, T_COTE, 0); f; f = fils_suivant(d, T_COTE, f)) k = f; if (k) item_supprimer(k); }
+		break;
+	case M_CALCUL_DISTANCE:
+		if (a == X_2PT || a == X_2SEG || a == X_PT_SEG) m.mode = (int)a;
+		distance_slots();
+		break;
+	case M_PLAFOND: {
+		/* the steps of Com_Plafond1..5: 1 the cut-outs, 2 the panes, 3 the heights of the points,
+		 * 4 and 5 the cut line and its measure. After SUIVANT, VALIDE_COMMANDE tells the panel
+		 * where to go: 2 the end, 1 the next step (the panes after the cut-outs, the heights
+		 * after sloping panes), 0 stay on the next pane. */
+		int pan = _GetIntCommande(2), n = 1 + compter(p, T_DECOUPE), rampant = 0;
+		if (a == X_CREATION || a == X_SUPP_MODE || a == X_INTERS || a == X_VERT) m.mode = (int)a;
+		if (m.etape <= 1 && a == X_CREATION) { int k = item_nouveau(T_DECOUPE, p, chaine_fmt("Découpe plafond %d", n)); set_d(k, "PLAFOND", 1); garder_item(k); }
+		else if (m.etape <= 1 && a == X_SUPPRIMER) { int k = 0; for (int f = fils_suivant(p, T_DECOUPE, 0); f; f = fils_suivant(p, T_DECOUPE, f)) k = f; if (k) item_supprimer(k); }
+		else if (a == X_PLAT || a == X_RAMPANT) changer(p, chaine_fmt("PAN_%d_RAMPANT", pan), a == X_RAMPANT);
+		else if (m.etape == 2 && a == X_EDIT1 && d1 != 0) changer(p, chaine_fmt("PAN_%d_VALEUR", pan), d1);
+		else if (m.etape == 2 && a == X_VALEUR_3D) changer(p, chaine_fmt("PAN_%d_VALEUR", pan), _GetDoubleCommande(12));
+		else if (m.etape >= 3 && a == X_EDIT1 && d1 > 0) changer(p, "HAUTEUR_PLAFOND", d1);
+		else if (a == X_SUIVANT) {
+			for (int k = 1; k <= n; k++) rampant |= pd(p, chaine_fmt("PAN_%d_RAMPANT", k), 0) != 0;
+			if (m.etape <= 1) { m.etape = 2; m.suite = 1; _SetIntCommande(2, 1); }
+			else if (m.etape == 2 && pan < n) { _SetIntCommande(2, pan + 1); m.suite = 0; }
+			else if (m.etape == 2 && rampant) { m.etape = 3; m.suite = 1; }
+			else m.suite = 2;
+		} else if (a == X_PRECEDENT && m.etape > 1) m.etape--;
+		if (m.etape == 2) pans_slots();
+		break;
+	}
+	case M_L3D_PIECE: case M_L3D_FACADE: {
+		/* the tripod moves, then points are measured again (in a room: the floor, the first and
+		 * the second wall; before a facade: two reference points, then the facade plane), then
+		 * the new position is calculated: the station stands over the floor point */
+		int dernier = cmd == M_L3D_PIECE ? 3 : 4;
+		if (a == X_DEPLACER) { m.etape = 1; m.suite = 0; m.sol[0] = _GetDoubleCommande(10); m.sol[1] = _GetDoubleCommande(11); }
+		else if (a == X_VALEUR_3D && m.etape == 1) { m.sol[0] = _GetDoubleCommande(10); m.sol[1] = _GetDoubleCommande(11); m.etape++; }
+		else if (a == X_VALEUR_3D && m.etape > 1 && m.etape < dernier) m.etape++;
+		else if (a == X_VALEUR_3D && m.etape == dernier) m.suite = 1;
+		else if (a == X_VALEUR_3D && m.etape == 4) m.etape = 0;     /* the floor measured again */
+		else if (a == X_CALCUL_NEW && m.suite && m.etape == dernier) {
+			set_opt("STATION_X", m.sol[0]); set_opt("STATION_Y", m.sol[1]);
+			m.etape = cmd == M_L3D_PIECE ? 4 : 0; m.suite = 0;
+		}
+		_SetIntCommande(1, m.etape);
+		break;
+	}
+	case M_L3D_BLOC: case M_L3D_CREER:
+		/* what the next laser point aims at: the ceiling, a corner, a hidden corner, an arc wall */
+		if (a == X_PLAFOND || a == X_MUR_COIN || a == X_MUR_CACHE || a == X_MUR_ARC) m.mode = m.mode == (int)a ? 0 : (int)a;
+		else if (a == X_VALEUR_3D && type_de(p) == T_PIECE && m.mode == X_PLAFOND) changer(p, "HAUTEUR_PLAFOND", _GetDoubleCommande(12));
+		else if (a == X_VALEUR_3D && type_de(p) == T_PIECE) {
+			mur_vers(p, _GetDoubleCommande(10), _GetDoubleCommande(11), d3);
+			_SetIntCommande(5, 1);
+		} else if (a == X_EPAISSEUR) changer(p, "EP_MURS", d3);
+		else if (a == X_LONGUEUR && d1 > 0) {
+			/* the last wall takes the length typed, its end moving along it */
+			int w = 0; for (int f = fils_suivant(p, T_MUR, 0); f; f = fils_suivant(p, T_MUR, f)) w = f;
+			double l = w ? longueur_mur(w) : 0;
+			if (l > 0) {
+				double x1 = pd(w, "X1", 0), y1 = pd(w, "Y1", 0), x2 = x1 + (pd(w, "X2", 0) - x1) * d1 / l, y2 = y1 + (pd(w, "Y2", 0) - y1) * d1 / l;
+				garder_contour(p);
+				Item *q = item(p); q->pts[2 * q->nPts - 2] = x2; q->pts[2 * q->nPts - 1] = y2;
+				changer(w, "X2", x2); changer(w, "Y2", y2);
+			}
+		} else if (a == X_VOIR_PIECES || a == X_VOIR_CANEVAS) { const char *k = a == X_VOIR_PIECES ? "VOIR_PIECES_APPUI" : "VOIR_CANEVAS_APPUI"; changer(p, k, !pd(p, k, 0)); }
+		else if (a == X_PROLONGEMENT || a == X_MITOYENNE || a == X_REELLE) changer(p, "APPUI", a);
+		else if (a == X_INV_LIAISON) changer(p, "LIAISON_INVERSEE", !pd(p, "LIAISON_INVERSEE", 0));
+		else if (a == X_ACTIVE_3D) changer(p, "STATION_ESTIMEE", 1);
+		else if (a == X_FERME && item(p) && item(p)->nPts >= 3) { Item *q = item(p); mur_vers(p, q->pts[0], q->pts[1], d3); item(p)->nPts--; }
+		else if (a == X_TYPE) changer(p, "TYPE_MURS", _GetIntCommande(6));
+		else if (a == X_DEPLACER && cmd == M_L3D_BLOC) changer(p, "STATION_ESTIMEE", 1);
+		break;
+	}
+	g_modifie = 1;
+	return 1;
+}
+
+/* Called when the command ends: cancelled, its changes are undone; validated, the room given
+ * is integrated in its level, or the ceiling drawn is the room's. */
+void mesures_fin(int bValide)
+{
+	if (!bValide) while (s_nRetours) defaire_un();
+	else if (m.commande == M_INTEGRER && type_de(piece()) == T_PIECE) set_d(piece(), "INTEGREE", 1);
+	else if (m.commande == M_PLAFOND && type_de(piece()) == T_PIECE) set_d(piece(), "PLAFOND_COMPLEXE", 1);
+	oublier();
+	memset(&m, 0, sizeof m);
+}
