@@ -161,7 +161,7 @@ namespace VizEdit.Controls
                 // convertir en format MFC
                 if (e.Button == MouseButtons.Left)
                 {
-                    if (VizEditForm.PontVizEdit.ToucheSouris(RefVue, true, VizEditPont.enumMouseButton.Down, e.X, e.Y))          // TRUE si modification graphique
+                    if (VizEditForm.PontVizEdit.ToucheSouris(RefVue, true, VizEditPont.enumMouseButton.DOWN, e.X, e.Y))          // TRUE si modification graphique
                     {
                         Invalidate();
                         VizEditForm.This.UpdateStatusBarTexte(VizEditForm.PontVizEdit.TexteModifGraphiqueCourant(RefVue));
@@ -170,7 +170,7 @@ namespace VizEdit.Controls
                 }
                 else if (e.Button == MouseButtons.Right)
                 {
-                    if (VizEditForm.PontVizEdit.ToucheSouris(RefVue, false, VizEditPont.enumMouseButton.Down, e.X, e.Y))          // TRUE si modification graphique
+                    if (VizEditForm.PontVizEdit.ToucheSouris(RefVue, false, VizEditPont.enumMouseButton.DOWN, e.X, e.Y))          // TRUE si modification graphique
                     {
                         Invalidate();
                         VizEditForm.This.UpdateStatusBarTexte(VizEditForm.PontVizEdit.TexteModifGraphiqueCourant(RefVue));
@@ -216,19 +216,19 @@ namespace VizEdit.Controls
                     if (!m_bCartouche) // Cartouche ?
                     {
                         VizEditPont.enumTransformationEquipement transformEquipement = VizEditForm.PontVizEdit.ModeTransformationCourant(RefVue);
-                        if (transformEquipement == VizEditPont.enumTransformationEquipement.tTranslation)
+                        if (transformEquipement == VizEditPont.enumTransformationEquipement.TRANSLATION)
                         {
                             if (m_cursorEquipTranslation == null)
                                 m_cursorEquipTranslation = VizEditForm.LoadCursor("VizEdit.Resource_Files.Curseurs.CursorEquipTrans.cur");
                             c = m_cursorEquipTranslation;
                         }
-                        else if (transformEquipement == VizEditPont.enumTransformationEquipement.tRotation)
+                        else if (transformEquipement == VizEditPont.enumTransformationEquipement.ROTATION)
                         {
                             if (m_cursorEquipRotation == null)
                                 m_cursorEquipRotation = VizEditForm.LoadCursor("VizEdit.Resource_Files.Curseurs.CursorEquipRot.cur");
                             c = m_cursorEquipRotation;
                         }
-                        else if (transformEquipement == VizEditPont.enumTransformationEquipement.tRotationHomotetie || transformEquipement == VizEditPont.enumTransformationEquipement.tHomotetie)
+                        else if (transformEquipement == VizEditPont.enumTransformationEquipement.HOMOTHETIE_PROPORTIONNELLE || transformEquipement == VizEditPont.enumTransformationEquipement.HOMOTHETIE)
                         {
                             if (m_cursorEquipHomothetie == null)
                                 m_cursorEquipHomothetie = VizEditForm.LoadCursor("VizEdit.Resource_Files.Curseurs.CursorEquipHomot.cur");
@@ -289,7 +289,7 @@ namespace VizEdit.Controls
                     {
                         m_bFireDoubleClick = false;
 
-                        if (VizEditForm.PontVizEdit.ToucheSouris(RefVue, true, VizEditPont.enumMouseButton.Double, e.X, e.Y))          // TRUE si modification graphique
+                        if (VizEditForm.PontVizEdit.ToucheSouris(RefVue, true, VizEditPont.enumMouseButton.UP_DOUBLE_CLICK, e.X, e.Y))          // TRUE si modification graphique
                         {
                             Invalidate();
                             VizEditForm.This.UpdateStatusBarTexte(VizEditForm.PontVizEdit.TexteModifGraphiqueCourant(RefVue));
@@ -298,7 +298,7 @@ namespace VizEdit.Controls
                     }
                     else
                     {
-                        if (VizEditForm.PontVizEdit.ToucheSouris(RefVue, true, VizEditPont.enumMouseButton.Up, e.X, e.Y))            // TRUE si modification graphique
+                        if (VizEditForm.PontVizEdit.ToucheSouris(RefVue, true, VizEditPont.enumMouseButton.UP, e.X, e.Y))            // TRUE si modification graphique
                         {
                             Invalidate();
                             VizEditForm.This.UpdateStatusBarTexte(VizEditForm.PontVizEdit.TexteModifGraphiqueCourant(RefVue));
@@ -317,7 +317,7 @@ namespace VizEdit.Controls
                     m_bFireDoubleClick = false;
                     m_bFireMouseMove = false;
 
-                    if (VizEditForm.PontVizEdit.ToucheSouris(RefVue, false, VizEditPont.enumMouseButton.Up, e.X, e.Y))          // TRUE si modification graphique
+                    if (VizEditForm.PontVizEdit.ToucheSouris(RefVue, false, VizEditPont.enumMouseButton.UP, e.X, e.Y))          // TRUE si modification graphique
                     {
                         Invalidate();
                         VizEditForm.This.UpdateStatusBarTexte(VizEditForm.PontVizEdit.TexteModifGraphiqueCourant(RefVue));

@@ -89,7 +89,7 @@ namespace VizEdit.Forms
 				{
 					RadTreeNode nodeEquipement = AddNode(radTreeView.Nodes,
 						ResourceLoader.LoadString("IDS_EQUIPEMENTS"),
-						VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EQUIPEMENTS,
+						VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_EQUIPEMENT,
 						null);
 					RemplitNoeudEquipements(nodeEquipement);
 				}
@@ -104,7 +104,7 @@ namespace VizEdit.Forms
 				{
 					RadTreeNode nodeInfoTalteNex = AddNode(radTreeView.Nodes,
 						ResourceLoader.LoadString("IDS_INFO_GENERALES"),
-						VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_EQUIPMENT,
+						VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_DONNEES,
 						null);
 
 					String strDataFile = VizEditForm.GetAllUsersPath(true) + "\\" + "Config\\DataTalteNex.xml";
@@ -128,7 +128,7 @@ namespace VizEdit.Forms
 				{
 					RadTreeNode nodeInfoProjet = AddNode(radTreeView.Nodes,
 						ResourceLoader.LoadString("IDS_INFO_PROJET"),
-						VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_EQUIPMENT,
+						VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_DONNEES,
 						null);
 
 					String strDataFile = VizEditForm.GetAllUsersPath(true) + "\\" + "Config\\DataProjet.xml";
@@ -152,7 +152,7 @@ namespace VizEdit.Forms
 				{
 					RadTreeNode nodeCartouche = AddNode(radTreeView.Nodes,
 						ResourceLoader.LoadString("IDS_CARTOUCHE"),
-						VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_ROOT_CARTOUCHE,
+						VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_CARTOUCHE,
 						null);
 
 					DirectoryInfo di = new DirectoryInfo(ConfigDir);
@@ -161,7 +161,7 @@ namespace VizEdit.Forms
 						// Title-block nodes show the file name without ".car".
 						if (VizEditForm.CompareNoCase(fi.Extension, CartoucheExtension))
 							AddNode(nodeCartouche.Nodes, Path.GetFileNameWithoutExtension(fi.Name),
-									VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE,
+									VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE,
 									VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Cartouche.bmp"));
 					}
 				}
@@ -176,7 +176,7 @@ namespace VizEdit.Forms
 				{
 					RadTreeNode nodeExcel = AddNode(radTreeView.Nodes,
 						ResourceLoader.LoadString("IDS_MODELES_EXCEL"),
-						VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_ROOT_EXCEL,
+						VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_EXCEL,
 						null);
 
 					DirectoryInfo di = new DirectoryInfo(ConfigDir);
@@ -191,7 +191,7 @@ namespace VizEdit.Forms
 							// open, rename and delete handlers use the text directly as the file
 							// name.
 							AddNode(nodeExcel.Nodes, Path.GetFileName(fi.Name),
-									VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL,
+									VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL,
 									VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Excel.bmp"));
 						}
 					}
@@ -246,7 +246,7 @@ namespace VizEdit.Forms
 							nodeGroupe = AddNode(
 									root.Nodes,
 									attValue,
-									VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE,
+									VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES,
 									VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Donnees.bmp"));
 							brother = nodeGroupe;
 						}
@@ -269,12 +269,12 @@ namespace VizEdit.Forms
 									AddNode(
 											nodeGroupe.Nodes,
 											value,
-											VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE,
+											VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES,
 											VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Donnees.bmp"));
 									// A node becomes a group, with the group type and icon, only
 									// once it has a child. Otherwise it stays a plain data node,
 									// and the context menu and edit rules go by that type.
-									nodeGroupe.Tag = new DataTree(VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_GROUPE);
+									nodeGroupe.Tag = new DataTree(VizEditPont.enumTypeObjetTreeVizEdit.TREE_GROUPE_DONNEES);
 									nodeGroupe.Image = VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.GroupeDonnees.bmp");
 								}
 							}
@@ -364,14 +364,14 @@ namespace VizEdit.Forms
 										nodesCategories = AddNode(
 													rootEquipements.Nodes,
 													sCategorie,
-													VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP,
+													VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT,
 													VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Equip.bmp"));
 									}
 
 									AddNode(
 											nodesCategories.Nodes,
 											value,
-											VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP,
+											VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT,
 											VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Equip.bmp"));
 								}
 
@@ -422,7 +422,7 @@ namespace VizEdit.Forms
 										AddNode(
 												nodeObject.Nodes,
 												attValue,
-												VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP,
+												VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP,
 												VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.EquipImplant.bmp"));
 									}
 								}
@@ -465,12 +465,12 @@ namespace VizEdit.Forms
 				DataTree dataTreeView = e.Node.Tag as DataTree;
 				if (dataTreeView != null)
 				{
-					if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_GROUPE
-							|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE
-							|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL
-							|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP
-							|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP
-							|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP)
+					if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_GROUPE_DONNEES
+							|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE
+							|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL
+							|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT
+							|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT
+							|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP)
 					{
 						e.Cancel = false;
 						return;
@@ -485,7 +485,7 @@ namespace VizEdit.Forms
 			string strValue = e.Node.Text;
 
 			DataTree dataTreeView = e.Node?.Tag as DataTree;
-			if (dataTreeView!=null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL)
+			if (dataTreeView!=null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL)
 			{
 				// On retire l'extension du nom
 				int iId=strValue.LastIndexOf('.');
@@ -507,12 +507,12 @@ namespace VizEdit.Forms
 			DataTree dataTreeView = e.Node?.Tag as DataTree;
 			if (dataTreeView != null)
 			{
-				if ( (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_GROUPE)
-						|| (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE)
-						|| (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL)
-						|| (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP)
-						|| (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
-						|| (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP))
+				if ( (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_GROUPE_DONNEES)
+						|| (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE)
+						|| (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL)
+						|| (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT)
+						|| (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
+						|| (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP))
 				{
 					string oldText = e.Node.Text;
 					// Template nodes keep their extension, but the editor shows the name without
@@ -534,9 +534,9 @@ namespace VizEdit.Forms
 						// below build a path.
 						if (newText.IndexOf('\\') == -1 && newText.IndexOf('/') == -1)
 						{
-							if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP
-									|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP
-									|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP)
+							if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT
+									|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT
+									|| dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP)
 							{
 								// Category, symbol and mode names also refuse '.' and ';'. Data
 								// groups, title blocks and templates do not go through this check.
@@ -548,7 +548,7 @@ namespace VizEdit.Forms
 								}
 							}
 
-							if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+							if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 							{
 								// Symbol names must be unique across every category. The search
 								// starts at the Equipements root, looks one level down and skips
@@ -560,7 +560,7 @@ namespace VizEdit.Forms
 									return;
 								}
 							}
-							else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP)
+							else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP)
 							{
 								// Mode names must be unique across the whole equipment tree, not
 								// only under one symbol, so the search goes two levels down from
@@ -586,7 +586,7 @@ namespace VizEdit.Forms
 							}
 
 							// Rename des donnees dans le fichier xml
-							if ((dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_GROUPE))
+							if ((dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_GROUPE_DONNEES))
 							{
 								try
 								{
@@ -621,7 +621,7 @@ namespace VizEdit.Forms
 								}
 							}
 							// Rename du cartouche dans le dossier config
-							else if ((dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE))
+							else if ((dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE))
 							{
 								try
 								{
@@ -639,7 +639,7 @@ namespace VizEdit.Forms
 								}
 							}
 							// Rename du model excel dans le dossier config
-							else if ((dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL))
+							else if ((dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL))
 							{
 								try
 								{
@@ -657,7 +657,7 @@ namespace VizEdit.Forms
 							}
 							// On change le nom d'une catégorie de symboles
 							// Ca ne change que le fichier txt, et pas l'XML (qui utilse le nom comme code)
-							else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP)
+							else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT)
 							{
 								try
 								{
@@ -673,7 +673,7 @@ namespace VizEdit.Forms
 								}
 							}
 							// On change le nom d'un symbole -> On renomme toute la liste
-							else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+							else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 							{
 								if (e.Node.Parent != null)
 								{
@@ -692,7 +692,7 @@ namespace VizEdit.Forms
 								}
 							}
 							// On change le nom d'un mode d'implantation d'un symbole
-							else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP)
+							else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP)
 							{
 								if (e.Node.Parent != null && e.Node.Parent.Parent != null)
 								{
@@ -716,7 +716,7 @@ namespace VizEdit.Forms
 							VizEditForm.ShowMessage(ResourceLoader.LoadString("IDS_NOM_EXISTE_DEJA"));
 						}
 					}
-					else if ( (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+					else if ( (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 							&& m_bOnCreationMode)
 					{
 						// C'est la validation du nom de symbole (à la création), on peut passer au mode d'implantation
@@ -736,7 +736,7 @@ namespace VizEdit.Forms
 			DataTree dataTreeView = e.Node?.Tag as DataTree;
 			if (dataTreeView != null)
 			{
-				if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP
+				if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT
 						&& m_bOnCreationMode)
 				{
 					// C'est la validation du nom de symbole (à la création), on peut passer au mode d'implantation
@@ -772,7 +772,7 @@ namespace VizEdit.Forms
 						AddNode(
 								node.Nodes,
 								newText,
-								VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP,
+								VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP,
 								VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.EquipImplant.bmp"));
 
 						node.Expand();
@@ -843,7 +843,7 @@ namespace VizEdit.Forms
 							DataTree dataTreeView = child.Tag as DataTree;
 							// Template nodes are compared without their extension, which is the
 							// name the editor shows.
-							if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL)
+							if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL)
 							{
 								// On retire l'extension du nom
 								int iId = childText.LastIndexOf('.');
@@ -898,7 +898,7 @@ namespace VizEdit.Forms
 		/// </summary>
 		private void radTreeView_KeyUp(object sender, KeyEventArgs e)
 		{
-			VizEditForm.PontVizEdit.ChangerModeTransformation(IntPtr.Zero, VizEditPont.enumTransformationEquipement.INCONNUE);
+			VizEditForm.PontVizEdit.ChangerModeTransformation(IntPtr.Zero, VizEditPont.enumTransformationEquipement.AUCUN);
 
 			if (radTreeView.SelectedNode != null)
 			{
@@ -907,12 +907,12 @@ namespace VizEdit.Forms
 				{
 					if (e.KeyCode == Keys.F2)
 					{
-						if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE)
+						if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_GROUPE_DONNEES)
 						{
 							this.radMenuItemDataGroupRename_Click(null, null);
 							return;
 						}
-						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE)
+						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE)
 						{
 							if (VizEditForm.This.VueOuverte(true, radTreeView.SelectedNode.Text) == null)
 							{
@@ -920,17 +920,17 @@ namespace VizEdit.Forms
 								return;
 							}
 						}
-						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL)
+						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL)
 						{
 							this.radMenuItemExcelRename_Click(null, null);
 							return;
 						}
-						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP)
+						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT)
 						{
 							this.radMenuItemCategorieEquipRename_Click(null, null);
 							return;
 						}
-						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 						{
 							if (VizEditForm.This.VueOuverte(false, radTreeView.SelectedNode.Text) == null)
 							{
@@ -938,7 +938,7 @@ namespace VizEdit.Forms
 								return;
 							}
 						}
-						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP)
+						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP)
 						{
 							this.radMenuItemModeImplantationRename_Click(null, null);
 							return;
@@ -946,12 +946,12 @@ namespace VizEdit.Forms
 					}
 					else if (e.KeyCode == Keys.Delete)
 					{
-						if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE)
+						if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES)
 						{
 							this.radMenuItemDataSupp_Click(null, null);
 							return;
 						}
-						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE)
+						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE)
 						{
 							if (VizEditForm.This.VueOuverte(true, radTreeView.SelectedNode.Text) == null)
 							{
@@ -959,17 +959,17 @@ namespace VizEdit.Forms
 								return;
 							}
 						}
-						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL)
+						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL)
 						{
 							this.radMenuItemExcelSupp_Click(null, null);
 							return;
 						}
-						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP)
+						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT)
 						{
 							this.radMenuItemCategorieEquipSupp_Click(null, null);
 							return;
 						}
-						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 						{
 							if (VizEditForm.This.VueOuverte(false, radTreeView.SelectedNode.Text) == null)
 							{
@@ -977,7 +977,7 @@ namespace VizEdit.Forms
 								return;
 							}
 						}
-						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP)
+						else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP)
 						{
 							this.radMenuItemModeImplantationSupp_Click(null, null);
 							return;
@@ -990,54 +990,54 @@ namespace VizEdit.Forms
 		// Pour utiliser la souris
 		private void radTreeView_NodeMouseUp(object sender, RadTreeViewMouseEventArgs e)
 		{
-			VizEditForm.PontVizEdit.ChangerModeTransformation(IntPtr.Zero, VizEditPont.enumTransformationEquipement.INCONNUE);
+			VizEditForm.PontVizEdit.ChangerModeTransformation(IntPtr.Zero, VizEditPont.enumTransformationEquipement.AUCUN);
 
 			if (e.Node != null && e.OriginalEventArgs.Button == MouseButtons.Right)
 			{
 				DataTree dataTreeView = e.Node.Tag as DataTree;
 				if (dataTreeView != null)
 				{
-					if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE)
+					if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES)
 					{
 						radContextMenuDonnees.Show(Cursor.Position);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_GROUPE)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_GROUPE_DONNEES)
 					{
 						radContextMenuGroupeDonnees.Show(Cursor.Position);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_EQUIPMENT)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_DONNEES)
 					{
 						radContextMenuRootDonnees.Show(Cursor.Position);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_ROOT_CARTOUCHE)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_CARTOUCHE)
 					{
 						radContextMenuRootCartouche.Show(Cursor.Position);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE)
 					{
 						radContextMenuCartouche.Show(Cursor.Position);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_ROOT_EXCEL)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_EXCEL)
 					{
 						radContextMenuRootExcel.Show(Cursor.Position);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL)
 					{
 						radContextMenuExcel.Show(Cursor.Position);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EQUIPEMENTS)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_EQUIPEMENT)
 					{
 						radContextMenuRootEquipements.Show(Cursor.Position);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT)
 					{
 						radContextMenuCategorieEquip.Show(Cursor.Position);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 					{
 						radContextMenuEquipement.Show(Cursor.Position);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP)
 					{
 						radContextMenuModeImplantationEquip.Show(Cursor.Position);
 					}
@@ -1048,31 +1048,31 @@ namespace VizEdit.Forms
 		// Pour utiliser le double click de la souris
 		private void radTreeView_NodeMouseDoubleClick(object sender, RadTreeViewEventArgs e)
 		{
-			VizEditForm.PontVizEdit.ChangerModeTransformation(IntPtr.Zero, VizEditPont.enumTransformationEquipement.INCONNUE);
+			VizEditForm.PontVizEdit.ChangerModeTransformation(IntPtr.Zero, VizEditPont.enumTransformationEquipement.AUCUN);
 
 			if (e.Node != null)
 			{
 				DataTree dataTreeView = e.Node.Tag as DataTree;
 				if (dataTreeView != null)
 				{
-					if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE)
+					if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES)
 					{
 						this.radMenuItemDataChange_Click(null, null);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE)
 					{
 						this.radMenuItemCartoucheOuvrir_Click(null, null);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL)
 					{
 						this.radMenuItemExcelOuvrir_Click(null, null);
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 					{
 						this.radMenuItemSymboleOuvrir_Click(null, null);
 						e.Node.Expanded = !e.Node.Expanded;
 					}
-					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP)
+					else if (dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP)
 					{
 						this.radMenuItemModeImplantationModif_Click(null, null);
 					}
@@ -1093,7 +1093,7 @@ namespace VizEdit.Forms
 			foreach(RadTreeNode node in radTreeView.Nodes)
 			{
 				DataTree dataTree0 = node.Tag as DataTree;
-				if (dataTree0 != null && dataTree0.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_EQUIPMENT
+				if (dataTree0 != null && dataTree0.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_DONNEES
 						&& node.Text == strMain)
 				{
 					string[] rc = new string[node.Nodes.Count];
@@ -1169,7 +1169,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_EQUIPMENT)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_DONNEES)
 				{
 					VizEditForm.PontVizEdit.PrevisulaliserLesDonnees(IsDonneesProjet(radTreeView.SelectedNode));
 				}
@@ -1181,7 +1181,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_EQUIPMENT)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_DONNEES)
 				{
 					string[] sNames = new String[radTreeView.SelectedNode.Nodes.Count];
 
@@ -1204,10 +1204,10 @@ namespace VizEdit.Forms
 							RadTreeNode nodeGroup=AddNode(
 								radTreeView.SelectedNode.Nodes,
 								strGroupView,
-								VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_GROUPE,
+								VizEditPont.enumTypeObjetTreeVizEdit.TREE_GROUPE_DONNEES,
 								VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.GroupeDonnees.bmp"));
 
-							AddNode(nodeGroup.Nodes, strFirstDonnee, VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE, VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Donnees.bmp"));
+							AddNode(nodeGroup.Nodes, strFirstDonnee, VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES, VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Donnees.bmp"));
 
 							nodeGroup.Expand();
 						}
@@ -1221,7 +1221,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_GROUPE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_GROUPE_DONNEES)
 				{
 					m_bOnCreationMode = false;
 
@@ -1235,7 +1235,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_GROUPE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_GROUPE_DONNEES)
 				{
 					string[] arrayNames = new String[radTreeView.SelectedNode.Nodes.Count];
 
@@ -1265,7 +1265,7 @@ namespace VizEdit.Forms
 						AddNode(
 								radTreeView.SelectedNode.Nodes,
 								strFirstDonnee,
-								VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE,
+								VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES,
 								VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Donnees.bmp"));
 					}
 				}
@@ -1277,7 +1277,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_EQUIPMENT)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_DONNEES)
 				{
 					string[] arrayNames = new String[radTreeView.SelectedNode.Nodes.Count];
 
@@ -1294,7 +1294,7 @@ namespace VizEdit.Forms
 						AddNode(
 							radTreeView.SelectedNode.Nodes,
 							strFirstDonnee,
-							VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE,
+							VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES,
 							VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Donnees.bmp"));
 					}
 				}
@@ -1306,7 +1306,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_GROUPE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_GROUPE_DONNEES)
 				{
 					// The file is updated first. The node moves only when DecalerDonnees returns
 					// true, so the tree order keeps following the file. A group is passed with an
@@ -1324,7 +1324,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_GROUPE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_GROUPE_DONNEES)
 				{
 					if (VizEditForm.PontVizEdit.DecalerDonnees(IsDonneesProjet(radTreeView.SelectedNode), radTreeView.SelectedNode.Text, "", true))
 						MoveDown(radTreeView.SelectedNode);
@@ -1339,7 +1339,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode?.Parent != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES)
 				{
 					DataTree dataTreeViewOfParent = radTreeView.SelectedNode.Parent.Tag as DataTree;
 					if (dataTreeViewOfParent != null)
@@ -1347,7 +1347,7 @@ namespace VizEdit.Forms
 						// An empty group name tells ModifierDonnees that the data sits directly
 						// under the root. The node text changes only when a non-empty result comes
 						// back.
-						string strGroupView = dataTreeViewOfParent.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_EQUIPMENT
+						string strGroupView = dataTreeViewOfParent.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_DONNEES
 													? "" : radTreeView.SelectedNode.Parent.Text;
 
 						string resultat = VizEditForm.PontVizEdit.ModifierDonnees(IsDonneesProjet(radTreeView.SelectedNode),
@@ -1366,7 +1366,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode?.Parent != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES)
 				{
 					DataTree dataTreeViewOfParent = radTreeView.SelectedNode.Parent.Tag as DataTree;
 					if (dataTreeViewOfParent != null)
@@ -1377,7 +1377,7 @@ namespace VizEdit.Forms
 						if (result!=DialogResult.Yes)
 							return;
 
-						bool bIsTopLevel = dataTreeViewOfParent.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_EQUIPMENT;
+						bool bIsTopLevel = dataTreeViewOfParent.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_DONNEES;
 						string strGroupView = bIsTopLevel ? "" : radTreeView.SelectedNode.Parent.Text;
 
 						if (VizEditForm.PontVizEdit.SupprimerDonnees(IsDonneesProjet(radTreeView.SelectedNode), radTreeView.SelectedNode.Text, strGroupView))
@@ -1406,12 +1406,12 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode?.Parent != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES)
 				{
 					DataTree dataTreeViewOfParent = radTreeView.SelectedNode.Parent.Tag as DataTree;
 					if (dataTreeViewOfParent != null)
 					{
-						string strGroupView = dataTreeViewOfParent.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_EQUIPMENT
+						string strGroupView = dataTreeViewOfParent.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_DONNEES
 													? "" : radTreeView.SelectedNode.Parent.Text;
 
 						// An empty group name means the data sits directly under the root. As with
@@ -1430,12 +1430,12 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode?.Parent != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_BASE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_DONNEES)
 				{
 					DataTree dataTreeViewOfParent = radTreeView.SelectedNode.Parent.Tag as DataTree;
 					if (dataTreeViewOfParent != null)
 					{
-						string strGroupView = dataTreeViewOfParent.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_DONNEES_EQUIPMENT
+						string strGroupView = dataTreeViewOfParent.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_DONNEES
 													? "" : radTreeView.SelectedNode.Parent.Text;
 
 						if (VizEditForm.PontVizEdit.DecalerDonnees(IsDonneesProjet(radTreeView.SelectedNode), radTreeView.SelectedNode.Text, strGroupView, true))
@@ -1467,7 +1467,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_ROOT_CARTOUCHE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_CARTOUCHE)
 				{
 					// The name is free among the listed title blocks, and
 					// CreerNouveauFichierCartouche keeps any file that already has that name.
@@ -1480,7 +1480,7 @@ namespace VizEdit.Forms
 							RadTreeNode node = AddNode(
 									radTreeView.SelectedNode.Nodes,
 									strNewCartName,
-									VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE,
+									VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE,
 									VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Cartouche.bmp"));
 
 							m_bOnCreationMode = false;
@@ -1526,7 +1526,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE)
 				{
 					// Ensures the file exists before a view is opened on it. If a view is already
 					// open, it is activated instead of opening a second one.
@@ -1549,7 +1549,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE)
 				{
 					m_bOnCreationMode = false;
 
@@ -1563,9 +1563,9 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CARTOUCHE)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CARTOUCHE)
 				{
-					PanelView pv = VizEditForm.This.VueOuverte(false, radTreeView.SelectedNode.Text);
+					PanelView pv = VizEditForm.This.VueOuverte(true, radTreeView.SelectedNode.Text);
 					if (pv != null)
 					{
 						VizEditForm.ShowMessage(string.Format(ResourceLoader.LoadString("IDS_CARTOUCHE_OUVERT"), radTreeView.SelectedNode.Text));
@@ -1602,7 +1602,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_ROOT_EXCEL)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_EXCEL)
 				{
 					Cursor.Current = Cursors.WaitCursor;
 
@@ -1657,7 +1657,7 @@ namespace VizEdit.Forms
 							RadTreeNode node = AddNode(
 									radTreeView.SelectedNode.Nodes,
 									strNewModel + Path.GetExtension(strPath),
-									VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL,
+									VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL,
 									VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.Excel.bmp"));
 
 							m_bOnCreationMode = false;
@@ -1679,7 +1679,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL)
 				{
 					// Template nodes keep their extension, so the node text is the file name.
 					string strExcelFile = ConfigDir + radTreeView.SelectedNode.Text;
@@ -1728,7 +1728,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL)
 				{
 					m_bOnCreationMode = false;
 
@@ -1742,7 +1742,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EXCEL)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODELE_EXCEL)
 				{
 					DialogResult result = VizEditForm.ShowMessage(
 							string.Format(ResourceLoader.LoadString("IDS_MSG_VOULOIR_SUPPRIMER_EXCEL"), radTreeView.SelectedNode.Text),
@@ -1781,7 +1781,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_EQUIPEMENTS)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_EQUIPEMENT)
 				{
 					// Only a node is added here; no file is written for the new category.
 					string strNewCatName = GetNewTextInChildNode(radTreeView.SelectedNode, "", 0);
@@ -1791,7 +1791,7 @@ namespace VizEdit.Forms
 						RadTreeNode node = AddNode(
 								radTreeView.SelectedNode.Nodes,
 								strNewCatName,
-								VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP,
+								VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT,
 								VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.EquipVide.bmp"));
 
 						m_bOnCreationMode = false;
@@ -1812,7 +1812,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT)
 				{
 					try
 					{
@@ -1830,7 +1830,7 @@ namespace VizEdit.Forms
 							RadTreeNode node = AddNode(
 									radTreeView.SelectedNode.Nodes,
 									strNewSymbol,
-									VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP,
+									VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT,
 									VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.EquipVide.bmp"));
 
 							// This is the only place the flag is set. Confirming the first name
@@ -1854,7 +1854,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT)
 				{
 					m_bOnCreationMode = false;
 					radTreeView.SelectedNode.BeginEdit();
@@ -1867,7 +1867,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_CATEGORIE_EQUIP)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT)
 				{
 					// Only empty categories can be deleted, and removing the node is all that is
 					// done.
@@ -1915,7 +1915,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 				{
 					string pathSymboles = CreerNouveauFichierSymbole();
 					if (!string.IsNullOrEmpty(pathSymboles))
@@ -1940,7 +1940,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 				{
 					PanelView pv = VizEditForm.This.VueOuverte(false, radTreeView.SelectedNode.Text);
 					if (pv != null)
@@ -2007,7 +2007,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 				{
 					try
 					{
@@ -2022,7 +2022,7 @@ namespace VizEdit.Forms
 							RadTreeNode node = AddNode(
 									radTreeView.SelectedNode.Nodes,
 									strMode,
-									VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP,
+									VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP,
 									VizEditForm.LoadBitmap("VizEdit.Resource_Files.ForTree.EquipImplant.bmp"));
 
 							m_bOnCreationMode = false;
@@ -2044,7 +2044,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 				{
 					m_bOnCreationMode = false;
 
@@ -2058,7 +2058,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_NOM_SYMB_EQUIP)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT)
 				{
 					PanelView pv = VizEditForm.This.VueOuverte(false, radTreeView.SelectedNode.Text);
 					if (pv != null)
@@ -2110,7 +2110,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP)
 				{
 					try
 					{
@@ -2137,7 +2137,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP)
 				{
 					m_bOnCreationMode = false;
 					radTreeView.SelectedNode.BeginEdit();
@@ -2150,7 +2150,7 @@ namespace VizEdit.Forms
 			if (radTreeView.SelectedNode != null)
 			{
 				DataTree dataTreeView = radTreeView.SelectedNode.Tag as DataTree;
-				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.ENUM_VizEditPont_TREE_MODE_IMPLANTATION_EQUIP)
+				if (dataTreeView != null && dataTreeView.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_MODE_IMPLANTATION_EQUIP)
 				{
 					DialogResult result = VizEditForm.ShowMessage(
 							string.Format(ResourceLoader.LoadString("IDS_MSG_VOULOIR_SUPPRIMER_EQUIP"), radTreeView.SelectedNode.Text),

@@ -20,12 +20,14 @@ namespace VizEdit.Forms
             DataTree dTree = x.Parent.Tag as DataTree;
             if (dTree != null)
             {
-              // Only children of these parent kinds are sorted, in culture-sensitive text order.
-              if (dTree.Type == VizEditPont.enumTypeObjetTreeVizEdit.GROUPE_ACQUISITION ||
-                dTree.Type == VizEditPont.enumTypeObjetTreeVizEdit.GROUPE_IMMO ||
-                dTree.Type == VizEditPont.enumTypeObjetTreeVizEdit.GROUPE_RESERVE ||
-                dTree.Type == VizEditPont.enumTypeObjetTreeVizEdit.GROUPE_SERVITUDE_BP ||
-                dTree.Type == VizEditPont.enumTypeObjetTreeVizEdit.PARENTS)
+              // Only children of these parent kinds are sorted, in culture-sensitive text order:
+              // categories, symbols, modes, title blocks and templates. Data lists keep the order
+              // of their file, which the move up/down commands change.
+              if (dTree.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_EQUIPEMENT ||
+                dTree.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_CATEGORIE_EQUIPEMENT ||
+                dTree.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_EQUIPEMENT ||
+                dTree.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_CARTOUCHE ||
+                dTree.Type == VizEditPont.enumTypeObjetTreeVizEdit.TREE_ROOT_EXCEL)
               {
                 // Normal compare
                 return Comparer<string>.Default.Compare(x.Text, y.Text);

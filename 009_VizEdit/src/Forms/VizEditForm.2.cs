@@ -14,8 +14,6 @@ using Telerik.WinControls.UI.Docking;
 using Commun;
 using Commun.XD2Components;
 using Commun.XD2Components.Graphic;
-using WinControls;
-using VizaLien.VizaElement;
 
 #endregion
 
@@ -47,9 +45,9 @@ namespace VizEdit.Forms
 			}
 
             // The highlight is cleared only when a view with a handle is active, no creation mode
-            // is running, and the view is either a title-block view or reports -1 from
+            // is running, and the view is either a title-block view or reports AUCUN from
             // ModeTransformationCourant. In every other case the home tab is marked.
-            if (panelview != null && panelview.RefVue != IntPtr.Zero && eCreationCourante == 0 && (panelview.EstVueCartouche() || PontVizEdit.ModeTransformationCourant(panelview.RefVue) == -1))
+            if (panelview != null && panelview.RefVue != IntPtr.Zero && eCreationCourante == 0 && (panelview.EstVueCartouche() || PontVizEdit.ModeTransformationCourant(panelview.RefVue) == VizaLien.VizEditPont.enumTransformationEquipement.AUCUN))
             {
                 TerminerParametresApresCommande();
             }
@@ -75,30 +73,30 @@ namespace VizEdit.Forms
 						if (radDropDownButtonElementGraph.Image != null && eCreationCourante == 0)
 							AnnulerCreationGraphique();
 
-						if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varLigne || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varLigneMulti
-							|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varRectangle || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varCercle || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varEllipse || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varImage
-							|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varCadreVue
-							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varLigne || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varLigneMulti
-							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varRectangle || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varCercle || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varEllipse || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varImage
-							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varCadreVue)
+						if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.SEGMENT || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.MULTI_SEGMENT
+							|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.RECT || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.CERCLE || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.ELLIPSE || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.IMAGE
+							|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.CADRE_VUE
+							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.SEGMENT || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.MULTI_SEGMENT
+							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.RECT || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.CERCLE || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.ELLIPSE || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.IMAGE
+							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.CADRE_VUE)
 						{
 							UpdateItem.Visible(radRibbonBarButtonGroupDim, true);
 						
-							if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varCercle || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varCercle)
+							if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.CERCLE || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.CERCLE)
 							{
 								radLabelElementLong.Text = ResourceLoader.LoadString("IDS_RAYON");
 								UpdateItem.Visible(radLabelElementHauteur, false);
 								UpdateItem.Visible(radTextBoxElementHauteur, false);
 							}
-							else if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varEllipse || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varEllipse)
+							else if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.ELLIPSE || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.ELLIPSE)
 							{
 								radLabelElementLong.Text = ResourceLoader.LoadString("IDS_RAYON_X");
 								radLabelElementHauteur.Text = ResourceLoader.LoadString("IDS_RAYON_Y");                        
 	                            UpdateItem.Visible(radLabelElementHauteur, true);
 								UpdateItem.Visible(radTextBoxElementHauteur, true);
 							}
-							else if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varLigne || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varLigne
-	                                 || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varLigneMulti || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varLigneMulti)
+							else if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.SEGMENT || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.SEGMENT
+	                                 || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.MULTI_SEGMENT || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.MULTI_SEGMENT)
 							{
 								radLabelElementLong.Text = ResourceLoader.LoadString("IDS_LONGUEUR");
 								UpdateItem.Visible(radLabelElementHauteur, false);
@@ -112,10 +110,10 @@ namespace VizEdit.Forms
 								UpdateItem.Visible(radTextBoxElementHauteur, true);
 							}
 
-							if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varLigne
-								|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varLigneMulti
-								|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varRectangle || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varCercle || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varEllipse || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varImage
-								|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varCadreVue)
+							if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.SEGMENT
+								|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.MULTI_SEGMENT
+								|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.RECT || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.CERCLE || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.ELLIPSE || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.IMAGE
+								|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.CADRE_VUE)
 							{
 								// While a shape is being created, its dimensions are not editable
 								// from the ribbon. The boxes are enabled only when an existing
@@ -132,10 +130,10 @@ namespace VizEdit.Forms
 						else
 							UpdateItem.Visible(radRibbonBarButtonGroupDim, false);
 
-						if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varLigne || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varLigneMulti || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varArc || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varArcMulti
-							|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varRectangle || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varCercle || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varEllipse
-							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varLigne || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varLigneMulti || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varArc || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varArcMulti
-							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varRectangle || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varCercle || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varEllipse)
+						if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.SEGMENT || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.MULTI_SEGMENT || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.ARC || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.MULTI_ARC
+							|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.RECT || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.CERCLE || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.ELLIPSE
+							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.SEGMENT || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.MULTI_SEGMENT || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.ARC || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.MULTI_ARC
+							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.RECT || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.CERCLE || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.ELLIPSE)
 						{
 							UpdateItem.Visible(radRibbonBarButtonGroupStyle, true);
 							// Thickness can be chosen only for the first line style in the list.
@@ -144,15 +142,15 @@ namespace VizEdit.Forms
 						else
 							UpdateItem.Visible(radRibbonBarButtonGroupStyle, false);
 
-						if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varArc || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varArcMulti
-							|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varRectangle || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varCercle || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varEllipse
-							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varArc || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varArcMulti
-							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varRectangle || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varCercle || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varEllipse)
+						if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.ARC || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.MULTI_ARC
+							|| eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.RECT || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.CERCLE || eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.ELLIPSE
+							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.ARC || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.MULTI_ARC
+							|| eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.RECT || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.CERCLE || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.ELLIPSE)
 							UpdateItem.Visible(radRibbonBarButtonGroupRemplir, true);
 						else
 							UpdateItem.Visible(radRibbonBarButtonGroupRemplir, false);
 
-						if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.varTexte || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varTexte)
+						if (eCreationCourante == VizaLien.VizEditPont.enumElementGraphique.TEXTE || eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.TEXTE)
 						{
 							UpdateItem.Visible(radRibbonBarButtonGroupPolice, true);
 							// Title-block views take a text size from a fixed list. Other views
@@ -171,7 +169,7 @@ namespace VizEdit.Forms
 						else
 							UpdateItem.Visible(radRibbonBarButtonGroupPolice, false);
 						
-						UpdateItem.Visible(radButtonElementGraphImage, eCreationCourante == 0 && eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.varImage);
+						UpdateItem.Visible(radButtonElementGraphImage, eCreationCourante == 0 && eSelectionCourante == VizaLien.VizEditPont.enumElementGraphique.IMAGE);
 						UpdateItem.Visible(radButtonElementGraphSupp, eCreationCourante == 0 && eSelectionCourante != 0 && eSelectionCourante != (VizaLien.VizEditPont.enumElementGraphique)8);
 					}
 					else
@@ -207,9 +205,9 @@ namespace VizEdit.Forms
 						UpdateItem.Enable(radButtonElementFlipHorizontal, true);
 						UpdateItem.Enable(radButtonElementFlipVertical, true);
 						UpdateItem.Enable(radDropDownButtonElementTransfo, true);
-						// The view reports -1 when no transformation is running, so a leftover
+						// The view reports AUCUN when no transformation is running, so a leftover
 						// button state is cancelled.
-						if (radDropDownButtonElementTransfo.Image != null && PontVizEdit.ModeTransformationCourant(panelview.RefVue) == -1)
+						if (radDropDownButtonElementTransfo.Image != null && PontVizEdit.ModeTransformationCourant(panelview.RefVue) == VizaLien.VizEditPont.enumTransformationEquipement.AUCUN)
 							AnnulerTransformation();
 					}
 				}
@@ -365,11 +363,11 @@ namespace VizEdit.Forms
 		{
 			switch ((VizaLien.VizEditPont.enumAlerteGeneric)siRaison)
 			{
-				case VizaLien.VizEditPont.enumAlerteGeneric.varAlerteGenericEditTransfo:
+				case VizaLien.VizEditPont.enumAlerteGeneric.CARTOUCHE_OUVERT:
 					return (VueOuverte(true, strText) != null) ? 1 : 0;
-				case VizaLien.VizEditPont.enumAlerteGeneric.varAlerteGenericEditComposant:
+				case VizaLien.VizEditPont.enumAlerteGeneric.EQUIP_OUVERT:
 					return (VueOuverte(false, strText) != null) ? 1 : 0;
-				case VizaLien.VizEditPont.enumAlerteGeneric.varAlerteGenericEditTransfoResult:
+				case VizaLien.VizEditPont.enumAlerteGeneric.MAJ_ELEM_GRAPH_TEXTE:
 					// An empty result inserts nothing and leaves the options unsaved.
 					if (!string.IsNullOrEmpty(strText))
 					{
@@ -483,34 +481,34 @@ namespace VizEdit.Forms
 					// not listed shows the selection item.
 					switch (PontVizEdit.ModeModifGraphiqueCourant(m_LastActivePanel.RefVue))
 					{
-						case VizaLien.VizEditPont.enumElementGraphique.varLigne:
+						case VizaLien.VizEditPont.enumElementGraphique.SEGMENT:
 							it = radMenuItemGraphLigne;
 							break;
-						case VizaLien.VizEditPont.enumElementGraphique.varArc:
+						case VizaLien.VizEditPont.enumElementGraphique.ARC:
 							it = radMenuItemGraphArc;
 							break;
-						case VizaLien.VizEditPont.enumElementGraphique.varLigneMulti:
+						case VizaLien.VizEditPont.enumElementGraphique.MULTI_SEGMENT:
 							it = radMenuItemGraphLigneMulti;
 							break;
-						case VizaLien.VizEditPont.enumElementGraphique.varArcMulti:
+						case VizaLien.VizEditPont.enumElementGraphique.MULTI_ARC:
 							it = radMenuItemGraphArcMulti;
 							break;
-						case VizaLien.VizEditPont.enumElementGraphique.varRectangle:
+						case VizaLien.VizEditPont.enumElementGraphique.RECT:
 							it = radMenuItemGraphRectangle;
 							break;
-						case VizaLien.VizEditPont.enumElementGraphique.varCercle:
+						case VizaLien.VizEditPont.enumElementGraphique.CERCLE:
 							it = radMenuItemGraphCercle;
 							break;
-						case VizaLien.VizEditPont.enumElementGraphique.varEllipse:
+						case VizaLien.VizEditPont.enumElementGraphique.ELLIPSE:
 							it = radMenuItemGraphEllipse;
 							break;
-						case VizaLien.VizEditPont.enumElementGraphique.varTexte:
+						case VizaLien.VizEditPont.enumElementGraphique.TEXTE:
 							it = radMenuItemGraphText;
 							break;
-						case VizaLien.VizEditPont.enumElementGraphique.varImage:
+						case VizaLien.VizEditPont.enumElementGraphique.IMAGE:
 							it = radMenuItemGraphImage;
 							break;
-						case VizaLien.VizEditPont.enumElementGraphique.varCadreVue:
+						case VizaLien.VizEditPont.enumElementGraphique.CADRE_VUE:
 							it = radMenuItemGraphCadreVue;
 							break;
 						default:

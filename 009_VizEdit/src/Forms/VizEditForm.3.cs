@@ -57,7 +57,7 @@ namespace VizEdit.Forms
             try
             {
                 // Explorer le répertoire de config
-                System.Diagnostics.Process.Start(this.GetAllUsersPath(true) + "\\Config");
+                System.Diagnostics.Process.Start(GetAllUsersPath(true) + "\\Config");
             }
             catch (Exception ex)
             {
@@ -108,7 +108,7 @@ namespace VizEdit.Forms
                         // FullName. CreateFromDirectory throws when the destination already
                         // exists, which is why any existing file is deleted first.
                         System.IO.Compression.ZipFile.CreateFromDirectory(
-                            this.GetAllUsersPath(true) + "\\Config",
+                            GetAllUsersPath(true) + "\\Config",
                             strFilenameZip,
                             System.IO.Compression.CompressionLevel.Fastest,
                             false);
@@ -182,7 +182,7 @@ namespace VizEdit.Forms
                                 if (ShowMessage(ResourceLoader.LoadString("IDS_REMPLACE_CONFIG"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                                 {
                                     // This is the same config folder that the export archives.
-                                    string path = this.GetAllUsersPath(true) + "\\Config";
+                                    string path = GetAllUsersPath(true) + "\\Config";
 
                                     // Effacer tous les fichiers de configuration.
                                     DirectoryInfo dir = new DirectoryInfo(path);
@@ -507,8 +507,8 @@ namespace VizEdit.Forms
                 // and SelectedIndexChanged handlers from writing the values back to the view. It
                 // is reset only at the end of this block, so an exception thrown in between would
                 // leave it set and block those handlers.
-                if ((creationGraphique != VizEditPont.enumElementGraphique.GraphNone) ||
-                    (elementGraphique != VizEditPont.enumElementGraphique.GraphNone))
+                if ((creationGraphique != VizEditPont.enumElementGraphique.AUCUN) ||
+                    (elementGraphique != VizEditPont.enumElementGraphique.AUCUN))
                 {
                     // Eviter les propagations.
                     this.m_bOnEdit = true;
@@ -569,8 +569,8 @@ namespace VizEdit.Forms
                         this.radButtonElementTexteDroite.IsChecked = (align == 2);
 
                         // Informations sur le remplissage.
-                        if ((creationGraphique == VizEditPont.enumElementGraphique.GraphArc) || (elementGraphique == VizEditPont.enumElementGraphique.GraphArc) ||
-                            (creationGraphique == VizEditPont.enumElementGraphique.GraphArcMulti) || (elementGraphique == VizEditPont.enumElementGraphique.GraphArcMulti))
+                        if ((creationGraphique == VizEditPont.enumElementGraphique.ARC) || (elementGraphique == VizEditPont.enumElementGraphique.ARC) ||
+                            (creationGraphique == VizEditPont.enumElementGraphique.MULTI_ARC) || (elementGraphique == VizEditPont.enumElementGraphique.MULTI_ARC))
                         {
                             // Arcs use five fill options and other shapes use two. The item count
                             // is the marker for which set is loaded, so the list is rebuilt only
@@ -620,16 +620,16 @@ namespace VizEdit.Forms
                 // Informations du menu actif
                 VizaLien.VizEditPont.enumElementGraphique modeGraphique = PontVizEdit.ModeModifGraphiqueCourant(viewActive.RefVue);
                 // Exactly one drawing item is checked, the one matching the view's current mode.
-                // GraphNone checks the selection item.
-                UpdateItem.Check(this.radMenuItemGraphSelection, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.GraphNone);
-                UpdateItem.Check(this.radMenuItemGraphLigne, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.GraphLine);
-                UpdateItem.Check(this.radMenuItemGraphArc, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.GraphArc);
-                UpdateItem.Check(this.radMenuItemGraphLigneMulti, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.GraphLineMulti);
-                UpdateItem.Check(this.radMenuItemGraphArcMulti, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.GraphArcMulti);
-                UpdateItem.Check(this.radMenuItemGraphRectangle, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.GraphRectangle);
-                UpdateItem.Check(this.radMenuItemGraphCercle, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.GraphCercle);
-                UpdateItem.Check(this.radMenuItemGraphEllipse, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.GraphEllipse);
-                UpdateItem.Check(this.radMenuItemGraphText, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.GraphText);
+                // AUCUN checks the selection item.
+                UpdateItem.Check(this.radMenuItemGraphSelection, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.AUCUN);
+                UpdateItem.Check(this.radMenuItemGraphLigne, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.SEGMENT);
+                UpdateItem.Check(this.radMenuItemGraphArc, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.ARC);
+                UpdateItem.Check(this.radMenuItemGraphLigneMulti, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.MULTI_SEGMENT);
+                UpdateItem.Check(this.radMenuItemGraphArcMulti, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.MULTI_ARC);
+                UpdateItem.Check(this.radMenuItemGraphRectangle, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.RECT);
+                UpdateItem.Check(this.radMenuItemGraphCercle, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.CERCLE);
+                UpdateItem.Check(this.radMenuItemGraphEllipse, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.ELLIPSE);
+                UpdateItem.Check(this.radMenuItemGraphText, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.TEXTE);
                 // The view frame, image and page frame items exist only for title blocks. They are
                 // hidden on other views and shown again when a title-block view is active.
                 if (viewActive.EstVueCartouche())
@@ -639,8 +639,8 @@ namespace VizEdit.Forms
                     UpdateItem.Visible(this.radMenuItemGraphImage, true);
                     UpdateItem.Visible(this.radMenuSeparatorItem5, true);
                     UpdateItem.Visible(this.radMenuItemGraphCadrePage, true);
-                    UpdateItem.Check(this.radMenuItemGraphCadreVue, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.GraphVue);
-                    UpdateItem.Check(this.radMenuItemGraphImage, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.GraphImage);
+                    UpdateItem.Check(this.radMenuItemGraphCadreVue, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.CADRE_VUE);
+                    UpdateItem.Check(this.radMenuItemGraphImage, modeGraphique == VizaLien.VizEditPont.enumElementGraphique.IMAGE);
                     // The page frame item is checked according to whether the frame is drawn, not
                     // according to the current mode.
                     UpdateItem.Check(this.radMenuItemGraphCadrePage, PontVizEdit.CadrePageEstDessine(viewActive.RefVue));
@@ -680,7 +680,7 @@ namespace VizEdit.Forms
             if ((viewActive != null) && (viewActive.RefVue != IntPtr.Zero))
             {
                 // Action click menu.
-                PontVizEdit.ChangerModeModifGraphique(viewActive.RefVue, VizEditPont.enumElementGraphique.GraphNone);
+                PontVizEdit.ChangerModeModifGraphique(viewActive.RefVue, VizEditPont.enumElementGraphique.AUCUN);
                 this.AnnulerCreationGraphique();
             }
         }
@@ -690,7 +690,7 @@ namespace VizEdit.Forms
         /// </summary>
         private void radMenuItemGraphLigne_Click(object sender, EventArgs e)
         {
-            this.LancerElementGraphique(this.radMenuItemGraphLigne, VizEditPont.enumElementGraphique.GraphLine, false);
+            this.LancerElementGraphique(this.radMenuItemGraphLigne, VizEditPont.enumElementGraphique.SEGMENT, false);
         }
 
         /// <summary>
@@ -698,7 +698,7 @@ namespace VizEdit.Forms
         /// </summary>
         private void radMenuItemGraphArc_Click(object sender, EventArgs e)
         {
-            this.LancerElementGraphique(this.radMenuItemGraphArc, VizEditPont.enumElementGraphique.GraphArc, false);
+            this.LancerElementGraphique(this.radMenuItemGraphArc, VizEditPont.enumElementGraphique.ARC, false);
         }
 
         /// <summary>
@@ -706,7 +706,7 @@ namespace VizEdit.Forms
         /// </summary>
         private void radMenuItemGraphArcMulti_Click(object sender, EventArgs e)
         {
-            this.LancerElementGraphique(this.radMenuItemGraphArcMulti, VizEditPont.enumElementGraphique.GraphArcMulti, false);
+            this.LancerElementGraphique(this.radMenuItemGraphArcMulti, VizEditPont.enumElementGraphique.MULTI_ARC, false);
         }
 
         /// <summary>
@@ -714,7 +714,7 @@ namespace VizEdit.Forms
         /// </summary>
         private void radMenuItemGraphLigneMulti_Click(object sender, EventArgs e)
         {
-            this.LancerElementGraphique(this.radMenuItemGraphLigneMulti, VizEditPont.enumElementGraphique.GraphLineMulti, false);
+            this.LancerElementGraphique(this.radMenuItemGraphLigneMulti, VizEditPont.enumElementGraphique.MULTI_SEGMENT, false);
         }
 
         /// <summary>
@@ -722,7 +722,7 @@ namespace VizEdit.Forms
         /// </summary>
         private void radMenuItemGraphRectangle_Click(object sender, EventArgs e)
         {
-            this.LancerElementGraphique(this.radMenuItemGraphRectangle, VizEditPont.enumElementGraphique.GraphRectangle, false);
+            this.LancerElementGraphique(this.radMenuItemGraphRectangle, VizEditPont.enumElementGraphique.RECT, false);
         }
 
         /// <summary>
@@ -730,7 +730,7 @@ namespace VizEdit.Forms
         /// </summary>
         private void radMenuItemGraphCercle_Click(object sender, EventArgs e)
         {
-            this.LancerElementGraphique(this.radMenuItemGraphCercle, VizEditPont.enumElementGraphique.GraphCercle, false);
+            this.LancerElementGraphique(this.radMenuItemGraphCercle, VizEditPont.enumElementGraphique.CERCLE, false);
         }
 
         /// <summary>
@@ -738,7 +738,7 @@ namespace VizEdit.Forms
         /// </summary>
         private void radMenuItemGraphEllipse_Click(object sender, EventArgs e)
         {
-            this.LancerElementGraphique(this.radMenuItemGraphEllipse, VizEditPont.enumElementGraphique.GraphEllipse, false);
+            this.LancerElementGraphique(this.radMenuItemGraphEllipse, VizEditPont.enumElementGraphique.ELLIPSE, false);
         }
 
         /// <summary>
@@ -746,7 +746,7 @@ namespace VizEdit.Forms
         /// </summary>
         private void radMenuItemGraphText_Click(object sender, EventArgs e)
         {
-            this.LancerElementGraphique(this.radMenuItemGraphText, VizEditPont.enumElementGraphique.GraphText, false);
+            this.LancerElementGraphique(this.radMenuItemGraphText, VizEditPont.enumElementGraphique.TEXTE, false);
         }
 
         /// <summary>
@@ -754,7 +754,7 @@ namespace VizEdit.Forms
         /// </summary>
         private void radMenuItemGraphCadreVue_Click(object sender, EventArgs e)
         {
-            this.LancerElementGraphique(this.radMenuItemGraphCadreVue, VizEditPont.enumElementGraphique.GraphVue, true);
+            this.LancerElementGraphique(this.radMenuItemGraphCadreVue, VizEditPont.enumElementGraphique.CADRE_VUE, true);
         }
 
         /// <summary>
@@ -762,7 +762,7 @@ namespace VizEdit.Forms
         /// </summary>
         private void radMenuItemGraphImage_Click(object sender, EventArgs e)
         {
-            this.LancerElementGraphique(this.radMenuItemGraphImage, VizEditPont.enumElementGraphique.GraphImage, true);
+            this.LancerElementGraphique(this.radMenuItemGraphImage, VizEditPont.enumElementGraphique.IMAGE, true);
         }
 
         /// <summary>
@@ -796,7 +796,7 @@ namespace VizEdit.Forms
                     else
                     {
                         // Action click menu.
-                        PontVizEdit.ChangerModeModifGraphique(viewActive.RefVue, VizEditPont.enumElementGraphique.GraphNone);
+                        PontVizEdit.ChangerModeModifGraphique(viewActive.RefVue, VizEditPont.enumElementGraphique.AUCUN);
                         this.AnnulerCreationGraphique();
                     }
                 }
@@ -813,7 +813,7 @@ namespace VizEdit.Forms
             if ((viewActive != null) && (viewActive.RefVue != IntPtr.Zero) && viewActive.EstVueCartouche())
             {
                 // Champs de dessin.
-                PontVizEdit.ChangerModeModifGraphique(viewActive.RefVue, VizEditPont.enumElementGraphique.GraphCadrePage);
+                PontVizEdit.ChangerModeModifGraphique(viewActive.RefVue, VizEditPont.enumElementGraphique.CADRE_PAGE);
 
                 // Message d'infos
                 this.UpdateStatusBarTexte(PontVizEdit.TexteModifGraphiqueCourant(viewActive.RefVue));

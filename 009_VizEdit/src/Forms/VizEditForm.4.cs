@@ -278,18 +278,18 @@ namespace VizEdit.Forms
         private void radDropDownButtonElementTransfo_DropDownOpening(object sender, CancelEventArgs e)
         {
             // The menu state is rebuilt from the view each time it opens, so it also follows mode
-            // changes made elsewhere. The cancel item shows only outside IDLE.
+            // changes made elsewhere. The cancel item shows only outside AUCUN.
             var panView = GetActivePanelView(false);
             if (panView != null && panView.RefVue != IntPtr.Zero && !panView.EstVueCartouche())
             {
                 var enumTypeTransformation = PontVizEdit.ModeTransformationCourant(panView.RefVue);
                 // En cours
-                UpdateItem.Visible(radMenuItemTransfoAnnuler, enumTypeTransformation != VizEditPont.enumTransformationEquipement.IDLE);
-                UpdateItem.Check(radMenuItemTransfoDeplacer, enumTypeTransformation == VizEditPont.enumTransformationEquipement.MOVE);
-                UpdateItem.Check(radMenuItemTransfoTourner, enumTypeTransformation == VizEditPont.enumTransformationEquipement.ANGLE);
-                // AugmDim maps to FLOOR_EQUIP and AugmDimAvecDeformation maps to RESIZE.
-                UpdateItem.Check(radMenuItemTransfoAugmDim, enumTypeTransformation == VizEditPont.enumTransformationEquipement.FLOOR_EQUIP);
-                UpdateItem.Check(radMenuItemTransfoAugmDimAvecDeformation, enumTypeTransformation == VizEditPont.enumTransformationEquipement.RESIZE);
+                UpdateItem.Visible(radMenuItemTransfoAnnuler, enumTypeTransformation != VizEditPont.enumTransformationEquipement.AUCUN);
+                UpdateItem.Check(radMenuItemTransfoDeplacer, enumTypeTransformation == VizEditPont.enumTransformationEquipement.TRANSLATION);
+                UpdateItem.Check(radMenuItemTransfoTourner, enumTypeTransformation == VizEditPont.enumTransformationEquipement.ROTATION);
+                // AugmDim maps to HOMOTHETIE_PROPORTIONNELLE and AugmDimAvecDeformation maps to HOMOTHETIE.
+                UpdateItem.Check(radMenuItemTransfoAugmDim, enumTypeTransformation == VizEditPont.enumTransformationEquipement.HOMOTHETIE_PROPORTIONNELLE);
+                UpdateItem.Check(radMenuItemTransfoAugmDimAvecDeformation, enumTypeTransformation == VizEditPont.enumTransformationEquipement.HOMOTHETIE);
             }
         }
 
@@ -298,7 +298,7 @@ namespace VizEdit.Forms
         /// </summary>
         private void AnnulerTransformation()
         {
-            // This only resets the button and the status bar. Callers must set the view to IDLE
+            // This only resets the button and the status bar. Callers must set the view to AUCUN
             // themselves first, as the menu handlers do.
             radDropDownButtonElementTransfo.Image = null;
             radDropDownButtonElementTransfo.Text = Commun.ResourceLoader.LoadString("IDS_TRANSFORMATION");
@@ -310,7 +310,7 @@ namespace VizEdit.Forms
             var panView = GetActivePanelView(false);
             if (panView != null && panView.RefVue != IntPtr.Zero && !panView.EstVueCartouche())
             {
-                PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.IDLE);
+                PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.AUCUN);
                 AnnulerTransformation();
             }
         }
@@ -320,20 +320,20 @@ namespace VizEdit.Forms
             var panView = GetActivePanelView(false);
             if (panView != null && panView.RefVue != IntPtr.Zero && !panView.EstVueCartouche())
             {
-                // Clicking the mode that is already active returns to IDLE. Choosing another mode
+                // Clicking the mode that is already active returns to AUCUN. Choosing another mode
                 // switches straight to it, and the button and status bar are updated before the
                 // view changes.
                 var enumTypeTransformation = PontVizEdit.ModeTransformationCourant(panView.RefVue);
-                if (enumTypeTransformation != VizEditPont.enumTransformationEquipement.MOVE)
+                if (enumTypeTransformation != VizEditPont.enumTransformationEquipement.TRANSLATION)
                 {
                     radDropDownButtonElementTransfo.Image = radMenuItemTransfoDeplacer.Image;
                     radDropDownButtonElementTransfo.Text = Commun.ResourceLoader.LoadString("IDS_EN_COURS");
                     UpdateStatusBarTexte(radMenuItemTransfoDeplacer.ToolTipText);
-                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.MOVE);
+                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.TRANSLATION);
                 }
                 else
                 {
-                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.IDLE);
+                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.AUCUN);
                     AnnulerTransformation();
                 }
             }
@@ -345,16 +345,16 @@ namespace VizEdit.Forms
             if (panView != null && panView.RefVue != IntPtr.Zero && !panView.EstVueCartouche())
             {
                 var enumTypeTransformation = PontVizEdit.ModeTransformationCourant(panView.RefVue);
-                if (enumTypeTransformation != VizEditPont.enumTransformationEquipement.ANGLE)
+                if (enumTypeTransformation != VizEditPont.enumTransformationEquipement.ROTATION)
                 {
                     radDropDownButtonElementTransfo.Image = radMenuItemTransfoTourner.Image;
                     radDropDownButtonElementTransfo.Text = Commun.ResourceLoader.LoadString("IDS_EN_COURS");
                     UpdateStatusBarTexte(radMenuItemTransfoTourner.ToolTipText);
-                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.ANGLE);
+                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.ROTATION);
                 }
                 else
                 {
-                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.IDLE);
+                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.AUCUN);
                     AnnulerTransformation();
                 }
             }
@@ -366,16 +366,16 @@ namespace VizEdit.Forms
             if (panView != null && panView.RefVue != IntPtr.Zero && !panView.EstVueCartouche())
             {
                 var enumTypeTransformation = PontVizEdit.ModeTransformationCourant(panView.RefVue);
-                if (enumTypeTransformation != VizEditPont.enumTransformationEquipement.FLOOR_EQUIP)
+                if (enumTypeTransformation != VizEditPont.enumTransformationEquipement.HOMOTHETIE_PROPORTIONNELLE)
                 {
                     radDropDownButtonElementTransfo.Image = radMenuItemTransfoAugmDim.Image;
                     radDropDownButtonElementTransfo.Text = Commun.ResourceLoader.LoadString("IDS_EN_COURS");
                     UpdateStatusBarTexte(radMenuItemTransfoAugmDim.ToolTipText);
-                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.FLOOR_EQUIP);
+                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.HOMOTHETIE_PROPORTIONNELLE);
                 }
                 else
                 {
-                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.IDLE);
+                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.AUCUN);
                     AnnulerTransformation();
                 }
             }
@@ -387,16 +387,16 @@ namespace VizEdit.Forms
             if (panView != null && panView.RefVue != IntPtr.Zero && !panView.EstVueCartouche())
             {
                 var enumTypeTransformation = PontVizEdit.ModeTransformationCourant(panView.RefVue);
-                if (enumTypeTransformation != VizEditPont.enumTransformationEquipement.RESIZE)
+                if (enumTypeTransformation != VizEditPont.enumTransformationEquipement.HOMOTHETIE)
                 {
                     radDropDownButtonElementTransfo.Image = radMenuItemTransfoAugmDimAvecDeformation.Image;
                     radDropDownButtonElementTransfo.Text = Commun.ResourceLoader.LoadString("IDS_EN_COURS");
                     UpdateStatusBarTexte(radMenuItemTransfoAugmDimAvecDeformation.ToolTipText);
-                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.RESIZE);
+                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.HOMOTHETIE);
                 }
                 else
                 {
-                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.IDLE);
+                    PontVizEdit.ChangerModeTransformation(panView.RefVue, VizEditPont.enumTransformationEquipement.AUCUN);
                     AnnulerTransformation();
                 }
             }

@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using Microsoft.Win32;
 using System.Windows.Forms;
+using Telerik.WinControls;
 using Telerik.WinControls.Localization;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
@@ -214,7 +215,7 @@ namespace VizEdit.Forms
 
         public static string GetUserPath()
         {
-            var strFileMenu = Application.UserAppDataPath.Replace("Viz'Edit", "Viz'All").Split('\\');
+            var strFileMenu = Application.UserAppDataPath.Replace("Viz'Edit", "Viz'All").Split('\\', '/');
             // The "_fr" suffix is always added here, unlike GetAllUsersPath where it depends on
             // bAvecLangue.
             var strUserFilePath = string.Join("\\", strFileMenu, 0, strFileMenu.Length - 1) + "_fr";
@@ -230,7 +231,8 @@ namespace VizEdit.Forms
         // Cette fonction crée le répertoire si besoin est
         public static String GetAllUsersPath(Boolean bAvecLangue)
         {
-            var strFileMenu = Application.CommonAppDataPath.Replace("Viz'Edit", "Viz'All").Split('\\');
+            // Both separators are split on: Mono writes the common data path with '/'.
+            var strFileMenu = Application.CommonAppDataPath.Replace("Viz'Edit", "Viz'All").Split('\\', '/');
             var strUserFilePath = string.Join("\\", strFileMenu, 0, strFileMenu.Length - 1);
             if (bAvecLangue)
             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Telerik.WinControls;
+using Telerik.WinControls.Localization;
 using Telerik.WinControls.UI;
 using VizEdit.Localization;
 
@@ -185,7 +186,7 @@ namespace VizEdit.Graphic
 
                 if (colorSelector != null)
                 {
-                    RadColorPicker.ProfessionalColors professionalColors =
+                    Telerik.WinControls.UI.RadColorPicker.ProfessionalColors professionalColors =
                         (colorSelector.ControlsHolderPageView.Pages[3] as Telerik.WinControls.UI.RadPageViewPage).Controls["professionalColorsControl"]
                         as Telerik.WinControls.UI.RadColorPicker.ProfessionalColors;
                     if (professionalColors != null)

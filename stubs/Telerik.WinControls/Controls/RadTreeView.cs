@@ -381,6 +381,10 @@ namespace Telerik.WinControls.UI
 				return;
 			TreeNodeCollection freres = node.Parent != null ? ((TreeNode)node.Parent).Nodes : base.Nodes;
 			int iActuel = freres.IndexOf(node);
+			// A node already in order with both neighbours stays where it was put (among equals too).
+			if ((iActuel == 0 || Comparer((RadTreeNode)freres[iActuel - 1], node) <= 0) &&
+				(iActuel == freres.Count - 1 || Comparer(node, (RadTreeNode)freres[iActuel + 1]) <= 0))
+				return;
 			int iPlace = 0;
 			for (int i = 0; i < freres.Count; i++)
 			{

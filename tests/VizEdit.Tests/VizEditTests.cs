@@ -1,0 +1,290 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Windows.Forms;
+using Commun.Various.AppSettings.Profile;
+using Telerik.WinControls.UI;
+using Telerik.WinControls.UI.Docking;
+using VizaLien;
+using VizEdit.Controls;
+using VizEdit.Forms;
+using Xunit;
+using static VizEdit.Tests.Pilote;
+
+namespace VizEdit.Tests
+{
+	/// <summary>One test per job of the editor, driven from its main window as a user drives it.</summary>
+	[Collection("VizEdit")]
+	public class VizEditTests
+	{
+		public VizEditTests()
+		{
+			Programme.InstallerConfig();
+		}
+
+		private static string Fichier(string strNom) => Path.Combine(Programme.Config, strNom);
+
+		[Fact]
+		public void Demarrage_RemplitArbreRestaureEtSauveDispositionEtParametres()
+		{
+			File.Delete(Path.Combine(Programme.Dossier, "Dock.xml"));
+			VizEditForm form = Ouvrir();
+			Assert.Equal(new[] { "Equipements", "Informations générales", "Informations du projet", "Cartouches", "Modèles Excel" }, Arbre(form).Nodes.Select(n => n.Text).ToArray());
+			Assert.Equal(new[] { "Prise" }, Textes(Selectionner(form, "Equipements", "Divers", "Prise")));
+			Assert.Equal(new[] { "Technicien" }, Textes(Selectionner(form, "Informations générales")));
+			Assert.Equal(3, Champ<RadRibbonBar>(form, "radRibbonBar").CommandTabs.Count);
+			Clic(form, "menuBarreVisuAGauche_Click");
+			Fermer(form);
+
+			Assert.True(File.Exists(Path.Combine(Programme.Dossier, "Dock.xml")));
+			Ini ini = new Ini { Name = Path.Combine(Programme.Dossier, "TalteNex_Param.ini") };
+			Assert.Equal("Left", ini.GetValue("VizEdit", "Tb_Affichage_Dock", ""));
+			form = Ouvrir();
+			Assert.Equal(DockStyle.Left, Champ<ToolStrip>(form, "toolStripAffichage").Dock);
+			Clic(form, "menuBarreVisuADroite_Click");
+			Fermer(form);
+		}
+
+		[Fact]
+		public void ConfigParDefaut_RechargeLArbre()
+		{
+			VizEditForm form = Ouvrir();
+			Selectionner(form, "Equipements");
+			Clic(form.TreeViewForm, "radMenuItemCategorieEquipNew_Click");
+			Renommer(form, "Eclairage");
+			Assert.Contains("Eclairage", Textes(Selectionner(form, "Equipements")));
+
+			Repondre(DialogResult.OK, () => Clic(form, "radMenuItemConfigDefaut_Click"), f => { foreach (CheckBox c in f.Controls.OfType<CheckBox>()) c.Checked = true; });
+			Assert.DoesNotContain("Eclairage", Textes(Selectionner(form, "Equipements")));
+			Fermer(form);
+		}
+
+		[Fact]
+		public void RepertoireConfig_ExporteEtImporteUnZip()
+		{
+			string strZip = Path.Combine(Path.GetTempPath(), "VizEdit.Tests.config.zip");
+			File.Delete(strZip);
+			VizEditForm form = Ouvrir();
+			Repondre(DialogResult.OK, () => Clic(form, "radMenuItemExporterConfigRep_Click"), null, strZip);
+			using (ZipArchive zip = ZipFile.OpenRead(strZip))
+				Assert.Equal(new[] { "DataProjet.xml", "DataTalteNex.xml", "Equipements.xml", "SYMBOLES.TXT" }, zip.Entries.Select(e => e.FullName).OrderBy(n => n, StringComparer.Ordinal).ToArray());
+
+			File.Delete(Fichier("DataProjet.xml"));
+			File.WriteAllText(Fichier("Plan.car"), "AXE(0)");
+			string strVus = Repondre(DialogResult.Yes, () => Clic(form, "radMenuItemImporterConfigRep_Click"), null, strZip);
+			Assert.Contains("remplacer", strVus);
+			Assert.True(File.Exists(Fichier("DataProjet.xml")));
+			Assert.False(File.Exists(Fichier("Plan.car")));
+			Fermer(form);
+			File.Delete(strZip);
+		}
+
+		[Fact]
+		public void Equipements_CategorieSymboleModes()
+		{
+			VizEditForm form = Ouvrir();
+			Selectionner(form, "Equipements");
+			Clic(form.TreeViewForm, "radMenuItemCategorieEquipNew_Click");
+			Renommer(form, "Eclairage");
+			Clic(form.TreeViewForm, "radMenuItemDessinEquipNew_Click");
+			Renommer(form, "Lampe");
+			Assert.Equal(new[] { "Lampe" }, Textes(Selectionner(form, "Equipements", "Eclairage", "Lampe")));
+
+			Clic(form.TreeViewForm, "radMenuItemSymboleOuvrir_Click");
+			PanelView vue = form.VueOuverte(false, "Lampe");
+			Assert.NotNull(vue);
+			form.CloseView(vue);
+
+			Clic(form.TreeViewForm, "radMenuItemSymboleAjouterMode_Click");
+			Renommer(form, "Mural");
+			Selectionner(form, "Equipements", "Eclairage", "Lampe", "Mural");
+			Clic(form.TreeViewForm, "radMenuItemModeImplantationModif_Click");
+			Clic(form.TreeViewForm, "radMenuItemModeImplantationRename_Click");
+			Renommer(form, "Plafond");
+			Selectionner(form, "Equipements", "Eclairage", "Lampe", "Lampe");
+			Repondre(DialogResult.Yes, () => Clic(form.TreeViewForm, "radMenuItemModeImplantationSupp_Click"));
+			Assert.Equal(new[] { "Plafond" }, Textes(Selectionner(form, "Equipements", "Eclairage", "Lampe")));
+
+			Clic(form.TreeViewForm, "radMenuItemSymboleRename_Click");
+			Renommer(form, "Spot");
+			Selectionner(form, "Equipements", "Eclairage", "Spot");
+			Repondre(DialogResult.OK, () => Clic(form.TreeViewForm, "radMenuItemSymboleChangerCateg_Click"), f => f.GetType().GetField("NewCategorie").SetValue(f, "Divers"));
+			Assert.Equal(new[] { "Prise", "Spot" }, Textes(Selectionner(form, "Equipements", "Divers")));
+			Selectionner(form, "Equipements", "Divers", "Spot");
+			Repondre(DialogResult.Yes, () => Clic(form.TreeViewForm, "radMenuItemSymboleSupp_Click"));
+			Assert.Equal(new[] { "Prise" }, Textes(Selectionner(form, "Equipements", "Divers")));
+
+			Selectionner(form, "Equipements", "Eclairage");
+			Clic(form.TreeViewForm, "radMenuItemCategorieEquipRename_Click");
+			Renommer(form, "Lumière");
+			Selectionner(form, "Equipements", "Lumière");
+			Clic(form.TreeViewForm, "radMenuItemCategorieEquipSupp_Click");
+			Assert.Equal(new[] { "Divers" }, Textes(Selectionner(form, "Equipements")));
+			Fermer(form);
+		}
+
+		[Fact]
+		public void Donnees_GroupeDonneesDeplacementSuppression()
+		{
+			VizEditForm form = Ouvrir();
+			RadTreeNode racine = Selectionner(form, "Informations générales");
+			Clic(form.TreeViewForm, "radMenuItemDataGroupNew_Click");
+			RadTreeNode groupe = racine.Nodes.Last();
+			Arbre(form).SelectedNode = groupe;
+			Clic(form.TreeViewForm, "radMenuItemDataGroupRename_Click");
+			Renommer(form, "Adresse");
+			Clic(form.TreeViewForm, "radMenuItemDataNewFromGroup_Click");
+			string[] avant = Textes(groupe).ToArray();
+			Assert.Equal(2, avant.Length);
+			Arbre(form).SelectedNode = groupe.Nodes[1];
+			Clic(form.TreeViewForm, "radMenuItemDataVersHaut_Click");
+			Assert.Equal(new[] { avant[1], avant[0] }, Textes(groupe));
+			Clic(form.TreeViewForm, "radMenuItemDataChange_Click");
+			Repondre(DialogResult.Yes, () => Clic(form.TreeViewForm, "radMenuItemDataSupp_Click"));
+			Assert.Single(groupe.Nodes);
+
+			Selectionner(form, "Informations générales");
+			Clic(form.TreeViewForm, "radMenuItemDataNewFromRoot_Click");
+			Clic(form.TreeViewForm, "radMenuItemDataRootPrevisualiser_Click");
+			Assert.Equal(new[] { "Technicien", "Adresse" }, Textes(racine).Take(2).ToArray());
+			Assert.Equal(3, racine.Nodes.Count);
+			Assert.Equal("Adresse;" + groupe.Nodes[0].Text, form.TreeViewForm.GetDonnees(true)[1]);
+			Fermer(form);
+		}
+
+		[Fact]
+		public void CartouchesEtModelesExcel_CreesRenommesOuvertsSupprimes()
+		{
+			new Ini { Name = Path.Combine(Programme.Dossier, "TalteNex_Param.ini") }.SetValue("General", "ExcelLocal", 0);
+			VizEditForm form = Ouvrir();
+			Selectionner(form, "Cartouches");
+			Clic(form.TreeViewForm, "radMenuItemCartoucheNew_Click");
+			Assert.StartsWith("AXE(0)", File.ReadAllText(Fichier("Nouveau.car")));
+			Renommer(form, "Plan");
+			Assert.True(File.Exists(Fichier("Plan.car")));
+			Clic(form.TreeViewForm, "radMenuItemCartoucheOuvrir_Click");
+			Assert.NotNull(form.VueOuverte(true, "Plan"));
+			form.CloseView(form.VueOuverte(true, "Plan"));
+			Selectionner(form, "Cartouches", "Plan");
+			Repondre(DialogResult.Yes, () => Clic(form.TreeViewForm, "radMenuItemCartoucheSupp_Click"));
+			Assert.False(File.Exists(Fichier("Plan.car")));
+
+			Selectionner(form, "Modèles Excel");
+			Clic(form.TreeViewForm, "radMenuItemExcelNew_Click");
+			Renommer(form, "Devis");
+			Assert.Equal(new[] { "Devis.xlsm" }, Textes(Selectionner(form, "Modèles Excel")));
+			Assert.True(new FileInfo(Fichier("Devis.xlsm")).Length > 0);
+			Selectionner(form, "Modèles Excel", "Devis.xlsm");
+			Repondre(DialogResult.OK, () => Clic(form.TreeViewForm, "radMenuItemExcelOuvrir_Click"));
+			Fermer(form);
+		}
+
+		/// <summary>A rectangle drawn with the mouse in a title block view.</summary>
+		private static PanelView Dessiner(VizEditForm form, string strCartouche)
+		{
+			Selectionner(form, "Cartouches");
+			Clic(form.TreeViewForm, "radMenuItemCartoucheNew_Click");
+			Renommer(form, strCartouche);
+			Clic(form.TreeViewForm, "radMenuItemCartoucheOuvrir_Click");
+			PanelView vue = form.VueOuverte(true, strCartouche);
+			Application.DoEvents();
+			Clic(form, "radMenuItemGraphRectangle_Click");
+			Appeler(vue, "PanelView_MouseDown", vue, new MouseEventArgs(MouseButtons.Left, 1, 10, 100, 0));
+			Appeler(vue, "PanelView_MouseUp", vue, new MouseEventArgs(MouseButtons.Left, 1, 60, 50, 0));
+			return vue;
+		}
+
+		[Fact]
+		public void Dessin_OutilsProprietesSuppressionEnregistrementFermeture()
+		{
+			VizEditForm form = Ouvrir();
+			PanelView vue = Dessiner(form, "Plan");
+			Assert.NotEqual(IntPtr.Zero, vue.RefVue);
+			Assert.Equal(VizEditPont.enumElementGraphique.RECT, VizEditForm.PontVizEdit.ElementSelectionne(vue.RefVue));
+			form.UpdateOnIdle();
+			Assert.True(Champ<RadRibbonBarButtonGroup>(form, "radRibbonBarButtonGroupDim").Visibility == Telerik.WinControls.ElementVisibility.Visible);
+			Clic(form, "radMenuItemGraphSelection_Click");
+			form.UpdateContenuElementGraphiqueControles(vue, false);
+			Champ<RadTextBoxElement>(form, "radTextBoxElementLongueur").Text = "40";
+			double dX = 0, dY = 0;
+			VizEditForm.PontVizEdit.GetSelectionGraphiqueDim(vue.RefVue, ref dX, ref dY);
+			Assert.Equal(40, dX);
+
+			Clic(form, "radButtonElementAddTexte_Click");
+			Clic(form, "radButtonElementGraphImage_Click");
+			Clic(form, "radButtonElementGraphSupp_Click");
+			Assert.Equal(VizEditPont.enumElementGraphique.AUCUN, VizEditForm.PontVizEdit.ElementSelectionne(vue.RefVue));
+			Clic(form, "radMenuItemGraphText_Click");
+			Appeler(vue, "PanelView_MouseDown", vue, new MouseEventArgs(MouseButtons.Left, 1, 10, 100, 0));
+			Appeler(vue, "PanelView_MouseUp", vue, new MouseEventArgs(MouseButtons.Left, 1, 60, 80, 0));
+			Clic(form, "radButtonElementSave_Click");
+			Assert.StartsWith("VIZEDIT-STANDIN", File.ReadAllText(Fichier("Plan.car")));
+
+			Clic(form, "radMenuItemGraphRectangle_Click");
+			Appeler(vue, "PanelView_MouseDown", vue, new MouseEventArgs(MouseButtons.Left, 1, 10, 100, 0));
+			Appeler(vue, "PanelView_MouseUp", vue, new MouseEventArgs(MouseButtons.Left, 1, 60, 50, 0));
+			string strVus = Repondre(DialogResult.Yes, () => Clic(form, "radButtonElementFermer_Click"));
+			Assert.Contains("Plan", strVus);
+			Assert.Null(form.VueOuverte(true, "Plan"));
+			Assert.Equal(3, File.ReadAllLines(Fichier("Plan.car")).Length);
+			Fermer(form);
+		}
+
+		[Fact]
+		public void Symbole_SymetrieEtModesDeTransformation()
+		{
+			VizEditForm form = Ouvrir();
+			Selectionner(form, "Equipements", "Divers", "Prise");
+			Clic(form.TreeViewForm, "radMenuItemSymboleOuvrir_Click");
+			PanelView vue = form.VueOuverte(false, "Prise");
+			Application.DoEvents();
+			Clic(form, "radMenuItemGraphLigne_Click");
+			Appeler(vue, "PanelView_MouseDown", vue, new MouseEventArgs(MouseButtons.Left, 1, 10, 100, 0));
+			Appeler(vue, "PanelView_MouseUp", vue, new MouseEventArgs(MouseButtons.Left, 1, 60, 50, 0));
+			Clic(form, "radMenuItemGraphSelection_Click");
+			Clic(form, "radButtonElementFlipHorizontal_Click");
+			Assert.True(VizEditForm.PontVizEdit.VueEstModifiee(vue.RefVue));
+
+			Clic(form, "radMenuItemTransfoTourner_Click");
+			Assert.Equal(VizEditPont.enumTransformationEquipement.ROTATION, VizEditForm.PontVizEdit.ModeTransformationCourant(vue.RefVue));
+			Clic(form, "radMenuItemTransfoAugmDim_Click");
+			Assert.Equal(VizEditPont.enumTransformationEquipement.HOMOTHETIE_PROPORTIONNELLE, VizEditForm.PontVizEdit.ModeTransformationCourant(vue.RefVue));
+			Clic(form, "radMenuItemTransfoAugmDim_Click");
+			Assert.Equal(VizEditPont.enumTransformationEquipement.AUCUN, VizEditForm.PontVizEdit.ModeTransformationCourant(vue.RefVue));
+			Repondre(DialogResult.No, () => form.CloseView(vue));
+			Fermer(form);
+		}
+
+		[Fact]
+		public void Affichage_ZoomsTrameCartoucheArbreAideAPropos()
+		{
+			VizEditForm form = Ouvrir();
+			Clic(form, "radMenuItemDescriptions_Click");
+			Clic(form, "radMenuItemNomsPieces_Click");
+			Clic(form, "radMenuItemCatalogueOuverture_Click");
+			PanelView vue = Dessiner(form, "A4");
+			Clic(form, "menuZoomTout_Click");
+			Clic(form, "menuZoomRectangle_Click");
+			Clic(form, "toolStripDropDownZoom_DropDownOpening");
+			Assert.True(Champ<ToolStripMenuItem>(form, "toolStripBtnZoomRect").Checked);
+			Clic(form, "menuTranslation_Click");
+			Assert.Equal((short)EnumModeSouris.MouseTranslate, VizEditForm.PontVizEdit.GetModeSouris());
+			bool bTrame = VizEditForm.PontVizEdit.TrameMagnetiqueEstActive();
+			Clic(form, "toolStripBtnMagnetisme_Click");
+			Assert.NotEqual(bTrame, VizEditForm.PontVizEdit.TrameMagnetiqueEstActive());
+			Clic(form, "toolStripBtnPaysage_Click");
+			Clic(form, "toolStripBtnA3_Click");
+			Assert.True(VizEditForm.PontVizEdit.ModePaysageEstActif(vue.RefVue) && VizEditForm.PontVizEdit.ModeA3EstActif(vue.RefVue));
+
+			Clic(form, "radButtonElementVoirArborescence_Click");
+			Assert.Equal(DockState.Hidden, form.DockTree.DockState);
+			Clic(form, "radButtonElementVoirArborescence_Click");
+			Assert.NotEqual(DockState.Hidden, form.DockTree.DockState);
+
+			Assert.Contains("Impossible de trouver", Repondre(DialogResult.OK, () => Clic(form, "radButtonElementAideSommaire_Click")));
+			Assert.Contains("7.1", Repondre(DialogResult.OK, () => Clic(form, "radButtonElementAPropos_Click")));
+			Fermer(form);
+		}
+	}
+}
