@@ -34,14 +34,17 @@ namespace VizEdit.Tests
 			Assert.Equal(new[] { "Prise" }, Textes(Selectionner(form, "Equipements", "Divers", "Prise")));
 			Assert.Equal(new[] { "Technicien" }, Textes(Selectionner(form, "Informations générales")));
 			Assert.Equal(3, Champ<RadRibbonBar>(form, "radRibbonBar").CommandTabs.Count);
-			Clic(form, "menuBarreVisuAGauche_Click");
+			Clic(form, "menuBarreVisuEnHaut_Click");
 			Fermer(form);
 
 			Assert.True(File.Exists(Path.Combine(Programme.Dossier, "Dock.xml")));
 			Ini ini = new Ini { Name = Path.Combine(Programme.Dossier, "TalteNex_Param.ini") };
-			Assert.Equal("Left", ini.GetValue("VizEdit", "Tb_Affichage_Dock", ""));
+			Assert.Equal("Top", ini.GetValue("VizEdit", "Tb_Affichage_Dock", ""));
+			// The toolbar docked on top squeezes the dock: the tree's window still opens.
 			form = Ouvrir();
-			Assert.Equal(DockStyle.Left, Champ<ToolStrip>(form, "toolStripAffichage").Dock);
+			Assert.Equal(DockStyle.Top, Champ<ToolStrip>(form, "toolStripAffichage").Dock);
+			Assert.True(form.TreeViewForm.Visible);
+			Assert.Equal(5, Arbre(form).Nodes.Count);
 			Clic(form, "menuBarreVisuADroite_Click");
 			Fermer(form);
 		}

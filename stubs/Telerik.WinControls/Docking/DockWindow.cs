@@ -2,6 +2,7 @@
 // docking control. A dock window is a panel holding the content; RadDock moves it between a side
 // tab strip, the document tabs, an auto-hide strip and a floating form.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI.Docking
@@ -68,6 +69,21 @@ namespace Telerik.WinControls.UI.Docking
 				base.Hide();
 			else
 				m_dock.ChangerEtat(this, DockState.Hidden);
+		}
+
+		/// <summary>
+		/// A form put in the window (TopLevel false) fills it, as a docked control would, but never
+		/// gets a zero width or height: under Mono such a child form that is sized up again from zero
+		/// is mapped again, which makes it set its bounds again before it is marked as sized, over
+		/// and over (a stack overflow), as when the dock is squeezed to nothing by a toolbar.
+		/// </summary>
+		protected override void OnLayout(LayoutEventArgs levent)
+		{
+			base.OnLayout(levent);
+			Rectangle zone = DisplayRectangle;
+			foreach (Control controle in Controls)
+				if (controle is Form && controle.Dock == DockStyle.None)
+					controle.SetBounds(zone.X, zone.Y, Math.Max(zone.Width, 1), Math.Max(zone.Height, 1));
 		}
 
 		protected override void OnTextChanged(EventArgs e)

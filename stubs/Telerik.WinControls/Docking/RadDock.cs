@@ -540,7 +540,8 @@ namespace Telerik.WinControls.UI.Docking
 				forme.TopLevel = false;
 				forme.FormBorderStyle = FormBorderStyle.None;
 			}
-			control.Dock = DockStyle.Fill;
+			// A form is not docked: DockWindow.OnLayout makes it fill the window.
+			control.Dock = forme != null ? DockStyle.None : DockStyle.Fill;
 			w.Controls.Add(control);
 			control.Visible = true;
 			w.m_position = position == DockPosition.Fill ? DockPosition.Left : position;
