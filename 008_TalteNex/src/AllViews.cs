@@ -822,10 +822,10 @@ namespace TalteNex
         }
 
         /// <summary>
-        /// Returns null, not an empty list, when no view matches. TYPE_NON_DEFINIE matches every
+        /// Returns null, not an empty list, when no view matches. ALL (the default) matches every
         /// PanelView.
         /// </summary>
-        public List<PanelView> RechercheLesVues(VizaPont.enumTypeObjet enumTypeObj)
+        public List<PanelView> RechercheLesVues(VizaPont.enumTypeObjet enumTypeObj = VizaPont.enumTypeObjet.ALL)
         {
             List<PanelView> listeRetour = null;
             for (TabPage page = GetView(null, null); page != null;
@@ -834,7 +834,7 @@ namespace TalteNex
                 PanelView panel = page.Control as PanelView;
                 if (panel != null)
                 {
-                    if (enumTypeObj == VizaPont.enumTypeObjet.TYPE_NON_DEFINIE
+                    if (enumTypeObj == VizaPont.enumTypeObjet.ALL
                         || panel.EstTypeObjet(enumTypeObj))
                     {
                         if (listeRetour == null)
@@ -946,7 +946,7 @@ namespace TalteNex
                 PanelView panel = page.Control as PanelView;
                 if (panel != null && panel.EstVueDataItem())
                     return FormPrincipale.PontTalteNex.GetTypeDataItem(panel.DataItem)
-                        == VizaPont.enumTypeObjet.TYPE_PIECE;
+                        == VizaPont.enumTypeObjet.PIECE;
             }
             return false;
         }
@@ -959,7 +959,7 @@ namespace TalteNex
                 PanelView panel = page.Control as PanelView;
                 if (panel != null && panel.EstVueDataItem())
                     return FormPrincipale.PontTalteNex.GetTypeDataItem(panel.DataItem)
-                        == VizaPont.enumTypeObjet.TYPE_NIVEAU;
+                        == VizaPont.enumTypeObjet.NIVEAU;
             }
             return false;
         }
@@ -975,11 +975,11 @@ namespace TalteNex
                 PanelView panel = page.Control as PanelView;
                 if (panel != null && panel.EstVueDataItem())
                     return FormPrincipale.PontTalteNex.GetTypeDataItem(panel.DataItem)
-                        == VizaPont.enumTypeObjet.TYPE_BATIMENT
+                        == VizaPont.enumTypeObjet.BATIMENT
                         || FormPrincipale.PontTalteNex.GetTypeDataItem(panel.DataItem)
-                        == VizaPont.enumTypeObjet.TYPE_SITE
+                        == VizaPont.enumTypeObjet.SITE
                         || FormPrincipale.PontTalteNex.GetTypeDataItem(panel.DataItem)
-                        == VizaPont.enumTypeObjet.TYPE_PROJET;
+                        == VizaPont.enumTypeObjet.PROJET;
             }
             return false;
         }

@@ -1,5 +1,4 @@
 using System;
-using XatiX;
 
 namespace TalteNex
 {
@@ -15,4 +14,15 @@ namespace TalteNex
 	public delegate void onupdate_delegate(Object sender);
 
 	#endregion
+
+	/// <summary>
+	/// Measuring device chosen in the settings ("General" / "AppareilMesure").
+	/// </summary>
+	public enum TypeAppareilMesureTelemetre
+	{
+		TAMT_OLD = 0,        // DISTO on a serial or Bluetooth COM port (Telemetre)
+		TAMT_BT_SMART = 1,   // DISTO Bluetooth Smart (Telemetre)
+		TAMT_3D = 2,         // DST360 keyboard wedge (Telemetre3D)
+		TAMT_DISTO = 3       // Leica 3D Disto (Disto3D)
+	}
 }

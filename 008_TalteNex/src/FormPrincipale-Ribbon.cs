@@ -6,15 +6,9 @@ using System.Drawing;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
-using VizaLib;
-using VizaLib.Formulaires;
-using VizaLib.Fouille;
-using VizaLib.OutilsIO;
-using VizaLib.Vignettes;
 
 using VizaExt;
 
-using XD2;
 
 namespace TalteNex
 {

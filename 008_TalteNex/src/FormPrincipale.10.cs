@@ -18,7 +18,6 @@ using Commun.Various;
 using Commun.XD2Components;
 using VizaExt;
 using TalteNex.Forms;
-using TalteNex.Controle;
 
 
 namespace TalteNex

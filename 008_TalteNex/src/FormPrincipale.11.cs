@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Residencial;
 using System.Management;
 using System.IO;
 using Telerik.WinControls.UI;
@@ -11,7 +10,6 @@ using Crownwood.DotNetMagic.Docking;
 using DWORD = System.UInt32;
 using WORD = System.UInt16;
 using System.Drawing;
-using Viza;
 using TalteNex.Forms;
 using TabPage = Crownwood.DotNetMagic.Controls.TabPage;
 
@@ -54,7 +52,7 @@ namespace TalteNex
 				// FinCommande can leave a command running, which this check detects. It is called
 				// one more time so the views and the project are never closed under a live
 				// command.
-				if (m_enumCommande != VizaLien.VizaPont.enumCommande.iCMD_AUCUNE && m_contentCommande != null)
+				if (m_enumCommande != VizaLien.VizaPont.enumCommande.AUCUNE && m_contentCommande != null)
 				{
 					FinCommande(false,bFermetureAppli);
 				}
@@ -200,10 +198,10 @@ namespace TalteNex
 			// the front.
 			if( eCommande != m_enumCommande )
 			{
-				if( m_enumCommande == VizaLien.VizaPont.enumCommande.iCMD_AUCUNE )
+				if( m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE )
 					m_enumPremiereCommande = eCommande;
 				// verif si on ecrase la commande precedente:
-				if( m_enumCommande != VizaLien.VizaPont.enumCommande.iCMD_AUCUNE )
+				if( m_enumCommande != VizaLien.VizaPont.enumCommande.AUCUNE )
 					PontTalteNex.TerminerCommande( true );
 				nint refVueActive = clientView.GetRefVueActive();
 				if( refVueActive != IntPtr.Zero )
@@ -217,7 +215,7 @@ namespace TalteNex
 						if (ChargerLaForme( refVueActive, eCommande, valeur, iVal) < 1 )
 						{
 							FinCommande( false, false );
-							m_enumCommande = VizaLien.VizaPont.enumCommande.iCMD_AUCUNE;
+							m_enumCommande = VizaLien.VizaPont.enumCommande.AUCUNE;
 
 						}
 						MajTitreAppli();
@@ -228,14 +226,14 @@ namespace TalteNex
 						if (PontTalteNex.EstVersionComplete() && TesterPositionInitAppareil3D())
 						{
 							ShowMessage( ResourceLoader.LoadString( "IDS_TREPIED_HORS_PIECE") );
-							PasserDuneCommandeAUneAutre( refVueActive, VizaLien.VizaPont.enumCommande.iCMD_DEPLACER_PIECE_3D, IntPtr.Zero );
+							PasserDuneCommandeAUneAutre( refVueActive, VizaLien.VizaPont.enumCommande.PLACER_LEICA3D_DS_PIECE, IntPtr.Zero );
 						}
 					}
 					
 				}
 			}
 
-			if( m_enumCommande != VizaLien.VizaPont.enumCommande.iCMD_AUCUNE )
+			if( m_enumCommande != VizaLien.VizaPont.enumCommande.AUCUNE )
                 PasserEnPremierPlan(m_contentCommande, true);
 
             // Returns true whenever the panel exists, even if no command was started.
@@ -331,140 +329,140 @@ namespace TalteNex
 					RibbonTab refTab = null;
 					switch( eCommande )
 					{
-						case VizaLien.VizaPont.enumCommande.iCMD_COTATION :
+						case VizaLien.VizaPont.enumCommande.COTATION :
 							m_contentCommande.Control = new Forms.Com_Cotation();
 							refTab = ribbonTabExport;
 							break;
 
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_CONTOUR_AUTO :
+						case VizaLien.VizaPont.enumCommande.CONTOUR_EXT_AUTO :
 							m_contentCommande.Control = new Forms.Com_ContourAuto();
 							refTab = ribbonTabBatiment;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_CONTOUR_MANUEL :
+						case VizaLien.VizaPont.enumCommande.CONTOUR_EXT_MANU :
 							m_contentCommande.Control = new Forms.Com_ContourManu();
 							refTab = ribbonTabBatiment;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_MODIFIER_CONTOUR :
+						case VizaLien.VizaPont.enumCommande.MODIFIER_CONTOUR :
 							m_contentCommande.Control = new Forms.Com_ContourModif();
 							refTab = ribbonTabBatiment;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_PLACER_PIECE :
+						case VizaLien.VizaPont.enumCommande.INTEGRER_PIECE :
 							m_contentCommande.Control = new Forms.Com_PieceIntegrer( valeur );
 							refTab = ribbonTabBatiment;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DEPLACER_OBJET :
+						case VizaLien.VizaPont.enumCommande.POSITIONNER_PIECES :
 							m_contentCommande.Control = new Forms.Com_PiecesPosition();
 							refTab = ribbonTabBatiment;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DEPLACER_PAROI :
+						case VizaLien.VizaPont.enumCommande.ALIGNER_PIECE :
 							m_contentCommande.Control = new Forms.Com_PieceAligner();
 							refTab = ribbonTabBatiment;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_ORIENTER_OBJET :
+						case VizaLien.VizaPont.enumCommande.ROTATION_PIECE :
 							m_contentCommande.Control = new Forms.Com_PieceRotation();
 							refTab = ribbonTabBatiment;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DECALER_PIECE :
+						case VizaLien.VizaPont.enumCommande.DECALER_PIECE :
 							m_contentCommande.Control = new Forms.Com_PieceDecaler();
 							refTab = ribbonTabBatiment;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DEPLACER_NIVEAU :
+						case VizaLien.VizaPont.enumCommande.CHANGER_REPERE :
 							m_contentCommande.Control = new Forms.Com_NiveauPosition();
 							refTab = ribbonTabBatiment;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DEPLACER_OUVERTURE :
+						case VizaLien.VizaPont.enumCommande.MODIFIER_OUVERTURE :
 							m_contentCommande.Control = new Forms.Com_OuvertureDeplacer();
 							refTab = ribbonTabBatiment;
 							break;
 
-						case VizaLien.VizaPont.enumCommande.iCMD_OBJET_ANGLE :
+						case VizaLien.VizaPont.enumCommande.ORIENTER_PIECE :
 							m_contentCommande.Control = new Forms.Com_OrienterPiece();
 							refTab = ribbonTabMesure;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_OUTILS_DISTANCE :
+						case VizaLien.VizaPont.enumCommande.CALCUL_DISTANCE :
 							m_contentCommande.Control = new Forms.Com_OutilsDistance();
 							refTab = ribbonTabAffichage;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_MESURE :
+						case VizaLien.VizaPont.enumCommande.MESURE_DISTANCE :
 							// Casting Tag needs an active page. With none, the cast throws and the
 							// catch returns -1.
 							m_contentCommande.Control = new Forms.Com_Mesure( (IntPtr) pageCourant.Tag );
 							refTab = ribbonTabMesure;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_MESURE_HAUTEUR :
+						case VizaLien.VizaPont.enumCommande.MESURE_HAUTEUR :
 							m_contentCommande.Control = new Forms.Com_HauteurPt();
 							refTab = ribbonTabMesure;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_CALCULER :
+						case VizaLien.VizaPont.enumCommande.LANCER_CALCUL :
 							m_contentCommande.Control = new Forms.Com_Calculer( (IntPtr) pageCourant.Tag );
 							refTab = ribbonTabMesure;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_COMPLETER_MESURE :
+						case VizaLien.VizaPont.enumCommande.COMPLETER_MESURES :
 							m_contentCommande.Control = new Forms.Com_CompleterMesures( (IntPtr)pageCourant.Tag );
 							refTab = ribbonTabMesure;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_MUR :
+						case VizaLien.VizaPont.enumCommande.DESSIN_MURS :
 							m_contentCommande.Control = new Forms.Com_DessinMurs( (IntPtr) pageCourant.Tag );
 							refTab = ribbonTabObjets;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_CONSTRUCT_PIECE:
+						case VizaLien.VizaPont.enumCommande.CREER_PIECE_NIVEAU:
 							{
 								m_contentCommande.Control = new Forms.Com_ConstructPiece(valeur);
 								refTab = null;
 								break;
 							}
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_3DNIV :
+						case VizaLien.VizaPont.enumCommande.PLACER_LEICA3D_DS_BLOC :
 							m_contentCommande.Control = new Forms.Com_Leica3D_DsNiv(valeur,pageCourant);
 							refTab = null;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_3DPIECE :
+						case VizaLien.VizaPont.enumCommande.CREER_PIECE_LEICA3D :
 							m_contentCommande.Control = new Forms.Com_Leica3D_CreerPiece(valeur,pageCourant);
 							refTab = null;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_POINTS:
+						case VizaLien.VizaPont.enumCommande.DESSIN_POINTS:
 							{
 								m_contentCommande.Control = new Forms.Com_DessinPoints((IntPtr)pageCourant.Tag,false);
 								refTab = ribbonTabObjets;
 								break;
 							}
-						case VizaLien.VizaPont.enumCommande.iCMD_EDITER_POINTS:
+						case VizaLien.VizaPont.enumCommande.DESSIN_POINTS_FACADE:
 							{
 								m_contentCommande.Control = new Forms.Com_DessinPoints((IntPtr)pageCourant.Tag,true);
 								refTab = ribbonTabObjets;
 								break;
 							}
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_POTEAU:
+						case VizaLien.VizaPont.enumCommande.DESSIN_POTEAUX:
 							{
 								m_contentCommande.Control = new Forms.Com_DessinPoteaux( ( IntPtr) pageCourant.Tag);
 								refTab = ribbonTabObjets;
 								break;
 							}				
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_ANGLE:
+						case VizaLien.VizaPont.enumCommande.DESSIN_ANGLES:
 							{
 								m_contentCommande.Control = new Forms.Com_DessinAngles((IntPtr)pageCourant.Tag);
 								refTab = ribbonTabObjets;
 								break;
 							}
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_PARALLELES:
+						case VizaLien.VizaPont.enumCommande.DESSIN_PARALLELES:
 							{
 								m_contentCommande.Control = new Forms.Com_DessinParalleles((IntPtr)pageCourant.Tag);
 								refTab = ribbonTabObjets;
 								break;
 							}
 
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_OBJET3D:
+						case VizaLien.VizaPont.enumCommande.OBJETS_3D:
 							{
 								m_contentCommande.Control = new Forms.Com_Objet3D( ( IntPtr )pageCourant.Tag );
 								refTab = ribbonTabObjets;
 								break;
 							}						
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_POUTRE :
+						case VizaLien.VizaPont.enumCommande.POUTRE :
 							{
 								m_contentCommande.Control = new Forms.Com_Poutre( ( IntPtr) pageCourant.Tag);
 								refTab = ribbonTabObjets;
 								break;
 							}
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_FACADE :
+						case VizaLien.VizaPont.enumCommande.CREER_FACADE :
 							{
                                 // Values below 2 are passed as 1: 0 or 1 gives 1, and 3 gives 3.
                                 PontTalteNex.SetIntCommande(1, iVal < 2 ? 1 : iVal);
@@ -472,12 +470,12 @@ namespace TalteNex
 								refTab = null;
 								break;
 							}
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_FACADE_OUVERTURE :
+						case VizaLien.VizaPont.enumCommande.DESSIN_OUVERTURES_FACADE :
 							m_contentCommande.Control = new Forms.Com_DessinOuvertureFacade( ( IntPtr) pageCourant.Tag);
 							refTab = ribbonTabObjets;
 							break;
 
-						case VizaLien.VizaPont.enumCommande.iCMD_LIAISON_PAROIS :
+						case VizaLien.VizaPont.enumCommande.ADD_LIAISONS_PAROIS :
 						{
 							// Refused commands return 0 after InitialisationCommande has already
 							// run. Callers treat 0 as a signal to call FinCommande.
@@ -490,7 +488,7 @@ namespace TalteNex
 							refTab = ribbonTabObjets;
 							break;
 						}
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_EQUIPEMENT :
+						case VizaLien.VizaPont.enumCommande.DESSIN_EQUIPEMENTS :
 						{
 							if (PontTalteNex.GetIntCommande(3) < 1)
 							{
@@ -501,15 +499,15 @@ namespace TalteNex
 							refTab = ribbonTabObjets;
 							break;
 						}
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_OUVERTURE :
+						case VizaLien.VizaPont.enumCommande.DESSIN_OUVERTURES_SIMPLES :
 							m_contentCommande.Control = new Forms.Com_DessinOuverture( ( IntPtr) pageCourant.Tag);
 							refTab = ribbonTabObjets;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DESSIN_OUVERTURE_EMBRASURE :
+						case VizaLien.VizaPont.enumCommande.DESSIN_OUVERTURES_COMPLEXES :
 							m_contentCommande.Control = new Forms.Com_DessinOuvertureEmbrasure( ( IntPtr) pageCourant.Tag);
 							refTab = ribbonTabObjets;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_PERCER_MUR :
+						case VizaLien.VizaPont.enumCommande.CHOIX_OUVERTURES :
 							{
 								if (PontTalteNex.GetIntCommande(2) < 1)
 								{
@@ -520,27 +518,27 @@ namespace TalteNex
 								refTab = ribbonTabObjets;
 								break;
 							}
-						case VizaLien.VizaPont.enumCommande.iCMD_PLAFOND :
+						case VizaLien.VizaPont.enumCommande.PLAFOND_COMPLEXE :
 							m_contentCommande.Control = new Forms.Com_Plafond1( ( IntPtr) pageCourant.Tag);
 							refTab = ribbonTabObjets;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_MODIF_MUR :
+						case VizaLien.VizaPont.enumCommande.MODIFIER_MURS :
 							m_contentCommande.Control = new Forms.Com_MursModif();
 							refTab = ribbonTabBatiment;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_SURFACE_MIXER :
+						case VizaLien.VizaPont.enumCommande.MIXER_SURFACES :
 							m_contentCommande.Control = new Forms.Com_SurfaceMixer();
 							refTab = ribbonTabBatiment;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DECOUP_SURFACE :
+						case VizaLien.VizaPont.enumCommande.DECOUPER_SURFACES :
 							m_contentCommande.Control = new Forms.Com_SurfaceDecouper( ( IntPtr) pageCourant.Tag);
 							refTab = ribbonTabMesure;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DEPLACER_PIECE_3D :
+						case VizaLien.VizaPont.enumCommande.PLACER_LEICA3D_DS_PIECE :
 							m_contentCommande.Control = new Forms.Com_Leica3D_DeplacerPiece();
 							refTab = ribbonTabMesure;
 							break;
-						case VizaLien.VizaPont.enumCommande.iCMD_DEPLACER_FACADE3D :
+						case VizaLien.VizaPont.enumCommande.PLACER_LEICA3D_DS_FACADE :
 							m_contentCommande.Control = new Forms.Com_Leica3D_DeplacerFacade();
 							refTab = ribbonTabMesure;
 							break;
@@ -549,7 +547,7 @@ namespace TalteNex
 							return 0;
 					}
 
-					if( eCommande != VizaLien.VizaPont.enumCommande.iCMD_AUCUNE )
+					if( eCommande != VizaLien.VizaPont.enumCommande.AUCUNE )
 					{
 						// initialise parametres d'aspect d'ihm
 						InitierParametresAvantCommande( refTab );
@@ -606,7 +604,7 @@ namespace TalteNex
 		/// <returns></returns>
 		public bool PasserDuneCommandeAUneAutre( System.IntPtr refVue, VizaLien.VizaPont.enumCommande enumNouvelleCommande, nint valeur )
 		{
-			if( refVue != IntPtr.Zero && m_enumCommande != VizaLien.VizaPont.enumCommande.iCMD_AUCUNE )
+			if( refVue != IntPtr.Zero && m_enumCommande != VizaLien.VizaPont.enumCommande.AUCUNE )
 			{
 				// met sur la vue:
 				if( refVue != clientView.GetRefVueActive() )
@@ -637,7 +635,7 @@ namespace TalteNex
 	
 					// au finalr il passe pas dans la commande superposee
 					m_commandeSauvegarde = null;
-					m_enumCommandeSauvegarde = VizaLien.VizaPont.enumCommande.iCMD_AUCUNE;
+					m_enumCommandeSauvegarde = VizaLien.VizaPont.enumCommande.AUCUNE;
 					m_refVueCommandeSauvegarde = IntPtr.Zero;
 					m_strFullTitleCommandeSauvegarde = "";					
 				}
@@ -652,7 +650,7 @@ namespace TalteNex
 			// The saved form is dropped, not restored. The stacked command stays the only one.
 			PontTalteNex.TerminerCommandePrecedente();
 			m_commandeSauvegarde = null;
-			m_enumCommandeSauvegarde = VizaLien.VizaPont.enumCommande.iCMD_AUCUNE;
+			m_enumCommandeSauvegarde = VizaLien.VizaPont.enumCommande.AUCUNE;
 			m_refVueCommandeSauvegarde = IntPtr.Zero;
 			m_strFullTitleCommandeSauvegarde = "";
 
@@ -700,7 +698,7 @@ namespace TalteNex
 			m_contentCommande.Control = m_commandeSauvegarde;
 			m_commandeSauvegarde = null;
 			m_enumCommande = m_enumCommandeSauvegarde;
-			m_enumCommandeSauvegarde = VizaLien.VizaPont.enumCommande.iCMD_AUCUNE;			
+			m_enumCommandeSauvegarde = VizaLien.VizaPont.enumCommande.AUCUNE;			
 			m_contentCommande.FullTitle = m_strFullTitleCommandeSauvegarde;
 			m_strFullTitleCommandeSauvegarde = "";
 
@@ -727,7 +725,7 @@ namespace TalteNex
 		public bool ChangerEtapePlafond( int iNewEtape, bool bAppareil3D )
 		{
 			// Only steps 1 to 5, and only during the ceiling command on a room view, are accepted.
-			if( iNewEtape < 1 || iNewEtape > 5 || m_contentCommande == null || m_enumCommande != VizaLien.VizaPont.enumCommande.iCMD_PLAFOND )
+			if( iNewEtape < 1 || iNewEtape > 5 || m_contentCommande == null || m_enumCommande != VizaLien.VizaPont.enumCommande.PLAFOND_COMPLEXE )
 				return( false );
 			
 			TabPage pageCourant = clientView.GetActiveView();

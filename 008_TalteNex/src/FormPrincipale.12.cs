@@ -9,10 +9,7 @@ using System.Collections.Specialized;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Common;
 using Commun;
-using Commun.Objet2D;
 using Commun.Various;
-using Commun.Various.Internationalisation;
-using Commun.Various.AppSettings.Messages;
 using Commun.XD2Components.Graphic;
 using VizaLien;
 using TalteNex.Forms;
@@ -109,7 +106,7 @@ namespace TalteNex
                 // Com_All below. After the replacement the facade command can no longer be
                 // reached.
                 IntPtr ptrFacadeDejaExistante = IntPtr.Zero;
-                if (m_enumCommande == enumCommande.COMMANDECREERFACADE)
+                if (m_enumCommande == enumCommande.CREER_FACADE)
                 {
                     Com_CreerFacade comCreerFacade = m_contentCommande.Control as Com_CreerFacade;
                     if (comCreerFacade != null)
@@ -137,9 +134,9 @@ namespace TalteNex
                     VueApresAppelElement3D(enumCommande.AUCUNE);
 
                     // Précède les mises a jour en tenant compte de la commande
-                    if (m_enumCommande == enumCommande.COMMANDEDEFZONE ||
-                        m_enumCommande == enumCommande.COMMANDEORIENTERLOGICIELS ||
-                        m_enumCommande == enumCommande.COMMANDEAPPLIQUERPISCINEV2V3)
+                    if (m_enumCommande == enumCommande.MIXER_SURFACES ||
+                        m_enumCommande == enumCommande.ORIENTER_PIECE ||
+                        m_enumCommande == enumCommande.PLACER_LEICA3D_DS_PIECE)
                     {
                         IntPtr refVueActive = clientView.GetRefVueActive();
                         if (!IntPtr.Zero.Equals(refVueActive))
@@ -153,17 +150,17 @@ namespace TalteNex
                         PontTalteNex.MAJLegendesZones();
                     }
                     else if (
-                        m_enumCommande == enumCommande.COMMANDEMODIFPROPRIETES ||
-                        m_enumCommande == enumCommande.COMMANDEMODIFZONEACTIVE ||
-                        m_enumCommande == enumCommande.COMMANDEMODIFSTYLE ||
-                        m_enumCommande == enumCommande.COMMANDEMESURER ||
-                        m_enumCommande == enumCommande.COMMANDEMODIFSTYLE ||
-                        m_enumCommande == enumCommande.COMMANDEMODIFMARQUEUR ||
-                        m_enumCommande == enumCommande.COMMANDEDEFVIDE)
+                        m_enumCommande == enumCommande.MODIFIER_MURS ||
+                        m_enumCommande == enumCommande.POSITIONNER_PIECES ||
+                        m_enumCommande == enumCommande.CONTOUR_EXT_AUTO ||
+                        m_enumCommande == enumCommande.MESURE_DISTANCE ||
+                        m_enumCommande == enumCommande.CONTOUR_EXT_AUTO ||
+                        m_enumCommande == enumCommande.CONTOUR_EXT_MANU ||
+                        m_enumCommande == enumCommande.DECOUPER_SURFACES)
                     {
                         PontTalteNex.MAJLegendesZones();
                     }
-                    else if (m_enumCommande == enumCommande.COMMANDEDEFPLAFOND)
+                    else if (m_enumCommande == enumCommande.PLAFOND_COMPLEXE)
                     {
                         PanelView panelView = clientView.GetPanelActive();
                         // A default ceiling height of 2.5 is set only when the active data view
@@ -194,10 +191,10 @@ namespace TalteNex
                     }
 
                     // A full reload takes precedence over the partial one. For
-                    // COMMANDEAPPLIQUERPISCINEV2V3, the first command of the chain also decides
+                    // PLACER_LEICA3D_DS_PIECE, the first command of the chain also decides
                     // which refresh applies.
                     if (DoitOnRechargerTotalementTree(m_enumCommande) ||
-                        (m_enumCommande == enumCommande.COMMANDEAPPLIQUERPISCINEV2V3 &&
+                        (m_enumCommande == enumCommande.PLACER_LEICA3D_DS_PIECE &&
                         DoitOnRechargerTotalementTree(m_enumPremiereCommande)))
                     {
                         // On rafraichi totalement le treeview
@@ -206,7 +203,7 @@ namespace TalteNex
                             treProjet.MajTreeCtrl();
                     }
                     else if (DoitOnRechargerTree(m_enumCommande) ||
-                        (m_enumCommande == enumCommande.COMMANDEAPPLIQUERPISCINEV2V3 &&
+                        (m_enumCommande == enumCommande.PLACER_LEICA3D_DS_PIECE &&
                         DoitOnRechargerTree(m_enumPremiereCommande)))
                     {
                         // On rafraichi dans le treeview ce qui concerne
@@ -264,12 +261,12 @@ namespace TalteNex
         private IntPtr VueAvantAppelElement3D(enumCommande eNouvelleCommande, IntPtr refVue)
         {
             // Views are rearranged only when the Vue3D/DirectX setting is 1 (the default) and only
-            // for the two window insertion commands. Otherwise refVue comes back unchanged.
+            // for the two 3D element commands (3D objects, beams). Otherwise refVue comes back unchanged.
             if (M_iniParam.GetValue("Vue3D", "DirectX", 1) == 1)
             {
                 // Est-on sur une fenetre de construction d'element 3D ?
-                if (enumCommande.COMMANDEMENUISOLEDINSERTIONFENETRE == eNouvelleCommande
-                    || enumCommande.COMMANDEMENUPORTEDINSERTIONFENETRE == eNouvelleCommande)
+                if (enumCommande.OBJETS_3D == eNouvelleCommande
+                    || enumCommande.POUTRE == eNouvelleCommande)
                 {
                     if (!IntPtr.Zero.Equals(refVue))
                     {
@@ -347,8 +344,8 @@ namespace TalteNex
             switch (eCommandeEnCours)
             {
                 // While still inside an insertion command, the rearranged views are left in place.
-                case enumCommande.COMMANDEMENUISOLEDINSERTIONFENETRE:
-                case enumCommande.COMMANDEMENUPORTEDINSERTIONFENETRE:
+                case enumCommande.OBJETS_3D:
+                case enumCommande.POUTRE:
                     // Nous sommes encore dans la commande supérieure, on ne touche pas encore aux vues
                     break;
 
@@ -503,7 +500,7 @@ namespace TalteNex
         private bool DoitOnRechargerTotalementTree(enumCommande enumCommande)
         {
             // Only the heating values command requires a full tree reload.
-            if (enumCommande == enumCommande.COMMANDEDEFVALEURSCHAUFFAGE)
+            if (enumCommande == enumCommande.PLACER_LEICA3D_DS_BLOC)
                 return true;
 
             return false;
@@ -517,17 +514,17 @@ namespace TalteNex
         {
             switch (enumCommande)
             {
-                case enumCommande.COMMANDEDEFFONCTIONNALITE:
-                case enumCommande.COMMANDEDEFMENUISESOLEIL:
-                case enumCommande.COMMANDEMODIFMODEOUVERTURE:
-                case enumCommande.COMMANDEMODIFZONEACTIVE:
-                case enumCommande.COMMANDEMODIFPROPRIETES:
-                case enumCommande.COMMANDEINSERERFACADE:
-                case enumCommande.COMMANDEMODIFSTYLE:
-                case enumCommande.COMMANDEMODIFMARQUEUR:
-                case enumCommande.COMMANDEORIENTERLOGICIELS:
-                case enumCommande.COMMANDEDEFVIDE:
-                case enumCommande.COMMANDEINCLUREESCALIERDANSSOL:
+                case enumCommande.INTEGRER_PIECE:
+                case enumCommande.CREER_PIECE_NIVEAU:
+                case enumCommande.CHOIX_OUVERTURES:
+                case enumCommande.POSITIONNER_PIECES:
+                case enumCommande.MODIFIER_MURS:
+                case enumCommande.DESSIN_OUVERTURES_FACADE:
+                case enumCommande.CONTOUR_EXT_AUTO:
+                case enumCommande.CONTOUR_EXT_MANU:
+                case enumCommande.ORIENTER_PIECE:
+                case enumCommande.DECOUPER_SURFACES:
+                case enumCommande.CREER_PIECE_LEICA3D:
                     return true;
             }
 
@@ -541,7 +538,7 @@ namespace TalteNex
         private void MajFormCommande()
         {
             // The command panel lists actions only while no command is running and the panel holds
-            // Com_All. A 3D view, an unrecognised 2D view or no view at all gets the INCONNU set.
+            // Com_All. A 3D view, an unrecognised 2D view or no view at all gets the NOTHING set.
             if (m_contentCommande?.Control != null && m_enumCommande == enumCommande.AUCUNE)
             {
                 Com_All com = m_contentCommande.Control as Com_All;
@@ -551,7 +548,7 @@ namespace TalteNex
                     if (panelView == null)
                     {
                         // Aucune vue
-                        com.AddNodes(enumTypeObjet.INCONNU);
+                        com.AddNodes(enumTypeObjet.NOTHING);
                     }
                     else
                     {
@@ -564,10 +561,10 @@ namespace TalteNex
                             else if (clientView.VueActiveEstUneFacade())
                                 com.AddNodes(enumTypeObjet.FACADE);
                             else
-                                com.AddNodes(enumTypeObjet.INCONNU);
+                                com.AddNodes(enumTypeObjet.NOTHING);
                         }
                         else
-                            com.AddNodes(enumTypeObjet.INCONNU);
+                            com.AddNodes(enumTypeObjet.NOTHING);
                     }
                 }
             }

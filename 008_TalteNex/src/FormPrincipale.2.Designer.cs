@@ -5,11 +5,7 @@ using VizaLien;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
 
-using XD2Magic.Data.Enum.Chauf;
 using VizaExt;
-using Various;
-using XD2Components;
-using VizaExt.Logiciel_Modelisations;
 
 namespace TalteNex
 {

@@ -115,7 +115,7 @@ public partial class FormPrincipale : Telerik.WinControls.UI.RadRibbonForm
         {
             Text += " - " + PontTalteNex.NomProjet();
         }
-        if (m_enumCommande != VizaLien.VizaPont.enumCommande.enumNONE && m_contentCommande != null)
+        if (m_enumCommande != VizaLien.VizaPont.enumCommande.AUCUNE && m_contentCommande != null)
         {
             Text += " - " + m_contentCommande.FullTitle;
         }
@@ -193,9 +193,9 @@ public partial class FormPrincipale : Telerik.WinControls.UI.RadRibbonForm
         {
             this.radMenuItemEnregistrer.Visibility = ElementVisibility.Visible;
             // Save and Save As stay visible but disabled while a command is running.
-            this.radMenuItemEnregistrer.Enabled = m_enumCommande == VizaLien.VizaPont.enumCommande.enumNONE;
+            this.radMenuItemEnregistrer.Enabled = m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE;
             this.radMenuItemEnregistrerSous.Visibility = ElementVisibility.Visible;
-            this.radMenuItemEnregistrerSous.Enabled = m_enumCommande == VizaLien.VizaPont.enumCommande.enumNONE;
+            this.radMenuItemEnregistrerSous.Enabled = m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE;
             this.radMenuItemProjetCompleter.Visibility = ElementVisibility.Visible;
             this.radMenuItemProjetCompleter.Enabled = m_bProjetSave;
             // Rename and Delete are offered only when no project is open.
@@ -369,7 +369,7 @@ public partial class FormPrincipale : Telerik.WinControls.UI.RadRibbonForm
         if (LeDisto3D != null)
         {
             bLaserEnable = UnAppareil3DEstActifEtConnecte(1);
-            if (UnAppareil3DEstActifEtConnecte(1) && m_enumCommande != VizaLien.VizaPont.enumCommande.enumNONE && m_contentCommande != null)
+            if (UnAppareil3DEstActifEtConnecte(1) && m_enumCommande != VizaLien.VizaPont.enumCommande.AUCUNE && m_contentCommande != null)
             {
                 // Measuring also requires the running command to be a Com_Generic that targets the
                 // 3D device and currently allows measuring.
@@ -382,7 +382,7 @@ public partial class FormPrincipale : Telerik.WinControls.UI.RadRibbonForm
         }
         if (UnAppareil3DEstActifEtConnecte(0))
         {
-            if (m_enumCommande != VizaLien.VizaPont.enumCommande.enumNONE && m_contentCommande != null)
+            if (m_enumCommande != VizaLien.VizaPont.enumCommande.AUCUNE && m_contentCommande != null)
             {
                 bDeplaceEnable = false;
                 if (m_contentCommande.Control is Com_Generic commande && commande != null)
@@ -397,7 +397,7 @@ public partial class FormPrincipale : Telerik.WinControls.UI.RadRibbonForm
                 }
                 // The check state follows the command type alone, so it can be true while moving
                 // is disabled.
-                bDeplaceCheck = m_enumCommande == VizaLien.VizaPont.enumCommande.enumProjetDeplaceAppareil3D || m_enumCommande == VizaLien.VizaPont.enumCommande.enumOrthoDeplaceAppareil3D;
+                bDeplaceCheck = m_enumCommande == VizaLien.VizaPont.enumCommande.PLACER_LEICA3D_DS_PIECE || m_enumCommande == VizaLien.VizaPont.enumCommande.PLACER_LEICA3D_DS_FACADE;
             }
             else
             {
@@ -695,7 +695,7 @@ public partial class FormPrincipale : Telerik.WinControls.UI.RadRibbonForm
             }
         }
         // The running command's menus are resized only while a command is active.
-        if (Commande != VizaLien.VizaPont.enumCommande.enumNONE && m_contentCommande != null)
+        if (Commande != VizaLien.VizaPont.enumCommande.AUCUNE && m_contentCommande != null)
         {
             if (m_contentCommande.Control is Com_Generic com && com != null)
             {

@@ -31,7 +31,8 @@ namespace TalteNex
 
         public static string GetAllSystemsPath()
         {
-            string[] strList = Application.CommonAppDataPath.Split('\\');
+            // Both separators are split on: Mono writes the common data path with '/'.
+            string[] strList = Application.CommonAppDataPath.Split('\\', '/');
             string strPathAll = (string.Join("\\", strList, 0, strList.Length - 2));
 
             if (!Directory.Exists(strPathAll))
@@ -42,7 +43,7 @@ namespace TalteNex
 
         public static string GetAllUsersPath(bool bAvecLangue)
         {
-            string[] strList = Application.CommonAppDataPath.Split('\\');
+            string[] strList = Application.CommonAppDataPath.Split('\\', '/');
             string strPathAll = (string.Join("\\", strList, 0, strList.Length - 1));
             string strPath;
 
@@ -63,7 +64,7 @@ namespace TalteNex
         /// </summary>
         public static string GetOldVersionAllUsersPath(bool bVersionComplete)
         {
-            string[] strList = Application.CommonAppDataPath.Split('\\');
+            string[] strList = Application.CommonAppDataPath.Split('\\', '/');
             string strPathAll = (string.Join("\\", strList, 0, strList.Length - 1));
             string strVersionOld;
 
@@ -302,11 +303,11 @@ namespace TalteNex
                         // exception text.
                         switch (excep.GetErreur())
                         {
-                            case 5:
+                            case Erreurs.ERREUR_LECTURE_ARCHIVE:
                                 GererException(Commun.ResourceLoader.LoadString("IDS_SAVE_ARCHIVE"));
                                 break;
 
-                            case 7:
+                            case Erreurs.ERREUR_LECTURE_CONFIG:
                                 GererException(Commun.ResourceLoader.LoadString("IDS_VIZA_CONFIG_XML"));
                                 break;
 
@@ -363,11 +364,11 @@ namespace TalteNex
             {
                 switch (excep.GetErreur())
                 {
-                    case 5:
+                    case Erreurs.ERREUR_LECTURE_ARCHIVE:
                         GererException(Commun.ResourceLoader.LoadString("IDS_SAVE_ARCHIVE"));
                         break;
 
-                    case 7:
+                    case Erreurs.ERREUR_LECTURE_CONFIG:
                         GererException(Commun.ResourceLoader.LoadString("IDS_VIZA_CONFIG_XML"));
                         break;
 
@@ -458,7 +459,7 @@ namespace TalteNex
                     {
                         // Code 5 here uses the archive read message, not the archive save message
                         // used by the save commands.
-                        if (excep.GetErreur() == 5)
+                        if (excep.GetErreur() == Erreurs.ERREUR_LECTURE_ARCHIVE)
                         {
                             GererException(Commun.ResourceLoader.LoadString("IDS_LECTURE_ARCHIVE"));
                         }
@@ -512,10 +513,10 @@ namespace TalteNex
                 {
                     switch (err.GetErreur())
                     {
-                        case 5:
+                        case Erreurs.ERREUR_LECTURE_ARCHIVE:
                             GererException(Commun.ResourceLoader.LoadString("IDS_LECTURE_ARCHIVE"));
                             break;
-                        case 6:
+                        case Erreurs.ERREUR_ECRITURE__FICHIER:
                             GererException(Commun.ResourceLoader.LoadString("IDS_ACCES_DISQUE"));
                             break;
                         default:
@@ -590,7 +591,7 @@ namespace TalteNex
             IntPtr iNiveau = ItemPourListeDeBatiments(dataItem);
             if (iNiveau != IntPtr.Zero)
             {
-                IntPtr[] pTabItems = PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.eNIVEAU, iNiveau);
+                IntPtr[] pTabItems = PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, iNiveau);
                 if (pTabItems != null && pTabItems.Length != 0)
                 {
                     // The dialog opens only if at least one level of the building has walls.
@@ -628,7 +629,7 @@ namespace TalteNex
             IntPtr iNiveau = ItemPourListeDeNiveaux(dataItem);
             if (iNiveau != IntPtr.Zero)
             {
-                IntPtr[] pTabItems = PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.eNIVEAU, iNiveau);
+                IntPtr[] pTabItems = PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, iNiveau);
                 if (pTabItems != null && pTabItems.Length != 0)
                 {
                     bool bMurs = false;
@@ -668,7 +669,7 @@ namespace TalteNex
                 VizaPont.enumTypeObjet tpDataItem = PontTalteNex.GetTypeDataItem(dataItem);
                 VizaPont.enumTypeObjet tpProjet = PontTalteNex.TypeProjet();
 
-                if (tpDataItem == VizaPont.enumTypeObjet.ePROJET && tpProjet == VizaPont.enumTypeObjet.eSITE)
+                if (tpDataItem == VizaPont.enumTypeObjet.PROJET && tpProjet == VizaPont.enumTypeObjet.SITE)
                 {
                     IntPtr[] pTabNoeuds = PontTalteNex.GetFilsNoeud(dataItem);
                     if (pTabNoeuds != null && pTabNoeuds.Length != 0)
@@ -677,7 +678,7 @@ namespace TalteNex
                         {
                             // Retyping the item lets the next stage take this child.
                             dataItem = pTabNoeuds[0];
-                            tpDataItem = VizaPont.enumTypeObjet.eSITE;
+                            tpDataItem = VizaPont.enumTypeObjet.SITE;
                         }
                         else
                         {
@@ -740,7 +741,7 @@ namespace TalteNex
                         }
                     }
                 }
-                if (tpDataItem == VizaPont.enumTypeObjet.eSITE || (tpDataItem == VizaPont.enumTypeObjet.ePROJET && tpProjet == VizaPont.enumTypeObjet.eBATIMENT))
+                if (tpDataItem == VizaPont.enumTypeObjet.SITE || (tpDataItem == VizaPont.enumTypeObjet.PROJET && tpProjet == VizaPont.enumTypeObjet.BATIMENT))
                 {
                     IntPtr[] pTabNoeuds = PontTalteNex.GetFilsNoeud(dataItem);
                     if (pTabNoeuds != null && pTabNoeuds.Length != 0)
@@ -748,7 +749,7 @@ namespace TalteNex
                         if (pTabNoeuds.Length == 1)
                         {
                             dataItem = pTabNoeuds[0];
-                            tpDataItem = VizaPont.enumTypeObjet.eBATIMENT;
+                            tpDataItem = VizaPont.enumTypeObjet.BATIMENT;
                         }
                         else
                         {
@@ -797,7 +798,7 @@ namespace TalteNex
                         }
                     }
                 }
-                if (tpDataItem == VizaPont.enumTypeObjet.eBATIMENT || (tpDataItem == VizaPont.enumTypeObjet.ePROJET && tpProjet == VizaPont.enumTypeObjet.eNIVEAU))
+                if (tpDataItem == VizaPont.enumTypeObjet.BATIMENT || (tpDataItem == VizaPont.enumTypeObjet.PROJET && tpProjet == VizaPont.enumTypeObjet.NIVEAU))
                 {
                     IntPtr[] pTabNoeuds = PontTalteNex.GetFilsNoeud(dataItem);
                     if (pTabNoeuds != null && pTabNoeuds.Length != 0)
@@ -836,7 +837,7 @@ namespace TalteNex
                     }
                 }
                 // A level item passed in is returned as is.
-                if (tpDataItem == VizaPont.enumTypeObjet.eNIVEAU)
+                if (tpDataItem == VizaPont.enumTypeObjet.NIVEAU)
                     iPiece = dataItem;
             }
             else
@@ -858,7 +859,7 @@ namespace TalteNex
                 VizaPont.enumTypeObjet tpDataItem = PontTalteNex.GetTypeDataItem(dataItem);
                 VizaPont.enumTypeObjet tpProjet = PontTalteNex.TypeProjet();
 
-                if (tpDataItem == VizaPont.enumTypeObjet.ePROJET && tpProjet == VizaPont.enumTypeObjet.eSITE)
+                if (tpDataItem == VizaPont.enumTypeObjet.PROJET && tpProjet == VizaPont.enumTypeObjet.SITE)
                 {
                     IntPtr[] pTabNoeuds = PontTalteNex.GetFilsNoeud(dataItem);
                     if (pTabNoeuds != null && pTabNoeuds.Length != 0)
@@ -866,7 +867,7 @@ namespace TalteNex
                         if (pTabNoeuds.Length == 1)
                         {
                             dataItem = pTabNoeuds[0];
-                            tpDataItem = VizaPont.enumTypeObjet.eSITE;
+                            tpDataItem = VizaPont.enumTypeObjet.SITE;
                         }
                         else
                         {
@@ -910,7 +911,7 @@ namespace TalteNex
                         }
                     }
                 }
-                if (tpDataItem == VizaPont.enumTypeObjet.eSITE || (tpDataItem == VizaPont.enumTypeObjet.ePROJET && tpProjet == VizaPont.enumTypeObjet.eBATIMENT))
+                if (tpDataItem == VizaPont.enumTypeObjet.SITE || (tpDataItem == VizaPont.enumTypeObjet.PROJET && tpProjet == VizaPont.enumTypeObjet.BATIMENT))
                 {
                     IntPtr[] pTabNoeuds = PontTalteNex.GetFilsNoeud(dataItem);
                     if (pTabNoeuds != null && pTabNoeuds.Length != 0)
@@ -945,9 +946,9 @@ namespace TalteNex
                     }
                 }
 
-                else if (tpDataItem == VizaPont.enumTypeObjet.eBATIMENT || (tpDataItem == VizaPont.enumTypeObjet.ePROJET && tpProjet == VizaPont.enumTypeObjet.eNIVEAU))
+                else if (tpDataItem == VizaPont.enumTypeObjet.BATIMENT || (tpDataItem == VizaPont.enumTypeObjet.PROJET && tpProjet == VizaPont.enumTypeObjet.NIVEAU))
                 {
-                    // An eBATIMENT item, or the project node of a level-type project, is returned
+                    // An BATIMENT item, or the project node of a level-type project, is returned
                     // as is. Any other type, including a level, gives IntPtr.Zero with no message.
                     iNiveau = dataItem;
                 }
@@ -970,9 +971,9 @@ namespace TalteNex
             {
                 VizaPont.enumTypeObjet tpProjet = PontTalteNex.TypeProjet();
                 VizaPont.enumTypeObjet tpDataItem = PontTalteNex.GetTypeDataItem(dataItem);
-                if (tpProjet == VizaPont.enumTypeObjet.eSITE)
+                if (tpProjet == VizaPont.enumTypeObjet.SITE)
                 {
-                    if (tpDataItem == VizaPont.enumTypeObjet.ePROJET)
+                    if (tpDataItem == VizaPont.enumTypeObjet.PROJET)
                     {
                         IntPtr[] pTabNoeuds = PontTalteNex.GetFilsNoeud(dataItem);
                         if (pTabNoeuds != null && pTabNoeuds.Length != 0)

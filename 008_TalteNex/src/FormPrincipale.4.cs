@@ -17,7 +17,6 @@ using Commun.XD2Components.Graphic;
 using TalteNex.Graphic;
 using TalteNex.Forms ;
 using TalteNex.Forms.Export ;
-using TalteNex.Forms.Import ;
 
 using VizaLien;
 
@@ -101,8 +100,8 @@ namespace TalteNex
             // Settings are captured before the dialog so the later steps can tell what changed and
             // redo only that work (tree sort, unit conversion, icon and text size).
             bool oldarbre = PontTalteNex.GetAffichageNiveauCroissant();
-            VizaPont.enumUnite oldunitelong = PontTalteNex.UniteCourante(VizaPont.enumTypeUnite.TypeULongueur);
-            VizaPont.enumUnite oldunitepoids = PontTalteNex.UniteCourante(VizaPont.enumTypeUnite.TypeUPoids);
+            VizaPont.enumUnite oldunitelong = PontTalteNex.UniteCourante(VizaPont.enumTypeUnite.LONGUEUR);
+            VizaPont.enumUnite oldunitepoids = PontTalteNex.UniteCourante(VizaPont.enumTypeUnite.ANGLE);
 
             // The defaults 32 and 8 must match those in the comparisons further down; otherwise a
             // missing key would look changed and trigger a resize every time.
@@ -147,20 +146,20 @@ namespace TalteNex
                 var com = m_contentCommande.Control as Com_Generic;
                 if (com != null)
                 {
-                    VizaPont.enumUnite newunitelong = PontTalteNex.UniteCourante(VizaPont.enumTypeUnite.TypeULongueur);
-                    VizaPont.enumUnite newunitepoids = PontTalteNex.UniteCourante(VizaPont.enumTypeUnite.TypeUPoids);
+                    VizaPont.enumUnite newunitelong = PontTalteNex.UniteCourante(VizaPont.enumTypeUnite.LONGUEUR);
+                    VizaPont.enumUnite newunitepoids = PontTalteNex.UniteCourante(VizaPont.enumTypeUnite.ANGLE);
                     // Unit conversion applies only while a command is running and its panel is a
-                    // Com_Generic. Length and weight are converted separately, each from its old
+                    // Com_Generic. Length and angle are converted separately, each from its old
                     // unit to its new one.
-                    if (Commande != VizaPont.enumCommande.NONE)
+                    if (Commande != VizaPont.enumCommande.AUCUNE)
                     {
                         //modifier l'affichage des commandes a changé d'unite
                         if (oldunitelong != newunitelong || oldunitepoids != newunitepoids)
                         {
                             if (oldunitelong != newunitelong)
-                                com.ConvertirUnite(VizaPont.enumTypeUnite.TypeULongueur, oldunitelong, newunitelong);
+                                com.ConvertirUnite(VizaPont.enumTypeUnite.LONGUEUR, oldunitelong, newunitelong);
                             if (oldunitepoids != newunitepoids)
-                                com.ConvertirUnite(VizaPont.enumTypeUnite.TypeUPoids, oldunitepoids, newunitepoids);
+                                com.ConvertirUnite(VizaPont.enumTypeUnite.ANGLE, oldunitepoids, newunitepoids);
                         }
                     }
                 }
@@ -202,7 +201,7 @@ namespace TalteNex
             // The legend item is enabled only when legend display is on and the active view is a
             // 2D room or level view that contains a zone. Every other case falls through to
             // disabled and unchecked.
-            if (PontTalteNex.EstVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheLegendeZone))
+            if (PontTalteNex.EstVisible((uint)VizaPont.enumShowObjet.ZONES))
             {
                 IntPtr ref_view = clientView.GetRefVueActive();
                 if (ref_view != IntPtr.Zero && !clientView.VueActiveEst3D())
@@ -251,7 +250,7 @@ namespace TalteNex
                 {
                     //il y a des zones mais certaines ont peut-etre été modifier 
                     //il peut y avoir des vues de zones crées (sauf dans le cas de l'appli TALTENEX_MASTER)
-                    List<PanelView> lesplanszone = clientView.RechercheLesVues(VizaPont.enumTypeObjet.OT_ZONE);
+                    List<PanelView> lesplanszone = clientView.RechercheLesVues(VizaPont.enumTypeObjet.ZONE);
                     // Views to keep are mapped to their zone's new name, not its handle.
                     // SupprimerToutesZones below recreates every zone, so views are relinked by
                     // name through GetZone once the new zones exist.
@@ -358,7 +357,7 @@ namespace TalteNex
                 else
                 {
                     //enlever les zones car vide
-                    List<PanelView> lesplanszone = clientView.RechercheLesVues(VizaPont.enumTypeObjet.OT_ZONE);
+                    List<PanelView> lesplanszone = clientView.RechercheLesVues(VizaPont.enumTypeObjet.ZONE);
                     if (lesplanszone != null)
                     {
                         foreach (var pv in lesplanszone)
@@ -380,7 +379,7 @@ namespace TalteNex
 
                 //changer l'affichage en consequence
                 PontTalteNex.MAJLegendesZones();
-                PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.MAJVUE_Mode2DEtStyle);
+                PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
             }
 
             // Reached on Cancel as well; a cancelled dialog leaves zones and views unchanged.
@@ -406,14 +405,14 @@ namespace TalteNex
                 var di = treeprojet.SelectionEstDataItem();
                 if (di != IntPtr.Zero)
                 {
-                    f = new FichiersLies(new IntPtr[] { di }, VizaPont.enumTypeObjet.AUCUN);
+                    f = new FichiersLies(new IntPtr[] { di }, VizaPont.enumTypeObjet.NOTHING);
                 }
                 else
                 {
                     var facade = treeprojet.SelectionEstFacade();
                     if (facade != IntPtr.Zero)
                     {
-                        f = new FichiersLies(new IntPtr[] { facade }, VizaPont.enumTypeObjet.OT_FACADE);
+                        f = new FichiersLies(new IntPtr[] { facade }, VizaPont.enumTypeObjet.FACADE);
                     }
                     else
                     {
@@ -421,14 +420,14 @@ namespace TalteNex
                         if (owner != IntPtr.Zero)
                         {
                             // An owner that is a data item is replaced by its data item. Any other
-                            // owner passes its whole selection with type VZ_STRUCTURE_UNDEFINED.
+                            // owner passes its whole selection with type DIVERS_SELECT.
                             if (PontTalteNex.ProprietaireEstDataItem(owner))
                             {
-                                f = new FichiersLies(new IntPtr[] { PontTalteNex.GetDataItemProprietaire(owner) }, VizaPont.enumTypeObjet.AUCUN);
+                                f = new FichiersLies(new IntPtr[] { PontTalteNex.GetDataItemProprietaire(owner) }, VizaPont.enumTypeObjet.NOTHING);
                             }
                             else
                             {
-                                f = new FichiersLies(PontTalteNex.GetSelectionProprio(owner), VizaPont.enumTypeObjet.VZ_STRUCTURE_UNDEFINED);
+                                f = new FichiersLies(PontTalteNex.GetSelectionProprio(owner), VizaPont.enumTypeObjet.DIVERS_SELECT);
                             }
                         }
 
@@ -450,23 +449,23 @@ namespace TalteNex
 
                     VizaPont.enumTypeObjet type = PontTalteNex.GetTypeSelection(ref_3dView, true);
                     //plan
-                    if (type == VizaPont.enumTypeObjet.AUCUN)
+                    if (type == VizaPont.enumTypeObjet.NOTHING)
                     {
                         //cherche a savoir si la vue est un plan
                         var pv = clientView.GetPanelActive();
                         if (pv != null && pv.EstVueDataItem())
                         {
                             //C'est le plan courant d'ont on veut les fichiers associé (cas d'une selection par vue sans selection groupe data_item,niveau,projet ou facade)
-                            f = new FichiersLies(new IntPtr[] { pv.DataItem }, VizaPont.enumTypeObjet.AUCUN);
+                            f = new FichiersLies(new IntPtr[] { pv.DataItem }, VizaPont.enumTypeObjet.NOTHING);
                         }
                         else if (pv != null && pv.EstVueFacade()) //index pc,pa extrados
                         {
-                            f = new FichiersLies(new IntPtr[] { pv.Facade }, VizaPont.enumTypeObjet.OT_FACADE);
+                            f = new FichiersLies(new IntPtr[] { pv.Facade }, VizaPont.enumTypeObjet.FACADE);
                         }
 
                     }
                     //SELECTION GROUPE
-                    else if (type == VizaPont.enumTypeObjet.OT_GROUPE_SELECTION)
+                    else if (type == VizaPont.enumTypeObjet.DIVERS_SELECT)
                     {
                         IntPtr[] lesgroupe = PontTalteNex.GetLesSelections(ref_3dView);
                         if (lesgroupe != null)
@@ -479,11 +478,11 @@ namespace TalteNex
                                 lesobjetgroupes[i] = PontTalteNex.GetObjetSelection(lesgroupe[i]);
                             }
                             //pas de mot clef genre piece plan vertical horizontal piece composée
-                            f = new FichiersLies(lesobjetgroupes, VizaPont.enumTypeObjet.OT_GROUPE_SELECTION);
+                            f = new FichiersLies(lesobjetgroupes, VizaPont.enumTypeObjet.DIVERS_SELECT);
                         }
                     }
-                    else if (type == VizaPont.enumTypeObjet.VZ_POINT || type == VizaPont.enumTypeObjet.VZ_PAROI ||
-                             type == VizaPont.enumTypeObjet.VZ_SEUIL || type == VizaPont.enumTypeObjet.OT_DIMENSION_MENUISERIE_FACADE)
+                    else if (type == VizaPont.enumTypeObjet.POINT || type == VizaPont.enumTypeObjet.SEGMENT ||
+                             type == VizaPont.enumTypeObjet.OUVERTURE || type == VizaPont.enumTypeObjet.OUVERTURE_FACADE)
                     {
                         IntPtr[] lessel = PontTalteNex.GetLesSelections(ref_3dView);
                         if (lessel != null)
@@ -504,7 +503,7 @@ namespace TalteNex
                 {
                     
                     PontTalteNex.SupprimerEtqVides();
-                    PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.MAJVUE_Mode2DEtStyle);
+                    PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
 
                     //mettre a jour les fichiers lies des noeuds de projet dans l'arbre
                     treeprojet?.MajTreeCtrl(TreeProjet.MajTreeUpdateType.BuildTreeExpand);
@@ -525,7 +524,7 @@ namespace TalteNex
         public void menuLesFichiersLies_Update(object sender)
         {
             //une commande peut s'ecrire sans projet et doit etre desactivée dans le menu
-            if (m_enumCommande == VizaPont.enumCommande.NONE && PontTalteNex.ProjetEstOuvert())
+            if (m_enumCommande == VizaPont.enumCommande.AUCUNE && PontTalteNex.ProjetEstOuvert())
             {
                 UpdateItem.Visible(sender, true);
 
@@ -546,7 +545,7 @@ namespace TalteNex
                     {
                         VizaPont.enumTypeObjet type = PontTalteNex.GetTypeSelection(ref_3dView, true);
                         //plan
-                        if (type == VizaPont.enumTypeObjet.AUCUN )
+                        if (type == VizaPont.enumTypeObjet.NOTHING )
                         {
                             //cherche a savoir si la vue est un plan
                             var pv = clientView.GetPanelActive();
@@ -554,23 +553,23 @@ namespace TalteNex
                                 enabled = true;
 
                         }
-                        else if (type == VizaPont.enumTypeObjet.OT_GROUPE_SELECTION)
+                        else if (type == VizaPont.enumTypeObjet.DIVERS_SELECT)
                             enabled = true;
 
 
                         //(exterieur n'est pas un objet)
-                        else if (type == VizaPont.enumTypeObjet.VZ_POINT)
+                        else if (type == VizaPont.enumTypeObjet.POINT)
                         {
                             // Exterior points and walls disable the item.
                             if (!PontTalteNex.SelectionAUnPointExterieur(ref_3dView))
                                 enabled = true;
                         }
-                        else if (type == VizaPont.enumTypeObjet.VZ_PAROI)
+                        else if (type == VizaPont.enumTypeObjet.SEGMENT)
                         {
                             if (!PontTalteNex.SelectionAUneParoiExterieure(ref_3dView))
                                 enabled = true;
                         }
-                        else if (type == VizaPont.enumTypeObjet.VZ_SEUIL || type == VizaPont.enumTypeObjet.OT_DIMENSION_MENUISERIE_FACADE)
+                        else if (type == VizaPont.enumTypeObjet.OUVERTURE || type == VizaPont.enumTypeObjet.OUVERTURE_FACADE)
                         {
                             enabled = true;
                         }
@@ -598,14 +597,14 @@ namespace TalteNex
                 var di = treeprojet.SelectionEstDataItem();
                 if (di != IntPtr.Zero)
                 {
-                    f = new Descriptions(new IntPtr[] { di }, VizaPont.enumTypeObjet.AUCUN);
+                    f = new Descriptions(new IntPtr[] { di }, VizaPont.enumTypeObjet.NOTHING);
                 }
                 else
                 {
                     var facade = treeprojet.SelectionEstFacade();
                     if (facade != IntPtr.Zero)
                     {
-                        f = new Descriptions(new IntPtr[] { facade }, VizaPont.enumTypeObjet.OT_FACADE);
+                        f = new Descriptions(new IntPtr[] { facade }, VizaPont.enumTypeObjet.FACADE);
                     }
                     else
                     {
@@ -616,11 +615,11 @@ namespace TalteNex
                         {
                             if (PontTalteNex.ProprietaireEstDataItem(owner))
                             {
-                                f = new Descriptions(new IntPtr[] { PontTalteNex.GetDataItemProprietaire(owner) }, VizaPont.enumTypeObjet.AUCUN);
+                                f = new Descriptions(new IntPtr[] { PontTalteNex.GetDataItemProprietaire(owner) }, VizaPont.enumTypeObjet.NOTHING);
                             }
                             else if (PontTalteNex.ProprietaireEstFacade(owner))
                             {
-                                f = new Descriptions(new IntPtr[] { PontTalteNex.GetFacadeProprietaire(owner) }, VizaPont.enumTypeObjet.OT_FACADE);
+                                f = new Descriptions(new IntPtr[] { PontTalteNex.GetFacadeProprietaire(owner) }, VizaPont.enumTypeObjet.FACADE);
                             }
                             else
                             {
@@ -645,21 +644,21 @@ namespace TalteNex
                 {
                     VizaPont.enumTypeObjet type = PontTalteNex.GetTypeSelection(ref_3dView, true);
                     //plan
-                    if (type == VizaPont.enumTypeObjet.AUCUN)
+                    if (type == VizaPont.enumTypeObjet.NOTHING)
                     {
                         //cherche a savoir si la vue est un plan
                         var pv = clientView.GetPanelActive();
                         if (pv != null && pv.EstVueDataItem())
                         {
-                            f = new Descriptions(new IntPtr[] { pv.DataItem }, VizaPont.enumTypeObjet.AUCUN);
+                            f = new Descriptions(new IntPtr[] { pv.DataItem }, VizaPont.enumTypeObjet.NOTHING);
                         }
                         else if (pv != null && pv.EstVueFacade())
                         {
-                            f = new Descriptions(new IntPtr[] { pv.Facade }, VizaPont.enumTypeObjet.OT_FACADE);
+                            f = new Descriptions(new IntPtr[] { pv.Facade }, VizaPont.enumTypeObjet.FACADE);
                         }
                     }
                     //GROUPES
-                    else if (type == VizaPont.enumTypeObjet.OT_GROUPE_SELECTION)
+                    else if (type == VizaPont.enumTypeObjet.DIVERS_SELECT)
                     {
                         IntPtr[] lessel = PontTalteNex.GetLesSelections(ref_3dView);
                         if (lessel != null)
@@ -669,15 +668,15 @@ namespace TalteNex
                             {
                                 lesgroupe[i] = PontTalteNex.GetObjetSelection(lessel[i]);
                             }
-                            // Groups are passed with type AUCUN here, whereas the linked-files
-                            // dialog receives OT_GROUPE_SELECTION for the same selection.
-                            f = new Descriptions(lesgroupe, VizaPont.enumTypeObjet.AUCUN);
+                            // Groups are passed with type NOTHING here, whereas the linked-files
+                            // dialog receives DIVERS_SELECT for the same selection.
+                            f = new Descriptions(lesgroupe, VizaPont.enumTypeObjet.NOTHING);
                         }
                     }
-                    else if (type == VizaPont.enumTypeObjet.VZ_POINT ||
-                             type == VizaPont.enumTypeObjet.VZ_PAROI ||
-                             type == VizaPont.enumTypeObjet.VZ_SEUIL ||
-                             type == VizaPont.enumTypeObjet.OT_DIMENSION_MENUISERIE_FACADE)
+                    else if (type == VizaPont.enumTypeObjet.POINT ||
+                             type == VizaPont.enumTypeObjet.SEGMENT ||
+                             type == VizaPont.enumTypeObjet.OUVERTURE ||
+                             type == VizaPont.enumTypeObjet.OUVERTURE_FACADE)
                     {
                         IntPtr[] lessel = PontTalteNex.GetLesSelections(ref_3dView);
                         if (lessel != null)
@@ -708,7 +707,7 @@ namespace TalteNex
         public void menuLesDescriptions_Update(object sender)
         {
             //une commande peut s'ecrire sans projet et doit etre desactivée dans le menu
-            if (m_enumCommande == VizaPont.enumCommande.NONE && PontTalteNex.ProjetEstOuvert())
+            if (m_enumCommande == VizaPont.enumCommande.AUCUNE && PontTalteNex.ProjetEstOuvert())
             {
                 UpdateItem.Visible(sender, true);
 
@@ -729,7 +728,7 @@ namespace TalteNex
                     {
                         VizaPont.enumTypeObjet type = PontTalteNex.GetTypeSelection(ref_3dView, true);
                         //plan
-                        if (type == VizaPont.enumTypeObjet.AUCUN)
+                        if (type == VizaPont.enumTypeObjet.NOTHING)
                         {
                             //cherche a savoir si la vue est un plan
                             var pv = clientView.GetPanelActive();
@@ -738,22 +737,22 @@ namespace TalteNex
                                 enabled = true;
                             }
                         }
-                        else if (type == VizaPont.enumTypeObjet.OT_GROUPE_SELECTION)
+                        else if (type == VizaPont.enumTypeObjet.DIVERS_SELECT)
                         {
                             enabled = true;
                         }
-                        else if (type == VizaPont.enumTypeObjet.VZ_POINT)
+                        else if (type == VizaPont.enumTypeObjet.POINT)
                         {
                             if (!PontTalteNex.SelectionAUnPointExterieur(ref_3dView))
                                 enabled = true;
                         }
-                        else if (type == VizaPont.enumTypeObjet.VZ_PAROI)
+                        else if (type == VizaPont.enumTypeObjet.SEGMENT)
                         {
                             if (!PontTalteNex.SelectionAUneParoiExterieure(ref_3dView))
                                 enabled = true;
                         }
-                        else if (type == VizaPont.enumTypeObjet.VZ_SEUIL ||
-                                        type == VizaPont.enumTypeObjet.OT_DIMENSION_MENUISERIE_FACADE)
+                        else if (type == VizaPont.enumTypeObjet.OUVERTURE ||
+                                        type == VizaPont.enumTypeObjet.OUVERTURE_FACADE)
                         {
                             // For thresholds and facade openings, the item is enabled only when
                             // every selected opening agrees on being a door or not. The first
@@ -768,7 +767,7 @@ namespace TalteNex
                                 IntPtr o = PontTalteNex.GetObjetSelection(lessel[0]);
                                 if (o != IntPtr.Zero)
                                 {
-                                    bool ispt = (type == VizaPont.enumTypeObjet.VZ_SEUIL ?
+                                    bool ispt = (type == VizaPont.enumTypeObjet.OUVERTURE ?
                                          PontTalteNex.OuvertureEstUnePorte(o) :
                                          PontTalteNex.OuvertureFacadeEstUnePorte(o));
 
@@ -777,7 +776,7 @@ namespace TalteNex
                                         o = PontTalteNex.GetObjetSelection(lessel[i]);
                                         if (o != IntPtr.Zero)
                                         {
-                                            if (ispt != (type == VizaPont.enumTypeObjet.VZ_SEUIL ?
+                                            if (ispt != (type == VizaPont.enumTypeObjet.OUVERTURE ?
                                                 PontTalteNex.OuvertureEstUnePorte(o) :
                                                 PontTalteNex.OuvertureFacadeEstUnePorte(o)))
                                             {
@@ -805,7 +804,7 @@ namespace TalteNex
         private void rechercheDobjetParNuméroToolStripMenuItem_Update(object sender)
         {
             // The search is disabled while any command runs.
-            UpdateItem.Enable(sender, m_enumCommande == VizaPont.enumCommande.NONE );
+            UpdateItem.Enable(sender, m_enumCommande == VizaPont.enumCommande.AUCUNE );
         }
 
         private void rechercheDobjetParNuméroToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -820,8 +819,8 @@ namespace TalteNex
                 {
                     // Project and model are selected in the tree, and the tree is brought to the
                     // front. Nothing happens when the tree is absent.
-                    case VizaPont.enumTypeObjet.OT_PROJET:
-                    case VizaPont.enumTypeObjet.OT_MAQUETTE:
+                    case VizaPont.enumTypeObjet.PROJET:
+                    case VizaPont.enumTypeObjet.BATIMENT:
                         if (treeprojet != null)
                         {
                             treeprojet.SelectionnerFirstItem(f.Objet);
@@ -830,17 +829,17 @@ namespace TalteNex
                         }
                         break;
 
-                    case VizaPont.enumTypeObjet.OT_DATA_ITEM:
+                    case VizaPont.enumTypeObjet.PIECE:
                         clientView.CreerUneVueParData(f.Objet, true /*planvue*/, (int)TreeProjet.DonneImageItem(f.Objet));
                         break;
-                    case VizaPont.enumTypeObjet.OT_LEVEL:
+                    case VizaPont.enumTypeObjet.NIVEAU:
                         {
                             // With VoirDansNiveau, the level's plan is opened and the level
                             // selected in it, but only when the level has exactly one plan. Zero
                             // or several plans do nothing.
                             if (f.VoirDansNiveau)
                             {
-                                IntPtr[] plans = PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.OT_DATA_ITEM, f.Objet);
+                                IntPtr[] plans = PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.PIECE, f.Objet);
                                 if (plans != null && plans.Length == 1)
                                 {
                                     IntPtr view = clientView.CreerUneVueParData(plans[0], true, (int)TreeProjet.DonneImageItem(plans[0]));
@@ -854,39 +853,39 @@ namespace TalteNex
                             }
                         }
                         break;
-                    case VizaPont.enumTypeObjet.OT_FACADE:
+                    case VizaPont.enumTypeObjet.FACADE:
                         clientView.CreerUneVueParFacade(f.Objet, true, TreeProjet.DonneImageFacade());
                         break;
 
-                    case VizaPont.enumTypeObjet.OT_CANEVAS:
+                    case VizaPont.enumTypeObjet.CANEVAS:
                         clientView.CreerUneVueParCanevas(f.Objet, TreeProjet.DonneImageCanevas());
                         break;
 
                     //vues par objet contenu
-                    case VizaPont.enumTypeObjet.OT_PIECE:
-                    case VizaPont.enumTypeObjet.OT_CLOISON:
-                    case VizaPont.enumTypeObjet.VZ_SEUIL:
-                    case VizaPont.enumTypeObjet.VZ_POINT:
-                    case VizaPont.enumTypeObjet.VZ_PAROI:
-                    case VizaPont.enumTypeObjet.VZ_MENUISERIE_OUVERTURE:
-                    case VizaPont.enumTypeObjet.OT_REFEND:
-                    case VizaPont.enumTypeObjet.OT_DIMENSION_MENUISERIE_FACADE:
+                    case VizaPont.enumTypeObjet.DECOUPE:
+                    case VizaPont.enumTypeObjet.MUR:
+                    case VizaPont.enumTypeObjet.OUVERTURE:
+                    case VizaPont.enumTypeObjet.POINT:
+                    case VizaPont.enumTypeObjet.SEGMENT:
+                    case VizaPont.enumTypeObjet.OUV_ELEVATION:
+                    case VizaPont.enumTypeObjet.POTEAU_OSS:
+                    case VizaPont.enumTypeObjet.OUVERTURE_FACADE:
                         {
                             // Contained objects open a view of their container and are then
                             // selected in it. A container type not listed here, or a view that
                             // fails to open, leaves view zero, so nothing is selected.
                             IntPtr view = IntPtr.Zero;
-                            if (f.EnumTypeContenantObjet == VizaPont.enumTypeObjet.OT_DATA_ITEM)
+                            if (f.EnumTypeContenantObjet == VizaPont.enumTypeObjet.PIECE)
                             {
                                 view = clientView.CreerUneVueParData(f.ContenantObjet, true, (int)TreeProjet.DonneImageItem(f.ContenantObjet));
                             }
-                            else if (f.EnumTypeContenantObjet == VizaPont.enumTypeObjet.OT_LEVEL)
+                            else if (f.EnumTypeContenantObjet == VizaPont.enumTypeObjet.NIVEAU)
                             {
                                 if (f.VoirDansNiveau)
                                 {
                                     // Same single-plan rule as for levels: with zero or several
                                     // plans no view opens.
-                                    IntPtr[] plans = PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.OT_DATA_ITEM, f.ContenantObjet);
+                                    IntPtr[] plans = PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.PIECE, f.ContenantObjet);
                                     if (plans != null && plans.Length == 1)
                                     {
                                         view = clientView.CreerUneVueParData(plans[0], true, (int)TreeProjet.DonneImageItem(plans[0]));
@@ -897,11 +896,11 @@ namespace TalteNex
                                     view = clientView.CreerUneVueParData(f.ContenantObjet, true, (int)TreeProjet.DonneImageItem(f.ContenantObjet));
                                 }
                             }
-                            else if (f.EnumTypeContenantObjet == VizaPont.enumTypeObjet.OT_FACADE)
+                            else if (f.EnumTypeContenantObjet == VizaPont.enumTypeObjet.FACADE)
                             {
                                 view = clientView.CreerUneVueParFacade(f.ContenantObjet, true, TreeProjet.DonneImageFacade());
                             }
-                            else if (f.EnumTypeContenantObjet == VizaPont.enumTypeObjet.OT_CANEVAS)
+                            else if (f.EnumTypeContenantObjet == VizaPont.enumTypeObjet.CANEVAS)
                             {
                                 view = clientView.CreerUneVueParCanevas(f.ContenantObjet, TreeProjet.DonneImageCanevas());
                             }
@@ -912,7 +911,7 @@ namespace TalteNex
                         break;
 
                     //Une zone n'a qu'une visualisation sommaire
-                    case VizaPont.enumTypeObjet.OT_ZONE:
+                    case VizaPont.enumTypeObjet.ZONE:
                         {
                             // A zone has no view of its own, so only its text is shown.
                             ShowMessage(string.Format(ResourceLoader.LoadString("IDS_NUMERO_NOM_ZONE"), PontTalteNex.GetTexteZone(f.Objet)));
@@ -946,12 +945,12 @@ namespace TalteNex
         private void menuOutilsDistance_Click(object sender, System.EventArgs e)
         {
             // Starts the distance command with no object and 0 as the last argument.
-            DebutCommande(VizaPont.enumCommande.DISTANCE, IntPtr.Zero, 0);
+            DebutCommande(VizaPont.enumCommande.CALCUL_DISTANCE, IntPtr.Zero, 0);
         }
         private void menuOutilsDistance_Update(object sender)
         {
             //une commande peut s'ecrire sans projet et doit etre desactivée dans le menu
-            if (m_enumCommande == VizaPont.enumCommande.NONE)
+            if (m_enumCommande == VizaPont.enumCommande.AUCUNE)
             {
                 //demarrer cette commande si la vue active n'est pas 3D
                 UpdateItem.Enable(sender, clientView.GetPanelActive() != null && !clientView.VueActiveEst3D());
@@ -962,7 +961,7 @@ namespace TalteNex
                 //desactiver, elle peut etre une commande automatique donc on ne met pas fin a la commande
                 UpdateItem.Enable(sender, false);
                 //on indique que la commande est active
-                UpdateItem.Check(sender, m_enumCommande == VizaPont.enumCommande.DISTANCE);
+                UpdateItem.Check(sender, m_enumCommande == VizaPont.enumCommande.CALCUL_DISTANCE);
             }
 
         }
@@ -1072,55 +1071,55 @@ namespace TalteNex
         private void menuVoirMur_Click(object sender, System.EventArgs e)
         {
             // mis a jour par le ribbon
-            PontTalteNex.RendreVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheMurs,
-                  !PontTalteNex.EstVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheMurs));
+            PontTalteNex.RendreVisible((uint)VizaPont.enumShowObjet.MURS,
+                  !PontTalteNex.EstVisible((uint)VizaPont.enumShowObjet.MURS));
         }
         private void menuVoirParoi_Click(object sender, System.EventArgs e)
         {
 
             // mis a jour par le ribbon
-            PontTalteNex.RendreVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheParois,
-                  !PontTalteNex.EstVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheParois));
+            PontTalteNex.RendreVisible((uint)VizaPont.enumShowObjet.PAROIS,
+                  !PontTalteNex.EstVisible((uint)VizaPont.enumShowObjet.PAROIS));
         }
         private void menuVoirPlafond_Click(object sender, System.EventArgs e)
         {
 
             // mis a jour par le ribbon
-            PontTalteNex.RendreVisible((uint)VizaPont.enumVarDrawingContext.DContextAffichePlafonds,
-                  !PontTalteNex.EstVisible((uint)VizaPont.enumVarDrawingContext.DContextAffichePlafonds));
+            PontTalteNex.RendreVisible((uint)VizaPont.enumShowObjet.PLAFOND,
+                  !PontTalteNex.EstVisible((uint)VizaPont.enumShowObjet.PLAFOND));
         }
         private void menuVoirPoutres_Click(object sender, System.EventArgs e)
         {
 
             // mis a jour par le ribbon
-            PontTalteNex.RendreVisible((uint)VizaPont.enumVarDrawingContext.DContextAffichePoutres,
-                  !PontTalteNex.EstVisible((uint)VizaPont.enumVarDrawingContext.DContextAffichePoutres));
+            PontTalteNex.RendreVisible((uint)VizaPont.enumShowObjet.POUTRES,
+                  !PontTalteNex.EstVisible((uint)VizaPont.enumShowObjet.POUTRES));
         }
         private void menuVoirObjets3D_Click(object sender, System.EventArgs e)
         {
 
             // mis a jour par le ribbon
-            PontTalteNex.RendreVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheObjet,
-                  !PontTalteNex.EstVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheObjet));
+            PontTalteNex.RendreVisible((uint)VizaPont.enumShowObjet.OBJETS3D,
+                  !PontTalteNex.EstVisible((uint)VizaPont.enumShowObjet.OBJETS3D));
         }
         private void menuVoirOuverture_Click(object sender, System.EventArgs e)
         {
 
             // mis a jour par le ribbon
-            PontTalteNex.RendreVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheOuverture,
-                  !PontTalteNex.EstVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheOuverture));
+            PontTalteNex.RendreVisible((uint)VizaPont.enumShowObjet.OUVERTURES,
+                  !PontTalteNex.EstVisible((uint)VizaPont.enumShowObjet.OUVERTURES));
         }
         private void menuVoirDimMenuiserieOuv_Click(object sender, System.EventArgs e)
         {
             // mis a jour par le ribbon
-            PontTalteNex.RendreVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheDimMenuiserie,
-                  !PontTalteNex.EstVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheDimMenuiserie));
+            PontTalteNex.RendreVisible((uint)VizaPont.enumShowObjet.DIM_MENUISERIE_OUV,
+                  !PontTalteNex.EstVisible((uint)VizaPont.enumShowObjet.DIM_MENUISERIE_OUV));
         }
         private void menuVoirSeuilPortesOuv_Click(object sender, System.EventArgs e)
         {
             // mis a jour par le ribbon
-            PontTalteNex.RendreVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheSeuil,
-                  !PontTalteNex.EstVisible((uint)VizaPont.enumVarDrawingContext.DContextAfficheSeuil));
+            PontTalteNex.RendreVisible((uint)VizaPont.enumShowObjet.SEUIL_PORTE_OUV,
+                  !PontTalteNex.EstVisible((uint)VizaPont.enumShowObjet.SEUIL_PORTE_OUV));
         }
 
         #endregion

@@ -2,21 +2,18 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Commun;
-using Commun.Threading;
 using Commun.Various;
 using Commun.Various.AppSettings.Profile;
-using Commun.Various.CSVHelper;
 using Commun.XD2Components.Graphic;
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Docking;
-using Magic.XD2007.Objects;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
 using TalteNex.Forms;
 using VizaLien;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 
 namespace TalteNex
 {
@@ -257,13 +254,13 @@ namespace TalteNex
 		}
 
 		/// <summary>
-		/// Acts only when the active view has exactly one selection of type Etiquette_2 whose label
+		/// Acts only when the active view has exactly one selection of type ETIQUETTE whose label
 		/// object and data both resolve to non-zero handles. Otherwise it does nothing.
 		/// </summary>
 		public void radButtonElementParoiElevation_Click(object sender, EventArgs e)
 		{
 			IntPtr refVueActive = FormPrincipale.THIS.clientView.GetRefVueActive();
-			if (!(refVueActive != IntPtr.Zero) || PontTalteNex.GetTypeSelection(refVueActive, true) != VizaPont.enumTypeObjet.Etiquette_2)
+			if (!(refVueActive != IntPtr.Zero) || PontTalteNex.GetTypeSelection(refVueActive, true) != VizaPont.enumTypeObjet.ETIQUETTE)
 			{
 				return;
 			}
@@ -272,7 +269,7 @@ namespace TalteNex
 			{
 				return;
 			}
-			VizaPont.enumTypeObjet enumTypeObjet = VizaPont.enumTypeObjet.Aucun;
+			VizaPont.enumTypeObjet enumTypeObjet = VizaPont.enumTypeObjet.NOTHING;
 			IntPtr objetSelectionEtiquette = PontTalteNex.GetObjetSelectionEtiquette(lesSelections[0], ref enumTypeObjet);
 			IntPtr dataSelection = PontTalteNex.GetDataSelection(lesSelections[0]);
 			if (objetSelectionEtiquette != IntPtr.Zero && dataSelection != IntPtr.Zero)

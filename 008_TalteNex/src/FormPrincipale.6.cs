@@ -12,12 +12,10 @@ using Telerik.WinControls.UI;
 using Microsoft.Win32;
 
 using ResourceLoader = Commun.ResourceLoader;
-using TraceDebug = Commun.TraceLog.Debug;
 using Commun.Various.AppSettings.Profile;
 using Commun.XD2Components.Graphic;
 using TalteNex.Forms;
 using TalteNex.Forms.Piece;
-using TalteNex.Forms.Placo;
 using VizaLien;
 using VizaExt;
 
@@ -85,12 +83,12 @@ namespace TalteNex
             switch( ex.GetErreur() )
             {
                // Type projet incorrect
-               case VizaErreur.TypeProjetIncorrect:
+               case Erreurs.ERREUR_LECTURE_ARCHIVE:
                   GererException( ResourceLoader.LoadString( "IDS_LECTURE_ARCHIVE" ) );
                   break;
 
                // Erreur de configuration des niveaux
-               case VizaErreur.ConfigNiveauErreur:
+               case Erreurs.ERREUR_LECTURE_CONFIG:
                   GererException( ResourceLoader.LoadString( "IDS_VIZA_CONFIG_XML" ) );
                   break;
 
@@ -331,11 +329,11 @@ namespace TalteNex
             if( refDataSelect != IntPtr.Zero )
             {
                VizaPont.enumTypeObjet type = PontTalteNex.GetTypeDataItem(refDataSelect);
-               if (type == VizaPont.enumTypeObjet.QuestPiece && !PontTalteNex.PieceEstLieeAuNiveau(refDataSelect))
+               if (type == VizaPont.enumTypeObjet.PIECE && !PontTalteNex.PieceEstLieeAuNiveau(refDataSelect))
                {
                   // Recherche Référence Vue
                   // Niveau
-                  IntPtr[] refMereDataArray = PontTalteNex.GetListeItems( VizaPont.enumTypeObjet.QuestNiveau, refDataSelect );
+                  IntPtr[] refMereDataArray = PontTalteNex.GetListeItems( VizaPont.enumTypeObjet.NIVEAU, refDataSelect );
                   if( refMereDataArray != null )
                   {
                      // Only the first level returned is used as the parent.
@@ -344,9 +342,9 @@ namespace TalteNex
                      {
                         // The command starts only once an integration view of that level has been
                         // created; a zero result leaves everything as it was.
-                        if( clientView.CreerUneVueParData( refMereData, true, (int)Commun.EnumDessin.VueMod.Intégration ) != IntPtr.Zero )
+                        if( clientView.CreerUneVueParData( refMereData, true, (int)TreeProjet.DonneImageItem( refMereData ) ) != IntPtr.Zero )
                         {
-                           DebutCommande( VizaPont.enumCommande.IntegrerPiece, refDataSelect, 0 );
+                           DebutCommande( VizaPont.enumCommande.INTEGRER_PIECE, refDataSelect, 0 );
                         }
                      }
                   }
@@ -358,12 +356,12 @@ namespace TalteNex
       /// <summary>
       /// With no command running, enabled only for a selected room that is scaled and not linked to
       /// its level. While any command runs it is disabled, and checked only when that command is
-      /// IntegrerPiece. The item is always visible.
+      /// INTEGRER_PIECE. The item is always visible.
       /// </summary>
       public void menuIntegrerPiece_Update( object sender )
       {
          UpdateItem.Visible( sender, true );
-         if( m_enumCommande == VizaPont.enumCommande.Null )
+         if( m_enumCommande == VizaPont.enumCommande.AUCUNE )
          {
             bool bOk = false;
 
@@ -374,7 +372,7 @@ namespace TalteNex
                IntPtr refDataSelect = form.SelectionEstDataItem();
                if( refDataSelect != IntPtr.Zero )
                {
-                  if (PontTalteNex.GetTypeDataItem(refDataSelect) == VizaPont.enumTypeObjet.QuestPiece)
+                  if (PontTalteNex.GetTypeDataItem(refDataSelect) == VizaPont.enumTypeObjet.PIECE)
                   {
                      bOk = PontTalteNex.PieceEstMiseAEchelle(refDataSelect) && !PontTalteNex.PieceEstLieeAuNiveau(refDataSelect);
                   }
@@ -386,13 +384,13 @@ namespace TalteNex
          else
          {
             UpdateItem.Enable( sender, false );
-            UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.IntegrerPiece );
+            UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.INTEGRER_PIECE );
          }
       }
 
       public void menuPositionnerNiveau_Click( object sender, EventArgs e )
       {
-         DebutCommande( VizaPont.enumCommande.DeplacerNiveauInView, IntPtr.Zero, 0 );
+         DebutCommande( VizaPont.enumCommande.CHANGER_REPERE, IntPtr.Zero, 0 );
       }
 
       /// <summary>
@@ -406,7 +404,7 @@ namespace TalteNex
          if( clientView.VueActiveEstUnNiveau() )
          {
             UpdateItem.Visible( sender, true );
-            if( m_enumCommande == VizaPont.enumCommande.Null )
+            if( m_enumCommande == VizaPont.enumCommande.AUCUNE )
             {
                // No selection is needed, since the command starts with IntPtr.Zero.
                UpdateItem.Enable( sender, clientView.GetActiveView() != null && !clientView.VueActiveEst3D() ); 
@@ -415,7 +413,7 @@ namespace TalteNex
             else
             {
                UpdateItem.Enable( sender, false );
-               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.DeplacerNiveauInView );
+               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.CHANGER_REPERE );
             }
          }
          else
@@ -427,7 +425,7 @@ namespace TalteNex
 
       public void menuDeplacerOuv_Click( object sender, EventArgs e )
       {
-         DebutCommande( VizaPont.enumCommande.DeplacerOuvDansVue, IntPtr.Zero, 0 );
+         DebutCommande( VizaPont.enumCommande.MODIFIER_OUVERTURE, IntPtr.Zero, 0 );
       }
 
       public void menuDeplacerOuv_Update( object sender )
@@ -436,7 +434,7 @@ namespace TalteNex
          if( clientView.VueActiveEstUnNiveau() )
          {
             UpdateItem.Visible( sender, true );
-            if( m_enumCommande == VizaPont.enumCommande.Null )
+            if( m_enumCommande == VizaPont.enumCommande.AUCUNE )
             {
                bool bOk = false;
                if( clientView.GetRefVueActive() != IntPtr.Zero && !clientView.VueActiveEst3D() )
@@ -449,7 +447,7 @@ namespace TalteNex
             else
             {
                UpdateItem.Enable( sender, false );
-               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.DeplacerOuvDansVue );
+               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.MODIFIER_OUVERTURE );
             }
          }
          else
@@ -469,7 +467,7 @@ namespace TalteNex
 
          // S'assurer de la selection unique d'une piece dans la vue
          IntPtr refVue = clientView.GetRefVueActive();
-         if( refVue != IntPtr.Zero && PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.QuestPiece )
+         if( refVue != IntPtr.Zero && PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.PIECE )
          {
             IntPtr[] listeSelect = PontTalteNex.GetLesSelections( refVue );
             if( listeSelect != null && listeSelect.Length == 1 )
@@ -479,7 +477,7 @@ namespace TalteNex
          }
 
          // Editer la position des pièces
-         DebutCommande( VizaPont.enumCommande.EditerPositionPiece, refObjet, 0 );
+         DebutCommande( VizaPont.enumCommande.POSITIONNER_PIECES, refObjet, 0 );
       }
 
       public void positionDesPiècesToolStripMenuItem_Update( object sender )
@@ -488,7 +486,7 @@ namespace TalteNex
          if( clientView.VueActiveEstUnNiveau() )
          {
             UpdateItem.Visible( sender, true );
-            if( m_enumCommande == VizaPont.enumCommande.Null )
+            if( m_enumCommande == VizaPont.enumCommande.AUCUNE )
             {
                bool bOk = false;
 
@@ -497,7 +495,7 @@ namespace TalteNex
                if( PanelView != null && PanelView.DataItem != IntPtr.Zero && 
                      PanelView.RefVue != IntPtr.Zero && !clientView.VueActiveEst3D() )
                {
-                  IntPtr[] listeQuestPiece = PontTalteNex.GetListeItems( VizaPont.enumTypeObjet.QuestPiece, PanelView.DataItem );
+                  IntPtr[] listeQuestPiece = PontTalteNex.GetListeItems( VizaPont.enumTypeObjet.PIECE, PanelView.DataItem );
                   // Needs at least two rooms in the level; with one or none the item stays
                   // disabled.
                   if( listeQuestPiece != null && listeQuestPiece.Length > 1 )
@@ -512,7 +510,7 @@ namespace TalteNex
             else
             {
                UpdateItem.Enable( sender, false );
-               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.EditerPositionPiece );
+               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.POSITIONNER_PIECES );
             }
          }
          else
@@ -524,7 +522,7 @@ namespace TalteNex
 
       public void menuDecalerPiece_Click( object sender, EventArgs e )
       {
-         DebutCommande( VizaPont.enumCommande.DeplacerPieceXY, IntPtr.Zero, 0 );
+         DebutCommande( VizaPont.enumCommande.DECALER_PIECE, IntPtr.Zero, 0 );
       }
 
       public void menuDecalerPiece_Update( object sender )
@@ -533,13 +531,13 @@ namespace TalteNex
          if( clientView.VueActiveEstUnNiveau() )
          {
             UpdateItem.Visible( sender, true );
-            if( m_enumCommande == VizaPont.enumCommande.Null )
+            if( m_enumCommande == VizaPont.enumCommande.AUCUNE )
             {
                bool bOk = false;
 
                // S'assurer de la selection unique d'une piece dans la vue
                IntPtr refVue = clientView.GetRefVueActive();
-               if( refVue != IntPtr.Zero && !clientView.VueActiveEst3D() && PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.QuestPiece )
+               if( refVue != IntPtr.Zero && !clientView.VueActiveEst3D() && PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.PIECE )
                {
                   bOk = true;
                }
@@ -550,7 +548,7 @@ namespace TalteNex
             else
             {
                UpdateItem.Enable( sender, false );
-               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.DeplacerPieceXY );
+               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.DECALER_PIECE );
             }
          }
          else
@@ -562,7 +560,7 @@ namespace TalteNex
 
       public void menuAlignerPiece_Click( object sender, EventArgs e )
       {
-         DebutCommande( VizaPont.enumCommande.AlignerPiece, IntPtr.Zero, 0 );
+         DebutCommande( VizaPont.enumCommande.ALIGNER_PIECE, IntPtr.Zero, 0 );
       }
 
       public void menuAlignerPiece_Update( object sender )
@@ -571,7 +569,7 @@ namespace TalteNex
          if( clientView.VueActiveEstUnNiveau() )
          {
             UpdateItem.Visible( sender, true );
-            if( m_enumCommande == VizaPont.enumCommande.Null )
+            if( m_enumCommande == VizaPont.enumCommande.AUCUNE )
             {
                bool bOk = false;
 
@@ -581,11 +579,11 @@ namespace TalteNex
                {
                   // Alignment accepts either a room, or a wall segment selection that has no
                   // exterior wall.
-                  if( PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.QuestPiece )
+                  if( PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.PIECE )
                   {
                      bOk = true;
                   }
-                  else if( PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.QuestSegment && 
+                  else if( PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.SEGMENT && 
                      !PontTalteNex.SelectionAUneParoiExterieure( refVue ) )
                   {
                      bOk = true;
@@ -598,7 +596,7 @@ namespace TalteNex
             else
             {
                UpdateItem.Enable( sender, false );
-               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.AlignerPiece );
+               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.ALIGNER_PIECE );
             }
          }
          else
@@ -610,7 +608,7 @@ namespace TalteNex
 
       public void menuRotationPiece_Click( object sender, EventArgs e )
       {
-         DebutCommande( VizaPont.enumCommande.DeplacerPieceRotation, IntPtr.Zero, 0 );
+         DebutCommande( VizaPont.enumCommande.ROTATION_PIECE, IntPtr.Zero, 0 );
       }
 
       public void menuRotationPiece_Update( object sender )
@@ -619,7 +617,7 @@ namespace TalteNex
          if( clientView.VueActiveEstUnNiveau() )
          {
             UpdateItem.Visible( sender, true );
-            if( m_enumCommande == VizaPont.enumCommande.Null )
+            if( m_enumCommande == VizaPont.enumCommande.AUCUNE )
             {
                bool bOk = false;
 
@@ -627,7 +625,7 @@ namespace TalteNex
                IntPtr refVue = clientView.GetRefVueActive();
                if( refVue != IntPtr.Zero && 
                   !clientView.VueActiveEst3D() && 
-                  PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.QuestPiece )
+                  PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.PIECE )
                {
                   bOk = true;
                }
@@ -638,7 +636,7 @@ namespace TalteNex
             else
             {
                UpdateItem.Enable( sender, false );
-               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.DeplacerPieceRotation );
+               UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.ROTATION_PIECE );
             }
          }
          else
@@ -658,7 +656,7 @@ namespace TalteNex
          {
             // A selected label line is configured. Any other selection starts text-label creation
             // instead, and only in a 2D panel.
-            if( PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.QuestLigneCuForm )
+            if( PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.ETIQUETTE )
             {
                // Configurer
                ConfigurerUneEtiquette( refVue );
@@ -689,11 +687,11 @@ namespace TalteNex
             // Configuring needs exactly one selected object, and it must be a label line;
             // otherwise nothing happens.
             if (listeSelect != null && listeSelect.Length == 1 && PontTalteNex.
-                                                                        GetTypeSelection(refVue, true) == VizaPont.enumTypeObjet.QuestLigneCuForm)
+                                                                        GetTypeSelection(refVue, true) == VizaPont.enumTypeObjet.ETIQUETTE)
             {
                // Boite de dialog
                Point ptPos = THIS.PositionerOrigineClientView( null );
-               PontTalteNex.CreerOuConfigEtq( refVue, VizaPont.enumTypeObjet.EtqSelection, ptPos.X, ptPos.Y, "" );
+               PontTalteNex.CreerOuConfigEtq( refVue, VizaPont.enumTypeObjet.ETIQUETTE, ptPos.X, ptPos.Y, "" );
             }
          }
       }
@@ -702,7 +700,7 @@ namespace TalteNex
       {
          // The creation menus differ only by the object type passed. The active view reference is
          // passed as returned, even when it is zero.
-         VizaPont.enumTypeObjet e_ObjetEtq = VizaPont.enumTypeObjet.PetitLQuestPoint;
+         VizaPont.enumTypeObjet e_ObjetEtq = VizaPont.enumTypeObjet.POINT;
 
          // Boite de dialog
          Point ptPos = THIS.PositionerOrigineClientView( null );
@@ -711,7 +709,7 @@ namespace TalteNex
 
       private void   menuCreerEtqSeg_Click(object sender, EventArgs e)
       {
-         VizaPont.enumTypeObjet e_ObjetEtq = VizaPont.enumTypeObjet.PetitJQuestSegment;
+         VizaPont.enumTypeObjet e_ObjetEtq = VizaPont.enumTypeObjet.SEGMENT;
 
          // Boite de dialog
          Point ptPos = THIS.PositionerOrigineClientView( null );
@@ -722,8 +720,8 @@ namespace TalteNex
       {
          // In a facade view openings use the facade opening type; in any other view they use the
          // window type.
-         VizaPont.enumTypeObjet e_ObjetEtq = clientView.VueActiveEstUneFacade() ? VizaPont.enumTypeObjet.PetitQQuestOuvertureFacade : 
-                                                                                    VizaPont.enumTypeObjet.PetitOQuestOuvFenetre;
+         VizaPont.enumTypeObjet e_ObjetEtq = clientView.VueActiveEstUneFacade() ? VizaPont.enumTypeObjet.OUVERTURE_FACADE : 
+                                                                                    VizaPont.enumTypeObjet.OUVERTURE;
 
          // Boite de dialog
          Point ptPos = THIS.PositionerOrigineClientView( null );
@@ -732,7 +730,7 @@ namespace TalteNex
 
       private void   menuCreerEtqPiece_Click(object sender, EventArgs e)
       {
-         VizaPont.enumTypeObjet e_ObjetEtq = VizaPont.enumTypeObjet.QuestPiece;
+         VizaPont.enumTypeObjet e_ObjetEtq = VizaPont.enumTypeObjet.PIECE;
 
          // Boite de dialog
          Point ptPos = THIS.PositionerOrigineClientView( null );
@@ -741,7 +739,7 @@ namespace TalteNex
 
       private void   menuCreerEtqObj3D_Click(object sender, EventArgs e)
       {
-         VizaPont.enumTypeObjet e_ObjetEtq = VizaPont.enumTypeObjet.PetitMQuestObjet3D;
+         VizaPont.enumTypeObjet e_ObjetEtq = VizaPont.enumTypeObjet.OBJET_3D;
 
          // Boite de dialog
          Point ptPos = THIS.PositionerOrigineClientView( null );
@@ -820,7 +818,7 @@ namespace TalteNex
          // Acts only on a 2D view that is neither a canvas nor a wall elevation, with a label-line
          // selection.
          if( refVue != IntPtr.Zero && !clientView.VueActiveEst3D() && !clientView.VueActiveEstUnCanevas() && !clientView.VueActiveEstUneParoiElevation() &&
-            PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.QuestLigneCuForm  )
+            PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.ETIQUETTE  )
          {
             PontTalteNex.SelectionnerObjetEtq( refVue );
          }
@@ -829,11 +827,11 @@ namespace TalteNex
       private void menuObjSelectEtq_Update(object sender)
       {
          bool bOk = false;
-         if( m_enumCommande == VizaPont.enumCommande.Null )
+         if( m_enumCommande == VizaPont.enumCommande.AUCUNE )
          {
             IntPtr refVue = clientView.GetRefVueActive();
             if( refVue != IntPtr.Zero && !clientView.VueActiveEst3D() && !clientView.VueActiveEstUnCanevas() && !clientView.VueActiveEstUneParoiElevation() &&
-               PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.QuestLigneCuForm  )
+               PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.ETIQUETTE  )
             {
                IntPtr[] listeSelections = PontTalteNex.GetLesSelections(refVue);
                // Enabled only when exactly one object is selected.
@@ -846,11 +844,11 @@ namespace TalteNex
       private void menuSupEtq_Update(object sender)
       {
          bool bOk = false;
-         if( m_enumCommande == VizaPont.enumCommande.Null )
+         if( m_enumCommande == VizaPont.enumCommande.AUCUNE )
          {
             IntPtr refVue = clientView.GetRefVueActive();
             if( refVue != IntPtr.Zero && !clientView.VueActiveEst3D() && !clientView.VueActiveEstUnCanevas() && !clientView.VueActiveEstUneParoiElevation() &&
-               PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.QuestLigneCuForm  )
+               PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.ETIQUETTE  )
             {
                bOk = true;
             }
@@ -860,72 +858,72 @@ namespace TalteNex
 
       private void menuSupEtq_Click(object sender, EventArgs e)
       {
-         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), VizaPont.enumTypeObjet.QuestEtiquette );
+         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), VizaPont.enumTypeObjet.ETIQUETTE );
       }
 
       private void radMenuItemEtqSuppAllInView_Click(object sender, EventArgs e)
       {
          // The InView deletions pass the active view; the InProject variants below pass
          // IntPtr.Zero instead.
-         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), VizaPont.enumTypeObjet.MoinsOQuestAnnotation );
+         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), VizaPont.enumTypeObjet.ALL );
       }
 
       private void radMenuItemEtqSuppOuvertureInView_Click(object sender, EventArgs e)
       {
-         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), clientView.VueActiveEstUneFacade() ? VizaPont.enumTypeObjet.PetitQQuestOuvertureFacade : VizaPont.enumTypeObjet.PetitOQuestOuvFenetre );
+         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), clientView.VueActiveEstUneFacade() ? VizaPont.enumTypeObjet.OUVERTURE_FACADE : VizaPont.enumTypeObjet.OUVERTURE );
       }
 
       private void radMenuItemEtqSuppParoiInView_Click(object sender, EventArgs e)
       {
-         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), VizaPont.enumTypeObjet.PetitJQuestSegment );
+         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), VizaPont.enumTypeObjet.SEGMENT );
       }
 
       private void radMenuItemEtqSuppPieceInView_Click(object sender, EventArgs e)
       {
-         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), clientView.VueActiveEstUneFacade() ? VizaPont.enumTypeObjet.PetitPQuestPieceFacade : VizaPont.enumTypeObjet.QuestPiece );
+         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), clientView.VueActiveEstUneFacade() ? VizaPont.enumTypeObjet.FACADE : VizaPont.enumTypeObjet.PIECE );
       }
 
       private void radMenuItemEtqSuppPointInView_Click(object sender, EventArgs e)
       {
-         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), VizaPont.enumTypeObjet.PetitLQuestPoint );
+         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), VizaPont.enumTypeObjet.POINT );
       }
 
       private void radMenuItemEtqSuppObjet3DInView_Click(object sender, EventArgs e)
       {
-         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), VizaPont.enumTypeObjet.PetitMQuestObjet3D );
+         PontTalteNex.SupprimerEtq( clientView.GetRefVueActive(), VizaPont.enumTypeObjet.OBJET_3D );
       }
 
       private void radMenuItemEtqSuppAllInProject_Click(object sender, EventArgs e)
       {
-         PontTalteNex.SupprimerEtq( IntPtr.Zero, VizaPont.enumTypeObjet.MoinsOQuestAnnotation );
+         PontTalteNex.SupprimerEtq( IntPtr.Zero, VizaPont.enumTypeObjet.ALL );
       }
 
       private void radMenuItemEtqSuppOuvertureInProject_Click(object sender, EventArgs e)
       {
          // Even for the whole project, the opening type depends on whether the active view is a
          // facade.
-         PontTalteNex.SupprimerEtq( IntPtr.Zero, clientView.VueActiveEstUneFacade() ? VizaPont.enumTypeObjet.PetitQQuestOuvertureFacade : VizaPont.enumTypeObjet.PetitOQuestOuvFenetre );
+         PontTalteNex.SupprimerEtq( IntPtr.Zero, clientView.VueActiveEstUneFacade() ? VizaPont.enumTypeObjet.OUVERTURE_FACADE : VizaPont.enumTypeObjet.OUVERTURE );
       }
 
       private void radMenuItemEtqSuppParoiInProject_Click(object sender, EventArgs e)
       {
-         PontTalteNex.SupprimerEtq( IntPtr.Zero, VizaPont.enumTypeObjet.PetitJQuestSegment );
+         PontTalteNex.SupprimerEtq( IntPtr.Zero, VizaPont.enumTypeObjet.SEGMENT );
       }
 
       private void radMenuItemEtqSuppPieceInProject_Click(object sender, EventArgs e)
       {
          // Same rule for rooms: facade room type in a facade view, room type elsewhere.
-         PontTalteNex.SupprimerEtq( IntPtr.Zero, clientView.VueActiveEstUneFacade() ? VizaPont.enumTypeObjet.PetitPQuestPieceFacade : VizaPont.enumTypeObjet.QuestPiece );
+         PontTalteNex.SupprimerEtq( IntPtr.Zero, clientView.VueActiveEstUneFacade() ? VizaPont.enumTypeObjet.FACADE : VizaPont.enumTypeObjet.PIECE );
       }
 
       private void radMenuItemEtqSuppPointInProject_Click(object sender, EventArgs e)
       {
-         PontTalteNex.SupprimerEtq( IntPtr.Zero, VizaPont.enumTypeObjet.PetitLQuestPoint );
+         PontTalteNex.SupprimerEtq( IntPtr.Zero, VizaPont.enumTypeObjet.POINT );
       }
 
       private void radMenuItemEtqSuppObjet3DInProject_Click(object sender, EventArgs e)
       {
-         PontTalteNex.SupprimerEtq( IntPtr.Zero, VizaPont.enumTypeObjet.PetitMQuestObjet3D );
+         PontTalteNex.SupprimerEtq( IntPtr.Zero, VizaPont.enumTypeObjet.OBJET_3D );
       }
 
       //*----------------------------------------------------------------------------*/
@@ -934,11 +932,11 @@ namespace TalteNex
       public void menuEtqNumeroterAuto_Update( object sender )
       {
          bool bOk = false;
-         if( m_enumCommande == VizaPont.enumCommande.Null )
+         if( m_enumCommande == VizaPont.enumCommande.AUCUNE )
          {
             IntPtr refVue = clientView.GetRefVueActive();
             if( refVue != IntPtr.Zero && !clientView.VueActiveEst3D() && !clientView.VueActiveEstUnCanevas() && !clientView.VueActiveEstUneParoiElevation() &&
-               PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.PetitJQuestSegment  )
+               PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.SEGMENT  )
             {
                IntPtr[] listeSelections = PontTalteNex.GetLesSelections(refVue);
                if( listeSelections != null && listeSelections.Length == 1 )
@@ -986,7 +984,7 @@ namespace TalteNex
                         PontTalteNex.ProjetModifie( true );
 
                         // Mise à jour générale
-                        PontTalteNex.MAJToutesVues( VizaPont.enumModeMajVues.Dessin );
+                        PontTalteNex.MAJToutesVues( VizaPont.enumModeMajVues.UPDATE );
                      }
                      else
                      {
@@ -999,7 +997,7 @@ namespace TalteNex
                            PontTalteNex.ProjetModifie( true );
 
                            // Mise à jour générale
-                           PontTalteNex.MAJToutesVues( VizaPont.enumModeMajVues.Dessin );
+                           PontTalteNex.MAJToutesVues( VizaPont.enumModeMajVues.UPDATE );
                         }
                      }
                   }
@@ -1014,12 +1012,12 @@ namespace TalteNex
       //*----------------------------------------------------------------------------*/
       public void menuNewModifCote_Click( object sender, EventArgs e )
       {
-         DebutCommande( VizaPont.enumCommande.ModifierCote, IntPtr.Zero, 0 );
+         DebutCommande( VizaPont.enumCommande.COTATION, IntPtr.Zero, 0 );
       }
 
       public void menuModifCote_Update( object sender )
       {
-         if( m_enumCommande == VizaPont.enumCommande.Null )
+         if( m_enumCommande == VizaPont.enumCommande.AUCUNE )
          {
             bool bEnable = false;
             // Dimensions can be edited in any 2D view except a canvas or a wall elevation, and in
@@ -1046,16 +1044,16 @@ namespace TalteNex
          else
          {
             UpdateItem.Enable( sender, false );
-            UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.ModifierCote );
+            UpdateItem.Check( sender, m_enumCommande == VizaPont.enumCommande.COTATION );
          }
       }
 
       public void menuDeplaceCote_Click( object sender, EventArgs e )
       {
          // The move action is set only when the command actually started.
-         if( DebutCommande( VizaPont.enumCommande.ModifierCote, IntPtr.Zero, 0 ) )
+         if( DebutCommande( VizaPont.enumCommande.COTATION, IntPtr.Zero, 0 ) )
          {
-            PontTalteNex.SetActionCommande( VizaPont.enumAction.LigneCuForm_Deplacer );
+            PontTalteNex.SetActionCommande( VizaPont.enumAction.DEPLACER );
          }
       }
 
@@ -1063,8 +1061,8 @@ namespace TalteNex
       {
          bool bEnable = false;
          IntPtr refVue = clientView.GetRefVueActive();
-         if( m_enumCommande == VizaPont.enumCommande.Null && refVue != IntPtr.Zero && !clientView.VueActiveEst3D() && !clientView.VueActiveEstUnCanevas() &&
-            !clientView.VueActiveEstUneParoiElevation() && PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.QuestCote  )
+         if( m_enumCommande == VizaPont.enumCommande.AUCUNE && refVue != IntPtr.Zero && !clientView.VueActiveEst3D() && !clientView.VueActiveEstUnCanevas() &&
+            !clientView.VueActiveEstUneParoiElevation() && PontTalteNex.GetTypeSelection( refVue, true ) == VizaPont.enumTypeObjet.COTE  )
          {
             // Moving needs a dimension selection that is not multiple.
             bEnable = !PontTalteNex.SelectionMultiple( refVue );

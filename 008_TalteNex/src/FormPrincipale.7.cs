@@ -14,13 +14,12 @@ using Crownwood.DotNetMagic.Common;
 
 using Commun;
 using Commun.XD2Components;
+using XD2Components = Commun.XD2Components;
 
 using VizaLien;
 using TalteNex.Forms;
 
-using VizaAllSpatialGraphicsEngine;
 
-using Commun.XD2Components.AppEvent;
 using Commun.Various;
 using Commun.Various.AppSettings;
 using Commun.Various.AppSettings.Profile;
@@ -39,15 +38,15 @@ namespace TalteNex
             IntPtr refVue = this.clientView.GetRefVueActive();
 
             // Enabled only with no command running, in a 2D view that is neither a canvas nor a
-            // wall elevation, and when the selection is of type TYP_OBJ_COTE.
-            if ((this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE) 
+            // wall elevation, and when the selection is of type COTE.
+            if ((this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE) 
                 && (refVue != IntPtr.Zero)
                 && (!this.clientView.VueActiveEst3D())           
                 && (!this.clientView.VueActiveEstUnCanevas())    
                 && (!this.clientView.VueActiveEstUneParoiElevation())            
                 ) 
             {
-                bActifIn = (FormPrincipale.PontTalteNex.GetTypeSelection(refVue, true) == VizaLien.VizaPont.enumTypeObjet.TYP_OBJ_COTE);
+                bActifIn = (FormPrincipale.PontTalteNex.GetTypeSelection(refVue, true) == VizaLien.VizaPont.enumTypeObjet.COTE);
             }
 
             XD2Components.Graphic.UpdateItem.Enable(sender, bActifIn);
@@ -59,7 +58,7 @@ namespace TalteNex
 
         public void menuCreerContourAuto_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_CREER_CONTOUR_AUTO, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.CONTOUR_EXT_AUTO, System.IntPtr.Zero, 0);
         }
 
         public void menuCreerContourAuto_Update(object sender)
@@ -72,7 +71,7 @@ namespace TalteNex
                 // This follows the pattern shared by these Update handlers. With no command
                 // running, the button is enabled by its own conditions and unchecked. While a
                 // command runs, it is disabled and checked only if it is the running command.
-                if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+                if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
                 {
                     bool bActifIn = false;
                     PanelView panelActif = this.clientView.GetPanelActive();
@@ -110,7 +109,7 @@ namespace TalteNex
                 else
                 {
                    XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                   XD2Components.Graphic.UpdateItem.Check(sender,(this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_CREER_CONTOUR_AUTO));
+                   XD2Components.Graphic.UpdateItem.Check(sender,(this.m_enumCommande == VizaLien.VizaPont.enumCommande.CONTOUR_EXT_AUTO));
                 }
             }
             else
@@ -122,7 +121,7 @@ namespace TalteNex
 
         public void menuCreerContourManu_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_CREER_CONTOUR_MANU, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.CONTOUR_EXT_MANU, System.IntPtr.Zero, 0);
         }
 
         public void menuCreerContourManu_Update(object sender)
@@ -131,7 +130,7 @@ namespace TalteNex
             {
                 XD2Components.Graphic.UpdateItem.Visible(sender, true);
 
-                if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+                if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
                 {
                     bool bActifIn = false;
                     PanelView panelActif = this.clientView.GetPanelActive();
@@ -164,7 +163,7 @@ namespace TalteNex
                 else
                 {
                     XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                    XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_CREER_CONTOUR_MANU));
+                    XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CONTOUR_EXT_MANU));
                 }
             }
             else
@@ -250,7 +249,7 @@ namespace TalteNex
 
                 if ((panelActif != null) 
                     && (panelActif.DataItem != System.IntPtr.Zero)
-                    && (this.Commande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE) 
+                    && (this.Commande == VizaLien.VizaPont.enumCommande.AUCUNE) 
                     && (!this.clientView.VueActiveEst3D())
                     )
                 {
@@ -328,7 +327,7 @@ namespace TalteNex
 
         public void menuModifContour_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_MODIFIER_CONTOUR_MANU, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.MODIFIER_CONTOUR, System.IntPtr.Zero, 0);
         }
 
         public void menuModifContour_Update(object sender)
@@ -337,7 +336,7 @@ namespace TalteNex
             {
                 XD2Components.Graphic.UpdateItem.Visible(sender, true);
 
-                if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+                if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
                 {
                     bool bActifIn = false;
                     PanelView panelActif = this.clientView.GetPanelActive();
@@ -358,7 +357,7 @@ namespace TalteNex
                 else
                 {
                     XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                    XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_MODIFIER_CONTOUR_MANU));
+                    XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.MODIFIER_CONTOUR));
                 }
             }
             else
@@ -395,7 +394,7 @@ namespace TalteNex
 
                 if ((panelActif != null) 
                     && (panelActif.DataItem != System.IntPtr.Zero)
-                    && (this.Commande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+                    && (this.Commande == VizaLien.VizaPont.enumCommande.AUCUNE)
                     && (!this.clientView.VueActiveEst3D())
                     ) 
                 {
@@ -417,7 +416,7 @@ namespace TalteNex
 
         private void menuDessinMurs_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_POINTS_MUR, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.DESSIN_MURS, System.IntPtr.Zero, 0);
         }
 
         private void menuDessinMurs_Update(object sender)
@@ -428,7 +427,7 @@ namespace TalteNex
 
                 if (this.clientView.VueActiveEstUnePiece())
                 {
-                    if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+                    if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
                     {
                         // Walls need only a 2D room view with no command running. Posts use the
                         // same rule.
@@ -438,7 +437,7 @@ namespace TalteNex
                     else
                     {
                         XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                        XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_POINTS_MUR));
+                        XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.DESSIN_MURS));
                     }
 
                 }
@@ -461,11 +460,11 @@ namespace TalteNex
             // in any other view.
             if (this.clientView.VueActiveEstUneFacade())
             {
-                DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_POINTS_FACADE, System.IntPtr.Zero, 0);
+                DebutCommande(VizaLien.VizaPont.enumCommande.DESSIN_POINTS_FACADE, System.IntPtr.Zero, 0);
             }
             else
             {
-                DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_POINTS, System.IntPtr.Zero, 0);
+                DebutCommande(VizaLien.VizaPont.enumCommande.DESSIN_POINTS, System.IntPtr.Zero, 0);
             }
         }
 
@@ -477,7 +476,7 @@ namespace TalteNex
 
                 if (this.clientView.VueActiveEstUnePiece() || this.clientView.VueActiveEstUneFacade())
                 {
-                    if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+                    if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
                     {
                         TabPage activeview = this.clientView.GetActiveView();
 
@@ -486,11 +485,11 @@ namespace TalteNex
                             if (this.clientView.VueActiveEstUneFacade())
                             {
                                 // When the key is missing, the device setting falls back to
-                                // APPAREIL_NIVEAU_LASER. On a facade, points are enabled only for
-                                // the 3D tripod or hybrid setting.
-                                int nTypeAppareil = TalteNex.FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)ConstantesGlobales.APPAREIL_NIVEAU_LASER);
+                                // TAMT_BT_SMART. On a facade, points are enabled only for
+                                // the 3D Disto or the DST360 setting.
+                                int nTypeAppareil = TalteNex.FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_BT_SMART);
 
-                                if ((nTypeAppareil == ConstantesGlobales.APPAREIL_TREPIED_3D) || (nTypeAppareil == ConstantesGlobales.APPAREIL_HYBRYDE))
+                                if ((nTypeAppareil == (int)TypeAppareilMesureTelemetre.TAMT_DISTO) || (nTypeAppareil == (int)TypeAppareilMesureTelemetre.TAMT_3D))
                                 {
                                     XD2Components.Graphic.UpdateItem.Enable(sender, true);
                                     XD2Components.Graphic.UpdateItem.Check(sender, false);
@@ -511,7 +510,7 @@ namespace TalteNex
                     XD2Components.Graphic.UpdateItem.Enable(sender, false);
                     // The check follows the variant that matches the view type, mirroring the
                     // choice made in the click handler.
-                    XD2Components.Graphic.UpdateItem.Check(sender, (this.clientView.VueActiveEstUneFacade() ? (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_POINTS_FACADE) :(this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_POINTS)));
+                    XD2Components.Graphic.UpdateItem.Check(sender, (this.clientView.VueActiveEstUneFacade() ? (this.m_enumCommande == VizaLien.VizaPont.enumCommande.DESSIN_POINTS_FACADE) :(this.m_enumCommande == VizaLien.VizaPont.enumCommande.DESSIN_POINTS)));
                 }
                 else
                 {
@@ -529,7 +528,7 @@ namespace TalteNex
 
         private void menuDessinPoteaux_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_POTEAU, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.DESSIN_POTEAUX, System.IntPtr.Zero, 0);
         }
 
         private void menuDessinPoteaux_Update(object sender)
@@ -540,7 +539,7 @@ namespace TalteNex
 
                 if (this.clientView.VueActiveEstUnePiece())
                 {
-                    if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+                    if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
                     {
                         XD2Components.Graphic.UpdateItem.Enable(sender, ((this.clientView.GetActiveView() != null) && (!this.clientView.VueActiveEst3D())));
                         XD2Components.Graphic.UpdateItem.Check(sender, false);
@@ -548,7 +547,7 @@ namespace TalteNex
                     else
                     {
                         XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                        XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_POTEAU));
+                        XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.DESSIN_POTEAUX));
                     }
                 }
                 else
@@ -573,7 +572,7 @@ namespace TalteNex
                 ShowMessage(ResourceLoader.LoadString("IDS_COMMANDE_POUR_3D"));
             }
 
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_OBJET_3D, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.OBJETS_3D, System.IntPtr.Zero, 0);
         }
 
         private void objets3DToolStripMenuItem_Update(object sender)
@@ -581,15 +580,15 @@ namespace TalteNex
             if (FormPrincipale.PontTalteNex.EstVersionComplete())
             {
                 XD2Components.Graphic.UpdateItem.Visible(sender, true);
-                int nTypeAppareil = TalteNex.FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)ConstantesGlobales.APPAREIL_NIVEAU_LASER);
+                int nTypeAppareil = TalteNex.FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_BT_SMART);
 
                 // Beams and 3D objects are offered only for the 3D tripod or hybrid setting, and
                 // only in a room that has a main contour.
-                if ((nTypeAppareil == ConstantesGlobales.APPAREIL_TREPIED_3D) || (nTypeAppareil == ConstantesGlobales.APPAREIL_HYBRYDE))
+                if ((nTypeAppareil == (int)TypeAppareilMesureTelemetre.TAMT_DISTO) || (nTypeAppareil == (int)TypeAppareilMesureTelemetre.TAMT_3D))
                 {
                     if (this.clientView.VueActiveEstUnePiece())
                     {
-                        if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+                        if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
                         {
                             TabPage activeview = this.clientView.GetActiveView();
 
@@ -607,7 +606,7 @@ namespace TalteNex
                         else
                         {
                             XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                            XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_OBJET_3D));
+                            XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.OBJETS_3D));
                         }
                     }
                     else
@@ -637,7 +636,7 @@ namespace TalteNex
                 ShowMessage(ResourceLoader.LoadString("IDS_COMMANDE_POUR_3D"));
             }
 
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_POUTRE, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.POUTRE, System.IntPtr.Zero, 0);
         }
 
         private void poutresToolStripMenuItem_Update(object sender)
@@ -645,13 +644,13 @@ namespace TalteNex
             if (FormPrincipale.PontTalteNex.EstVersionComplete())
             {
                 XD2Components.Graphic.UpdateItem.Visible(sender, true);
-                int nTypeAppareil = TalteNex.FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)ConstantesGlobales.APPAREIL_NIVEAU_LASER);
+                int nTypeAppareil = TalteNex.FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_BT_SMART);
 
-                if ((nTypeAppareil == ConstantesGlobales.APPAREIL_TREPIED_3D) || (nTypeAppareil == ConstantesGlobales.APPAREIL_HYBRYDE))
+                if ((nTypeAppareil == (int)TypeAppareilMesureTelemetre.TAMT_DISTO) || (nTypeAppareil == (int)TypeAppareilMesureTelemetre.TAMT_3D))
                 {
                     if (this.clientView.VueActiveEstUnePiece())
                     {
-                        if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+                        if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
                         {
                             TabPage activeview = this.clientView.GetActiveView();
 
@@ -669,7 +668,7 @@ namespace TalteNex
                         else
                         {
                             XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                            XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_POUTRE));
+                            XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.POUTRE));
                         }
                     }
                     else
@@ -697,11 +696,11 @@ namespace TalteNex
             // In a view that is neither a room nor a facade, this click does nothing.
             if (this.clientView.VueActiveEstUnePiece())
             {
-                DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_OUVERTURE_SIMPLE, System.IntPtr.Zero, 0);
+                DebutCommande(VizaLien.VizaPont.enumCommande.DESSIN_OUVERTURES_SIMPLES, System.IntPtr.Zero, 0);
             }
             else if (this.clientView.VueActiveEstUneFacade())
             {
-                DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_OUVERTURE_SIMPLE_FACADE, System.IntPtr.Zero, 0);
+                DebutCommande(VizaLien.VizaPont.enumCommande.DESSIN_OUVERTURES_FACADE, System.IntPtr.Zero, 0);
             }
         }
 
@@ -713,19 +712,19 @@ namespace TalteNex
 
                 if (this.clientView.VueActiveEstUnePiece())
                 {
-                    this.Update_CommandePieceEstMiseAEchelle(sender, VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_OUVERTURE_SIMPLE);
+                    this.Update_CommandePieceEstMiseAEchelle(sender, VizaLien.VizaPont.enumCommande.DESSIN_OUVERTURES_SIMPLES);
                 }
                 else if (this.clientView.VueActiveEstUneFacade())
                 {
-                    int nTypeAppareil = TalteNex.FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)ConstantesGlobales.APPAREIL_NIVEAU_LASER);
+                    int nTypeAppareil = TalteNex.FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_BT_SMART);
 
                     // On a facade, enabling depends only on the device setting, not on whether a
                     // command is running. The check shows whether the facade opening command is
                     // active.
-                    if ((nTypeAppareil == ConstantesGlobales.APPAREIL_TREPIED_3D) || (nTypeAppareil == ConstantesGlobales.APPAREIL_HYBRYDE))
+                    if ((nTypeAppareil == (int)TypeAppareilMesureTelemetre.TAMT_DISTO) || (nTypeAppareil == (int)TypeAppareilMesureTelemetre.TAMT_3D))
                     {
                         XD2Components.Graphic.UpdateItem.Enable(sender, true);
-                        XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_OUVERTURE_SIMPLE_FACADE));
+                        XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.DESSIN_OUVERTURES_FACADE));
                     }
                     else
                     {
@@ -748,7 +747,7 @@ namespace TalteNex
 
         public void menuDessinOuverturesComplexes_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_OUVERTURE_COMPLEXE, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.DESSIN_OUVERTURES_COMPLEXES, System.IntPtr.Zero, 0);
         }
 
         private void menuDessinOuverturesComplexes_Update(object sender)
@@ -759,7 +758,7 @@ namespace TalteNex
 
                 if (this.clientView.VueActiveEstUnePiece())
                 {
-                    this.Update_CommandePieceEstMiseAEchelle(sender, VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_OUVERTURE_COMPLEXE);
+                    this.Update_CommandePieceEstMiseAEchelle(sender, VizaLien.VizaPont.enumCommande.DESSIN_OUVERTURES_COMPLEXES);
                 }
                 else
                 {
@@ -776,7 +775,7 @@ namespace TalteNex
 
         public void menuChoixOuvertures_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_MODIFIER_OUVERTURE, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.CHOIX_OUVERTURES, System.IntPtr.Zero, 0);
         }
 
         private void menuChoixOuvertures_Update(object sender)
@@ -787,7 +786,7 @@ namespace TalteNex
 
                 if (this.clientView.VueActiveEstUnePiece())
                 {
-                    this.Update_CommandePieceEstMiseAEchelle(sender, VizaLien.VizaPont.enumCommande.CMD_COM_MODIFIER_OUVERTURE);
+                    this.Update_CommandePieceEstMiseAEchelle(sender, VizaLien.VizaPont.enumCommande.CHOIX_OUVERTURES);
                 }
                 else
                 {
@@ -804,12 +803,12 @@ namespace TalteNex
 
         private void menuDessinAngles_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_ARRONDI, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.DESSIN_ANGLES, System.IntPtr.Zero, 0);
         }
 
         private void menuDessinAngles_Update(object sender)
         {
-            if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+            if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
             {
                 TabPage activeview = this.clientView.GetActiveView();
 
@@ -832,18 +831,18 @@ namespace TalteNex
             else
             {
                 XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_ARRONDI));
+                XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.DESSIN_ANGLES));
             }
         }
 
         private void menuDessinParalleles_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_PARALLELE, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.DESSIN_PARALLELES, System.IntPtr.Zero, 0);
         }
 
         private void menuDessinParalleles_Update(object sender)
         {
-            if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+            if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
             {
                 TabPage activeview = this.clientView.GetActiveView();
 
@@ -864,18 +863,18 @@ namespace TalteNex
             else
             {
                 XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_PARALLELE));
+                XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.DESSIN_PARALLELES));
             }
         }
 
         private void liaisonsEntrePiècesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_LIAISON_ENTRE_PIECES, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.ADD_LIAISONS_PAROIS, System.IntPtr.Zero, 0);
         }
 
         private void liaisonsEntrePiècesToolStripMenuItem_Update(object sender)
         {
-            if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+            if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
             {
                 TabPage activeview = this.clientView.GetActiveView();
 
@@ -897,20 +896,20 @@ namespace TalteNex
             else
             {
                 XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_LIAISON_ENTRE_PIECES));
+                XD2Components.Graphic.UpdateItem.Check(sender, (this.m_enumCommande == VizaLien.VizaPont.enumCommande.ADD_LIAISONS_PAROIS));
             }
         }
 
         public void menuDessinEquipements_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_EQUIPEMENT, System.IntPtr.Zero, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.DESSIN_EQUIPEMENTS, System.IntPtr.Zero, 0);
         }
 
         public void menuDessinEquipements_Update(object sender)
         {
             // No full-version or room-view test is made before this call. The room test inside the
             // helper still keeps the button disabled outside a room.
-            this.Update_CommandePieceEstMiseAEchelle(sender, VizaLien.VizaPont.enumCommande.CMD_COM_SAISIR_EQUIPEMENT);
+            this.Update_CommandePieceEstMiseAEchelle(sender, VizaLien.VizaPont.enumCommande.DESSIN_EQUIPEMENTS);
         }
 
         /// <summary>
@@ -919,7 +918,7 @@ namespace TalteNex
         /// </summary>
         private void Update_CommandePieceEstMiseAEchelle(object sender, VizaLien.VizaPont.enumCommande enumCommande)
         {
-            if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.CMD_COM_AUCUNE)
+            if (this.m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
             {
                 TabPage activeview = this.clientView.GetActiveView();
 
@@ -960,7 +959,7 @@ namespace TalteNex
             return (File.Exists(strRepLeica + @"\" + strExeLeica));
         }
 
-        public bool UnAppareil3DEstActifEtConnecte(int iTypeAppareil)
+        public bool UnAppareil3DEstActifEtConnecte(int iTypeAppareil = 0)
         {
             if (FormPrincipale.PontTalteNex.EstVersionComplete())
             {
@@ -968,7 +967,7 @@ namespace TalteNex
                 // the other object to exist, and it compares against the literal 1 rather than a
                 // named constant. With the argument 0, as passed from the connection handler,
                 // either branch can make this true.
-                if (((iTypeAppareil != (int)ConstantesGlobales.APPAREIL_TREPIED_3D) && (FormPrincipale.LeDisto3D != null) && (FormPrincipale.LeDisto3D.EstConnecte)) ||
+                if (((iTypeAppareil != (int)TypeAppareilMesureTelemetre.TAMT_DISTO) && (FormPrincipale.LeDisto3D != null) && (FormPrincipale.LeDisto3D.EstConnecte)) ||
                     ((iTypeAppareil != 1) && (FormPrincipale.LeTelemetre3D != null)))
                 {
                     return true;
@@ -1160,12 +1159,12 @@ namespace TalteNex
                         if (this.UnAppareil3DEstActifEtConnecte(0))
                         {
                             // When a device is active and this test returns true, the message is
-                            // shown and the running command is ended through CMD_COM_VALIDER
+                            // shown and the running command is ended through PLACER_LEICA3D_DS_PIECE
                             // instead of letting it continue.
                             if (this.TesterPositionInitAppareil3D())
                             {
                                 ShowMessage(ResourceLoader.LoadString("IDS_TREPIED_HORS_PIECE"));
-                                this.PasserDuneCommandeAUneAutre(FormPrincipale.PontTalteNex.GetVueCommande(), VizaLien.VizaPont.enumCommande.CMD_COM_VALIDER, System.IntPtr.Zero);
+                                this.PasserDuneCommandeAUneAutre(FormPrincipale.PontTalteNex.GetVueCommande(), VizaLien.VizaPont.enumCommande.PLACER_LEICA3D_DS_PIECE, System.IntPtr.Zero);
                             }
                         }
 
@@ -1210,11 +1209,11 @@ namespace TalteNex
             // command.
             if (this.clientView.VueActiveEstUneFacade())
             {
-                this.PasserDuneCommandeAUneAutre(FormPrincipale.PontTalteNex.GetVueCommande(), VizaLien.VizaPont.enumCommande.CMD_COM_SAISIE_ASPECT_INPUT, System.IntPtr.Zero);
+                this.PasserDuneCommandeAUneAutre(FormPrincipale.PontTalteNex.GetVueCommande(), VizaLien.VizaPont.enumCommande.PLACER_LEICA3D_DS_FACADE, System.IntPtr.Zero);
             }
             else
             {
-                this.PasserDuneCommandeAUneAutre(FormPrincipale.PontTalteNex.GetVueCommande(), VizaLien.VizaPont.enumCommande.CMD_COM_VALIDER, System.IntPtr.Zero);
+                this.PasserDuneCommandeAUneAutre(FormPrincipale.PontTalteNex.GetVueCommande(), VizaLien.VizaPont.enumCommande.PLACER_LEICA3D_DS_PIECE, System.IntPtr.Zero);
             }
         }
 

@@ -60,7 +60,7 @@ namespace TalteNex
         // Onglet Points
         public void menuMesureDistance_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.COMMANDE_COTE, (IntPtr)0, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.MESURE_DISTANCE, (IntPtr)0, 0);
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace TalteNex
         {
             if (clientView.VueActiveEstUnePiece())
             {
-                if (m_enumCommande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE)
+                if (m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
                 {
                     Commun.XD2Components.Graphic.UpdateItem.Enable(sender, (clientView.GetPanelActive() != null) && !clientView.VueActiveEst3D());
                     Commun.XD2Components.Graphic.UpdateItem.Check(sender, false);
@@ -80,7 +80,7 @@ namespace TalteNex
                 {
                     Commun.XD2Components.Graphic.UpdateItem.Enable(sender, false);
                     // Compared by numeric value, as in the other update handlers.
-                    Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.COMMANDE_COTE);
+                    Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.MESURE_DISTANCE);
                 }
             }
             else
@@ -93,7 +93,7 @@ namespace TalteNex
 
         public void menuHauteurPoint_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.COMMANDE_HAUTEURPOINT, (IntPtr)0, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.MESURE_HAUTEUR, (IntPtr)0, 0);
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace TalteNex
         /// </summary>
         public void menuHauteurPoint_Update(object sender)
         {
-            if (m_enumCommande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE)
+            if (m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
             {
                 Crownwood.DotNetMagic.Controls.TabPage activeView = clientView.GetActiveView();
                 if ((activeView != null) && !clientView.VueActiveEst3D() && clientView.VueActiveEstUnePiece())
@@ -114,9 +114,9 @@ namespace TalteNex
                     }
             }
             // Reached both while a command runs and when the view does not qualify. In the second
-            // case m_enumCommande is NONE, so the item ends up unchecked.
+            // case m_enumCommande is AUCUNE, so the item ends up unchecked.
             Commun.XD2Components.Graphic.UpdateItem.Enable(sender, false);
-            Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.COMMANDE_HAUTEURPOINT);
+            Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.MESURE_HAUTEUR);
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace TalteNex
                     PositionerOrigineClientView(f);
                     if (f.ShowDialog() == DialogResult.OK)
                     {
-                        PontTalteNex.MAJToutesVues(VizaLien.VizaPont.enumModeMajVues.MAJ_VARIABLES_FORME);
+                        PontTalteNex.MAJToutesVues(VizaLien.VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
                     }
                     // A form shown with ShowDialog is not disposed when it closes, so it is
                     // disposed here.
@@ -149,7 +149,7 @@ namespace TalteNex
         /// </summary>
         public void menuDiffNiveau_Update(object sender)
         {
-            if (m_enumCommande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE)
+            if (m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
             {
                 Crownwood.DotNetMagic.Controls.TabPage activeView = clientView.GetActiveView();
                 if ((activeView != null) && !clientView.VueActiveEst3D() && clientView.VueActiveEstUnePiece() && PontTalteNex.PieceAContourPrincipal((IntPtr)activeView.Tag) && (GetTreeProjet() != null))
@@ -170,7 +170,7 @@ namespace TalteNex
             Crownwood.DotNetMagic.Controls.TabPage activeView = clientView.GetActiveView();
             if ((activeView != null) && clientView.VueActiveEstUnePiece())
             {
-                IntPtr[] lesLevels = PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.TYPE_LEVEL, (IntPtr)activeView.Tag);
+                IntPtr[] lesLevels = PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.NIVEAU, (IntPtr)activeView.Tag);
                 TalteNex.Forms.HauteurPlafond f = new TalteNex.Forms.HauteurPlafond((IntPtr)activeView.Tag, lesLevels[0]);
                 PositionerOrigineClientView(f);
                 if (f.ShowDialog() == DialogResult.OK)
@@ -179,16 +179,16 @@ namespace TalteNex
                     // that defines it starts afterwards. A simple height refreshes the views right
                     // away.
                     if (f.m_bDefinirPlafComplexe)
-                        DebutCommande(VizaLien.VizaPont.enumCommande.COMMANDE_HAUTEURPOINT_COMPLEXE, (IntPtr)0, 0);
+                        DebutCommande(VizaLien.VizaPont.enumCommande.PLAFOND_COMPLEXE, (IntPtr)0, 0);
                     else
-                        PontTalteNex.MAJToutesVues(VizaLien.VizaPont.enumModeMajVues.MAJ_VARIABLES_FORME);
+                        PontTalteNex.MAJToutesVues(VizaLien.VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
                 }
                 f.Dispose();
             }
         }
         protected void menuHauteurPlafond_Update(object sender)
         {
-            if (m_enumCommande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE)
+            if (m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
             {
                 Commun.XD2Components.Graphic.UpdateItem.Enable(sender, !clientView.VueActiveEst3D() && clientView.VueActiveEstUnePiece());
                 Commun.XD2Components.Graphic.UpdateItem.Check(sender, false);
@@ -198,24 +198,24 @@ namespace TalteNex
                 Commun.XD2Components.Graphic.UpdateItem.Enable(sender, false);
                 // Checked for the complex-ceiling command, not for the point-height command
                 // started by the other item.
-                Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.COMMANDE_HAUTEURPOINT_COMPLEXE);
+                Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.PLAFOND_COMPLEXE);
             }
         }
 
         protected void menuCalculer_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.COMMANDE_CALCULERCONTRAINTES, (IntPtr)0, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.LANCER_CALCUL, (IntPtr)0, 0);
         }
 
         protected void menuCalculer_Update(object sender)
         {
-            if (m_enumCommande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE)
+            if (m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
             {
                 Crownwood.DotNetMagic.Controls.TabPage activeView = clientView.GetActiveView();
                 // Enabled when the room has at least one distance constraint (flag false) or at
                 // least one strong wall link.
                 if ((activeView != null) && !clientView.VueActiveEst3D() && clientView.VueActiveEstUnePiece()
-                    && (PontTalteNex.PieceAuMoinsUneContrainte((IntPtr)activeView.Tag, VizaLien.VizaPont.enumTypeObjet.TYPE_CONSTRAINT_DISTANCE, false)
+                    && (PontTalteNex.PieceAuMoinsUneContrainte((IntPtr)activeView.Tag, VizaLien.VizaPont.enumTypeObjet.MESURE, false)
                         || PontTalteNex.PieceAuMoinsUneLiaisonParoiForte((IntPtr)activeView.Tag)))
                 {
                     Commun.XD2Components.Graphic.UpdateItem.Enable(sender, true);
@@ -230,7 +230,7 @@ namespace TalteNex
             else
             {
                 Commun.XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.COMMANDE_CALCULERCONTRAINTES);
+                Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.LANCER_CALCUL);
             }
         }
 
@@ -242,7 +242,7 @@ namespace TalteNex
 
         private void completerLesMesuresToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.COMMANDE_COMPLETERMESURES, (IntPtr)0, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.COMPLETER_MESURES, (IntPtr)0, 0);
         }
 
         protected void menuCompleterMesures_Update(object sender)
@@ -250,7 +250,7 @@ namespace TalteNex
             // The first else pairs with the inner view test and the second with the outer command
             // test. Any braces added here must keep that pairing, or the running-command branch
             // would attach to the wrong condition.
-            if (m_enumCommande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE)
+            if (m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
                 if (!clientView.VueActiveEst3D() && clientView.VueActiveEstUnePiece())
                 {
                     Commun.XD2Components.Graphic.UpdateItem.Enable(sender, true);
@@ -264,7 +264,7 @@ namespace TalteNex
             else
             {
                 Commun.XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.COMMANDE_COMPLETERMESURES);
+                Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.COMPLETER_MESURES);
             }
         }
 
@@ -279,20 +279,20 @@ namespace TalteNex
             bool tousAngles = false;
             bool tousParal = false;
 
-            if (m_enumCommande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE)
+            if (m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
             {
                 Crownwood.DotNetMagic.Controls.TabPage activeView = clientView.GetActiveView();
                 if ((activeView != null) && !clientView.VueActiveEst3D() && clientView.VueActiveEstUnePiece())
                 {
-                    if (PontTalteNex.PieceAuMoinsUneContrainte((IntPtr)activeView.Tag, VizaLien.VizaPont.enumTypeObjet.TYPE_CONSTRAINT_DISTANCE, true))
+                    if (PontTalteNex.PieceAuMoinsUneContrainte((IntPtr)activeView.Tag, VizaLien.VizaPont.enumTypeObjet.MESURE, true))
                     {
                         toutesMesures = true;
                     }
-                    if (PontTalteNex.PieceAuMoinsUneContrainte((IntPtr)activeView.Tag, VizaLien.VizaPont.enumTypeObjet.TYPE_CONSTRAINT_ANGLE_FIXE, false))
+                    if (PontTalteNex.PieceAuMoinsUneContrainte((IntPtr)activeView.Tag, VizaLien.VizaPont.enumTypeObjet.ANGLE, false))
                     {
                         tousAngles = true;
                     }
-                    if (PontTalteNex.PieceAuMoinsUneContrainte((IntPtr)activeView.Tag, VizaLien.VizaPont.enumTypeObjet.TYPE_CONSTRAINT_PARALLELISM, false))
+                    if (PontTalteNex.PieceAuMoinsUneContrainte((IntPtr)activeView.Tag, VizaLien.VizaPont.enumTypeObjet.PARALLELE, false))
                     {
                         tousParal = true;
                     }
@@ -316,7 +316,7 @@ namespace TalteNex
                     PontTalteNex.SelectionnerUnProprietaire(panelView.RefVue, (IntPtr)0);
                     // Same type and flag as the distance test in the drop-down, so the item is
                     // enabled only when something of this kind can be removed.
-                    PontTalteNex.SupprimerLesContraintes(panelView.DataItem, VizaLien.VizaPont.enumTypeObjet.TYPE_CONSTRAINT_DISTANCE, true);
+                    PontTalteNex.SupprimerLesContraintes(panelView.DataItem, VizaLien.VizaPont.enumTypeObjet.MESURE, true);
                     // All views are redrawn, not only the active one.
                     clientView.DessinerToutesVues();
                 }
@@ -331,7 +331,7 @@ namespace TalteNex
             if(ShowMessage(Commun.ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET"),MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2)==DialogResult.Yes)
                 {
                     PontTalteNex.SelectionnerUnProprietaire(panelView.RefVue, (IntPtr)0);
-                    PontTalteNex.SupprimerLesContraintes(panelView.DataItem, VizaLien.VizaPont.enumTypeObjet.TYPE_CONSTRAINT_ANGLE_FIXE, false);
+                    PontTalteNex.SupprimerLesContraintes(panelView.DataItem, VizaLien.VizaPont.enumTypeObjet.ANGLE, false);
                     clientView.DessinerToutesVues();
                 }
             }
@@ -345,7 +345,7 @@ namespace TalteNex
                 if(ShowMessage(Commun.ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET"),MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2)==DialogResult.Yes)
                 {
                     PontTalteNex.SelectionnerUnProprietaire(panelView.RefVue, (IntPtr)0);
-                    PontTalteNex.SupprimerLesContraintes(panelView.DataItem, VizaLien.VizaPont.enumTypeObjet.TYPE_CONSTRAINT_PARALLELISM, false);
+                    PontTalteNex.SupprimerLesContraintes(panelView.DataItem, VizaLien.VizaPont.enumTypeObjet.PARALLELE, false);
                     clientView.DessinerToutesVues();
                 }
             }
@@ -365,7 +365,7 @@ namespace TalteNex
 
         public void modifierMursToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.COMMANDE_MODIFIERMURSOSSATURE, (IntPtr)0, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.MODIFIER_MURS, (IntPtr)0, 0);
         }
 
         private void monterJusquàLadalleSupérieureToolStripMenuItem_Click(object sender, EventArgs e)
@@ -393,7 +393,7 @@ namespace TalteNex
                 Commun.XD2Components.Graphic.UpdateItem.Visible(sender, true);
                 bool isEnabled = false;
                 PanelView panelView = clientView.GetPanelActive();
-                if (panelView != null && panelView.DataItem != (IntPtr)0 && Commande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE && !clientView.VueActiveEst3D())
+                if (panelView != null && panelView.DataItem != (IntPtr)0 && Commande == VizaLien.VizaPont.enumCommande.AUCUNE && !clientView.VueActiveEst3D())
                     isEnabled = PontTalteNex.ContourExiste(panelView.DataItem) && !PontTalteNex.MursExistent(panelView.RefVue);
                 Commun.XD2Components.Graphic.UpdateItem.Enable(sender, isEnabled);
             }              
@@ -420,12 +420,12 @@ namespace TalteNex
                 Commun.XD2Components.Graphic.UpdateItem.Visible(sender, true);
                 bool isEnabled = false;
                 IntPtr refVue = clientView.GetRefVueActive();
-                if (refVue != (IntPtr)0 && Commande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE && !clientView.VueActiveEst3D())
+                if (refVue != (IntPtr)0 && Commande == VizaLien.VizaPont.enumCommande.AUCUNE && !clientView.VueActiveEst3D())
                     isEnabled = PontTalteNex.MursExistent(refVue);
                 Commun.XD2Components.Graphic.UpdateItem.Enable(sender, isEnabled);
                 // While a command runs, isEnabled is false, so the item is checked exactly when
                 // that command is wall modification.
-                Commun.XD2Components.Graphic.UpdateItem.Check(sender, !isEnabled && (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.COMMANDE_MODIFIERMURSOSSATURE);
+                Commun.XD2Components.Graphic.UpdateItem.Check(sender, !isEnabled && (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.MODIFIER_MURS);
             }
             else
             {
@@ -442,7 +442,7 @@ namespace TalteNex
                 Commun.XD2Components.Graphic.UpdateItem.Visible(sender, true);
                 bool isEnabled = false;
                 IntPtr refVue = clientView.GetRefVueActive();
-                if (refVue != (IntPtr)0 && Commande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE && !clientView.VueActiveEst3D())
+                if (refVue != (IntPtr)0 && Commande == VizaLien.VizaPont.enumCommande.AUCUNE && !clientView.VueActiveEst3D())
                     isEnabled = PontTalteNex.MursExistent(refVue);
                 Commun.XD2Components.Graphic.UpdateItem.Enable(sender, isEnabled);
             }
@@ -464,7 +464,7 @@ namespace TalteNex
             if (UnAppareil3DEstActifEtConnecte())
                 ShowMessage(Commun.ResourceLoader.LoadString("IDS_APPAREIL_A_DEPLACER"));
 
-            DebutCommande(VizaLien.VizaPont.enumCommande.COMMANDE_ORIENTER_PIECE, (IntPtr)0, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.ORIENTER_PIECE, (IntPtr)0, 0);
         }
 
         /// <summary>
@@ -478,7 +478,7 @@ namespace TalteNex
             {
                 PanelView panelView = clientView.GetPanelActive();
                 if (panelView != null && !clientView.VueActiveEst3D() && clientView.VueActiveEstUnePiece())
-                    if (m_enumCommande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE)
+                    if (m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
                     {
                         if (!PontTalteNex.PieceEstLieeAuNiveau(panelView.DataItem))
                         {
@@ -489,10 +489,10 @@ namespace TalteNex
                         else
                         {
                             // On a une pièce liée au niveau ; si toutes les pieces sont liees au niveau, on ne peut pas puisqu'une seule piece peut être libre 
-                            IntPtr[] lesLevels = PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.TYPE_LEVEL, panelView.DataItem);
+                            IntPtr[] lesLevels = PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.NIVEAU, panelView.DataItem);
                             if (lesLevels != null && lesLevels[0] != (IntPtr)0)
                             {
-                                IntPtr[] lesPieces = PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.TYPE_PIECE, lesLevels[0]);
+                                IntPtr[] lesPieces = PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.PIECE, lesLevels[0]);
                                 if (lesPieces != null)
                                 {
                                     foreach (IntPtr refPiece in lesPieces)
@@ -517,7 +517,7 @@ namespace TalteNex
                     else
                     {
                         Commun.XD2Components.Graphic.UpdateItem.Enable(sender, false);
-                        Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.COMMANDE_ORIENTER_PIECE);
+                        Commun.XD2Components.Graphic.UpdateItem.Check(sender, (int)m_enumCommande == (int)VizaLien.VizaPont.enumCommande.ORIENTER_PIECE);
                         return;
                     }
             }
@@ -529,7 +529,7 @@ namespace TalteNex
 
         private void regrouperDesSurfacesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DebutCommande(VizaLien.VizaPont.enumCommande.COMMANDE_REGROUPER_PIECE, (IntPtr)0, 0);
+            DebutCommande(VizaLien.VizaPont.enumCommande.MIXER_SURFACES, (IntPtr)0, 0);
         }
 
         private void decouperUnePieceToolStripMenuItem_Click(object sender, EventArgs e)
@@ -547,7 +547,7 @@ namespace TalteNex
                         if (ShowMessage(Commun.ResourceLoader.LoadString("IDS_SUPP_DECOUPES"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                             return;
 
-                    DebutCommande(VizaLien.VizaPont.enumCommande.COMMANDE_DECOUPER_PIECE, (IntPtr)0, 0);
+                    DebutCommande(VizaLien.VizaPont.enumCommande.DECOUPER_SURFACES, (IntPtr)0, 0);
                 }
                 else
                 {
@@ -565,18 +565,18 @@ namespace TalteNex
         public void couleurObjetSelect_Update(object sender)
         {
             bool isEnabled = false;
-            if (m_enumCommande == VizaLien.VizaPont.enumCommande.COMMANDE_NONE)
+            if (m_enumCommande == VizaLien.VizaPont.enumCommande.AUCUNE)
             {
                 IntPtr refVue = clientView.GetRefVueActive();
                 if (refVue != (IntPtr)0 && !clientView.VueActiveEst3D() && !clientView.VueActiveEstUnCanevas() && !clientView.VueActiveEstUneParoiElevation())
                 {
                     VizaLien.VizaPont.enumTypeObjet typeSel = PontTalteNex.GetTypeSelection(refVue, true);
-                    if (typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_POINT ||
-                        typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_WALL ||
-                        typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING || typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING_EQUIPEMENT ||
-                        typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING_OSSATURE || typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING_PAROI_ELEVATION ||
-                        typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_EQUIPEMENT || typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_TEXTE ||
-                        typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_LEGENDE)
+                    if (typeSel == VizaLien.VizaPont.enumTypeObjet.POINT ||
+                        typeSel == VizaLien.VizaPont.enumTypeObjet.SEGMENT ||
+                        typeSel == VizaLien.VizaPont.enumTypeObjet.OUVERTURE || typeSel == VizaLien.VizaPont.enumTypeObjet.MUR ||
+                        typeSel == VizaLien.VizaPont.enumTypeObjet.POTEAU_OSS || typeSel == VizaLien.VizaPont.enumTypeObjet.OUV_ELEVATION ||
+                        typeSel == VizaLien.VizaPont.enumTypeObjet.EQUIPEMENT || typeSel == VizaLien.VizaPont.enumTypeObjet.ETIQUETTE ||
+                        typeSel == VizaLien.VizaPont.enumTypeObjet.LEGENDE)
                         isEnabled = true;
                 }
             }
@@ -594,34 +594,34 @@ namespace TalteNex
             {
                 VizaLien.VizaPont.enumTypeObjet typeSel = PontTalteNex.GetTypeSelection(refVue, true);
 
-                if (typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_LEGENDE)
+                if (typeSel == VizaLien.VizaPont.enumTypeObjet.LEGENDE)
                 {
                     radMenuItemSupprimerCouleurAllType.Visibility = Telerik.WinControls.ElementVisibility.Collapsed;
                 }
                 else
                 {
                     radMenuItemSupprimerCouleurAllType.Visibility = Telerik.WinControls.ElementVisibility.Visible;
-                    if (typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_POINT)
+                    if (typeSel == VizaLien.VizaPont.enumTypeObjet.POINT)
                     {
                         radMenuItemSupprimerCouleurAllType.Text = Commun.ResourceLoader.LoadString("IDS_POUR_POINTS");
                     }                        
-                    else if (typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_WALL)
+                    else if (typeSel == VizaLien.VizaPont.enumTypeObjet.SEGMENT)
                     {
                         radMenuItemSupprimerCouleurAllType.Text = Commun.ResourceLoader.LoadString("IDS_POUR_PAROIS");
                     }                        
-                    else if (typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING || typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING_PAROI_ELEVATION)
+                    else if (typeSel == VizaLien.VizaPont.enumTypeObjet.OUVERTURE || typeSel == VizaLien.VizaPont.enumTypeObjet.OUV_ELEVATION)
                     {
                         radMenuItemSupprimerCouleurAllType.Text = Commun.ResourceLoader.LoadString("IDS_POUR_OUV");
                     }                        
-                    else if (typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING_EQUIPEMENT || typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING_OSSATURE)
+                    else if (typeSel == VizaLien.VizaPont.enumTypeObjet.MUR || typeSel == VizaLien.VizaPont.enumTypeObjet.POTEAU_OSS)
                     {
                         radMenuItemSupprimerCouleurAllType.Text = Commun.ResourceLoader.LoadString("IDS_POUR_OSSATURE");
                     }
-                    else if (typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_EQUIPEMENT)
+                    else if (typeSel == VizaLien.VizaPont.enumTypeObjet.EQUIPEMENT)
                     {
                         radMenuItemSupprimerCouleurAllType.Text = Commun.ResourceLoader.LoadString("IDS_POUR_EQUIPEMENT");
                     }
-                    else if (typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_TEXTE)
+                    else if (typeSel == VizaLien.VizaPont.enumTypeObjet.ETIQUETTE)
                     {
                         radMenuItemSupprimerCouleurAllType.Text = Commun.ResourceLoader.LoadString("IDS_POUR_ETIQUETTE");
                     }                        
@@ -639,11 +639,11 @@ namespace TalteNex
             if (refVue != (IntPtr)0)
             {
                 VizaLien.VizaPont.enumTypeObjet typeSel = PontTalteNex.GetTypeSelection(refVue, true);
-                if (typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_POINT ||
-                    typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_WALL ||
-                    typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING || typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING_EQUIPEMENT ||
-                    typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING_OSSATURE || typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_OPENING_PAROI_ELEVATION ||
-                    typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_EQUIPEMENT)
+                if (typeSel == VizaLien.VizaPont.enumTypeObjet.POINT ||
+                    typeSel == VizaLien.VizaPont.enumTypeObjet.SEGMENT ||
+                    typeSel == VizaLien.VizaPont.enumTypeObjet.OUVERTURE || typeSel == VizaLien.VizaPont.enumTypeObjet.MUR ||
+                    typeSel == VizaLien.VizaPont.enumTypeObjet.POTEAU_OSS || typeSel == VizaLien.VizaPont.enumTypeObjet.OUV_ELEVATION ||
+                    typeSel == VizaLien.VizaPont.enumTypeObjet.EQUIPEMENT)
                 {
                     IntPtr[] lesSelections = PontTalteNex.GetLesSelections(refVue);
                     if (lesSelections != null)
@@ -662,10 +662,10 @@ namespace TalteNex
                         if (nouvCol == null)
                             return;
                         UInt32 rgb = TalteNex.Graphic.Couleur.Transforme((Color)nouvCol);
-                        // A colour equal to the one returned for TYPE_LOCAL is refused with a
+                        // A colour equal to the one returned for DIVERS_SELECT is refused with a
                         // message. This check comes before the unchanged-colour test, so it also
                         // fires when that colour was already set.
-                        if (PontTalteNex.GetLaCouleur(VizaLien.VizaPont.enumTypeObjet.TYPE_LOCAL, false) == rgb)
+                        if (PontTalteNex.GetLaCouleur(VizaLien.VizaPont.enumTypeObjet.DIVERS_SELECT, false) == rgb)
                         {
                             ShowMessage(Commun.ResourceLoader.LoadString("IDS_COULEUR_SELECTION"));
                             return;
@@ -679,10 +679,10 @@ namespace TalteNex
                         PontTalteNex.SetLaCouleur(lesProprio, typeSel, rgb);
 
                         PontTalteNex.ProjetModifie(true);
-                        PontTalteNex.MAJToutesVues(VizaLien.VizaPont.enumModeMajVues.MAJ_FORME_AFFICHAGE);
+                        PontTalteNex.MAJToutesVues(VizaLien.VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
                     }
                 }
-                else if (typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_TEXTE)
+                else if (typeSel == VizaLien.VizaPont.enumTypeObjet.ETIQUETTE)
                 {
                     IntPtr[] lesSelections = PontTalteNex.GetLesSelections(refVue);
                     if (lesSelections != null && lesSelections.Length != 0)
@@ -715,11 +715,11 @@ namespace TalteNex
                                 PontTalteNex.SetEtiquetteValues(refSel, TalteNex.Graphic.Couleur.Transforme(att.radColorBoxObjet.Value), TalteNex.Graphic.Couleur.Transforme(att.radColorBoxFondTextes.Value), !att.checkBoxTransparent.Checked, att.radFontDropDownList.SelectedFont, (int)att.numericUpDownTaille.Value, att.checkBoxDessinLien.Checked, att.checkBoxDessinCadre.Checked);
                             }
                             PontTalteNex.ProjetModifie(true);
-                            PontTalteNex.MAJToutesVues(VizaLien.VizaPont.enumModeMajVues.MAJ_FORME_AFFICHAGE);
+                            PontTalteNex.MAJToutesVues(VizaLien.VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
                         }
                     }
                 }
-                else if (typeSel == VizaLien.VizaPont.enumTypeObjet.TYPE_LEGENDE)
+                else if (typeSel == VizaLien.VizaPont.enumTypeObjet.LEGENDE)
                 {
                     IntPtr[] lesSelections = PontTalteNex.GetLesSelections(refVue);
                     // Legend attributes apply only when exactly one object is selected. They are
@@ -750,7 +750,7 @@ namespace TalteNex
                                 ((Commun.Various.AppSettings.Profile.Profile)M_iniParam).SetValue("Legendes", "TitreZones", att.textBoxTexte.Text);
 
                             PontTalteNex.ProjetModifie(true);
-                            PontTalteNex.MAJToutesVues(VizaLien.VizaPont.enumModeMajVues.MAJ_FORME_AFFICHAGE);
+                            PontTalteNex.MAJToutesVues(VizaLien.VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
                         }
                     }
                 }

@@ -14,14 +14,7 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.RichTextEditor.UI;
 using Telerik.WinControls.UI.Localization;
 using Telerik.WinControls.Themes;
-using Commun.MalsTools;
-using TalteNex.Form_Dialogs;
 using TalteNex.Graphic;
-using TalteNex.Organization;
-using TalteNex.Resources;
-using TalteNex.XML;
-using TalteNex.Circeiv1;
-using TalteNex.MultiDocument;
 
 namespace TalteNex
 {
@@ -36,13 +29,13 @@ namespace TalteNex
 				// Only these object types carry a colour, and the reset paints them white. Labels
 				// and legends are reset through their own calls below, and any other selection
 				// type is left untouched.
-				if ((enumTypeSelection == VizaPont.enumTypeObjet.enumComplexe) ||
-					(enumTypeSelection == VizaPont.enumTypeObjet.enumElemOutdoor) ||
-					(enumTypeSelection == VizaPont.enumTypeObjet.enumRoute) ||
-					(enumTypeSelection == VizaPont.enumTypeObjet.enumElemOssature) ||
-					(enumTypeSelection == VizaPont.enumTypeObjet.enumRechercheOuv) ||
-					(enumTypeSelection == VizaPont.enumTypeObjet.enumPoutre) ||
-					(enumTypeSelection == VizaPont.enumTypeObjet.enumObjet3D))
+				if ((enumTypeSelection == VizaPont.enumTypeObjet.POINT) ||
+					(enumTypeSelection == VizaPont.enumTypeObjet.SEGMENT) ||
+					(enumTypeSelection == VizaPont.enumTypeObjet.OUVERTURE) ||
+					(enumTypeSelection == VizaPont.enumTypeObjet.MUR) ||
+					(enumTypeSelection == VizaPont.enumTypeObjet.OUVERTURE_FACADE) ||
+					(enumTypeSelection == VizaPont.enumTypeObjet.POUTRE) ||
+					(enumTypeSelection == VizaPont.enumTypeObjet.OBJET_3D))
 				{
 					IntPtr[] intPtrSelection = PontTalteNex.GetLesSelections(intPtrVueActive);
 					if (intPtrSelection != null)
@@ -59,12 +52,12 @@ namespace TalteNex
 						// The project is marked modified before all views are redrawn, so the
 						// change counts as unsaved work.
 						PontTalteNex.ProjetModifie(true);
-						PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.enumApresLockWindow);
+						PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
 					}
 				}
 				else
 				{
-					if (enumTypeSelection == VizaPont.enumTypeObjet.enumEtiquette)
+					if (enumTypeSelection == VizaPont.enumTypeObjet.ETIQUETTE)
 					{
 						IntPtr[] intPtrSelection = PontTalteNex.GetLesSelections(intPtrVueActive);
 						// Unlike the colour branch, labels need a non-empty selection before the
@@ -75,10 +68,10 @@ namespace TalteNex
 								PontTalteNex.CancelEtiquetteValues(PontTalteNex.GetObjetSelection(intPtrSelection[i]));
 
 							PontTalteNex.ProjetModifie(true);
-							PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.enumApresLockWindow);
+							PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
 						}
 					}
-					else if (enumTypeSelection == VizaPont.enumTypeObjet.enumLegende)
+					else if (enumTypeSelection == VizaPont.enumTypeObjet.LEGENDE)
 					{
 						// The legend is reset for the whole active view rather than per selected
 						// item. Its zone title is written back to the localized default so the
@@ -86,7 +79,7 @@ namespace TalteNex
 						PontTalteNex.CancelLegendeValues(intPtrVueActive);
 						M_iniParam.SetValue("Legendes", "TitreZones", Commun.ResourceLoader.LoadString("IDS_LEGENDE"));
 						PontTalteNex.ProjetModifie(true);
-						PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.enumApresLockWindow);
+						PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
 					}
 				}
 			}
@@ -99,7 +92,7 @@ namespace TalteNex
 				VizaPont.enumTypeObjet enumTypeSelection = PontTalteNex.GetTypeSelection(intPtrVueActive, true);
 				PontTalteNex.AnnulerParametreAffichage(intPtrVueActive, enumTypeSelection);
 				PontTalteNex.ProjetModifie(true);
-				PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.enumApresLockWindow);
+				PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
 			}
 		}
 		private void radMenuItemSupprimerCouleurInProject_Click(object sender, EventArgs e)
@@ -113,7 +106,7 @@ namespace TalteNex
 				// view.
 				PontTalteNex.AnnulerParametreAffichage(IntPtr.Zero, enumTypeSelection);
 				PontTalteNex.ProjetModifie(true);
-				PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.enumApresLockWindow);
+				PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);
 			}
 		}
 		private string GetMruText(string strFile)
@@ -307,9 +300,9 @@ namespace TalteNex
 		}
 		public void VueActiveChange(Crownwood.DotNetMagic.Controls.TabPage page)
 		{
-			// The type stays enumNeutre for closed tabs, 3D tabs and 2D views that are neither a
+			// The type stays NOTHING for closed tabs, 3D tabs and 2D views that are neither a
 			// level, a room nor a facade. For these, AddNodes receives the neutral type.
-			VizaPont.enumTypeObjet enumTypeVueActive = VizaPont.enumTypeObjet.enumNeutre;
+			VizaPont.enumTypeObjet enumTypeVueActive = VizaPont.enumTypeObjet.NOTHING;
 
 			if (page == null)
 			{
@@ -332,11 +325,11 @@ namespace TalteNex
 					{
 						// Cas d'une vue 2D
 						if (clientView.VueActiveEstUnNiveau())
-							enumTypeVueActive = VizaPont.enumTypeObjet.enumNiveau;
+							enumTypeVueActive = VizaPont.enumTypeObjet.NIVEAU;
 						else if (clientView.VueActiveEstUnePiece())
-							enumTypeVueActive = VizaPont.enumTypeObjet.enumPiece;
+							enumTypeVueActive = VizaPont.enumTypeObjet.PIECE;
 						else if (clientView.VueActiveEstUneFacade())
-							enumTypeVueActive = VizaPont.enumTypeObjet.enumOutdoor;
+							enumTypeVueActive = VizaPont.enumTypeObjet.FACADE;
 					}
 				}
 			}
@@ -344,7 +337,7 @@ namespace TalteNex
 			PanelView2D.AfficherImageMenuContext = false;
 			// The command tree is rebuilt only while the object-drawing editor command is shown.
 			// Otherwise the view switch does not touch it.
-			if ((m_enumCommande == VizaPont.enumCommande.enumEditeurDessinObjet) && (m_contentCommande != null))
+			if ((m_enumCommande == VizaPont.enumCommande.AUCUNE) && (m_contentCommande != null))
 			{
 				TalteNex.Forms.Com_All comALL = m_contentCommande.Control as TalteNex.Forms.Com_All;
 				if (comALL != null)
@@ -355,12 +348,12 @@ namespace TalteNex
 		}
 		/// <summary>
 		/// Fills the command tree for the given active view type: room, level or exterior 2D view.
-		/// Any other type, including enumNeutre, adds nothing. The result is always false.
+		/// Any other type, including NOTHING, adds nothing. The result is always false.
 		/// </summary>
 		public bool InsererItems(VizaPont.enumTypeObjet enumType, NodeCollection nodes)
 		{
 			// Outils pour dessin d'objets
-			if (enumType == VizaPont.enumTypeObjet.enumPiece)
+			if (enumType == VizaPont.enumTypeObjet.PIECE)
 			{
 				// Dessin
 				Node nodeDessin = AjouterNoeud(ribbonTabObjets.Text, ribbonTabObjets.ToolTipText, nodes);
@@ -428,7 +421,7 @@ namespace TalteNex
 			}
 
 			//---------- Mode : Niveau
-			else if (enumType == VizaPont.enumTypeObjet.enumNiveau)
+			else if (enumType == VizaPont.enumTypeObjet.NIVEAU)
 			{
 				Node nodeNiveau = AjouterNoeud(radRibbonBarGroupBatNiveau.Text, radRibbonBarGroupBatNiveau.ToolTipText, nodes);
 				if (nodeNiveau != null)
@@ -489,7 +482,7 @@ namespace TalteNex
 			}
 
 			//---------- Mode : Vue 2D extérieure
-			else if (enumType == VizaPont.enumTypeObjet.enumOutdoor)
+			else if (enumType == VizaPont.enumTypeObjet.FACADE)
 			{
 				int nAppareilMesure = M_iniParam.GetValue("General", "AppareilMesure", 1);
 				// In the exterior view, drawing commands appear only in the complete version with

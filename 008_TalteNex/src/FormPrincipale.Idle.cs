@@ -1,18 +1,13 @@
 using System;
 using System.Windows.Forms;
 using Commun;
-using Commun.DessinTools;
-using Commun.TelerikTools;
-using Commun.Univers;
-using Commun.Univers.Vue;
-using Commun.VizaPonts;
 using Commun.Various;
 using ResourceLoader = Commun.ResourceLoader;
 using XD2Components = Commun.XD2Components.Graphic.UpdateItem;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
-using VizaLien.VizaPont;
+using static VizaLien.VizaPont;
 
 namespace TalteNex
 {
@@ -44,7 +39,7 @@ namespace TalteNex
 					radQuickTBElementEnregistrer.Visibility = ElementVisibility.Visible;
 					// Save is shown with an open project but can only be clicked when no command
 					// is running.
-					radQuickTBElementEnregistrer.Enabled    = m_enumCommande == enumCommande.Rien;
+					radQuickTBElementEnregistrer.Enabled    = m_enumCommande == enumCommande.AUCUNE;
 				}
 				else
 				{
@@ -61,7 +56,7 @@ namespace TalteNex
 				int idtelemetre = ((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("General", "AppareilMesure", 1);
 				if (IsVersionElite == true)
 				{
-					if (((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("Interface", "Tb_Ruban_" + radToggleQuickTBElementBluetooth.Text, 1) != 0 && idtelemetre == (int)EnumDistoType.Bluetooth)
+					if (((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("Interface", "Tb_Ruban_" + radToggleQuickTBElementBluetooth.Text, 1) != 0 && idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_OLD)
 					{
 						radToggleQuickTBElementBluetooth.Visibility = ElementVisibility.Visible;
 						// The toggle is reset from the device status on every idle pass, so it
@@ -73,7 +68,7 @@ namespace TalteNex
 						radToggleQuickTBElementBluetooth.Visibility = ElementVisibility.Collapsed;
 					}
 
-					if (((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("Interface", "Tb_Ruban_" + radToggleQuickTBElementDisto3D.Text, 1) != 0 && idtelemetre == (int)EnumDistoType.Disto3D)
+					if (((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("Interface", "Tb_Ruban_" + radToggleQuickTBElementDisto3D.Text, 1) != 0 && idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_DISTO)
 					{
 						radToggleQuickTBElementDisto3D.Visibility = ElementVisibility.Visible;
 						radToggleQuickTBElementDisto3D.ToggleState = UnAppareil3DEstActifEtConnecte(1) == true ? ToggleState.On : ToggleState.Off;
@@ -85,7 +80,7 @@ namespace TalteNex
 
 					// Both Disto3D and LDType1 count as 3D devices here, while Bluetooth does not.
 					// The three device action buttons also need an open project.
-					if (ProgettoOuvert == true && (idtelemetre == (int)EnumDistoType.Disto3D || idtelemetre == (int)EnumDistoType.LDType1))
+					if (ProgettoOuvert == true && (idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_DISTO || idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_3D))
 					{
 						// These must be initialised because they are passed by ref. False leaves
 						// the buttons disabled and off unless the call sets them.
@@ -151,7 +146,7 @@ namespace TalteNex
 					{
 						radRibbonBarGroupAppareilMesure.Visibility = ElementVisibility.Visible;
 
-						if (idtelemetre == (int)EnumDistoType.Bluetooth)
+						if (idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_OLD)
 						{
 							// Unlike the quick toolbar, the ribbon device buttons ignore the
 							// "Tb_Ruban_" settings and depend only on the edition and the device.
@@ -161,7 +156,7 @@ namespace TalteNex
 						else
 							radToggleButtonElementBluetooth.Visibility = ElementVisibility.Collapsed;
 
-						if (idtelemetre == (int)EnumDistoType.Disto3D)
+						if (idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_DISTO)
 						{
 							radToggleButtonElementDisto3D.Visibility = ElementVisibility.Visible;
 							radToggleButtonElementDisto3D.CheckState = UnAppareil3DEstActifEtConnecte(1) == true ? CheckState.Checked : CheckState.Unchecked;
@@ -217,7 +212,7 @@ namespace TalteNex
 						IntPtr vue = THIS.clientView.GetRefVueActive();
 						if (vue != IntPtr.Zero && THIS.clientView.VueActiveEstUneFacade() == false)
 						{
-							if (PontTalteNex.GetTypeSelection(vue, true) == enumTypeObjet.Dalle)
+							if (PontTalteNex.GetTypeSelection(vue, true) == enumTypeObjet.SOL_VUE3D)
 							{
 								IntPtr[] uneSelection = PontTalteNex.GetLesSelections(vue);
 								if (uneSelection != null && uneSelection.Length == 1)
@@ -254,9 +249,9 @@ namespace TalteNex
 					menuCompleterMesures_Update(radToggleButtonElementCompleterMesures);
 
 					// The box is checked when automatic calculation is off. It is locked while the
-					// VSP command runs.
+					// LANCER_CALCUL command runs.
 					XD2Components.Check(radCheckBoxElementBloquerCalcul, !PontTalteNex.GetCalculAuto());
-					if (m_enumCommande == enumCommande.VSP)
+					if (m_enumCommande == enumCommande.LANCER_CALCUL)
 					{
 						XD2Components.Enable(radCheckBoxElementBloquerCalcul, false);
 					}
@@ -266,12 +261,12 @@ namespace TalteNex
 					}
 
 					menuOrienterPiece_Update(radToggleButtonElementOrienterPiece);
-					Update_CommandePieceEstMiseAEchelle(radToggleButtonElementDecouperPiece, enumCommande.VWC);
+					Update_CommandePieceEstMiseAEchelle(radToggleButtonElementDecouperPiece, enumCommande.DECOUPER_SURFACES);
 
 					// Grupe Appareil 3D
 					if (IsVersionElite == true)
 					{
-						if (idtelemetre == (int)EnumDistoType.Disto3D || idtelemetre == (int)EnumDistoType.LDType1)
+						if (idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_DISTO || idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_3D)
 						{
 							radRibbonBarGroupAppareil3D.Visibility = ElementVisibility.Visible;
 
@@ -322,7 +317,7 @@ namespace TalteNex
 
 					if (IsVersionElite == true)
 					{
-						if (idtelemetre == (int)EnumDistoType.Disto3D || idtelemetre == (int)EnumDistoType.LDType1)
+						if (idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_DISTO || idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_3D)
 						{
 							// Rédimer le menu pour avoir 2 colonnes d'objets supplémentaires
 							radToggleButtonElementDessinPoteauGrand.Visibility = ElementVisibility.Collapsed;
@@ -378,8 +373,8 @@ namespace TalteNex
 					PanelView uePanel = clientView.GetPanelActive();
 					// Grouping needs no running command, an active panel with both a data item and
 					// a view, and more than one visible room. Otherwise it is disabled and only
-					// shows checked while VWI runs.
-					if (m_enumCommande == enumCommande.Rien && uePanel != null && uePanel.DataItem != IntPtr.Zero && uePanel.RefVue != IntPtr.Zero && PontTalteNex.GetNombrePiecesVisibles(uePanel.RefVue) > 1)
+					// shows checked while MIXER_SURFACES runs.
+					if (m_enumCommande == enumCommande.AUCUNE && uePanel != null && uePanel.DataItem != IntPtr.Zero && uePanel.RefVue != IntPtr.Zero && PontTalteNex.GetNombrePiecesVisibles(uePanel.RefVue) > 1)
 					{
 						radToggleButtonElementRegrouperSurface.Enabled      = NiveauActifSansVue3D;
 						radToggleButtonElementRegrouperSurface.CheckState   = CheckState.Unchecked;
@@ -387,15 +382,15 @@ namespace TalteNex
 					else
 					{
 						radToggleButtonElementRegrouperSurface.Enabled    = false;
-						radToggleButtonElementRegrouperSurface.CheckState = m_enumCommande == enumCommande.VWI ? CheckState.Checked : CheckState.Unchecked;
+						radToggleButtonElementRegrouperSurface.CheckState = m_enumCommande == enumCommande.MIXER_SURFACES ? CheckState.Checked : CheckState.Unchecked;
 					}
 
 					if (EstUnNiveauOuUnCanevas == true)
 					{
 						// When idle, both buttons are unchecked and enabled on their own
-						// conditions. While LDC or VQB runs, both are disabled and the matching
+						// conditions. While CHANGER_REPERE or POSITIONNER_PIECES runs, both are disabled and the matching
 						// button shows checked.
-						if(m_enumCommande == enumCommande.Rien)
+						if(m_enumCommande == enumCommande.AUCUNE)
 						{
 							XD2Components.Enable(radToggleButtonElementPositionNiveau, NiveauActifSansVue3D);
 							XD2Components.Check(radToggleButtonElementPositionNiveau, false);
@@ -405,7 +400,7 @@ namespace TalteNex
 							if ((uePanel != null && uePanel.DataItem != IntPtr.Zero && uePanel.RefVue != IntPtr.Zero) && NiveauActifSansVue3D == true)
 							{
 								// A null list or a single room leaves the recalculation disabled.
-								IntPtr[] Pieces = PontTalteNex.GetListeItems(enumTypeObjet.Piece, uePanel.DataItem);
+								IntPtr[] Pieces = PontTalteNex.GetListeItems(enumTypeObjet.PIECE, uePanel.DataItem);
 								if (Pieces != null && Pieces.Length > 1)
 								{
 									Active = true;
@@ -418,10 +413,10 @@ namespace TalteNex
 						else
 						{
 							XD2Components.Enable(radToggleButtonElementPositionNiveau, false);
-							XD2Components.Check(radToggleButtonElementPositionNiveau, m_enumCommande == enumCommande.LDC);
+							XD2Components.Check(radToggleButtonElementPositionNiveau, m_enumCommande == enumCommande.CHANGER_REPERE);
 
 							XD2Components.Enable(radToggleButtonElementRecalculPosPieces, false);
-							XD2Components.Check(radToggleButtonElementRecalculPosPieces, m_enumCommande == enumCommande.VQB);
+							XD2Components.Check(radToggleButtonElementRecalculPosPieces, m_enumCommande == enumCommande.POSITIONNER_PIECES);
 						}
 					}
 					else
@@ -485,7 +480,7 @@ namespace TalteNex
 
 						Boolean IlYAUnMur = false;
 						IntPtr vue = clientView.GetRefVueActive();
-						if (vue != IntPtr.Zero && Commande == enumCommande.Rien)
+						if (vue != IntPtr.Zero && Commande == enumCommande.AUCUNE)
 						{
 							IlYAUnMur = PontTalteNex.MursExistent(vue);
 
@@ -528,7 +523,7 @@ namespace TalteNex
 
 					// With a label selected, the button switches to configure and needs exactly
 					// one selected item. Otherwise it creates a new label.
-					if (m_enumCommande == enumCommande.Rien && vue != IntPtr.Zero && PontTalteNex.GetTypeSelection(vue, true) == enumTypeObjet.Label)
+					if (m_enumCommande == enumCommande.AUCUNE && vue != IntPtr.Zero && PontTalteNex.GetTypeSelection(vue, true) == enumTypeObjet.ETIQUETTE)
 					{
 						// Text and tooltip are reloaded from resources on every pass, because the
 						// same button swaps roles with the selection.
@@ -544,16 +539,16 @@ namespace TalteNex
 						// A new label is never offered in 3D, canvas or elevation views or during
 						// a command. It is offered with nothing selected in a room or facade view,
 						// or with an opening, pillar, room or building selected.
-						if (m_enumCommande == enumCommande.Rien && vue != IntPtr.Zero && clientView.VueActiveEst3D() == false && clientView.VueActiveEstUnCanevas() == false && clientView.VueActiveEstUneParoiElevation() == false)
+						if (m_enumCommande == enumCommande.AUCUNE && vue != IntPtr.Zero && clientView.VueActiveEst3D() == false && clientView.VueActiveEstUnCanevas() == false && clientView.VueActiveEstUneParoiElevation() == false)
 						{
-							if (typeDeLaSelection == enumTypeObjet.Rien &&
+							if (typeDeLaSelection == enumTypeObjet.NOTHING &&
 							    (clientView.VueActiveEstUnePiece() == true || clientView.VueActiveEstUneFacade() == true))
 							{
 								EtiquetteSelectionOuAutrePossible = true;
 							}
 							else if (
-								typeDeLaSelection == enumTypeObjet.Ouverture || typeDeLaSelection == enumTypeObjet.OuvBat || typeDeLaSelection == enumTypeObjet.Poteau ||
-								typeDeLaSelection == enumTypeObjet.Piece     || typeDeLaSelection == enumTypeObjet.Batiment || typeDeLaSelection == enumTypeObjet.Batiment2)
+								typeDeLaSelection == enumTypeObjet.OUVERTURE || typeDeLaSelection == enumTypeObjet.OUVERTURE_FACADE || typeDeLaSelection == enumTypeObjet.POTEAU_OSS ||
+								typeDeLaSelection == enumTypeObjet.PIECE     || typeDeLaSelection == enumTypeObjet.BATIMENT || typeDeLaSelection == enumTypeObjet.FACADE)
 							{
 								EtiquetteSelectionOuAutrePossible = true;
 							}
@@ -582,9 +577,9 @@ namespace TalteNex
 
 					// The 3D debug tools follow the same edition and device rule as the 3D device
 					// group.
-					XD2Components.Enable(radButtonElementDebugSaisie3D, IsVersionElite == true && (idtelemetre == (int)EnumDistoType.Disto3D || idtelemetre == (int)EnumDistoType.LDType1));
+					XD2Components.Enable(radButtonElementDebugSaisie3D, IsVersionElite == true && (idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_DISTO || idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_3D));
 
-					XD2Components.Enable(radToggleButtonElementDebugClick3D, IsVersionElite == true && (idtelemetre == (int)EnumDistoType.Disto3D || idtelemetre == (int)EnumDistoType.LDType1));
+					XD2Components.Enable(radToggleButtonElementDebugClick3D, IsVersionElite == true && (idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_DISTO || idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_3D));
 					XD2Components.Check(radToggleButtonElementDebugClick3D, PontTalteNex.GetModeClick3D());
 				}
 			}
@@ -606,7 +601,7 @@ namespace TalteNex
 				XD2Components.Visible(toolStripBtnParois, !bVue3D && !bElevation);
 				// The check state is set even when the button is hidden, so it is already correct
 				// when the button appears again.
-				XD2Components.Check(toolStripBtnParois, PontTalteNex.EstVisible(EPortion.WALL));
+				XD2Components.Check(toolStripBtnParois, PontTalteNex.EstVisible((uint)enumShowObjet.PAROIS));
 
 				// When bSiteProjet is true, the walls button is hidden. Otherwise it is enabled
 				// only on a level, or in a 3D building view of the project site. Any other view
@@ -621,13 +616,13 @@ namespace TalteNex
 					{
 						XD2Components.Visible(toolStripBtnMurs, true);
 						XD2Components.Enable(toolStripBtnMurs, true);
-						XD2Components.Check(toolStripBtnMurs, PontTalteNex.EstVisible(EPortion.BACK));
+						XD2Components.Check(toolStripBtnMurs, PontTalteNex.EstVisible((uint)enumShowObjet.MURS));
 					}
 					else if ((bVue3D == true) && (clientView.VueActiveEstUnBatSiteProjet() == true))
 					{
 						XD2Components.Visible(toolStripBtnMurs, true);
 						XD2Components.Enable(toolStripBtnMurs, true);
-						XD2Components.Check(toolStripBtnMurs, PontTalteNex.EstVisible(EPortion.BACK));
+						XD2Components.Check(toolStripBtnMurs, PontTalteNex.EstVisible((uint)enumShowObjet.MURS));
 					}
 					else
 					{
@@ -638,15 +633,15 @@ namespace TalteNex
 				}
 
 				XD2Components.Visible(toolStripBtnDalles, bVue3D == true && bFacade == false);
-				XD2Components.Check(toolStripBtnDalles, PontTalteNex.EstVisible(EPortion.FLOOR));
+				XD2Components.Check(toolStripBtnDalles, PontTalteNex.EstVisible((uint)enumShowObjet.DALLE));
 
 				XD2Components.Visible(toolStripBtnPlaf, bSiteProjet == false);
-				XD2Components.Check(toolStripBtnPlaf, PontTalteNex.EstVisible(EPortion.CEILING));
+				XD2Components.Check(toolStripBtnPlaf, PontTalteNex.EstVisible((uint)enumShowObjet.PLAFOND));
 
 				if (bVue3D == false && bCanevas == false)
 				{
 					XD2Components.Visible(toolStripBtnNoms, true);
-					XD2Components.Check(toolStripBtnNoms, PontTalteNex.EstVisible(EPortion.NAME));
+					XD2Components.Check(toolStripBtnNoms, PontTalteNex.EstVisible((uint)enumShowObjet.NOMS_PIECES));
 					toolStripBtnNoms.ToolTipText = ResourceLoader.LoadString(bElevation == true ? "IDS_TOOLTIPS_ELEVATION_NOMS" : (bFacade == true ? "IDS_TOOLTIPS_FACADE_NOMS" : "IDS_TOOLTIPS_PIECE_NOMS"));
 
 					if (bElevation == true)
@@ -656,7 +651,7 @@ namespace TalteNex
 					else
 					{
 						XD2Components.Visible(toolStripBtnCotes, true);
-						XD2Components.Check(toolStripBtnCotes, PontTalteNex.EstVisible(EPortion.MEAS));
+						XD2Components.Check(toolStripBtnCotes, PontTalteNex.EstVisible((uint)enumShowObjet.COTES));
 					}
 				}
 				else
@@ -673,20 +668,20 @@ namespace TalteNex
 				else
 				{
 					XD2Components.Visible(toolStripBtnPoints, bElevation == false);
-					XD2Components.Check(toolStripBtnPoints, PontTalteNex.EstVisible(EPortion.POINT));
+					XD2Components.Check(toolStripBtnPoints, PontTalteNex.EstVisible((uint)enumShowObjet.POINTS));
 				}
 
 				XD2Components.Visible(toolStripBtnDistance, bVue3D == false && bSiteProjet == false);
-				XD2Components.Check(toolStripBtnDistance, PontTalteNex.EstVisible(EPortion.DIST));
+				XD2Components.Check(toolStripBtnDistance, PontTalteNex.EstVisible((uint)enumShowObjet.CONTRAINTES_DISTANCE));
 
 				XD2Components.Visible(toolStripBtnAngle, bVue3D == false && bSiteProjet == false);
-				XD2Components.Check(toolStripBtnAngle, PontTalteNex.EstVisible(EPortion.ANGLE));
+				XD2Components.Check(toolStripBtnAngle, PontTalteNex.EstVisible((uint)enumShowObjet.CONTRAINTES_ANGLE_ET_PARAL));
 
 				XD2Components.Visible(toolStripBtnEtq, bVue3D == false && bCanevas == false);
-				XD2Components.Check(toolStripBtnEtq, PontTalteNex.EstVisible(EPortion.LABEL));
+				XD2Components.Check(toolStripBtnEtq, PontTalteNex.EstVisible((uint)enumShowObjet.ETIQUETTES));
 
 				XD2Components.Visible(toolStripBtnEquip, bVue3D == false && bSiteProjet == false);
-				XD2Components.Check(toolStripBtnEquip, PontTalteNex.EstVisible(EPortion.EQUIP));
+				XD2Components.Check(toolStripBtnEquip, PontTalteNex.EstVisible((uint)enumShowObjet.EQUIPEMENTS));
 
 				// The 3D button shows only in 3D. Separator 2 and multiple selection show
 				// together, only in 2D views that are not elevations.
@@ -725,19 +720,19 @@ namespace TalteNex
 				}
 
 				XD2Components.Visible(toolStripBtnOuv, bCanevas == false);
-				XD2Components.Check(toolStripBtnOuv, PontTalteNex.EstVisible(EPortion.OUV));
+				XD2Components.Check(toolStripBtnOuv, PontTalteNex.EstVisible((uint)enumShowObjet.OUVERTURES));
 
 				int idtelemetreToolBar = ((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("General", "AppareilMesure", 1);
 				
 				// Beams and 3D objects need both the full edition and a 3D device, and they are
 				// hidden when bSiteProjet is true.
-				if (PontTalteNex.EstVersionComplete() == true && (idtelemetreToolBar == (int)EnumDistoType.Disto3D || idtelemetreToolBar == (int)EnumDistoType.LDType1))
+				if (PontTalteNex.EstVersionComplete() == true && (idtelemetreToolBar == (int)TypeAppareilMesureTelemetre.TAMT_DISTO || idtelemetreToolBar == (int)TypeAppareilMesureTelemetre.TAMT_3D))
 				{
 					XD2Components.Visible(toolStripBtnPoutres, !bSiteProjet);
-					XD2Components.Check(toolStripBtnPoutres, PontTalteNex.EstVisible(EPortion.BEAM));
+					XD2Components.Check(toolStripBtnPoutres, PontTalteNex.EstVisible((uint)enumShowObjet.POUTRES));
 
 					XD2Components.Visible(toolStripBtnObjets3D, !bSiteProjet);
-					XD2Components.Check(toolStripBtnObjets3D, PontTalteNex.EstVisible(EPortion.VOL3D));
+					XD2Components.Check(toolStripBtnObjets3D, PontTalteNex.EstVisible((uint)enumShowObjet.OBJETS3D));
 				}
 				else
 				{
@@ -746,7 +741,7 @@ namespace TalteNex
 				}
 
 				XD2Components.Visible(toolStripBtnEpais, bVue3D == false && bSiteProjet == false);
-				XD2Components.Check(toolStripBtnEpais, PontTalteNex.EstVisible(EPortion.EPAIS));
+				XD2Components.Check(toolStripBtnEpais, PontTalteNex.EstVisible((uint)enumShowObjet.EPAISSEURS));
 
 				// This button is shown for every view except facades.
 				XD2Components.Visible(toolStripBtnVueObjet2, bFacade == false);

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using VizaLien;
-using VizaLien.Pont;
 using TalteNex.Forms;
-using Commun.Algorithm;
 using Commun.Various.AppSettings.Profile;
 using Commun.Various;
 
@@ -37,7 +35,7 @@ namespace TalteNex
             // Reset here so that every path below starts from an empty status text.
             // Multi-selections, unknown types and types with no status items all leave it empty.
             m_strStatusTexte = "";
-            VizaPont.enumTypeObjet iTypeSelObjet = VizaPont.enumTypeObjet._INCONNU;
+            VizaPont.enumTypeObjet iTypeSelObjet = VizaPont.enumTypeObjet.NOTHING;
             // With no active panel, the project tree refreshes its own selection properties
             // instead, and nothing else is done.
             if (THIS.clientView.GetPanelActive() == null)
@@ -53,21 +51,21 @@ namespace TalteNex
             // returned list.
             IntPtr[] arrListe = PontTalteNex.GetTypeObjetProprietes(ref iTypeSelObjet);
             // A null or empty list, or an unknown type, loads the panel with IntPtr.Zero and
-            // _INCONNU. The status text stays empty in that case.
-            if ((arrListe == null) || (arrListe.Length == 0) || (iTypeSelObjet == VizaPont.enumTypeObjet._INCONNU))
+            // NOTHING. The status text stays empty in that case.
+            if ((arrListe == null) || (arrListe.Length == 0) || (iTypeSelObjet == VizaPont.enumTypeObjet.NOTHING))
             {
                 if (proprietes != null)
-                    proprietes.ChargerFenetreProprietesData(IntPtr.Zero, VizaPont.enumTypeObjet._INCONNU, false);
+                    proprietes.ChargerFenetreProprietesData(IntPtr.Zero, VizaPont.enumTypeObjet.NOTHING, false);
             }
             else if (arrListe.Length > 1)
             {
                 // Room-like, level, building and facade types are passed to the panel as the raw
                 // selection handles. All other types are first split into object and container
                 // handles below. No status text is built for any multi-selection.
-                if ((iTypeSelObjet == VizaPont.enumTypeObjet._PIECE) || (iTypeSelObjet == VizaPont.enumTypeObjet._TRANCHE) ||
-                    (iTypeSelObjet == VizaPont.enumTypeObjet._NIVEAU) || (iTypeSelObjet == VizaPont.enumTypeObjet._VERTICALE) ||
-                    (iTypeSelObjet == VizaPont.enumTypeObjet._VIDE) || (iTypeSelObjet == VizaPont.enumTypeObjet._BATIMENT) ||
-                    (iTypeSelObjet == VizaPont.enumTypeObjet._CARACT_FACADE) || (iTypeSelObjet == VizaPont.enumTypeObjet._FACADE))
+                if ((iTypeSelObjet == VizaPont.enumTypeObjet.PIECE) || (iTypeSelObjet == VizaPont.enumTypeObjet.DECOUPE) ||
+                    (iTypeSelObjet == VizaPont.enumTypeObjet.NIVEAU) || (iTypeSelObjet == VizaPont.enumTypeObjet.ZONE) ||
+                    (iTypeSelObjet == VizaPont.enumTypeObjet.SITE) || (iTypeSelObjet == VizaPont.enumTypeObjet.BATIMENT) ||
+                    (iTypeSelObjet == VizaPont.enumTypeObjet.CANEVAS) || (iTypeSelObjet == VizaPont.enumTypeObjet.FACADE))
                 {
                     if (proprietes != null)
                         proprietes.ChargerFenetreProprietesTabData(arrListe, iTypeSelObjet, false);
@@ -131,12 +129,12 @@ namespace TalteNex
                     // and the status text empty.
                     switch (iTypeSelObjet)
                     {
-                        case VizaPont.enumTypeObjet._PIECE:
-                        case VizaPont.enumTypeObjet._TRANCHE:
-                        case VizaPont.enumTypeObjet._NIVEAU:
-                        case VizaPont.enumTypeObjet._VERTICALE:
-                        case VizaPont.enumTypeObjet._VIDE:
-                        case VizaPont.enumTypeObjet._BATIMENT:
+                        case VizaPont.enumTypeObjet.PIECE:
+                        case VizaPont.enumTypeObjet.DECOUPE:
+                        case VizaPont.enumTypeObjet.NIVEAU:
+                        case VizaPont.enumTypeObjet.ZONE:
+                        case VizaPont.enumTypeObjet.SITE:
+                        case VizaPont.enumTypeObjet.BATIMENT:
                             {
                                 if (proprietes != null)
                                     proprietes.ChargerFenetreProprietesData(arrListe[0], iTypeSelObjet, false);
@@ -148,7 +146,7 @@ namespace TalteNex
                                 // CalculParamZone. The other room-like types go through TreeProjet
                                 // and CalculParamData. The same split is repeated for each measure
                                 // below.
-                                if (iTypeSelObjet == VizaPont.enumTypeObjet._VERTICALE)
+                                if (iTypeSelObjet == VizaPont.enumTypeObjet.ZONE)
                                 {
                                     m_strStatusTexte = PontTalteNex.GetTexteZone(arrListe[0]);
                                 }
@@ -176,7 +174,7 @@ namespace TalteNex
                                     // posts suffix alone, for example "SURFACE_SOL_SANSINT".
                                     string strKeyPerimPiece = "PERIMETRE" + strIntPoteauPiece + strOuvPiece;
                                     string strPerimPiece;
-                                    if (iTypeSelObjet == VizaPont.enumTypeObjet._VERTICALE)
+                                    if (iTypeSelObjet == VizaPont.enumTypeObjet.ZONE)
                                         strPerimPiece = PontTalteNex.CalculParamZone(hCalcul, arrListe[0], strKeyPerimPiece);
                                     else
                                         strPerimPiece = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeyPerimPiece);
@@ -193,7 +191,7 @@ namespace TalteNex
                                         // "Périmètre", value "12.40" and length symbol "m", this
                                         // appends "   Périmètre=12.40 m" after the item text.
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelPerimPiece, strPerimPiece,
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
 
                                     }
                                 }
@@ -202,7 +200,7 @@ namespace TalteNex
                                 {
                                     string strKeySurfSolPiece = "SURFACE_SOL" + strIntPoteauPiece;
                                     string strSurfSolPiece;
-                                    if (iTypeSelObjet == VizaPont.enumTypeObjet._VERTICALE)
+                                    if (iTypeSelObjet == VizaPont.enumTypeObjet.ZONE)
                                         strSurfSolPiece = PontTalteNex.CalculParamZone(hCalcul, arrListe[0], strKeySurfSolPiece);
                                     else
                                         strSurfSolPiece = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeySurfSolPiece);
@@ -211,7 +209,7 @@ namespace TalteNex
                                         string strLabelSurfSolPiece = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Surface Sol Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_SURF_SOL"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelSurfSolPiece, strSurfSolPiece,
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite._SURFACE));
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE));
 
                                     }
                                 }
@@ -220,7 +218,7 @@ namespace TalteNex
                                 {
                                     string strKeySurfHabPiece = "SURFACE_HABITABLE" + strIntPoteauPiece;
                                     string strSurfHabPiece;
-                                    if (iTypeSelObjet == VizaPont.enumTypeObjet._VERTICALE)
+                                    if (iTypeSelObjet == VizaPont.enumTypeObjet.ZONE)
                                         strSurfHabPiece = PontTalteNex.CalculParamZone(hCalcul, arrListe[0], strKeySurfHabPiece);
                                     else
                                         strSurfHabPiece = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeySurfHabPiece);
@@ -229,7 +227,7 @@ namespace TalteNex
                                         string strLabelSurfHabPiece = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Surface Habitable Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_SURF_H"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelSurfHabPiece, strSurfHabPiece,
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite._SURFACE));
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE));
 
                                     }
                                 }
@@ -238,7 +236,7 @@ namespace TalteNex
                                 {
                                     string strKeySurfMurPiece = "SURFACE_MUR" + strIntPoteauPiece + strOuvPiece;
                                     string strSurfMurPiece;
-                                    if (iTypeSelObjet == VizaPont.enumTypeObjet._VERTICALE)
+                                    if (iTypeSelObjet == VizaPont.enumTypeObjet.ZONE)
                                         strSurfMurPiece = PontTalteNex.CalculParamZone(hCalcul, arrListe[0], strKeySurfMurPiece);
                                     else
                                         strSurfMurPiece = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeySurfMurPiece);
@@ -247,7 +245,7 @@ namespace TalteNex
                                         string strLabelSurfMurPiece = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Surface Mur Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_SURF_MURS"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelSurfMurPiece, strSurfMurPiece,
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite._SURFACE));
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE));
 
                                     }
                                 }
@@ -256,7 +254,7 @@ namespace TalteNex
                                 {
                                     string strKeySurfPlafPiece = "SURFACE_PLAFOND" + strIntPoteauPiece;
                                     string strSurfPlafPiece;
-                                    if (iTypeSelObjet == VizaPont.enumTypeObjet._VERTICALE)
+                                    if (iTypeSelObjet == VizaPont.enumTypeObjet.ZONE)
                                         strSurfPlafPiece = PontTalteNex.CalculParamZone(hCalcul, arrListe[0], strKeySurfPlafPiece);
                                     else
                                         strSurfPlafPiece = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeySurfPlafPiece);
@@ -265,7 +263,7 @@ namespace TalteNex
                                         string strLabelSurfPlafPiece = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Surface Plafond Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_SURF_PLAF"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelSurfPlafPiece, strSurfPlafPiece,
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite._SURFACE));
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE));
 
                                     }
                                 }
@@ -274,7 +272,7 @@ namespace TalteNex
                                 {
                                     string strKeyVolPiece = "VOLUME" + strIntPoteauPiece;
                                     string strVolPiece;
-                                    if (iTypeSelObjet == VizaPont.enumTypeObjet._VERTICALE)
+                                    if (iTypeSelObjet == VizaPont.enumTypeObjet.ZONE)
                                         strVolPiece = PontTalteNex.CalculParamZone(hCalcul, arrListe[0], strKeyVolPiece);
                                     else
                                         strVolPiece = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeyVolPiece);
@@ -283,14 +281,14 @@ namespace TalteNex
                                         string strLabelVolPiece = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Volume Piece",
                                             Commun.ResourceLoader.LoadString("IDS_VOLUME"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelVolPiece, strVolPiece,
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite._VOLUME));
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.VOLUME));
 
                                     }
                                 }
                                 // Différence de niveau de Niveau
-                                if ((iTypeSelObjet == VizaPont.enumTypeObjet._NIVEAU) && (((Profile)M_iniParam).GetValue("Etiquettes", "Diff Niveau Piece", "0") != "0"))
+                                if ((iTypeSelObjet == VizaPont.enumTypeObjet.NIVEAU) && (((Profile)M_iniParam).GetValue("Etiquettes", "Diff Niveau Piece", "0") != "0"))
                                 {
-                                    // Shown only for _NIVEAU. It always goes through
+                                    // Shown only for NIVEAU. It always goes through
                                     // CalculParamData, because the zone case cannot apply to a
                                     // level.
                                     string strKeyDiffNiv = "DIFF_NIVEAU";
@@ -300,14 +298,14 @@ namespace TalteNex
                                         string strLabelDiffNiv = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Diff Niveau Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_DIFF_NIV"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelDiffNiv, strDiffNiv,
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
 
                                     }
                                 }
                                 // Hauteur de plafond de NIveau
-                                if ((iTypeSelObjet == VizaPont.enumTypeObjet._NIVEAU) && (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Plafond Piece", "0") != "0"))
+                                if ((iTypeSelObjet == VizaPont.enumTypeObjet.NIVEAU) && (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Plafond Piece", "0") != "0"))
                                 {
-                                    // Shown only for _NIVEAU, like the level difference above.
+                                    // Shown only for NIVEAU, like the level difference above.
                                     string strKeyHPlaf = "HAUTEUR_PLAFOND";
                                     string strHPlaf = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeyHPlaf);
                                     if (strHPlaf != "")
@@ -315,7 +313,7 @@ namespace TalteNex
                                         string strLabelHPlaf = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Plafond Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_H_PLAF"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelHPlaf, strHPlaf,
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
 
                                     }
                                 }
@@ -328,7 +326,7 @@ namespace TalteNex
                         // The point's container is looked up in order: data, then canvas, then
                         // facade. The matching tag (0, 1 or 2) is passed to the panel, and the
                         // status items depend on which one was found.
-                        case VizaPont.enumTypeObjet._POINT:
+                        case VizaPont.enumTypeObjet.POINT:
                             {
                                 IntPtr hObjSelection = PontTalteNex.GetObjetSelection(arrListe[0]);
                                 // A zero object handle leaves both the panel and the status text
@@ -339,7 +337,7 @@ namespace TalteNex
                                     if (hDataObj != IntPtr.Zero)
                                     {
                                         if (proprietes != null)
-                                            proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet._POINT, hDataObj, 0, false);
+                                            proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet.POINT, hDataObj, 0, false);
 
                                         // *** Mise à jour de la barre de statut ***
                                         VizaPont.enumTypeObjet iTypeData = PontTalteNex.GetTypeDataItem(hDataObj);
@@ -354,12 +352,12 @@ namespace TalteNex
                                             string strLabelCoord = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Coordonnees Points",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_COORD"));
                                             strPointText += "   " + String.Format("{0}=({1}/{2}) {3}", strLabelCoord, PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, true, "COORD_X"),
-                                                PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, true, "COORD_Y"), Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, true, "COORD_Y"), Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                         // Point heights exist only when the data item is a level.
                                         // Ceiling height defaults to shown ("1"), while point
                                         // height defaults to hidden ("0").
-                                        if (iTypeData == VizaPont.enumTypeObjet._NIVEAU)
+                                        if (iTypeData == VizaPont.enumTypeObjet.NIVEAU)
                                         {
                                             if (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Plafond Points", "1") != "0")
                                             {
@@ -368,7 +366,7 @@ namespace TalteNex
                                                 {
                                                     string strLabelHPlafond = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Plafond Points",
                                                         Commun.ResourceLoader.LoadString("IDS_LABEL_H_PLAF"));
-                                                    strPointText += "   " + String.Format("{0}={1} {2}", strLabelHPlafond, strHPlafond, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                    strPointText += "   " + String.Format("{0}={1} {2}", strLabelHPlafond, strHPlafond, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                                 }
                                             }
                                             if (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Points", "0") != "0")
@@ -378,7 +376,7 @@ namespace TalteNex
                                                 {
                                                     string strLabelHPoint = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Points",
                                                         Commun.ResourceLoader.LoadString("IDS_LABEL_H_PT"));
-                                                    strPointText += "   " + String.Format("{0}={1} {2}", strLabelHPoint, strHPoint, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                    strPointText += "   " + String.Format("{0}={1} {2}", strLabelHPoint, strHPoint, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                                 }
                                             }
                                         }
@@ -401,7 +399,7 @@ namespace TalteNex
                                         if (hCanevasObj != IntPtr.Zero)
                                         {
                                             if (proprietes != null)
-                                                proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet._POINT, hCanevasObj, 1, false);
+                                                proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet.POINT, hCanevasObj, 1, false);
 
                                             // *** Mise à jour de la barre de statut ***
                                             IntPtr hCalcul = PontTalteNex.InitCalculParam(true, false, true, Commun.ResourceLoader.LoadString("IDS_CONTOUR_EXT"), true);
@@ -412,7 +410,7 @@ namespace TalteNex
                                                 string strLabelCoord = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Coordonnees Points",
                                                 Commun.ResourceLoader.LoadString("IDS_LABEL_COORD"));
                                                 strPointText += "   " + String.Format("{0}=({1}/{2}) {3}", strLabelCoord, PontTalteNex.CalculParamObjetCanevas(hCalcul, hCanevasObj, hObjSelection, "COORD_X"),
-                                                    PontTalteNex.CalculParamObjetCanevas(hCalcul, hCanevasObj, hObjSelection, "COORD_Y"), Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                    PontTalteNex.CalculParamObjetCanevas(hCalcul, hCanevasObj, hObjSelection, "COORD_Y"), Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                             if (strPointText != "")
                                             {
@@ -428,7 +426,7 @@ namespace TalteNex
                                             if (hFacadeObj != IntPtr.Zero)
                                             {
                                                 if (proprietes != null)
-                                                    proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet._POINT, hFacadeObj, 2, false);
+                                                    proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet.POINT, hFacadeObj, 2, false);
 
                                                 // *** Mise à jour de la barre de statut ***
                                                 IntPtr hCalcul = PontTalteNex.InitCalculParam(true, false, true, Commun.ResourceLoader.LoadString("IDS_CONTOUR_EXT"), true);
@@ -439,7 +437,7 @@ namespace TalteNex
                                                     string strLabelCoord = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Coordonnees Points",
                                                     Commun.ResourceLoader.LoadString("IDS_LABEL_COORD"));
                                                     strPointText += "   " + String.Format("{0}=({1}/{2}) {3}", strLabelCoord, PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, "COORD_X"),
-                                                        PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, "COORD_Y"), Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                        PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, "COORD_Y"), Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                                 }
                                                 if (strPointText != "")
                                                 {
@@ -454,9 +452,9 @@ namespace TalteNex
                                 break;
                             }
                         // Walls and facade segments share this branch and are both loaded into the
-                        // panel as _PAROI.
-                        case VizaPont.enumTypeObjet._PAROI:
-                        case VizaPont.enumTypeObjet._SEG_FACADE:
+                        // panel as SEGMENT.
+                        case VizaPont.enumTypeObjet.SEGMENT:
+                        case VizaPont.enumTypeObjet.SEGMENT_ELEVATION:
                             {
                                 IntPtr hObjSelection = PontTalteNex.GetObjetSelection(arrListe[0]);
                                 if (hObjSelection != IntPtr.Zero)
@@ -465,7 +463,7 @@ namespace TalteNex
                                     if (hDataObj != IntPtr.Zero)
                                     {
                                         if (proprietes != null)
-                                            proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet._PAROI, hDataObj, 0, false);
+                                            proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet.SEGMENT, hDataObj, 0, false);
 
                                         // *** Mise à jour de la barre de statut ***
                                         IntPtr hCalcul = PontTalteNex.InitCalculParam(true, false, true, Commun.ResourceLoader.LoadString("IDS_CONTOUR_EXT"), true);
@@ -490,7 +488,7 @@ namespace TalteNex
                                             {
                                                 string strLabelHeight = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Mur",
                                                     Commun.ResourceLoader.LoadString("IDS_LABEL_HAUTEUR_MUR"));
-                                                strWallText += "   " + String.Format("{0}={1} {2}", strLabelHeight, strHeight, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                strWallText += "   " + String.Format("{0}={1} {2}", strLabelHeight, strHeight, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                         }
                                         if (((Profile)M_iniParam).GetValue("Etiquettes", "Lineaire Mur", "1") != "0")
@@ -501,7 +499,7 @@ namespace TalteNex
                                             {
                                                 string strLabelLin = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Lineaire Mur",
                                                     Commun.ResourceLoader.LoadString("IDS_LABEL_LINEAIRE_MUR"));
-                                                strWallText += "   " + String.Format("{0}={1} {2}", strLabelLin, strLin, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                strWallText += "   " + String.Format("{0}={1} {2}", strLabelLin, strLin, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                         }
                                         if (((Profile)M_iniParam).GetValue("Etiquettes", "Surface Mur", "0") != "0")
@@ -512,7 +510,7 @@ namespace TalteNex
                                             {
                                                 string strLabelSurf = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Surface Mur",
                                                     Commun.ResourceLoader.LoadString("IDS_LABEL_SURF_MUR"));
-                                                strWallText += "   " + String.Format("{0}={1} {2}", strLabelSurf, strSurf, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._SURFACE));
+                                                strWallText += "   " + String.Format("{0}={1} {2}", strLabelSurf, strSurf, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE));
                                             }
                                         }
                                         // The same Substring(3) joining as for points. "IDS_PAROI"
@@ -531,7 +529,7 @@ namespace TalteNex
                                         if (hCanevasObj != IntPtr.Zero)
                                         {
                                             if (proprietes != null)
-                                                proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet._PAROI, hCanevasObj, 1, false);
+                                                proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet.SEGMENT, hCanevasObj, 1, false);
 
                                             // *** Mise à jour de la barre de statut ***
                                             IntPtr hCalcul = PontTalteNex.InitCalculParam(true, false, true, Commun.ResourceLoader.LoadString("IDS_CONTOUR_EXT"), true);
@@ -552,7 +550,7 @@ namespace TalteNex
                                                 {
                                                     string strLabelLin = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Lineaire Mur",
                                                         Commun.ResourceLoader.LoadString("IDS_LABEL_LINEAIRE_MUR"));
-                                                    strWallText += "   " + String.Format("{0}={1} {2}", strLabelLin, strLin, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                    strWallText += "   " + String.Format("{0}={1} {2}", strLabelLin, strLin, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                                 }
                                             }
                                             if (strWallText != "")
@@ -568,7 +566,7 @@ namespace TalteNex
                                             if (hFacadeObj != IntPtr.Zero)
                                             {
                                                 if (proprietes != null)
-                                                    proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet._PAROI, hFacadeObj, 2, false);
+                                                    proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet.SEGMENT, hFacadeObj, 2, false);
 
                                                 // *** Mise à jour de la barre de statut ***
                                                 IntPtr hCalcul = PontTalteNex.InitCalculParam(true, false, true, Commun.ResourceLoader.LoadString("IDS_CONTOUR_EXT"), true);
@@ -585,7 +583,7 @@ namespace TalteNex
                                                     {
                                                         string strLabelLin = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Lineaire Mur",
                                                             Commun.ResourceLoader.LoadString("IDS_LABEL_LINEAIRE_MUR"));
-                                                        strWallText += "   " + String.Format("{0}={1} {2}", strLabelLin, strLin, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                        strWallText += "   " + String.Format("{0}={1} {2}", strLabelLin, strLin, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                                     }
                                                 }
                                                 if (strWallText != "")
@@ -599,7 +597,7 @@ namespace TalteNex
                                 }
                                 break;
                             }
-                        case VizaPont.enumTypeObjet._OUVERTURE:
+                        case VizaPont.enumTypeObjet.OUVERTURE:
                             {
                                 IntPtr hDataObj = PontTalteNex.GetDataSelection(arrListe[0]);
                                 VizaPont.enumTypeObjet iTypeSpecData = PontTalteNex.GetTypeDataItem(hDataObj);
@@ -610,7 +608,7 @@ namespace TalteNex
                                 if ((hDataObj != IntPtr.Zero) && (hObjSelection != IntPtr.Zero))
                                 {
                                     if (proprietes != null)
-                                        proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet._OUVERTURE, hDataObj, 0, false);
+                                        proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet.OUVERTURE, hDataObj, 0, false);
 
                                     // *** Mise à jour de la barre de statut ***
                                     IntPtr hCalcul = PontTalteNex.InitCalculParam(true, false, true, Commun.ResourceLoader.LoadString("IDS_CONTOUR_EXT"), true);
@@ -657,7 +655,7 @@ namespace TalteNex
                                         {
                                             string strLabelPropWidth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Largeur Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_LARGEUR"));
-                                            strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropWidth, strPropWidth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                            strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropWidth, strPropWidth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
                                     if (((Profile)M_iniParam).GetValue("Etiquettes", "Fleche Ouverture", "0") != "0")
@@ -667,7 +665,7 @@ namespace TalteNex
                                         {
                                             string strLabelPropHeigth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Fleche Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_FLECHE"));
-                                            strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeigth, strPropHeigth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                            strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeigth, strPropHeigth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
                                     if (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Ouverture", "0") != "0")
@@ -677,7 +675,7 @@ namespace TalteNex
                                         {
                                             string strLabelPropHeight = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_HAUTEUR"));
-                                            strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeight, strPropHeight, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                            strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeight, strPropHeight, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
                                     if (((Profile)M_iniParam).GetValue("Etiquettes", "Allege Ouverture", "0") != "0")
@@ -703,13 +701,13 @@ namespace TalteNex
                                                 string strPropZoneName = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "NOM_PIECES");
                                                 if (strPropZoneName != "")
                                                     strOpeningText += "   " + String.Format("{0}={1}({2})/{3} {4}", strLabelPropSill, strPropSill, strPropZoneName, strPropSill2,
-                                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                                 else
                                                     strOpeningText += "   " + String.Format("{0}={1}/{2} {3}", strLabelPropSill, strPropSill, strPropSill2,
-                                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                             else
-                                                strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropSill, strPropSill, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropSill, strPropSill, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
                                     if (((Profile)M_iniParam).GetValue("Etiquettes", "Linteau Ouverture", "0") != "0")
@@ -727,13 +725,13 @@ namespace TalteNex
                                                 string strPropZoneName = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "NOM_PIECES");
                                                 if (strPropZoneName != "")
                                                     strOpeningText += "   " + String.Format("{0}={1}({2})/{3} {4}", strLabelPropLintel, strPropLintel, strPropZoneName, strPropLintel2,
-                                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                                 else
                                                     strOpeningText += "   " + String.Format("{0}={1}/{2} {3}", strLabelPropLintel, strPropLintel, strPropLintel2,
-                                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                        Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                             else
-                                                strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropLintel, strPropLintel, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropLintel, strPropLintel, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
                                     if (((Profile)M_iniParam).GetValue("Etiquettes", "Epaisseur Dormant Ouverture", "0") != "0")
@@ -744,7 +742,7 @@ namespace TalteNex
                                             string strLabelPropDormWidth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Epaisseur Dormant Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_LABEL_EP_DORMANT"));
                                             strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropDormWidth, strPropDormWidth,
-                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
                                     if (((Profile)M_iniParam).GetValue("Etiquettes", "Epaisseur Mur Ouverture", "1") != "0")
@@ -755,7 +753,7 @@ namespace TalteNex
                                             string strLabelPropWallWidth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Epaisseur Mur Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_LABEL_EP_MUR"));
                                             strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropWallWidth, strPropWallWidth,
-                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
                                     // "IDS_OUVERTURE" is joined directly to the first item, once
@@ -770,7 +768,7 @@ namespace TalteNex
                             }
                         // Facade openings are only loaded from the facade container, with tag 2.
                         // They offer no sill, lintel, frame or wall thickness items.
-                        case VizaPont.enumTypeObjet._OUV_FACADE:
+                        case VizaPont.enumTypeObjet.OUVERTURE_FACADE:
                             {
                                 IntPtr hObjSelection = PontTalteNex.GetObjetSelection(arrListe[0]);
                                 if (hObjSelection != IntPtr.Zero)
@@ -779,7 +777,7 @@ namespace TalteNex
                                     if (hFacadeObj != IntPtr.Zero)
                                     {
                                         if (proprietes != null)
-                                            proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet._OUV_FACADE, hFacadeObj, 2, false);
+                                            proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet.OUVERTURE_FACADE, hFacadeObj, 2, false);
 
                                         // *** Mise à jour de la barre de statut ***
                                         IntPtr hCalcul = PontTalteNex.InitCalculParam(true, false, true, Commun.ResourceLoader.LoadString("IDS_CONTOUR_EXT"), true);
@@ -824,7 +822,7 @@ namespace TalteNex
                                             {
                                                 string strLabelPropWidth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Largeur Ouverture",
                                                     Commun.ResourceLoader.LoadString("IDS_LARGEUR"));
-                                                strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropWidth, strPropWidth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropWidth, strPropWidth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                         }
                                         if (((Profile)M_iniParam).GetValue("Etiquettes", "Fleche Ouverture", "0") != "0")
@@ -834,7 +832,7 @@ namespace TalteNex
                                             {
                                                 string strLabelPropHeigth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Fleche Ouverture",
                                                     Commun.ResourceLoader.LoadString("IDS_FLECHE"));
-                                                strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeigth, strPropHeigth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeigth, strPropHeigth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                         }
                                         if (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Ouverture", "0") != "0")
@@ -844,7 +842,7 @@ namespace TalteNex
                                             {
                                                 string strLabelPropHeight = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Ouverture",
                                                     Commun.ResourceLoader.LoadString("IDS_HAUTEUR"));
-                                                strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeight, strPropHeight, Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                                strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeight, strPropHeight, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                         }
                                         if (strOpeningText != "")
@@ -858,10 +856,10 @@ namespace TalteNex
                             }
                         // All four constraint kinds share the panel call. Only the status label
                         // depends on the kind.
-                        case VizaPont.enumTypeObjet._CONT_DIST:
-                        case VizaPont.enumTypeObjet._CONT_ANGLE:
-                        case VizaPont.enumTypeObjet._CONTINTEGRE:
-                        case VizaPont.enumTypeObjet._CONT_CONF:
+                        case VizaPont.enumTypeObjet.MESURE:
+                        case VizaPont.enumTypeObjet.ANGLE:
+                        case VizaPont.enumTypeObjet.PARALLELE:
+                        case VizaPont.enumTypeObjet.SEG_CONFONDUS:
                             {
                                 IntPtr hDataObj = PontTalteNex.GetDataSelection(arrListe[0]);
                                 IntPtr hObjSelection = PontTalteNex.GetObjetSelection(arrListe[0]);
@@ -879,22 +877,22 @@ namespace TalteNex
                                     // bare label is shown.
                                     if (strStatusContrainte != "")
                                     {
-                                        if (iTypeSelObjet == VizaPont.enumTypeObjet._CONT_DIST)
+                                        if (iTypeSelObjet == VizaPont.enumTypeObjet.MESURE)
                                         {
                                             m_strStatusTexte = Langue_Ajouter2Points(Commun.ResourceLoader.LoadString("IDS_CONTRAINTE_DISTANCE")) + strStatusContrainte;
                                         }
-                                        else if (iTypeSelObjet == VizaPont.enumTypeObjet._CONT_ANGLE)
+                                        else if (iTypeSelObjet == VizaPont.enumTypeObjet.ANGLE)
                                         {
                                             m_strStatusTexte = Langue_Ajouter2Points(Commun.ResourceLoader.LoadString("IDS_CONTRAINTE_ANGLE")) + strStatusContrainte;
                                         }
-                                        else if (iTypeSelObjet == VizaPont.enumTypeObjet._CONT_CONF)
+                                        else if (iTypeSelObjet == VizaPont.enumTypeObjet.SEG_CONFONDUS)
                                         {
                                             m_strStatusTexte = Langue_Ajouter2Points(Commun.ResourceLoader.LoadString("IDS_CONTRAINTE_CONFONDUS")) + strStatusContrainte;
                                         }
                                         else
                                         {
                                             // Every kind other than distance, angle and coincident
-                                            // ends here with the parallel label, _CONTINTEGRE
+                                            // ends here with the parallel label, PARALLELE
                                             // included.
                                             m_strStatusTexte = Langue_Ajouter2Points(Commun.ResourceLoader.LoadString("IDS_CONTRAINTE_PARALLELE")) + strStatusContrainte;
                                         }
@@ -902,7 +900,7 @@ namespace TalteNex
                                 }
                                 break;
                             }
-                        case VizaPont.enumTypeObjet._LIAISON_PAROI:
+                        case VizaPont.enumTypeObjet.LIAISON_PAROI:
                             {
                                 IntPtr hDataObj = PontTalteNex.GetDataSelection(arrListe[0]);
                                 IntPtr hObjSelection = PontTalteNex.GetObjetSelection(arrListe[0]);
@@ -933,13 +931,13 @@ namespace TalteNex
                             }
                         // Facade canvases only get the panel and the tree text. No calculation
                         // handle is opened.
-                        case VizaPont.enumTypeObjet._CARACT_FACADE:
+                        case VizaPont.enumTypeObjet.CANEVAS:
                             if (proprietes != null)
                                 proprietes.ChargerFenetreProprietesData(arrListe[0], iTypeSelObjet, false);
                             m_strStatusTexte = TreeProjet.DonneTexteCanevas(arrListe[0], false);
                             break;
 
-                        case VizaPont.enumTypeObjet._FACADE:
+                        case VizaPont.enumTypeObjet.FACADE:
                             {
                                 if (proprietes != null)
                                     proprietes.ChargerFenetreProprietesData(arrListe[0], iTypeSelObjet, false);
@@ -965,7 +963,7 @@ namespace TalteNex
                                         string strLabelFacPerimeter = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Perimetre Facade",
                                             Commun.ResourceLoader.LoadString("IDS_PERIMETRE"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelFacPerimeter, strFacPerimeter,
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
 
                                     }
                                 }
@@ -986,7 +984,7 @@ namespace TalteNex
                                             strSurfFacade += " (+ " + PontTalteNex.CalculParamFacade(hCalcul, arrListe[0], "SURFACE_COTES_FACADE") + ")";
                                         }
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelSurfFacade, strSurfFacade,
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite._SURFACE));
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE));
 
                                     }
                                 }
@@ -999,16 +997,16 @@ namespace TalteNex
                                         string strLabelFacHeight = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Facade",
                                             Commun.ResourceLoader.LoadString("IDS_HAUTEUR"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelFacHeight, strFacHeight,
-                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite._LONGUEUR));
+                                            Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
 
                                     }
                                 }
                                 PontTalteNex.FinCalculParam(hCalcul);
                                 break;
                             }
-                        // Text items need an active view reference in addition to the two handles.
+                        // Walls need an active view reference in addition to the two handles.
                         // Nothing is written to the status text for them.
-                        case VizaPont.enumTypeObjet._TEXTE:
+                        case VizaPont.enumTypeObjet.MUR:
                             {
                                 IntPtr hDataObj = PontTalteNex.GetDataSelection(arrListe[0]);
                                 IntPtr hObjSelection = PontTalteNex.GetObjetSelection(arrListe[0]);
@@ -1018,15 +1016,15 @@ namespace TalteNex
                                     (hRefVueActive != IntPtr.Zero))
                                 {
                                     // When SelectionEstMurDeTypePoteau holds for the active view,
-                                    // the panel is loaded as _TEXTE_POTEAU instead of _TEXTE.
+                                    // the panel is loaded as POTEAU_OSS instead of MUR.
                                     if (proprietes != null)
                                         proprietes.ChargerFenetreProprietesObjet(hObjSelection,
-                                            PontTalteNex.SelectionEstMurDeTypePoteau(hRefVueActive) ? VizaPont.enumTypeObjet._TEXTE_POTEAU : iTypeSelObjet,
+                                            PontTalteNex.SelectionEstMurDeTypePoteau(hRefVueActive) ? VizaPont.enumTypeObjet.POTEAU_OSS : iTypeSelObjet,
                                             hDataObj, 0, false);
                                 }
                                 break;
                             }
-                        case VizaPont.enumTypeObjet._LIBELLE:
+                        case VizaPont.enumTypeObjet.TEXTE_PIECE:
                             {
                                 IntPtr hDataObj = PontTalteNex.GetDataSelection(arrListe[0]);
                                 IntPtr hObjSelection = PontTalteNex.GetObjetSelection(arrListe[0]);
@@ -1035,7 +1033,7 @@ namespace TalteNex
                                 {
                                     if (proprietes != null)
                                         proprietes.ChargerFenetreProprietesObjet(hObjSelection,
-                                            VizaPont.enumTypeObjet._LIBELLE,
+                                            VizaPont.enumTypeObjet.TEXTE_PIECE,
                                             hDataObj, 0, false);
 
                                     // *** Mise à jour de la barre de statut ***
@@ -1052,7 +1050,7 @@ namespace TalteNex
                                 break;
                             }
                         // Equipment only loads the panel and adds no status text.
-                        case VizaPont.enumTypeObjet._EQUIP:
+                        case VizaPont.enumTypeObjet.EQUIPEMENT:
                             {
                                 IntPtr hDataObj = PontTalteNex.GetDataSelection(arrListe[0]);
                                 IntPtr hObjSelection = PontTalteNex.GetObjetSelection(arrListe[0]);
@@ -1060,12 +1058,12 @@ namespace TalteNex
                                 if ((hDataObj != IntPtr.Zero) && (hObjSelection != IntPtr.Zero))
                                 {
                                     if (proprietes != null)
-                                        proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet._EQUIP, hDataObj, 0, false);
+                                        proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet.EQUIPEMENT, hDataObj, 0, false);
                                 }
                                 break;
                             }
                         // Facade equipment only loads the panel and adds no status text.
-                        case VizaPont.enumTypeObjet._EQUIP_FACADE:
+                        case VizaPont.enumTypeObjet.OBJET_3D:
                             {
                                 IntPtr hDataObj = PontTalteNex.GetDataSelection(arrListe[0]);
                                 IntPtr hObjSelection = PontTalteNex.GetObjetSelection(arrListe[0]);
@@ -1073,7 +1071,7 @@ namespace TalteNex
                                 if ((hDataObj != IntPtr.Zero) && (hObjSelection != IntPtr.Zero))
                                 {
                                     if (proprietes != null)
-                                        proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet._EQUIP_FACADE, hDataObj, 0, false);
+                                        proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet.OBJET_3D, hDataObj, 0, false);
                                 }
                                 break;
                             }

@@ -1439,15 +1439,15 @@ namespace TalteNex
             // constructor. Façade, canvas and wall-elevation objects get their own kinds of view;
             // a wall elevation also needs m_refParentObj. Anything else gets a data view. If
             // creation fails, m_RefVue stays zero and every handler of this panel does nothing.
-            if (m_enumObj == VizaPont.enumTypeObjet.Object_Facade)
+            if (m_enumObj == VizaPont.enumTypeObjet.FACADE)
             {
                 m_RefVue = FormPrincipale.PontTalteNex.NouvelleFacadeVue(this.Handle, m_refObj, true);
             }
-            else if (m_enumObj == VizaPont.enumTypeObjet.Object_Canevas)
+            else if (m_enumObj == VizaPont.enumTypeObjet.CANEVAS)
             {
                 m_RefVue = FormPrincipale.PontTalteNex.NouvelleCanevasVue(this.Handle, m_refObj);
             }
-            else if (m_enumObj == VizaPont.enumTypeObjet.Object_WallElevation)
+            else if (m_enumObj == VizaPont.enumTypeObjet.SEGMENT)
             {
                 m_RefVue = FormPrincipale.PontTalteNex.NouvelleParoiElevationVue(this.Handle, m_refParentObj, m_refObj);
             }
@@ -1528,7 +1528,7 @@ namespace TalteNex
 				if (e.Button == System.Windows.Forms.MouseButtons.Left)
 				{
 					// Left button pressed
-                    if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, true, VizaPont.enumMouseButton.Mouse_DOWN, e.X, e.Y))
+                    if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, true, VizaPont.enumMouseButton.DOWN, e.X, e.Y))
 					{
 						// Update View if something was selected
 						this.Invalidate();
@@ -1537,7 +1537,7 @@ namespace TalteNex
 				else if (e.Button == System.Windows.Forms.MouseButtons.Right)
 				{
 					// Right button pressed
-                    if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, false, VizaPont.enumMouseButton.Mouse_DOWN, e.X, e.Y))
+                    if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, false, VizaPont.enumMouseButton.DOWN, e.X, e.Y))
 					{
 						// Update View if something was selected
 						this.Invalidate();
@@ -1566,7 +1566,7 @@ namespace TalteNex
                         // rotation share the pan cursor; zoom and rectangle zoom have their own.
                         // Each cursor is loaded on first use and then kept.
                         short s = FormPrincipale.PontTalteNex.GetModeSouris();
-                        if ((s == (short)VizaPont.enumModeSouris.Mouse_PAN_ZOOM) || (s == (short)VizaPont.enumModeSouris.Mouse_ROTATION_GLOBAL_CAMERA))
+                        if ((s == 0) || (s == 3))     // 0 pan, 3 rotation (display toolbar)
                         {
                             if (m_CursorPan == null)
                                 m_CursorPan = new Cursor(this.GetType(), @"Resource_Files.Curseurs.Pan.cur");
@@ -1574,14 +1574,14 @@ namespace TalteNex
                             this.Cursor = m_CursorPan;
                         }
                         
-                        if (s == (short)VizaPont.enumModeSouris.Mouse_ZOOM)
+                        if (s == 1)                   // 1 zoom
                         {
                             if (m_CursorZoom == null)
                                 m_CursorZoom = new Cursor(this.GetType(), @"Resource_Files.Curseurs.Zoom.cur");
 
                             this.Cursor = m_CursorZoom;
                         }
-                        else if (s == (short)VizaPont.enumModeSouris.Mouse_ZOOM_RECTANGLE)
+                        else if (s == 2)         // 2 zoom rectangle
                         {
                             if (m_CursorZoomRect == null)
                                 m_CursorZoomRect = new Cursor(this.GetType(), @"Resource_Files.Curseurs.ZoomRect.cur");
@@ -1615,13 +1615,13 @@ namespace TalteNex
                 {
                     // WinForms raises DoubleClick before the second button release.
                     // PanelView2D_DoubleClick has therefore already set this flag when that
-                    // release arrives. The release then goes to the engine as Mouse_DBL_CLICK
-                    // instead of Mouse_UP, and no menu icon is shown.
+                    // release arrives. The release then goes to the engine as UP_DOUBLE_CLICK
+                    // instead of UP, and no menu icon is shown.
                     if (m_bFireDoubleClick)
                     {
                         AfficherImageMenuContext = false;
                         m_bFireDoubleClick = false;
-                        if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, true, VizaPont.enumMouseButton.Mouse_DBL_CLICK, e.X, e.Y))
+                        if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, true, VizaPont.enumMouseButton.UP_DOUBLE_CLICK, e.X, e.Y))
                         {
                             // Update View if something was selected
                             this.Invalidate();
@@ -1647,8 +1647,8 @@ namespace TalteNex
                                 {
                                     // The engine is told of a right-button release at the click
                                     // point before the menu opens. Because of the early return
-                                    // below, it never receives a Mouse_UP for this click.
-                                    FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, true, VizaPont.enumMouseButton.Mouse_RBUP, e.X, e.Y); // Insertion du point
+                                    // below, it never receives a UP for this click.
+                                    FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, true, VizaPont.enumMouseButton.ANNULE_UP, e.X, e.Y); // Insertion du point
 
                                     menuCourant.Show(Cursor.Position);
 
@@ -1670,7 +1670,7 @@ namespace TalteNex
                         // This is an ordinary left release. The engine sees it before the icon
                         // logic below, so ObtenirMenuContextuelCourant reads the selection this
                         // click made.
-                        if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, true, VizaPont.enumMouseButton.Mouse_UP, e.X, e.Y))
+                        if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, true, VizaPont.enumMouseButton.UP, e.X, e.Y))
                         {
                             // Update View if something was selected
                             this.Invalidate();
@@ -1685,7 +1685,7 @@ namespace TalteNex
                         else
                         {
                             // The icon is on unless the Interface/IconeMenuDansVue setting is 0.
-                            // The menu is asked for with false, so an empty selection (Data_Vue)
+                            // The menu is asked for with false, so an empty selection (NOTHING)
                             // gives no menu and hides the icon.
                             if (FormPrincipale.M_iniParam.GetValue("Interface", "IconeMenuDansVue", 1) != 0)
                             {
@@ -1713,7 +1713,7 @@ namespace TalteNex
                     m_bFireMouseMove = false;
 
                     // Right button pressed
-                    if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, false, VizaPont.enumMouseButton.Mouse_UP, e.X, e.Y))
+                    if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, false, VizaPont.enumMouseButton.UP, e.X, e.Y))
                     {
                         // Update View if something was selected
                         this.Invalidate();
@@ -1743,7 +1743,7 @@ namespace TalteNex
         public ContextMenuStrip ObtenirMenuContextuelCourant(bool bAccepterDataVue)
         {
             // Affiche le menu contextuel 
-            if ((!m_refObj.Equals(IntPtr.Zero)) && (m_enumObj != VizaPont.enumTypeObjet.Object_Building) && (m_enumObj != VizaPont.enumTypeObjet.Object_WallElevation))
+            if ((!m_refObj.Equals(IntPtr.Zero)) && (m_enumObj != VizaPont.enumTypeObjet.BATIMENT) && (m_enumObj != VizaPont.enumTypeObjet.SEGMENT))
             {
                 // There is no menu at all when the view has no object or is a building or
                 // wall-elevation view. Otherwise an open command box takes precedence and supplies
@@ -1753,33 +1753,33 @@ namespace TalteNex
                 {
                     return boiteCommande.ObtenirLeMenuContextuel();
                 }
-                // An empty selection (Data_Vue) falls back to the view's own type only with
+                // An empty selection (NOTHING) falls back to the view's own type only with
                 // bAccepterDataVue. Right-click asks with true; the left-click icon asks with
                 // false.
                 VizaPont.enumTypeObjet typeObjet = FormPrincipale.PontTalteNex.GetTypeSelection(m_RefVue, true);
 
                 // Si rien n'est sélectionné, on prend le type de la vue
-                if ((bAccepterDataVue) && (typeObjet == VizaPont.enumTypeObjet.Data_Vue))
+                if ((bAccepterDataVue) && (typeObjet == VizaPont.enumTypeObjet.NOTHING))
                     typeObjet = m_enumObj;
 
                 switch (typeObjet)
                 {
-                    case VizaPont.enumTypeObjet.Base:
+                    case VizaPont.enumTypeObjet.PROJET:
                         return null; // Ne devrait pas arriver dans le cas d'une vue 2D
-                    case VizaPont.enumTypeObjet.Data:
+                    case VizaPont.enumTypeObjet.SITE:
                         return null; // Ne devrait pas arriver dans le cas d'une vue 2D
-                    case VizaPont.enumTypeObjet.Object:
+                    case VizaPont.enumTypeObjet.ALL:
                         return null; // Ne devrait pas arriver dans le cas d'une vue 2D
-                    case VizaPont.enumTypeObjet.Object_Slab:
+                    case VizaPont.enumTypeObjet.SOL_VUE3D:
                         return null; // Ne devrait pas arriver dans le cas d'une vue 2D
-                    case VizaPont.enumTypeObjet.Object_Building:
+                    case VizaPont.enumTypeObjet.BATIMENT:
                         return null; // Ne devrait pas arriver dans le cas d'une vue 2D
-                    case VizaPont.enumTypeObjet.Object_Level:
+                    case VizaPont.enumTypeObjet.NIVEAU:
                         return contextMenu_Niveau;
-                    case VizaPont.enumTypeObjet.Object_Room:
+                    case VizaPont.enumTypeObjet.PIECE:
                         return contextMenu_Piece;
-                    case VizaPont.enumTypeObjet.Object_Point:
-                        if (this.m_enumObj == VizaPont.enumTypeObjet.Object_Canevas)
+                    case VizaPont.enumTypeObjet.POINT:
+                        if (this.m_enumObj == VizaPont.enumTypeObjet.CANEVAS)
                         {
                             // Exemple le contour extérieur du niveau ne doit pas avoir de menu contextuel
                             return null;
@@ -1788,30 +1788,30 @@ namespace TalteNex
                     // These cases test the selection type, not the view type tested above. A
                     // selected wall gets the wall menu, while a selected wall elevation gets the
                     // segment menu below.
-                    case VizaPont.enumTypeObjet.Object_Wall:
+                    case VizaPont.enumTypeObjet.MUR:
                         return contextMenu_Murs;
                     // Window/door and opening selections share one menu.
-                    case VizaPont.enumTypeObjet.Object_WindowDoor:
+                    case VizaPont.enumTypeObjet.OUVERTURE:
                         return contextMenu_Ouv;
-                    case VizaPont.enumTypeObjet.Object_WallElevation:
-                        if (this.m_enumObj == VizaPont.enumTypeObjet.Object_Canevas)
+                    case VizaPont.enumTypeObjet.SEGMENT:
+                        if (this.m_enumObj == VizaPont.enumTypeObjet.CANEVAS)
                         {
                             // Exemple le contour extérieur du niveau ne doit pas avoir de menu contextuel
                             return null;
                         }
                         return contextMenu_Segment;
-                    case VizaPont.enumTypeObjet.Object_Tag:
+                    case VizaPont.enumTypeObjet.ETIQUETTE:
                         return contextMenu_Etq;
-                    case VizaPont.enumTypeObjet.Object_Legend:
+                    case VizaPont.enumTypeObjet.LEGENDE:
                         return contextMenu_Legende;
-                    case VizaPont.enumTypeObjet.Object_Cote:
+                    case VizaPont.enumTypeObjet.COTE:
                         return contextMenu_Cote;
-                    case VizaPont.enumTypeObjet.Object_Opening:
+                    case VizaPont.enumTypeObjet.OUVERTURE_FACADE:
                         return contextMenu_Ouv;
                     // Angles and beams have menus only in room views. Elsewhere, break leads to
                     // the final return null.
-                    case VizaPont.enumTypeObjet.Object_Angle:
-                        if (m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+                    case VizaPont.enumTypeObjet.ANGLE:
+                        if (m_enumObj == VizaPont.enumTypeObjet.PIECE)
                         {
                             return contextMenu_Angle;
                         }
@@ -1819,11 +1819,11 @@ namespace TalteNex
                     // Perpendicular and parallel constraints share one menu.
                     // contextMenu_Parallele_Opening hides the position submenu for perpendicular
                     // ones.
-                    case VizaPont.enumTypeObjet.Object_Perpendicular:
+                    case VizaPont.enumTypeObjet.SEG_CONFONDUS:
                         return contextMenu_Parallele;
-                    case VizaPont.enumTypeObjet.Object_Parallel:
+                    case VizaPont.enumTypeObjet.PARALLELE:
                         return contextMenu_Parallele;
-                    case VizaPont.enumTypeObjet.Object_LinkParallel:
+                    case VizaPont.enumTypeObjet.LIAISON_PAROI:
                         // A link-parallel selection uses the constraint menu only when the engine
                         // calls it an extension link. Otherwise it gets the distance menu, where
                         // contextMenu_Mesure_Opening hides modify and delete.
@@ -1835,18 +1835,18 @@ namespace TalteNex
                         {
                             return contextMenu_Mesure;
                         }
-                    case VizaPont.enumTypeObjet.Object_MeasureDistance:
+                    case VizaPont.enumTypeObjet.MESURE:
                         return contextMenu_Mesure;
-                    case VizaPont.enumTypeObjet.Object_Equip:
+                    case VizaPont.enumTypeObjet.EQUIPEMENT:
                         return contextMenu_Equip;
-                    case VizaPont.enumTypeObjet.Object_Facade:
+                    case VizaPont.enumTypeObjet.FACADE:
                         return contextMenu_Facade;
-                    case VizaPont.enumTypeObjet.Object_Canevas:
+                    case VizaPont.enumTypeObjet.CANEVAS:
                         return null;
-                    case VizaPont.enumTypeObjet.Object_3DObject:
+                    case VizaPont.enumTypeObjet.OBJET_3D:
                         return contextMenu_Objets3D;
-                    case VizaPont.enumTypeObjet.Object_BeamStructure:
-                        if (m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+                    case VizaPont.enumTypeObjet.POUTRE:
+                        if (m_enumObj == VizaPont.enumTypeObjet.PIECE)
                         {
                             // Au niveau pièce, l'utilisateur a sélectionné une poutre
                             return contextMenu_Poutres;
@@ -1868,7 +1868,7 @@ namespace TalteNex
             AfficherImageMenuContext = false;
 
             // Si on est au niveau d'une data item, on permet de passer au niveau de la pièce en cours !
-            if ((EstVueDataItem()) && (EstTypeObjet(VizaPont.enumTypeObjet.Object_Room)))
+            if ((EstVueDataItem()) && (EstTypeObjet(VizaPont.enumTypeObjet.PIECE)))
             {
                 // In a data-item room view with linked rooms, the room under the cursor is opened
                 // in a new view. Nothing happens when no room lies there. On success this view is
@@ -1879,7 +1879,7 @@ namespace TalteNex
                     // ... et on crée la vue
                     IntPtr dataNew = FormPrincipale.PontTalteNex.GetDataPieceSousPosition(this.m_RefVue, p.X, p.Y);
 
-                    if ((dataNew != IntPtr.Zero) && (FormPrincipale.PontTalteNex.GetTypeDataItem(dataNew) == VizaPont.enumTypeObjet.Object_Room))  //Si c'est une pièce : ok
+                    if ((dataNew != IntPtr.Zero) && (FormPrincipale.PontTalteNex.GetTypeDataItem(dataNew) == VizaPont.enumTypeObjet.PIECE))  //Si c'est une pièce : ok
                     {
                         FormPrincipale.THIS.clientView.CreerUneVueParData(dataNew, true, (int)TalteNex.Forms.TreeProjet.DonneImageItem(dataNew));
                         FormPrincipale.PontTalteNex.ZoomTout(this.m_RefVue);
@@ -1939,7 +1939,7 @@ namespace TalteNex
 
 			// Acts only on exactly one selected room. Both parameters are ignored, which lets
 			// PanelView2D_DoubleClick call it with nulls.
-			if (FormPrincipale.PontTalteNex.GetTypeSelection(m_RefVue, true) == VizaPont.enumTypeObjet.Object_Room)
+			if (FormPrincipale.PontTalteNex.GetTypeSelection(m_RefVue, true) == VizaPont.enumTypeObjet.PIECE)
 			{
 				    nint[] pTabSelect = FormPrincipale.PontTalteNex.GetLesSelections(m_RefVue);
 				    if ((pTabSelect != null) && (pTabSelect.Length == 1))
@@ -1974,21 +1974,21 @@ namespace TalteNex
 			VizaPont.enumTypeObjet type = FormPrincipale.PontTalteNex.GetTypeSelection(m_RefVue, true);
 
             //On cherche si il y a déjà des sélections et des étiquettes
-            if(type == VizaPont.enumTypeObjet.Data_Vue)
+            if(type == VizaPont.enumTypeObjet.NOTHING)
 			{
 				if (EstVueDataItem())
 				{		
 					// Création d'un tableau data sans item
-					IntPtr dataNew = InsererImageLiee(m_refObj,VizaPont.enumTypeObjet.Object_Room);
+					IntPtr dataNew = InsererImageLiee(m_refObj,VizaPont.enumTypeObjet.PIECE);
 					// The refreshes below run only on success. A cancelled or failed insert leaves
 					// views, tree and properties untouched.
 					if (dataNew != IntPtr.Zero)
 					{
 						// Opération sur deux tableaux
-						FormPrincipale.PontTalteNex.SetImageNewEtiquette(m_refObj, VizaPont.enumTypeObjet.Object_Room, m_refObj, dataNew);
+						FormPrincipale.PontTalteNex.SetImageNewEtiquette(m_refObj, VizaPont.enumTypeObjet.PIECE, m_refObj, dataNew);
 
 						// Mise à jour des sélections
-						FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.Mode_AUCUN_EFFET);
+						FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
 						
 						// Mise a jour de l'arbre du projet
                         FormPrincipale.THIS.GetTreeProjet()?.MajTreeCtrl(1);
@@ -1998,14 +1998,14 @@ namespace TalteNex
                 else if (EstVueFacade())
                 {
                     // Création d'un tableau data avec une étiquette, puis ajout d'un item a ce tableau
-                    IntPtr dataNewFacade = InsererImageLiee(m_refObj, VizaPont.enumTypeObjet.Object_Facade);
+                    IntPtr dataNewFacade = InsererImageLiee(m_refObj, VizaPont.enumTypeObjet.FACADE);
                     if (dataNewFacade != IntPtr.Zero)
                     {
                         // Opération sur deux tableaux
-                        FormPrincipale.PontTalteNex.SetImageNewEtiquetteFacade(m_refObj, VizaPont.enumTypeObjet.Object_Facade, m_refObj, dataNewFacade);
+                        FormPrincipale.PontTalteNex.SetImageNewEtiquetteFacade(m_refObj, VizaPont.enumTypeObjet.FACADE, m_refObj, dataNewFacade);
 
                         // Mise à jour des sélections
-                        FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.Mode_AUCUN_EFFET);
+                        FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
 
                         // Mise a jour de l'arbre du projet
                         FormPrincipale.THIS.GetTreeProjet()?.MajTreeCtrl(1);
@@ -2013,7 +2013,7 @@ namespace TalteNex
                     }
                 }
 			}
-            else if(type == VizaPont.enumTypeObjet.Object_Room)
+            else if(type == VizaPont.enumTypeObjet.PIECE)
 			{
 				nint[] pTabSelect = FormPrincipale.PontTalteNex.GetLesSelections(m_RefVue);
 				if ((pTabSelect!=null) && (pTabSelect.Length == 1))
@@ -2025,13 +2025,13 @@ namespace TalteNex
 					if ((objet != IntPtr.Zero) && (data != IntPtr.Zero))
 					{
 						// Opération sur deux tableaux
-						IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.Object_Room);
+						IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.PIECE);
 						if (dataNew != IntPtr.Zero)
 						{
-							FormPrincipale.PontTalteNex.SetImageNewEtiquette(objet, VizaPont.enumTypeObjet.Object_Room, data, dataNew);
+							FormPrincipale.PontTalteNex.SetImageNewEtiquette(objet, VizaPont.enumTypeObjet.PIECE, data, dataNew);
  
 							// Mise à jour des sélections
-							FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.Mode_AUCUN_EFFET);
+							FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
 					
 							// Mise a jour de l'arbre du projet
                             FormPrincipale.THIS.GetTreeProjet()?.MajTreeCtrl(1);
@@ -2059,13 +2059,13 @@ namespace TalteNex
                     nint data = FormPrincipale.PontTalteNex.GetDataSelection(pTabSelect[0]);
                     if (data != IntPtr.Zero)
                     {
-                        IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.Object_Point);
+                        IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.POINT);
                         if (dataNew != IntPtr.Zero)
                         {
-                            FormPrincipale.PontTalteNex.SetImageNewEtiquette(objet, VizaPont.enumTypeObjet.Object_Point, data, dataNew);
+                            FormPrincipale.PontTalteNex.SetImageNewEtiquette(objet, VizaPont.enumTypeObjet.POINT, data, dataNew);
 
                             // Mise à jour des sélections
-                            FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.Mode_AUCUN_EFFET);
+                            FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
 
                             // Mise a jour de l'arbre du projet
                             FormPrincipale.THIS.GetTreeProjet()?.MajTreeCtrl(1);
@@ -2077,13 +2077,13 @@ namespace TalteNex
                         data = FormPrincipale.PontTalteNex.GetFacadeSelection(pTabSelect[0]);
                         if (data != IntPtr.Zero)
                         {
-                            IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.Object_Point);
+                            IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.POINT);
                             if (dataNew != IntPtr.Zero)
                             {
-                                FormPrincipale.PontTalteNex.SetImageNewEtiquetteFacade(objet, VizaPont.enumTypeObjet.Object_Point, data, dataNew);
+                                FormPrincipale.PontTalteNex.SetImageNewEtiquetteFacade(objet, VizaPont.enumTypeObjet.POINT, data, dataNew);
 
                                 // Mise à jour des sélections
-                                FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.Mode_AUCUN_EFFET);
+                                FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
 
                                 // Mise a jour de l'arbre du projet
                                 FormPrincipale.THIS.GetTreeProjet()?.MajTreeCtrl(1);
@@ -2109,13 +2109,13 @@ namespace TalteNex
                     nint data = FormPrincipale.PontTalteNex.GetDataSelection(pTabSelect[0]);
                     if (data != IntPtr.Zero)
                     {
-                        IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.Object_WallElevation);
+                        IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.SEGMENT);
                         if (dataNew != IntPtr.Zero)
                         {
-                            FormPrincipale.PontTalteNex.SetImageNewEtiquette(objet, VizaPont.enumTypeObjet.Object_WallElevation, data, dataNew);
+                            FormPrincipale.PontTalteNex.SetImageNewEtiquette(objet, VizaPont.enumTypeObjet.SEGMENT, data, dataNew);
 
                             // Mise à jour des sélections
-                            FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.Mode_AUCUN_EFFET);
+                            FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
 
                             // Mise a jour de l'arbre du projet
                             FormPrincipale.THIS.GetTreeProjet()?.MajTreeCtrl(1);
@@ -2127,13 +2127,13 @@ namespace TalteNex
                         data = FormPrincipale.PontTalteNex.GetFacadeSelection(pTabSelect[0]);
                         if (data != IntPtr.Zero)
                         {
-                            IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.Object_WallElevation);
+                            IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.SEGMENT);
                             if (dataNew != IntPtr.Zero)
                             {
-                                FormPrincipale.PontTalteNex.SetImageNewEtiquetteFacade(objet, VizaPont.enumTypeObjet.Object_WallElevation, data, dataNew);
+                                FormPrincipale.PontTalteNex.SetImageNewEtiquetteFacade(objet, VizaPont.enumTypeObjet.SEGMENT, data, dataNew);
 
                                 // Mise à jour des sélections
-                                FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.Mode_AUCUN_EFFET);
+                                FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
 
                                 // Mise a jour de l'arbre du projet
                                 FormPrincipale.THIS.GetTreeProjet()?.MajTreeCtrl(1);
@@ -2160,13 +2160,13 @@ namespace TalteNex
                     nint data = FormPrincipale.PontTalteNex.GetDataSelection(pTabSelect[0]);
                     if (data != IntPtr.Zero)
                     {
-                        IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.Object_WindowDoor);
+                        IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.OUVERTURE);
                         if (dataNew != IntPtr.Zero)
                         {
-                            FormPrincipale.PontTalteNex.SetImageNewEtiquette(objet, VizaPont.enumTypeObjet.Object_WindowDoor, data, dataNew);
+                            FormPrincipale.PontTalteNex.SetImageNewEtiquette(objet, VizaPont.enumTypeObjet.OUVERTURE, data, dataNew);
 
                             // Mise à jour des sélections
-                            FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.Mode_AUCUN_EFFET);
+                            FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
 
                             // Mise a jour de l'arbre du projet
                             FormPrincipale.THIS.GetTreeProjet()?.MajTreeCtrl(1);
@@ -2178,15 +2178,15 @@ namespace TalteNex
                         data = FormPrincipale.PontTalteNex.GetFacadeSelection(pTabSelect[0]);
                         if (data != IntPtr.Zero)
                         {
-                            // The façade path registers the file as Object_Opening, while the data
-                            // path above uses Object_WindowDoor.
-                            IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.Object_Opening);
+                            // The façade path registers the file as OUVERTURE_FACADE, while the data
+                            // path above uses OUVERTURE.
+                            IntPtr dataNew = InsererImageLiee(objet, VizaPont.enumTypeObjet.OUVERTURE_FACADE);
                             if (dataNew != IntPtr.Zero)
                             {
-                                FormPrincipale.PontTalteNex.SetImageNewEtiquetteFacade(objet, VizaPont.enumTypeObjet.Object_Opening, data, dataNew);
+                                FormPrincipale.PontTalteNex.SetImageNewEtiquetteFacade(objet, VizaPont.enumTypeObjet.OUVERTURE_FACADE, data, dataNew);
 
                                 // Mise à jour des sélections
-                                FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.Mode_AUCUN_EFFET);
+                                FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
 
                                 // Mise a jour de l'arbre du projet
                                 FormPrincipale.THIS.GetTreeProjet()?.MajTreeCtrl(1);
@@ -2467,7 +2467,7 @@ namespace TalteNex
 
         /// <summary>
         /// Hands the typed text, possibly empty, to the full label dialog for the view itself
-        /// (Data_Vue). The dialog is placed at the origin returned by PositionerOrigineClientView.
+        /// (NOTHING). The dialog is placed at the origin returned by PositionerOrigineClientView.
         /// </summary>
         private void radButtonEtqAvancee_Click(object sender, EventArgs e)
         {            
@@ -2477,7 +2477,7 @@ namespace TalteNex
             radButtonEtqAvancee.Visible = false;
 
             Point p = FormPrincipale.THIS.PositionerOrigineClientView(null); 
-            FormPrincipale.PontTalteNex.CreerOuConfigEtq(this.m_RefVue, VizaPont.enumTypeObjet.Data_Vue, p.X, p.Y, texteEtq);
+            FormPrincipale.PontTalteNex.CreerOuConfigEtq(this.m_RefVue, VizaPont.enumTypeObjet.NOTHING, p.X, p.Y, texteEtq);
         }
         /// <summary>
         /// Création d'une nouvelle étiquette par texte : on affiche la zone de saisie
@@ -2524,8 +2524,8 @@ namespace TalteNex
 			if ((pTabSelect!=null) && (pTabSelect.Length == 1))
 			{
 				// Dans cette version il n'y a que 1 sélection valide avec étiquette
-                VizaPont.enumTypeObjet enumType = VizaPont.enumTypeObjet.Object_Facade;
-                // enumType starts as Object_Facade and is passed by ref. The engine can overwrite
+                VizaPont.enumTypeObjet enumType = VizaPont.enumTypeObjet.FACADE;
+                // enumType starts as FACADE and is passed by ref. The engine can overwrite
                 // it with the owner's type, which is then used to register the file.
                 nint objet = FormPrincipale.PontTalteNex.GetObjetSelectionEtiquette(pTabSelect[0], ref enumType);
 				if (objet != IntPtr.Zero)
@@ -2538,7 +2538,7 @@ namespace TalteNex
 						FormPrincipale.PontTalteNex.SetImageSelectEtiquette(m_RefVue, dataNew);
  
 						// Mise à jour des sélections
-						FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.Mode_AUCUN_EFFET);
+						FormPrincipale.PontTalteNex.MAJToutesVues(VizaPont.enumModeMajVues.UPDATE);
 					
 						// Mise a jour de l'arbre du projet
                         FormPrincipale.THIS.GetTreeProjet()?.MajTreeCtrl(1);
@@ -2581,7 +2581,7 @@ namespace TalteNex
             // With nothing selected, a label can be placed on the view itself, but only in
             // data-item and façade views. The text box opens 50 px left of and 30 px above the
             // cursor.
-            if (type == VizaPont.enumTypeObjet.Data_Vue)
+            if (type == VizaPont.enumTypeObjet.NOTHING)
             {
                 // Etiquettes pour le niveau en cours : extérieur + facades
                 if ((EstVueDataItem()) || (EstVueFacade()))
@@ -2603,7 +2603,7 @@ namespace TalteNex
                         // Je n'ai pas trouvé le moyen de savoir ou est positionné le formulaire pour le cas multiple --> je le repositionne !
                         Point p = FormPrincipale.THIS.PositionerOrigineClientView(null);
 
-                        FormPrincipale.PontTalteNex.CreerOuConfigEtq(this.m_RefVue, VizaPont.enumTypeObjet.Data_Vue, p.X, p.Y, "");
+                        FormPrincipale.PontTalteNex.CreerOuConfigEtq(this.m_RefVue, VizaPont.enumTypeObjet.NOTHING, p.X, p.Y, "");
                     }
                     else
                     {
@@ -2625,18 +2625,18 @@ namespace TalteNex
         public void menuCreerEtq_Update(object sender, bool bJustOneSelect)
         {
             bool isActif = false;
-            if ((FormPrincipale.THIS.Commande == VizaPont.enumCommande.Command_Null) && (!EstVueCanevas()) )
+            if ((FormPrincipale.THIS.Commande == VizaPont.enumCommande.AUCUNE) && (!EstVueCanevas()) )
             {
                 VizaPont.enumTypeObjet type = FormPrincipale.PontTalteNex.GetTypeSelection(this.m_RefVue, true);
-                if (type == VizaPont.enumTypeObjet.Data_Vue)
+                if (type == VizaPont.enumTypeObjet.NOTHING)
                 {
                     if (EstVueDataItem()) // Etiquettes pour le niveau en cours --> un test suffit
                     {
-                        isActif = FormPrincipale.PontTalteNex.PeutOnCreerNouvelleEtiquette(m_refObj, VizaPont.enumTypeObjet.Object_Room);
+                        isActif = FormPrincipale.PontTalteNex.PeutOnCreerNouvelleEtiquette(m_refObj, VizaPont.enumTypeObjet.PIECE);
                     }
                     else if (EstVueFacade())
                     {
-                        isActif = FormPrincipale.PontTalteNex.PeutOnCreerNouvelleEtiquette(m_refObj, VizaPont.enumTypeObjet.Object_Facade);
+                        isActif = FormPrincipale.PontTalteNex.PeutOnCreerNouvelleEtiquette(m_refObj, VizaPont.enumTypeObjet.FACADE);
                     }
                 }
                 else
@@ -2685,7 +2685,7 @@ namespace TalteNex
         /// </summary>
         private void menuSupEtq_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SupprimerEtq(this.m_RefVue, VizaPont.enumTypeObjet.Object);
+            FormPrincipale.PontTalteNex.SupprimerEtq(this.m_RefVue, VizaPont.enumTypeObjet.ALL);
         }
 
         /// <summary>
@@ -2831,10 +2831,10 @@ namespace TalteNex
         {           
             // Enabled only in room views with no command running, and only when the engine
             // identifies the selection as a single point.
-            if ((FormPrincipale.THIS.Commande == VizaPont.enumCommande.Command_Null) && (this.m_enumObj == VizaPont.enumTypeObjet.Object_Room)) 
+            if ((FormPrincipale.THIS.Commande == VizaPont.enumCommande.AUCUNE) && (this.m_enumObj == VizaPont.enumTypeObjet.PIECE)) 
             {
                 // Pour les points seuls d'une pièce. Ex la porte d'entrée en point simple.
-                // Actif que pour la commande Command_Null pour l'instant.
+                // Actif que pour la commande AUCUNE pour l'instant.
                 UpdateItem.Enable(sender, FormPrincipale.PontTalteNex.SelectionEstUnPointIdentifiable(m_RefVue));
             }
             else
@@ -2853,7 +2853,7 @@ namespace TalteNex
         /// </summary>
         public void toolStripMenuItemTexteDebut_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetPosTexteObjetSelectionne(m_RefVue, VizaPont.enumPositionTexte.Texte_DEBUT);
+            FormPrincipale.PontTalteNex.SetPosTexteObjetSelectionne(m_RefVue, VizaPont.enumPositionTexte.SUR_DEBUT);
             this.Invalidate();
         }
 
@@ -2862,7 +2862,7 @@ namespace TalteNex
         /// </summary>
         public void toolStripMenuItemTexteMilieu_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetPosTexteObjetSelectionne(m_RefVue, VizaPont.enumPositionTexte.Texte_MILIEU);
+            FormPrincipale.PontTalteNex.SetPosTexteObjetSelectionne(m_RefVue, VizaPont.enumPositionTexte.AU_MILIEU);
             this.Invalidate();
         }
  
@@ -2871,7 +2871,7 @@ namespace TalteNex
         /// </summary>
         public void toolStripMenuItemTexteFin_Click(object sender, EventArgs e)
         {
-            FormPrincipale.PontTalteNex.SetPosTexteObjetSelectionne(m_RefVue, VizaPont.enumPositionTexte.Texte_FIN);
+            FormPrincipale.PontTalteNex.SetPosTexteObjetSelectionne(m_RefVue, VizaPont.enumPositionTexte.SUR_FIN);
             this.Invalidate();
         }
 
@@ -2886,12 +2886,12 @@ namespace TalteNex
             VizaPont.enumTexteTrait position = FormPrincipale.PontTalteNex.GetEspacemObjetSelectionne(m_RefVue);
             switch(position)
             {
-                case VizaPont.enumTexteTrait.Texte_TRAIT_LOIN_DROIT:
-                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.Texte_TRAIT_PRES_DROIT);
+                case VizaPont.enumTexteTrait.LONG_NOR:
+                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.COURT_NOR);
                     this.Invalidate();
                     break;
-                case VizaPont.enumTexteTrait.Texte_TRAIT_LOIN_GAUCHE:
-                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.Texte_TRAIT_PRES_GAUCHE);
+                case VizaPont.enumTexteTrait.LONG_INV:
+                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.COURT_INV);
                     this.Invalidate();
                     break;
                 default:
@@ -2910,12 +2910,12 @@ namespace TalteNex
             VizaPont.enumTexteTrait position = FormPrincipale.PontTalteNex.GetEspacemObjetSelectionne(m_RefVue);
             switch(position)
             {
-                case VizaPont.enumTexteTrait.Texte_TRAIT_PRES_GAUCHE:
-                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.Texte_TRAIT_LOIN_GAUCHE);
+                case VizaPont.enumTexteTrait.COURT_INV:
+                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.LONG_INV);
                     this.Invalidate();
                     break;
-                case VizaPont.enumTexteTrait.Texte_TRAIT_PRES_DROIT:
-                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.Texte_TRAIT_LOIN_DROIT);
+                case VizaPont.enumTexteTrait.COURT_NOR:
+                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.LONG_NOR);
                     this.Invalidate();
                     break;
                 default:
@@ -2933,20 +2933,20 @@ namespace TalteNex
             VizaPont.enumTexteTrait position = FormPrincipale.PontTalteNex.GetEspacemObjetSelectionne(m_RefVue);
             switch(position)
             {
-                case VizaPont.enumTexteTrait.Texte_TRAIT_LOIN_DROIT:
-                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.Texte_TRAIT_LOIN_GAUCHE);
+                case VizaPont.enumTexteTrait.LONG_NOR:
+                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.LONG_INV);
                     this.Invalidate();
                     break;
-                case VizaPont.enumTexteTrait.Texte_TRAIT_LOIN_GAUCHE:
-                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.Texte_TRAIT_LOIN_DROIT);
+                case VizaPont.enumTexteTrait.LONG_INV:
+                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.LONG_NOR);
                     this.Invalidate();
                     break;
-                case VizaPont.enumTexteTrait.Texte_TRAIT_PRES_DROIT:
-                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.Texte_TRAIT_PRES_GAUCHE);
+                case VizaPont.enumTexteTrait.COURT_NOR:
+                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.COURT_INV);
                     this.Invalidate();
                     break;
-                case VizaPont.enumTexteTrait.Texte_TRAIT_PRES_GAUCHE:
-                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.Texte_TRAIT_PRES_DROIT);
+                case VizaPont.enumTexteTrait.COURT_INV:
+                    FormPrincipale.PontTalteNex.SetEspacemObjetSelectionne(m_RefVue, VizaPont.enumTexteTrait.COURT_NOR);
                     this.Invalidate();
                     break;
             }          
@@ -2989,7 +2989,7 @@ namespace TalteNex
             // Acts only in the full version and only for exactly one selected window/door.
             // Openings whose embrasure lies vertically or horizontally in a trapezoid use the
             // complex dialog; all others use the simple one.
-            if ((FormPrincipale.PontTalteNex.EstVersionComplete()) && (FormPrincipale.PontTalteNex.GetTypeSelection(m_RefVue, true) == VizaPont.enumTypeObjet.Object_WindowDoor))
+            if ((FormPrincipale.PontTalteNex.EstVersionComplete()) && (FormPrincipale.PontTalteNex.GetTypeSelection(m_RefVue, true) == VizaPont.enumTypeObjet.OUVERTURE))
             {
                 nint[] pTabSelect = FormPrincipale.PontTalteNex.GetLesSelections(m_RefVue);
                 if ((pTabSelect != null) && (pTabSelect.Length == 1))
@@ -2999,7 +2999,7 @@ namespace TalteNex
                     {
                         //  Récupérer le type de l'embrasure
                         VizaPont.enumTypeEmbrasure ouvType = FormPrincipale.PontTalteNex.OuvertureTypeEmbrasure(dataOuv);
-                        if ((ouvType == VizaPont.enumTypeEmbrasure.Embrasure_EST_VERTICALE_DANS_TRAPEZE) || (ouvType == VizaPont.enumTypeEmbrasure.Embrasure_EST_HORIZONTALE_DANS_TRAPEZE))
+                        if ((ouvType == VizaPont.enumTypeEmbrasure.COMPLEXE_DROITE) || (ouvType == VizaPont.enumTypeEmbrasure.COMPLEXE_INCLINEE))
                         {
                             // Ouverture complèxe
                             FormPrincipale.THIS.menuDessinOuverturesComplexes_Click(sender, e);
@@ -3020,7 +3020,7 @@ namespace TalteNex
 		{
 			// Uses the same routing as menuModifOuv_Click. A left release at (0, 0) is then sent
 			// to the engine, whatever the cursor position.
-			if ((FormPrincipale.PontTalteNex.EstVersionComplete()) && (FormPrincipale.PontTalteNex.GetTypeSelection(m_RefVue, true) == VizaPont.enumTypeObjet.Object_WindowDoor))
+			if ((FormPrincipale.PontTalteNex.EstVersionComplete()) && (FormPrincipale.PontTalteNex.GetTypeSelection(m_RefVue, true) == VizaPont.enumTypeObjet.OUVERTURE))
 			{
 				nint[] pTabSelect = FormPrincipale.PontTalteNex.GetLesSelections(m_RefVue);
 				if ((pTabSelect!=null) && (pTabSelect.Length == 1))
@@ -3030,7 +3030,7 @@ namespace TalteNex
 					{
 						//  Récupérer le type de l'embrasure
 						VizaPont.enumTypeEmbrasure ouvType = FormPrincipale.PontTalteNex.OuvertureTypeEmbrasure(dataOuv);
-                        if ((ouvType == VizaPont.enumTypeEmbrasure.Embrasure_EST_VERTICALE_DANS_TRAPEZE) || (ouvType == VizaPont.enumTypeEmbrasure.Embrasure_EST_HORIZONTALE_DANS_TRAPEZE))
+                        if ((ouvType == VizaPont.enumTypeEmbrasure.COMPLEXE_DROITE) || (ouvType == VizaPont.enumTypeEmbrasure.COMPLEXE_INCLINEE))
                         {
                             // Ouverture complèxe
                             FormPrincipale.THIS.menuDessinOuverturesComplexes_Click(sender, e);
@@ -3042,7 +3042,7 @@ namespace TalteNex
                         }
 
                         // Déplacer pour préserver la nouvelle ouverture
-						if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, true, VizaPont.enumMouseButton.Mouse_UP, 0, 0))
+						if (FormPrincipale.PontTalteNex.ToucheSouris(this.m_RefVue, true, VizaPont.enumMouseButton.UP, 0, 0))
 						{
 							// Update View if something was selected
 							this.Invalidate();
@@ -3090,7 +3090,7 @@ namespace TalteNex
         /// </summary>
         private void contextMenu_Poutres_Opening(object sender, CancelEventArgs e)
         {
-            if (m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+            if (m_enumObj == VizaPont.enumTypeObjet.PIECE)
             {
                 // Si une piéce est active, et c'est le cas ici, alors n'importe quelle sélection est dans cette pièce.
                 // Donc on peut supprimer.
@@ -3105,7 +3105,7 @@ namespace TalteNex
 
         private void contextMenu_Objets3D_Opening(object sender, CancelEventArgs e)
         {
-            if (m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+            if (m_enumObj == VizaPont.enumTypeObjet.PIECE)
             {
                 // Si une piéce est active, et c'est le cas ici, alors n'importe quelle sélection est dans cette pièce.
                 // Donc on peut supprimer.
@@ -3130,7 +3130,7 @@ namespace TalteNex
         void contextMenu_Etq_Opening(object sender, CancelEventArgs e)
         {
             //Si on est pas en moment de faire une commande, on peut supprimer.
-            if((FormPrincipale.THIS.Commande == VizaPont.enumCommande.Command_Null) && (!m_RefVue.Equals(IntPtr.Zero)) && (!EstVueCanevas()) )
+            if((FormPrincipale.THIS.Commande == VizaPont.enumCommande.AUCUNE) && (!m_RefVue.Equals(IntPtr.Zero)) && (!EstVueCanevas()) )
             {
                 nint[] pTabSelect = FormPrincipale.PontTalteNex.GetLesSelections(m_RefVue);
 				if ((pTabSelect == null) || (pTabSelect.Length != 1) )
@@ -3193,7 +3193,7 @@ namespace TalteNex
             // In room views, modify needs exactly one selection. With any other count it is
             // hidden, and the early return leaves delete and the separator as last set. Outside
             // room views, all three are hidden.
-            if (m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+            if (m_enumObj == VizaPont.enumTypeObjet.PIECE)
             {
                 // nouvelle gestion de la sélection de l'équip. On ne peut sélectionner qu'un (1) seul objet en meme temps
                 nint[] pTabSelect = FormPrincipale.PontTalteNex.GetLesSelections(m_RefVue);
@@ -3222,7 +3222,7 @@ namespace TalteNex
                 FormPrincipale.THIS.menuLesDescriptions_Update(descPointtoolStripMenuItem);
 
                 // Hauteur d'un point
-                if (this.m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+                if (this.m_enumObj == VizaPont.enumTypeObjet.PIECE)
                 {
                     menuHauteurPoint_Update(hauteurpointtoolStripMenuItem);
                     toolStripSeparator9_filtre1.Visible = true;
@@ -3253,12 +3253,12 @@ namespace TalteNex
             VizaPont.enumPositionTexte position = FormPrincipale.PontTalteNex.GetPosTexteObjetSelectionne(m_RefVue);
             switch(position)
             {
-                case VizaPont.enumPositionTexte.Texte_DEBUT:
+                case VizaPont.enumPositionTexte.SUR_DEBUT:
                     this.toolStripMenuItemTexteDebut2.Checked = true;
                     this.toolStripMenuItemTexteMilieu2.Checked = false;
                     this.toolStripMenuItemTexteFin2.Checked = false;
                     break;
-                case VizaPont.enumPositionTexte.Texte_MILIEU:
+                case VizaPont.enumPositionTexte.AU_MILIEU:
                     this.toolStripMenuItemTexteDebut2.Checked = false;
                     this.toolStripMenuItemTexteMilieu2.Checked = true;
                     this.toolStripMenuItemTexteFin2.Checked = false;
@@ -3274,11 +3274,11 @@ namespace TalteNex
             VizaPont.enumTypeObjet type = FormPrincipale.PontTalteNex.GetTypeSelection(m_RefVue, true);
             // Only parallel constraints and link-parallel selections have a near/far position.
             // Perpendicular ones hide the submenu.
-            if((type == VizaPont.enumTypeObjet.Object_Parallel) || (type == VizaPont.enumTypeObjet.Object_LinkParallel))
+            if((type == VizaPont.enumTypeObjet.PARALLELE) || (type == VizaPont.enumTypeObjet.LIAISON_PAROI))
             {
                 this.postoolStripMenuItemParal.Visible = true;
                 VizaPont.enumTexteTrait position2 = FormPrincipale.PontTalteNex.GetEspacemObjetSelectionne(m_RefVue);
-                if((position2 == VizaPont.enumTexteTrait.Texte_TRAIT_LOIN_DROIT) || (position2 == VizaPont.enumTexteTrait.Texte_TRAIT_LOIN_GAUCHE)) //Trait loin
+                if((position2 == VizaPont.enumTexteTrait.LONG_NOR) || (position2 == VizaPont.enumTexteTrait.LONG_INV)) //Trait loin
                 {
                     this.toolStripMenuItemPosPres.Checked = false;
                     this.toolStripMenuItemPosLoin.Checked = true;
@@ -3293,7 +3293,7 @@ namespace TalteNex
                 this.postoolStripMenuItemParal.Visible = false;
 
             // Suppression du parallelisme 
-            if (type == VizaPont.enumTypeObjet.Object_LinkParallel)
+            if (type == VizaPont.enumTypeObjet.LIAISON_PAROI)
             {
                 // Link-parallel selections cannot be deleted from here. Other constraints can be
                 // deleted only in room views.
@@ -3301,7 +3301,7 @@ namespace TalteNex
             }
             else
             {
-                if (m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+                if (m_enumObj == VizaPont.enumTypeObjet.PIECE)
                 {
                     // Si une piéce est active, et c'est le cas ici, alors n'importe quelle sélection est dans cette pièce.
                     // Donc on peut supprimer.
@@ -3318,7 +3318,7 @@ namespace TalteNex
         private void contextMenu_Angle_Opening(object sender, CancelEventArgs e)
         {
             // Suppression de l'angle
-            if (m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+            if (m_enumObj == VizaPont.enumTypeObjet.PIECE)
             {
                 // Si une piéce est active, et c'est le cas ici, alors n'importe quelle sélection est dans cette pièce.
                 // Donc on peut supprimer.
@@ -3334,7 +3334,7 @@ namespace TalteNex
         private void contextMenu_Mesure_Opening(object sender, CancelEventArgs e)
         {
             //Filtre pour les mesures des liens parallèles : modif et suppr non autorisées
-            if (FormPrincipale.PontTalteNex.GetTypeSelection(m_RefVue,true) == VizaPont.enumTypeObjet.Object_LinkParallel)
+            if (FormPrincipale.PontTalteNex.GetTypeSelection(m_RefVue,true) == VizaPont.enumTypeObjet.LIAISON_PAROI)
             {
                 // A link-parallel selection shown with this menu keeps only the text submenu.
                 modifMesuretoolStripMenuItem.Visible = false;
@@ -3343,7 +3343,7 @@ namespace TalteNex
             }    
 
             // Outside room views, the distance can be neither modified nor deleted.
-            if (m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+            if (m_enumObj == VizaPont.enumTypeObjet.PIECE)
             {
                 FormPrincipale.THIS.menuMesureDistance_Update(modifMesuretoolStripMenuItem);
                 //Suppression de la mesure de distance
@@ -3366,12 +3366,12 @@ namespace TalteNex
             VizaPont.enumPositionTexte position = FormPrincipale.PontTalteNex.GetPosTexteObjetSelectionne(m_RefVue);
             switch(position)
             {
-                case VizaPont.enumPositionTexte.Texte_DEBUT:
+                case VizaPont.enumPositionTexte.SUR_DEBUT:
                     this.toolStripMenuItemTexteDebut.Checked = true;
                     this.toolStripMenuItemTexteMilieu.Checked = false;
                     this.toolStripMenuItemTexteFin.Checked = false;
                     break;
-                case VizaPont.enumPositionTexte.Texte_MILIEU:
+                case VizaPont.enumPositionTexte.AU_MILIEU:
                     this.toolStripMenuItemTexteDebut.Checked = false;
                     this.toolStripMenuItemTexteMilieu.Checked = true;
                     this.toolStripMenuItemTexteFin.Checked = false;
@@ -3386,7 +3386,7 @@ namespace TalteNex
 
         private void contextMenu_Ouv_Opening(object sender, CancelEventArgs e)
         {
-            if ((this.m_enumObj == VizaPont.enumTypeObjet.Object_Room) || (this.m_enumObj == VizaPont.enumTypeObjet.Object_Facade))
+            if ((this.m_enumObj == VizaPont.enumTypeObjet.PIECE) || (this.m_enumObj == VizaPont.enumTypeObjet.FACADE))
             {
                 // Pas de déplacement en mode mobile ou facade
                 deplaceOuvtoolStripMenuItem.Visible = false;
@@ -3410,7 +3410,7 @@ namespace TalteNex
                 // In the full version, room views allow modify and duplicate for exactly one
                 // opening, plus delete. Façade views allow delete only, and other views allow
                 // neither.
-                if (this.m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+                if (this.m_enumObj == VizaPont.enumTypeObjet.PIECE)
                 {
                     // nouvelle gestion de la modif de sélection d'ouv. On ne peut modif qu'un (1) seul objet
                     nint[] pTabSelect = FormPrincipale.PontTalteNex.GetLesSelections(this.m_RefVue);
@@ -3431,7 +3431,7 @@ namespace TalteNex
                     toolStripSeparator5.Visible = true;
                     couleurOuvtoolStripMenuItem.Visible = true;
                 }
-                else if (this.m_enumObj == VizaPont.enumTypeObjet.Object_Facade)
+                else if (this.m_enumObj == VizaPont.enumTypeObjet.FACADE)
                 {
                     modifOuvtoolStripMenuItem.Visible = false;
                     dupliquerOuvtoolStripMenuItem.Visible = false;
@@ -3475,7 +3475,7 @@ namespace TalteNex
 
             FormPrincipale.THIS.menuEtqNumeroterAuto_Update(NumeroterAutotoolStripMenuItem);
 
-            if ((this.m_enumObj == VizaPont.enumTypeObjet.Object_Room) || (this.m_enumObj == VizaPont.enumTypeObjet.Object_Facade))
+            if ((this.m_enumObj == VizaPont.enumTypeObjet.PIECE) || (this.m_enumObj == VizaPont.enumTypeObjet.FACADE))
             {
                 // Pas alignement en mode mobile ou facade
                 alignerMurtoolStripMenuItem.Visible = false;
@@ -3488,7 +3488,7 @@ namespace TalteNex
             }
             FormPrincipale.THIS.menuLesDescriptions_Update(descMurtoolStripMenuItem);
 
-            if (this.m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+            if (this.m_enumObj == VizaPont.enumTypeObjet.PIECE)
             {
                 FormPrincipale.THIS.menuMesureDistance_Update(mesurerMurtoolStripMenuItem);
                 toolStripSeparator12_filtre13.Visible = true;
@@ -3505,7 +3505,7 @@ namespace TalteNex
             // Read from the active view of the client area rather than m_RefVue. The wall-view
             // item appears only for exactly one selected wall elevation that is not a circle.
             nint vueAct = FormPrincipale.THIS.clientView.GetRefVueActive();
-            if ((vueAct != IntPtr.Zero) && (FormPrincipale.PontTalteNex.GetTypeSelection(vueAct, true) == VizaPont.enumTypeObjet.Object_WallElevation))
+            if ((vueAct != IntPtr.Zero) && (FormPrincipale.PontTalteNex.GetTypeSelection(vueAct, true) == VizaPont.enumTypeObjet.SEGMENT))
             {
                 nint[] pTabSelect = FormPrincipale.PontTalteNex.GetLesSelections(vueAct);
                 if ((pTabSelect != null) && (pTabSelect.Length == 1))
@@ -3530,7 +3530,7 @@ namespace TalteNex
         {
             // In room views, the room cannot be opened, aligned, shifted or rotated from this
             // menu.
-            if (this.m_enumObj == VizaPont.enumTypeObjet.Object_Room)
+            if (this.m_enumObj == VizaPont.enumTypeObjet.PIECE)
             {
                 // Pas d'ouverture de pièce en mode mobile
                 this.toolStripMenuItemOuvrirPiece.Visible = false;
@@ -3568,10 +3568,10 @@ namespace TalteNex
 
             // The ceiling item exists only in room views. It is enabled only with no command
             // running, a view present, and neither a canvas nor a façade view.
-            if ((m_enumObj == VizaPont.enumTypeObjet.Object_Room))
+            if ((m_enumObj == VizaPont.enumTypeObjet.PIECE))
             {
-                // Si la commande Command_Null est active, et c'est le cas ici, alors on peut modifer le plafond.
-                if ((FormPrincipale.THIS.Commande == VizaPont.enumCommande.Command_Null) && (!m_RefVue.Equals(IntPtr.Zero)) && (!EstVueCanevas()) && (!EstVueFacade()))
+                // Si la commande AUCUNE est active, et c'est le cas ici, alors on peut modifer le plafond.
+                if ((FormPrincipale.THIS.Commande == VizaPont.enumCommande.AUCUNE) && (!m_RefVue.Equals(IntPtr.Zero)) && (!EstVueCanevas()) && (!EstVueFacade()))
                 {
                     UpdateItem.Enable(plafondPiecetoolStripMenuItem, true);
                 }

@@ -27,37 +27,37 @@ namespace TalteNex
         /// <returns>Symbole</returns>
         static public string GetSymboleUnite(VizaPont.enumTypeUnite eType, VizaPont.enumUnite eUnite)
         {
-            // Any type other than Angle, Distance or Surface takes the volume branch. Any unit not
-            // listed in a branch gets that branch's default symbol, so Angle with Millimetre
+            // Any type other than ANGLE, LONGUEUR or SURFACE takes the volume branch. Any unit not
+            // listed in a branch gets that branch's default symbol, so ANGLE with PIED
             // yields "°".
-            if (eType == VizaPont.enumTypeUnite.Angle)
+            if (eType == VizaPont.enumTypeUnite.ANGLE)
             {
-                if (eUnite == VizaPont.enumUnite.Radian) return "rad";
-                if (eUnite == VizaPont.enumUnite.Grade) return "gr";
+                if (eUnite == VizaPont.enumUnite.RADIAN) return "rad";
+                if (eUnite == VizaPont.enumUnite.GRADE) return "gr";
                 else return "°";
             }
-            else if (eType == VizaPont.enumTypeUnite.Distance)
+            else if (eType == VizaPont.enumTypeUnite.LONGUEUR)
             {
-                if (eUnite == VizaPont.enumUnite.Millimetre) return "mm";
-                if (eUnite == VizaPont.enumUnite.Centimetre) return "cm";
-                if (eUnite == VizaPont.enumUnite.Inch) return "in";
-                if (eUnite == VizaPont.enumUnite.Foot) return "ft";
+                if (eUnite == VizaPont.enumUnite.MILLIMETRE) return "mm";
+                if (eUnite == VizaPont.enumUnite.CENTIMETRE) return "cm";
+                if (eUnite == VizaPont.enumUnite.POUCE) return "in";
+                if (eUnite == VizaPont.enumUnite.PIED) return "ft";
                 else return "m";
             }
-            else if (eType == VizaPont.enumTypeUnite.Surface)
+            else if (eType == VizaPont.enumTypeUnite.SURFACE)
             {
-                if (eUnite == VizaPont.enumUnite.Millimetre) return "mm2";
-                if (eUnite == VizaPont.enumUnite.Centimetre) return "cm2";
-                if (eUnite == VizaPont.enumUnite.Inch) return "sq in";
-                if (eUnite == VizaPont.enumUnite.Foot) return "sq ft";
+                if (eUnite == VizaPont.enumUnite.MILLIMETRE) return "mm2";
+                if (eUnite == VizaPont.enumUnite.CENTIMETRE) return "cm2";
+                if (eUnite == VizaPont.enumUnite.POUCE) return "sq in";
+                if (eUnite == VizaPont.enumUnite.PIED) return "sq ft";
                 else return "m2";
             }
             else
             {
-                if (eUnite == VizaPont.enumUnite.Millimetre) return "mm3";
-                if (eUnite == VizaPont.enumUnite.Centimetre) return "cm3";
-                if (eUnite == VizaPont.enumUnite.Inch) return "cu in";
-                if (eUnite == VizaPont.enumUnite.Foot) return "cu ft";
+                if (eUnite == VizaPont.enumUnite.MILLIMETRE) return "mm3";
+                if (eUnite == VizaPont.enumUnite.CENTIMETRE) return "cm3";
+                if (eUnite == VizaPont.enumUnite.POUCE) return "cu in";
+                if (eUnite == VizaPont.enumUnite.PIED) return "cu ft";
                 else return "m3";
             }
         }
@@ -82,38 +82,38 @@ namespace TalteNex
             // The default units are degree, metre, square metre and cubic metre. An unlisted
             // source unit returns the value unchanged. Example: 2 rad × 57.2957795131 = 114.59°,
             // and 100 gr × 0.9 = 90°.
-            if (eType == VizaPont.enumTypeUnite.Angle)
+            if (eType == VizaPont.enumTypeUnite.ANGLE)
             {
-                if (eUniteSource == VizaPont.enumUnite.Radian) return dValeur * 57.2957795131; // Radian
-                if (eUniteSource == VizaPont.enumUnite.Grade) return dValeur * 0.9; // Grade
+                if (eUniteSource == VizaPont.enumUnite.RADIAN) return dValeur * 57.2957795131; // Radian
+                if (eUniteSource == VizaPont.enumUnite.GRADE) return dValeur * 0.9; // Grade
                 return dValeur; // Degré
             }
-            else if (eType == VizaPont.enumTypeUnite.Distance)
+            else if (eType == VizaPont.enumTypeUnite.LONGUEUR)
             {
-                if (eUniteSource == VizaPont.enumUnite.Millimetre) return dValeur / 1000.0; // Millimètre
-                if (eUniteSource == VizaPont.enumUnite.Centimetre) return dValeur / 100.0; // Centimètre
+                if (eUniteSource == VizaPont.enumUnite.MILLIMETRE) return dValeur / 1000.0; // Millimètre
+                if (eUniteSource == VizaPont.enumUnite.CENTIMETRE) return dValeur / 100.0; // Centimètre
                 // There are 39.3700787 inches in a metre, so 10 in / 39.3700787 = 0.254 m.
-                if (eUniteSource == VizaPont.enumUnite.Inch) return dValeur / 39.3700787; // Inch
-                if (eUniteSource == VizaPont.enumUnite.Foot) return dValeur / 3.2808399; // Foot
+                if (eUniteSource == VizaPont.enumUnite.POUCE) return dValeur / 39.3700787; // Inch
+                if (eUniteSource == VizaPont.enumUnite.PIED) return dValeur / 3.2808399; // Foot
                 return dValeur; // Mètre
             }
-            else if (eType == VizaPont.enumTypeUnite.Surface)
+            else if (eType == VizaPont.enumTypeUnite.SURFACE)
             {
-                if (eUniteSource == VizaPont.enumUnite.Millimetre) return dValeur / 1000000.0; // Millimètre
-                if (eUniteSource == VizaPont.enumUnite.Centimetre) return dValeur / 10000.0; // Centimètre
+                if (eUniteSource == VizaPont.enumUnite.MILLIMETRE) return dValeur / 1000000.0; // Millimètre
+                if (eUniteSource == VizaPont.enumUnite.CENTIMETRE) return dValeur / 10000.0; // Centimètre
                 // The area and volume factors are rounded squares and cubes of the length factors.
                 // For example, 39.37² ≈ 1550, 3.2808² ≈ 10.7639, 39.37³ ≈ 61023.7 and 3.2808³ ≈
                 // 35.314.
-                if (eUniteSource == VizaPont.enumUnite.Inch) return dValeur / 1550.0; // Inch
-                if (eUniteSource == VizaPont.enumUnite.Foot) return dValeur / 10.7639; // Foot
+                if (eUniteSource == VizaPont.enumUnite.POUCE) return dValeur / 1550.0; // Inch
+                if (eUniteSource == VizaPont.enumUnite.PIED) return dValeur / 10.7639; // Foot
                 return dValeur; // Mètre
             }
             else
             {
-                if (eUniteSource == VizaPont.enumUnite.Millimetre) return dValeur / 1000000000.0; // Millimètre
-                if (eUniteSource == VizaPont.enumUnite.Centimetre) return dValeur / 1000000.0; // Centimètre
-                if (eUniteSource == VizaPont.enumUnite.Inch) return dValeur / 61023.7; // Inch
-                if (eUniteSource == VizaPont.enumUnite.Foot) return dValeur / 35.314; // Foot
+                if (eUniteSource == VizaPont.enumUnite.MILLIMETRE) return dValeur / 1000000000.0; // Millimètre
+                if (eUniteSource == VizaPont.enumUnite.CENTIMETRE) return dValeur / 1000000.0; // Centimètre
+                if (eUniteSource == VizaPont.enumUnite.POUCE) return dValeur / 61023.7; // Inch
+                if (eUniteSource == VizaPont.enumUnite.PIED) return dValeur / 35.314; // Foot
                 return dValeur; // Mètre
             }
         }
@@ -135,34 +135,34 @@ namespace TalteNex
         {
             // This is the inverse of UniteDonneeVersDefaut, and each factor is the reciprocal used
             // there. Example: 90° × 1.11111111111 = 100 gr, and 180° × 0.01745329252 = 3.1416 rad.
-            if (eType == VizaPont.enumTypeUnite.Angle)
+            if (eType == VizaPont.enumTypeUnite.ANGLE)
             {
-                if (eUniteCible == VizaPont.enumUnite.Radian) return dValeur * 0.01745329252; // Radian
-                if (eUniteCible == VizaPont.enumUnite.Grade) return dValeur * 1.11111111111; // Grade
+                if (eUniteCible == VizaPont.enumUnite.RADIAN) return dValeur * 0.01745329252; // Radian
+                if (eUniteCible == VizaPont.enumUnite.GRADE) return dValeur * 1.11111111111; // Grade
                 return dValeur; // Degré
             }
-            else if (eType == VizaPont.enumTypeUnite.Distance)
+            else if (eType == VizaPont.enumTypeUnite.LONGUEUR)
             {
-                if (eUniteCible == VizaPont.enumUnite.Millimetre) return dValeur * 1000.0; // Millimètre
-                if (eUniteCible == VizaPont.enumUnite.Centimetre) return dValeur * 100.0; // Centimètre
-                if (eUniteCible == VizaPont.enumUnite.Inch) return dValeur * 39.3700787; // Inch
-                if (eUniteCible == VizaPont.enumUnite.Foot) return dValeur * 3.2808399; // Foot
+                if (eUniteCible == VizaPont.enumUnite.MILLIMETRE) return dValeur * 1000.0; // Millimètre
+                if (eUniteCible == VizaPont.enumUnite.CENTIMETRE) return dValeur * 100.0; // Centimètre
+                if (eUniteCible == VizaPont.enumUnite.POUCE) return dValeur * 39.3700787; // Inch
+                if (eUniteCible == VizaPont.enumUnite.PIED) return dValeur * 3.2808399; // Foot
                 return dValeur; // Mètre
             }
-            else if (eType == VizaPont.enumTypeUnite.Surface)
+            else if (eType == VizaPont.enumTypeUnite.SURFACE)
             {
-                if (eUniteCible == VizaPont.enumUnite.Millimetre) return dValeur * 1000000.0; // Millimètre
-                if (eUniteCible == VizaPont.enumUnite.Centimetre) return dValeur * 10000.0; // Centimètre
-                if (eUniteCible == VizaPont.enumUnite.Inch) return dValeur * 1550.0; // Inch
-                if (eUniteCible == VizaPont.enumUnite.Foot) return dValeur * 10.7639; // Foot
+                if (eUniteCible == VizaPont.enumUnite.MILLIMETRE) return dValeur * 1000000.0; // Millimètre
+                if (eUniteCible == VizaPont.enumUnite.CENTIMETRE) return dValeur * 10000.0; // Centimètre
+                if (eUniteCible == VizaPont.enumUnite.POUCE) return dValeur * 1550.0; // Inch
+                if (eUniteCible == VizaPont.enumUnite.PIED) return dValeur * 10.7639; // Foot
                 return dValeur; // Mètre
             }
             else
             {
-                if (eUniteCible == VizaPont.enumUnite.Millimetre) return dValeur * 1000000000.0; // Millimètre
-                if (eUniteCible == VizaPont.enumUnite.Centimetre) return dValeur * 1000000.0; // Centimètre
-                if (eUniteCible == VizaPont.enumUnite.Inch) return dValeur * 61023.7; // Inch
-                if (eUniteCible == VizaPont.enumUnite.Foot) return dValeur * 35.314; // Foot
+                if (eUniteCible == VizaPont.enumUnite.MILLIMETRE) return dValeur * 1000000000.0; // Millimètre
+                if (eUniteCible == VizaPont.enumUnite.CENTIMETRE) return dValeur * 1000000.0; // Centimètre
+                if (eUniteCible == VizaPont.enumUnite.POUCE) return dValeur * 61023.7; // Inch
+                if (eUniteCible == VizaPont.enumUnite.PIED) return dValeur * 35.314; // Foot
                 return dValeur; // Mètre
             }
         }
@@ -193,7 +193,7 @@ namespace TalteNex
             // GetNombreFormateSansConversion. Angles always get 2 decimals, whatever the unit.
             short shNombre = 0;
 
-            if (eType == VizaPont.enumTypeUnite.Angle)
+            if (eType == VizaPont.enumTypeUnite.ANGLE)
             {
                 shNombre = 2;
             }
@@ -202,10 +202,10 @@ namespace TalteNex
                 // The current unit is read only for lengths, areas and volumes, because angles do
                 // not depend on it.
                 VizaPont.enumUnite eUnite = FormPrincipale.PontTalteNex.UniteCourante(eType);
-                if (eType == VizaPont.enumTypeUnite.Distance)
+                if (eType == VizaPont.enumTypeUnite.LONGUEUR)
                 {
-                    if (eUnite == VizaPont.enumUnite.Millimetre) shNombre = 0;
-                    else if (eUnite == VizaPont.enumUnite.Centimetre)
+                    if (eUnite == VizaPont.enumUnite.MILLIMETRE) shNombre = 0;
+                    else if (eUnite == VizaPont.enumUnite.CENTIMETRE)
                     {
                         // For lengths, PrecisionEnMM or bPrecisionMax adds one decimal for cm, in,
                         // ft and m. Millimetres always get 0 decimals. In metres, 3 decimals gives
@@ -213,12 +213,12 @@ namespace TalteNex
                         if (FormPrincipale.PontTalteNex.PrecisionEnMM() || bPrecisionMax) shNombre = 1;
                         else shNombre = 0;
                     }
-                    else if (eUnite == VizaPont.enumUnite.Inch)
+                    else if (eUnite == VizaPont.enumUnite.POUCE)
                     {
                         if (FormPrincipale.PontTalteNex.PrecisionEnMM() || bPrecisionMax) shNombre = 2;
                         else shNombre = 1;
                     }
-                    else if (eUnite == VizaPont.enumUnite.Foot)
+                    else if (eUnite == VizaPont.enumUnite.PIED)
                     {
                         if (FormPrincipale.PontTalteNex.PrecisionEnMM() || bPrecisionMax) shNombre = 3;
                         else shNombre = 2;
@@ -229,19 +229,19 @@ namespace TalteNex
                         else shNombre = 2;
                     }
                 }
-                else if (eType == VizaPont.enumTypeUnite.Surface)
+                else if (eType == VizaPont.enumTypeUnite.SURFACE)
                 {
                     // Areas and volumes ignore both PrecisionEnMM and bPrecisionMax.
-                    if (eUnite == VizaPont.enumUnite.Millimetre) shNombre = 0;
-                    else if (eUnite == VizaPont.enumUnite.Centimetre) shNombre = 0;
-                    else if (eUnite == VizaPont.enumUnite.Inch) shNombre = 1;
+                    if (eUnite == VizaPont.enumUnite.MILLIMETRE) shNombre = 0;
+                    else if (eUnite == VizaPont.enumUnite.CENTIMETRE) shNombre = 0;
+                    else if (eUnite == VizaPont.enumUnite.POUCE) shNombre = 1;
                     else shNombre = 2;
                 }
                 else
                 {
-                    if (eUnite == VizaPont.enumUnite.Millimetre) shNombre = 0;
-                    else if (eUnite == VizaPont.enumUnite.Centimetre) shNombre = 0;
-                    else if (eUnite == VizaPont.enumUnite.Inch) shNombre = 1;
+                    if (eUnite == VizaPont.enumUnite.MILLIMETRE) shNombre = 0;
+                    else if (eUnite == VizaPont.enumUnite.CENTIMETRE) shNombre = 0;
+                    else if (eUnite == VizaPont.enumUnite.POUCE) shNombre = 1;
                     else shNombre = 2;
                 }
             }
@@ -264,20 +264,20 @@ namespace TalteNex
             // decimal separator follows it. Example: 0.5 m in feet gives 1.64041995, shown as
             // "1.64", or "1.640" with precision.
             VizaPont.enumUnite eUnite = FormPrincipale.PontTalteNex.UniteCourante(eType);
-            if (eType == VizaPont.enumTypeUnite.Distance)
+            if (eType == VizaPont.enumTypeUnite.LONGUEUR)
             {
-                if (eUnite == VizaPont.enumUnite.Millimetre) strNombre = (dValeurUniteDefaut * 1000.0).ToString("F0");
-                else if (eUnite == VizaPont.enumUnite.Centimetre)
+                if (eUnite == VizaPont.enumUnite.MILLIMETRE) strNombre = (dValeurUniteDefaut * 1000.0).ToString("F0");
+                else if (eUnite == VizaPont.enumUnite.CENTIMETRE)
                 {
                     if (FormPrincipale.PontTalteNex.PrecisionEnMM() || bPrecisionMax) strNombre = (dValeurUniteDefaut * 100.0).ToString("F1");
                     else strNombre = (dValeurUniteDefaut * 100.0).ToString("F0");
                 }
-                else if (eUnite == VizaPont.enumUnite.Inch)
+                else if (eUnite == VizaPont.enumUnite.POUCE)
                 {
                     if (FormPrincipale.PontTalteNex.PrecisionEnMM() || bPrecisionMax) strNombre = (dValeurUniteDefaut * 39.3700787).ToString("F2");
                     else strNombre = (dValeurUniteDefaut * 39.3700787).ToString("F1");
                 }
-                else if (eUnite == VizaPont.enumUnite.Foot)
+                else if (eUnite == VizaPont.enumUnite.PIED)
                 {
                     if (FormPrincipale.PontTalteNex.PrecisionEnMM() || bPrecisionMax) strNombre = (dValeurUniteDefaut * 3.2808399).ToString("F3");
                     else strNombre = (dValeurUniteDefaut * 3.2808399).ToString("F2");
@@ -288,28 +288,28 @@ namespace TalteNex
                     else strNombre = dValeurUniteDefaut.ToString("F2");
                 }
             }
-            else if (eType == VizaPont.enumTypeUnite.Angle)
+            else if (eType == VizaPont.enumTypeUnite.ANGLE)
             {
                 // Angles always show two decimals, so in radians the shown resolution is 0.01 rad,
                 // about 0.57°.
-                if (eUnite == VizaPont.enumUnite.Grade) strNombre = (dValeurUniteDefaut * 1.11111111111).ToString("F2");
-                else if (eUnite == VizaPont.enumUnite.Radian) strNombre = (dValeurUniteDefaut * 0.01745329252).ToString("F2");
+                if (eUnite == VizaPont.enumUnite.GRADE) strNombre = (dValeurUniteDefaut * 1.11111111111).ToString("F2");
+                else if (eUnite == VizaPont.enumUnite.RADIAN) strNombre = (dValeurUniteDefaut * 0.01745329252).ToString("F2");
                 else strNombre = dValeurUniteDefaut.ToString("F2");
             }
-            else if (eType == VizaPont.enumTypeUnite.Surface)
+            else if (eType == VizaPont.enumTypeUnite.SURFACE)
             {
-                if (eUnite == VizaPont.enumUnite.Millimetre) strNombre = (dValeurUniteDefaut * 1000000.0).ToString("F0");
-                else if (eUnite == VizaPont.enumUnite.Centimetre) strNombre = (dValeurUniteDefaut * 10000.0).ToString("F0");
-                else if (eUnite == VizaPont.enumUnite.Inch) strNombre = (dValeurUniteDefaut * 1550.0).ToString("F1");
-                else if (eUnite == VizaPont.enumUnite.Foot) strNombre = (dValeurUniteDefaut * 10.7639).ToString("F2");
+                if (eUnite == VizaPont.enumUnite.MILLIMETRE) strNombre = (dValeurUniteDefaut * 1000000.0).ToString("F0");
+                else if (eUnite == VizaPont.enumUnite.CENTIMETRE) strNombre = (dValeurUniteDefaut * 10000.0).ToString("F0");
+                else if (eUnite == VizaPont.enumUnite.POUCE) strNombre = (dValeurUniteDefaut * 1550.0).ToString("F1");
+                else if (eUnite == VizaPont.enumUnite.PIED) strNombre = (dValeurUniteDefaut * 10.7639).ToString("F2");
                 else strNombre = dValeurUniteDefaut.ToString("F2");
             }
             else
             {
-                if (eUnite == VizaPont.enumUnite.Millimetre) strNombre = (dValeurUniteDefaut * 1000000000.0).ToString("F0");
-                else if (eUnite == VizaPont.enumUnite.Centimetre) strNombre = (dValeurUniteDefaut * 1000000.0).ToString("F0");
-                else if (eUnite == VizaPont.enumUnite.Inch) strNombre = (dValeurUniteDefaut * 61023.7).ToString("F1");
-                else if (eUnite == VizaPont.enumUnite.Foot) strNombre = (dValeurUniteDefaut * 35.314).ToString("F2");
+                if (eUnite == VizaPont.enumUnite.MILLIMETRE) strNombre = (dValeurUniteDefaut * 1000000000.0).ToString("F0");
+                else if (eUnite == VizaPont.enumUnite.CENTIMETRE) strNombre = (dValeurUniteDefaut * 1000000.0).ToString("F0");
+                else if (eUnite == VizaPont.enumUnite.POUCE) strNombre = (dValeurUniteDefaut * 61023.7).ToString("F1");
+                else if (eUnite == VizaPont.enumUnite.PIED) strNombre = (dValeurUniteDefaut * 35.314).ToString("F2");
                 else strNombre = dValeurUniteDefaut.ToString("F2");
             }
 
@@ -329,20 +329,20 @@ namespace TalteNex
             // dValeur must already be in the current unit. The unit only chooses the number of
             // decimals, which match GetNombreChiffreApresVirgule.
             VizaPont.enumUnite eUnite = FormPrincipale.PontTalteNex.UniteCourante(eType);
-            if (eType == VizaPont.enumTypeUnite.Distance)
+            if (eType == VizaPont.enumTypeUnite.LONGUEUR)
             {
-                if (eUnite == VizaPont.enumUnite.Millimetre) strNombre = dValeur.ToString("F0");
-                else if (eUnite == VizaPont.enumUnite.Centimetre)
+                if (eUnite == VizaPont.enumUnite.MILLIMETRE) strNombre = dValeur.ToString("F0");
+                else if (eUnite == VizaPont.enumUnite.CENTIMETRE)
                 {
                     if (FormPrincipale.PontTalteNex.PrecisionEnMM() || bPrecisionMax) strNombre = dValeur.ToString("F1");
                     else strNombre = dValeur.ToString("F0");
                 }
-                else if (eUnite == VizaPont.enumUnite.Inch)
+                else if (eUnite == VizaPont.enumUnite.POUCE)
                 {
                     if (FormPrincipale.PontTalteNex.PrecisionEnMM() || bPrecisionMax) strNombre = dValeur.ToString("F2");
                     else strNombre = dValeur.ToString("F1");
                 }
-                else if (eUnite == VizaPont.enumUnite.Foot)
+                else if (eUnite == VizaPont.enumUnite.PIED)
                 {
                     if (FormPrincipale.PontTalteNex.PrecisionEnMM() || bPrecisionMax) strNombre = dValeur.ToString("F3");
                     else strNombre = dValeur.ToString("F2");
@@ -353,27 +353,27 @@ namespace TalteNex
                     else strNombre = dValeur.ToString("F2");
                 }
             }
-            else if (eType == VizaPont.enumTypeUnite.Angle)
+            else if (eType == VizaPont.enumTypeUnite.ANGLE)
             {
                 // All three angle units give the same format.
-                if (eUnite == VizaPont.enumUnite.Radian) strNombre = dValeur.ToString("F2");
-                else if (eUnite == VizaPont.enumUnite.Grade) strNombre = dValeur.ToString("F2");
+                if (eUnite == VizaPont.enumUnite.RADIAN) strNombre = dValeur.ToString("F2");
+                else if (eUnite == VizaPont.enumUnite.GRADE) strNombre = dValeur.ToString("F2");
                 else strNombre = dValeur.ToString("F2");
             }
-            else if (eType == VizaPont.enumTypeUnite.Surface)
+            else if (eType == VizaPont.enumTypeUnite.SURFACE)
             {
-                if (eUnite == VizaPont.enumUnite.Millimetre) strNombre = dValeur.ToString("F0");
-                else if (eUnite == VizaPont.enumUnite.Centimetre) strNombre = dValeur.ToString("F0");
-                else if (eUnite == VizaPont.enumUnite.Inch) strNombre = dValeur.ToString("F1");
-                else if (eUnite == VizaPont.enumUnite.Foot) strNombre = dValeur.ToString("F2");
+                if (eUnite == VizaPont.enumUnite.MILLIMETRE) strNombre = dValeur.ToString("F0");
+                else if (eUnite == VizaPont.enumUnite.CENTIMETRE) strNombre = dValeur.ToString("F0");
+                else if (eUnite == VizaPont.enumUnite.POUCE) strNombre = dValeur.ToString("F1");
+                else if (eUnite == VizaPont.enumUnite.PIED) strNombre = dValeur.ToString("F2");
                 else strNombre = dValeur.ToString("F2");
             }
             else
             {
-                if (eUnite == VizaPont.enumUnite.Millimetre) strNombre = dValeur.ToString("F0");
-                else if (eUnite == VizaPont.enumUnite.Centimetre) strNombre = dValeur.ToString("F0");
-                else if (eUnite == VizaPont.enumUnite.Inch) strNombre = dValeur.ToString("F1");
-                else if (eUnite == VizaPont.enumUnite.Foot) strNombre = dValeur.ToString("F2");
+                if (eUnite == VizaPont.enumUnite.MILLIMETRE) strNombre = dValeur.ToString("F0");
+                else if (eUnite == VizaPont.enumUnite.CENTIMETRE) strNombre = dValeur.ToString("F0");
+                else if (eUnite == VizaPont.enumUnite.POUCE) strNombre = dValeur.ToString("F1");
+                else if (eUnite == VizaPont.enumUnite.PIED) strNombre = dValeur.ToString("F2");
                 else strNombre = dValeur.ToString("F2");
             }
 

@@ -1,0 +1,143 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Crownwood.DotNetMagic.Docking;
+using TalteNex;
+using VizaLien;
+using Xunit;
+
+namespace TalteNex.Tests
+{
+	[CollectionDefinition("TalteNex")]
+	public class CollectionTalteNex : ICollectionFixture<Programme>
+	{
+	}
+
+	/// <summary>
+	/// Runs TalteNex.exe's Main once in the test domain (TalteNex becomes the entry assembly, whose
+	/// company and product name the shared folder), on a fresh shared folder holding the shipped
+	/// configuration and settings that already name a projects folder, so Load asks for none. The
+	/// folder found there before is put back at the end.
+	/// </summary>
+	public sealed class Programme : IDisposable
+	{
+		/// <summary>Where Mono puts the folder TalteNex, VizEdit and Convertisseur share.</summary>
+		public static readonly string Dossier = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "All Systems", "Viz'All_fr");
+		public static readonly string Projets = Path.Combine(Path.GetTempPath(), "TalteNex.Tests." + Guid.NewGuid().ToString("N"));
+		private readonly string m_strSauvegarde = Path.Combine(Path.GetTempPath(), "TalteNex.Tests.Sauvegarde." + Guid.NewGuid().ToString("N"));
+
+		public Programme()
+		{
+			if (Directory.Exists(Dossier))
+			{
+				Copier(Dossier, m_strSauvegarde);
+				Directory.Delete(Dossier, true);
+			}
+			Directory.CreateDirectory(Dossier);
+			Directory.CreateDirectory(Projets);
+			File.WriteAllText(Path.Combine(Dossier, "TalteNex_Param.ini"), "[Repertoire]\nDestination REL=" + Projets + "\n");
+			// The shipped configuration, as InitConfig copies it from the program folder (the test host's folder is another).
+			Copier(Path.Combine(Path.GetDirectoryName(typeof(FormPrincipale).Assembly.Location), "fr", "LesConfig", "Defaut"), Path.Combine(Dossier, "Config"));
+			File.WriteAllText(Path.Combine(Dossier, "Config", "7_1.txt"), "");
+			Application.Idle += FermerAuDemarrage;
+			AppDomain.CurrentDomain.ExecuteAssembly(typeof(FormPrincipale).Assembly.Location);
+		}
+
+		private static void FermerAuDemarrage(object sender, EventArgs e)
+		{
+			if (FormPrincipale.THIS != null && FormPrincipale.THIS.Visible)
+			{
+				Application.Idle -= FermerAuDemarrage;
+				FormPrincipale.THIS.Close();
+			}
+		}
+
+		private static void Copier(string strSource, string strDestination)
+		{
+			Directory.CreateDirectory(strDestination);
+			foreach (string f in Directory.GetFiles(strSource))
+				File.Copy(f, Path.Combine(strDestination, Path.GetFileName(f)), true);
+			foreach (string d in Directory.GetDirectories(strSource))
+				Copier(d, Path.Combine(strDestination, Path.GetFileName(d)));
+		}
+
+		public void Dispose()
+		{
+			if (Directory.Exists(Dossier))
+				Directory.Delete(Dossier, true);
+			if (Directory.Exists(m_strSauvegarde))
+			{
+				Copier(m_strSauvegarde, Dossier);
+				Directory.Delete(m_strSauvegarde, true);
+			}
+			if (Directory.Exists(Projets))
+				Directory.Delete(Projets, true);
+		}
+	}
+
+	public static class Pilote
+	{
+		private const BindingFlags Tous = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+		/// <summary>The main window, shown (its Load ran).</summary>
+		public static FormPrincipale Ouvrir()
+		{
+			FormPrincipale form = new FormPrincipale(null);
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		/// <summary>Closes the window (its Closing ran) and clears THIS, as Main does once Run returns.</summary>
+		public static void Fermer(FormPrincipale form)
+		{
+			FormPrincipale.PontTalteNex.ProjetModifie(false);
+			form.Close();
+			form.Dispose();
+			FormPrincipale.THIS = null;
+		}
+
+		/// <summary>A project made by the engine (one level "RDC" holding the room "Cuisine"), opened as the Open command opens it.</summary>
+		public static void OuvrirProjet(FormPrincipale form)
+		{
+			string strFichier = Path.Combine(Programme.Projets, "Maison.rel");
+			VizaPont pont = FormPrincipale.PontTalteNex;
+			pont.NouveauProjet(strFichier, "Relevé", "RDC", "Bâtiment A", "Site");
+			pont.AjouterElement(Niveau(), "Cuisine", VizaPont.enumPiecePredefinie.RECTANGLE, 1.0, 0.0);
+			pont.EnregistrerProjet(null);
+			pont.FermerProjet(true);
+			Appeler(form, "OuvrirFichier", strFichier);
+			Application.DoEvents();
+		}
+
+		public static IntPtr Niveau() => FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, IntPtr.Zero)[0];
+		public static IntPtr Piece() => FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.PIECE, IntPtr.Zero)[0];
+
+		/// <summary>The form shown in one of the docked panes.</summary>
+		public static Control Volet(FormPrincipale form, string strContent) => Champ<Content>(form, strContent).Control;
+
+		public static T Champ<T>(object objet, string strNom)
+		{
+			Type type = objet.GetType();
+			while (type.GetField(strNom, Tous) == null)
+				type = type.BaseType;
+			return (T)type.GetField(strNom, Tous).GetValue(objet);
+		}
+
+		/// <summary>Calls a method or handler with the arguments given.</summary>
+		public static object Appeler(object objet, string strNom, params object[] args)
+		{
+			try
+			{
+				return objet.GetType().GetMethod(strNom, Tous).Invoke(objet, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				return null;
+			}
+		}
+	}
+}
