@@ -387,7 +387,7 @@ namespace Crownwood.DotNetMagic.Docking
 			base.OnMouseDown(e);
 			Content c = ContentActif;
 			if (e.Button == MouseButtons.Left && c != null && c.CloseButton && m_rectClose.Contains(e.Location))
-				DockingManager.HideContent(c);
+				DockingManager.MasquerContenu(c, true);
 		}
 
 		protected override void OnEnter(EventArgs e)
@@ -637,13 +637,23 @@ namespace Crownwood.DotNetMagic.Docking
 			return true;
 		}
 
-		/// <summary>Hides a content, unless a ContentHiding handler cancels.</summary>
+		/// <summary>Hides a content from the code: no ContentHiding or ContentHidden is raised.</summary>
 		public bool HideContent(Content c)
+		{
+			return MasquerContenu(c, false);
+		}
+
+		/// <summary>
+		/// Hides a content. When the user closes it, ContentHiding may cancel, and ContentHidden
+		/// follows.
+		/// </summary>
+		internal bool MasquerContenu(Content c, bool bParUtilisateur)
 		{
 			if (c == null || !c.Visible)
 				return false;
 			CancelEventArgs cea = new CancelEventArgs();
-			OnContentHiding(c, cea);
+			if (bParUtilisateur)
+				OnContentHiding(c, cea);
 			if (cea.Cancel)
 				return false;
 			WindowContent wc = c.m_windowContent;
@@ -654,7 +664,8 @@ namespace Crownwood.DotNetMagic.Docking
 				wc.Retire(c);
 				MajVisibiliteZone(wc.ParentZone);
 			}
-			OnContentHidden(c);
+			if (bParUtilisateur)
+				OnContentHidden(c);
 			return true;
 		}
 

@@ -184,7 +184,7 @@ namespace Convertisseur.Composants
                                 ElementRef eltParent = m_File.GetElementParent(elt);
                                 // Elements with no parent, or whose parent is not a polygon, are
                                 // moved to layer 0. Children of polygons keep their place.
-                                if (eltParent == null || m_File.GetElementType(eltParent) != D2ElementType.ENGINE_POLYGON)
+                                if (eltParent == null || m_File.GetElementType(eltParent) != D2ElementType.Polygon)
                                 {
                                     listEltPourLayer0.Add(elt);
                                 }
@@ -335,7 +335,7 @@ namespace Convertisseur.Composants
                 UserZoom zoom = new UserZoom(ClientRectangle, m_BoiteCourante, true);
                 try
                 {
-                    m_Display.BeginRendering(pevent.Graphics, RenderingMode.DISPLAY_SCREEN);
+                    m_Display.BeginRendering(pevent.Graphics, RenderingMode.ClearBackground);
 
                     m_Display.RenderFile(m_File, zoom);
 
@@ -1116,7 +1116,7 @@ namespace Convertisseur.Composants
 				if (iCalque == -1)
 				{
 					ElementRef parentRef = m_File.GetElementParent(elt);
-					if (parentRef != null && m_File.GetElementType(parentRef) == D2ElementType.ENGINE_POLYGON)
+					if (parentRef != null && m_File.GetElementType(parentRef) == D2ElementType.Polygon)
 					{
 						return m_File.GetElementLayer(parentRef);
 					}
@@ -1340,7 +1340,7 @@ namespace Convertisseur.Composants
 				m_lstEltsActifs.RemoveRange(0, m_lstEltsActifs.Count);
 			}
 			// The main form is told about the clearing with a null element.
-			Program.FormPrincipale.SelectionAChangee(this, null, false);
+			Program.FormPrincipale.SelectionAChangee(this, null, false, null);
 			m_eltSelectMenu = null;
 
 
@@ -1361,7 +1361,7 @@ namespace Convertisseur.Composants
                 if (m_File.GetElementParams(eltRef) != null)
                 {
                     m_lstEltsActifs.Add(eltRef);
-                    Program.FormPrincipale.SelectionAChangee(this, eltRef, true);
+                    Program.FormPrincipale.SelectionAChangee(this, eltRef, true, null);
                 }
             }
 
@@ -1389,7 +1389,7 @@ namespace Convertisseur.Composants
                     {
                         // A selected element is removed locally only if the main form accepts the
                         // deselection.
-                        if (Program.FormPrincipale.SelectionAChangee(this, elt, false) == true)
+                        if (Program.FormPrincipale.SelectionAChangee(this, elt, false, null) == true)
                         {
                             m_lstEltsActifs.Remove(elt);
                             InitialiserLesSelectionnes();
@@ -1464,20 +1464,20 @@ namespace Convertisseur.Composants
         {
             switch (elt.Type)
             {
-                case D2ElementType.ENGINE_LINE:
-                case D2ElementType.ENGINE_ARC:
-                case D2ElementType.ENGINE_ELLIPSE:
-                case D2ElementType.ENGINE_POLYLINE:
-                case D2ElementType.ENGINE_POLYGON:
-                case D2ElementType.ENGINE_OPEN_FIGURE:
-                case D2ElementType.ENGINE_CLOSED_FIGURE:
+                case D2ElementType.Line:
+                case D2ElementType.Circle:
+                case D2ElementType.Ellipse:
+                case D2ElementType.Polygon:
+                case D2ElementType.BSpline:
+                case D2ElementType.CompCurve:
+                case D2ElementType.Nurbs:
                     {
                         return ((D2CurveStruct)elt).PenWidth;
                     }
                 // For a set, the width of its first curve child is used. If no child is a curve,
                 // the first child is asked recursively. An empty set, and any type not listed,
                 // gives -1.
-                case D2ElementType.ENGINE_SET:
+                case D2ElementType.Set:
                     {
                         D2SetStruct set = (D2SetStruct)elt;
                         foreach (D2ElementStruct ss_elt in set.Elements)
@@ -1493,7 +1493,7 @@ namespace Convertisseur.Composants
                         }
                         break;
                     }
-                case D2ElementType.ENGINE_TEXT:
+                case D2ElementType.Text:
                     {
                         return ((D2TextStruct)elt).PenWidth;
                     }
@@ -1541,7 +1541,7 @@ namespace Convertisseur.Composants
             if (s != null)
             {
                 // Images keep their own colours and are never recoloured.
-                if (s.Type == D2ElementType.ENGINE_IMAGE)
+                if (s.Type == D2ElementType.Image)
                 {
                     return;
                 }
@@ -1551,13 +1551,13 @@ namespace Convertisseur.Composants
 
 				switch (s.Type)
 				{
-					case D2ElementType.ENGINE_CLOSED_FIGURE:
-					case D2ElementType.ENGINE_OPEN_FIGURE:
-					case D2ElementType.ENGINE_POLYGON:
-					case D2ElementType.ENGINE_POLYLINE:
-					case D2ElementType.ENGINE_ARC:
-					case D2ElementType.ENGINE_ELLIPSE:
-					case D2ElementType.ENGINE_LINE:
+					case D2ElementType.CompCurve:
+					case D2ElementType.Nurbs:
+					case D2ElementType.Polygon:
+					case D2ElementType.BSpline:
+					case D2ElementType.Circle:
+					case D2ElementType.Ellipse:
+					case D2ElementType.Line:
 						{
 							D2CurveStruct curveStruct = (D2CurveStruct)s;
 							curveStruct.PenWidth = dEpaisseur;
@@ -1572,7 +1572,7 @@ namespace Convertisseur.Composants
 
 					// In a set, only direct curve children are updated. Text and nested sets
 					// inside it keep their widths.
-					case D2ElementType.ENGINE_SET:
+					case D2ElementType.Set:
 						{
 							foreach (D2ElementStruct  ss_elt in ((D2SetStruct)s).Elements)
 							{
@@ -1584,7 +1584,7 @@ namespace Convertisseur.Composants
 						}
 						break;
 
-					case D2ElementType.ENGINE_TEXT:
+					case D2ElementType.Text:
 						{
 							D2TextStruct textStruct = (D2TextStruct)s;
 							textStruct.PenWidth = dEpaisseur;

@@ -16,11 +16,10 @@ using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Docking;
 using D2Engine;
 using GenericEngine;
-using GLDrawing;
+using Commun.GLDrawing;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
-using VariousCpp;
 
 namespace Convertisseur.Forms
 {
@@ -649,7 +648,7 @@ namespace Convertisseur.Forms
 
         private void menuBarreVisuEnHaut_Update(object sender)
         {
-            sender.Check(toolStripAffichage.Dock == DockStyle.Top);
+            UpdateItem.Check(sender, toolStripAffichage.Dock == DockStyle.Top);
         }
 
         private void menuBarreVisuEnBas_Click(object sender, EventArgs e)
@@ -659,7 +658,7 @@ namespace Convertisseur.Forms
 
         private void menuBarreVisuEnBas_Update(object sender)
         {
-            sender.Check(toolStripAffichage.Dock == DockStyle.Bottom);
+            UpdateItem.Check(sender, toolStripAffichage.Dock == DockStyle.Bottom);
         }
 
         private void menuBarreVisuAGauche_Click(object sender, EventArgs e)
@@ -669,7 +668,7 @@ namespace Convertisseur.Forms
 
         private void menuBarreVisuAGauche_Update(object sender)
         {
-            sender.Check(toolStripAffichage.Dock == DockStyle.Left);
+            UpdateItem.Check(sender, toolStripAffichage.Dock == DockStyle.Left);
         }
 
         private void menuBarreVisuADroite_Click(object sender, EventArgs e)
@@ -679,7 +678,7 @@ namespace Convertisseur.Forms
 
         private void menuBarreVisuADroite_Update(object sender)
         {
-            sender.Check(toolStripAffichage.Dock == DockStyle.Right);
+            UpdateItem.Check(sender, toolStripAffichage.Dock == DockStyle.Right);
         }
 
         private void toolStripAffichage_MouseUp(object sender, MouseEventArgs e)
@@ -866,7 +865,7 @@ namespace Convertisseur.Forms
 
         private void menuTranslation_Update(object sender)
         {
-            sender.Check(PanelView.TypeMvtDynamique == MvtDynamique.Translation);
+            UpdateItem.Check(sender, PanelView.TypeMvtDynamique == MvtDynamique.Translation);
         }
 
         private void menuZoom_Click(object sender, EventArgs e)
@@ -881,7 +880,7 @@ namespace Convertisseur.Forms
 
         private void menuZoom_Update(object sender)
         {
-            sender.Check(PanelView.TypeMvtDynamique == MvtDynamique.Zoom);
+            UpdateItem.Check(sender, PanelView.TypeMvtDynamique == MvtDynamique.Zoom);
         }
 
         private void menuZoomRectangle_Click(object sender, EventArgs e)
@@ -896,7 +895,7 @@ namespace Convertisseur.Forms
 
         private void menuZoomRectangle_Update(object sender)
         {
-            sender.Check(PanelView.TypeMvtDynamique == MvtDynamique.ZoomRectangle);
+            UpdateItem.Check(sender, PanelView.TypeMvtDynamique == MvtDynamique.ZoomRectangle);
         }
 
         private void menuZoomTout_Click(object sender, EventArgs e)

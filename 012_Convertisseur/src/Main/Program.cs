@@ -45,9 +45,9 @@ namespace Convertisseur.Main
                 GenericEngine.DefaultSettings.MaximumDistance = Double.MaxValue;
 
                 if (IniParam.GetValue("General", "SelectionOpenGL", false))
-                    GenericEngine.DefaultSettings.selectionTechnique = GenericEngine.SelectionTechnique.GLDrawing;
+                    GenericEngine.DefaultSettings.selectionTechnique = GenericEngine.SelectionTechnique.OpenGL_Select;
                 else
-                    GenericEngine.DefaultSettings.selectionTechnique = GenericEngine.SelectionTechnique.EntityW;
+                    GenericEngine.DefaultSettings.selectionTechnique = GenericEngine.SelectionTechnique.FBO_Buffer;
 
                 D2Engine.MyAssembly.Initialize();
 
@@ -136,9 +136,10 @@ namespace Convertisseur.Main
 
         public static string GetUserPath()
         {
+            // Both separators are split on: Mono writes the application data paths with '/'.
             // UserAppDataPath ends in a version folder, so "...\Product\<version>" becomes
             // "...\Product_fr", shared across versions.
-            string[] parties = System.Windows.Forms.Application.UserAppDataPath.Split(new char[] { '\\' });
+            string[] parties = System.Windows.Forms.Application.UserAppDataPath.Split(new char[] { '\\', '/' });
 
             string dossier = string.Join("\\", parties, 0, parties.Length - 1) + "_" + GetTexteLangue();
             if (!Directory.Exists(dossier))
@@ -148,7 +149,7 @@ namespace Convertisseur.Main
 
         public static string GetAllSystemsPath()
         {
-            string[] parties = System.Windows.Forms.Application.CommonAppDataPath.Split(new char[] { '\\' });
+            string[] parties = System.Windows.Forms.Application.CommonAppDataPath.Split(new char[] { '\\', '/' });
 
             // Drops both the version and product folders, which leaves the parent folder of
             // CommonAppDataPath.
@@ -162,7 +163,7 @@ namespace Convertisseur.Main
 
         public static string GetAllUsersPath(bool bAvecLangue)
         {
-            string[] parties = System.Windows.Forms.Application.CommonAppDataPath.Split(new char[] { '\\' });
+            string[] parties = System.Windows.Forms.Application.CommonAppDataPath.Split(new char[] { '\\', '/' });
 
             // Drops the version folder; with bAvecLangue the result gets a "_fr" suffix. The
             // folder is created if missing.
@@ -200,38 +201,38 @@ namespace Convertisseur.Main
                 D2ElementType typeElem = file.GetElementType(elt);
                 switch (typeElem)
                 {
-                    case D2ElementType.D2Dpoint:
+                    case D2ElementType.Point:
                         return Commun.ResourceLoader.LoadString("IDS_POINT");
-                    case D2ElementType.D2Darea:
+                    case D2ElementType.Area:
                         return Commun.ResourceLoader.LoadString("IDS_AREA");
-                    case D2ElementType.D2Dbspline:
+                    case D2ElementType.BSpline:
                         return Commun.ResourceLoader.LoadString("IDS_BSPLINE");
-                    case D2ElementType.D2Dcircle:
+                    case D2ElementType.Circle:
                         D2CircleStruct circ = file.GetElementParams(elt) as D2CircleStruct;
                         if (circ != null && circ.IsPartial)
                             return Commun.ResourceLoader.LoadString("IDS_ARC_CERCLE");
                         return Commun.ResourceLoader.LoadString("IDS_CIRCLE");
-                    case D2ElementType.D2Dcompcurve:
+                    case D2ElementType.CompCurve:
                         return Commun.ResourceLoader.LoadString("IDS_COMPCURVE");
-                    case D2ElementType.D2Ddim:
+                    case D2ElementType.Dimension:
                         return Commun.ResourceLoader.LoadString("IDS_DIMENSION");
-                    case D2ElementType.D2Dellipse:
+                    case D2ElementType.Ellipse:
                         D2EllipseStruct elli = file.GetElementParams(elt) as D2EllipseStruct;
                         if (elli != null && elli.IsPartial)
                             return Commun.ResourceLoader.LoadString("IDS_ARC_ELLIPSE");
                         return Commun.ResourceLoader.LoadString("IDS_ELLIPSE");
-                    case D2ElementType.D2Dimage:
+                    case D2ElementType.Image:
                         return Commun.ResourceLoader.LoadString("IDS_IMAGE");
-                    case D2ElementType.D2Dline:
+                    case D2ElementType.Line:
                         return Commun.ResourceLoader.LoadString("IDS_LINE");
-                    case D2ElementType.D2Dnurbs:
+                    case D2ElementType.Nurbs:
                         return Commun.ResourceLoader.LoadString("IDS_NURBS");
-                    case D2ElementType.D2Dpath:
+                    case D2ElementType.Polygon:
                         return Commun.ResourceLoader.LoadString("IDS_POLYGON");
-                    case D2ElementType.D2Dset:
+                    case D2ElementType.Set:
                         return Commun.ResourceLoader.LoadString("IDS_SET");
-                    case D2ElementType.D2Dtext:
-                    case D2ElementType.D2Dmtext:
+                    case D2ElementType.Text:
+                    case D2ElementType.TrueType:
                         return Commun.ResourceLoader.LoadString("IDS_TEXT");
                 }
             }

@@ -63,7 +63,7 @@ namespace Convertisseur.Forms.Options
 				"AffAide", true);
 
 			// The selection mode is taken from DefaultSettings, not from the profile.
-			bool opengl = DefaultSettings.selectionTechnique == SelectionTechnique.SelectionOpenGL;
+			bool opengl = DefaultSettings.selectionTechnique == SelectionTechnique.OpenGL_Select;
 			radioButtonSelectOpenGL.Checked = opengl;
 			radioButtonSelectBuffer.Checked = !opengl;
 		}
@@ -104,9 +104,9 @@ namespace Convertisseur.Forms.Options
 			// Applies the selection mode to the running program at once, then also stores it in
 			// the profile.
 			if(radioButtonSelectOpenGL.Checked)
-				DefaultSettings.selectionTechnique = SelectionTechnique.SelectionOpenGL;
+				DefaultSettings.selectionTechnique = SelectionTechnique.OpenGL_Select;
 			else
-				DefaultSettings.selectionTechnique = SelectionTechnique.SelectionBuffer;
+				DefaultSettings.selectionTechnique = SelectionTechnique.FBO_Buffer;
 
 			((Commun.Various.AppSettings.Profile.Profile)Program.IniParam).SetValue("General", "SelectionOpenGL", 
 				radioButtonSelectOpenGL.Checked);

@@ -11,11 +11,8 @@ using D2Engine;
 using GenericEngine;
 using Commun.MyMath;
 using Commun;
-using Commun.Files;
 using Convertisseur.Composants;
 using Convertisseur.Main;
-using Commun.Various.MessageBoxD;
-using Convertisseur.MyIO.Déserialisation;
 
 namespace Convertisseur.Forms.TalteNex
 {

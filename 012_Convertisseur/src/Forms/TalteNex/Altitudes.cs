@@ -76,13 +76,13 @@ namespace Convertisseur.Forms.TalteNex
 			double tol = 0;
 			// Both inputs use the same number of decimals, taken from the current units.
 			numEditHauteurZo.SetChiffresApresVirgule(TheData.Unités.NbChiffresApresVirgule(ref tol));
-			numEditHauteurZo.SetInputType(NumericEdit.NumericEditType.Float);
-			numEditHauteurZo.SetIntervalValue(NumericEdit.IntervalEditType.OnlyPositif);
+			numEditHauteurZo.SetInputType(NumericEdit.NumericEditType.Double);
+			numEditHauteurZo.SetIntervalValue(NumericEdit.IntervalEditType.PositiveOrNull);
 
 			numEditHauteurZo.Text = string.Format("{0}",TheData.InfosDuNiveau.AltitudeZ0);
 			numericEditHauteurPieces.SetChiffresApresVirgule(TheData.Unités.NbChiffresApresVirgule(ref tol));
-			numericEditHauteurPieces.SetInputType(NumericEdit.NumericEditType.Float);
-			numericEditHauteurPieces.SetIntervalValue(NumericEdit.IntervalEditType.OnlyPositif);
+			numericEditHauteurPieces.SetInputType(NumericEdit.NumericEditType.Double);
+			numericEditHauteurPieces.SetIntervalValue(NumericEdit.IntervalEditType.PositiveOrNull);
 			numericEditHauteurPieces.Text = "0";
 			// The display of room areas defaults to true when the setting is absent.
 			checkBoxContour.Checked = (bool)Program.IniParam.GetValue("Couleur", "AffPieceEnCreerObjet", true);
@@ -101,7 +101,7 @@ namespace Convertisseur.Forms.TalteNex
                 // pattern.
                 foreach (Donnees.InfosPiece infos in LesDonnees.InfosDuNiveau.ListeDesPieces)
                 {
-                    AreaFillStruct areaStruct = ConstruireAreaContour(infos.ListeEltsContourPiece,
+                    D2AreaStruct areaStruct = ConstruireAreaContour(infos.ListeEltsContourPiece,
                     m_lastFillPatternIndex);
                     ContourFerme cf = new ContourFerme(areaStruct,
                         infos, false, View, TheData.Unités, tolerance);
@@ -173,8 +173,8 @@ namespace Convertisseur.Forms.TalteNex
 			{
 				D2ElementType typeElt = currentView.D2EngineFile.GetElementType(elt);
 
-				if (typeElt == D2ElementType.D2Text ||
-					typeElt == D2ElementType.D2TrueTypeFont)
+				if (typeElt == D2ElementType.Text ||
+					typeElt == D2ElementType.TrueType)
 				{
 					// A text is accepted only if a focused, empty and enabled input can receive
 					// it, with Zo tried first. A null text only tests and writes nothing.
@@ -212,11 +212,11 @@ namespace Convertisseur.Forms.TalteNex
 				{
 					D2ElementType typeElt = currentView.D2EngineFile.GetElementType(elt);
 
-					if (typeElt == D2ElementType.D2Text ||
-						typeElt == D2ElementType.D2TrueTypeFont)
+					if (typeElt == D2ElementType.Text ||
+						typeElt == D2ElementType.TrueType)
 					{
 						string strText = "";
-						if (typeElt == D2ElementType.D2Text)
+						if (typeElt == D2ElementType.Text)
 						{
 							D2TextStruct et = currentView.D2EngineFile.GetElementParams(elt) as D2TextStruct;
 							if (et != null)
@@ -224,7 +224,7 @@ namespace Convertisseur.Forms.TalteNex
 								strText = et.Text;
 							}
 						}
-						else if (typeElt == D2ElementType.D2TrueTypeFont)
+						else if (typeElt == D2ElementType.TrueType)
 						{
 							D2TrueTypeStruct et = currentView.D2EngineFile.GetElementParams(elt) as D2TrueTypeStruct;
 							if (et != null)

@@ -336,8 +336,8 @@ namespace Convertisseur.Forms.TalteNex
                 ListD2Struct = null;
 
                 TexteCentre = new D2TrueTypeStruct();
-                TexteCentre.AnchorHPosition = D2TextHAlignment.Centre;
-                TexteCentre.AnchorVPosition = D2TextVAlignment.Milieu;
+                TexteCentre.AnchorHPosition = D2TextHAlignment.Center;
+                TexteCentre.AnchorVPosition = D2TextVAlignment.Half;
                 // 16 client units converted to drawing units with the view's current scale, so the
                 // label starts about 16 pixels high at the zoom in use when it is built.
                 TexteCentre.Height = laView.ConvertClientToUser(16);

@@ -280,13 +280,13 @@ namespace Convertisseur.Forms.TalteNex
 			bool bReponse = false;
 			switch(eltStruct.Type)
 			{
-				case D2ElementType.eLine:
-				case D2ElementType.ePolygon:
-				case D2ElementType.eText:
-				case D2ElementType.eTrueTypeText:
+				case D2ElementType.Line:
+				case D2ElementType.Polygon:
+				case D2ElementType.Text:
+				case D2ElementType.TrueType:
 					bReponse = true;
 					break;
-				case D2ElementType.eCircle:
+				case D2ElementType.Circle:
 					D2CircleStruct cct = eltStruct as D2CircleStruct;
 					if (cct != null)
 					{
@@ -296,7 +296,7 @@ namespace Convertisseur.Forms.TalteNex
 						}
 					}
 					break;
-				case D2ElementType.eCompCurve:
+				case D2ElementType.CompCurve:
 					D2CompCurveStruct ccrv = eltStruct as D2CompCurveStruct;
 					if (ccrv != null)
 					{
@@ -310,7 +310,7 @@ namespace Convertisseur.Forms.TalteNex
 						}
 					}
 					break;
-				case D2ElementType.eSet:
+				case D2ElementType.Set:
 					D2SetStruct eSet = eltStruct as D2SetStruct;
 					if(eSet != null)
 					{
@@ -336,7 +336,7 @@ namespace Convertisseur.Forms.TalteNex
 			    elt != null)
 			{
 				D2ElementType eltType = currentView.D2EngineFile.GetElementType(elt);
-				if (eltType == D2ElementType.eText || eltType == D2ElementType.eTrueTypeText)
+				if (eltType == D2ElementType.Text || eltType == D2ElementType.TrueType)
 				{
 					// While the name box is empty and enabled, a text click is let through so
 					// ChangementSelection can use its text as the name. The null argument only
@@ -388,10 +388,10 @@ namespace Convertisseur.Forms.TalteNex
 					{
 						// Ajout d'un element
 						D2ElementType eltType = currentView.D2EngineFile.GetElementType(elt);
-						if(eltType == D2ElementType.eText || eltType == D2ElementType.eTrueTypeText)
+						if(eltType == D2ElementType.Text || eltType == D2ElementType.TrueType)
 						{
 							string strText = "";
-							if(eltType == D2ElementType.eText)
+							if(eltType == D2ElementType.Text)
 							{
 								D2TextStruct txtS = currentView.D2EngineFile.GetElementParams(elt) as D2TextStruct;
 								if(txtS != null)

@@ -73,7 +73,7 @@ namespace Convertisseur.Forms.TalteNex
 
             // This must be created before MajTexteContour, which reads its state. It needs
             // LesDonnees, which both constructors set before calling here.
-            m_lstMursExt = new ListeMurs(LesDonnees.Unités, View.D2EngineFile);
+            m_lstMursExt = new ListeMurs(LesDonnees.Unités, View.D2EngineFile, false, null);
 
             MajTexteContour();
 
@@ -115,9 +115,9 @@ namespace Convertisseur.Forms.TalteNex
             {
                 if (bDejaSelectionne)
                 {
-                    return m_lstMursExt.PeutOnRetirerElement(View, elt);
+                    return m_lstMursExt.PeutOnRetirerElement(View, elt, false, null);
                 }
-                return m_lstMursExt.PeutOnAjouterElement(View, elt);
+                return m_lstMursExt.PeutOnAjouterElement(View, elt, false, null);
             }
             // In any other view, new elements may be picked but already picked ones cannot be
             // dropped.
@@ -201,7 +201,7 @@ namespace Convertisseur.Forms.TalteNex
             // texte mur
             switch (m_lstMursExt.TypeContour)
             {
-                case enumContour.FERME:
+                case ListeMurs.enumContour.FERME:
                     {
                         btnDeselect.Enabled = true;
                         buttonSuivant.Enabled = true;
@@ -212,7 +212,7 @@ namespace Convertisseur.Forms.TalteNex
                         View.AutoriserSurvolPts = false;
                     }
                     break;
-                case enumContour.OUVERT:
+                case ListeMurs.enumContour.OUVERT:
                     {
                         btnDeselect.Enabled = true;
                         buttonSuivant.Enabled = true;
@@ -221,7 +221,7 @@ namespace Convertisseur.Forms.TalteNex
                         View.AutoriserSurvolPts = true;
                     }
                     break;
-                case enumContour.INCOMPLET:
+                case ListeMurs.enumContour.INCOMPLET:
                     {
                         btnDeselect.Enabled = true;
                         // An incomplete outline cannot be confirmed or closed, only undone.
@@ -232,7 +232,7 @@ namespace Convertisseur.Forms.TalteNex
                     }
                     break;
                 default:
-                case enumContour.VIDE:
+                case ListeMurs.enumContour.VIDE:
                     {
                         btnDeselect.Enabled = false;
                         buttonSuivant.Enabled = false;
@@ -241,7 +241,7 @@ namespace Convertisseur.Forms.TalteNex
                         // Any unknown state falls through to the empty case, and the list's state
                         // is reset to VIDE so that later checks on VIDE agree with what the panel
                         // shows.
-                        m_lstMursExt.TypeContour = enumContour.VIDE;
+                        m_lstMursExt.TypeContour = ListeMurs.enumContour.VIDE;
                         View.AutoriserSurvolPts = true;
                     }
                     break;
@@ -273,7 +273,7 @@ namespace Convertisseur.Forms.TalteNex
         {
             // Confirmation is asked only when something has been picked. The default button is No,
             // so pressing Enter by accident keeps the outline.
-            if ((m_lstMursExt.TypeContour != enumContour.VIDE) && (MessageBox.Show(ResourceLoader.LoadString("IDS_ANNULER_CONTOUR"),
+            if ((m_lstMursExt.TypeContour != ListeMurs.enumContour.VIDE) && (MessageBox.Show(ResourceLoader.LoadString("IDS_ANNULER_CONTOUR"),
                                           Program.FormPrincipale.Text,
                                           MessageBoxButtons.YesNo,
                                           MessageBoxIcon.Question,
@@ -285,11 +285,11 @@ namespace Convertisseur.Forms.TalteNex
             // true.
             if (m_bContourExtSeul)
             {
-                Program.FormPrincipale.FinCommande(false);
+                Program.FormPrincipale.FinCommande(false, null);
             }
             else
             {
-                Program.FormPrincipale.FinCommande(true);
+                Program.FormPrincipale.FinCommande(true, null);
             }
             // nullage de la memoire
             this.m_lstMursExt = null;
@@ -300,7 +300,7 @@ namespace Convertisseur.Forms.TalteNex
             // An open outline is never confirmed as it is. Valider first closes it through the
             // same path as the close button, and the user must press Valider again once it shows
             // as closed.
-            if (m_lstMursExt.TypeContour == enumContour.OUVERT)
+            if (m_lstMursExt.TypeContour == ListeMurs.enumContour.OUVERT)
             {
                 btnFermerContour_Click(null, null);
                 return;
@@ -339,7 +339,7 @@ namespace Convertisseur.Forms.TalteNex
                 LesDonnees.NouveauContourExt(m_lstMursExt);
 
                 // sortie du formulaire
-                Program.FormPrincipale.FinCommande(true);
+                Program.FormPrincipale.FinCommande(true, null);
 
                 // nullage de la memoire
                 this.m_lstMursExt = null;

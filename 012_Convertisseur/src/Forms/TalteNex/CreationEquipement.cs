@@ -271,17 +271,17 @@ namespace Convertisseur.Forms.TalteNex
 
 			switch (eltStruct.Type)
 			{
-				case D2Engine.D2ElementType.LINE:
-				case D2Engine.D2ElementType.POLYGON:
-				case D2Engine.D2ElementType.CIRCLE:
-				case D2Engine.D2ElementType.TEXT:
-				case D2Engine.D2ElementType.TRUETYPE:
+				case D2Engine.D2ElementType.Line:
+				case D2Engine.D2ElementType.Polygon:
+				case D2Engine.D2ElementType.Circle:
+				case D2Engine.D2ElementType.Text:
+				case D2Engine.D2ElementType.TrueType:
 					{
 						bEltAccepte = true;
 						break;
 					}
 					
-				case D2Engine.D2ElementType.ELLIPSE:
+				case D2Engine.D2ElementType.Ellipse:
 					{
 						D2EllipseStruct ell = eltStruct as D2EllipseStruct;
 						if (!ell.IsPartial)
@@ -290,7 +290,7 @@ namespace Convertisseur.Forms.TalteNex
 						}
 						break;
 					}
-				case D2Engine.D2ElementType.COMPLEX:
+				case D2Engine.D2ElementType.CompCurve:
 					{
 						D2CompCurveStruct comp = eltStruct as D2CompCurveStruct;
 
@@ -309,7 +309,7 @@ namespace Convertisseur.Forms.TalteNex
 						break;
 					}
 					
-				case D2Engine.D2ElementType.SET:
+				case D2Engine.D2ElementType.Set:
 					{
 						D2SetStruct set = eltStruct as D2SetStruct;
 
@@ -352,7 +352,7 @@ namespace Convertisseur.Forms.TalteNex
 			{
 				D2Engine.D2ElementType typeElt = currentView.D2EngineFile.GetElementType(elt);
 
-				if ((typeElt == D2Engine.D2ElementType.TEXT) || (typeElt == D2Engine.D2ElementType.TRUETYPE))
+				if ((typeElt == D2Engine.D2ElementType.Text) || (typeElt == D2Engine.D2ElementType.TrueType))
 				{
 					// When a text is clicked while the focused field is empty, the click is
 					// allowed through so that ChangementSelection can copy the text into that
@@ -417,10 +417,10 @@ namespace Convertisseur.Forms.TalteNex
 
 					D2Engine.D2ElementType typeElt = currentView.D2EngineFile.GetElementType(elt);
 
-					if ((typeElt == D2Engine.D2ElementType.TEXT) || (typeElt == D2Engine.D2ElementType.TRUETYPE))
+					if ((typeElt == D2Engine.D2ElementType.Text) || (typeElt == D2Engine.D2ElementType.TrueType))
 					{
 						string strText = "";
-						if (typeElt == D2Engine.D2ElementType.TEXT)
+						if (typeElt == D2Engine.D2ElementType.Text)
 						{
 							D2TextStruct text = currentView.D2EngineFile.GetElementParams(elt) as D2TextStruct;
 							strText = text.Text;
@@ -720,28 +720,28 @@ namespace Convertisseur.Forms.TalteNex
 			{
 				switch (ptStruct.Type)
 				{
-					case D2Engine.D2ElementType.TEXT:
+					case D2Engine.D2ElementType.Text:
 						{
 							D2TextStruct text = ptStruct as D2TextStruct;
 							m_vectOrigine = text.Position;
 							bCalculOk = true;
 							break;
 						}
-					case D2Engine.D2ElementType.TRUETYPE:
+					case D2Engine.D2ElementType.TrueType:
 						{
 							D2TrueTypeStruct text = ptStruct as D2TrueTypeStruct;
 							m_vectOrigine = text.Position;
 							bCalculOk = true;
 							break;
 						}
-					case D2Engine.D2ElementType.LINE:
+					case D2Engine.D2ElementType.Line:
 						{
 							D2LineStruct ligne = ptStruct as D2LineStruct;
 							m_vectOrigine = ligne.Begin;
 							bCalculOk = true;
 							break;
 						}
-					case D2Engine.D2ElementType.POLYGON:
+					case D2Engine.D2ElementType.Polygon:
 						{
 							D2PolygonStruct poly = ptStruct as D2PolygonStruct;
 
@@ -753,21 +753,21 @@ namespace Convertisseur.Forms.TalteNex
 
 							break;
 						}
-					case D2Engine.D2ElementType.CIRCLE:
+					case D2Engine.D2ElementType.Circle:
 						{
 							D2CircleStruct cercle = ptStruct as D2CircleStruct;
 							m_vectOrigine = cercle.Center;
 							bCalculOk = true;
 							break;
 						}
-					case D2Engine.D2ElementType.ELLIPSE:
+					case D2Engine.D2ElementType.Ellipse:
 						{
 							D2EllipseStruct ellipse = ptStruct as D2EllipseStruct;
 							m_vectOrigine = ellipse.Center;
 							bCalculOk = true;
 							break;
 						}
-					case D2Engine.D2ElementType.COMPLEX:
+					case D2Engine.D2ElementType.CompCurve:
 						{
 							D2CompCurveStruct complexe = ptStruct as D2CompCurveStruct;
 
@@ -781,7 +781,7 @@ namespace Convertisseur.Forms.TalteNex
 							}
 							break;
 						}
-					case D2Engine.D2ElementType.SET:
+					case D2Engine.D2ElementType.Set:
 						{
 							D2SetStruct set = ptStruct as D2SetStruct;
 
@@ -868,17 +868,17 @@ namespace Convertisseur.Forms.TalteNex
 			{
 				switch (ptStruct.Type)
 				{
-					case D2Engine.D2ElementType.TEXT:
+					case D2Engine.D2ElementType.Text:
 						{
 							D2TextStruct text = ptStruct as D2TextStruct;
 							int iAlignement = 0;
 							// START maps to 1 and END maps to 2. Any other anchor gives 0, which
 							// EcrireD2Texte treats as centred.
-							if (text.AnchorHPosition == D2TextHAlignment.START)
+							if (text.AnchorHPosition == D2TextHAlignment.Left)
 							{
 								iAlignement = 1;
 							}
-							else if (text.AnchorHPosition == D2TextHAlignment.END)
+							else if (text.AnchorHPosition == D2TextHAlignment.Right)
 							{
 								iAlignement = 2;
 							}
@@ -887,15 +887,15 @@ namespace Convertisseur.Forms.TalteNex
 							
 							break;
 						}
-					case D2Engine.D2ElementType.TRUETYPE:
+					case D2Engine.D2ElementType.TrueType:
 						{
 							D2TrueTypeStruct text = ptStruct as D2TrueTypeStruct;
 							int iAlignement = 0;
-							if (text.AnchorHPosition == D2TextHAlignment.START)
+							if (text.AnchorHPosition == D2TextHAlignment.Left)
 							{
 								iAlignement = 1;
 							}
-							else if (text.AnchorHPosition == D2TextHAlignment.END)
+							else if (text.AnchorHPosition == D2TextHAlignment.Right)
 							{
 								iAlignement = 2;
 							}
@@ -904,7 +904,7 @@ namespace Convertisseur.Forms.TalteNex
 
 							break;
 						}
-					case D2Engine.D2ElementType.LINE:
+					case D2Engine.D2ElementType.Line:
 						{
 							D2LineStruct ligne = ptStruct as D2LineStruct;
 
@@ -920,7 +920,7 @@ namespace Convertisseur.Forms.TalteNex
 
 							break;
 						}
-					case D2Engine.D2ElementType.POLYGON:
+					case D2Engine.D2ElementType.Polygon:
 						{
 							D2PolygonStruct poly = ptStruct as D2PolygonStruct;
 							Vect2DCollection points = poly.Points;
@@ -945,7 +945,7 @@ namespace Convertisseur.Forms.TalteNex
 														
 							break;
 						}
-					case D2Engine.D2ElementType.CIRCLE:
+					case D2Engine.D2ElementType.Circle:
 						{
 							D2CircleStruct cercle = ptStruct as D2CircleStruct;
 							if (cercle.IsPartial)
@@ -981,7 +981,7 @@ namespace Convertisseur.Forms.TalteNex
 							
 							break;
 						}
-					case D2Engine.D2ElementType.ELLIPSE:
+					case D2Engine.D2ElementType.Ellipse:
 						{
 							D2EllipseStruct ellipse = ptStruct as D2EllipseStruct;
 							// Partial ellipses write nothing here. They are refused at top level
@@ -1003,7 +1003,7 @@ namespace Convertisseur.Forms.TalteNex
 
 							break;
 						}
-					case D2Engine.D2ElementType.COMPLEX:
+					case D2Engine.D2ElementType.CompCurve:
 						{
 							D2CompCurveStruct complexe = ptStruct as D2CompCurveStruct;
 
@@ -1014,7 +1014,7 @@ namespace Convertisseur.Forms.TalteNex
 							break;
 						}
 
-					case D2Engine.D2ElementType.SET:
+					case D2Engine.D2ElementType.Set:
 						{
 							D2SetStruct set = ptStruct as D2SetStruct;
 

@@ -219,7 +219,7 @@ namespace Convertisseur.Forms.TalteNex
             btnColorContour.BackColor = Color.FromArgb(Program.IniParam.GetValue("Couleur", "PieceEnCreerObjet", Color.Tomato.ToArgb()));
             checkBoxContour.Checked = Program.IniParam.GetValue("Couleur", "AffPieceEnCreerObjet", true);
 
-            int iChiffreApresVirgule = 0;
+            short iChiffreApresVirgule = 0;
             double dValueDef = 0.0;
             // The number of decimals in the width box follows the project unit.
             iChiffreApresVirgule = LesDonnees.Unités.NbChiffresApresVirgule(ref dValueDef);
@@ -228,7 +228,7 @@ namespace Convertisseur.Forms.TalteNex
             numEditLargeur.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
             // The width must be above 0. PeutOnCliquerDansLaVue and CreationParAxe check this
             // again before they use it.
-            numEditLargeur.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.StrictlyPositive);
+            numEditLargeur.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Positive);
 
             View.AutoriserSurvolPts = true;
             MAJTexteContour();
@@ -303,12 +303,12 @@ namespace Convertisseur.Forms.TalteNex
                     return false;
 
                 D2ElementType eltType = currentView.D2EngineFile.GetElementType(elt);
-                if(eltType == D2ElementType.D2TrueTypeTextElement || eltType == D2ElementType.D2TextElement)
+                if(eltType == D2ElementType.TrueType || eltType == D2ElementType.Text)
                     return true;
                 else
                 {
                     D2ElementType eltTypeSuiv = View.D2EngineFile.GetElementType(elt);
-                    if(eltTypeSuiv != D2ElementType.D2PointElement && eltTypeSuiv != D2ElementType.D2LineElement)
+                    if(eltTypeSuiv != D2ElementType.Point && eltTypeSuiv != D2ElementType.Line)
                         return false;
                     return true;
                 }
@@ -365,11 +365,11 @@ namespace Convertisseur.Forms.TalteNex
                 {
                     // pour ne pas géré le clic sur le texte pour la création d'une piece
                     D2ElementType eltType = currentView.D2EngineFile.GetElementType(elt);
-                    if (eltType == D2ElementType.D2TrueTypeTextElement || eltType == D2ElementType.D2TextElement)
+                    if (eltType == D2ElementType.TrueType || eltType == D2ElementType.Text)
                     {
                         string sText = "";
 
-                        if (eltType == D2ElementType.D2TextElement)
+                        if (eltType == D2ElementType.Text)
                             sText = ((D2TextStruct)currentView.D2EngineFile.GetElementParams(elt)).Text;
                         else
                             sText = ((D2TrueTypeStruct)currentView.D2EngineFile.GetElementParams(elt)).Text;
@@ -389,13 +389,13 @@ namespace Convertisseur.Forms.TalteNex
                     // matched against the contour lists.
                     Vect2D pt = LesDonnees.ConvertirEnMetre(ptClick.Value);
                     D2ElementType elementType = View.D2EngineFile.GetElementType(elt);
-                    if (elementType == D2ElementType.D2PointElement)
+                    if (elementType == D2ElementType.Point)
                     {
                         // A point element is handled as a position. A line element is handled as a
                         // direction through its two ends.
                         return ClickPosition(currentView, pt);
                     }
-                    else if (elementType == D2ElementType.D2LineElement)
+                    else if (elementType == D2ElementType.Line)
                     {
                         Vect2D ptBegin = LesDonnees.ConvertirEnMetre(currentView.D2EngineFile.ParameterPointElement(elt, 0));
                         Vect2D ptEnd = LesDonnees.ConvertirEnMetre(currentView.D2EngineFile.ParameterPointElement(elt, 1));
@@ -1306,7 +1306,7 @@ namespace Convertisseur.Forms.TalteNex
                     click,
                     pt,
                     ref intersVect) != Intersec.CONCOURRENT_LINES_INTERSECT
-                    || Geom2D.ProjectionInsideSeg(m_lstContour1[iSeg1 - 1].m_Vect, m_lstContour1[iSeg1].m_Vect, intersVect) != Location.INSIDE_SEGMENT)
+                    || Geom2D.ProjectionInsideSeg(m_lstContour1[iSeg1 - 1].m_Vect, m_lstContour1[iSeg1].m_Vect, intersVect) != Commun.MyMath.Location.INSIDE_SEGMENT)
                 {
                     // pas d'intersection donc on prend l'extreme le plus proche
                     if (intersVect.Distance(m_lstContour1[iSeg1 - 1].m_Vect) > intersVect.Distance(m_lstContour1[iSeg1].m_Vect))
@@ -1380,7 +1380,7 @@ namespace Convertisseur.Forms.TalteNex
                                 pt,
                                 ref intersVect) != Intersec.CONCOURRENT_LINES_INTERSECT
                                 || Geom2D.ProjectionInsideSeg(m_lstContour1[iSeg1 - 1].m_Vect, 
-                                    m_lstContour1[iSeg1].m_Vect, intersVect) != Location.INSIDE_SEGMENT)
+                                    m_lstContour1[iSeg1].m_Vect, intersVect) != Commun.MyMath.Location.INSIDE_SEGMENT)
                             {
                             }
                             else
@@ -1399,7 +1399,7 @@ namespace Convertisseur.Forms.TalteNex
                     m_lstContour2[iSeg2].m_Vect, click,
                     pt, ref intersVect) != Intersec.CONCOURRENT_LINES_INTERSECT
                     || Geom2D.ProjectionInsideSeg(m_lstContour2[iSeg2 - 1].m_Vect, 
-                    m_lstContour2[iSeg2].m_Vect, intersVect) != Location.INSIDE_SEGMENT)
+                    m_lstContour2[iSeg2].m_Vect, intersVect) != Commun.MyMath.Location.INSIDE_SEGMENT)
                 {
                     // pas d'intersection donc on prend l'extreme le plus proche
                     if (intersVect.Distance(m_lstContour2[iSeg2 - 1].m_Vect) > intersVect.Distance(m_lstContour2[iSeg2].m_Vect))
@@ -1436,7 +1436,7 @@ namespace Convertisseur.Forms.TalteNex
                                 pt,
                                 ref intersVect) != Intersec.CONCOURRENT_LINES_INTERSECT
                                 || Geom2D.ProjectionInsideSeg(m_lstContour1[iSeg1 - 1].m_Vect, 
-                                    m_lstContour1[iSeg1].m_Vect, intersVect) != Location.INSIDE_SEGMENT)
+                                    m_lstContour1[iSeg1].m_Vect, intersVect) != Commun.MyMath.Location.INSIDE_SEGMENT)
                             {
                             }
                             else
@@ -2012,7 +2012,7 @@ namespace Convertisseur.Forms.TalteNex
                 return false;
             }
 
-            if (Geom2D.ProjectionInsideSeg(ptSegA, ptSegB, ptInter) == Location.INSIDE_SEGMENT)
+            if (Geom2D.ProjectionInsideSeg(ptSegA, ptSegB, ptInter) == Commun.MyMath.Location.INSIDE_SEGMENT)
             {
                 newPos = ptInter;
                 dLimiteMax = dDistance;
@@ -2225,7 +2225,7 @@ namespace Convertisseur.Forms.TalteNex
 
             // FinDialog reads m_bSuivant; false leads to the actions step.
             m_bSuivant = false;
-            Program.FormPrincipale.FinCommande(true);
+            Program.FormPrincipale.FinCommande(true, null);
             // The reset comes after FinCommande. From here VectASur1 to VectBSur2 read (0,0) and
             // NumeroSeg1 and NumeroSeg2 read -1.
             AnnulerTout();
@@ -2240,7 +2240,7 @@ namespace Convertisseur.Forms.TalteNex
 
                 // True leads FinDialog to the attributes step.
                 m_bSuivant = true;
-                Program.FormPrincipale.FinCommande(true);
+                Program.FormPrincipale.FinCommande(true, null);
                 // Same reset as Annuler. The positions and segment indices are cleared only after
                 // FinCommande has run.
                 AnnulerTout();

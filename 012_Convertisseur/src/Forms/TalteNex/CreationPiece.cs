@@ -8,7 +8,7 @@ using Commun.MyMath;
 using D2Engine;
 using Convertisseur.Composants;
 using Convertisseur.Main;
-using Donnees = Convertisseur.Composants.Donnees;
+using Donnees = Convertisseur.Forms.TalteNex.Donnees;
 
 namespace Convertisseur.Forms.TalteNex
 {
@@ -40,8 +40,8 @@ namespace Convertisseur.Forms.TalteNex
             IdPiece2 = -1;
             double unIgnore = 0.0;
             numEditHauteur.SetChiffresApresVirgule(LesDonnees.Unités.NbChiffresApresVirgule(ref unIgnore));
-            numEditHauteur.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.ePositiveFloatEdit);
-            numEditHauteur.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.eInterval);
+            numEditHauteur.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+            numEditHauteur.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Positive);
 			// The default of 2.5 is converted into project units. If the level already has rooms,
 			// the last room's height is reused as it is.
 			double val = LesDonnees.ConvertirEnUniteProjet(2.5);
@@ -50,7 +50,7 @@ namespace Convertisseur.Forms.TalteNex
 
             numEditHauteur.Text = LesDonnees.Unités.ChiffreSuivantUnite(val);
 
-            m_lstMursPiece = new ListeMurs(LesDonnees.Unités, View.D2EngineFile, false);
+            m_lstMursPiece = new ListeMurs(LesDonnees.Unités, View.D2EngineFile, false, null);
             MAJTexteContour();
             Program.FormPrincipale.MajTexteAideTooTips(null,
                                                        null,
@@ -82,13 +82,13 @@ namespace Convertisseur.Forms.TalteNex
             if (currentView != null && currentView == View)
             {
                 if (bDejaSelectionne)
-                    return m_lstMursPiece.PeutOnRetirerElement(View, elt);
+                    return m_lstMursPiece.PeutOnRetirerElement(View, elt, false, null);
 
                 D2ElementType type = currentView.D2EngineFile.GetElementType(elt);
-                if (type == D2ElementType.D2TEXT || type == D2ElementType.D2TRUETYPE)
+                if (type == D2ElementType.Text || type == D2ElementType.TrueType)
                     return true;// On autorise le txt mais mais il faut pas le vérifier si on le peut comme un mur
 
-                return m_lstMursPiece.PeutOnAjouterElement(View, elt);
+                return m_lstMursPiece.PeutOnAjouterElement(View, elt, false, null);
             }
             // In any other view, new picks are allowed but removals are refused.
             return !bDejaSelectionne;
@@ -119,7 +119,7 @@ namespace Convertisseur.Forms.TalteNex
                     if (currentView.D2EngineFile != null)
                     {
                         D2ElementType type = currentView.D2EngineFile.GetElementType(elt);
-                        if (type == D2ElementType.D2TEXT)
+                        if (type == D2ElementType.Text)
                         {
                             if (bAdd && comboPiece.Text == "")
                             {
@@ -130,7 +130,7 @@ namespace Convertisseur.Forms.TalteNex
                             // while the name box is empty, so the first text picked wins.
                             return false;
                         }
-                        if (type == D2ElementType.D2TRUETYPE)
+                        if (type == D2ElementType.TrueType)
                         {
                             if (bAdd && comboPiece.Text == "")
                             {
@@ -188,7 +188,7 @@ namespace Convertisseur.Forms.TalteNex
         {
             switch (m_lstMursPiece.TypeContour)
             {
-                case enumContour.FERME:
+                case ListeMurs.enumContour.FERME:
                     btnDeselect.Enabled = true;
                     buttonSuivant.Enabled = true;
                     btnFermerContour.Enabled = false;
@@ -196,21 +196,21 @@ namespace Convertisseur.Forms.TalteNex
                     // Hovering over points is turned off only once the outline is closed.
                     View.AutoriserSurvolPts = false;
                     break;
-                case enumContour.OUVERT:
+                case ListeMurs.enumContour.OUVERT:
                     btnDeselect.Enabled = true;
                     buttonSuivant.Enabled = true;
                     btnFermerContour.Enabled = true;
                     labelContour.Text = ResourceLoader.LoadString("IDS_CONTOUR_OUVERT");
                     View.AutoriserSurvolPts = true;
                     break;
-                case enumContour.INCOMPLET:
+                case ListeMurs.enumContour.INCOMPLET:
                     btnDeselect.Enabled = true;
                     buttonSuivant.Enabled = false;
                     btnFermerContour.Enabled = false;
                     labelContour.Text = ResourceLoader.LoadString("IDS_CONTOUR_INCOMPLET");
                     View.AutoriserSurvolPts = true;
                     break;
-                case enumContour.VIDE:
+                case ListeMurs.enumContour.VIDE:
                 default:
                     btnDeselect.Enabled = false;
                     buttonSuivant.Enabled = false;
@@ -218,7 +218,7 @@ namespace Convertisseur.Forms.TalteNex
                     labelContour.Text = ResourceLoader.LoadString("IDS_CONTOUR_VIDE");
                     // Unknown outline states fall back to VIDE, so the list and the buttons stay
                     // consistent.
-                    m_lstMursPiece.TypeContour = enumContour.VIDE;
+                    m_lstMursPiece.TypeContour = ListeMurs.enumContour.VIDE;
                     View.AutoriserSurvolPts = true;
                     break;
             }
@@ -267,14 +267,14 @@ namespace Convertisseur.Forms.TalteNex
         void buttonAnnuler_Click(object sender, EventArgs e)
         {
             // Confirmation is asked only when walls are selected. The default answer is No.
-            if (m_lstMursPiece.TypeContour != enumContour.VIDE)
+            if (m_lstMursPiece.TypeContour != ListeMurs.enumContour.VIDE)
             {
                 if (MessageBox.Show(ResourceLoader.LoadString("IDS_ANNULER_PIECE"), Program.FormPrincipale.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {
                     return;
                 }
             }
-            Program.FormPrincipale.FinCommande(true);
+            Program.FormPrincipale.FinCommande(true, null);
             // FinCommande runs while the wall list is still set. The list is dropped only
             // afterwards.
             m_lstMursPiece = null;
@@ -284,7 +284,7 @@ namespace Convertisseur.Forms.TalteNex
         {
             // Valider is enabled for an open outline too. The first click here only closes the
             // outline, so a second click is needed to save.
-            if (m_lstMursPiece.TypeContour == enumContour.OUVERT)
+            if (m_lstMursPiece.TypeContour == ListeMurs.enumContour.OUVERT)
             {
                 btnFermerContour_Click(null, null);
                 return;
@@ -308,7 +308,7 @@ namespace Convertisseur.Forms.TalteNex
                 // If NouvellePiece throws, FinCommande is skipped and the wall list is kept, so
                 // the user can correct the input and save again.
                 IdPiece1 = LesDonnees.NouvellePiece(m_lstMursPiece, comboPiece.Text, hauteur,m_descripPiece);
-                Program.FormPrincipale.FinCommande(true);
+                Program.FormPrincipale.FinCommande(true, null);
                 m_lstMursPiece = null;
             }
             catch (Exception exc)

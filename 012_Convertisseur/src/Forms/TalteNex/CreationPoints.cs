@@ -4,17 +4,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using Commun;
 using Commun.MyMath;
-using Commun.Forms;
 using Commun.Various;
 using Commun.Various.AppSettings.Profile;
 using D2Engine;
-using MyDrawing;
+using Commun.MyDrawing;
 using Convertisseur;
 using Convertisseur.Composants;
 using Convertisseur.Main;
-using Convertisseur.Donnees;
+using static Convertisseur.Forms.TalteNex.Donnees;
 using GenericEngine;
-using Commun.Copier;
 
 namespace Convertisseur.Forms.TalteNex
 {
@@ -152,7 +150,7 @@ namespace Convertisseur.Forms.TalteNex
 				// The element the pending point came from cannot be picked again while that point
 				// is pending.
 				if (m_ptStruct != null && m_d2OrigineElt == elt) { return false; } // cas où l'élément d2CurInPlan est la source d'origine
-				if (View.D2EngineFile.GetElementType(elt) != D2ElementType.d2CurInPlan) { return false; } // cas où ce n'est pas un contour de pièce(tiret ou autre pas OK)
+				if (!(View.D2EngineFile.GetElementParams(elt) is D2CurveStruct)) { return false; } // cas où ce n'est pas un contour de pièce(tiret ou autre pas OK)
 				return true;
 			}
 

@@ -79,9 +79,9 @@ namespace Convertisseur.Forms.TalteNex
             if (currentView != null && currentView == View)
             {
                       if (bDejaSelectionne)
-                          return m_lstMursInt.PeutOnRetirerElement(View, elt);
+                          return m_lstMursInt.PeutOnRetirerElement(View, elt, false, null);
                       else
-                          return m_lstMursInt.PeutOnAjouterElement(View, elt);
+                          return m_lstMursInt.PeutOnAjouterElement(View, elt, false, null);
             }
             else
                 return !bDejaSelectionne;
@@ -179,28 +179,28 @@ namespace Convertisseur.Forms.TalteNex
             // Fermer needs an open one, and point hovering stops once the contour is closed.
             switch (m_lstMursInt.TypeContour)
             {
-                case enumContour.FERME:
+                case ListeMurs.enumContour.FERME:
                     btnDeselect.Enabled = true;
                     buttonSuivant.Enabled = true;
                     btnFermerContour.Enabled = false;
                     labelContour.Text = LoadString("IDS_CONTOUR_FERME");
                     View.AutoriserSurvolPts = false;
                     break;
-                case enumContour.OUVERT:
+                case ListeMurs.enumContour.OUVERT:
                     btnDeselect.Enabled = true;
                     buttonSuivant.Enabled = true;
                     btnFermerContour.Enabled = true;
                     labelContour.Text = LoadString("IDS_CONTOUR_OUVERT");
                     View.AutoriserSurvolPts = true;
                     break;
-                case enumContour.INCOMPLET:
+                case ListeMurs.enumContour.INCOMPLET:
                     btnDeselect.Enabled = true;
                     buttonSuivant.Enabled = false;
                     btnFermerContour.Enabled = false;
                     labelContour.Text = LoadString("IDS_CONTOUR_INCOMPLET");
                     View.AutoriserSurvolPts = true;
                     break;
-                case enumContour.VIDE:
+                case ListeMurs.enumContour.VIDE:
                 default:
                     btnDeselect.Enabled = false;
                     buttonSuivant.Enabled = false;
@@ -208,7 +208,7 @@ namespace Convertisseur.Forms.TalteNex
                     labelContour.Text = LoadString("IDS_CONTOUR_VIDE");
                     // Any state not handled above is brought back to VIDE, so the list and the
                     // buttons agree.
-                    m_lstMursInt.TypeContour = enumContour.VIDE;
+                    m_lstMursInt.TypeContour = ListeMurs.enumContour.VIDE;
                     View.AutoriserSurvolPts = true;
                     break;
             }
@@ -263,7 +263,7 @@ namespace Convertisseur.Forms.TalteNex
         {
             // Confirmation is asked only when something has been entered. Button2 (No) is the
             // default, so pressing Enter keeps the contour.
-            if (m_lstMursInt.TypeContour != enumContour.VIDE)
+            if (m_lstMursInt.TypeContour != ListeMurs.enumContour.VIDE)
                 if (MessageBox.Show(LoadString("IDS_ANNULER_POTEAU"), Program.FormPrincipale.Text, MessageBoxButtons.YesNo,
                             MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                     return;
@@ -272,7 +272,7 @@ namespace Convertisseur.Forms.TalteNex
             Program.IniParam.SetValue("Couleur", "PieceEnCreerObjet", this.btnColorContour.BackColor.ToArgb());
             Program.IniParam.SetValue("Couleur", "AffPieceEnCreerObjet", this.checkBoxContour.Checked);
 
-            Program.FormPrincipale.FinCommande(true);
+            Program.FormPrincipale.FinCommande(true, null);
             // Dessiner checks for null, so a repaint after this point draws nothing.
             m_lstMursInt = null;
         }
@@ -283,7 +283,7 @@ namespace Convertisseur.Forms.TalteNex
         private void buttonSuivant_Click(object sender, EventArgs e)
         {
             // dans le cas ou le contour est ouvert 
-            if (m_lstMursInt.TypeContour == enumContour.OUVERT)
+            if (m_lstMursInt.TypeContour == ListeMurs.enumContour.OUVERT)
             {
                 // on ferme le contour 
                 this.btnFermerContour_Click(null, null);
@@ -305,7 +305,7 @@ namespace Convertisseur.Forms.TalteNex
 
                     // Reached only if saving succeeded. On an exception the panel stays open with
                     // the contour kept.
-                    Program.FormPrincipale.FinCommande(true);
+                    Program.FormPrincipale.FinCommande(true, null);
                     m_lstMursInt = null;
                 }
                 catch (Exception ex)

@@ -428,7 +428,7 @@ namespace Convertisseur.Forms.TalteNex
                 // adds nothing.
                 switch (curveStruct.Type)
                 {
-                    case D2ElementType.CIRCLE:
+                    case D2ElementType.Circle:
                         {
                             D2CircleStruct cercle = curveStruct as D2CircleStruct;
                             // A partial circle adds three entries: its start (skipped if equal to
@@ -492,7 +492,7 @@ namespace Convertisseur.Forms.TalteNex
                             }
                         }
                         break;
-                    case D2ElementType.LINE:
+                    case D2ElementType.Line:
                         {   //Convertir les Points en metre
                             Vect2D PtDeb, PtFin;
                             if (bMemeSensD2Engine)
@@ -523,7 +523,7 @@ namespace Convertisseur.Forms.TalteNex
                             lstVectTalteNex.Add(uneDonnee);
                         }
                         break;
-                    case D2ElementType.POLYGON:
+                    case D2ElementType.Polygon:
                         {
                             D2PolygonStruct poly = curveStruct as D2PolygonStruct;
                             if (poly == null) break;
@@ -572,7 +572,7 @@ namespace Convertisseur.Forms.TalteNex
                             }
                         }
                         break;
-                    case D2ElementType.COMPOSITE:
+                    case D2ElementType.CompCurve:
                         // A composite is walked sub-curve by sub-curve. Each one recurses with a
                         // direction chosen from how it touches the running point.
                         List<D2CurveStruct> lstCurves = (curveStruct as D2CompCurveStruct).Curves;
@@ -1144,7 +1144,7 @@ namespace Convertisseur.Forms.TalteNex
                 }
                 else
                 {
-                    string[] strFolder = strRepDonnees.Split(new char[] { '\\' });
+                    string[] strFolder = strRepDonnees.Split(new char[] { '\\', '/' });
                     if (strFolder.Length == 0)
                     {
                         return "";
@@ -1507,7 +1507,7 @@ namespace Convertisseur.Forms.TalteNex
                 MursInt murs = new MursInt(lstMurInt.ListeElements);
                 // Contour segment numbers are kept only for a closed selection with both numbers
                 // above 0. Otherwise they stay -1 and no constraint is written.
-                if (lstMurInt.TypeContour == enumContour.FERME && lstMurInt.PremierSegContr > 0 && lstMurInt.DernierSegContr > 0)
+                if (lstMurInt.TypeContour == ListeMurs.enumContour.FERME && lstMurInt.PremierSegContr > 0 && lstMurInt.DernierSegContr > 0)
                 {
                     murs.m_iPremierSegContr = lstMurInt.PremierSegContr;
                     murs.m_iDernierSegContr = lstMurInt.DernierSegContr;
@@ -3515,19 +3515,19 @@ namespace Convertisseur.Forms.TalteNex
                     switch (eltStruct.Type)
                     {
                         // Composites and sets are written element by element.
-                        case D2ElementType.COMPOSITE:
+                        case D2ElementType.CompCurve:
                             foreach (D2ElementStruct info in (eltStruct as D2CompCurveStruct).Curves)
                             {
                                 EcrireEltStruct(doc, info, lesUnites, xmlNodeLesPoints, xmlNodeLesSegments);
                             }
                             break;
-                        case D2ElementType.SET:
+                        case D2ElementType.Set:
                             foreach (D2ElementStruct info in (eltStruct as D2SetStruct).Elements)
                             {
                                 EcrireEltStruct(doc, info, lesUnites, xmlNodeLesPoints, xmlNodeLesSegments);
                             }
                             break;
-                        case D2ElementType.LINE:
+                        case D2ElementType.Line:
                             {
                                 D2LineStruct ligne = eltStruct as D2LineStruct;
                                 Vect2D vect = MathTalteNex.ConvertirEnMetre(lesUnites, ligne.Begin);
@@ -3541,7 +3541,7 @@ namespace Convertisseur.Forms.TalteNex
                                 EcrireUnSegment(doc, iNumeroPt, 6, xmlNodeLesSegments);
                             }
                             break;
-                        case D2ElementType.POLYGON:
+                        case D2ElementType.Polygon:
                             Vect2DCollection lstPoints = (eltStruct as D2PolygonStruct).Points;
                             // Polygon: Marqueur 5 on the first point, 0 on the middle ones and 6
                             // on the last; with two points, only 5 and 6. One point or none adds
@@ -3564,7 +3564,7 @@ namespace Convertisseur.Forms.TalteNex
                                 EcrireUnSegment(doc, iNumeroPt, 6, xmlNodeLesSegments);
                             }
                             break;
-                        case D2ElementType.CIRCLE:
+                        case D2ElementType.Circle:
                             {
                                 D2CircleStruct cercle = eltStruct as D2CircleStruct;
                                 // An arc gives its start (5), midpoint (4) and end (6). Full

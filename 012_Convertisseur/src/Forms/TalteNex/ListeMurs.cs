@@ -161,7 +161,7 @@ namespace Convertisseur.Forms.TalteNex
                     Brush brush = new SolidBrush(Color.FromArgb(((Commun.Various.AppSettings.Profile.Profile)Program.IniParam).GetValue("Couleur", "Selection", Color.Red.ToArgb())));
                     try
                     {
-                        Graphics graph = ToolBox.CreateGraphics(currentView.ClientRectangle);
+                        IGraphics graph = ToolBox.CreateGraphics(currentView.ClientRectangle);
                         graph.FillPolygon(brush, tabPoints);
                     }
                     finally
@@ -356,10 +356,10 @@ namespace Convertisseur.Forms.TalteNex
                 switch (File.GetElementType(elt))
                 {
                     // A picked point is handled like a click at its position.
-                    case D2ElementType.POINT:
+                    case D2ElementType.Point:
                         D2PointStruct ptStruct = File.GetElementParams(elt) as D2PointStruct;
                         return ClickPosition(currentView, bAvecMAJPoints, ptStruct.Position);
-                    case D2ElementType.COMPCURVE:
+                    case D2ElementType.CompCurve:
                         pt1 = MathTalteNex.ConvertirEnMetre(m_LesUnites, File.ParameterPointElement(elt, 0));
                         pt2 = MathTalteNex.ConvertirEnMetre(m_LesUnites, File.ParameterPointElement(elt, 1));
                         D2CompCurveStruct compStruct = File.GetElementParams(elt) as D2CompCurveStruct;
@@ -373,14 +373,14 @@ namespace Convertisseur.Forms.TalteNex
                             List<D2CurveStruct> lstCrv = compStruct.Curves;
                             foreach (D2CurveStruct crvStruct in lstCrv)
                             {
-                                if (crvStruct.Type == D2ElementType.CIRCLE)
+                                if (crvStruct.Type == D2ElementType.Circle)
                                 {
                                     if ((crvStruct as D2CircleStruct).IsPartial || (lstCrv.Count == 1 && m_bAutoriserCercle && TypeContour == enumContour.VIDE))
                                         continue;
                                     bOKPourAjout = false;
                                     break;
                                 }
-                                else if (crvStruct.Type != D2ElementType.POLYGON && crvStruct.Type != D2ElementType.LINE)
+                                else if (crvStruct.Type != D2ElementType.Polygon && crvStruct.Type != D2ElementType.Line)
                                 {
                                     bOKPourAjout = false;
                                     break;
@@ -393,7 +393,7 @@ namespace Convertisseur.Forms.TalteNex
                             }
                         }
                         break;
-                    case D2ElementType.CIRCLE:
+                    case D2ElementType.Circle:
                         pt1 = MathTalteNex.ConvertirEnMetre(m_LesUnites, File.ParameterPointElement(elt, 0));
                         pt2 = MathTalteNex.ConvertirEnMetre(m_LesUnites, File.ParameterPointElement(elt, 1));
                         D2CircleStruct cercleStruct = File.GetElementParams(elt) as D2CircleStruct;
@@ -409,12 +409,12 @@ namespace Convertisseur.Forms.TalteNex
                             }
                         }
                         break;
-                    case D2ElementType.LINE:
+                    case D2ElementType.Line:
                         pt1 = MathTalteNex.ConvertirEnMetre(m_LesUnites, File.ParameterPointElement(elt, 0));
                         pt2 = MathTalteNex.ConvertirEnMetre(m_LesUnites, File.ParameterPointElement(elt, 1));
                         bOKPourAjout = true;
                         break;
-                    case D2ElementType.POLYGON:
+                    case D2ElementType.Polygon:
                         pt1 = MathTalteNex.ConvertirEnMetre(m_LesUnites, File.ParameterPointElement(elt, 0));
                         pt2 = MathTalteNex.ConvertirEnMetre(m_LesUnites, File.ParameterPointElement(elt, 1));
                         bOKPourAjout = true;
@@ -701,12 +701,12 @@ namespace Convertisseur.Forms.TalteNex
             if (TypeContour != enumContour.OUVERT || ListeElements.Count == 0)
                 return false;
 
-            if (ListeElements.Count == 1 && ListeElements[0].m_eltStruct.Type == D2ElementType.LINE)
+            if (ListeElements.Count == 1 && ListeElements[0].m_eltStruct.Type == D2ElementType.Line)
                 return false;
 
             // With one curve, or two lines, the ends are joined by a straight line without
             // trimming. The method still returns false in this case.
-            if (ListeElements.Count == 1 || (ListeElements.Count == 2 && ListeElements[0].m_eltStruct.Type == D2ElementType.LINE && ListeElements[1].m_eltStruct.Type == D2ElementType.LINE))
+            if (ListeElements.Count == 1 || (ListeElements.Count == 2 && ListeElements[0].m_eltStruct.Type == D2ElementType.Line && ListeElements[1].m_eltStruct.Type == D2ElementType.Line))
             {
                 D2LineStruct line1 = new D2LineStruct();
                 line1.Begin = m_ptStructTete.Position;
@@ -882,13 +882,13 @@ namespace Convertisseur.Forms.TalteNex
                     if (ListeElements[0].m_bMemeSensD2Engine == true)
                     {
                         Vect2D ptP1 = ListeElements[0].m_eltStruct.ParameterPoint(0);
-                        if (Geom2D.PointProjection(pt1Contrainte, pt2Contrainte, ptP1, out ptIntersP1, 3) == Intersec.OK)
+                        if (Geom2D.PointProjection(pt1Contrainte, pt2Contrainte, ptP1, ref ptIntersP1) == Intersec.CONCOURRENT_LINES_INTERSECT)
                             ChangerPosition(ref ListeElements[0].m_eltStruct, true, pt1Contrainte, pt2Contrainte, ptIntersP1);
                     }
                     else
                     {
                         Vect2D ptP2 = ListeElements[0].m_eltStruct.ParameterPoint(1);
-                        if (Geom2D.PointProjection(pt1Contrainte, pt2Contrainte, ptP2, out ptIntersP1, 3) == Intersec.OK)
+                        if (Geom2D.PointProjection(pt1Contrainte, pt2Contrainte, ptP2, ref ptIntersP1) == Intersec.CONCOURRENT_LINES_INTERSECT)
                             ChangerPosition(ref ListeElements[0].m_eltStruct, false, pt1Contrainte, pt2Contrainte, ptIntersP1);
                     }
 
@@ -900,13 +900,13 @@ namespace Convertisseur.Forms.TalteNex
                     if (ListeElements[ListeElements.Count - 1].m_bMemeSensD2Engine == true)
                     {
                         Vect2D ptDerniP2 = ListeElements[ListeElements.Count - 1].m_eltStruct.ParameterPoint(1);
-                        if (Geom2D.PointProjection(pt1ContrainteDerni, pt2ContrainteDerni, ptDerniP2, out ptIntersDerniP2, 3) == Intersec.OK)
+                        if (Geom2D.PointProjection(pt1ContrainteDerni, pt2ContrainteDerni, ptDerniP2, ref ptIntersDerniP2) == Intersec.CONCOURRENT_LINES_INTERSECT)
                             ChangerPosition(ref ListeElements[ListeElements.Count - 1].m_eltStruct, false, pt1ContrainteDerni, pt2ContrainteDerni, ptIntersDerniP2);
                     }
                     else
                     {
                         Vect2D ptDerniP1 = ListeElements[ListeElements.Count - 1].m_eltStruct.ParameterPoint(0);
-                        if (Geom2D.PointProjection(pt1ContrainteDerni, pt2ContrainteDerni, ptDerniP1, out ptIntersDerniP2, 3) == Intersec.OK)
+                        if (Geom2D.PointProjection(pt1ContrainteDerni, pt2ContrainteDerni, ptDerniP1, ref ptIntersDerniP2) == Intersec.CONCOURRENT_LINES_INTERSECT)
                             ChangerPosition(ref ListeElements[ListeElements.Count - 1].m_eltStruct, true, pt1ContrainteDerni, pt2ContrainteDerni, ptIntersDerniP2);
                     }
 
@@ -926,7 +926,7 @@ namespace Convertisseur.Forms.TalteNex
                 double dParam = bPremier ? 0 : 1;
                 switch (curveStruct.Type)
                 {
-                    case D2ElementType.CIRCLE:
+                    case D2ElementType.Circle:
                         // An arc cannot move an end freely, so it is cut at the intersection with
                         // the extended contour segment nearest the end being moved. Full circles
                         // are left unchanged.
@@ -943,7 +943,7 @@ namespace Convertisseur.Forms.TalteNex
                                 curveStruct = AllwaysSlice(curveStruct, dNewPt, bPremier ? 1 : 0);
                         }
                         break;
-                    case D2ElementType.LINE:
+                    case D2ElementType.Line:
                         {
                             D2LineStruct line14 = curveStruct as D2LineStruct;
                             // Begin or End is chosen by which one sits at the requested parameter,
@@ -954,7 +954,7 @@ namespace Convertisseur.Forms.TalteNex
                                 line14.End = newPt;
                         }
                         break;
-                    case D2ElementType.POLYGON:
+                    case D2ElementType.Polygon:
                         {
                             D2PolygonStruct pol = curveStruct as D2PolygonStruct;
                             var lstPt = pol.Points;
@@ -968,7 +968,7 @@ namespace Convertisseur.Forms.TalteNex
                             }
                         }
                         break;
-                    case D2ElementType.COMPCURVE:
+                    case D2ElementType.CompCurve:
                         {
                             D2CompCurveStruct comp = curveStruct as D2CompCurveStruct;
                             List<D2CurveStruct> lstCrvStruct = comp.Curves;
@@ -1190,7 +1190,7 @@ namespace Convertisseur.Forms.TalteNex
             {
                 // A single line is INCOMPLET. The early return skips the closure tests and leaves
                 // no area.
-                if (ListeElements.Count == 1 && ListeElements[0].m_eltStruct.Type == D2ElementType.LINE) //seulement 1 ligne
+                if (ListeElements.Count == 1 && ListeElements[0].m_eltStruct.Type == D2ElementType.Line) //seulement 1 ligne
                 {
                     TypeContour = enumContour.INCOMPLET;
                     return;

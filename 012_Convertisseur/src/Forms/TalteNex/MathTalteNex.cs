@@ -1,6 +1,6 @@
 using Convertisseur.Composants;
 using Convertisseur.Main;
-using static Donnees;
+using static Convertisseur.Forms.TalteNex.Donnees;
 using System;
 using System.Collections.Generic;
 
@@ -385,9 +385,9 @@ namespace Convertisseur.Forms.TalteNex
         public static bool RechercheProjectionSurLine(Commun.MyMath.Vect2D a, Commun.MyMath.Vect2D b, ref Commun.MyMath.Vect2D click, double dTol)
         {
             Commun.MyMath.Vect2D Projete = new Commun.MyMath.Vect2D(0, 0);
-            // The projection counts only when PointProjection returns nointer and the foot lies on
+            // The projection counts only when PointProjection finds the foot (CONCOURRENT_LINES_INTERSECT) and the foot lies on
             // the segment within dTol.
-            if (Commun.MyMath.Intersec.nointer == Commun.MyMath.Geom2D.PointProjection(a, b, click, ref Projete) && Commun.MyMath.Geom2D.IsPointOnSegment(Projete, a, b, dTol))
+            if (Commun.MyMath.Intersec.CONCOURRENT_LINES_INTERSECT == Commun.MyMath.Geom2D.PointProjection(a, b, click, ref Projete) && Commun.MyMath.Geom2D.IsPointOnSegment(Projete, a, b, dTol))
             {
                 click = Projete;
                 return true;
@@ -497,7 +497,7 @@ namespace Convertisseur.Forms.TalteNex
                     else
                     {
                         Commun.MyMath.Vect2D ptSol = new Commun.MyMath.Vect2D(0.0, 0.0);
-                        if (Commun.MyMath.Intersec.nointer == Commun.MyMath.Geom2D.LinesIntersection(VectCurrent.m_Vect, lstVectContour[i].m_Vect, ptVectComparaison, pt2, ref ptSol))
+                        if (Commun.MyMath.Intersec.CONCOURRENT_LINES_INTERSECT == Commun.MyMath.Geom2D.LinesIntersection(VectCurrent.m_Vect, lstVectContour[i].m_Vect, ptVectComparaison, pt2, ref ptSol))
                             if (Commun.MyMath.Geom2D.IsPointOnSegment(ptSol, VectCurrent.m_Vect, lstVectContour[i].m_Vect, dTol))
                             {
                                 double dDist = ptSol.Distance(vectComparaison);
@@ -554,7 +554,7 @@ namespace Convertisseur.Forms.TalteNex
                 else
                 {
                     Commun.MyMath.Vect2D ptSol = new Commun.MyMath.Vect2D(0.0, 0.0);
-                    if (Commun.MyMath.Intersec.nointer == Commun.MyMath.Geom2D.LinesIntersection(lstVectContour[iSegCur - 1].m_Vect, lstVectContour[iSegCur].m_Vect, pt1, pt2, ref ptSol))
+                    if (Commun.MyMath.Intersec.CONCOURRENT_LINES_INTERSECT == Commun.MyMath.Geom2D.LinesIntersection(lstVectContour[iSegCur - 1].m_Vect, lstVectContour[iSegCur].m_Vect, pt1, pt2, ref ptSol))
                         if (Commun.MyMath.Geom2D.IsPointOnSegment(ptSol, lstVectContour[iSegCur - 1].m_Vect, lstVectContour[iSegCur].m_Vect, dTol))
                         {
                             pt1 = ptSol;
@@ -718,7 +718,7 @@ namespace Convertisseur.Forms.TalteNex
             Commun.MyMath.Vect2D Projete = new Commun.MyMath.Vect2D(0, 0);
             // IsOnClickOf works in project units, while the projection itself is done on the
             // default-unit points.
-            if (currentView.IsOnClickOf(clickProjet, aProjet, bProjet) && Commun.MyMath.Intersec.nointer == Commun.MyMath.Geom2D.PointProjection(a, b, click, ref Projete))
+            if (currentView.IsOnClickOf(clickProjet, aProjet, bProjet) && Commun.MyMath.Intersec.CONCOURRENT_LINES_INTERSECT == Commun.MyMath.Geom2D.PointProjection(a, b, click, ref Projete))
             {
                 click = Projete;
                 return true;
@@ -1045,10 +1045,10 @@ namespace Convertisseur.Forms.TalteNex
                     Commun.MyMath.Vect2D v0 = lstVectPoly[i].m_Vect;
                     Commun.MyMath.Vect2D v1 = lstVectPoly[i + 1].m_Vect;
                     Commun.MyMath.Vect2D ptProjete = new Commun.MyMath.Vect2D(0, 0);
-                    // Segments for which the projection call does not return nointer are skipped.
+                    // Segments for which the projection call does not find the foot are skipped.
                     // The result stays -1 for null, for fewer than 3 points, or when every segment
                     // is skipped.
-                    if (Commun.MyMath.Intersec.nointer == Commun.MyMath.Geom2D.PointProjection(v1, v0, pt, ref ptProjete))
+                    if (Commun.MyMath.Intersec.CONCOURRENT_LINES_INTERSECT == Commun.MyMath.Geom2D.PointProjection(v1, v0, pt, ref ptProjete))
                     {
                         double dist;
                         // If the foot falls off the segment, the distance to the nearer end point

@@ -390,8 +390,8 @@ namespace Convertisseur.Forms.TalteNex
 			if ((currentView != null) && (currentView == this.View) && (elt != null))
 			{
 				D2ElementType eType = currentView.D2EngineFile.GetElementType(elt);
-				if ((eType == D2ElementType.TEXT)
-					|| (eType == D2ElementType.TRUETYPE))
+				if ((eType == D2ElementType.Text)
+					|| (eType == D2ElementType.TrueType))
 				{
 
 					// A text element is accepted only when one of the three targets can take it.
@@ -413,11 +413,11 @@ namespace Convertisseur.Forms.TalteNex
 				if ((elt != null) && (currentView.D2EngineFile != null) && (bAdd))
 				{
 					D2ElementType eType = currentView.D2EngineFile.GetElementType(elt);
-					if ((eType == D2ElementType.TEXT)
-							|| (eType == D2ElementType.TRUETYPE))
+					if ((eType == D2ElementType.Text)
+							|| (eType == D2ElementType.TrueType))
 					{
 						string strText = "";
-						if (eType == D2ElementType.TEXT)
+						if (eType == D2ElementType.Text)
 							strText = (currentView.D2EngineFile.GetElementParams(elt) as D2TextStruct).Text;
 						else
 							strText = (currentView.D2EngineFile.GetElementParams(elt) as D2TrueTypeStruct).Text;
