@@ -73,11 +73,11 @@ namespace Convertisseur.Tests
 			return Panneau(form);
 		}
 
-		/// <summary>Finish from the actions step, then from the altitudes step, saving the project as strRel.</summary>
-		private static void Terminer(Principale form, string strRel)
+		/// <summary>Finish from the actions step, then from the altitudes step (after saisie filled it), saving the project as strRel.</summary>
+		private static void Terminer(Principale form, string strRel, Action<Altitudes> saisie = null)
 		{
 			Clic(Panneau(form), "buttonFin_Click");
-			Assert.IsType<Altitudes>(Panneau(form));
+			saisie?.Invoke(Assert.IsType<Altitudes>(Panneau(form)));
 			Repondre(DialogResult.Yes, () => Clic(Panneau(form), "buttonFin_Click"), Fichier(strRel));
 			Assert.IsType<Commande>(Panneau(form));
 		}
@@ -211,9 +211,23 @@ namespace Convertisseur.Tests
 			Choisir(vue, 3, 5, -0.2);
 			Clic(p, "buttonSuivant_Click");
 
+			// In Salon (the first room of the combo): the post, then a point taken on the door arc's
+			// end, which lies on Salon's wall x = 5.
 			p = Action(form, "radioPoteau");
 			Assert.IsType<CreationPoteaux>(p);
-			Clic(p, "buttonAnnuler_Click");
+			Choisir(vue, 5, 2.6, 2);
+			Clic(p, "buttonSuivant_Click");
+			p = Action(form, "radioPoints");
+			Assert.IsType<CreationPoints>(p);
+			Choisir(vue, 6, 5, 1.8);
+			Repondre(DialogResult.Yes, () => Clic(p, "buttonSuivant_Click"));
+
+			// The canvas "Seuil": the wall line between the rooms.
+			p = Action(form, "radioCanevas");
+			Assert.IsType<CreationCanevas>(p);
+			Champ<TextBox>(p, "textBoxNom").Text = "Seuil";
+			Choisir(vue, 4, 5.1, 0);
+			Clic(p, "buttonSuivant_Click");
 
 			// An opening between Salon and Cuisine, on the axis clicked on the shared wall, as a window.
 			Control actions = Panneau(form);
@@ -236,17 +250,36 @@ namespace Convertisseur.Tests
 			Assert.IsType<Actions>(Panneau(form));
 
 			string strRel = Path.Combine(m_strDossier, "maison.rel");
-			Terminer(form, strRel);
+			// The level at 1.2 m, and Salon, chosen by a click inside it, 0.5 m above it.
+			Terminer(form, strRel, a =>
+			{
+				Champ<Control>(a, "numEditHauteurZo").Text = "1.2";
+				a.SelectionPoint(vue, new Vect2D(1, 1));
+				Champ<Control>(a, "numericEditHauteurPieces").Text = "0.5";
+				Clic(a, "btnValiderHauteurCur_Click");
+			});
 
 			Assert.Equal("maison", File.ReadAllText(strRel, System.Text.Encoding.GetEncoding("ISO-8859-1")).Trim());
 			string strProjet = File.ReadAllText(Path.Combine(m_strDossier, "maison", "Projet.xml"));
 			Assert.Contains("<Batiment Nom=\"Maison\" Numero=\"2\"", strProjet);
 			Assert.Contains("<Piece Nom=\"Salon\" Numero=\"4\"", strProjet);
 			Assert.Contains("<Piece Nom=\"Cuisine\" Numero=\"5\"", strProjet);
-			Assert.True(File.Exists(Path.Combine(m_strDossier, "maison", "Z4.xml")));
+			Assert.Contains("<Canevas Nom=\"Seuil\" Numero=\"7\"/>", strProjet);
+			System.Xml.XmlDocument canevas = new System.Xml.XmlDocument();
+			canevas.Load(Path.Combine(m_strDossier, "maison", "C7.xml"));
+			Assert.Equal(new[] { "5.000", "5.200" }, canevas.SelectNodes("/Canevas/LesPoints/Point/@X").Cast<System.Xml.XmlNode>().Select(n => n.Value));
 			string strNiveau = File.ReadAllText(Path.Combine(m_strDossier, "maison", "N3.xml"));
+			Assert.Contains("AltitudeZ0=\"1.200\"", strNiveau);
 			Assert.Contains("NumPiece1=\"4\" NumPiece2=\"5\" TypeOuverture=\"12\"", strNiveau);
 			Assert.Contains("X=\"10.200\" Y=\"4.200\"", strNiveau);
+			// Salon at 0.5 m: the round post (its centre, then a segment with its radius), and the
+			// point on the wall x = 5, tied to that wall's segment 3.
+			string strSalon = File.ReadAllText(Path.Combine(m_strDossier, "maison", "Z4.xml"));
+			Assert.Contains("<Point Numero=\"7\" X=\"2.500\" Y=\"2.000\" Z=\"0.500\"", strSalon);
+			Assert.Contains("NumPt=\"7\" Marqueur=\"7\" Valeur=\"0.100\"", strSalon);
+			Assert.Contains("<Point Numero=\"8\" X=\"5.000\"", strSalon);
+			Assert.Contains("NumPt=\"8\" Marqueur=\"3\"", strSalon);
+			Assert.Contains("Num1=\"8\" Num2=\"3\"", strSalon);
 			Fermer(form);
 		}
 

@@ -3194,9 +3194,10 @@ namespace Convertisseur.Forms.TalteNex
                         }
                     }
 
-                    // A main contour needs at least three points and an inner wall at least two.
-                    // With fewer, nothing is added to any list and the caller gets false.
-                    if ((lstVectTalteNex.Count < 2 && !bPrincipal) || (lstVectTalteNex.Count < 3 & bPrincipal))
+                    // A main contour needs at least three points and an inner wall at least one (a
+                    // full circle, a round post, gives a single entry). With fewer, nothing is added
+                    // to any list and the caller gets false.
+                    if ((lstVectTalteNex.Count < 1 && !bPrincipal) || (lstVectTalteNex.Count < 3 & bPrincipal))
                     {
                         return false;
                     }
@@ -3229,6 +3230,8 @@ namespace Convertisseur.Forms.TalteNex
                         strMonXml = string.Format("<Segment Numero=\"{0}\" NumPt=\"{1}\" Marqueur=\"7\" Valeur=\"{2}\" Calcul=\"1\" Caractere=\"0\"/>",
                                                    iNumeroSegment, iNumeroPoint, NombreDansFichier(lstVectTalteNex[0].m_dVal));
                         lstSegments.Add(strMonXml);
+                        iNumeroPoint++;
+                        iNumeroSegment++;
                         return true;
                     }
 
