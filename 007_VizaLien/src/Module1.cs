@@ -1268,6 +1268,15 @@ namespace VizaLien
         [DllImport("vizapont.dll", EntryPoint = "_GetListeItems", ExactSpelling = true, CharSet = CharSet.Ansi)]
         public static extern unsafe void* _GetListeItems(short enumTypeItem, int dataItemPere);
 
+        [DllImport("vizapont.dll", EntryPoint = "_GetListeItemsFreres", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern unsafe void* _GetListeItemsFreres(int dataItem, [MarshalAs(UnmanagedType.I1)] bool bAvecItem);
+
+        [DllImport("vizapont.dll", EntryPoint = "_GetLaCouleurObjets", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern uint _GetLaCouleurObjets(int[] tabObjets, int iNbObjets, short siType);
+
+        [DllImport("vizapont.dll", EntryPoint = "_SetLaCouleurObjets", ExactSpelling = true, CharSet = CharSet.Ansi)]
+        public static extern void _SetLaCouleurObjets(int[] tabObjets, int iNbObjets, short siType, uint uiColor);
+
         [DllImport("vizapont.dll", EntryPoint = "_GetFilsNoeud", ExactSpelling = true, CharSet = CharSet.Ansi)]
         public static extern unsafe void* _GetFilsNoeud(int dataItem);
 

@@ -1901,6 +1901,22 @@ namespace VizaLien
             Module1._SetLaCouleur((short)enumType, color);
         }
 
+        /// <summary>
+        /// The colour of the given objects themselves (the first one's), else the colour of enumType.
+        /// </summary>
+        public uint GetLaCouleur(IntPtr[] objets, enumTypeObjet enumType)
+        {
+            uint result = Module1._GetLaCouleurObjets(Module1.TransformeTableauEnHandles(objets), objets == null ? 0 : objets.Length, (short)enumType);
+
+            GC.KeepAlive(this);
+            return result;
+        }
+
+        public void SetLaCouleur(IntPtr[] objets, enumTypeObjet enumType, uint color)
+        {
+            Module1._SetLaCouleurObjets(Module1.TransformeTableauEnHandles(objets), objets == null ? 0 : objets.Length, (short)enumType, color);
+        }
+
         public void AnnulerParametreAffichage(IntPtr refVue, enumTypeObjet enumType)
         {
             unsafe
@@ -3597,6 +3613,21 @@ namespace VizaLien
             unsafe
             {
                 IntPtr[] result = Module1.TransformeListe(Module1._GetListeItems((short)enumTypeItem, dataItemPere.ToInt32()));
+
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// The items of the same type as dataItem under the same parent (the other levels of its
+        /// building, the other rooms of its level), dataItem itself only when bAvecItem is true.
+        /// </summary>
+        public IntPtr[] GetListeItems(IntPtr dataItem, bool bAvecItem)
+        {
+            unsafe
+            {
+                IntPtr[] result = Module1.TransformeListe(Module1._GetListeItemsFreres(dataItem.ToInt32(), bAvecItem));
 
                 GC.KeepAlive(this);
                 return result;

@@ -79,6 +79,19 @@ EXPORT bool _DialogueParametresCartouche(const char *s, int x, int y) { (void)s;
 static unsigned couleur_defaut(short t) { return t == T_MUR ? 0x404040 : t == T_PIECE ? 0xF0F0F0 : t == T_POINT ? 0x0000FF : 0x000000; }
 EXPORT unsigned _GetLaCouleur(short siType, bool bSansDefaut) { return bSansDefaut ? couleur_defaut(siType) : (unsigned)opt_d(cle_n("COULEUR", siType), couleur_defaut(siType)); }
 EXPORT void _SetLaCouleur(short siType, unsigned uiColor) { set_opt(cle_n("COULEUR", siType), uiColor); }
+/* The colour of objects themselves (COULEUR on the item, the first one's), else their type's. */
+EXPORT unsigned _GetLaCouleurObjets(const int *tabObjets, int iNbObjets, short siType)
+{
+	for (int k = 0; k < iNbObjets; k++)
+		if (item(tabObjets[k])) return (unsigned)pd(tabObjets[k], "COULEUR", _GetLaCouleur(siType, false));
+	return _GetLaCouleur(siType, false);
+}
+EXPORT void _SetLaCouleurObjets(const int *tabObjets, int iNbObjets, short siType, unsigned uiColor)
+{
+	(void)siType;
+	for (int k = 0; k < iNbObjets; k++)
+		if (item(tabObjets[k])) set_d(tabObjets[k], "COULEUR", uiColor);
+}
 EXPORT int _GetHachuresFondContourExterieur(void) { return (int)opt_d("HACHURES_CONTOUR", 0); }
 EXPORT void _SetHachuresFondContourExterieur(int h) { set_opt("HACHURES_CONTOUR", h); }
 /* enumShowObjet bits */

@@ -202,11 +202,25 @@ EXPORT void *_GetFilsNoeud(int dataItem)
 		if (type_de(f) <= T_PIECE) liste_ajouter(f);
 	return liste_fin();
 }
+/* The item's ancestor of that type (a room's level) when it has one, else its descendants of
+ * that type (all of them under no item). */
 EXPORT void *_GetListeItems(short enumTypeItem, int dataItemPere)
 {
 	liste_debut();
+	for (Item *p = item(dataItemPere); p; p = item(p->parent))
+		if (type_de(p->parent) == enumTypeItem) { liste_ajouter(p->parent); return liste_fin(); }
 	for (int f = desc_suivant(dataItemPere, enumTypeItem, 0); f; f = desc_suivant(dataItemPere, enumTypeItem, f))
 		if (type_de(f) < T_INTERNE) liste_ajouter(f);
+	return liste_fin();
+}
+/* The items of the same type under the same parent, the item itself only when asked. */
+EXPORT void *_GetListeItemsFreres(int dataItem, bool bAvecItem)
+{
+	Item *p = item(dataItem);
+	int parent = p ? p->parent : 0, type = p ? p->type : T_NOTHING;
+	liste_debut();
+	for (int f = p ? fils_suivant(parent, type, 0) : 0; f; f = fils_suivant(parent, type, f))
+		if (f != dataItem || bAvecItem) liste_ajouter(f);
 	return liste_fin();
 }
 EXPORT int _GetNombreItem(short siTypeObjet)
@@ -331,7 +345,7 @@ EXPORT double _GetHauteurPlafond(int ptrDataPiece)
 }
 EXPORT void _SetHauteurPlafond(int ptrDataPiece, double dHauteur) { set_d(ptrDataPiece, "HAUTEUR_PLAFOND", dHauteur); }
 EXPORT bool _PlafondEstDefini(int ptrDataPiece) { return a_prop(ptrDataPiece, "HAUTEUR_PLAFOND"); }
-EXPORT bool _PlafondComplexeEstDefini(int ptrDataPiece) { return fils_suivant(ptrDataPiece, T_DECOUPE, 0) != 0; }
+EXPORT bool _PlafondComplexeEstDefini(int ptrDataPiece) { return pd(ptrDataPiece, "PLAFOND_COMPLEXE", 0) != 0; } /* set when the ceiling command is validated */
 EXPORT double _GetNiveauBase(int ptrDataPiece) { return pd(ptrDataPiece, "NIVEAU_BASE", 0); }
 EXPORT void _SetNiveauBase(int ptrDataPiece, double dNiveauBase) { set_d(ptrDataPiece, "NIVEAU_BASE", dNiveauBase); }
 EXPORT bool _PieceAContourPrincipal(int ptrDataPiece) { return item(ptrDataPiece) && item(ptrDataPiece)->nPts >= 3; }

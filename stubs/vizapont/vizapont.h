@@ -99,4 +99,9 @@ short  rel_enregistrer(const char *fichier);
 short  rel_lire(const char *fichier, int greffe);
 short  rel_supprimer(const char *fichier);
 
+/* projet.c, commandes.c: the items and colours that 008 (TalteNex) asks of the selected objects */
+EXPORT void *_GetListeItemsFreres(int dataItem, bool bAvecItem);
+EXPORT unsigned _GetLaCouleurObjets(const int *tabObjets, int iNbObjets, short siType);
+EXPORT void _SetLaCouleurObjets(const int *tabObjets, int iNbObjets, short siType, unsigned uiColor);
+
 #endif

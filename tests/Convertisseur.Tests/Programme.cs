@@ -26,6 +26,9 @@ namespace Convertisseur.Tests
 
 		public Programme()
 		{
+			// Mono's file dialogs reopen the folder they showed last (~/.mono/mwf_config) and hang
+			// when another test run has deleted it since.
+			File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono", "mwf_config"));
 			Application.Idle += FermerAuDemarrage;
 			AppDomain.CurrentDomain.ExecuteAssembly(typeof(Principale).Assembly.Location);
 			D2Engine.MyAssembly.Initialize();

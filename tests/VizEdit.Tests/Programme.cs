@@ -31,6 +31,9 @@ namespace VizEdit.Tests
 
 		public Programme()
 		{
+			// Mono's file dialogs reopen the folder they showed last (~/.mono/mwf_config) and hang
+			// when another test run has deleted it since.
+			File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono", "mwf_config"));
 			if (Directory.Exists(Dossier))
 				Copier(Dossier, m_strSauvegarde, false);
 			Directory.CreateDirectory(Dossier);
