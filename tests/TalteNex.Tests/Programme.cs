@@ -142,5 +142,50 @@ namespace TalteNex.Tests
 				return null;
 			}
 		}
+
+		/// <summary>Calls the handler named as a control calls it: no sender, default arguments.</summary>
+		public static void Clic(object objet, string strHandler)
+		{
+			MethodInfo m = objet.GetType().GetMethod(strHandler, Tous);
+			Appeler(objet, strHandler, m.GetParameters().Select(p => p.ParameterType == typeof(object) ? null : (p.ParameterType == typeof(EventArgs) ? EventArgs.Empty : Activator.CreateInstance(p.ParameterType))).ToArray());
+		}
+
+		/// <summary>
+		/// Runs the action and answers every modal window it opens: a file dialog gets strFichier typed
+		/// and its button pressed; any other window, after reglage filled it, closes with eReponse.
+		/// Returns the texts of the windows answered.
+		/// </summary>
+		public static string Repondre(DialogResult eReponse, Action action, Action<Form> reglage = null, string strFichier = null)
+		{
+			string strVus = "";
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				Form dialogue = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None);
+				if (dialogue == null)
+					return;
+				if (dialogue.GetType().Name == "DialogForm")
+				{
+					FileDialog dlg = Champ<FileDialog>(dialogue, "owner");
+					Champ<Control>(dlg, "fileNameComboBox").Text = strFichier;
+					Champ<Button>(dlg, "openSaveButton").PerformClick();
+					return;
+				}
+				strVus += dialogue.Text + ":" + (dialogue.GetType().Name == "MessageBoxForm" ? Champ<string>(dialogue, "msgbox_text") : string.Join(" ", dialogue.Controls.Cast<Control>().Select(c => c.Text))) + "\n";
+				reglage?.Invoke(dialogue);
+				dialogue.DialogResult = eReponse;
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+			return strVus;
+		}
 	}
 }
