@@ -437,7 +437,8 @@ namespace Crownwood.DotNetMagic.Controls
 			m_textEdition = new TextBox();
 			m_textEdition.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			m_textEdition.Font = GetNodeFont(node);
-			m_textEdition.Text = node.Text;
+			// The handler may offer another text to edit than the one shown (a raw name).
+			m_textEdition.Text = e.Label ?? node.Text;
 			Rectangle rect = node.m_rectTexte;
 			m_textEdition.Bounds = new Rectangle(rect.X, rect.Y, Math.Max(rect.Width + 40, 80), rect.Height);
 			m_textEdition.KeyDown += TextEdition_KeyDown;
