@@ -349,6 +349,52 @@ namespace TalteNex.Tests
 			Fermer(form);
 		}
 
+		[Fact]
+		public void Arbre_PiecesParOrdreAlphabetiqueEtParZone()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirProjet(form);
+			IntPtr bureau = Pont.AjouterElement(Niveau(), "Bureau", VizaPont.enumPiecePredefinie.RECTANGLE, 1.0, 0.0);
+			Pont.SetUneZone("Nuit", new[] { bureau }, null, 0xFF, VizaPont.enumStyleHachure.AUCUNE);
+			TreeProjet arbre = Arbre(form);
+			arbre.MajTreeCtrl(0);
+			Node niveau = Branche(form)[3];
+			Assert.Equal(new[] { "Cuisine", "Bureau" }, niveau.Nodes.Cast<Node>().Select(n => Pont.GetTexte((IntPtr)n.Tag)));
+
+			Appeler(arbre, "toolStripDropBtnTree_DropDownOpening", null, EventArgs.Empty);
+			Clic(arbre, "pièceParOrdrealphabétiqueToolStripMenuItem_Click");
+			niveau = Branche(form)[3];
+			Assert.Equal(new[] { "Bureau", "Cuisine" }, niveau.Nodes.Cast<Node>().Select(n => Pont.GetTexte((IntPtr)n.Tag)));
+
+			Clic(arbre, "affichageParzoneToolStripMenuItem_Click");
+			niveau = Branche(form)[3];
+			Assert.All(niveau.Nodes.Cast<Node>(), n => Assert.True(TreeProjet.EstUneZone(n)));
+			Node nuit = niveau.Nodes.Cast<Node>().Single(n => n.Tag != null);
+			Assert.Contains("Nuit", nuit.Text);
+			Assert.Equal(bureau, (IntPtr)nuit.Nodes[0].Tag);
+
+			// The display settings go back as they were for the other tests.
+			Appeler(arbre, "toolStripDropBtnTree_DropDownOpening", null, EventArgs.Empty);
+			Clic(arbre, "pièceParOrdrealphabétiqueToolStripMenuItem_Click");
+			Clic(arbre, "affichageParzoneToolStripMenuItem_Click");
+			Fermer(form);
+		}
+
+		[Fact]
+		public void Donnees_GeneralesEtDuProjetSontDemandeesAuMoteur()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirProjet(form);
+			string strVus = Dialoguer(() =>
+			{
+				Clic(form, "menuDonneesGenerales_Click");
+				Clic(form, "menuDonneesProjet_Click");
+			}, null);
+			Assert.Equal("", strVus);
+			Assert.True(Pont.ProjetEstOuvert());
+			Fermer(form);
+		}
+
 		// ---- Helpers
 
 		private static void Selectionner(FormPrincipale form, Node node)

@@ -403,9 +403,10 @@ namespace TalteNex.Forms
 
             if (childrenItem != null)
             {
-                // Rooms are the leaves of the hierarchy, so recursion stops at a room-type item.
-                // Every other type is expanded recursively through CreerNoeud.
-                if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) == VizaPont.enumTypeObjet.PIECE)    //Affichage des PIECES (avec zones ou pas)
+                // A level's children are its rooms, the leaves of the hierarchy: they are placed
+                // here (by zone, in alphabetical order) and not expanded. Every other type is
+                // expanded recursively through CreerNoeud.
+                if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) == VizaPont.enumTypeObjet.NIVEAU)    //Affichage des PIECES (avec zones ou pas)
                 {
                     // A room in several zones appears once under each of its zones.
                     if (bAffichageAvecZones == true)
