@@ -975,7 +975,7 @@ namespace TalteNex
             //demarrer vizedit
             var processStart = new ProcessStartInfo
             {
-                FileName = Application.StartupPath + "\\VizEdit.exe",
+                FileName = Path.Combine(Application.StartupPath, "VizEdit.exe"),
             };
 
             Process.Start(processStart);
