@@ -686,6 +686,7 @@ static void placer(double x, double y, double z)
 		s_d.sel = o; garder(o);
 		break;
 	case CMD_MODIF_MURS: s_d.sel = plus_proche(data, T_MUR, x, y); break;
+	default: mesures_clic(x, y); break;
 	}
 }
 
@@ -907,7 +908,7 @@ EXPORT void *_GetTypeObjetProprietes(short *eTypeObjet)
 	for (int s = fils_suivant(s_vueActive, T_SELECTION, 0); s; s = fils_suivant(s_vueActive, T_SELECTION, s)) {
 		int obj = (int)pd(s, "OBJ", 0);
 		*eTypeObjet = (short)pd(s, "TYPE", T_NOTHING);
-		liste_ajouter(obj ? obj : (int)pd(s, "DATA", 0));
+		liste_ajouter(obj ? s : (int)pd(s, "DATA", 0));     /* an object: its selection, read with GetObjetSelection */
 	}
 	return liste_fin();
 }

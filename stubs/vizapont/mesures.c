@@ -41,7 +41,7 @@ enum { T_MESURE = 11, T_COTE = 13 };
 typedef struct { int groupe, genre, id; char cle[40]; double ancien; int avait; double *pts; int nPts; } Retour;
 static Retour s_retours[256];
 static int s_nRetours, s_groupe;     /* the changes of one action share a group */
-static struct { unsigned commande; int mode, etape, suite, proposition, nonMesure, alignement; double sol[2]; } m;
+static struct { unsigned commande; int mode, etape, suite, proposition, nonMesure, alignement, source; double sol[2]; } m;
 
 static void garder_item(int id) { if (id && s_nRetours < 256) { Retour *r = &s_retours[s_nRetours++]; memset(r, 0, sizeof *r); r->groupe = s_groupe; r->genre = 0; r->id = id; } }
 static void changer(int id, const char *cle, double d)
@@ -148,10 +148,11 @@ static int a_completer(int p, int k, int *n)
 }
 static void completer_slots(void)
 {
-	int n, w = a_completer(piece(), m.proposition, &n);
-	if (m.proposition >= n) m.proposition = n ? n - 1 : 0, w = a_completer(piece(), m.proposition, &n);
+	int n;
+	a_completer(piece(), m.proposition, &n);
+	if (m.proposition >= n) m.proposition = n ? n - 1 : 0;
 	_SetIntCommande(1, n); _SetIntCommande(2, n ? m.proposition + 1 : 0);
-	_SetDoubleCommande(1, w ? longueur_mur(w) : 0);
+	_SetDoubleCommande(1, 0);                      /* the wall proposed waits for its measure: the field is blank */
 }
 
 /* The distance tool: between the first two objects selected in the view (points by X, Y;
@@ -181,12 +182,24 @@ static void distance_slots(void)
 	_SetIntCommande(1, 1); _SetDoubleCommande(1, d);
 }
 
-/* The groupings of surfaces of a room (MIXER_SURFACES): string slots 0..n-1, int slot 1 n. */
+/* The groupings of surfaces (MIXER_SURFACES): a room whose dimensions go to a target room (CIBLE,
+ * its name in PIECE_CIBLE). The k-th grouping of the level of the view (from 0; -1: their count);
+ * string slots 0..n-1 "source > target", int slot 1 n. */
+static int niveau_vue(void) { int d = donnee(); return type_de(d) == T_PIECE ? item(d)->parent : d; }
+static int regroupement(int k)
+{
+	int n = 0;
+	for (int f = desc_suivant(niveau_vue(), T_PIECE, 0); f; f = desc_suivant(niveau_vue(), T_PIECE, f))
+		if (type_de((int)pd(f, "CIBLE", 0)) == T_PIECE && n++ == k) return f;
+	return k < 0 ? n : 0;
+}
 static void regroupements_slots(void)
 {
-	int p = piece(), n = (int)pd(p, "NB_REGROUPEMENTS", 0);
+	int n = regroupement(-1);
 	_SetIntCommande(1, n);
-	for (int k = 0; k < n; k++) _SetStringCommande(k, chaine_fmt("Regroupement %d", k + 1));
+	for (int k = 0; k < n; k++) _SetStringCommande(k, chaine_fmt("%s > %s", item(regroupement(k))->nom, item((int)pd(regroupement(k), "CIBLE", 0))->nom));
+	for (int f = desc_suivant(niveau_vue(), T_PIECE, 0); f; f = desc_suivant(niveau_vue(), T_PIECE, f))
+		if (a_prop(f, "CIBLE")) set_s(f, "PIECE_CIBLE", type_de((int)pd(f, "CIBLE", 0)) == T_PIECE ? item((int)pd(f, "CIBLE", 0))->nom : "");
 }
 
 /* The ceiling panes: one for the room and one for each cut-out (Com_Plafond2, int slot 1 their
@@ -245,6 +258,29 @@ static void initialiser(unsigned cmd)
 	(void)d;
 }
 
+/* A ceiling cut-out (step 1 of PLAFOND_COMPLEXE), at a point clicked or measured: in creation
+ * mode a 1 m square round it, in deletion mode the cut-out under it goes. */
+static void decoupe_plafond(double x, double y)
+{
+	int p = piece(), k;
+	if (m.mode == X_SUPP_MODE) {
+		for (k = fils_suivant(p, T_DECOUPE, 0); k && !point_dans_contour(k, x, y); k = fils_suivant(p, T_DECOUPE, k)) ;
+		if (k) item_supprimer(k);
+	} else if (m.mode == X_CREATION) {
+		k = item_nouveau(T_DECOUPE, p, chaine_fmt("Découpe plafond %d", compter(p, T_DECOUPE) + 1));
+		set_d(k, "TYPE", 1);
+		pt_ajouter(k, x - 0.5, y - 0.5); pt_ajouter(k, x + 0.5, y - 0.5); pt_ajouter(k, x + 0.5, y + 0.5); pt_ajouter(k, x - 0.5, y + 0.5);
+		garder_item(k);
+	}
+	g_modifie = 1;
+}
+
+/* A left click in the view of one of these commands (commandes.c hands on what it doesn't place). */
+void mesures_clic(double x, double y)
+{
+	if (m.commande == M_PLAFOND && m.etape <= 1) decoupe_plafond(x, y);
+}
+
 /* Called when a command starts, its view and value set: the slots get the values of the model. */
 void mesures_debut(unsigned cmd)
 {
@@ -274,7 +310,7 @@ short mesures_autorisee(unsigned cmd, unsigned a)
 	case M_DECOUPER: if (a == X_SUPPRIMER) return fils_suivant(p, T_DECOUPE, 0) != 0; if (a == X_LIGNE || a == X_HORZ_VERT) return m.mode == (int)a ? 2 : 1; break;
 	case M_ORIENTER: if (a == X_AXE_X) return pd(p, "AXE", 0) == 0 ? 2 : 1; if (a == X_AXE_Y) return pd(p, "AXE", 0) == 1 ? 2 : 1; if (a == X_INVERSER) return pd(p, "AXE_INVERSE", 0) ? 2 : 1; break;
 	case M_REPERE: if (a == X_AXE_X) return pd(p, "REPERE_AXE", 0) == 0 ? 2 : 1; if (a == X_AXE_Y) return pd(p, "REPERE_AXE", 0) == 1 ? 2 : 1; if (a == X_INVERSER) return pd(p, "REPERE_INVERSE", 0) ? 2 : 1; break;
-	case M_MIXER: if (a == X_AJOUTER || a == X_SUPP_MODE) return m.mode == (int)a ? 2 : 1; if (a == X_SUPPRIMER) return _GetIntCommande(2) >= 0 && pd(p, "NB_REGROUPEMENTS", 0) > 0; break;
+	case M_MIXER: if (a == X_AJOUTER || a == X_SUPP_MODE) return m.mode == (int)a ? 2 : 1; if (a == X_SUPPRIMER) return regroupement(_GetIntCommande(2)) != 0; break;
 	case M_COTATION: if (a == X_SUPPRIMER) return fils_suivant(donnee(), T_COTE, 0) != 0; if (a == X_PARAL || a == X_PERPEN) return m.etape == (int)a ? 2 : 1; break;
 	case M_CALCUL_DISTANCE: if (a == X_2PT || a == X_2SEG || a == X_PT_SEG) return m.mode == (int)a || (!m.mode && a == X_2PT) ? 2 : 1; break;
 	case M_PLAFOND:
@@ -364,7 +400,7 @@ int mesures_action(unsigned cmd, unsigned a)
 		if (a == X_LIGNE || a == X_HORZ_VERT) {
 			m.mode = (int)a;
 			int k = item_nouveau(T_DECOUPE, p, chaine_fmt("Découpe %d", compter(p, T_DECOUPE) + 1));
-			set_d(k, "HORZ_VERT", a == X_HORZ_VERT); garder_item(k);
+			set_d(k, "HORZ_VERT", a == X_HORZ_VERT); set_d(k, "TYPE", 2); garder_item(k);
 		} else if (a == X_SUPPRIMER) { int k = 0; for (int f = fils_suivant(p, T_DECOUPE, 0); f; f = fils_suivant(p, T_DECOUPE, f)) k = f; if (k) item_supprimer(k); }
 		break;
 	case M_INTEGRER:
@@ -417,11 +453,13 @@ int mesures_action(unsigned cmd, unsigned a)
 	case M_MIXER:
 		if (a == X_AJOUTER || a == X_SUPP_MODE) { m.mode = (int)a; _SetIntCommande(3, 0); }
 		else if (a == X_SUIVANT) {
-			/* source picked, then target: the second step makes the grouping */
-			if (_GetIntCommande(3) == 0) _SetIntCommande(3, 1);
-			else { _SetIntCommande(3, 0); changer(p, "NB_REGROUPEMENTS", pd(p, "NB_REGROUPEMENTS", 0) + 1); }
-		} else if (a == X_SUPPRIMER && _GetIntCommande(2) >= 0 && pd(p, "NB_REGROUPEMENTS", 0) > 0) {
-			changer(p, "NB_REGROUPEMENTS", pd(p, "NB_REGROUPEMENTS", 0) - 1);
+			/* the room selected in the view is the source, then the target: the second step
+			 * makes the grouping */
+			int choix = point_choisi();
+			if (_GetIntCommande(3) == 0 && type_de(choix) == T_PIECE) { m.source = choix; _SetIntCommande(3, 1); }
+			else if (_GetIntCommande(3) == 1 && type_de(choix) == T_PIECE && choix != m.source) { _SetIntCommande(3, 0); changer(m.source, "CIBLE", choix); }
+		} else if (a == X_SUPPRIMER && regroupement(_GetIntCommande(2))) {
+			changer(regroupement(_GetIntCommande(2)), "CIBLE", 0);
 			_SetIntCommande(2, -1);
 		}
 		regroupements_slots();
@@ -445,7 +483,7 @@ int mesures_action(unsigned cmd, unsigned a)
 		 * after sloping panes), 0 stay on the next pane. */
 		int pan = _GetIntCommande(2), n = 1 + compter(p, T_DECOUPE), rampant = 0;
 		if (a == X_CREATION || a == X_SUPP_MODE || a == X_INTERS || a == X_VERT) m.mode = (int)a;
-		if (m.etape <= 1 && a == X_CREATION) { int k = item_nouveau(T_DECOUPE, p, chaine_fmt("Découpe plafond %d", n)); set_d(k, "PLAFOND", 1); garder_item(k); }
+		if (m.etape <= 1 && a == X_VALEUR_3D) decoupe_plafond(_GetDoubleCommande(10), _GetDoubleCommande(11));
 		else if (m.etape <= 1 && a == X_SUPPRIMER) { int k = 0; for (int f = fils_suivant(p, T_DECOUPE, 0); f; f = fils_suivant(p, T_DECOUPE, f)) k = f; if (k) item_supprimer(k); }
 		else if (a == X_PLAT || a == X_RAMPANT) changer(p, chaine_fmt("PAN_%d_RAMPANT", pan), a == X_RAMPANT);
 		else if (m.etape == 2 && a == X_EDIT1 && d1 != 0) changer(p, chaine_fmt("PAN_%d_VALEUR", pan), d1);
@@ -465,10 +503,12 @@ int mesures_action(unsigned cmd, unsigned a)
 		/* the tripod moves, then points are measured again (in a room: the floor, the first and
 		 * the second wall; before a facade: two reference points, then the facade plane), then
 		 * the new position is calculated: the station stands over the floor point */
-		int dernier = cmd == M_L3D_PIECE ? 3 : 4;
-		if (a == X_DEPLACER) { m.etape = 1; m.suite = 0; m.sol[0] = _GetDoubleCommande(10); m.sol[1] = _GetDoubleCommande(11); }
-		else if (a == X_VALEUR_3D && m.etape == 1) { m.sol[0] = _GetDoubleCommande(10); m.sol[1] = _GetDoubleCommande(11); m.etape++; }
-		else if (a == X_VALEUR_3D && m.etape > 1 && m.etape < dernier) m.etape++;
+		/* int slot 1, the state the panel shows: in a room 1 the floor, 2 and 3 the walls, 4 the
+		 * floor measured again; before a facade 2 and 3 the reference points, 4 the plane */
+		int premier = cmd == M_L3D_PIECE ? 1 : 2, dernier = cmd == M_L3D_PIECE ? 3 : 4;
+		if (a == X_DEPLACER) { m.etape = premier; m.suite = 0; m.sol[0] = _GetDoubleCommande(10); m.sol[1] = _GetDoubleCommande(11); }
+		else if (a == X_VALEUR_3D && m.etape == premier) { m.sol[0] = _GetDoubleCommande(10); m.sol[1] = _GetDoubleCommande(11); m.etape++; }
+		else if (a == X_VALEUR_3D && m.etape > premier && m.etape < dernier) m.etape++;
 		else if (a == X_VALEUR_3D && m.etape == dernier) m.suite = 1;
 		else if (a == X_VALEUR_3D && m.etape == 4) m.etape = 0;     /* the floor measured again */
 		else if (a == X_CALCUL_NEW && m.suite && m.etape == dernier) {
@@ -514,8 +554,11 @@ int mesures_action(unsigned cmd, unsigned a)
 void mesures_fin(int bValide)
 {
 	if (!bValide) while (s_nRetours) defaire_un();
-	else if (m.commande == M_INTEGRER && type_de(piece()) == T_PIECE) set_d(piece(), "INTEGREE", 1);
+	/* a room oriented on its own axes leaves its level until it is integrated again */
+	else if (m.commande == M_INTEGRER && type_de(piece()) == T_PIECE) set_d(piece(), "NON_LIEE", 0);
+	else if (m.commande == M_ORIENTER && type_de(piece()) == T_PIECE) set_d(piece(), "NON_LIEE", 1);
 	else if (m.commande == M_PLAFOND && type_de(piece()) == T_PIECE) set_d(piece(), "PLAFOND_COMPLEXE", 1);
+	if (m.commande == M_MIXER) regroupements_slots();
 	oublier();
 	memset(&m, 0, sizeof m);
 }

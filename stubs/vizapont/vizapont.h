@@ -89,6 +89,7 @@ void   mesures_debut(unsigned cmd);
 short  mesures_autorisee(unsigned cmd, unsigned a);   /* -1: not one of them */
 int    mesures_action(unsigned cmd, unsigned a);      /* 0: not one of them */
 void   mesures_fin(int bValide);
+void   mesures_clic(double x, double y);
 
 /* donnees.c: the project on disk. The .rel's first line names the data folder beside it, which
  * holds the model (Modele.txt), Projet.xml and the level files N<number>.xml of the converter (012). */
