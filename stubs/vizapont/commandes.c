@@ -602,6 +602,7 @@ static void placer(double x, double y, double z)
 {
 	int data = vue_item(c.vue), o;
 	switch (c.commande) {
+	default: mesures_clic(x, y); break;          /* the measuring and building commands */
 	case DESSIN_MURS:
 		if (type_de(data) != T_PIECE) break;
 		if (!item(data)->nPts) point_contour(data, x, y); else mur_jusqua(data, x, y);
@@ -686,7 +687,6 @@ static void placer(double x, double y, double z)
 		s_d.sel = o; garder(o);
 		break;
 	case CMD_MODIF_MURS: s_d.sel = plus_proche(data, T_MUR, x, y); break;
-	default: mesures_clic(x, y); break;
 	}
 }
 
@@ -908,7 +908,8 @@ EXPORT void *_GetTypeObjetProprietes(short *eTypeObjet)
 	for (int s = fils_suivant(s_vueActive, T_SELECTION, 0); s; s = fils_suivant(s_vueActive, T_SELECTION, s)) {
 		int obj = (int)pd(s, "OBJ", 0);
 		*eTypeObjet = (short)pd(s, "TYPE", T_NOTHING);
-		liste_ajouter(obj ? s : (int)pd(s, "DATA", 0));     /* an object: its selection, read with GetObjetSelection */
+		/* an object by its selection, an item (room, level...) by itself */
+		liste_ajouter(obj ? s : (int)pd(s, "DATA", 0));
 	}
 	return liste_fin();
 }

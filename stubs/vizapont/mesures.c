@@ -148,11 +148,10 @@ static int a_completer(int p, int k, int *n)
 }
 static void completer_slots(void)
 {
-	int n;
-	a_completer(piece(), m.proposition, &n);
-	if (m.proposition >= n) m.proposition = n ? n - 1 : 0;
+	int n, w = a_completer(piece(), m.proposition, &n);
+	if (m.proposition >= n) m.proposition = n ? n - 1 : 0, w = a_completer(piece(), m.proposition, &n);
 	_SetIntCommande(1, n); _SetIntCommande(2, n ? m.proposition + 1 : 0);
-	_SetDoubleCommande(1, 0);                      /* the wall proposed waits for its measure: the field is blank */
+	_SetDoubleCommande(1, pd(w, "LONGUEUR_MESUREE", 0));    /* the wall proposed is not measured yet: the field stays blank */
 }
 
 /* The distance tool: between the first two objects selected in the view (points by X, Y;
