@@ -123,6 +123,26 @@ namespace TalteNex.Tests
 		}
 
 		[Fact]
+		public void Annulation_UndoPuisAnnulerToutRemettentLaPiece_EtUneMesureNulleNEstPasPrise()
+		{
+			FormPrincipale form = OuvrirPiece();
+			Com_PieceRotation rotation = Lancer<Com_PieceRotation>(form, "menuRotationPiece_Click");
+			Saisir(rotation, "90", "tbAngle");
+			Clic(rotation, "btnUndo_Click");
+			Assert.Equal(new[] { 0.0, 0.0, 4.0, 3.0 }, Emprise(Piece()));
+			Saisir(rotation, "90", "tbAngle");
+			Clic(rotation, "btnAnnulerTout_Click");
+			Assert.Equal(VizaPont.enumCommande.AUCUNE, form.Commande);
+			Assert.Equal(new[] { 0.0, 0.0, 4.0, 3.0 }, Emprise(Piece()));
+
+			Com_Mesure mesure = Lancer<Com_Mesure>(form, "menuMesureDistance_Click");
+			Saisir(mesure, "0", "tbDistance", "cbDistance");
+			Clic(mesure, "btnValider_Click");
+			Assert.Empty(Pont.GetListeItems(VizaPont.enumTypeObjet.MESURE, Piece()));
+			Fermer(form);
+		}
+
+		[Fact]
 		public void Niveau_PositionDesPiecesEtDuNiveau_RegroupementPuisDecoupeDeLaCible()
 		{
 			FormPrincipale form = OuvrirPiece();
