@@ -27,6 +27,7 @@ namespace TalteNex.Tests
 			IntPtr[] mesures = Pont.GetListeItems(VizaPont.enumTypeObjet.MESURE, Piece());
 			Assert.Single(mesures);
 			Assert.Equal("Non entièrement mesurée", Propriete(form, Piece(), "Etat de mesure"));
+			Assert.Equal(6, ImageDansLArbre(form, Piece()));
 			Pont.SelectionnerUnObjet(form.clientView.GetRefVueActive(), VizaPont.enumTypeObjet.MESURE, mesures[0]);
 			Application.DoEvents();
 			Assert.Matches(@"^2[.,]50*\b", (string)Propriete(form, IntPtr.Zero, "Valeur mesurée"));
@@ -34,6 +35,7 @@ namespace TalteNex.Tests
 			Clic(Lancer<Com_Calculer>(form, "menuCalculer_Click"), "btnCalculer_Click");
 			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
 			Assert.Equal("Entièrement mesurée", Propriete(form, Piece(), "Etat de mesure"));
+			Assert.Equal(4, ImageDansLArbre(form, Piece()));
 
 			// the reference height typed is the one the panel shows when it opens again
 			Com_HauteurPt hauteur = Lancer<Com_HauteurPt>(form, "menuHauteurPoint_Click");
@@ -92,6 +94,7 @@ namespace TalteNex.Tests
 			Assert.Equal(2, Pont.ActionAutorisee(VizaPont.enumAction.CHANGE_AXE_Y));
 			Clic(orienter, "btnValider_Click");
 			Assert.Equal("Non", Propriete(form, Piece(), "Pièce liée au niveau"));
+			Assert.Equal(5, ImageDansLArbre(form, Piece()));
 
 			// integrated from the tree into a view of its level, with the thickness of the link
 			TreeProjet arbre = (TreeProjet)Volet(form, "contentTree");
@@ -102,6 +105,7 @@ namespace TalteNex.Tests
 			Saisir(integrer, "0.2", "tbEpaisseur");
 			Clic(integrer, "btnValider_Click");
 			Assert.Equal("Oui", Propriete(form, Piece(), "Pièce liée au niveau"));
+			Assert.Equal(4, ImageDansLArbre(form, Piece()));
 			form.clientView.CreerUneVueParData(Piece(), true, 0);
 
 			Com_PieceDecaler decaler = Lancer<Com_PieceDecaler>(form, "menuDecalerPiece_Click");
@@ -354,6 +358,9 @@ namespace TalteNex.Tests
 			PropertyStoreItem[] items = store?.Cast<PropertyStoreItem>().ToArray() ?? new PropertyStoreItem[0];
 			return items.FirstOrDefault(p => p.PropertyName.Trim() == strNom)?.Value ?? "(" + string.Join(", ", items.Select(p => p.PropertyName)) + ")";
 		}
+
+		/// <summary>The image of the item's node in the project tree (a room: 4 linked to its level, 5 free, 6 not calculated).</summary>
+		private static int ImageDansLArbre(FormPrincipale form, IntPtr item) => ((TreeProjet)Volet(form, "contentTree")).RechercheFirstNodeItemDansProjet(item).ImageIndex;
 
 		/// <summary>The box round the room's walls (their ends as the engine's calculator gives them back): x min, y min, x max, y max.</summary>
 		private static double[] Emprise(IntPtr piece)
