@@ -292,7 +292,7 @@ namespace TalteNex
 
                     try
                     {
-                        ProcessStartInfo leStart = new ProcessStartInfo(Application.StartupPath + @"\Convertisseur.exe");
+                        ProcessStartInfo leStart = new ProcessStartInfo(Path.Combine(Application.StartupPath, "Convertisseur.exe"));
                         leStart.ErrorDialog = true;
                         string monArg = string.Format("{0} \"{1}\"", nData, FormPrincipale.PontTalteNex.NomFichier());
                         leStart.Arguments = monArg;

@@ -1028,7 +1028,7 @@ EXPORT void _MonterLesMursJusqua(int v, bool bDalleSup) { set_d(vue_item(v), bDa
 EXPORT bool _LesMursMontentIlsJusqua(int v, bool bDalleSup) { return pd(vue_item(v), bDalleSup ? "MURS_DALLE_SUP" : "MURS_PLAFOND", 0) != 0; }
 EXPORT bool _MursExistent(int v) { return desc_suivant(vue_item(v), T_MUR, 0) != 0; }
 
-/* ---- Printing and exports: no printer, no Excel here (the IFC, MIAO and graphic exports: exports.c). */
+/* ---- Printing and exports: no printer here (the Excel, IFC, MIAO and graphic exports: exports.c). */
 EXPORT void _PreparerImpression(int v) { (void)v; }
 EXPORT void _Imprimer(int v, int hDC, int x, int y, int w, int h, bool b) { (void)v; (void)hDC; (void)x; (void)y; (void)w; (void)h; (void)b; }
 EXPORT void _ExportEnTableur(int data) { (void)data; }
@@ -1057,17 +1057,6 @@ EXPORT void *_GetListeExcelObjets(int data, short siType)
 	for (int o = desc_suivant(data, siType, 0); o; o = desc_suivant(data, siType, o)) liste_ajouter(o);
 	return liste_fin();
 }
-/* Excel is driven through its local install, which this machine has not: the progress runs over
- * the items and the export reports failure. */
-EXPORT bool _ExportVersExcel(int data, short siTypeData, const char *modele, const char *fichier, bool liees, bool ext, const char *libelle, bool trier, bool supp, bool ouvrir, void *cbProgress)
-{
-	(void)modele; (void)fichier; (void)libelle; (void)supp; (void)ouvrir;
-	g_cbProgress = (int (*)(short))cbProgress;
-	int *liste = _GetListeExcelItems(data, siTypeData, T_PIECE, liees, ext, trier), n = liste[0];
-	for (int i = 0; g_cbProgress && i <= n; i++) g_cbProgress((short)(n ? i * 100 / n : 100));
-	return false;
-}
-
 /* ---- Views of a wall or a facade drawn into a device context: kept, not drawn. */
 EXPORT void *_InitVueParoiDeFace(int data, int paroi, int w, int h) { int v = item_nouveau(T_VUE_FACE, 0, ""); set_d(v, "ITEM", data); set_d(v, "PAROI", paroi); set_d(v, "DX", w); set_d(v, "DY", h); return (void *)(long)v; }
 EXPORT void _DessinerParoiDeFace(int hDC, int v, int w, int h) { (void)hDC; set_d(v, "DX", w); set_d(v, "DY", h); }

@@ -1,6 +1,7 @@
-/* Stand-in for vizapont.dll: the IFC, MIAO and graphic exports. The engine writes an IFC file, a
- * MIAO project folder and the DXF of a view; here each is a plain text file of the items asked
- * for, one tab-separated line per item (the DXF is an ASCII DXF of the outlines and walls). */
+/* Stand-in for vizapont.dll: the Excel, IFC, MIAO and graphic exports. The engine fills an Excel
+ * template through Excel, writes an IFC file, a MIAO project folder and the DXF of a view; here
+ * each is a plain text file of the items asked for, one tab-separated line per item (the DXF is
+ * an ASCII DXF of the outlines and walls). */
 #include "vizapont.h"
 #include <stdio.h>
 #include <stdlib.h>
@@ -86,6 +87,34 @@ EXPORT bool _ExportIFC(int dataItem, unsigned uiObjets, const char *strFichier, 
 	if (uiObjets & 1024u) ecrire_type(f, racine, T_OBJET_3D, "OBJET_3D", a);
 	if (uiObjets & 64u) ecrire_type(f, racine, T_POUTRE, "POUTRE", a);
 	return fclose(f) == 0;
+}
+
+extern void *_GetListeExcelItems(int data, short siTypeData, short siTypeItem, bool liees, bool ext, bool trier);
+
+/* The engine fills the template through the local Excel, which this machine has not: strFichier
+ * gets the rooms of the export (the item, or the zone), the progress running over them. The
+ * template is only named; the file is not opened afterwards. */
+EXPORT bool _ExportVersExcel(int data, short siTypeData, const char *modele, const char *fichier, bool liees, bool ext, const char *libelle, bool trier, bool supp, bool bOuvrir, void *cbProgress)
+{
+	(void)supp; (void)bOuvrir;
+	g_cbProgress = (int (*)(short))cbProgress;
+	int *liste = _GetListeExcelItems(data, siTypeData, T_PIECE, liees, ext, trier), n = liste[0];
+	int *pieces = malloc((n + 1) * sizeof(int));
+	memcpy(pieces, liste, (n + 1) * sizeof(int));
+	FILE *f = ouvrir(fichier, NULL);
+	if (f) {
+		fputs("VIZAPONT-EXCEL\t1\t", f);
+		ecrire_nom(f, modele, 0);
+		fputc('\t', f);
+		ecrire_nom(f, ext ? libelle : "", 0);
+		fputc('\n', f);
+		for (int i = 1; i <= n; i++) {
+			ecrire_item(f, "PIECE", pieces[i], 0);
+			if (g_cbProgress) g_cbProgress((short)(100 / n));
+		}
+	}
+	free(pieces);
+	return f && fclose(f) == 0;
 }
 
 /* strFichier: the MIAO project folder (made by the caller, ending with a separator); the building

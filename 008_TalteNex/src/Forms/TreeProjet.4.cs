@@ -668,7 +668,7 @@ namespace TalteNex.Forms
                 try {
                     // ErrorDialog makes Windows show its own error dialog if the converter cannot
                     // be started.
-                    process = Process.Start(new ProcessStartInfo($"{Application.StartupPath}\\Convertisseur.exe")
+                    process = Process.Start(new ProcessStartInfo(System.IO.Path.Combine(Application.StartupPath, "Convertisseur.exe"))
                     {
                         ErrorDialog = true,
                         Arguments = $"0 \"{FormPrincipale.PontTalteNex.NomFichier()}\""

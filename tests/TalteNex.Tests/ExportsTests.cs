@@ -1,0 +1,202 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Telerik.WinControls.Zip;
+using Telerik.WinControls.Zip.Extensions;
+using TalteNex.Forms.Export;
+using VizaExt.Export.BBSBridavio;
+using VizaLien;
+using Xunit;
+using static TalteNex.Tests.Pilote;
+
+namespace TalteNex.Tests
+{
+	[Collection("TalteNex")]
+	public class ExportsTests
+	{
+		private static string Donnees() => FormPrincipale.PontTalteNex.RepertoireDonnees().Replace('\\', '/');
+
+		/// <summary>The project of OuvrirProjet whose room "Cuisine" gets four walls (4 x 3 m) drawn by the wall command, saved.</summary>
+		private static void OuvrirMaison(FormPrincipale form)
+		{
+			OuvrirProjet(form);
+			VizaPont pont = FormPrincipale.PontTalteNex;
+			form.clientView.CreerUneVueParData(Piece(), true, 0);
+			form.DebutCommande(VizaPont.enumCommande.DESSIN_MURS, IntPtr.Zero);
+			foreach (int iAngle in new[] { 0, 90, 180, 270 })
+			{
+				pont.SetDoubleCommande(1, iAngle % 180 == 0 ? 4.0 : 3.0);
+				pont.SetDoubleCommande(2, iAngle);
+				pont.SetActionCommande(VizaPont.enumAction.AJOUTER);
+			}
+			form.FinCommande(true);
+			pont.EnregistrerProjet(null);
+		}
+
+		[Fact]
+		public void ExportZip_LeDossierDeDonneesLesConfigsEtLeFichierProjet()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirMaison(form);
+			string strZip = Path.Combine(Programme.Projets, "Maison.zip");
+
+			string strVus = Repondre(DialogResult.OK, () => Clic(form, "menuExportZip_Click"), d => { if (d is ExportZip) Clic(d, "buttonOK_Click"); });
+			Assert.StartsWith("Export ZIP", strVus);
+			using (ZipArchive zip = ZipFile.Open(strZip, ZipArchiveMode.Read))
+			{
+				string[] entrees = zip.Entries.Select(e => e.FullName.Replace('\\', '/')).ToArray();
+				Assert.Contains("Maison.rel", entrees);
+				Assert.Contains(entrees, e => e.EndsWith("/XML/Viza.xml"));
+			}
+			Assert.Empty(Directory.GetFiles(Programme.Projets, "Viza.xml", SearchOption.AllDirectories));
+			Fermer(form);
+		}
+
+		[Fact]
+		public void ExportExcel_ParExportXlsOuParLeMoteurSelonLesReglages()
+		{
+			string strModele = Path.Combine(Programme.Dossier, "Config", "Pieces.xlsx");
+			XSSFWorkbook classeur = new XSSFWorkbook();
+			classeur.CreateSheet("Pieces").CreateRow(0).CreateCell(0).SetCellValue("#NOM#");
+			using (FileStream flux = new FileStream(strModele, FileMode.Create))
+				classeur.Write(flux);
+			FormPrincipale.M_iniParam.SetValue("ExportXls", "Ouvrir Fichier", 0);
+			FormPrincipale form = Ouvrir();
+			OuvrirMaison(form);
+			try
+			{
+				FormPrincipale.M_iniParam.SetValue("General", "ExcelLocal", 0);
+				Repondre(DialogResult.OK, () => Clic(form, "menuExportTableur_Click"), d => { if (d is ExportExcel) Clic(d, "buttonOK_Click"); });
+				string strFichier = Directory.GetFiles(Donnees(), "*_Pieces.xlsx").Single();
+				using (FileStream flux = new FileStream(strFichier, FileMode.Open, FileAccess.Read))
+					Assert.Equal(FormPrincipale.PontTalteNex.GetTexte(FormPrincipale.PontTalteNex.GetNoeudRoot()), new XSSFWorkbook(flux).GetSheetAt(0).GetRow(0).GetCell(0).ToString());
+				File.Delete(strFichier);
+
+				FormPrincipale.M_iniParam.SetValue("General", "ExcelLocal", 1);
+				Repondre(DialogResult.OK, () => Clic(form, "menuExportTableur_Click"), d => { if (d is ExportExcel) Clic(d, "buttonOK_Click"); });
+				Assert.Contains("Cuisine", File.ReadAllText(Directory.GetFiles(Donnees(), "*_Pieces.xlsx").Single()));
+			}
+			finally
+			{
+				File.Delete(strModele);
+				Fermer(form);
+			}
+		}
+
+		[Fact]
+		public void ExportIFC_LesObjetsDuMasque()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirMaison(form);
+			FormPrincipale.M_iniParam.SetValue("ExportIfc", "Objets", 512d);
+
+			Repondre(DialogResult.OK, () => Clic(form, "exportIFCToolStripMenuItem_Click"), d => { if (d is ExportIFC) Clic(d, "buttonOK_Click"); });
+			string[] lignes = File.ReadAllLines(Directory.GetFiles(Donnees(), "*.ifc").Single());
+			Assert.Contains(lignes, l => l.StartsWith("PIECE\t") && l.Contains("\tCuisine\t"));
+			Assert.DoesNotContain(lignes, l => l.StartsWith("MUR\t"));
+			Fermer(form);
+		}
+
+		[Fact]
+		public void ExportMIAO_LeBatimentDansSonDossier()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirMaison(form);
+			FormPrincipale.M_iniParam.SetValue("ExportMIAO", "Dossier Travail", Programme.Projets);
+
+			Repondre(DialogResult.OK, () => Clic(form, "exportMIAOToolStripMenuItem_Click"), d => { if (d is ExportMIAO) Clic(d, "buttonOK_Click"); });
+			Assert.Contains("Cuisine", File.ReadAllText(Directory.GetFiles(Programme.Projets, "Projet.miao", SearchOption.AllDirectories).Single()));
+			Fermer(form);
+		}
+
+		[Fact]
+		public void ExportBBS_LesReponsesRelues_EtLeDocumentDuBatiment()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirMaison(form);
+			string strFichier = Path.Combine(Programme.Projets, "Maison.VizCw");
+
+			Repondre(DialogResult.OK, () => Clic(form, "PerformanceénergétiqueToolStripMenuItem_Click"), d =>
+			{
+				if (!(d is ExportBBS)) return;
+				Champ<NumericUpDown>(d, "numericUpDown1AnneeConstruction").Value = 1975;
+				Repondre(DialogResult.OK, () => Clic(d, "buttonOK_Click"), null, strFichier);
+			}, strFichier);
+			Assert.Single(Directory.GetFiles(Path.Combine(Donnees(), "Fichier", "Temp"), "*_InfoBBS.xml"));
+			ALLSYSTEM2BBS document;
+			using (StreamReader sr = new StreamReader(strFichier, Encoding.GetEncoding("ISO-8859-1")))
+				document = (ALLSYSTEM2BBS)new XmlSerializer(typeof(ALLSYSTEM2BBS)).Deserialize(sr);
+			Assert.Equal(1975, document.Batiment.AnneeConstruction);
+			Assert.Equal("Cuisine", document.Batiment.Niveaux.Single().Piece.Single().Nom);
+
+			decimal dAnnee = 0;
+			Repondre(DialogResult.Cancel, () => Clic(form, "PerformanceénergétiqueToolStripMenuItem_Click"), d => dAnnee = Champ<NumericUpDown>(d, "numericUpDown1AnneeConstruction").Value);
+			Assert.Equal(1975, dAnnee);
+			Fermer(form);
+		}
+
+		[Fact]
+		public void ExportDXF_LaVueCourante()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirMaison(form);
+			form.clientView.CreerUneVueParData(Niveau(), true, 0);
+
+			Clic(form, "menuExportDXF_Click");
+			string strDxf = File.ReadAllText(Path.Combine(Programme.Projets, FormPrincipale.PontTalteNex.GetTexte(Niveau()) + ".dxf"));
+			Assert.Contains("LWPOLYLINE", strDxf);
+			Assert.Contains("Cuisine", strDxf);
+			Fermer(form);
+		}
+
+		/// <summary>
+		/// 008 starts Convertisseur.exe from its own folder (Application.StartupPath): under dotnet test
+		/// that is the test host's folder, which holds no converter. Run it from out/ (see the report).
+		/// </summary>
+		[Fact(Skip = "Application.StartupPath is the test host's folder: Convertisseur.exe is not beside it")]
+		public void ImportContourExterieur_LeConvertisseurLanceSurLeNiveauPuisSonContourRelu()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirMaison(form);
+			VizaPont pont = FormPrincipale.PontTalteNex;
+			IntPtr niveau = Niveau();
+			form.clientView.CreerUneVueParData(niveau, true, 0);
+			int iNumero = pont.GetNumeroData(niveau);
+			string strRel = pont.NomFichier(), strFichierN = Path.Combine(Donnees(), "N" + iNumero + ".xml");
+			string strLigne = null;
+
+			// What the converter writes when its user has drawn the contour, then closes it.
+			Thread utilisateur = new Thread(() =>
+			{
+				for (int i = 0; i < 600 && strLigne == null; i++, Thread.Sleep(100))
+					foreach (string d in Directory.GetDirectories("/proc").Where(d => char.IsDigit(Path.GetFileName(d)[0])))
+					{
+						string strCmd = File.Exists(d + "/cmdline") ? File.ReadAllText(d + "/cmdline").Replace('\0', ' ') : "";
+						if (!strCmd.Contains("Convertisseur.exe") || !strCmd.Contains(strRel))
+							continue;
+						strLigne = strCmd;
+						Thread.Sleep(2000);
+						File.WriteAllText(strFichierN, "<?xml version='1.0' encoding='ISO-8859-1'?>\n<Niveau>\n<LesPoints>\n"
+							+ "<Point Numero=\"1\" X=\"-1.000\" Y=\"-1.000\"/>\n<Point Numero=\"2\" X=\"6.000\" Y=\"-1.000\"/>\n<Point Numero=\"3\" X=\"6.000\" Y=\"5.000\"/>\n<Point Numero=\"4\" X=\"-1.000\" Y=\"5.000\"/>\n</LesPoints>\n<LesSegments>\n"
+							+ "<Segment Numero=\"1\" NumPt=\"1\" Marqueur=\"1\"/>\n<Segment Numero=\"2\" NumPt=\"2\" Marqueur=\"0\"/>\n<Segment Numero=\"3\" NumPt=\"3\" Marqueur=\"0\"/>\n<Segment Numero=\"4\" NumPt=\"4\" Marqueur=\"0\"/>\n<Segment Numero=\"5\" NumPt=\"1\" Marqueur=\"2\"/>\n</LesSegments>\n</Niveau>\n");
+						Process.GetProcessById(int.Parse(Path.GetFileName(d))).Kill();
+					}
+			});
+			utilisateur.Start();
+			Assert.False(pont.ContourExiste(niveau));
+			Repondre(DialogResult.OK, () => Clic(form, "importdxfdwgContourExttoolStripMenu_Click"));
+			utilisateur.Join();
+
+			Assert.Contains(iNumero + " " + strRel, strLigne);
+			Assert.True(pont.ContourExiste(niveau));
+			Fermer(form);
+		}
+	}
+}
