@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Commun;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Telerik.WinControls.Zip;
@@ -153,6 +154,25 @@ namespace TalteNex.Tests
 			string strDxf = File.ReadAllText(Path.Combine(Programme.Projets, FormPrincipale.PontTalteNex.GetTexte(Niveau()) + ".dxf"));
 			Assert.Contains("LWPOLYLINE", strDxf);
 			Assert.Contains("Cuisine", strDxf);
+			Fermer(form);
+		}
+
+		[Fact]
+		public void Exports_SansMursSansModeleOuProjetNonEnregistre_UnMessageEtPasDeDialogue()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirProjet(form);
+			string strPasDeMurs = "Viz'All:" + ResourceLoader.LoadString("IDS_PAS_DE_MURS") + "\n";
+			Assert.Equal(strPasDeMurs, Repondre(DialogResult.OK, () => Clic(form, "exportMIAOToolStripMenuItem_Click")));
+			Assert.Equal(strPasDeMurs, Repondre(DialogResult.OK, () => Clic(form, "PerformanceénergétiqueToolStripMenuItem_Click")));
+			Assert.Equal("Viz'All:" + ResourceLoader.LoadString("IDS_PAS_MODELE_XLS") + "\n", Repondre(DialogResult.OK, () => Clic(form, "menuExportTableur_Click")));
+
+			// The zip and the converter work on the saved project files.
+			FormPrincipale.PontTalteNex.ProjetModifie(true);
+			form.clientView.CreerUneVueParData(Niveau(), true, 0);
+			string strSauver = "Viz'All:" + ResourceLoader.LoadString("IDS_SAVE_PROJET_AVANT") + "\n";
+			Assert.Equal(strSauver, Repondre(DialogResult.OK, () => Clic(form, "menuExportZip_Click")));
+			Assert.Equal(strSauver, Repondre(DialogResult.OK, () => Clic(form, "importdxfdwgContourExttoolStripMenu_Click")));
 			Fermer(form);
 		}
 
