@@ -18,7 +18,8 @@ namespace TalteNex
         #region "Chemins des différents fichiers utilisés"
         public static string GetUserPath()
         {
-            string[] strList = Application.UserAppDataPath.Split('\\');
+            // Both separators are split on: Mono writes the user data path with '/'.
+            string[] strList = Application.UserAppDataPath.Split('\\', '/');
             string strPathUser = (string.Join("\\", strList, 0, strList.Length - 1));
             strPathUser = strPathUser + "_" + GetTexteLangue();
 
