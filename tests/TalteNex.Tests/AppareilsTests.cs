@@ -56,6 +56,63 @@ namespace TalteNex.Tests
 			}
 		}
 
+		[Fact]
+		public void Disto3D_ConnexionLaserPositionMesureEtStation_LesReponsesDuDistoArriventEnInfosLeica3D()
+		{
+			using (new Reglages(("Disto3D", "Attente COM", 200)))
+			using (Simulateur leica = new Simulateur("disto3d"))
+			{
+				FormPrincipale form = Ouvrir();
+				OuvrirProjet(form);
+				Clic(form, "radMenuItemSelectionRapideDisto3D_Click");
+				Disto3D disto = FormPrincipale.LeDisto3D;
+				Assert.NotNull(disto);
+				// What the device sends goes on to the main window, as it would without this test.
+				List<InfosLeica3D> recus = new List<InfosLeica3D>();
+				disto.AttenteDeReceptionInfos(i => { recus.Add(i); Appeler(form, "ReceptionValeurLeica3D", i); });
+
+				Assert.True(disto.InverserConnexion());
+				Assert.True(disto.EstConnecte && leica.Attendre("<< x"), leica.Sortie);
+				form.InitialisationPositionAppareil3D();
+				Assert.True(leica.Attendre("<< PUT/84...0+00000000") && leica.Attendre("<< PUT/86...0+00000000"), leica.Sortie);
+
+				// Laser: the button asks the device its state; the full edition alone then turns it over.
+				Clic(form, "laserToolStripMenuItem_Click");
+				Assert.True(leica.Attendre("<< CONF/36") && AttendreQue(() => recus.Count > 0 && recus.Last() == null), leica.Sortie);
+				Assert.False(InfosLeica3D.LaserAllume);
+				AttendreQue(() => false, 0.5);
+				Assert.False(leica.AVu("<< SET/36"));
+				Assert.True(disto.ExecuterCommandeEtAttenteReponse("SET/36/1", false));
+				Clic(form, "laserToolStripMenuItem_Click");
+				Assert.True(AttendreQue(() => InfosLeica3D.LaserAllume), leica.Sortie);
+
+				// Aimed by POSIT, then measured by the ribbon button: the reading comes as InfosLeica3D.
+				Assert.True(disto.ExecuterCommandeEtAttenteReponse("POSIT/A/30.000/80.000", false));
+				Clic(form, "toolStripBtnMesurerLeica3D_Click");
+				Assert.True(leica.Attendre("<< GET/M/WI21/WI31/WI81/WI82/WI83") && AttendreQue(() => recus.Any(i => i != null)), leica.Sortie);
+				InfosLeica3D lu = recus.Single(i => i != null);
+				Assert.Equal(30.0, lu.AngleHorizontal, 4);
+				Assert.Equal(1.0, lu.DistanceDirecte, 4);
+				Assert.True(lu.XyCibleValide && lu.ZCibleValide);
+				Assert.Equal(Math.Sin(80 * Math.PI / 180) * Math.Cos(30 * Math.PI / 180), lu.XCible, 3);
+				Assert.Equal(Math.Cos(80 * Math.PI / 180), lu.ZCible, 3);
+
+				// The station put into the device and read back lands in the engine.
+				Assert.True(disto.ExecuterCommandeEtAttenteReponse("PUT/84...0+00001500 ", false));
+				disto.ExecuterCommande("GET/I/WI84/WI85/WI86", false);
+				double x = 0, y = 0, z = 0;
+				Assert.True(AttendreQue(() => { FormPrincipale.PontTalteNex.GetPositionStation3D_Reelle(ref x, ref y, ref z); return x != 0; }), leica.Sortie);
+				Assert.Equal(1.5, x, 6);
+
+				Assert.True(disto.InverserConnexion());
+				Assert.False(disto.EstConnecte);
+				Assert.True(leica.AVu("<< b"));
+				Clic(form, "radMenuItemSelectionRapideTelemetreSmart_Click");
+				Assert.Null(FormPrincipale.LeDisto3D);
+				Fermer(form);
+			}
+		}
+
 		private static bool AttendreQue(Func<bool> condition, double dSecondes = 10)
 		{
 			DateTime fin = DateTime.UtcNow.AddSeconds(dSecondes);
