@@ -113,6 +113,70 @@ namespace TalteNex.Tests
 			}
 		}
 
+		[Fact]
+		public void Telemetre3D_UneTrameTapeeDonneUneDistanceEtUnPoint_SansCadreOuTardiveElleEstPerdue()
+		{
+			using (new Reglages())
+			using (Simulateur clavier = new Simulateur("dst360", "--delai", "0"))
+			{
+				FormPrincipale form = Ouvrir();
+				Clic(form, "radMenuItemSelectionRapideTelemetre3D_Click");
+				Telemetre3D dst = FormPrincipale.LeTelemetre3D;
+				Assert.NotNull(dst);
+				// Outside the full edition the main window passes no 3D reading on to its commands.
+				Assert.False(form.UnAppareil3DEstActifEtConnecte(0));
+				List<InfosLeica3D> recus = new List<InfosLeica3D>();
+				dst.AttenteDeReceptionInfos(recus.Add);
+
+				// Each key the device types goes through the main window as the keyboard's would.
+				Func<string, bool[]> taper = strAction =>
+				{
+					clavier.Envoyer(strAction);
+					clavier.Envoyer("echo fin");
+					return clavier.Jusqua("fin").Select(k => (bool)Appeler(form, "ProcessDialogChar", (char)int.Parse(k.Substring(4)))).ToArray();
+				};
+				Assert.All(taper("point 3.25 1.5 -2 0.75"), Assert.True);
+				Assert.True(AttendreQue(() => recus.Count == 1));
+				Assert.Equal(new[] { 3.25, 1.5, -2, 0.75 }, new[] { recus[0].DistanceDirecte, recus[0].XCible, recus[0].YCible, recus[0].ZCible });
+				Assert.True(recus[0].XyCibleValide && recus[0].ZCibleValide);
+
+				// Unframed keys are the window's to handle; a frame ended after 5 seconds is dropped.
+				Assert.All(taper("keys 12;3"), Assert.False);
+				Assert.True(taper("keys \\u2192").Single());
+				Thread.Sleep(5100);
+				Assert.Equal(new[] { true, false, false, false, true }, taper("keys 1;2;\\u2192"));
+				AttendreQue(() => false, 0.3);
+				Assert.Single(recus);
+				Assert.True(dst.EnCoursDeReception3D());
+
+				Clic(form, "radMenuItemSelectionRapideTelemetreSmart_Click");
+				Assert.Null(FormPrincipale.LeTelemetre3D);
+				Fermer(form);
+			}
+		}
+
+		[Fact]
+		public void MenusAppareil_CachesHorsVersionComplete_LaConnexionDuDisto3DDemandeLeLogicielLeica()
+		{
+			using (new Reglages(("General", "AppareilMesure", 0)))
+			{
+				FormPrincipale form = Ouvrir();
+				form.UpdateOnIdle();
+				Assert.Equal(ElementVisibility.Collapsed, Champ<RadItem>(form, "radRibbonBarGroupAppareilMesure").Visibility);
+				Assert.Equal(ElementVisibility.Collapsed, Champ<RadItem>(form, "radToggleQuickTBElementBluetooth").Visibility);
+				Assert.Equal(ElementVisibility.Collapsed, Champ<RadItem>(form, "radToggleQuickTBElementDisto3D").Visibility);
+
+				// The connection asks first for Leica's own program (a Windows one, not here).
+				Clic(form, "radMenuItemSelectionRapideDisto3D_Click");
+				string strVus = Repondre(DialogResult.OK, () => Clic(form, "menuConnexionDisto3D_Click"));
+				Assert.Contains("Leica3DD.Program.Starter.exe", strVus);
+				Assert.False(FormPrincipale.LeDisto3D.EstConnecte);
+
+				Clic(form, "radMenuItemSelectionRapideTelemetreSmart_Click");
+				Fermer(form);
+			}
+		}
+
 		private static bool AttendreQue(Func<bool> condition, double dSecondes = 10)
 		{
 			DateTime fin = DateTime.UtcNow.AddSeconds(dSecondes);
@@ -201,6 +265,15 @@ namespace TalteNex.Tests
 						return i >= 0;
 					}
 				}, dSecondes);
+			}
+
+			/// <summary>The lines after the last one found, up to the line strFin (waited for).</summary>
+			public string[] Jusqua(string strFin)
+			{
+				int iDebut = m_iLues;
+				Assert.True(Attendre(strFin), Sortie);
+				lock (m_lignes)
+					return m_lignes.GetRange(iDebut, m_iLues - 1 - iDebut).ToArray();
 			}
 
 			public bool AVu(string strDebut)
