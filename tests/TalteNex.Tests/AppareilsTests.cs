@@ -57,6 +57,38 @@ namespace TalteNex.Tests
 		}
 
 		[Fact]
+		public void Telemetre_LeSuiviGardeLaPlusPetiteDistance_UneErreurEstDite()
+		{
+			using (new Reglages(("General", "Attente COM", 100)))
+			using (Simulateur disto = new Simulateur("disto"))
+			{
+				FormPrincipale form = Ouvrir();
+				Telemetre telemetre = FormPrincipale.AncienTelemetre;
+				List<string> recus = new List<string>();
+				telemetre.AttenteDeReceptionDistance((d, i) => recus.Add(FormattableString.Invariant($"{d} {i}")));
+				Clic(form, "menuBluetooth_Click");
+				Assert.True(telemetre.EstConnecte, disto.Sortie);
+
+				// Tracking for the smallest (as Com_HauteurPt asks it): only its end delivers.
+				telemetre.InitTracking(1);
+				Assert.True(disto.Attendre("<< h"), disto.Sortie);
+				foreach (string d in new[] { "2.41", "2.38", "-1", "2.40" })
+					disto.Envoyer("distance " + d);
+				Assert.True(disto.Attendre(">> 31..00+00002400"), disto.Sortie);
+				AttendreQue(() => false, 0.5);
+				Assert.Empty(recus);
+				telemetre.FinTracking();
+				Assert.True(disto.Attendre("<< c") && AttendreQue(() => recus.Count == 1), disto.Sortie);
+				Assert.Equal("2.38 0", recus[0]);
+
+				Assert.Contains("Erreur du télémètre (204) !", Repondre(DialogResult.OK, () => { disto.Envoyer("error 204"); AttendreQue(() => false, 1.5); }));
+
+				Clic(form, "menuBluetooth_Click");
+				Fermer(form);
+			}
+		}
+
+		[Fact]
 		public void Disto3D_ConnexionLaserPositionMesureEtStation_LesReponsesDuDistoArriventEnInfosLeica3D()
 		{
 			using (new Reglages(("Disto3D", "Attente COM", 200)))
@@ -109,6 +141,37 @@ namespace TalteNex.Tests
 				Assert.True(leica.AVu("<< b"));
 				Clic(form, "radMenuItemSelectionRapideTelemetreSmart_Click");
 				Assert.Null(FormPrincipale.LeDisto3D);
+				Fermer(form);
+			}
+		}
+
+		[Fact]
+		public void Disto3D_ErreurOccupationEtSilenceDuDisto_SontDitsSansLectureTransmise()
+		{
+			using (new Reglages(("Disto3D", "Attente COM", 200)))
+			using (Simulateur leica = new Simulateur("disto3d"))
+			{
+				FormPrincipale form = Ouvrir();
+				Clic(form, "radMenuItemSelectionRapideDisto3D_Click");
+				Disto3D disto = FormPrincipale.LeDisto3D;
+				List<InfosLeica3D> recus = new List<InfosLeica3D>();
+				disto.AttenteDeReceptionInfos(recus.Add);
+				Assert.True(disto.InverserConnexion());
+
+				// The replies are read on the port's thread, whose message box the window answers.
+				leica.Envoyer("on GET/M* => @E139");
+				Assert.Contains("3D Disto : erreur 139.", Repondre(DialogResult.OK, () => { Clic(form, "toolStripBtnMesurerLeica3D_Click"); AttendreQue(() => false, 1.5); }));
+				leica.Envoyer("busy");
+				Assert.Contains("Le 3D Disto est occupé.", Repondre(DialogResult.OK, () => AttendreQue(() => false, 1.5)));
+				leica.Envoyer("on SET/36* => -");
+				bool bRepondu = true;
+				Assert.Contains("Le 3D Disto ne répond pas.", Repondre(DialogResult.OK, () => bRepondu = disto.ExecuterCommandeEtAttenteReponse("SET/36/1", false)));
+				Assert.False(bRepondu);
+				AttendreQue(() => false, 0.3);
+				Assert.DoesNotContain(recus, i => i != null);
+
+				disto.TerminerConnexion();
+				Clic(form, "radMenuItemSelectionRapideTelemetreSmart_Click");
 				Fermer(form);
 			}
 		}
