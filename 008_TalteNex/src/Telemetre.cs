@@ -1031,9 +1031,9 @@ namespace TalteNex
 
     /// <summary>
     /// Mono on Linux never raises SerialPort.DataReceived. Under Mono a background thread watches
-    /// the open port and calls the same handler while bytes wait to be read; a call that reads
-    /// nothing (a line not yet ended) waits for more bytes. The thread ends with the port. Under
-    /// .NET the event does this and no thread is started.
+    /// the open port and calls the same handler while bytes wait to be read; each call reads one
+    /// line, waiting for its end up to the read timeout (ReadLine). The thread ends with the port.
+    /// Under .NET the event does this and no thread is started.
     /// </summary>
     internal static class EcoutePortSerie
     {
@@ -1047,14 +1047,11 @@ namespace TalteNex
             {
                 try
                 {
-                    int iResteNonLu = -1;
                     while (serialPort.IsOpen)
                     {
-                        int iEnAttente = serialPort.BytesToRead;
-                        if (iEnAttente > 0 && iEnAttente != iResteNonLu)
+                        if (serialPort.BytesToRead > 0)
                         {
                             handler(serialPort, null);
-                            iResteNonLu = (serialPort.IsOpen && serialPort.BytesToRead == iEnAttente) ? iEnAttente : -1;
                         }
                         else
                         {

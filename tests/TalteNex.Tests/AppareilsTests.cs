@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Crownwood.DotNetMagic.Docking;
 using Telerik.WinControls;
 using TalteNex.Forms;
-using VizaLien;
 using Xunit;
 using static TalteNex.Tests.Pilote;
 
@@ -81,7 +80,7 @@ namespace TalteNex.Tests
 				Assert.True(disto.Attendre("<< c") && AttendreQue(() => recus.Count == 1), disto.Sortie);
 				Assert.Equal("2.38 0", recus[0]);
 
-				Assert.Contains("Erreur du télémètre (204) !", Repondre(DialogResult.OK, () => { disto.Envoyer("error 204"); AttendreQue(() => false, 1.5); }));
+				Assert.Contains("Erreur du télémètre (204) !", RepondreAuMessage(() => disto.Envoyer("error 204")));
 
 				Clic(form, "menuBluetooth_Click");
 				Fermer(form);
@@ -159,11 +158,10 @@ namespace TalteNex.Tests
 				Assert.True(disto.InverserConnexion());
 
 				// The replies are read on the port's thread, whose message box the window answers.
-				leica.Envoyer("on GET/M* => @E139");
-				Assert.Contains("3D Disto : erreur 139.", Repondre(DialogResult.OK, () => { Clic(form, "toolStripBtnMesurerLeica3D_Click"); AttendreQue(() => false, 1.5); }));
-				leica.Envoyer("busy");
-				Assert.Contains("Le 3D Disto est occupé.", Repondre(DialogResult.OK, () => AttendreQue(() => false, 1.5)));
-				leica.Envoyer("on SET/36* => -");
+				leica.Regler("on GET/M* => @E139");
+				Assert.Contains("3D Disto : erreur 139.", RepondreAuMessage(() => Clic(form, "toolStripBtnMesurerLeica3D_Click")));
+				Assert.Contains("Le 3D Disto est occupé.", RepondreAuMessage(() => leica.Envoyer("busy")));
+				leica.Regler("on SET/36* => -");
 				bool bRepondu = true;
 				Assert.Contains("Le 3D Disto ne répond pas.", Repondre(DialogResult.OK, () => bRepondu = disto.ExecuterCommandeEtAttenteReponse("SET/36/1", false)));
 				Assert.False(bRepondu);
@@ -253,6 +251,13 @@ namespace TalteNex.Tests
 			return true;
 		}
 
+		/// <summary>Answers the message box that the action leads the port's thread to show.</summary>
+		private static string RepondreAuMessage(Action action)
+		{
+			Func<bool> ouvert = () => Application.OpenForms.Cast<Form>().Any(f => f.Modal);
+			return Repondre(DialogResult.OK, () => { action(); AttendreQue(ouvert, 5); AttendreQue(() => !ouvert(), 5); });
+		}
+
 		/// <summary>A command panel that notes the distances, angles and surfaces it receives.</summary>
 		private sealed class VoletTemoin : Com_Generic
 		{
@@ -313,6 +318,14 @@ namespace TalteNex.Tests
 			{
 				m_process.StandardInput.WriteLine(strAction);
 				m_process.StandardInput.Flush();
+			}
+
+			/// <summary>Sends an action and waits until the simulator has taken it.</summary>
+			public void Regler(string strAction)
+			{
+				Envoyer(strAction);
+				Envoyer("echo pris");
+				Assert.True(Attendre("pris"), Sortie);
 			}
 
 			/// <summary>Waits, the window's messages running, for a line starting with strDebut after the last one found.</summary>
