@@ -13,7 +13,8 @@ The code opens the port by the name "COM<n>", n from the settings. Under Mono on
 is a plain path, relative to the program's working folder, so for disto and disto3d this script
 opens a pseudo-terminal and links <dir>/COM<n> to it (dir: the folder the program is started in).
 Mono 6.8 refuses to open a pseudo-terminal unless ptymodem's library is preloaded, so run the
-program (or the test host) with LD_PRELOAD=<repo>/out/libptymodem.so.
+program with LD_PRELOAD=<repo>/out/libptymodem.so, and the tests with
+`dotnet test ... -e LD_PRELOAD=<repo>/out/libptymodem.so` (the variable reaches the test host only).
 
 Usage:
   python3 stubs/devices/simulateur.py shim [--out DIR]
@@ -70,9 +71,10 @@ maj \u00e0&\u00e9"'(-\u00e8_\u00e7.6?; (Caps Lock), or 14 characters of one's ow
   as the keyboard would. (Typed into Xvfb by xdotool, Mono's X11 keyboard drops '→' and
   the accented keys, so the keys are not typed on the display.)
 
-A later test drives it like this: start "simulateur.py disto --dir <the program's folder>
---stdin", read up to "READY", open the port through the class (Telemetre.InverserConnexion),
-write "expect sk 11*" then "distance 2.345" to its input, and see the delegate called.
+tests/TalteNex.Tests/AppareilsTests.cs drives it like this: it starts "simulateur.py disto --dir
+<the test host's folder> --stdin", reads up to "READY", connects through the program (the
+Bluetooth menu), writes "distance 2.345" to its input and sees the value reach the command pane;
+closing the input stops the device and removes its link.
 """
 import argparse
 import fnmatch
