@@ -134,6 +134,10 @@ namespace TalteNex.Tests
 				double x = 0, y = 0, z = 0;
 				Assert.True(AttendreQue(() => { FormPrincipale.PontTalteNex.GetPositionStation3D_Reelle(ref x, ref y, ref z); return x != 0; }), leica.Sortie);
 				Assert.Equal(1.5, x, 6);
+				// The device-wide state and the station put back as a start leaves them.
+				FormPrincipale.PontTalteNex.InitPositionStation3D();
+				InfosLeica3D.MesureDemandee = InfosLeica3D.EnumDemandeMesure.Mesure;
+				InfosLeica3D.LaserAllume = false;
 
 				Assert.True(disto.InverserConnexion());
 				Assert.False(disto.EstConnecte);
