@@ -104,7 +104,7 @@ namespace TalteNex.Tests
 		public void Sortie_LaDispositionEnregistreeEstRepriseAuDemarrageSuivant()
 		{
 			FormPrincipale form = Ouvrir();
-			Clic(form, "menuBarreVisuAGauche_Click");
+			Clic(form, "menuBarreVisuEnHaut_Click");
 			Champ<DockingManager>(form, "dockingManager").HideContent(Champ<Content>(form, "contentProprietes"));
 			Clic(form, "menuQuitter_Click");
 			Assert.False(form.Visible);
@@ -113,7 +113,7 @@ namespace TalteNex.Tests
 			form = Ouvrir();
 			try
 			{
-				Assert.Equal(DockStyle.Left, Champ<ToolStrip>(form, "toolStripAffichage").Dock);
+				Assert.Equal(DockStyle.Top, Champ<ToolStrip>(form, "toolStripAffichage").Dock);
 				Assert.False(Champ<Content>(form, "contentProprietes").Visible);
 				Assert.True(Champ<Content>(form, "contentTree").Visible);
 			}
