@@ -85,7 +85,7 @@ static int compter(int racine, int bZone, int type)
 static const struct { const char *cle; int type; } s_numeros[] = {
 	{ "NUMERO_SITES", T_SITE }, { "NUMERO_BATIMENTS", T_BATIMENT }, { "NUMERO_NIVEAUX", T_NIVEAU },
 	{ "NUMERO_PIECES", T_PIECE }, { "NUMERO_ZONES", T_ZONE }, { "NUMERO_POINTS", T_POINT },
-	{ "NUMERO_PAROIS", T_MUR }, { "NUMERO_OUVERTURES", T_OUVERTURE }, { "NUMERO_FACADE", T_FACADE },
+	{ "NUMERO_PAROIS", T_SEGMENT }, { "NUMERO_OUVERTURES", T_OUVERTURE }, { "NUMERO_FACADE", T_FACADE },
 	{ "NUMERO_CANEVAS", T_CANEVAS } };
 
 /* The keys of an item (or of a zone when bZone); anything else is the item's stored value. */
@@ -149,7 +149,7 @@ static const char *calcul_objet(int h, int data, int obj, const char *cle)
 			if ((int)pd(b, "PAROI", 0) == obj) { portes += pd(b, "PORTE", 0) ? pd(b, "LARGEUR", 0) : 0; baies += pd(b, "LARGEUR", 0) * pd(b, "HAUTEUR", 0); }
 		return commence(cle, "LINEAIRE_") ? nombre(h, 0, l - portes, 3) : nombre(h, 0, l * hm - baies, 2);
 	}
-	if (strcmp(cle, "LONGUEUR") == 0 && o->type == T_MUR)
+	if (strcmp(cle, "LONGUEUR") == 0 && (o->type == T_MUR || o->type == T_SEGMENT))
 		return nombre(h, 0, hypot(pd(obj, "X2", 0) - pd(obj, "X1", 0), pd(obj, "Y2", 0) - pd(obj, "Y1", 0)), 3);
 	if (commence(cle, "ALLEGE") && o->type == T_OUVERTURE) return nombre(h, 0, pd(obj, "ALLEGE", 0), 3);
 	if (commence(cle, "LINTEAU") && o->type == T_OUVERTURE) return nombre(h, 0, pd(obj, "ALLEGE", 0) + pd(obj, "HAUTEUR", 0), 3);
@@ -452,7 +452,7 @@ EXPORT bool _DonneEstHorizontalePoutre(int piece, int poutre) { (void)piece; ret
 EXPORT double _DonneHauteurDepuisSolPoutre(int piece, int poutre) { (void)piece; return pd(poutre, "HAUTEUR_SOL", 0); }
 EXPORT short _ParoiGetType(int paroi) { return (short)pd(paroi, "TYPE_PAROI", 0); }
 /* the first wall of a room begins its main outline; the others are intermediate */
-EXPORT short _ParoiGetDebutContour(int piece, int paroi) { return item(paroi) ? (fils_suivant(piece, T_MUR, 0) == paroi ? 1 : 0) : -1; }
+EXPORT short _ParoiGetDebutContour(int piece, int paroi) { return item(paroi) ? (fils_suivant(piece, T_SEGMENT, 0) == paroi ? 1 : 0) : -1; }
 /* Direction (degrees) of the outward normal of a wall of a counter-clockwise outline. */
 EXPORT double _GetAngleVersExterieurPiece(int piece, int paroi)
 {

@@ -455,13 +455,21 @@ static int plus_proche(int racine, int type, double x, double y)
 	}
 	return best;
 }
+/* A room's walls are SEGMENT, the outer contour's MUR: the nearest of either kind. */
+static int est_mur(int id) { return type_de(id) == T_SEGMENT || type_de(id) == T_MUR; }
+static int mur_proche(int racine, double x, double y)
+{
+	int s = plus_proche(racine, T_SEGMENT, x, y), m = plus_proche(racine, T_MUR, x, y);
+	if (!s || !m) return s ? s : m;
+	return dist_seg(x, y, pd(s, "X1", 0), pd(s, "Y1", 0), pd(s, "X2", 0), pd(s, "Y2", 0), NULL) <= dist_seg(x, y, pd(m, "X1", 0), pd(m, "Y1", 0), pd(m, "X2", 0), pd(m, "Y2", 0), NULL) ? s : m;
+}
 /* A wall from the room's last outline point; the outline closes on its first point rather than
  * repeating it. */
 static int mur_jusqua(int piece, double x2, double y2)
 {
 	Item *p = item(piece);
 	double x1 = p->pts[2 * p->nPts - 2], y1 = p->pts[2 * p->nPts - 1], x0 = p->pts[0], y0 = p->pts[1];
-	int m = item_nouveau(T_MUR, piece, "");
+	int m = item_nouveau(T_SEGMENT, piece, "");
 	set_d(m, "X1", x1); set_d(m, "Y1", y1); set_d(m, "X2", x2); set_d(m, "Y2", y2);
 	set_d(m, "EPAISSEUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30));
 	if (hypot(x2 - x0, y2 - y0) > 1e-9) { pt_ajouter(piece, x2, y2); set_d(m, "POINT_AJOUTE", 1); }
@@ -534,7 +542,7 @@ static void contour_auto(int niveau, double ep)
 /* An opening on the wall of the room nearest to (x, y). */
 static void ouverture(int piece, double x, double y)
 {
-	int mur = plus_proche(piece, T_MUR, x, y);
+	int mur = plus_proche(piece, T_SEGMENT, x, y);
 	double t = 0;
 	if (!mur) return;
 	dist_seg(x, y, pd(mur, "X1", 0), pd(mur, "Y1", 0), pd(mur, "X2", 0), pd(mur, "Y2", 0), &t);
@@ -624,7 +632,7 @@ static void placer(double x, double y, double z)
 		s_d.sel = best;
 		break;
 	}
-	case CMD_LIAISONS: s_d.sel = plus_proche(data, T_MUR, x, y); break;
+	case CMD_LIAISONS: s_d.sel = plus_proche(data, T_SEGMENT, x, y); break;
 	case DESSIN_OUVERTURES_SIMPLES: case CMD_OUV_COMPLEXES: if (type_de(data) == T_PIECE) ouverture(data, x, y); break;
 	case CMD_CHOIX_OUV: s_d.sel = plus_proche(data, T_OUVERTURE, x, y); break;
 	case CMD_MODIF_OUV:
@@ -652,9 +660,9 @@ static void placer(double x, double y, double z)
 		s_d.sel = o; garder(o);
 		break;
 	case CMD_ANGLES: case CMD_PARALLELES:
-		o = plus_proche(data, T_MUR, x, y);
+		o = mur_proche(data, x, y);
 		if (!o) break;
-		if (s_d.sel && type_de(s_d.sel) == T_MUR && s_d.sel != o) { contrainte(data, s_d.sel, o); s_d.sel = 0; }
+		if (s_d.sel && est_mur(s_d.sel) && s_d.sel != o) { contrainte(data, s_d.sel, o); s_d.sel = 0; }
 		else s_d.sel = o;
 		break;
 	case CMD_POTEAUX:
@@ -685,7 +693,7 @@ static void placer(double x, double y, double z)
 		set_d(o, "EQUIPEMENT_TAILLE_X", c.d[3] > 0 ? c.d[3] : 1); set_d(o, "EQUIPEMENT_TAILLE_Y", c.d[4] > 0 ? c.d[4] : 1);
 		s_d.sel = o; garder(o);
 		break;
-	case CMD_MODIF_MURS: s_d.sel = plus_proche(data, T_MUR, x, y); break;
+	case CMD_MODIF_MURS: s_d.sel = mur_proche(data, x, y); break;
 	}
 }
 
@@ -761,7 +769,7 @@ static void dessin_action(unsigned a)
 		/* the length of the last wall (double slot 1): its end moves along it, with its outline point */
 		for (int k = c.nCrees - 1; a == A_CHANGE_LONG && c.d[1] > 0 && k >= 0; k--) {
 			int m = c.crees[k]; double l = longueur_mur(m), x1 = pd(m, "X1", 0), y1 = pd(m, "Y1", 0);
-			if (type_de(m) != T_MUR || l <= 0) continue;
+			if (type_de(m) != T_SEGMENT || l <= 0) continue;
 			double x2 = x1 + (pd(m, "X2", 0) - x1) * c.d[1] / l, y2 = y1 + (pd(m, "Y2", 0) - y1) * c.d[1] / l;
 			Item *p = item(data);
 			if (pd(m, "POINT_AJOUTE", 0) && p->nPts) { p->pts[2 * p->nPts - 2] = x2; p->pts[2 * p->nPts - 1] = y2; }
@@ -775,7 +783,7 @@ static void dessin_action(unsigned a)
 			Item *r = item(p); int n = r ? r->nPts : 0;
 			/* one wall per side, the last one back to the first point */
 			for (int k = 0; k < n && type_de(p) == T_PIECE; k++) {
-				int m = item_nouveau(T_MUR, p, ""); r = item(p);
+				int m = item_nouveau(T_SEGMENT, p, ""); r = item(p);
 				set_d(m, "X1", r->pts[2*k]); set_d(m, "Y1", r->pts[2*k+1]); set_d(m, "X2", r->pts[2*((k+1)%n)]); set_d(m, "Y2", r->pts[2*((k+1)%n)+1]);
 				set_d(m, "EPAISSEUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30));
 				garder(m);
@@ -792,7 +800,7 @@ static void dessin_action(unsigned a)
 		}
 		break;
 	case CMD_LIAISONS:
-		if (a == AJOUTER && type_de(s_d.sel) == T_MUR) {
+		if (a == AJOUTER && type_de(s_d.sel) == T_SEGMENT) {
 			int l = item_nouveau(T_LIAISON_PAROI, data, "");
 			set_d(l, "PAROI", s_d.sel); set_d(l, "PIECE2", piece_autre(c.i[2]));
 			set_d(l, "EPAISSEUR", c.d[1] > 0 ? c.d[1] : 0); set_d(l, "PROLONGEMENT", s_d.mode != A_MITOYENNE);
@@ -814,7 +822,7 @@ static void dessin_action(unsigned a)
 		}
 		break;
 	case CMD_MODIF_MURS:
-		if (a == A_EDIT1 && type_de(s_d.sel) == T_MUR && c.d[1] > 0) {
+		if (a == A_EDIT1 && est_mur(s_d.sel) && c.d[1] > 0) {
 			int m = s_d.sel;
 			if (s_d.mode == A_CHANGE_EP) set_d(m, "EPAISSEUR", c.d[1]);
 			else if (s_d.mode == A_CHANGE_HAUT) set_d(m, "HAUTEUR", c.d[1]);
@@ -826,7 +834,7 @@ static void dessin_action(unsigned a)
 		break;
 	}
 	/* the picked object goes */
-	if (a == A_SUPPRIMER && c.commande != CMD_MODIF_CONTOUR && c.commande != CMD_CONTOUR_MANU && s_d.sel > 0 && type_de(s_d.sel) != T_MUR && item(s_d.sel)) {
+	if (a == A_SUPPRIMER && c.commande != CMD_MODIF_CONTOUR && c.commande != CMD_CONTOUR_MANU && s_d.sel > 0 && !est_mur(s_d.sel) && item(s_d.sel)) {
 		for (int k = 0; k < c.nCrees; k++) if (c.crees[k] == s_d.sel) c.crees[k] = c.crees[--c.nCrees];
 		item_supprimer(s_d.sel); s_d.sel = 0;
 	}
@@ -907,7 +915,8 @@ EXPORT void *_GetTypeObjetProprietes(short *eTypeObjet)
 	for (int s = fils_suivant(s_vueActive, T_SELECTION, 0); s; s = fils_suivant(s_vueActive, T_SELECTION, s)) {
 		int obj = (int)pd(s, "OBJ", 0);
 		*eTypeObjet = (short)pd(s, "TYPE", T_NOTHING);
-		liste_ajouter(obj ? obj : (int)pd(s, "DATA", 0));
+		/* an object by its selection, an item (room, level...) by itself */
+		liste_ajouter(obj ? s : (int)pd(s, "DATA", 0));
 	}
 	return liste_fin();
 }
@@ -932,7 +941,7 @@ EXPORT bool _SupprimerObjetsSelectionnes(int v)
 }
 EXPORT bool _SelectionEstUnPointIdentifiable(int v) { return type_de(premier_selectionne(v)) == T_POINT; }
 EXPORT bool _SelectionEstMurDeTypePoteau(int v) { return type_de(premier_selectionne(v)) == T_POTEAU; }
-EXPORT bool _SelectionAUneParoiExterieure(int v) { int o = premier_selectionne(v); return type_de(o) == T_MUR && pd(o, "EXTERIEUR", 1) != 0; }
+EXPORT bool _SelectionAUneParoiExterieure(int v) { int o = premier_selectionne(v); return (type_de(o) == T_MUR || type_de(o) == T_SEGMENT) && pd(o, "EXTERIEUR", 1) != 0; }
 EXPORT bool _SelectionAUneParoiSecondaire(int v) { return pd(premier_selectionne(v), "SECONDAIRE", 0) != 0; }
 EXPORT bool _SelectionAUnCercle(int v) { return pd(premier_selectionne(v), "CERCLE", 0) != 0; }
 EXPORT bool _SelectionAUnPointExterieur(int v) { int o = premier_selectionne(v); return type_de(o) == T_POINT && pd(o, "EXTERIEUR", 0) != 0; }

@@ -113,7 +113,7 @@ static void deplacer_piece(int p, double dx, double dy, double a, double cx, dou
 		double x = q->pts[2 * k] - cx, y = q->pts[2 * k + 1] - cy;
 		q->pts[2 * k] = cx + x * c - y * s + dx; q->pts[2 * k + 1] = cy + x * s + y * c + dy;
 	}
-	for (int w = fils_suivant(p, T_MUR, 0); w; w = fils_suivant(p, T_MUR, w))
+	for (int w = fils_suivant(p, T_SEGMENT, 0); w; w = fils_suivant(p, T_SEGMENT, w))
 		for (int e = 1; e <= 2; e++) {
 			char kx[4] = { 'X', (char)('0' + e), 0 }, ky[4] = { 'Y', (char)('0' + e), 0 };
 			double x = pd(w, kx, 0) - cx, y = pd(w, ky, 0) - cy;
@@ -130,7 +130,7 @@ static void mur_vers(int p, double x, double y, double ep)
 	garder_contour(p);
 	if (q->nPts) {
 		double x1 = q->pts[2 * q->nPts - 2], y1 = q->pts[2 * q->nPts - 1];
-		int w = item_nouveau(T_MUR, p, "");
+		int w = item_nouveau(T_SEGMENT, p, "");
 		set_d(w, "X1", x1); set_d(w, "Y1", y1); set_d(w, "X2", x); set_d(w, "Y2", y);
 		if (ep > 0) set_d(w, "EPAISSEUR", ep);
 		garder_item(w);
@@ -142,7 +142,7 @@ static void mur_vers(int p, double x, double y, double ep)
 static int a_completer(int p, int k, int *n)
 {
 	int trouve = 0; *n = 0;
-	for (int w = fils_suivant(p, T_MUR, 0); w; w = fils_suivant(p, T_MUR, w))
+	for (int w = fils_suivant(p, T_SEGMENT, 0); w; w = fils_suivant(p, T_SEGMENT, w))
 		if (!a_prop(w, "LONGUEUR_MESUREE") && !pd(w, "NON_MESURABLE", 0)) { if (*n == k) trouve = w; (*n)++; }
 	return trouve;
 }
@@ -174,6 +174,9 @@ static void distance_slots(void)
 	if (n < 2) return;
 	double d;
 	int t0 = type_de(o[0]), t1 = type_de(o[1]);
+	/* a room's walls (SEGMENT) measure as the contour's (MUR) */
+	if (t0 == T_SEGMENT) t0 = T_MUR;
+	if (t1 == T_SEGMENT) t1 = T_MUR;
 	if (t0 == T_MUR && t1 == T_MUR)
 		d = fmin(dist_pt_seg(pd(o[0], "X1", 0), pd(o[0], "Y1", 0), o[1]), dist_pt_seg(pd(o[0], "X2", 0), pd(o[0], "Y2", 0), o[1]));
 	else if (t0 == T_MUR || t1 == T_MUR) { int pt = t0 == T_MUR ? o[1] : o[0], w = t0 == T_MUR ? o[0] : o[1]; d = dist_pt_seg(pd(pt, "X", 0), pd(pt, "Y", 0), w); }
@@ -291,15 +294,15 @@ short mesures_autorisee(unsigned cmd, unsigned a)
 		if (a == X_CALCUL_NEW) return m.suite && m.etape == (cmd == M_L3D_PIECE ? 3 : 4);
 		break;
 	case M_L3D_BLOC:
-		if (a == X_DEPLACER) return compter(p, T_MUR) >= 2;
+		if (a == X_DEPLACER) return compter(p, T_SEGMENT) >= 2;
 		if (a == X_ORIENTER) return pd(p, "STATION_ESTIMEE", 0) != 0;
 		if (a == X_VOIR_PIECES || a == X_VOIR_CANEVAS) return pd(p, a == X_VOIR_PIECES ? "VOIR_PIECES_APPUI" : "VOIR_CANEVAS_APPUI", 0) ? 2 : 1;
 		break;
 	case M_L3D_CREER:
 		if (a == X_FERME) return item(p) && item(p)->nPts >= 3;
-		if (a == X_OUVERTURE) return item(p) && item(p)->nPts >= 3 && compter(p, T_MUR) >= 3;
+		if (a == X_OUVERTURE) return item(p) && item(p)->nPts >= 3 && compter(p, T_SEGMENT) >= 3;
 		if (a == X_VOIR_PIECES || a == X_VOIR_CANEVAS) return pd(p, a == X_VOIR_PIECES ? "VOIR_PIECES_APPUI" : "VOIR_CANEVAS_APPUI", 0) ? 2 : 1;
-		if (a == X_DEPLACER) return compter(p, T_MUR) >= 3;
+		if (a == X_DEPLACER) return compter(p, T_SEGMENT) >= 3;
 		break;
 	}
 	return a == (unsigned)m.mode ? 2 : 1;
@@ -372,7 +375,7 @@ int mesures_action(unsigned cmd, unsigned a)
 		if (a == X_EDIT1 && d1 > 0) changer(p, "EP_LIAISON", d1);
 		else if (a == X_EDIT2) changer(p, "DISTANCE_A", d2);
 		else if (a == X_EDIT3) changer(p, "DISTANCE_B", d3);
-		else if (a == X_FIXATION) { int n = compter(p, T_MUR); changer(p, "MUR_LIAISON", n ? ((int)pd(p, "MUR_LIAISON", -1) + 1) % n : 0); }
+		else if (a == X_FIXATION) { int n = compter(p, T_SEGMENT); changer(p, "MUR_LIAISON", n ? ((int)pd(p, "MUR_LIAISON", -1) + 1) % n : 0); }
 		else if (a == X_INVERSER) changer(p, "COTE_INVERSE", !pd(p, "COTE_INVERSE", 0));
 		break;
 	case M_DECALER:
@@ -488,7 +491,7 @@ int mesures_action(unsigned cmd, unsigned a)
 		} else if (a == X_EPAISSEUR) changer(p, "EP_MURS", d3);
 		else if (a == X_LONGUEUR && d1 > 0) {
 			/* the last wall takes the length typed, its end moving along it */
-			int w = 0; for (int f = fils_suivant(p, T_MUR, 0); f; f = fils_suivant(p, T_MUR, f)) w = f;
+			int w = 0; for (int f = fils_suivant(p, T_SEGMENT, 0); f; f = fils_suivant(p, T_SEGMENT, f)) w = f;
 			double l = w ? longueur_mur(w) : 0;
 			if (l > 0) {
 				double x1 = pd(w, "X1", 0), y1 = pd(w, "Y1", 0), x2 = x1 + (pd(w, "X2", 0) - x1) * d1 / l, y2 = y1 + (pd(w, "Y2", 0) - y1) * d1 / l;
