@@ -559,6 +559,17 @@ static void ouverture(int piece, double x, double y)
 	s_d.sel = o;
 	garder(o);
 }
+/* The opening nearest to (x, y): the openings lie in the rooms; their walls say where. */
+static int ouverture_proche(int data, double x, double y)
+{
+	double dmin = 1e300; int sel = 0;
+	for (int b = desc_suivant(data, T_OUVERTURE, 0); b; b = desc_suivant(data, T_OUVERTURE, b)) {
+		int mur = (int)pd(b, "PAROI", 0); double l = longueur_mur(mur), t = l > 0 ? pd(b, "POSITION", 0) / l : 0;
+		double d = hypot(x - (pd(mur, "X1", 0) + t * (pd(mur, "X2", 0) - pd(mur, "X1", 0))), y - (pd(mur, "Y1", 0) + t * (pd(mur, "Y2", 0) - pd(mur, "Y1", 0))));
+		if (d < dmin) { dmin = d; sel = b; }
+	}
+	return sel;
+}
 /* The picked opening's distance from its fixed end A or B. */
 static double distance_ouverture(int o)
 {
@@ -577,7 +588,9 @@ static void contrainte(int data, int m1, int m2)
 		set_d(k, "VALEUR_MESUREE", ang); set_d(k, "VALEUR_CALCULEE", 90); set_d(k, "ECART_ANGLE", fabs(ang - 90));
 	} else {
 		double d = dist_seg(pd(m2, "X1", 0), pd(m2, "Y1", 0), pd(m1, "X1", 0) - 1e6 * ax, pd(m1, "Y1", 0) - 1e6 * ay, pd(m1, "X1", 0) + 1e6 * ax, pd(m1, "Y1", 0) + 1e6 * ay, NULL);
-		set_d(k, "VALEUR_MESUREE", d); set_d(k, "ECART_ANGLE", fabs(atan2(ax * by - ay * bx, ax * bx + ay * by)) * 180 / M_PI);
+		/* the distance between them; the angle they make, 0 when they run either way */
+		double ang = fabs(atan2(ax * by - ay * bx, ax * bx + ay * by)) * 180 / M_PI;
+		set_d(k, "VALEUR_MESUREE", d); set_d(k, "VALEUR_CALCULEE", 0); set_d(k, "ECART_ANGLE", fmin(ang, 180 - ang));
 	}
 	s_d.sel = k;
 	garder(k);
@@ -634,22 +647,15 @@ static void placer(double x, double y, double z)
 	}
 	case CMD_LIAISONS: s_d.sel = plus_proche(data, T_SEGMENT, x, y); break;
 	case DESSIN_OUVERTURES_SIMPLES: case CMD_OUV_COMPLEXES: if (type_de(data) == T_PIECE) ouverture(data, x, y); break;
-	case CMD_CHOIX_OUV: s_d.sel = plus_proche(data, T_OUVERTURE, x, y); break;
+	case CMD_CHOIX_OUV: s_d.sel = ouverture_proche(data, x, y); break;
 	case CMD_MODIF_OUV:
 		o = s_d.sel;
 		if (s_d.mode == A_DEPLACER && type_de(o) == T_OUVERTURE) {
 			int mur = (int)pd(o, "PAROI", 0); double t = 0;
 			dist_seg(x, y, pd(mur, "X1", 0), pd(mur, "Y1", 0), pd(mur, "X2", 0), pd(mur, "Y2", 0), &t);
 			set_d(o, "POSITION", t * longueur_mur(mur));
-		} else {
-			/* the openings lie in the rooms; their walls say where */
-			double dmin = 1e300; s_d.sel = 0;
-			for (int b = desc_suivant(data, T_OUVERTURE, 0); b; b = desc_suivant(data, T_OUVERTURE, b)) {
-				int mur = (int)pd(b, "PAROI", 0); double l = longueur_mur(mur), t = l > 0 ? pd(b, "POSITION", 0) / l : 0;
-				double d = hypot(x - (pd(mur, "X1", 0) + t * (pd(mur, "X2", 0) - pd(mur, "X1", 0))), y - (pd(mur, "Y1", 0) + t * (pd(mur, "Y2", 0) - pd(mur, "Y1", 0))));
-				if (d < dmin) { dmin = d; s_d.sel = b; }
-			}
-		}
+		} else
+			s_d.sel = ouverture_proche(data, x, y);
 		if (s_d.sel) c.d[1] = distance_ouverture(s_d.sel);
 		break;
 	case DESSIN_POINTS: case CMD_POINTS_FACADE:
@@ -743,6 +749,8 @@ static void dessin_init(int ptrvalue)
 		for (int k = desc_suivant(0, T_CANEVAS, 0); k; k = desc_suivant(0, T_CANEVAS, k)) c.i[5]++;
 		c.i[1] = c.i[3] ? piece_autre(0) : -1; c.i[4] = c.i[5] ? 0 : -1;
 		c.d[1] = pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30); s_d.mode = A_PROLONGEMENT;
+		/* the kinds of wall the link may take (string slot 1, ';' between; the one chosen int slot 6) */
+		_SetStringCommande(1, "Mur extérieur isolé;Mur extérieur non isolé;Mur intérieur porteur;Cloison isolée;Cloison phonique;Cloison simple");
 		break;
 	case CMD_CHOIX_OUV:
 		c.i[2] = nb_pieces_autres();
@@ -804,6 +812,7 @@ static void dessin_action(unsigned a)
 			int l = item_nouveau(T_LIAISON_PAROI, data, "");
 			set_d(l, "PAROI", s_d.sel); set_d(l, "PIECE2", piece_autre(c.i[2]));
 			set_d(l, "EPAISSEUR", c.d[1] > 0 ? c.d[1] : 0); set_d(l, "PROLONGEMENT", s_d.mode != A_MITOYENNE);
+			set_d(l, "TYPE_MUR", c.i[6]);
 			garder(l);
 		}
 		break;

@@ -202,11 +202,12 @@ EXPORT void *_GetFilsNoeud(int dataItem)
 		if (type_de(f) <= T_PIECE) liste_ajouter(f);
 	return liste_fin();
 }
-/* The item's ancestor of that type (a room's level) when it has one, else its descendants of
- * that type (all of them under no item). */
+/* The item itself or its ancestor of that type (a room's level) when it has one, else its
+ * descendants of that type (all of them under no item). */
 EXPORT void *_GetListeItems(short enumTypeItem, int dataItemPere)
 {
 	liste_debut();
+	if (dataItemPere && type_de(dataItemPere) == enumTypeItem) { liste_ajouter(dataItemPere); return liste_fin(); }
 	for (Item *p = item(dataItemPere); p; p = item(p->parent))
 		if (type_de(p->parent) == enumTypeItem) { liste_ajouter(p->parent); return liste_fin(); }
 	for (int f = desc_suivant(dataItemPere, enumTypeItem, 0); f; f = desc_suivant(dataItemPere, enumTypeItem, f))

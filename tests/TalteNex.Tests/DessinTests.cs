@@ -179,5 +179,175 @@ namespace TalteNex.Tests
 			Assert.True(Pont.ContourExiste(Niveau()));
 			Fermer(form);
 		}
+	
+		/// <summary>Cuisine, then Salon beside it (x 4 to 8), the level's view active.</summary>
+		private static IntPtr AjouterSalon(FormPrincipale form)
+		{
+			IntPtr salon = Pont.AjouterElement(Niveau(), "Salon", VizaPont.enumPiecePredefinie.RECTANGLE, 1.0, 0.0);
+			form.clientView.CreerUneVueParData(Niveau(), true, 0);
+			Construire(form, salon, 4, 8, 0, 3);
+			return salon;
+		}
+
+		[Fact]
+		public void LiaisonParoi_LaParoiCliqueeEstLieeALaPieceChoisie()
+		{
+			FormPrincipale form = OuvrirCuisine();
+			IntPtr salon = AjouterSalon(form);
+			form.clientView.CreerUneVueParData(Piece(), true, 0);
+			Appeler(form, "liaisonsEntrePiècesToolStripMenuItem_Click", null, EventArgs.Empty);
+			Com_Generic panneau = Assert.IsType<Com_LiaisonParoi>(Panneau(form));
+			Pointer(4, 1.5);
+			Champ<Control>(panneau, "cbEpaisseur").Text = "0.2";
+			Clic(panneau, "btnCreer_Click");
+			Clic(panneau, "btnValider_Click");
+
+			IntPtr liaison = Assert.Single(Items(VizaPont.enumTypeObjet.LIAISON_PAROI, Piece()));
+			Assert.Equal(0.2, Pont.GetEpaisseurMurLiaison(liaison), 6);
+			Assert.Equal("Liaison en prolongement", Propriete(form, VizaPont.enumTypeObjet.LIAISON_PAROI, liaison, "Type"));
+			Fermer(form);
+		}
+
+		[Fact]
+		public void Ouvertures_SimpleAvecEmbrasurePartageeEtDeplacee()
+		{
+			FormPrincipale form = OuvrirCuisine();
+			Appeler(form, "menuDessinOuverturesSimples_Click", null, EventArgs.Empty);
+			Com_Generic panneau = Assert.IsType<Com_DessinOuverture>(Panneau(form));
+			Saisir(panneau, "tbLargeur", "0.9");
+			Saisir(panneau, "tbHauteur", "2.1");
+			Pointer(2, 0);
+			Clic(panneau, "btnValider_Click");
+			IntPtr porte = Assert.Single(Items(VizaPont.enumTypeObjet.OUVERTURE, Piece()));
+			Assert.Equal("0.90 m", Propriete(form, VizaPont.enumTypeObjet.OUVERTURE, porte, "Largeur"));
+			Assert.Equal("2.10 m", Propriete(form, VizaPont.enumTypeObjet.OUVERTURE, porte, "Hauteur"));
+
+			Appeler(form, "menuDessinOuverturesComplexes_Click", null, EventArgs.Empty);
+			panneau = Assert.IsType<Com_DessinOuvertureEmbrasure>(Panneau(form));
+			Saisir(panneau, "cbLargeur", "1.2");
+			Saisir(panneau, "cbLargeurTrou", "1.4");
+			Pointer(0, 1.5);
+			Clic(panneau, "btnValider_Click");
+			IntPtr fenetre = Items(VizaPont.enumTypeObjet.OUVERTURE, Piece()).Single(o => o != porte);
+			Assert.Equal("1.20 m", Propriete(form, VizaPont.enumTypeObjet.OUVERTURE, fenetre, "Largeur"));
+
+			// the door opens onto Salon
+			AjouterSalon(form);
+			form.clientView.CreerUneVueParData(Piece(), true, 0);
+			Appeler(form, "menuChoixOuvertures_Click", null, EventArgs.Empty);
+			panneau = Assert.IsType<Com_ChoixOuverture>(Panneau(form));
+			Pointer(2, 0);
+			Champ<RadioButton>(panneau, "radioPieceHorsNiveau").Checked = true;
+			Champ<ComboBox>(panneau, "comboBoxPieces").SelectedIndex = -1;
+			Champ<ComboBox>(panneau, "comboBoxPieces").SelectedIndex = 0;
+			Clic(panneau, "btnValider_Click");
+			Assert.Equal("Cuisine / Salon", Propriete(form, VizaPont.enumTypeObjet.OUVERTURE, porte, "Entre"));
+
+			Appeler(form, "menuDeplacerOuv_Click", null, EventArgs.Empty);
+			panneau = Assert.IsType<Com_OuvertureDeplacer>(Panneau(form));
+			Pointer(2, 0);
+			Saisir(panneau, "tbDistance", "0.5");
+			Clic(panneau, "btnValider_Click");
+			// picked again where it now lies, its distance from the wall's end comes back
+			Appeler(form, "menuDeplacerOuv_Click", null, EventArgs.Empty);
+			Pointer(0.95, 0);
+			Assert.Equal(0.5, Pont.GetDoubleCommande(1), 6);
+			form.FinCommande(false);
+			Fermer(form);
+		}
+
+		[Fact]
+		public void PointsAnglesEtParalleles_SurLesParoisDeLaPiece()
+		{
+			FormPrincipale form = OuvrirCuisine();
+			Appeler(form, "menuDessinPoints_Click", null, EventArgs.Empty);
+			Com_Generic panneau = Assert.IsType<Com_DessinPoints>(Panneau(form));
+			Pointer(1, 2, 0.5);
+			Clic(panneau, "btnValider_Click");
+			IntPtr point = Assert.Single(Items(VizaPont.enumTypeObjet.POINT, Piece()));
+			Assert.Equal("0.50 m", Propriete(form, VizaPont.enumTypeObjet.POINT, point, "Hauteur"));
+
+			Appeler(form, "menuDessinAngles_Click", null, EventArgs.Empty);
+			panneau = Assert.IsType<Com_DessinAngles>(Panneau(form));
+			Pointer(2, 0);
+			Pointer(4, 1.5);
+			Clic(panneau, "btnValider_Click");
+			IntPtr angle = Assert.Single(Items(VizaPont.enumTypeObjet.ANGLE, Piece()));
+			Assert.Equal("90.00 °", Propriete(form, VizaPont.enumTypeObjet.ANGLE, angle, "Angle"));
+
+			Appeler(form, "menuDessinParalleles_Click", null, EventArgs.Empty);
+			panneau = Assert.IsType<Com_DessinParalleles>(Panneau(form));
+			Pointer(2, 0);
+			Pointer(2, 3);
+			Clic(panneau, "btnValider_Click");
+			IntPtr parallele = Assert.Single(Items(VizaPont.enumTypeObjet.PARALLELE, Piece()));
+			// the room's opposite walls run either way: parallel within the tolerance
+			Assert.Equal("0.00 °", Propriete(form, VizaPont.enumTypeObjet.PARALLELE, parallele, "Angle"));
+			Assert.Null(Propriete(form, VizaPont.enumTypeObjet.PARALLELE, parallele, "Ecart angle"));
+			Fermer(form);
+		}
+
+		[Fact]
+		public void PoteauxPoutresEtObjets3D_PosesDansLaPiece()
+		{
+			FormPrincipale form = OuvrirCuisine();
+			Appeler(form, "menuDessinPoteaux_Click", null, EventArgs.Empty);
+			Com_Generic panneau = Assert.IsType<Com_DessinPoteaux>(Panneau(form));
+			Saisir(panneau, "tbValeur1", "0.2");
+			Pointer(1, 1);
+			Clic(panneau, "btnValider_Click");
+			IntPtr poteau = Assert.Single(Items(VizaPont.enumTypeObjet.POTEAU_OSS, Piece()));
+			double dHauteur = 0, dPerimetre = 0, dSurface = 0;
+			Pont.GetValeursPoteau(Piece(), poteau, ref dHauteur, ref dPerimetre, ref dSurface);
+			Assert.Equal(0.04, dSurface, 6);
+
+			Appeler(form, "poutresToolStripMenuItem_Click", null, EventArgs.Empty);
+			panneau = Assert.IsType<Com_Poutre>(Panneau(form));
+			Pointer(0, 1);
+			Pointer(4, 1);
+			Clic(panneau, "btnValider_Click");
+			IntPtr poutre = Assert.Single(Items(VizaPont.enumTypeObjet.POUTRE, Piece()));
+			double dLongueur = 0, dEpaisseur = 0;
+			Pont.GetValeursPoutre(Piece(), poutre, ref dLongueur, ref dEpaisseur, ref dHauteur);
+			Assert.Equal(4, dLongueur, 6);
+
+			Appeler(form, "objets3DToolStripMenuItem_Click", null, EventArgs.Empty);
+			panneau = Assert.IsType<Com_Objet3D>(Panneau(form));
+			foreach (var p in new[] { (1.0, 1.0), (2.0, 1.0), (2.0, 2.0) })
+				Pointer(p.Item1, p.Item2);
+			Clic(panneau, "btnValiderProfil_Click");
+			Clic(panneau, "btnValider_Click");
+			IntPtr objet = Assert.Single(Items(VizaPont.enumTypeObjet.OBJET_3D, Piece()));
+			VizaPont.enumTypeUnite eMesure = VizaPont.enumTypeUnite.LONGUEUR;
+			Assert.Equal(2, Pont.GetValeursObjet3D(objet, ref eMesure), 6);
+			Fermer(form);
+		}
+
+		[Fact]
+		public void Equipements_PoseDimensionneEtApercu()
+		{
+			FormPrincipale form = OuvrirCuisine();
+			// VizEdit ships the equipment list (out/fr/LesConfig/Defaut); the test's folder has TalteNex's files only
+			System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FormPrincipale).Assembly.Location), "..", "..", "..", "..", "out", "fr", "LesConfig", "Defaut", "Equipements.xml"),
+				System.IO.Path.Combine(Programme.Dossier, "Config", "Equipements.xml"), true);
+			Appeler(form, "menuDessinEquipements_Click", null, EventArgs.Empty);
+			Com_Generic panneau = Assert.IsType<Com_DessinEquipements>(Panneau(form));
+			Pointer(1, 1);
+			string strVus = Repondre(DialogResult.OK, () => Clic(panneau, "btnDimension_Click"), d =>
+			{
+				Champ<Control>(d, "tbSelonX").Text = "0.6";
+				Champ<Control>(d, "tbSelonY").Text = "0.8";
+				Clic(d, "btnOk_Click");
+			});
+			Assert.StartsWith("Dimensions:", strVus);
+			string strApercu = Repondre(DialogResult.OK, () => Clic(panneau, "buttonApercu_Click"));
+			Assert.Contains("Prise", strApercu);
+			Clic(panneau, "btnValider_Click");
+			IntPtr equipement = Assert.Single(Items(VizaPont.enumTypeObjet.EQUIPEMENT, Piece()));
+			Assert.Equal("Prise", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Nom"));
+			Assert.Equal("0.60 m", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Largeur"));
+			Assert.Equal("0.80 m", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Profondeur"));
+			Fermer(form);
+		}
 	}
 }
