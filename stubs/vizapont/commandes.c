@@ -376,6 +376,8 @@ EXPORT int _MouvementSouris(int v, int px, int py) { (void)v; (void)px; (void)py
  *                       int slot 2) or onto the outside (OUV_SUR_CONTOUR_EXT), level gap double 1
  *   MODIFIER_OUVERTURE  a click picks an opening of the level; DEPLACER then a click slides it along
  *                       its wall; PLACE_EDIT1 sets its distance (double 1) from end A or B
+ *   DESSIN_OUVERTURES_FACADE  two clicks on the facade: the opposite corners of an opening (its
+ *                       left side X, its sill, width and height; PORTE / FENETRE, shape int slot 2)
  *   DESSIN_POINTS(_FACADE) a point (Z double slot 3, name string slot 1, group string slot 2);
  *                       POINT_NON_MESURABLE switches "not measured" (CALCULEE) for the next ones
  *   DESSIN_ANGLES / DESSIN_PARALLELES  two clicks pick two walls: a right-angle or parallel
@@ -393,7 +395,7 @@ EXPORT int _MouvementSouris(int v, int px, int py) { (void)v; (void)px; (void)py
 enum {
 	CMD_CREER_PIECE = 32906, CMD_CONTOUR_MANU = 32827, CMD_CONTOUR_AUTO = 32836, CMD_MODIF_CONTOUR = 32843,
 	CMD_LIAISONS = 32816, CMD_OUV_COMPLEXES = 32917, CMD_CHOIX_OUV = 32894, CMD_MODIF_OUV = 32820,
-	CMD_FACADE = 32925, CMD_POINTS_FACADE = 32928, CMD_ANGLES = 32884, CMD_PARALLELES = 32907,
+	CMD_FACADE = 32925, CMD_OUV_FACADE = 32926, CMD_POINTS_FACADE = 32928, CMD_ANGLES = 32884, CMD_PARALLELES = 32907,
 	CMD_POTEAUX = 32871, CMD_POUTRE = 32040, CMD_OBJETS_3D = 32038, CMD_MODIF_MURS = 32830,
 	A_SUPPRIMER = 32856, A_VALIDE_FERME = 32877, A_VALIDE_FERME_INTERS = 32909, A_VALIDE_OUVERT = 32878,
 	A_PORTE = 32890, A_FENETRE = 32891, A_EDIT1 = 32805, A_VALEUR_3D = 32031, A_FIXEA = 32823, A_FIXEB = 32822,
@@ -657,6 +659,16 @@ static void placer(double x, double y, double z)
 		} else
 			s_d.sel = ouverture_proche(data, x, y);
 		if (s_d.sel) c.d[1] = distance_ouverture(s_d.sel);
+		break;
+	case CMD_OUV_FACADE:
+		if (type_de(data) != T_FACADE) break;
+		if (!s_d.depart) { s_d.depart = 1; s_d.x0 = x; s_d.y0 = y; break; }
+		s_d.depart = 0;
+		o = item_nouveau(T_OUVERTURE_FACADE, data, "");
+		set_d(o, "X", fmin(x, s_d.x0)); set_d(o, "ALLEGE", fmin(y, s_d.y0));
+		set_d(o, "LARGEUR", fabs(x - s_d.x0)); set_d(o, "HAUTEUR", fabs(y - s_d.y0));
+		set_d(o, "PORTE", s_d.porte); set_d(o, "FORME", c.i[2]);
+		s_d.sel = o; garder(o);
 		break;
 	case DESSIN_POINTS: case CMD_POINTS_FACADE:
 		if (!item(data)) break;

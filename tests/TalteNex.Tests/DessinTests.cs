@@ -29,7 +29,7 @@ namespace TalteNex.Tests
 		private static string Propriete(FormPrincipale form, VizaPont.enumTypeObjet eType, IntPtr objet, string strNom)
 		{
 			IntPtr vue = form.clientView.GetRefVueActive();
-			if (eType == VizaPont.enumTypeObjet.PIECE || eType == VizaPont.enumTypeObjet.NIVEAU)
+			if (eType == VizaPont.enumTypeObjet.PIECE || eType == VizaPont.enumTypeObjet.FACADE)
 				Pont.SelectionnerUnProprietaire(vue, objet);
 			else
 				Pont.SelectionnerUnObjet(vue, eType, objet);
@@ -347,6 +347,38 @@ namespace TalteNex.Tests
 			Assert.Equal("Prise", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Nom"));
 			Assert.Equal("0.60 m", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Largeur"));
 			Assert.Equal("0.80 m", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Profondeur"));
+			Fermer(form);
+		}
+	
+		[Fact]
+		public void Facade_AjoutReserveALEditionCompleteEtSonContourAvecUneOuverture()
+		{
+			FormPrincipale form = OuvrirVue(false);
+			// the tree's "add a facade" is for the full edition: nothing is made here
+			Appeler(Volet(form, "contentTree"), "ajouterUnefaçade_Click", null, EventArgs.Empty);
+			Assert.Empty(Items(VizaPont.enumTypeObjet.FACADE, IntPtr.Zero));
+
+			// a facade the project holds, drawn as the tree's command draws it once made
+			IntPtr facade = Pont.CreerFacade("Nord", Pont.GetListeItems(VizaPont.enumTypeObjet.BATIMENT, IntPtr.Zero)[0]);
+			form.clientView.CreerUneVueParFacade(facade, true, 0);
+			form.DebutCommande(VizaPont.enumCommande.CREER_FACADE, IntPtr.Zero, 1);
+			Com_Generic panneau = Assert.IsType<Com_CreerFacade>(Panneau(form));
+			foreach (var p in new[] { (0.0, 0.0), (10.0, 0.0), (10.0, 6.0), (0.0, 6.0) })
+				Pointer(p.Item1, p.Item2);
+			Clic(panneau, "btnFermerContour_Click");
+			Clic(panneau, "btnValider_Click");
+			Assert.Equal(VizaPont.enumCommande.AUCUNE, form.Commande);
+			Assert.Equal("32.00 m", Propriete(form, VizaPont.enumTypeObjet.FACADE, facade, "Périmètre"));
+			Assert.Equal("60.00 m2", Propriete(form, VizaPont.enumTypeObjet.FACADE, facade, "Surface"));
+
+			Appeler(form, "menuDessinOuverturesSimples_Click", null, EventArgs.Empty);
+			panneau = Assert.IsType<Com_DessinOuvertureFacade>(Panneau(form));
+			Pointer(2, 1);
+			Pointer(3.2, 2.5);
+			Clic(panneau, "btnValider_Click");
+			IntPtr fenetre = Assert.Single(Items(VizaPont.enumTypeObjet.OUVERTURE_FACADE, facade));
+			Assert.Equal("1.20 m", Propriete(form, VizaPont.enumTypeObjet.OUVERTURE_FACADE, fenetre, "Largeur"));
+			Assert.Equal("1.50 m", Propriete(form, VizaPont.enumTypeObjet.OUVERTURE_FACADE, fenetre, "Hauteur"));
 			Fermer(form);
 		}
 	}
