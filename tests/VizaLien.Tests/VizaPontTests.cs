@@ -148,7 +148,7 @@ namespace VizaLien.Tests
             Assert.Equal(VizaPont.enumTypeParam.DECIMAL, m_pont.CalculParamGetType(calcul));
             Assert.Equal("Chambre", m_pont.CalculParamData(calcul, piece, false, "NOM"));
             m_pont.FinCalculParam(calcul);
-            Assert.Equal(6, m_pont.GetListeItems(VizaPont.enumTypeObjet.MUR, piece).Length);
+            Assert.Equal(6, m_pont.GetListeItems(VizaPont.enumTypeObjet.SEGMENT, piece).Length);
         }
 
         [Fact]
