@@ -381,5 +381,36 @@ namespace TalteNex.Tests
 			Assert.Equal("1.50 m", Propriete(form, VizaPont.enumTypeObjet.OUVERTURE_FACADE, fenetre, "Hauteur"));
 			Fermer(form);
 		}
+	
+		[Fact]
+		public void LiaisonEtOuverturePartagee_SansAutrePiece_NeDemarrentPasEtLeDisent()
+		{
+			FormPrincipale form = OuvrirCuisine();
+			string strVus = Repondre(DialogResult.OK, () => Appeler(form, "liaisonsEntrePiècesToolStripMenuItem_Click", null, EventArgs.Empty));
+			strVus += Repondre(DialogResult.OK, () => Appeler(form, "menuChoixOuvertures_Click", null, EventArgs.Empty));
+
+			Assert.Contains(Commun.ResourceLoader.LoadString("IDS_LIAISON_PAROI_IMPOSSIBLE"), strVus);
+			Assert.Contains(Commun.ResourceLoader.LoadString("IDS_PAS_OUV_LIBRE"), strVus);
+			Assert.Equal(VizaPont.enumCommande.AUCUNE, form.Commande);
+			Assert.IsType<Com_All>(Volet(form, "m_contentCommande"));
+			Fermer(form);
+		}
+
+		[Fact]
+		public void ConstructPiece_ContourOuvert_EstRefuseEtLaCommandeReprend()
+		{
+			FormPrincipale form = OuvrirVue(false);
+			form.DebutCommande(VizaPont.enumCommande.CREER_PIECE_NIVEAU, Piece());
+			Com_Generic panneau = Panneau(form);
+			Pointer(0, 0);
+			Pointer(3, 0);
+			string strVus = Repondre(DialogResult.OK, () => Clic(panneau, "btnValider_Click"));
+
+			Assert.Contains(Commun.ResourceLoader.LoadString("IDS_CONTOUR_PRINC_FERMER"), strVus);
+			Assert.Equal(VizaPont.enumCommande.CREER_PIECE_NIVEAU, form.Commande);
+			Assert.False(Pont.PieceAContourPrincipal(Piece()));
+			form.FinCommande(false);
+			Fermer(form);
+		}
 	}
 }
