@@ -376,6 +376,8 @@ EXPORT int _MouvementSouris(int v, int px, int py) { (void)v; (void)px; (void)py
  *                       int slot 2) or onto the outside (OUV_SUR_CONTOUR_EXT), level gap double 1
  *   MODIFIER_OUVERTURE  a click picks an opening of the level; DEPLACER then a click slides it along
  *                       its wall; PLACE_EDIT1 sets its distance (double 1) from end A or B
+ *   DESSIN_OUVERTURES_FACADE  two clicks on the facade: the opposite corners of an opening (its
+ *                       left side X, its sill, width and height; PORTE / FENETRE, shape int slot 2)
  *   DESSIN_POINTS(_FACADE) a point (Z double slot 3, name string slot 1, group string slot 2);
  *                       POINT_NON_MESURABLE switches "not measured" (CALCULEE) for the next ones
  *   DESSIN_ANGLES / DESSIN_PARALLELES  two clicks pick two walls: a right-angle or parallel
@@ -393,7 +395,7 @@ EXPORT int _MouvementSouris(int v, int px, int py) { (void)v; (void)px; (void)py
 enum {
 	CMD_CREER_PIECE = 32906, CMD_CONTOUR_MANU = 32827, CMD_CONTOUR_AUTO = 32836, CMD_MODIF_CONTOUR = 32843,
 	CMD_LIAISONS = 32816, CMD_OUV_COMPLEXES = 32917, CMD_CHOIX_OUV = 32894, CMD_MODIF_OUV = 32820,
-	CMD_FACADE = 32925, CMD_POINTS_FACADE = 32928, CMD_ANGLES = 32884, CMD_PARALLELES = 32907,
+	CMD_FACADE = 32925, CMD_OUV_FACADE = 32926, CMD_POINTS_FACADE = 32928, CMD_ANGLES = 32884, CMD_PARALLELES = 32907,
 	CMD_POTEAUX = 32871, CMD_POUTRE = 32040, CMD_OBJETS_3D = 32038, CMD_MODIF_MURS = 32830,
 	A_SUPPRIMER = 32856, A_VALIDE_FERME = 32877, A_VALIDE_FERME_INTERS = 32909, A_VALIDE_OUVERT = 32878,
 	A_PORTE = 32890, A_FENETRE = 32891, A_EDIT1 = 32805, A_VALEUR_3D = 32031, A_FIXEA = 32823, A_FIXEB = 32822,
@@ -455,13 +457,21 @@ static int plus_proche(int racine, int type, double x, double y)
 	}
 	return best;
 }
+/* A room's walls are SEGMENT, the outer contour's MUR: the nearest of either kind. */
+static int est_mur(int id) { return type_de(id) == T_SEGMENT || type_de(id) == T_MUR; }
+static int mur_proche(int racine, double x, double y)
+{
+	int s = plus_proche(racine, T_SEGMENT, x, y), m = plus_proche(racine, T_MUR, x, y);
+	if (!s || !m) return s ? s : m;
+	return dist_seg(x, y, pd(s, "X1", 0), pd(s, "Y1", 0), pd(s, "X2", 0), pd(s, "Y2", 0), NULL) <= dist_seg(x, y, pd(m, "X1", 0), pd(m, "Y1", 0), pd(m, "X2", 0), pd(m, "Y2", 0), NULL) ? s : m;
+}
 /* A wall from the room's last outline point; the outline closes on its first point rather than
  * repeating it. */
 static int mur_jusqua(int piece, double x2, double y2)
 {
 	Item *p = item(piece);
 	double x1 = p->pts[2 * p->nPts - 2], y1 = p->pts[2 * p->nPts - 1], x0 = p->pts[0], y0 = p->pts[1];
-	int m = item_nouveau(T_MUR, piece, "");
+	int m = item_nouveau(T_SEGMENT, piece, "");
 	set_d(m, "X1", x1); set_d(m, "Y1", y1); set_d(m, "X2", x2); set_d(m, "Y2", y2);
 	set_d(m, "EPAISSEUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30));
 	if (hypot(x2 - x0, y2 - y0) > 1e-9) { pt_ajouter(piece, x2, y2); set_d(m, "POINT_AJOUTE", 1); }
@@ -534,7 +544,7 @@ static void contour_auto(int niveau, double ep)
 /* An opening on the wall of the room nearest to (x, y). */
 static void ouverture(int piece, double x, double y)
 {
-	int mur = plus_proche(piece, T_MUR, x, y);
+	int mur = plus_proche(piece, T_SEGMENT, x, y);
 	double t = 0;
 	if (!mur) return;
 	dist_seg(x, y, pd(mur, "X1", 0), pd(mur, "Y1", 0), pd(mur, "X2", 0), pd(mur, "Y2", 0), &t);
@@ -550,6 +560,17 @@ static void ouverture(int piece, double x, double y)
 	set_d(o, "COTE_OUVRANT", c.i[2] == 1 ? 1 : 2);
 	s_d.sel = o;
 	garder(o);
+}
+/* The opening nearest to (x, y): the openings lie in the rooms; their walls say where. */
+static int ouverture_proche(int data, double x, double y)
+{
+	double dmin = 1e300; int sel = 0;
+	for (int b = desc_suivant(data, T_OUVERTURE, 0); b; b = desc_suivant(data, T_OUVERTURE, b)) {
+		int mur = (int)pd(b, "PAROI", 0); double l = longueur_mur(mur), t = l > 0 ? pd(b, "POSITION", 0) / l : 0;
+		double d = hypot(x - (pd(mur, "X1", 0) + t * (pd(mur, "X2", 0) - pd(mur, "X1", 0))), y - (pd(mur, "Y1", 0) + t * (pd(mur, "Y2", 0) - pd(mur, "Y1", 0))));
+		if (d < dmin) { dmin = d; sel = b; }
+	}
+	return sel;
 }
 /* The picked opening's distance from its fixed end A or B. */
 static double distance_ouverture(int o)
@@ -569,7 +590,9 @@ static void contrainte(int data, int m1, int m2)
 		set_d(k, "VALEUR_MESUREE", ang); set_d(k, "VALEUR_CALCULEE", 90); set_d(k, "ECART_ANGLE", fabs(ang - 90));
 	} else {
 		double d = dist_seg(pd(m2, "X1", 0), pd(m2, "Y1", 0), pd(m1, "X1", 0) - 1e6 * ax, pd(m1, "Y1", 0) - 1e6 * ay, pd(m1, "X1", 0) + 1e6 * ax, pd(m1, "Y1", 0) + 1e6 * ay, NULL);
-		set_d(k, "VALEUR_MESUREE", d); set_d(k, "ECART_ANGLE", fabs(atan2(ax * by - ay * bx, ax * bx + ay * by)) * 180 / M_PI);
+		/* the distance between them; the angle they make, 0 when they run either way */
+		double ang = fabs(atan2(ax * by - ay * bx, ax * bx + ay * by)) * 180 / M_PI;
+		set_d(k, "VALEUR_MESUREE", d); set_d(k, "VALEUR_CALCULEE", 0); set_d(k, "ECART_ANGLE", fmin(ang, 180 - ang));
 	}
 	s_d.sel = k;
 	garder(k);
@@ -625,25 +648,28 @@ static void placer(double x, double y, double z)
 		s_d.sel = best;
 		break;
 	}
-	case CMD_LIAISONS: s_d.sel = plus_proche(data, T_MUR, x, y); break;
+	case CMD_LIAISONS: s_d.sel = plus_proche(data, T_SEGMENT, x, y); break;
 	case DESSIN_OUVERTURES_SIMPLES: case CMD_OUV_COMPLEXES: if (type_de(data) == T_PIECE) ouverture(data, x, y); break;
-	case CMD_CHOIX_OUV: s_d.sel = plus_proche(data, T_OUVERTURE, x, y); break;
+	case CMD_CHOIX_OUV: s_d.sel = ouverture_proche(data, x, y); break;
 	case CMD_MODIF_OUV:
 		o = s_d.sel;
 		if (s_d.mode == A_DEPLACER && type_de(o) == T_OUVERTURE) {
 			int mur = (int)pd(o, "PAROI", 0); double t = 0;
 			dist_seg(x, y, pd(mur, "X1", 0), pd(mur, "Y1", 0), pd(mur, "X2", 0), pd(mur, "Y2", 0), &t);
 			set_d(o, "POSITION", t * longueur_mur(mur));
-		} else {
-			/* the openings lie in the rooms; their walls say where */
-			double dmin = 1e300; s_d.sel = 0;
-			for (int b = desc_suivant(data, T_OUVERTURE, 0); b; b = desc_suivant(data, T_OUVERTURE, b)) {
-				int mur = (int)pd(b, "PAROI", 0); double l = longueur_mur(mur), t = l > 0 ? pd(b, "POSITION", 0) / l : 0;
-				double d = hypot(x - (pd(mur, "X1", 0) + t * (pd(mur, "X2", 0) - pd(mur, "X1", 0))), y - (pd(mur, "Y1", 0) + t * (pd(mur, "Y2", 0) - pd(mur, "Y1", 0))));
-				if (d < dmin) { dmin = d; s_d.sel = b; }
-			}
-		}
+		} else
+			s_d.sel = ouverture_proche(data, x, y);
 		if (s_d.sel) c.d[1] = distance_ouverture(s_d.sel);
+		break;
+	case CMD_OUV_FACADE:
+		if (type_de(data) != T_FACADE) break;
+		if (!s_d.depart) { s_d.depart = 1; s_d.x0 = x; s_d.y0 = y; break; }
+		s_d.depart = 0;
+		o = item_nouveau(T_OUVERTURE_FACADE, data, "");
+		set_d(o, "X", fmin(x, s_d.x0)); set_d(o, "ALLEGE", fmin(y, s_d.y0));
+		set_d(o, "LARGEUR", fabs(x - s_d.x0)); set_d(o, "HAUTEUR", fabs(y - s_d.y0));
+		set_d(o, "PORTE", s_d.porte); set_d(o, "FORME", c.i[2]);
+		s_d.sel = o; garder(o);
 		break;
 	case DESSIN_POINTS: case CMD_POINTS_FACADE:
 		if (!item(data)) break;
@@ -653,9 +679,9 @@ static void placer(double x, double y, double z)
 		s_d.sel = o; garder(o);
 		break;
 	case CMD_ANGLES: case CMD_PARALLELES:
-		o = plus_proche(data, T_MUR, x, y);
+		o = mur_proche(data, x, y);
 		if (!o) break;
-		if (s_d.sel && type_de(s_d.sel) == T_MUR && s_d.sel != o) { contrainte(data, s_d.sel, o); s_d.sel = 0; }
+		if (s_d.sel && est_mur(s_d.sel) && s_d.sel != o) { contrainte(data, s_d.sel, o); s_d.sel = 0; }
 		else s_d.sel = o;
 		break;
 	case CMD_POTEAUX:
@@ -686,7 +712,7 @@ static void placer(double x, double y, double z)
 		set_d(o, "EQUIPEMENT_TAILLE_X", c.d[3] > 0 ? c.d[3] : 1); set_d(o, "EQUIPEMENT_TAILLE_Y", c.d[4] > 0 ? c.d[4] : 1);
 		s_d.sel = o; garder(o);
 		break;
-	case CMD_MODIF_MURS: s_d.sel = plus_proche(data, T_MUR, x, y); break;
+	case CMD_MODIF_MURS: s_d.sel = mur_proche(data, x, y); break;
 	}
 }
 
@@ -736,6 +762,8 @@ static void dessin_init(int ptrvalue)
 		for (int k = desc_suivant(0, T_CANEVAS, 0); k; k = desc_suivant(0, T_CANEVAS, k)) c.i[5]++;
 		c.i[1] = c.i[3] ? piece_autre(0) : -1; c.i[4] = c.i[5] ? 0 : -1;
 		c.d[1] = pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30); s_d.mode = A_PROLONGEMENT;
+		/* the kinds of wall the link may take (string slot 1, ';' between; the one chosen int slot 6) */
+		_SetStringCommande(1, "Mur extérieur isolé;Mur extérieur non isolé;Mur intérieur porteur;Cloison isolée;Cloison phonique;Cloison simple");
 		break;
 	case CMD_CHOIX_OUV:
 		c.i[2] = nb_pieces_autres();
@@ -762,7 +790,7 @@ static void dessin_action(unsigned a)
 		/* the length of the last wall (double slot 1): its end moves along it, with its outline point */
 		for (int k = c.nCrees - 1; a == A_CHANGE_LONG && c.d[1] > 0 && k >= 0; k--) {
 			int m = c.crees[k]; double l = longueur_mur(m), x1 = pd(m, "X1", 0), y1 = pd(m, "Y1", 0);
-			if (type_de(m) != T_MUR || l <= 0) continue;
+			if (type_de(m) != T_SEGMENT || l <= 0) continue;
 			double x2 = x1 + (pd(m, "X2", 0) - x1) * c.d[1] / l, y2 = y1 + (pd(m, "Y2", 0) - y1) * c.d[1] / l;
 			Item *p = item(data);
 			if (pd(m, "POINT_AJOUTE", 0) && p->nPts) { p->pts[2 * p->nPts - 2] = x2; p->pts[2 * p->nPts - 1] = y2; }
@@ -776,7 +804,7 @@ static void dessin_action(unsigned a)
 			Item *r = item(p); int n = r ? r->nPts : 0;
 			/* one wall per side, the last one back to the first point */
 			for (int k = 0; k < n && type_de(p) == T_PIECE; k++) {
-				int m = item_nouveau(T_MUR, p, ""); r = item(p);
+				int m = item_nouveau(T_SEGMENT, p, ""); r = item(p);
 				set_d(m, "X1", r->pts[2*k]); set_d(m, "Y1", r->pts[2*k+1]); set_d(m, "X2", r->pts[2*((k+1)%n)]); set_d(m, "Y2", r->pts[2*((k+1)%n)+1]);
 				set_d(m, "EPAISSEUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30));
 				garder(m);
@@ -793,10 +821,11 @@ static void dessin_action(unsigned a)
 		}
 		break;
 	case CMD_LIAISONS:
-		if (a == AJOUTER && type_de(s_d.sel) == T_MUR) {
+		if (a == AJOUTER && type_de(s_d.sel) == T_SEGMENT) {
 			int l = item_nouveau(T_LIAISON_PAROI, data, "");
 			set_d(l, "PAROI", s_d.sel); set_d(l, "PIECE2", piece_autre(c.i[2]));
 			set_d(l, "EPAISSEUR", c.d[1] > 0 ? c.d[1] : 0); set_d(l, "PROLONGEMENT", s_d.mode != A_MITOYENNE);
+			set_d(l, "TYPE_MUR", c.i[6]);
 			garder(l);
 		}
 		break;
@@ -815,7 +844,7 @@ static void dessin_action(unsigned a)
 		}
 		break;
 	case CMD_MODIF_MURS:
-		if (a == A_EDIT1 && type_de(s_d.sel) == T_MUR && c.d[1] > 0) {
+		if (a == A_EDIT1 && est_mur(s_d.sel) && c.d[1] > 0) {
 			int m = s_d.sel;
 			if (s_d.mode == A_CHANGE_EP) set_d(m, "EPAISSEUR", c.d[1]);
 			else if (s_d.mode == A_CHANGE_HAUT) set_d(m, "HAUTEUR", c.d[1]);
@@ -827,7 +856,7 @@ static void dessin_action(unsigned a)
 		break;
 	}
 	/* the picked object goes */
-	if (a == A_SUPPRIMER && c.commande != CMD_MODIF_CONTOUR && c.commande != CMD_CONTOUR_MANU && s_d.sel > 0 && type_de(s_d.sel) != T_MUR && item(s_d.sel)) {
+	if (a == A_SUPPRIMER && c.commande != CMD_MODIF_CONTOUR && c.commande != CMD_CONTOUR_MANU && s_d.sel > 0 && !est_mur(s_d.sel) && item(s_d.sel)) {
 		for (int k = 0; k < c.nCrees; k++) if (c.crees[k] == s_d.sel) c.crees[k] = c.crees[--c.nCrees];
 		item_supprimer(s_d.sel); s_d.sel = 0;
 	}
@@ -934,7 +963,7 @@ EXPORT bool _SupprimerObjetsSelectionnes(int v)
 }
 EXPORT bool _SelectionEstUnPointIdentifiable(int v) { return type_de(premier_selectionne(v)) == T_POINT; }
 EXPORT bool _SelectionEstMurDeTypePoteau(int v) { return type_de(premier_selectionne(v)) == T_POTEAU; }
-EXPORT bool _SelectionAUneParoiExterieure(int v) { int o = premier_selectionne(v); return type_de(o) == T_MUR && pd(o, "EXTERIEUR", 1) != 0; }
+EXPORT bool _SelectionAUneParoiExterieure(int v) { int o = premier_selectionne(v); return (type_de(o) == T_MUR || type_de(o) == T_SEGMENT) && pd(o, "EXTERIEUR", 1) != 0; }
 EXPORT bool _SelectionAUneParoiSecondaire(int v) { return pd(premier_selectionne(v), "SECONDAIRE", 0) != 0; }
 EXPORT bool _SelectionAUnCercle(int v) { return pd(premier_selectionne(v), "CERCLE", 0) != 0; }
 EXPORT bool _SelectionAUnPointExterieur(int v) { int o = premier_selectionne(v); return type_de(o) == T_POINT && pd(o, "EXTERIEUR", 0) != 0; }
