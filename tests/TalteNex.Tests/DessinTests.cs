@@ -327,9 +327,6 @@ namespace TalteNex.Tests
 		public void Equipements_PoseDimensionneEtApercu()
 		{
 			FormPrincipale form = OuvrirCuisine();
-			// VizEdit ships the equipment list (out/fr/LesConfig/Defaut); the test's folder has TalteNex's files only
-			System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FormPrincipale).Assembly.Location), "..", "..", "..", "..", "out", "fr", "LesConfig", "Defaut", "Equipements.xml"),
-				System.IO.Path.Combine(Programme.Dossier, "Config", "Equipements.xml"), true);
 			Appeler(form, "menuDessinEquipements_Click", null, EventArgs.Empty);
 			Com_Generic panneau = Assert.IsType<Com_DessinEquipements>(Panneau(form));
 			Pointer(1, 1);

@@ -24,7 +24,7 @@ namespace TalteNex.Tests
 	{
 		private static string Donnees() => FormPrincipale.PontTalteNex.RepertoireDonnees().Replace('\\', '/');
 
-		/// <summary>The project of OuvrirProjet whose room "Cuisine" gets four walls (4 x 3 m) drawn by the wall command, saved.</summary>
+		/// <summary>The project of OuvrirProjet whose room "Cuisine" gets four walls (4 x 3 m) drawn by the wall command, and the level its outer contour and walls, saved.</summary>
 		private static void OuvrirMaison(FormPrincipale form)
 		{
 			OuvrirProjet(form);
@@ -38,6 +38,11 @@ namespace TalteNex.Tests
 				pont.SetActionCommande(VizaPont.enumAction.AJOUTER);
 			}
 			form.FinCommande(true);
+			// the building's walls: the outer contour drawn round the room, then its walls
+			form.clientView.CreerUneVueParData(Niveau(), true, 0);
+			Appeler(form, "menuCreerContourAuto_Click", null, EventArgs.Empty);
+			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
+			Appeler(form, "créerMursToolStripMenuItem_Click", null, EventArgs.Empty);
 			pont.EnregistrerProjet(null);
 		}
 
