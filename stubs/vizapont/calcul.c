@@ -272,12 +272,21 @@ static int proprietaire(int h, bool bDataItemOuFacade)
 	int o = (int)pd(h, "OBJ", 0);
 	return o ? o : (int)pd(h, "DATA", 0);
 }
+/* Groups are numbered by the ID of Viza.xml's TITRE; one named without a number takes its item's id. */
+static int groupe_item(int liGroupe)
+{
+	for (int g = desc_suivant(0, T_GROUPE_DESCR, 0); g; g = desc_suivant(0, T_GROUPE_DESCR, g))
+		if (pd(g, "ID", g) == liGroupe) return g;
+	return 0;
+}
 static int groupe(int liGroupe, const char *strNomGroupe)
 {
-	if (liGroupe) return liGroupe;
-	if (!strNomGroupe || !*strNomGroupe) return 0;
-	int g = chercher_nom(-1, T_GROUPE_DESCR, strNomGroupe);
-	return g ? g : item_nouveau(T_GROUPE_DESCR, g_racine, strNomGroupe);
+	int g = liGroupe ? groupe_item(liGroupe) : (strNomGroupe && *strNomGroupe ? chercher_nom(-1, T_GROUPE_DESCR, strNomGroupe) : 0);
+	if (!g && strNomGroupe && *strNomGroupe) {
+		g = item_nouveau(T_GROUPE_DESCR, g_racine, strNomGroupe);
+		set_d(g, "ID", liGroupe ? liGroupe : g);
+	}
+	return g ? (int)pd(g, "ID", g) : liGroupe;
 }
 EXPORT void _InitialiserLesDescr(void) {}
 EXPORT void _AjouterDescription(int h, bool b, short eType, int liGroupe, const char *strNomGroupe, const char *strDescription)
@@ -310,7 +319,7 @@ EXPORT void *_GetLesDescriptions(short eType, int h, bool b, short siForme)
 }
 EXPORT const char *_GetTexteDescription(int d, bool bTexteSeul) { (void)bTexteSeul; return chaine(item(d) ? item(d)->nom : ""); }
 EXPORT int _GetGroupeDescription(int d) { return (int)pd(d, "GROUPE", 0); }
-EXPORT const char *_GetTexteGroupeDescription(int liGroupe) { return chaine(type_de(liGroupe) == T_GROUPE_DESCR ? item(liGroupe)->nom : ""); }
+EXPORT const char *_GetTexteGroupeDescription(int liGroupe) { int g = groupe_item(liGroupe); return chaine(g ? item(g)->nom : ""); }
 EXPORT void *_GetGroupeDescriptionSuivantType(short eType)
 {
 	int groupes[4096], n = 0;

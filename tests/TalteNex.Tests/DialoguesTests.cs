@@ -1,0 +1,175 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Commun.XD2Components.Controls;
+using Crownwood.DotNetMagic.Controls;
+using TalteNex.Forms;
+using Telerik.WinControls.UI;
+using VizaLien;
+using Xunit;
+using static TalteNex.Tests.Pilote;
+
+namespace TalteNex.Tests
+{
+	/// <summary>The dialogs of the main window: preferences, devices, descriptions, linked files, zones, labels, search, printing.</summary>
+	[Collection("TalteNex")]
+	public class DialoguesTests
+	{
+		private static VizaPont Pont => FormPrincipale.PontTalteNex;
+
+		[Fact]
+		public void PreferencesProgramme_ChaquePageSOuvreEtLesReglagesValidesSontAppliques()
+		{
+			FormPrincipale form = Ouvrir();
+			int iPages = 0;
+			Repondre(DialogResult.OK, () => Clic(form, "menuPreferencesTalteNex_Click"), d =>
+			{
+				RadPageView pages = Champ<RadPageView>(d, "radPageViewTheme");
+				foreach (RadPageViewPage page in pages.Pages.Cast<RadPageViewPage>().ToList())
+				{
+					pages.SelectedPage = page;
+					iPages++;
+				}
+				pages.SelectedPage = Champ<RadPageViewPage>(d, "radCalculPageView");
+				Champ<NumericEdit>(d, "numericEditHauteurLimite").Text = "2";
+				Clic(d, "numericEditHauteurLimite_Leave");
+				Champ<RadDropDownList>(d, "radDropDownListLongueur").SelectedIndex = 1;
+				Champ<NumericEdit>(d, "numericEditTailleIcones").Text = "48";
+				Clic(d, "btnOK_Click");
+			});
+			Assert.Equal(7, iPages);
+			Assert.Equal(2.0, Pont.GetHauteurLimite(), 6);
+			Assert.Equal(VizaPont.enumUnite.CENTIMETRE, Pont.UniteCourante(VizaPont.enumTypeUnite.LONGUEUR));
+			Assert.Equal(48, FormPrincipale.M_iniParam.GetValue("Interface", "TailleBarreIcone", 32));
+			Assert.Equal(2, FormPrincipale.M_iniParam.GetValue("Options", "Onglet", 0));
+
+			// The project preferences show the buildings page alone and give the thicknesses to the project.
+			OuvrirProjet(form);
+			Repondre(DialogResult.OK, () => Clic(form, "menuPreferencesProjet_Click"), d =>
+			{
+				Assert.Single(Champ<RadPageView>(d, "radPageViewTheme").Pages.Cast<RadPageViewPage>());
+				Champ<NumericEdit>(d, "numericEditDalle").Text = "25";
+				Clic(d, "numericEditDalle_Leave");
+				Clic(d, "btnOK_Click");
+			});
+			double[] ep = new double[9];
+			Pont.GetEpaisseurMurDuProjet(ref ep[0], ref ep[1], ref ep[2], ref ep[3], ref ep[4], ref ep[5], ref ep[6], ref ep[7], ref ep[8]);
+			Assert.Equal(0.25, ep[6], 6);
+			Pont.SetUniteCourante(VizaPont.enumUnite.METRE, VizaPont.enumUnite.DEGRE, false);
+			Fermer(form);
+		}
+
+		[Fact]
+		public void Appareil_LeMenuEstReserveALaVersionCompleteLAssistantEtLeChoixRapideChangentDAppareil()
+		{
+			FormPrincipale form = Ouvrir();
+			// The evaluation edition opens no wizard from the menu.
+			Assert.Equal("", Repondre(DialogResult.OK, () => Clic(form, "menuAppareilDeMesure_Click")));
+
+			// The wizard: points 3D with the second model is the Leica 3D Disto, whose options page it opens.
+			ConfigAppareil3D assistant = new ConfigAppareil3D();
+			RadWizard wizard = Champ<RadWizard>(assistant, "radWizard");
+			Repondre(DialogResult.OK, () => assistant.ShowDialog(), d =>
+			{
+				wizard.NextButton.PerformClick();
+				Champ<RadioButton>(d, "radioButtonPoints3D").Checked = true;
+				Champ<RadioButton>(d, "radioButtonTelemetre2").Checked = true;
+				wizard.NextButton.PerformClick();
+				wizard.NextButton.PerformClick();
+				wizard.FinishButton.PerformClick();
+			});
+			Assert.Same(Champ<WizardCompletionPage>(assistant, "wizardCompletionPage1"), wizard.SelectedPage);
+			string strVus = Repondre(DialogResult.OK, () => Clic(assistant, "radButtonConfigurer2_Click"), d =>
+			{
+				Champ<CheckBox>(d, "checkBoxBeepFor3D").Checked = false;
+				Clic(d, "btnOK_Click");
+			});
+			Assert.Contains("Leica", strVus);
+			Assert.Equal(3, FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1));
+			Assert.Equal(0, FormPrincipale.M_iniParam.GetValue("Disto3D", "Beep COM", 1));
+
+			// Each other device's page keeps its settings.
+			string[] cles = { "General", "", "Appareil3D" };
+			foreach (int i in new[] { 0, 2, 1 })
+			{
+				strVus = Repondre(DialogResult.OK, () => Appeler(assistant, "LancerConfig", i), d =>
+				{
+					Champ<CheckBox>(d, "checkBoxBeep").Checked = i == 1;
+					Clic(d, "btnOK_Click");
+				});
+				Assert.Equal(i == 1 ? 1 : 0, FormPrincipale.M_iniParam.GetValue(i == 1 ? "General" : cles[i], "Beep COM", 1));
+			}
+			assistant.Dispose();
+
+			// The ribbon's quick choice sets the device and makes its 3D object.
+			Clic(form, "radMenuItemSelectionRapideTelemetre3D_Click");
+			Assert.Equal(2, FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1));
+			Assert.NotNull(FormPrincipale.LeTelemetre3D);
+			Assert.Null(FormPrincipale.LeDisto3D);
+			Clic(form, "radMenuItemSelectionRapideTelemetreSmart_Click");
+			Assert.Equal(1, FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1));
+			Assert.Null(FormPrincipale.LeTelemetre3D);
+			Fermer(form);
+		}
+
+		[Fact]
+		public void Descriptions_AjouterModifierSupprimerSurLaPieceDeLaVue()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirProjet(form);
+			form.clientView.CreerUneVueParData(Piece(), true, 0);
+			// The project's own list adds a group with no items: a text of one's own goes there.
+			string strXml = System.IO.File.ReadAllText(System.IO.Path.Combine(Programme.Dossier, "Config", "Viza.xml"));
+			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Pont.RepertoireDonnees(), "XML"));
+			System.IO.File.WriteAllText(System.IO.Path.Combine(Pont.RepertoireDonnees(), "XML", "Viza.xml"), strXml.Replace("</DESCRIPTION_OBJETS>", "<TITRE NOM=\"Sol\" MULTIPLE=\"0\" ID=\"2\" PIECE=\"1\" /></DESCRIPTION_OBJETS>"));
+			string strChoisie = null;
+			Repondre(DialogResult.OK, () => Clic(form, "menuLesDescriptions_Click"), d =>
+			{
+				TreeControl toutes = Champ<TreeControl>(d, "treeToutesDescr");
+				Node choisie = toutes.Nodes.Cast<Node>().First(n => n.Nodes.Count > 0).Nodes[0];
+				strChoisie = choisie.Text;
+				choisie.Checked = true;
+				// A group with no list takes a text of one's own (DescrModif), renamed afterwards.
+				Node libre = toutes.Nodes.Cast<Node>().First(n => n.Nodes.Count == 0);
+				RepondreDedans(() => libre.Checked = true, "Carrelage bleu");
+				TreeControl objets = Champ<TreeControl>(d, "treeDescrObjets");
+				objets.SelectedNode = Noeuds(objets).First(n => n.Text == "Carrelage bleu");
+				RepondreDedans(() => Clic(d, "treeDescrObjets_DoubleClick"), "Carrelage vert");
+				// The chosen one removed again.
+				objets.SelectedNode = Noeuds(objets).First(n => n.Text == strChoisie);
+				Clic(d, "menuItemSupp_Click");
+				Clic(d, "btnOk_Click");
+			});
+			string[] textes = Pont.GetLesDescriptions(VizaPont.enumTypeDescr.DESCR_SUR_PIECE, Piece(), true, 0).Select(t => Pont.GetTexteDescription(t, true)).ToArray();
+			Assert.Equal(new[] { "Carrelage vert" }, textes);
+			Assert.Equal("Sol", Pont.GetTexteGroupeDescription(Pont.GetGroupeDescription(Pont.GetLesDescriptions(VizaPont.enumTypeDescr.DESCR_SUR_PIECE, Piece(), true, 0)[0])));
+			Fermer(form);
+		}
+
+		private static System.Collections.Generic.IEnumerable<Node> Noeuds(TreeControl arbre) => Noeuds(arbre.Nodes.Cast<Node>());
+		private static System.Collections.Generic.IEnumerable<Node> Noeuds(System.Collections.Generic.IEnumerable<Node> noeuds) => noeuds.SelectMany(n => new[] { n }.Concat(Noeuds(n.Nodes.Cast<Node>())));
+
+		/// <summary>Runs the action from inside a dialog and types the text into the DescrModif it opens, then OK.</summary>
+		private static void RepondreDedans(Action action, string strTexte)
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				DescrModif dlg = Application.OpenForms.OfType<DescrModif>().FirstOrDefault(f => f.Visible && f.DialogResult == DialogResult.None);
+				if (dlg == null)
+					return;
+				Champ<TextBox>(dlg, "textBoxDescr").Text = strTexte;
+				Clic(dlg, "btnOk_Click");
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+		}
+	}
+}
