@@ -342,8 +342,15 @@ EXPORT void *_GetProprietaireGroupeDescription(short eType, int liGroupe)
 }
 EXPORT const char *_GetRevetementsSurDescriptionPiece(const char *strDescription) { return chaine(opt_s(strDescription, "")); }
 EXPORT int _NombreDeRevetementsSurDescriptionsPieces(void) { return 0; }
-/* Owner of a description or a linked file, seen as a data item or as a facade. */
-static int pere(int id) { return type_de(id) == T_INFORMATION ? (item(id)->nLiens ? item(id)->liens[0] : 0) : (item(id) ? item(id)->parent : 0); }
+/* Owner of a description or a linked file, seen as a data item or as a facade; a linked file's
+ * owners (_GetProprietaireFichiersLies) are the objects themselves. */
+static int pere(int id)
+{
+	int t = type_de(id);
+	if (t == T_INFORMATION) return item(id)->nLiens ? item(id)->liens[0] : 0;
+	if ((t >= T_PROJET && t <= T_PIECE) || t == T_FACADE) return id;
+	return item(id) ? item(id)->parent : 0;
+}
 EXPORT bool _ProprietaireEstDataItem(int p) { int o = pere(p); return type_de(o) >= T_PROJET && type_de(o) <= T_PIECE; }
 EXPORT bool _ProprietaireEstFacade(int p) { return type_de(pere(p)) == T_FACADE; }
 EXPORT void *_GetDataItemProprietaire(int p) { return _ProprietaireEstDataItem(p) ? (void *)(long)pere(p) : NULL; }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Commun.XD2Components.Controls;
 using Crownwood.DotNetMagic.Controls;
 using TalteNex.Forms;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using VizaLien;
 using Xunit;
@@ -131,10 +132,10 @@ namespace TalteNex.Tests
 				choisie.Checked = true;
 				// A group with no list takes a text of one's own (DescrModif), renamed afterwards.
 				Node libre = toutes.Nodes.Cast<Node>().First(n => n.Nodes.Count == 0);
-				RepondreDedans(() => libre.Checked = true, "Carrelage bleu");
+				RepondreDedans(() => libre.Checked = true, Texte("Carrelage bleu"));
 				TreeControl objets = Champ<TreeControl>(d, "treeDescrObjets");
 				objets.SelectedNode = Noeuds(objets).First(n => n.Text == "Carrelage bleu");
-				RepondreDedans(() => Clic(d, "treeDescrObjets_DoubleClick"), "Carrelage vert");
+				RepondreDedans(() => Clic(d, "treeDescrObjets_DoubleClick"), Texte("Carrelage vert"));
 				// The chosen one removed again.
 				objets.SelectedNode = Noeuds(objets).First(n => n.Text == strChoisie);
 				Clic(d, "menuItemSupp_Click");
@@ -146,20 +147,75 @@ namespace TalteNex.Tests
 			Fermer(form);
 		}
 
+		[Fact]
+		public void FichiersLies_LierUneImageEtUnPlanDansUnNouveauGroupeRetoucherLImagePuisDelier()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirProjet(form);
+			form.clientView.CreerUneVueParData(Piece(), true, 0);
+			string strImage = System.IO.Path.Combine(Programme.Projets, "facade.png");
+			new System.Drawing.Bitmap(2, 1).Save(strImage, System.Drawing.Imaging.ImageFormat.Png);
+			string strPlan = System.IO.Path.Combine(Programme.Projets, "plan.dwg");
+			System.IO.File.WriteAllText(strPlan, "plan");
+			Repondre(DialogResult.OK, () => Clic(form, "menuLesFichiersLies_Click"), d =>
+			{
+				RepondreDedans(() => Clic(d, "btnAddExistFile_Click"), null, strImage);
+				// No group takes .dwg files: GroupeNew makes one.
+				RepondreDedans(() => Clic(d, "btnAddExistFile_Click"), g =>
+				{
+					Champ<RadioButton>(g, "radioButtonNouveau").Checked = true;
+					Champ<TextBox>(g, "textBoxGroupe").Text = "Plans";
+					Clic(g, "btnOk_Click");
+				}, strPlan);
+				TreeControl arbre = Champ<TreeControl>(d, "treeViewFichiersLies");
+				Assert.Equal("Plans", Noeuds(arbre).First(n => n.Text == "plan (dwg)").Parent.Text);
+				arbre.SelectedNode = Noeuds(arbre).First(n => n.Text == "facade (png)");
+				RepondreDedans(() => Clic(d, "btnEditerImage_Click"), e =>
+				{
+					RadImageEditor editeur = Champ<RadImageEditor>(e, "radImageEditor");
+					editeur.ImageEditorElement.CommandsElement.CommandsStackElement.Children.OfType<RadMenuItem>().First().PerformClick();
+					Clic(e, "buttonOK_Click");
+				});
+				Clic(d, "btnOk_Click");
+			});
+			string[] fichiers = Pont.GetLesFichiersLies(Piece(), -1).Select(f => Pont.GetFichierFichiersLies(f).Replace('\\', '/')).ToArray();
+			Assert.Equal(new[] { "facade.png", "plan.dwg" }, fichiers.Select(f => System.IO.Path.GetFileName(f)).OrderBy(f => f));
+			string strCopie = fichiers.First(f => f.EndsWith("facade.png"));
+			Assert.StartsWith(Pont.RepertoireDonnees().Replace('\\', '/').TrimEnd('/'), strCopie);
+			using (System.Drawing.Image image = System.Drawing.Image.FromFile(strCopie))
+				Assert.Equal(new System.Drawing.Size(1, 2), image.Size);
+
+			// Unticked, the plan is no longer linked.
+			Repondre(DialogResult.OK, () => Clic(form, "menuLesFichiersLies_Click"), d =>
+			{
+				Noeuds(Champ<TreeControl>(d, "treeViewFichiersLies")).First(n => n.Text == "plan (dwg)").Checked = false;
+				Clic(d, "btnOk_Click");
+			});
+			Assert.Single(Pont.GetLesFichiersLies(Piece(), -1));
+			Fermer(form);
+		}
+
 		private static System.Collections.Generic.IEnumerable<Node> Noeuds(TreeControl arbre) => Noeuds(arbre.Nodes.Cast<Node>());
 		private static System.Collections.Generic.IEnumerable<Node> Noeuds(System.Collections.Generic.IEnumerable<Node> noeuds) => noeuds.SelectMany(n => new[] { n }.Concat(Noeuds(n.Nodes.Cast<Node>())));
 
-		/// <summary>Runs the action from inside a dialog and types the text into the DescrModif it opens, then OK.</summary>
-		private static void RepondreDedans(Action action, string strTexte)
+		/// <summary>From inside a dialog: runs the action and answers the modal windows it opens (a file dialog gets strFichier; any other, reglage).</summary>
+		private static void RepondreDedans(Action action, Action<Form> reglage, string strFichier = null)
 		{
+			Form[] deja = Application.OpenForms.Cast<Form>().ToArray();
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
-				DescrModif dlg = Application.OpenForms.OfType<DescrModif>().FirstOrDefault(f => f.Visible && f.DialogResult == DialogResult.None);
+				Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !deja.Contains(f) && f.Modal && f.Visible && f.DialogResult == DialogResult.None);
 				if (dlg == null)
 					return;
-				Champ<TextBox>(dlg, "textBoxDescr").Text = strTexte;
-				Clic(dlg, "btnOk_Click");
+				if (dlg.GetType().Name == "DialogForm")
+				{
+					FileDialog fd = Champ<FileDialog>(dlg, "owner");
+					Champ<Control>(fd, "fileNameComboBox").Text = strFichier;
+					Champ<Button>(fd, "openSaveButton").PerformClick();
+					return;
+				}
+				reglage(dlg);
 			};
 			timer.Start();
 			try
@@ -171,5 +227,11 @@ namespace TalteNex.Tests
 				timer.Dispose();
 			}
 		}
+
+		private static Action<Form> Texte(string strTexte) => dlg =>
+		{
+			Champ<TextBox>(dlg, "textBoxDescr").Text = strTexte;
+			Clic(dlg, "btnOk_Click");
+		};
 	}
 }

@@ -214,7 +214,9 @@ namespace Telerik.WinControls.UI
 		{
 			if (m_element.CurrentBitmap == null)
 				throw new InvalidOperationException("No image is open.");
-			m_element.CurrentBitmap.Save(fileName, format);
+			// Through a stream, as OpenImage reads: the file name goes the way of the other file calls.
+			using (FileStream flux = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+				m_element.CurrentBitmap.Save(flux, format);
 		}
 
 		protected override void OnSizeChanged(EventArgs e)
