@@ -195,6 +195,42 @@ namespace TalteNex.Tests
 			Fermer(form);
 		}
 
+		[Fact]
+		public void Zones_CreerYMettreLaPieceLaColorerPuisLaSupprimer()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirProjet(form);
+			Repondre(DialogResult.OK, () => Clic(form, "zonesToolStripMenuItem_Click"), d =>
+			{
+				Champ<TalteNex.Forms.Zones.DicoComboBox>(d, "dicoComboBoxZone").Text = "Jour";
+				Clic(d, "btnAddZone_Click");
+				TreeControl projet = Champ<TreeControl>(d, "treeControlProjet");
+				projet.SelectedNode = Noeuds(projet).First(n => n.Tag is IntPtr p && p == Piece());
+				Appeler(d, "MenuOnClickItemAddToZone", new ToolStripMenuItem("Jour"), EventArgs.Empty);
+				TreeControl zones = Champ<TreeControl>(d, "treeControlZones");
+				zones.SelectedNode = zones.Nodes.Cast<Node>().First(n => n.Text == "Jour");
+				RepondreDedans(() => Clic(d, "btnCouleur_Click"), c =>
+				{
+					((RadColorDialogForm)c).SelectedColor = System.Drawing.Color.FromArgb(0, 128, 128);
+					c.DialogResult = DialogResult.OK;
+				});
+			});
+			IntPtr zone = Pont.GetZone("Jour");
+			Assert.Equal(new[] { Piece() }, Pont.GetPiecesZone(zone));
+			Assert.Equal(System.Drawing.Color.FromArgb(0, 128, 128).ToArgb(), TalteNex.Graphic.Couleur.Transforme(Pont.GetCouleurZone(zone)).ToArgb());
+
+			// A zone holding rooms goes after a confirmation.
+			string strVus = Repondre(DialogResult.OK, () => Clic(form, "zonesToolStripMenuItem_Click"), d =>
+			{
+				TreeControl zones = Champ<TreeControl>(d, "treeControlZones");
+				zones.SelectedNode = zones.Nodes.Cast<Node>().First(n => n.Text == "Jour");
+				RepondreDedans(() => Clic(d, "btnSuppZone_Click"), m => m.DialogResult = DialogResult.Yes);
+			});
+			Assert.Equal(IntPtr.Zero, Pont.GetZone("Jour"));
+			Assert.Empty(Pont.GetLesZones() ?? new IntPtr[0]);
+			Fermer(form);
+		}
+
 		private static System.Collections.Generic.IEnumerable<Node> Noeuds(TreeControl arbre) => Noeuds(arbre.Nodes.Cast<Node>());
 		private static System.Collections.Generic.IEnumerable<Node> Noeuds(System.Collections.Generic.IEnumerable<Node> noeuds) => noeuds.SelectMany(n => new[] { n }.Concat(Noeuds(n.Nodes.Cast<Node>())));
 
