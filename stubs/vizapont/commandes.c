@@ -963,10 +963,18 @@ EXPORT void _CreerOuConfigEtq(int v, short eType, int px, int py, const char *st
 }
 EXPORT bool _AddEtq(int data) { return item(data) && item_nouveau(T_ETIQUETTE, data, ""); }
 EXPORT bool _PeutOnCreerNouvelleEtiquette(int data, short siType) { (void)siType; return item(data) != NULL; }
+/* ETIQUETTE: the labels selected in the view; another kind (or ALL): the labels of that kind in
+ * what the view shows, or in the whole project when there is no view. */
 EXPORT void _SupprimerEtq(int v, short siType)
 {
-	int o = premier_selectionne(v);
-	for (int e = fils_suivant(o, T_ETIQUETTE, 0); e; e = fils_suivant(o, T_ETIQUETTE, e))
+	if (siType == T_ETIQUETTE) {
+		for (int s = fils_suivant(v, T_SELECTION, 0), o; s; s = fils_suivant(v, T_SELECTION, s))
+			if (type_de(o = (int)pd(s, "OBJ", 0)) == T_ETIQUETTE) item_supprimer(o);
+		return;
+	}
+	int racine = v ? vue_item(v) : 0;
+	if (v && !item(racine)) return;
+	for (int e = desc_suivant(racine, T_ETIQUETTE, 0); e; e = desc_suivant(racine, T_ETIQUETTE, e))
 		if (siType == T_ALL || pd(e, "TYPE_ETQ", T_ALL) == siType) item_supprimer(e);
 }
 EXPORT void _SupprimerEtqVides(void)
@@ -977,11 +985,18 @@ EXPORT void _SupprimerEtqVides(void)
 EXPORT void _EtqNumeroterAuto(int data, int seg, int iFormat, int bSensHoraire, int bPositionExterne, int bToujours)
 {
 	(void)seg; (void)bSensHoraire; (void)bPositionExterne; (void)bToujours;
+	/* the labels of the walls; iFormat (NumerotationParois): letters 0 upper, 1 lower; Roman 2 upper, 3 lower; 4 digits */
+	static const char *romains[] = { "i", "ii", "iii", "iv", "v", "vi", "vii", "viii", "ix", "x", "xi", "xii" };
 	int n = 0;
 	for (int e = desc_suivant(data, T_ETIQUETTE, 0); e; e = desc_suivant(data, T_ETIQUETTE, e)) {
-		char t[32];
-		snprintf(t, sizeof t, iFormat == 1 ? "%c" : "%d", iFormat == 1 ? 'A' + n % 26 : n + 1);
-		item_renommer(e, t);
+		int t = type_de(item(e)->parent);
+		if (t != T_MUR && t != T_SEGMENT) continue;
+		char s[32];
+		if (iFormat == 0 || iFormat == 1) snprintf(s, sizeof s, "%c", (iFormat == 0 ? 'A' : 'a') + n % 26);
+		else if ((iFormat == 2 || iFormat == 3) && n < 12) snprintf(s, sizeof s, "%s", romains[n]);
+		else snprintf(s, sizeof s, "%d", n + 1);
+		if (iFormat == 2 && n < 12) for (char *c = s; *c; c++) *c = (char)(*c - 'a' + 'A');
+		item_renommer(e, s);
 		n++;
 	}
 }

@@ -231,6 +231,57 @@ namespace TalteNex.Tests
 			Fermer(form);
 		}
 
+		[Fact]
+		public void Etiquettes_CreerNumeroterLesParoisEnChiffresRomainsPuisSupprimerParGenre()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirProjet(form);
+			IntPtr vue = form.clientView.CreerUneVueParData(Piece(), true, 0);
+			IntPtr[] murs = DessinerLesMurs(form);
+			foreach (IntPtr mur in murs.Take(3))
+			{
+				Pont.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.SEGMENT, mur);
+				Clic(form, "menuCreerEtqSeg_Click");
+			}
+			Pont.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.PIECE, Piece());
+			Clic(form, "menuCreerEtqPiece_Click");
+			Assert.Equal(4, Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, Piece()).Length);
+
+			// Upper-case Roman numbers on the walls' labels.
+			Pont.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.SEGMENT, murs[0]);
+			Repondre(DialogResult.OK, () => Clic(form, "NumeroterAuto_Click"), d =>
+			{
+				Champ<RadRadioButton>(d, "radRadioButtonRomain").IsChecked = true;
+				Champ<RadToggleSwitch>(d, "radToggleSwitchMaj").Value = true;
+				Clic(d, "btnOk_Click");
+			});
+			Assert.Equal(new[] { "I", "II", "III" }, murs.Take(3).Select(m => Pont.GetTexte(Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, m)[0])));
+
+			// The walls' labels in the view, then every label of the project.
+			Clic(form, "radMenuItemEtqSuppParoiInView_Click");
+			Assert.Single(Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, Piece()));
+			Clic(form, "radMenuItemEtqSuppAllInProject_Click");
+			Assert.Empty(Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, Piece()));
+			Fermer(form);
+		}
+
+		/// <summary>The room's four walls, drawn with the walls command in its active view from points as the 3D device gives them.</summary>
+		private static IntPtr[] DessinerLesMurs(FormPrincipale form)
+		{
+			Clic(form, "menuDessinMurs_Click");
+			foreach (var p in new[] { (0.0, 0.0), (4.0, 0.0), (4.0, 3.0), (0.0, 3.0), (0.0, 0.0) })
+			{
+				Pont.SetDoubleCommande(10, p.Item1);
+				Pont.SetDoubleCommande(11, p.Item2);
+				Pont.SetDoubleCommande(12, 0);
+				Pont.SetActionCommande(VizaPont.enumAction.VALEUR_3D);
+				Application.DoEvents();
+			}
+			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
+			form.FinCommande(false);
+			return Pont.GetListeItems(VizaPont.enumTypeObjet.SEGMENT, Piece()).Concat(Pont.GetListeItems(VizaPont.enumTypeObjet.MUR, Piece())).ToArray();
+		}
+
 		private static System.Collections.Generic.IEnumerable<Node> Noeuds(TreeControl arbre) => Noeuds(arbre.Nodes.Cast<Node>());
 		private static System.Collections.Generic.IEnumerable<Node> Noeuds(System.Collections.Generic.IEnumerable<Node> noeuds) => noeuds.SelectMany(n => new[] { n }.Concat(Noeuds(n.Nodes.Cast<Node>())));
 
