@@ -265,6 +265,46 @@ namespace TalteNex.Tests
 			Fermer(form);
 		}
 
+		[Fact]
+		public void NumeroEtCouleurs_LeNumeroOuvreLaVueDeLaPieceLesAttributsVontALEtiquette()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirProjet(form);
+			// An unknown number is told and the dialog stays; the room's number opens its view.
+			string strVus = "";
+			Repondre(DialogResult.OK, () => Clic(form, "rechercheDobjetParNuméroToolStripMenuItem_Click"), d =>
+			{
+				Champ<NumericEdit>(d, "numericEditNumero").Text = "99";
+				RepondreDedans(() => Clic(d, "btnOk_Click"), m => { strVus = m.Text; m.DialogResult = DialogResult.OK; });
+				Assert.Equal(DialogResult.None, d.DialogResult);
+				Champ<NumericEdit>(d, "numericEditNumero").Text = Pont.GetNumeroData(Piece()).ToString();
+				Clic(d, "btnOk_Click");
+			});
+			Assert.NotEqual("", strVus);
+			Assert.Equal(Piece(), form.clientView.GetPanelActive().DataItem);
+
+			// The display attributes of the selected label.
+			IntPtr vue = form.clientView.GetRefVueActive();
+			Pont.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.PIECE, Piece());
+			Clic(form, "menuCreerEtqPiece_Click");
+			IntPtr etiquette = Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, Piece())[0];
+			Pont.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.ETIQUETTE, etiquette);
+			Repondre(DialogResult.OK, () => Clic(form, "couleurObjetSelect_Click"), d =>
+			{
+				TalteNex.Forms.Parametres.AttributAffichage att = (TalteNex.Forms.Parametres.AttributAffichage)d;
+				att.radColorBoxObjet.Value = System.Drawing.Color.FromArgb(200, 0, 0);
+				att.numericUpDownTaille.Value = 20;
+			});
+			uint fond = 0, cadre = 0;
+			bool bTransparent = false, bLien = false, bCadre = false;
+			string strFonte = "";
+			int iTaille = 0;
+			Pont.GetEtiquetteValues(etiquette, ref fond, ref cadre, ref bTransparent, ref strFonte, ref iTaille, ref bLien, ref bCadre);
+			Assert.Equal(20, iTaille);
+			Assert.Equal(System.Drawing.Color.FromArgb(200, 0, 0).ToArgb(), TalteNex.Graphic.Couleur.Transforme(fond).ToArgb());
+			Fermer(form);
+		}
+
 		/// <summary>The room's four walls, drawn with the walls command in its active view from points as the 3D device gives them.</summary>
 		private static IntPtr[] DessinerLesMurs(FormPrincipale form)
 		{
