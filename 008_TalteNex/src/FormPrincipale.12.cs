@@ -851,11 +851,24 @@ namespace TalteNex
                 {
                     // calcul d'un facteur permettant de passer la taille physique de l'imprimante
                     // exprimée en pixels vers la taille physique d'impression exprimée en unité utilisateurs
+                    // Read before the HDC is taken: the Graphics object is busy until it is released.
+                    float fDpiX = ev.Graphics.DpiX, fDpiY = ev.Graphics.DpiY;
                     IntPtr hdc = ev.Graphics.GetHdc();
                     // This computes the ratio of device pixels to PageBounds units. A physical
                     // width of 4800 pixels against a PageBounds width of 800 gives 6.
-                    int w = GetDeviceCaps(hdc, PHYSICALWIDTH);
-                    int h = GetDeviceCaps(hdc, PHYSICALHEIGHT);
+                    int w, h;
+                    try
+                    {
+                        w = GetDeviceCaps(hdc, PHYSICALWIDTH);
+                        h = GetDeviceCaps(hdc, PHYSICALHEIGHT);
+                    }
+                    catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException)
+                    {
+                        // No GetDeviceCaps under Mono: the page in device pixels from the resolution
+                        // (PageBounds are in hundredths of an inch).
+                        w = (int)(ev.PageBounds.Width * fDpiX / 100);
+                        h = (int)(ev.PageBounds.Height * fDpiY / 100);
+                    }
                     // The HDC is released before the Graphics object is used again.
                     ev.Graphics.ReleaseHdc(hdc);
                     m_sizeRapport.Width = (float)w / (float)ev.PageBounds.Width;

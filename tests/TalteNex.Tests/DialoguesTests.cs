@@ -305,6 +305,40 @@ namespace TalteNex.Tests
 			Fermer(form);
 		}
 
+		[Fact]
+		public void Impression_LaPageDeLaVueSeDessineEtLApercuGardeEchelleEtCartouche()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirProjet(form);
+			form.clientView.CreerUneVueParData(Niveau(), true, 0);
+			// Without an installed printer (here) the document has no page settings: the preview tells it.
+			Assert.Contains("No printers", Repondre(DialogResult.OK, () => Clic(form, "menuApercuAvantImpression_Click")));
+			System.Drawing.Printing.PrintDocument document = new System.Drawing.Printing.PrintDocument();
+			// The page the printer or the preview gets, drawn on a bitmap: one page, no error shown.
+			System.Drawing.Bitmap feuille = new System.Drawing.Bitmap(1100, 850);
+			System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(feuille);
+			System.Drawing.Printing.PrintPageEventArgs page = new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(50, 39, 1011, 772), new System.Drawing.Rectangle(0, 0, 1100, 850), new System.Drawing.Printing.PageSettings()) { HasMorePages = true };
+			Assert.Equal("", Repondre(DialogResult.OK, () => Appeler(form, "FormPrincipale_Imprimer", document, page)));
+			g.Dispose();
+			feuille.Dispose();
+			Assert.False(page.HasMorePages);
+
+			// The preview's scale and title block are kept for the next print.
+			System.IO.File.WriteAllText(System.IO.Path.Combine(Programme.Dossier, "Config", "A4.car"), "");
+			using (PrintPreview apercu = new PrintPreview("RDC", document))
+			{
+				Champ<ComboBox>(apercu, "comboEchelle").SelectedIndex = 1;
+				Champ<CheckBox>(apercu, "checkEchelle").Checked = true;
+				Champ<ComboBox>(apercu, "comboCartouche").SelectedIndex = 0;
+				Champ<CheckBox>(apercu, "checkCartouche").Checked = true;
+				Assert.True(Champ<Button>(apercu, "btnParametres").Enabled);
+			}
+			Assert.Equal(50, FormPrincipale.M_iniParam.GetValue("Print", "Echelle", 0));
+			Assert.EndsWith("A4.car", FormPrincipale.M_iniParam.GetValue("Print", "Cartouche", ""));
+			System.IO.File.Delete(System.IO.Path.Combine(Programme.Dossier, "Config", "A4.car"));
+			Fermer(form);
+		}
+
 		/// <summary>The room's four walls, drawn with the walls command in its active view from points as the 3D device gives them.</summary>
 		private static IntPtr[] DessinerLesMurs(FormPrincipale form)
 		{
