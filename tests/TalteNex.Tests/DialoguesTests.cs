@@ -339,6 +339,32 @@ namespace TalteNex.Tests
 			Fermer(form);
 		}
 
+		[Fact]
+		public void ChoixItem_LExportMiaoDemandeLeSiteEtSuitLeChoix()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirProjet(form);
+			Pont.AjouterElement(Pont.GetNoeudRoot(), "Site B", VizaPont.enumPiecePredefinie.RECTANGLE, 1.0, 0.0);
+			// Two sites: the picker lists them under the project; site B, with no level, has no walls to export.
+			string strVus = Repondre(DialogResult.OK, () => Clic(form, "exportMIAOToolStripMenuItem_Click"), d =>
+			{
+				if (d is TalteNex.GenericForms.ChoixItem)
+				{
+					TreeView arbre = Champ<TreeView>(d, "treeView");
+					Assert.Equal(new[] { "Site : Site", "Site : Site B" }, arbre.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+					arbre.SelectedNode = arbre.Nodes[0].Nodes[1];
+					Clic(d, "btnOk_Click");
+				}
+			});
+			Assert.Equal(2, strVus.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length);
+			Assert.Contains(Commun.ResourceLoader.LoadString("IDS_PAS_DE_MURS"), strVus);
+
+			// Cancelled, nothing follows.
+			strVus = Repondre(DialogResult.Cancel, () => Clic(form, "exportMIAOToolStripMenuItem_Click"));
+			Assert.Single(strVus.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+			Fermer(form);
+		}
+
 		/// <summary>The room's four walls, drawn with the walls command in its active view from points as the 3D device gives them.</summary>
 		private static IntPtr[] DessinerLesMurs(FormPrincipale form)
 		{

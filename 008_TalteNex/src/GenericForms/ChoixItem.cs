@@ -19,6 +19,7 @@ namespace TalteNex.GenericForms
         private System.Windows.Forms.Label label;
         private System.Windows.Forms.ListBox listBox;
         private System.Windows.Forms.TreeView treeView;
+        private TreeNode m_nodeSelectionne;
         /// <summary>
         /// Cette variable contient les composants ajoutés à la conception.
         /// </summary>
@@ -191,7 +192,8 @@ namespace TalteNex.GenericForms
         {
 	        if (m_iType == 0)
 	        {
-		        TreeNode node = treeView.SelectedNode;
+		        // Mono forgets the tree's selection once the dialog has closed: the leaf last selected is kept.
+		        TreeNode node = treeView.SelectedNode ?? m_nodeSelectionne;
 		        if (node != null)
 		        {
 			        // The cast expects an IntPtr, which AddItemInTreeView always stores.
@@ -215,6 +217,7 @@ namespace TalteNex.GenericForms
 		        if (e.Node.GetNodeCount(true) == 0)
 		        {
 			        e.Cancel = false;
+			        m_nodeSelectionne = e.Node;
 		        }
 		        else
 		        {
