@@ -329,6 +329,8 @@ EXPORT void *_GetGroupeDescriptionSuivantType(short eType)
 		for (k = 0; k < n && groupes[k] != g; k++) {}
 		if (k == n && n < 4096) groupes[n++] = g;
 	}
+	/* no list when that kind has no description (the tree adds its kinds only for a list) */
+	if (!n) return NULL;
 	liste_debut();
 	for (int k = 0; k < n; k++) liste_ajouter(groupes[k]);
 	return liste_fin();

@@ -124,6 +124,10 @@ namespace TalteNex.Tests
 			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Pont.RepertoireDonnees(), "XML"));
 			System.IO.File.WriteAllText(System.IO.Path.Combine(Pont.RepertoireDonnees(), "XML", "Viza.xml"), strXml.Replace("</DESCRIPTION_OBJETS>", "<TITRE NOM=\"Sol\" MULTIPLE=\"0\" ID=\"2\" PIECE=\"1\" /></DESCRIPTION_OBJETS>"));
 			string strChoisie = null;
+			// The search by description waits for a description in the project.
+			ToolStripMenuItem chercher = new ToolStripMenuItem();
+			Appeler(form, "menuFindDescrip_Update", chercher);
+			Assert.False(chercher.Enabled);
 			Repondre(DialogResult.OK, () => Clic(form, "menuLesDescriptions_Click"), d =>
 			{
 				TreeControl toutes = Champ<TreeControl>(d, "treeToutesDescr");
@@ -144,6 +148,9 @@ namespace TalteNex.Tests
 			string[] textes = Pont.GetLesDescriptions(VizaPont.enumTypeDescr.DESCR_SUR_PIECE, Piece(), true, 0).Select(t => Pont.GetTexteDescription(t, true)).ToArray();
 			Assert.Equal(new[] { "Carrelage vert" }, textes);
 			Assert.Equal("Sol", Pont.GetTexteGroupeDescription(Pont.GetGroupeDescription(Pont.GetLesDescriptions(VizaPont.enumTypeDescr.DESCR_SUR_PIECE, Piece(), true, 0)[0])));
+			Appeler(form, "menuFindDescrip_Update", chercher);
+			Assert.True(chercher.Enabled);
+			Assert.Equal("", Repondre(DialogResult.OK, () => Clic(form, "menuFindDescrip_Click")));
 			Fermer(form);
 		}
 
