@@ -42,6 +42,7 @@ namespace TalteNex.Tests
 			Assert.Equal(2.0, Pont.GetHauteurLimite(), 6);
 			Assert.Equal(VizaPont.enumUnite.CENTIMETRE, Pont.UniteCourante(VizaPont.enumTypeUnite.LONGUEUR));
 			Assert.Equal(48, FormPrincipale.M_iniParam.GetValue("Interface", "TailleBarreIcone", 32));
+			Assert.Equal(new System.Drawing.Size(48, 48), Champ<ToolStrip>(form, "toolStripAffichage").ImageScalingSize);
 			Assert.Equal(2, FormPrincipale.M_iniParam.GetValue("Options", "Onglet", 0));
 
 			// The project preferences show the buildings page alone and give the thicknesses to the project.
@@ -57,6 +58,7 @@ namespace TalteNex.Tests
 			Pont.GetEpaisseurMurDuProjet(ref ep[0], ref ep[1], ref ep[2], ref ep[3], ref ep[4], ref ep[5], ref ep[6], ref ep[7], ref ep[8]);
 			Assert.Equal(0.25, ep[6], 6);
 			Pont.SetUniteCourante(VizaPont.enumUnite.METRE, VizaPont.enumUnite.DEGRE, false);
+			FormPrincipale.M_iniParam.SetValue("Interface", "TailleBarreIcone", 32);
 			Fermer(form);
 		}
 
@@ -192,13 +194,24 @@ namespace TalteNex.Tests
 			using (System.Drawing.Image image = System.Drawing.Image.FromFile(strCopie))
 				Assert.Equal(new System.Drawing.Size(1, 2), image.Size);
 
-			// Unticked, the plan is no longer linked.
+			// Unticked, the plan is no longer linked; no longer used, its copy can be deleted.
+			string strPlanCopie = fichiers.First(f => f.EndsWith("plan.dwg"));
 			Repondre(DialogResult.OK, () => Clic(form, "menuLesFichiersLies_Click"), d =>
 			{
 				Noeuds(Champ<TreeControl>(d, "treeViewFichiersLies")).First(n => n.Text == "plan (dwg)").Checked = false;
 				Clic(d, "btnOk_Click");
 			});
 			Assert.Single(Pont.GetLesFichiersLies(Piece(), -1));
+			Assert.True(System.IO.File.Exists(strPlanCopie));
+			Repondre(DialogResult.OK, () => Clic(form, "menuLesFichiersLies_Click"), d =>
+			{
+				TreeControl arbre = Champ<TreeControl>(d, "treeViewFichiersLies");
+				arbre.SelectedNode = Noeuds(arbre).First(n => n.Text == "plan (dwg)");
+				RepondreDedans(() => Clic(d, "btnSuppFichier_Click"), m => m.DialogResult = DialogResult.Yes);
+				Assert.DoesNotContain(Noeuds(arbre), n => n.Text == "plan (dwg)");
+				Clic(d, "btnOk_Click");
+			});
+			Assert.False(System.IO.File.Exists(strPlanCopie));
 			Fermer(form);
 		}
 

@@ -568,9 +568,8 @@ namespace TalteNex.Forms
 				{
 					// The trailing separator is needed because names are appended by concatenation
 					// below.
-					string destination = Path.Combine(FormPrincipale.PontTalteNex.RepertoireDonnees(), "Fichier\\");
+					string destination = Path.Combine(FormPrincipale.PontTalteNex.RepertoireDonnees(), "Fichier" + Path.DirectorySeparatorChar);
 					//Copier le fichier ici.
-					// Created without the trailing separator, which Mono would keep in the folder name.
 					if (!Directory.Exists(destination))
 						Directory.CreateDirectory(destination.TrimEnd('\\'));
 					var fileInfo = new FileInfo(dlg.FileName);
