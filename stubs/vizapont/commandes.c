@@ -72,7 +72,6 @@ EXPORT void _UpdateAfterOptions(bool bTalteNex, double dOld) { (void)bTalteNex; 
 EXPORT void _MAJOption3D(void) {}
 EXPORT void _DialogueDonnees(bool a, int x, int y, bool b) { (void)a; (void)x; (void)y; (void)b; }
 EXPORT short _GetNbDonnees(bool bGenerales) { return (short)opt_d(bGenerales ? "NB_DONNEES_GENERALES" : "NB_DONNEES_PROJET", 0); }
-EXPORT void _DialogueFindDescriptions(int x, int y) { (void)x; (void)y; }
 EXPORT bool _DialogueParametresImpression(int x, int y) { (void)x; (void)y; return false; }
 EXPORT bool _DialogueParametresCartouche(const char *s, int x, int y) { (void)s; (void)x; (void)y; return false; }
 /* Colours (COLORREF) by object type; the defaults when asked, or when none was set. */
@@ -917,6 +916,27 @@ EXPORT void *_GetObjetSelectionEtiquette(int s, short *eTypeObjet)
 	if (type_de(obj) != T_ETIQUETTE) return NULL;
 	*eTypeObjet = type_de(item(obj)->parent);
 	return (void *)(long)item(obj)->parent;
+}
+/* The engine's search by description, without its window: every object of the active view
+ * that carries a description becomes the view's selection. */
+EXPORT void _DialogueFindDescriptions(int x, int y)
+{
+	(void)x; (void)y;
+	int v = s_vueActive, racine = vue_item(v);
+	if (type_de(v) != T_VUE || !item(racine)) return;
+	vider_selection(v);
+	for (int d = desc_suivant(0, T_DESCRIPTION, 0); d; d = desc_suivant(0, T_DESCRIPTION, d)) {
+		int o = item(d)->parent, t = type_de(o), s;
+		if (o != racine && !est_descendant(o, racine)) continue;
+		for (s = fils_suivant(v, T_SELECTION, 0); s; s = fils_suivant(v, T_SELECTION, s))
+			if ((int)pd(s, "OBJ", 0) == o || ((int)pd(s, "DATA", 0) == o && !pd(s, "OBJ", 0))) break;
+		if (s) continue;
+		s = item_nouveau(T_SELECTION, v, "");
+		set_d(s, "TYPE", t);
+		set_d(s, "DATA", t <= T_PIECE || t == T_FACADE ? o : item(o)->parent);
+		set_d(s, "OBJ", t <= T_PIECE || t == T_FACADE ? 0 : o);
+	}
+	signaler_selection();
 }
 static int premier_selectionne(int v) { int s = fils_suivant(v, T_SELECTION, 0); int o = (int)pd(s, "OBJ", 0); return o ? o : (int)pd(s, "DATA", 0); }
 EXPORT bool _SupprimerObjetsSelectionnes(int v)

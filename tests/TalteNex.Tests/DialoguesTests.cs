@@ -31,6 +31,12 @@ namespace TalteNex.Tests
 					pages.SelectedPage = page;
 					iPages++;
 				}
+				RadPageView textes = Champ<RadPageView>(d, "radPageViewTextes");
+				foreach (RadPageViewPage page in textes.Pages.Cast<RadPageViewPage>().ToList())
+				{
+					textes.SelectedPage = page;
+					iPages++;
+				}
 				pages.SelectedPage = Champ<RadPageViewPage>(d, "radCalculPageView");
 				Champ<NumericEdit>(d, "numericEditHauteurLimite").Text = "2";
 				Clic(d, "numericEditHauteurLimite_Leave");
@@ -38,7 +44,7 @@ namespace TalteNex.Tests
 				Champ<NumericEdit>(d, "numericEditTailleIcones").Text = "48";
 				Clic(d, "btnOK_Click");
 			});
-			Assert.Equal(7, iPages);
+			Assert.Equal(7 + 8, iPages);
 			Assert.Equal(2.0, Pont.GetHauteurLimite(), 6);
 			Assert.Equal(VizaPont.enumUnite.CENTIMETRE, Pont.UniteCourante(VizaPont.enumTypeUnite.LONGUEUR));
 			Assert.Equal(48, FormPrincipale.M_iniParam.GetValue("Interface", "TailleBarreIcone", 32));
@@ -116,7 +122,7 @@ namespace TalteNex.Tests
 		}
 
 		[Fact]
-		public void Descriptions_AjouterModifierSupprimerSurLaPieceDeLaVue()
+		public void Descriptions_AjouterModifierSupprimerPuisChercherLaPieceDecrite()
 		{
 			FormPrincipale form = Ouvrir();
 			OuvrirProjet(form);
@@ -152,7 +158,11 @@ namespace TalteNex.Tests
 			Assert.Equal("Sol", Pont.GetTexteGroupeDescription(Pont.GetGroupeDescription(Pont.GetLesDescriptions(VizaPont.enumTypeDescr.DESCR_SUR_PIECE, Piece(), true, 0)[0])));
 			Appeler(form, "menuFindDescrip_Update", chercher);
 			Assert.True(chercher.Enabled);
+			// The search selects in the view the objects that carry a description.
+			IntPtr vue = form.clientView.GetRefVueActive();
+			Pont.SelectionnerUnProprietaire(vue, Niveau());
 			Assert.Equal("", Repondre(DialogResult.OK, () => Clic(form, "menuFindDescrip_Click")));
+			Assert.Equal(new[] { Piece() }, Pont.GetLesSelections(vue).Select(Pont.GetDataSelection));
 			Fermer(form);
 		}
 
