@@ -97,16 +97,15 @@ namespace TalteNex.Tests
 			Assert.Equal(3, FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1));
 			Assert.Equal(0, FormPrincipale.M_iniParam.GetValue("Disto3D", "Beep COM", 1));
 
-			// Each other device's page keeps its settings.
-			string[] cles = { "General", "", "Appareil3D" };
-			foreach (int i in new[] { 0, 2, 1 })
+			// Each other device's page keeps its settings (the two Bluetooth pages share theirs).
+			foreach ((int i, string strSection) in new[] { (0, "General"), (2, "Appareil3D"), (1, "General") })
 			{
-				strVus = Repondre(DialogResult.OK, () => Appeler(assistant, "LancerConfig", i), d =>
+				Repondre(DialogResult.OK, () => Appeler(assistant, "LancerConfig", i), d =>
 				{
 					Champ<CheckBox>(d, "checkBoxBeep").Checked = i == 1;
 					Clic(d, "btnOK_Click");
 				});
-				Assert.Equal(i == 1 ? 1 : 0, FormPrincipale.M_iniParam.GetValue(i == 1 ? "General" : cles[i], "Beep COM", 1));
+				Assert.Equal(i == 1 ? 1 : 0, FormPrincipale.M_iniParam.GetValue(strSection, "Beep COM", 1));
 			}
 			assistant.Dispose();
 
