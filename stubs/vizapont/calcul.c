@@ -276,12 +276,21 @@ static int proprietaire(int h, bool bDataItemOuFacade)
 	int o = (int)pd(h, "OBJ", 0);
 	return o ? o : (int)pd(h, "DATA", 0);
 }
+/* Groups are numbered by the ID of Viza.xml's TITRE; one named without a number takes its item's id. */
+static int groupe_item(int liGroupe)
+{
+	for (int g = desc_suivant(0, T_GROUPE_DESCR, 0); g; g = desc_suivant(0, T_GROUPE_DESCR, g))
+		if (pd(g, "ID", g) == liGroupe) return g;
+	return 0;
+}
 static int groupe(int liGroupe, const char *strNomGroupe)
 {
-	if (liGroupe) return liGroupe;
-	if (!strNomGroupe || !*strNomGroupe) return 0;
-	int g = chercher_nom(-1, T_GROUPE_DESCR, strNomGroupe);
-	return g ? g : item_nouveau(T_GROUPE_DESCR, g_racine, strNomGroupe);
+	int g = liGroupe ? groupe_item(liGroupe) : (strNomGroupe && *strNomGroupe ? chercher_nom(-1, T_GROUPE_DESCR, strNomGroupe) : 0);
+	if (!g && strNomGroupe && *strNomGroupe) {
+		g = item_nouveau(T_GROUPE_DESCR, g_racine, strNomGroupe);
+		set_d(g, "ID", liGroupe ? liGroupe : g);
+	}
+	return g ? (int)pd(g, "ID", g) : liGroupe;
 }
 EXPORT void _InitialiserLesDescr(void) {}
 EXPORT void _AjouterDescription(int h, bool b, short eType, int liGroupe, const char *strNomGroupe, const char *strDescription)
@@ -314,7 +323,7 @@ EXPORT void *_GetLesDescriptions(short eType, int h, bool b, short siForme)
 }
 EXPORT const char *_GetTexteDescription(int d, bool bTexteSeul) { (void)bTexteSeul; return chaine(item(d) ? item(d)->nom : ""); }
 EXPORT int _GetGroupeDescription(int d) { return (int)pd(d, "GROUPE", 0); }
-EXPORT const char *_GetTexteGroupeDescription(int liGroupe) { return chaine(type_de(liGroupe) == T_GROUPE_DESCR ? item(liGroupe)->nom : ""); }
+EXPORT const char *_GetTexteGroupeDescription(int liGroupe) { int g = groupe_item(liGroupe); return chaine(g ? item(g)->nom : ""); }
 EXPORT void *_GetGroupeDescriptionSuivantType(short eType)
 {
 	int groupes[4096], n = 0;
@@ -324,6 +333,8 @@ EXPORT void *_GetGroupeDescriptionSuivantType(short eType)
 		for (k = 0; k < n && groupes[k] != g; k++) {}
 		if (k == n && n < 4096) groupes[n++] = g;
 	}
+	/* no list when that kind has no description (the tree adds its kinds only for a list) */
+	if (!n) return NULL;
 	liste_debut();
 	for (int k = 0; k < n; k++) liste_ajouter(groupes[k]);
 	return liste_fin();
@@ -337,8 +348,15 @@ EXPORT void *_GetProprietaireGroupeDescription(short eType, int liGroupe)
 }
 EXPORT const char *_GetRevetementsSurDescriptionPiece(const char *strDescription) { return chaine(opt_s(strDescription, "")); }
 EXPORT int _NombreDeRevetementsSurDescriptionsPieces(void) { return 0; }
-/* Owner of a description or a linked file, seen as a data item or as a facade. */
-static int pere(int id) { return type_de(id) == T_INFORMATION ? (item(id)->nLiens ? item(id)->liens[0] : 0) : (item(id) ? item(id)->parent : 0); }
+/* Owner of a description or a linked file, seen as a data item or as a facade; a linked file's
+ * owners (_GetProprietaireFichiersLies) are the objects themselves. */
+static int pere(int id)
+{
+	int t = type_de(id);
+	if (t == T_INFORMATION) return item(id)->nLiens ? item(id)->liens[0] : 0;
+	if ((t >= T_PROJET && t <= T_PIECE) || t == T_FACADE) return id;
+	return item(id) ? item(id)->parent : 0;
+}
 EXPORT bool _ProprietaireEstDataItem(int p) { int o = pere(p); return type_de(o) >= T_PROJET && type_de(o) <= T_PIECE; }
 EXPORT bool _ProprietaireEstFacade(int p) { return type_de(pere(p)) == T_FACADE; }
 EXPORT void *_GetDataItemProprietaire(int p) { return _ProprietaireEstDataItem(p) ? (void *)(long)pere(p) : NULL; }
