@@ -394,23 +394,6 @@ namespace TalteNex.Tests
 			Fermer(form);
 		}
 
-		/// <summary>The room's four walls, drawn with the walls command in its active view from points as the 3D device gives them.</summary>
-		private static IntPtr[] DessinerLesMurs(FormPrincipale form)
-		{
-			Clic(form, "menuDessinMurs_Click");
-			foreach (var p in new[] { (0.0, 0.0), (4.0, 0.0), (4.0, 3.0), (0.0, 3.0), (0.0, 0.0) })
-			{
-				Pont.SetDoubleCommande(10, p.Item1);
-				Pont.SetDoubleCommande(11, p.Item2);
-				Pont.SetDoubleCommande(12, 0);
-				Pont.SetActionCommande(VizaPont.enumAction.VALEUR_3D);
-				Application.DoEvents();
-			}
-			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
-			form.FinCommande(false);
-			return Pont.GetListeItems(VizaPont.enumTypeObjet.SEGMENT, Piece()).Concat(Pont.GetListeItems(VizaPont.enumTypeObjet.MUR, Piece())).ToArray();
-		}
-
 		private static System.Collections.Generic.IEnumerable<Node> Noeuds(TreeControl arbre) => Noeuds(arbre.Nodes.Cast<Node>());
 		private static System.Collections.Generic.IEnumerable<Node> Noeuds(System.Collections.Generic.IEnumerable<Node> noeuds) => noeuds.SelectMany(n => new[] { n }.Concat(Noeuds(n.Nodes.Cast<Node>())));
 

@@ -101,6 +101,24 @@ namespace TalteNex.Tests
 		}
 
 		[Fact]
+		public void VueElevation_LEtiquetteDUneParoiOuvreSaVueDansUnOnglet()
+		{
+			FormPrincipale form = Ouvrir();
+			OuvrirProjet(form);
+			IntPtr vue = form.clientView.CreerUneVueParData(Piece(), true, 0);
+			IntPtr paroi = DessinerLesMurs(form)[0];
+			FormPrincipale.PontTalteNex.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.SEGMENT, paroi);
+			Clic(form, "menuCreerEtqSeg_Click");
+			FormPrincipale.PontTalteNex.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.ETIQUETTE, FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, paroi)[0]);
+
+			Clic(form, "radButtonElementParoiElevation_Click");
+			PanelView2D elevation = Assert.IsType<PanelView2D>(form.clientView.GetPanelActive());
+			Assert.NotEqual(vue, elevation.RefVue);
+			Assert.Same(elevation, form.clientView.RechercheVueParTag(paroi)[0].Control);
+			Fermer(form);
+		}
+
+		[Fact]
 		public void Sortie_LaDispositionEnregistreeEstRepriseAuDemarrageSuivant()
 		{
 			FormPrincipale form = Ouvrir();

@@ -118,6 +118,23 @@ namespace TalteNex.Tests
 		public static IntPtr Niveau() => FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, IntPtr.Zero)[0];
 		public static IntPtr Piece() => FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.PIECE, IntPtr.Zero)[0];
 
+		/// <summary>The room's four walls, drawn with the walls command in its active view from points as the 3D device gives them.</summary>
+		public static IntPtr[] DessinerLesMurs(FormPrincipale form)
+		{
+			Clic(form, "menuDessinMurs_Click");
+			foreach (var p in new[] { (0.0, 0.0), (4.0, 0.0), (4.0, 3.0), (0.0, 3.0), (0.0, 0.0) })
+			{
+				FormPrincipale.PontTalteNex.SetDoubleCommande(10, p.Item1);
+				FormPrincipale.PontTalteNex.SetDoubleCommande(11, p.Item2);
+				FormPrincipale.PontTalteNex.SetDoubleCommande(12, 0);
+				FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VALEUR_3D);
+				Application.DoEvents();
+			}
+			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
+			form.FinCommande(false);
+			return FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.SEGMENT, Piece()).Concat(FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.MUR, Piece())).ToArray();
+		}
+
 		/// <summary>The form shown in one of the docked panes.</summary>
 		public static Control Volet(FormPrincipale form, string strContent) => Champ<Content>(form, strContent).Control;
 
