@@ -6,11 +6,19 @@ using Xunit;
 
 namespace Commun.Tests
 {
-    public class ProfileTests
+    public class ProfileTests : System.IDisposable
     {
-        private static string NewFile(string ext)
+        private readonly System.Collections.Generic.List<string> m_fichiers = new System.Collections.Generic.List<string>();
+
+        private string NewFile(string ext)
         {
-            return System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ext);
+            m_fichiers.Add(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ext));
+            return m_fichiers[m_fichiers.Count - 1];
+        }
+
+        public void Dispose()
+        {
+            m_fichiers.ForEach(File.Delete);
         }
 
         [Fact]
