@@ -182,14 +182,16 @@ namespace TalteNex.Tests
 		}
 
 		/// <summary>
-		/// 008 starts Convertisseur.exe from its own folder (Application.StartupPath): under dotnet test
-		/// that is the test host's folder, which holds no converter. Run it from out/ (see the report).
+		/// 008 starts Convertisseur.exe from its own folder (Application.StartupPath, under Mono the
+		/// folder of the process's first argument): under dotnet test that is the test host's folder,
+		/// which holds no converter. It passes when a program in out/ runs it (with the fixture) in an
+		/// application domain of its own.
 		/// </summary>
 		[Fact(Skip = "Application.StartupPath is the test host's folder: Convertisseur.exe is not beside it")]
 		public void ImportContourExterieur_LeConvertisseurLanceSurLeNiveauPuisSonContourRelu()
 		{
 			FormPrincipale form = Ouvrir();
-			OuvrirMaison(form);
+			OuvrirProjet(form);
 			VizaPont pont = FormPrincipale.PontTalteNex;
 			IntPtr niveau = Niveau();
 			form.clientView.CreerUneVueParData(niveau, true, 0);
