@@ -37,6 +37,7 @@ namespace Commun.Tests
             string strFile = System.IO.Path.Combine(strDir, "Traceur.rtf");
             Assert.True(File.Exists(strFile));
             Assert.Contains("message du test", File.ReadAllText(strFile));
+            Directory.Delete(strDir, true);
         }
 
         [Fact]

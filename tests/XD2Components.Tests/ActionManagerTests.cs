@@ -21,6 +21,7 @@ namespace XD2Components.Tests
 			Commun.ResourceLoader.DefaultResourceAssembly = typeof(ActionManagerTests).Assembly;
 			ActionManager gestionnaire = new ActionManager();
 			gestionnaire.Load(strDossier, "actions.xml");
+			Directory.Delete(strDossier, true);
 
 			ToolStripButton bouton = new ToolStripButton();
 			Assert.True(gestionnaire.ApplyActionToObject("Ouvrir", bouton, ActionTargetType.ToolBar, (object)null));
