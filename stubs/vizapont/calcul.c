@@ -59,10 +59,10 @@ static double somme_pieces(int id, int bZone, const char *mesure, int sansOuv)
 		int premier = type_de(racine) == T_PIECE ? racine : desc_suivant(racine, T_PIECE, 0);
 		for (int p = premier; p; p = (p == racine) ? 0 : desc_suivant(racine, T_PIECE, p)) {
 			double sol = surface_contour(p), h = hauteur(p), portes = 0, baies = 0;
-			/* a grouping reports the floor of its source rooms to its target room (PIECE_CIBLE) */
-			if (*ps(p, "PIECE_CIBLE", "")) sol = 0;
+			/* a grouping reports the floor of its source rooms to its target room */
+			if (piece_cible(p)) sol = 0;
 			for (int q = desc_suivant(g_racine, T_PIECE, 0); q; q = desc_suivant(g_racine, T_PIECE, q))
-				if (strcmp(ps(q, "PIECE_CIBLE", ""), item(p)->nom) == 0) sol += surface_contour(q);
+				if (piece_cible(q) == p) sol += surface_contour(q);
 			/* _SANSOUV: the door widths leave the perimeter, the openings leave the walls */
 			for (int o = fils_suivant(p, T_OUVERTURE, 0); sansOuv && o; o = fils_suivant(p, T_OUVERTURE, o)) {
 				portes += pd(o, "PORTE", 0) ? pd(o, "LARGEUR", 0) : 0;

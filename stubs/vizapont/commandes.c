@@ -983,7 +983,7 @@ EXPORT bool _SupprimerObjetsSelectionnes(int v)
 }
 EXPORT bool _SelectionEstUnPointIdentifiable(int v) { return type_de(premier_selectionne(v)) == T_POINT; }
 EXPORT bool _SelectionEstMurDeTypePoteau(int v) { return type_de(premier_selectionne(v)) == T_POTEAU; }
-EXPORT bool _SelectionAUneParoiExterieure(int v) { int o = premier_selectionne(v); return (type_de(o) == T_MUR || type_de(o) == T_SEGMENT) && pd(o, "EXTERIEUR", 1) != 0; }
+EXPORT bool _SelectionAUneParoiExterieure(int v) { int o = premier_selectionne(v); return est_mur(o) && pd(o, "EXTERIEUR", 1) != 0; }
 EXPORT bool _SelectionAUneParoiSecondaire(int v) { return pd(premier_selectionne(v), "SECONDAIRE", 0) != 0; }
 EXPORT bool _SelectionAUnCercle(int v) { return pd(premier_selectionne(v), "CERCLE", 0) != 0; }
 EXPORT bool _SelectionAUnPointExterieur(int v) { int o = premier_selectionne(v); return type_de(o) == T_POINT && pd(o, "EXTERIEUR", 0) != 0; }
@@ -1040,8 +1040,7 @@ EXPORT void _EtqNumeroterAuto(int data, int seg, int iFormat, int bSensHoraire, 
 	static const char *romains[] = { "i", "ii", "iii", "iv", "v", "vi", "vii", "viii", "ix", "x", "xi", "xii" };
 	int n = 0;
 	for (int e = desc_suivant(data, T_ETIQUETTE, 0); e; e = desc_suivant(data, T_ETIQUETTE, e)) {
-		int t = type_de(item(e)->parent);
-		if (t != T_MUR && t != T_SEGMENT) continue;
+		if (!est_mur(item(e)->parent)) continue;
 		char s[32];
 		if (iFormat == 0 || iFormat == 1) snprintf(s, sizeof s, "%c", (iFormat == 0 ? 'A' : 'a') + n % 26);
 		else if ((iFormat == 2 || iFormat == 3) && n < 12) snprintf(s, sizeof s, "%s", romains[n]);

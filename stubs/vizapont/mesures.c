@@ -184,24 +184,22 @@ static void distance_slots(void)
 	_SetIntCommande(1, 1); _SetDoubleCommande(1, d);
 }
 
-/* The groupings of surfaces (MIXER_SURFACES): a room whose dimensions go to a target room (CIBLE,
- * its name in PIECE_CIBLE). The k-th grouping of the level of the view (from 0; -1: their count);
+/* The groupings of surfaces (MIXER_SURFACES): a room whose dimensions go to a target room
+ * (CIBLE, read through piece_cible). The k-th grouping of the level of the view (from 0; -1: their count);
  * string slots 0..n-1 "source > target", int slot 1 n. */
 static int niveau_vue(void) { int d = donnee(); return type_de(d) == T_PIECE ? item(d)->parent : d; }
 static int regroupement(int k)
 {
 	int n = 0;
 	for (int f = desc_suivant(niveau_vue(), T_PIECE, 0); f; f = desc_suivant(niveau_vue(), T_PIECE, f))
-		if (type_de((int)pd(f, "CIBLE", 0)) == T_PIECE && n++ == k) return f;
+		if (piece_cible(f) && n++ == k) return f;
 	return k < 0 ? n : 0;
 }
 static void regroupements_slots(void)
 {
 	int n = regroupement(-1);
 	_SetIntCommande(1, n);
-	for (int k = 0; k < n; k++) _SetStringCommande(k, chaine_fmt("%s > %s", item(regroupement(k))->nom, item((int)pd(regroupement(k), "CIBLE", 0))->nom));
-	for (int f = desc_suivant(niveau_vue(), T_PIECE, 0); f; f = desc_suivant(niveau_vue(), T_PIECE, f))
-		if (a_prop(f, "CIBLE")) set_s(f, "PIECE_CIBLE", type_de((int)pd(f, "CIBLE", 0)) == T_PIECE ? item((int)pd(f, "CIBLE", 0))->nom : "");
+	for (int k = 0; k < n; k++) _SetStringCommande(k, chaine_fmt("%s > %s", item(regroupement(k))->nom, item(piece_cible(regroupement(k)))->nom));
 }
 
 /* The ceiling panes: one for the room and one for each cut-out (Com_Plafond2, int slot 1 their
@@ -560,7 +558,6 @@ void mesures_fin(int bValide)
 	else if (m.commande == M_INTEGRER && type_de(piece()) == T_PIECE) set_d(piece(), "NON_LIEE", 0);
 	else if (m.commande == M_ORIENTER && type_de(piece()) == T_PIECE) set_d(piece(), "NON_LIEE", 1);
 	else if (m.commande == M_PLAFOND && type_de(piece()) == T_PIECE) set_d(piece(), "PLAFOND_COMPLEXE", 1);
-	if (m.commande == M_MIXER) regroupements_slots();
 	oublier();
 	memset(&m, 0, sizeof m);
 }

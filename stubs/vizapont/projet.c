@@ -289,11 +289,13 @@ static bool renommer_unique(int id, int type, const char *nom)
 }
 EXPORT bool _RenommerZone(int zone, const char *strNom) { return renommer_unique(zone, T_ZONE, strNom); }
 EXPORT bool _RenommerDecoupe(int decoupe, const char *strNom) { return item(decoupe) && (item_renommer(decoupe, strNom), true); }
-EXPORT const char *_GetNomPieceCible(int dataPiece) { return chaine(ps(dataPiece, "PIECE_CIBLE", "")); }
+/* A grouping of surfaces: the source room keeps its target room in CIBLE (mesures.c). */
+int piece_cible(int piece) { int c = (int)pd(piece, "CIBLE", 0); return type_de(c) == T_PIECE ? c : 0; }
+EXPORT const char *_GetNomPieceCible(int dataPiece) { int c = piece_cible(dataPiece); return chaine(c ? item(c)->nom : ""); }
 EXPORT bool _PieceEstCibleDunRegroupement(int ptrDataPiece)
 {
 	for (int p = desc_suivant(g_racine, T_PIECE, 0); p; p = desc_suivant(g_racine, T_PIECE, p))
-		if (item(ptrDataPiece) && strcmp(ps(p, "PIECE_CIBLE", ""), item(ptrDataPiece)->nom) == 0) return true;
+		if (item(ptrDataPiece) && piece_cible(p) == ptrDataPiece) return true;
 	return false;
 }
 EXPORT const char *_GetGoupePoint(int objPoint) { return chaine(ps(objPoint, "GROUPE", "")); }
