@@ -15,16 +15,6 @@ namespace TalteNex.Tests
 	{
 		private static VizaPont Pont => FormPrincipale.PontTalteNex;
 
-		/// <summary>A point measured in the command's view, as the 3D device hands it to the engine.</summary>
-		private static void Pointer(double x, double y, double z = 0)
-		{
-			Pont.SetDoubleCommande(10, x);
-			Pont.SetDoubleCommande(11, y);
-			Pont.SetDoubleCommande(12, z);
-			Pont.SetActionCommande(VizaPont.enumAction.VALEUR_3D);
-			Application.DoEvents();
-		}
-
 		/// <summary>The value the property pane shows under that name, for the object selected in the active view.</summary>
 		private static string Propriete(FormPrincipale form, VizaPont.enumTypeObjet eType, IntPtr objet, string strNom)
 		{

@@ -143,10 +143,10 @@ namespace TalteNex.Tests
 				choisie.Checked = true;
 				// A group with no list takes a text of one's own (DescrModif), renamed afterwards.
 				Node libre = toutes.Nodes.Cast<Node>().First(n => n.Nodes.Count == 0);
-				RepondreDedans(() => libre.Checked = true, Texte("Carrelage bleu"));
+				Repondre(DialogResult.None, () => libre.Checked = true, Texte("Carrelage bleu"));
 				TreeControl objets = Champ<TreeControl>(d, "treeDescrObjets");
 				objets.SelectedNode = Noeuds(objets).First(n => n.Text == "Carrelage bleu");
-				RepondreDedans(() => Clic(d, "treeDescrObjets_DoubleClick"), Texte("Carrelage vert"));
+				Repondre(DialogResult.None, () => Clic(d, "treeDescrObjets_DoubleClick"), Texte("Carrelage vert"));
 				// The chosen one removed again.
 				objets.SelectedNode = Noeuds(objets).First(n => n.Text == strChoisie);
 				Clic(d, "menuItemSupp_Click");
@@ -177,9 +177,9 @@ namespace TalteNex.Tests
 			System.IO.File.WriteAllText(strPlan, "plan");
 			Repondre(DialogResult.OK, () => Clic(form, "menuLesFichiersLies_Click"), d =>
 			{
-				RepondreDedans(() => Clic(d, "btnAddExistFile_Click"), null, strImage);
+				Repondre(DialogResult.None, () => Clic(d, "btnAddExistFile_Click"), null, strImage);
 				// No group takes .dwg files: GroupeNew makes one.
-				RepondreDedans(() => Clic(d, "btnAddExistFile_Click"), g =>
+				Repondre(DialogResult.None, () => Clic(d, "btnAddExistFile_Click"), g =>
 				{
 					Champ<RadioButton>(g, "radioButtonNouveau").Checked = true;
 					Champ<TextBox>(g, "textBoxGroupe").Text = "Plans";
@@ -188,7 +188,7 @@ namespace TalteNex.Tests
 				TreeControl arbre = Champ<TreeControl>(d, "treeViewFichiersLies");
 				Assert.Equal("Plans", Noeuds(arbre).First(n => n.Text == "plan (dwg)").Parent.Text);
 				arbre.SelectedNode = Noeuds(arbre).First(n => n.Text == "facade (png)");
-				RepondreDedans(() => Clic(d, "btnEditerImage_Click"), e =>
+				Repondre(DialogResult.None, () => Clic(d, "btnEditerImage_Click"), e =>
 				{
 					RadImageEditor editeur = Champ<RadImageEditor>(e, "radImageEditor");
 					editeur.ImageEditorElement.CommandsElement.CommandsStackElement.Children.OfType<RadMenuItem>().First().PerformClick();
@@ -216,7 +216,7 @@ namespace TalteNex.Tests
 			{
 				TreeControl arbre = Champ<TreeControl>(d, "treeViewFichiersLies");
 				arbre.SelectedNode = Noeuds(arbre).First(n => n.Text == "plan (dwg)");
-				RepondreDedans(() => Clic(d, "btnSuppFichier_Click"), m => m.DialogResult = DialogResult.Yes);
+				Repondre(DialogResult.None, () => Clic(d, "btnSuppFichier_Click"), m => m.DialogResult = DialogResult.Yes);
 				Assert.DoesNotContain(Noeuds(arbre), n => n.Text == "plan (dwg)");
 				Clic(d, "btnOk_Click");
 			});
@@ -238,7 +238,7 @@ namespace TalteNex.Tests
 				Appeler(d, "MenuOnClickItemAddToZone", new ToolStripMenuItem("Jour"), EventArgs.Empty);
 				TreeControl zones = Champ<TreeControl>(d, "treeControlZones");
 				zones.SelectedNode = zones.Nodes.Cast<Node>().First(n => n.Text == "Jour");
-				RepondreDedans(() => Clic(d, "btnCouleur_Click"), c =>
+				Repondre(DialogResult.None, () => Clic(d, "btnCouleur_Click"), c =>
 				{
 					((RadColorDialogForm)c).SelectedColor = System.Drawing.Color.FromArgb(0, 128, 128);
 					c.DialogResult = DialogResult.OK;
@@ -253,7 +253,7 @@ namespace TalteNex.Tests
 			{
 				TreeControl zones = Champ<TreeControl>(d, "treeControlZones");
 				zones.SelectedNode = zones.Nodes.Cast<Node>().First(n => n.Text == "Jour");
-				RepondreDedans(() => Clic(d, "btnSuppZone_Click"), m => m.DialogResult = DialogResult.Yes);
+				Repondre(DialogResult.None, () => Clic(d, "btnSuppZone_Click"), m => m.DialogResult = DialogResult.Yes);
 			});
 			Assert.Equal(IntPtr.Zero, Pont.GetZone("Jour"));
 			Assert.Empty(Pont.GetLesZones() ?? new IntPtr[0]);
@@ -304,7 +304,7 @@ namespace TalteNex.Tests
 			Repondre(DialogResult.OK, () => Clic(form, "rechercheDobjetParNuméroToolStripMenuItem_Click"), d =>
 			{
 				Champ<NumericEdit>(d, "numericEditNumero").Text = "99";
-				RepondreDedans(() => Clic(d, "btnOk_Click"), m => { strVus = m.Text; m.DialogResult = DialogResult.OK; });
+				Repondre(DialogResult.None, () => Clic(d, "btnOk_Click"), m => { strVus = m.Text; m.DialogResult = DialogResult.OK; });
 				Assert.Equal(DialogResult.None, d.DialogResult);
 				Champ<NumericEdit>(d, "numericEditNumero").Text = Pont.GetNumeroData(Piece()).ToString();
 				Clic(d, "btnOk_Click");
@@ -396,36 +396,6 @@ namespace TalteNex.Tests
 
 		private static System.Collections.Generic.IEnumerable<Node> Noeuds(TreeControl arbre) => Noeuds(arbre.Nodes.Cast<Node>());
 		private static System.Collections.Generic.IEnumerable<Node> Noeuds(System.Collections.Generic.IEnumerable<Node> noeuds) => noeuds.SelectMany(n => new[] { n }.Concat(Noeuds(n.Nodes.Cast<Node>())));
-
-		/// <summary>From inside a dialog: runs the action and answers the modal windows it opens (a file dialog gets strFichier; any other, reglage).</summary>
-		private static void RepondreDedans(Action action, Action<Form> reglage, string strFichier = null)
-		{
-			Form[] deja = Application.OpenForms.Cast<Form>().ToArray();
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !deja.Contains(f) && f.Modal && f.Visible && f.DialogResult == DialogResult.None);
-				if (dlg == null)
-					return;
-				if (dlg.GetType().Name == "DialogForm")
-				{
-					FileDialog fd = Champ<FileDialog>(dlg, "owner");
-					Champ<Control>(fd, "fileNameComboBox").Text = strFichier;
-					Champ<Button>(fd, "openSaveButton").PerformClick();
-					return;
-				}
-				reglage(dlg);
-			};
-			timer.Start();
-			try
-			{
-				action();
-			}
-			finally
-			{
-				timer.Dispose();
-			}
-		}
 
 		private static Action<Form> Texte(string strTexte) => dlg =>
 		{

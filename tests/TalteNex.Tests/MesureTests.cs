@@ -322,15 +322,6 @@ namespace TalteNex.Tests
 			return form;
 		}
 
-		/// <summary>A point measured in the command's view, as the 3D device hands it to the engine.</summary>
-		private static void Pointer(double x, double y)
-		{
-			Pont.SetDoubleCommande(10, x);
-			Pont.SetDoubleCommande(11, y);
-			Pont.SetActionCommande(VizaPont.enumAction.VALEUR_3D);
-			Application.DoEvents();
-		}
-
 		/// <summary>Presses the ribbon handler and returns the panel it put in the command pane.</summary>
 		private static T Lancer<T>(FormPrincipale form, string strHandler)
 		{

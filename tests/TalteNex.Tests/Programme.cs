@@ -118,18 +118,22 @@ namespace TalteNex.Tests
 		public static IntPtr Niveau() => FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, IntPtr.Zero)[0];
 		public static IntPtr Piece() => FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.PIECE, IntPtr.Zero)[0];
 
+		/// <summary>A point measured in the command's view, as the 3D device hands it to the engine.</summary>
+		public static void Pointer(double x, double y, double z = 0)
+		{
+			FormPrincipale.PontTalteNex.SetDoubleCommande(10, x);
+			FormPrincipale.PontTalteNex.SetDoubleCommande(11, y);
+			FormPrincipale.PontTalteNex.SetDoubleCommande(12, z);
+			FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VALEUR_3D);
+			Application.DoEvents();
+		}
+
 		/// <summary>The room's four walls, drawn with the walls command in its active view from points as the 3D device gives them.</summary>
 		public static IntPtr[] DessinerLesMurs(FormPrincipale form)
 		{
 			Clic(form, "menuDessinMurs_Click");
 			foreach (var p in new[] { (0.0, 0.0), (4.0, 0.0), (4.0, 3.0), (0.0, 3.0), (0.0, 0.0) })
-			{
-				FormPrincipale.PontTalteNex.SetDoubleCommande(10, p.Item1);
-				FormPrincipale.PontTalteNex.SetDoubleCommande(11, p.Item2);
-				FormPrincipale.PontTalteNex.SetDoubleCommande(12, 0);
-				FormPrincipale.PontTalteNex.SetActionCommande(VizaPont.enumAction.VALEUR_3D);
-				Application.DoEvents();
-			}
+				Pointer(p.Item1, p.Item2);
 			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
 			form.FinCommande(false);
 			return FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.SEGMENT, Piece()).Concat(FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.MUR, Piece())).ToArray();
@@ -169,16 +173,18 @@ namespace TalteNex.Tests
 
 		/// <summary>
 		/// Runs the action and answers every modal window it opens: a file dialog gets strFichier typed
-		/// and its button pressed; any other window, after reglage filled it, closes with eReponse.
-		/// Returns the texts of the windows answered.
+		/// and its button pressed; any other window, after reglage filled it, closes with eReponse
+		/// (None: reglage closes it). Windows already open are left alone, so a reglage can answer
+		/// what its own window opens. Returns the texts of the windows answered.
 		/// </summary>
 		public static string Repondre(DialogResult eReponse, Action action, Action<Form> reglage = null, string strFichier = null)
 		{
 			string strVus = "";
+			Form[] deja = Application.OpenForms.Cast<Form>().ToArray();
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 			timer.Tick += (s, e) =>
 			{
-				Form dialogue = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None);
+				Form dialogue = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !deja.Contains(f) && f.Modal && f.Visible && f.DialogResult == DialogResult.None);
 				if (dialogue == null)
 					return;
 				if (dialogue.GetType().Name == "DialogForm")
@@ -190,7 +196,8 @@ namespace TalteNex.Tests
 				}
 				strVus += dialogue.Text + ":" + (dialogue.GetType().Name == "MessageBoxForm" ? Champ<string>(dialogue, "msgbox_text") : string.Join(" ", dialogue.Controls.Cast<Control>().Select(c => c.Text))) + "\n";
 				reglage?.Invoke(dialogue);
-				dialogue.DialogResult = eReponse;
+				if (eReponse != DialogResult.None)
+					dialogue.DialogResult = eReponse;
 			};
 			timer.Start();
 			try
