@@ -34,7 +34,7 @@ static int creer_dossier(const char *dossier)
 	return est_dossier(c) ? 0 : 6;
 }
 
-static void copier_fichier(const char *src, const char *dst)
+void copier_fichier(const char *src, const char *dst)
 {
 	char tampon[8192];
 	size_t n;
@@ -143,18 +143,22 @@ int numero_data(int id)
 }
 
 /* ---- Writing Projet.xml and the level files the way the converter writes them. */
-static void ecrire_attr(FILE *f, const char *cle, const char *valeur)
+void xml_ecrire_attr(FILE *f, const char *cle, const char *valeur)
 {
-	char l1[2048];
-	utf8_vers_latin1(valeur ? valeur : "", l1, sizeof l1);
 	fprintf(f, " %s=\"", cle);
-	for (char *c = l1; *c; c++)
+	for (const char *c = valeur; *c; c++)
 		if (*c == '&') fputs("&amp;", f);
 		else if (*c == '<') fputs("&lt;", f);
 		else if (*c == '>') fputs("&gt;", f);
 		else if (*c == '"') fputs("&quot;", f);
 		else fputc(*c, f);
 	fputc('"', f);
+}
+static void ecrire_attr(FILE *f, const char *cle, const char *valeur)
+{
+	char l1[2048];
+	utf8_vers_latin1(valeur ? valeur : "", l1, sizeof l1);
+	xml_ecrire_attr(f, cle, l1);
 }
 
 static void ecrire_noeud(FILE *f, int id)
@@ -267,9 +271,6 @@ short rel_supprimer(const char *strFichier)
 
 /* ---- A tiny XML reader: elements with their attributes and parents, in document order (the
  * text between tags is skipped). The files are ISO-8859-1 when they say so, else UTF-8. */
-typedef struct { char *nom; int parent, nAttr; char **attr; } Noeud;
-typedef struct { Noeud *n; int nb; char *texte; } Xml;
-
 static char *decoder(char *s)
 {
 	static const char *entites[][2] = { { "&amp;", "&" }, { "&lt;", "<" }, { "&gt;", ">" }, { "&quot;", "\"" }, { "&apos;", "'" } };
@@ -291,14 +292,14 @@ static char *decoder(char *s)
 	return r;
 }
 
-static void xml_liberer(Xml *x)
+void xml_liberer(Xml *x)
 {
 	for (int i = 0; i < x->nb; i++) free(x->n[i].attr);
 	free(x->n); free(x->texte);
 	memset(x, 0, sizeof *x);
 }
 
-static int xml_charger(const char *fichier, Xml *x)
+int xml_charger(const char *fichier, Xml *x)
 {
 	memset(x, 0, sizeof *x);
 	FILE *f = fopen(fichier, "rb");
@@ -352,7 +353,7 @@ static int xml_charger(const char *fichier, Xml *x)
 	return x->nb > 0;
 }
 
-static const char *xml_attr(Xml *x, int e, const char *cle, const char *defaut)
+const char *xml_attr(Xml *x, int e, const char *cle, const char *defaut)
 {
 	for (int i = 0; e >= 0 && i < x->n[e].nAttr; i++) if (strcmp(x->n[e].attr[2 * i], cle) == 0) return x->n[e].attr[2 * i + 1];
 	return defaut;
@@ -361,7 +362,7 @@ static double xml_d(Xml *x, int e, const char *cle) { return atof(xml_attr(x, e,
 static int xml_i(Xml *x, int e, const char *cle) { return atoi(xml_attr(x, e, cle, "0")); }
 
 /* The next child of parent after the node apres (-1: the first), of that name (NULL: any); -1 at the end. */
-static int xml_fils(Xml *x, int parent, const char *nom, int apres)
+int xml_fils(Xml *x, int parent, const char *nom, int apres)
 {
 	for (int i = apres + 1; parent >= 0 && i < x->nb; i++)
 		if (x->n[i].parent == parent && (!nom || strcmp(x->n[i].nom, nom) == 0)) return i;

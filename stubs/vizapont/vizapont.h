@@ -7,6 +7,7 @@
 #define VIZAPONT_H
 
 #include <stdbool.h>
+#include <stdio.h>
 
 #define EXPORT __attribute__((visibility("default")))
 
@@ -20,8 +21,7 @@ enum {
 	T_GROUPE_DESCR = 60,            /* saved with the project: types below T_INTERNE */
 	T_INTERNE = 1000,
 	T_VUE = 1000, T_CALCUL = 1001, T_SELECTION = 1002, T_VUE_FACE = 1003,
-	T_VE_VUE = 1100, T_VE_ELEMENT = 1101, T_VE_CATEGORIE = 1102, T_VE_SYMBOLE = 1103,
-	T_VE_MODE = 1104, T_VE_GROUPE = 1105, T_VE_DONNEE = 1106
+	T_VE_VUE = 1100, T_VE_ELEMENT = 1101
 };
 #define T_NOTHING (-2)
 #define T_ALL (-1)
@@ -100,6 +100,15 @@ int    numero_data(int id);                                     /* 0 for kinds w
 short  rel_enregistrer(const char *fichier);
 short  rel_lire(const char *fichier, int greffe);
 short  rel_supprimer(const char *fichier);
+void   copier_fichier(const char *src, const char *dst);
+/* its tiny XML reader: the elements with their attributes (UTF-8, decoded) and parents, in document order */
+typedef struct { char *nom; int parent, nAttr; char **attr; } Noeud;
+typedef struct { Noeud *n; int nb; char *texte; } Xml;
+int    xml_charger(const char *fichier, Xml *x);
+void   xml_liberer(Xml *x);
+const char *xml_attr(Xml *x, int e, const char *cle, const char *defaut);
+int    xml_fils(Xml *x, int parent, const char *nom, int apres);      /* -1: the first, and at the end */
+void   xml_ecrire_attr(FILE *f, const char *cle, const char *valeur); /* escaped, as it is given */
 
 /* projet.c, commandes.c: the items and colours that 008 (TalteNex) asks of the selected objects */
 EXPORT void *_GetListeItemsFreres(int dataItem, bool bAvecItem);

@@ -1,19 +1,168 @@
 /* Stand-in for vizapont.dll, its Viz'Edit half (VizEditNatif): views of a title block or of an
- * equipment symbol holding graphic elements drawn with the mouse, the selection and its style,
- * and the editor's configuration items (categories, symbols, placement modes, data groups and
- * data), kept in memory. A title block view is saved at its file in a text format of its own. */
+ * equipment symbol holding graphic elements drawn with the mouse, the selection and its style, and
+ * the editor's configuration, kept in the files of the shared Config folder that the editor's tree
+ * reads (SYMBOLES.TXT, Equipements.xml, DataTalteNex.xml, DataProjet.xml). A title block view is
+ * saved at its file in a text format of its own, a symbol view in its block of SYMBOLES.TXT. */
+#define _GNU_SOURCE
 #include "vizapont.h"
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <strings.h>
 #include <math.h>
+#include <dirent.h>
+#include <dlfcn.h>
 
 /* VizEditPont.enumElementGraphique */
 enum { E_AUCUN = 0, E_SEGMENT, E_ARC, E_RECT, E_CERCLE, E_ELLIPSE, E_IMAGE, E_TEXTE, E_CADRE_PAGE, E_CADRE_VUE, E_MULTI_SEGMENT, E_MULTI_ARC };
 static int (*s_cbGeneric)(short, const char *, const char *);
-static int s_racineConfig;
 
 EXPORT void _VE_SetInitialisation(int hwndAppli, void *cbGeneric) { (void)hwndAppli; s_cbGeneric = (int (*)(short, const char *, const char *))cbGeneric; }
+
+/* ---- The configuration files. The engine finds the Config folder where the editor does
+ * (VizEditForm.GetAllUsersPath): the common application data (Mono's is /usr/share), the company
+ * and "Viz'All_fr". */
+static const char *s_config = "/usr/share/All Systems/Viz'All_fr/Config/";
+static void rogner(char *s)
+{
+	char *d = s + strspn(s, " \t");
+	memmove(s, d, strlen(d) + 1);
+	for (char *f = s + strlen(s); f > s && (f[-1] == ' ' || f[-1] == '\t'); ) *--f = 0;
+}
+/* "category/symbol" split as TreeForm splits it: at the first '/' when a symbol follows, both
+ * trimmed; otherwise the whole name is the symbol's, with no category (256 bytes each). */
+static void separer(const char *nom, char *cat, char *sym)
+{
+	const char *b = strchr(nom, '/');
+	copier_chaine(sym, 256, b ? b + 1 : "");
+	rogner(sym);
+	if (!b || !*sym) { cat[0] = 0; copier_chaine(sym, 256, nom); return; }
+	copier_chaine(cat, b - nom + 1 < 256 ? (int)(b - nom) + 1 : 256, nom);
+	rogner(cat);
+}
+static char *lire_texte(const char *f)
+{
+	FILE *fi = fopen(f, "rb");
+	char *t = calloc(1, 1);
+	long n = 0;
+	if (fi && fseek(fi, 0, SEEK_END) == 0 && (n = ftell(fi)) > 0) { t = realloc(t, n + 1); rewind(fi); t[fread(t, 1, n, fi)] = 0; }
+	if (fi) fclose(fi);
+	return t;
+}
+
+/* SYMBOLES.TXT as TreeForm reads it: a line "#category/symbol#" (CRLF) opens each symbol's drawing.
+ * A block whose symbol is emptied is dropped when the file is written back. */
+typedef struct { char cat[256], sym[256]; const char *corps; } Bloc;
+typedef struct { char f[1100], *texte; Bloc *b; int n; } Symboles;
+static void symboles_ajouter(Symboles *s, const char *cat, const char *sym, const char *corps)
+{
+	s->b = realloc(s->b, (s->n + 1) * sizeof(Bloc));
+	copier_chaine(s->b[s->n].cat, 256, cat); copier_chaine(s->b[s->n].sym, 256, sym);
+	s->b[s->n++].corps = corps;
+}
+static void symboles_lire(Symboles *s, const char *f)
+{
+	memset(s, 0, sizeof *s);
+	if (f) copier_chaine(s->f, sizeof s->f, f); else snprintf(s->f, sizeof s->f, "%sSYMBOLES.TXT", s_config);
+	s->texte = lire_texte(s->f);
+	for (char *l = s->texte, *fin; *l; l = fin) {
+		size_t n = strcspn(l, "\r\n");
+		fin = l + strcspn(l, "\n");
+		if (*fin) fin++;
+		if (n < 2 || l[0] != '#' || l[n - 1] != '#') continue;
+		char cat[256], sym[256];
+		l[n - 1] = 0;
+		separer(l + 1, cat, sym);
+		symboles_ajouter(s, cat, sym, fin);
+		*l = 0;    /* ends the text before */
+	}
+}
+/* The next block of cat/sym (sym NULL: of any symbol of cat) after apres, -1 at the end. */
+static int symboles_trouver(Symboles *s, const char *cat, const char *sym, int apres)
+{
+	for (int i = apres + 1; i < s->n; i++)
+		if (s->b[i].sym[0] && strcmp(s->b[i].cat, cat) == 0 && (!sym || strcmp(s->b[i].sym, sym) == 0)) return i;
+	return -1;
+}
+/* Writes the file back (bEcrire) and frees. */
+static bool symboles_fin(Symboles *s, bool bEcrire)
+{
+	FILE *f = bEcrire ? fopen(s->f, "wb") : NULL;
+	const char *avant = s->texte;
+	if (f) fputs(s->texte, f);
+	for (int i = 0; f && i < s->n; i++) {
+		if (!s->b[i].sym[0]) continue;
+		if (*avant && avant[strlen(avant) - 1] != '\n') fputs("\r\n", f);
+		fprintf(f, "#%s%s%s#\r\n%s", s->b[i].cat, *s->b[i].cat ? "/" : "", s->b[i].sym, s->b[i].corps);
+		avant = s->b[i].corps;
+	}
+	bool ok = !bEcrire || (f && fclose(f) == 0);
+	free(s->texte); free(s->b);
+	return ok;
+}
+
+/* An XML file of the Config folder read with the tiny reader: the elements under its root in the
+ * order they are written back, and the strings made for it, kept until then. */
+typedef struct { char f[1100]; Xml x; int *ordre, n; char **pris; int nPris; } Config;
+static int noeud(Xml *x, const char *nom, int parent)
+{
+	x->n = realloc(x->n, (x->nb + 1) * sizeof(Noeud));
+	memset(&x->n[x->nb], 0, sizeof(Noeud));
+	x->n[x->nb].nom = (char *)nom; x->n[x->nb].parent = parent;
+	return x->nb++;
+}
+static void attr(Xml *x, int e, const char *cle, const char *valeur)
+{
+	Noeud *n = &x->n[e];
+	int i = 0;
+	while (i < n->nAttr && strcmp(n->attr[2 * i], cle) != 0) i++;
+	if (i == n->nAttr) { n->attr = realloc(n->attr, ++n->nAttr * 2 * sizeof(char *)); n->attr[2 * i] = (char *)cle; }
+	n->attr[2 * i + 1] = (char *)valeur;
+}
+static const char *garder(Config *l, const char *s)
+{
+	l->pris = realloc(l->pris, (l->nPris + 1) * sizeof(char *));
+	return l->pris[l->nPris++] = strdup(s);
+}
+static void config_lire(Config *l, const char *nom, const char *racine)
+{
+	memset(l, 0, sizeof *l);
+	snprintf(l->f, sizeof l->f, "%s%s", s_config, nom);
+	if (!xml_charger(l->f, &l->x)) { xml_liberer(&l->x); noeud(&l->x, racine, -1); }
+	l->ordre = malloc((l->x.nb + 1) * sizeof(int));
+	for (int e = xml_fils(&l->x, 0, NULL, -1); e >= 0; e = xml_fils(&l->x, 0, NULL, e)) l->ordre[l->n++] = e;
+}
+static void balise(FILE *f, Xml *x, int e, int niveau)
+{
+	fprintf(f, "%*s<%s", 2 * niveau, "", x->n[e].nom);
+	for (int i = 0; i < x->n[e].nAttr; i++) xml_ecrire_attr(f, x->n[e].attr[2 * i], x->n[e].attr[2 * i + 1]);
+}
+static void ecrire_element(FILE *f, Xml *x, int e, int niveau)
+{
+	int k = xml_fils(x, e, NULL, -1);
+	balise(f, x, e, niveau);
+	fputs(k < 0 ? " />\n" : ">\n", f);
+	for (; k >= 0; k = xml_fils(x, e, NULL, k)) ecrire_element(f, x, k, niveau + 1);
+	if (xml_fils(x, e, NULL, -1) >= 0) fprintf(f, "%*s</%s>\n", 2 * niveau, "", x->n[e].nom);
+}
+/* Writes the file back (bEcrire) in UTF-8, as the shipped ones are, and frees. */
+static bool config_fin(Config *l, bool bEcrire)
+{
+	FILE *f = bEcrire ? fopen(l->f, "w") : NULL;
+	if (f) {
+		fputs("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n", f);
+		balise(f, &l->x, 0, 0);
+		fputs(">\n", f);
+		for (int i = 0; i < l->n; i++) ecrire_element(f, &l->x, l->ordre[i], 1);
+		fprintf(f, "</%s>\n", l->x.n[0].nom);
+	}
+	bool ok = !bEcrire || (f && fclose(f) == 0);
+	xml_liberer(&l->x); free(l->ordre);
+	for (int i = 0; i < l->nPris; i++) free(l->pris[i]);
+	free(l->pris);
+	return ok;
+}
+static void retirer(Config *l, int i, int n) { memmove(&l->ordre[i], &l->ordre[i + n], (l->n - i - n) * sizeof(int)); l->n -= n; }
 
 /* ---- Views and their elements */
 static int vue(int v) { return type_de(v) == T_VE_VUE ? v : 0; }
@@ -56,19 +205,94 @@ static void charger(int v)
 		}
 	fclose(fi);
 }
+/* An equipment view names "<SYMBOLES.TXT's path> category/symbol": its drawing is that symbol's
+ * block, written as 012 Convertisseur writes an equipment, in metres (the view's mm / MM). */
+#define MM 1000.0
+static bool symbole_de(int v, char *f, int taille, char *cat, char *sym)
+{
+	chemin(v, f, taille);
+	char *b = pd(v, "CARTOUCHE", 0) ? NULL : strstr(f, ".TXT ");
+	if (!b) return false;
+	b[4] = 0;
+	separer(b + 5, cat, sym);
+	return true;
+}
+static void charger_symbole(int v)
+{
+	char f[1024], cat[256], sym[256], fonte[128] = "Arial";
+	Symboles s;
+	if (!symbole_de(v, f, sizeof f, cat, sym)) return;
+	symboles_lire(&s, f);
+	int i = symboles_trouver(&s, cat, sym, -1), r = 0, g = 0, b = 0, ep = 1, st = 0, ital = 0, al = 0;
+	double x = 0, y = 0, p[2], h = 0.0035;
+	unsigned coul = 0, coulTexte = 0;
+	for (const char *l = i >= 0 ? s.b[i].corps : ""; *l; l += strcspn(l, "\n"), l += *l == '\n') {
+		int e = 0;
+		if (sscanf(l, "PLUME(%d,%d,%d,%d,%d", &r, &g, &b, &ep, &st) == 5) coul = r | g << 8 | b << 16;
+		else if (sscanf(l, "COULEUR_TEXTE(%d,%d,%d", &r, &g, &b) == 3) coulTexte = r | g << 8 | b << 16;
+		else if (sscanf(l, "DEPLACE(%*d,%lf,%lf", &p[0], &p[1]) == 2) { x = p[0] * MM; y = p[1] * MM; }
+		else if (sscanf(l, "LIGNE(%*d,%lf,%lf", &p[0], &p[1]) == 2) e = element_nouveau(v, E_SEGMENT, x, y, p[0] * MM, p[1] * MM);
+		else if (sscanf(l, "ARC(%*d,%lf,%lf", &p[0], &p[1]) == 2) e = element_nouveau(v, E_ARC, x, y, p[0] * MM, p[1] * MM);
+		else if (sscanf(l, "CERCLE(%lf", &p[0]) == 1) e = element_nouveau(v, E_CERCLE, x - p[0] * MM, y - p[0] * MM, x + p[0] * MM, y + p[0] * MM);
+		else if (sscanf(l, "ELLIPSE(%lf,%lf", &p[0], &p[1]) == 2) e = element_nouveau(v, E_ELLIPSE, x - p[0] * MM, y - p[1] * MM, x + p[0] * MM, y + p[1] * MM);
+		else if (sscanf(l, "POLICE(%lf,%d", &h, &ital) == 2 || sscanf(l, "FONTE(%127[^)\r\n]", fonte) == 1) continue;
+		else if (strncmp(l, "ECRIT(", 6) == 0) {
+			/* ECRIT(text,0,x,y,alignment): the text runs to the fourth comma from the end */
+			const char *c = l + strcspn(l, "\r\n");
+			int n = 0;
+			while (c > l + 6 && n < 4) n += *--c == ',';
+			if (n < 4 || sscanf(c, ",%*d,%lf,%lf,%d", &p[0], &p[1], &al) != 3) continue;
+			e = element_nouveau(v, E_TEXTE, x, y, p[0] * MM, p[1] * MM);
+			set_s(e, "TEXTE", chaine_fmt("%.*s", (int)(c - l - 6), l + 6)); set_s(e, "FONTE", fonte);
+			set_d(e, "HAUTEUR_TEXTE", h * MM); set_d(e, "ITALIQUE", ital); set_d(e, "ALIGN", al);
+		}
+		if (!e) continue;
+		set_d(e, "COULEUR", pd(e, "TYPE", 0) == E_TEXTE ? coulTexte : coul); set_d(e, "EPAISSEUR", ep); set_d(e, "STYLE", st);
+		if (pd(e, "TYPE", 0) != E_CERCLE && pd(e, "TYPE", 0) != E_ELLIPSE) { x = pd(e, "X2", 0); y = pd(e, "Y2", 0); }
+	}
+	symboles_fin(&s, false);
+}
+static char *corps_symbole(int v)
+{
+	char *t = NULL;
+	size_t n = 0;
+	FILE *f = open_memstream(&t, &n);
+	for (int e = fils_suivant(v, T_VE_ELEMENT, 0); e; e = fils_suivant(v, T_VE_ELEMENT, e)) {
+		int type = (int)pd(e, "TYPE", 0);
+		unsigned c = (unsigned)pd(e, "COULEUR", 0), r = c & 255, g = c >> 8 & 255, b = c >> 16 & 255;
+		double x1 = pd(e, "X1", 0) / MM, y1 = pd(e, "Y1", 0) / MM, x2 = pd(e, "X2", 0) / MM, y2 = pd(e, "Y2", 0) / MM;
+		int rond = type == E_CERCLE || type == E_ELLIPSE;
+		fprintf(f, "DEPLACE(0,%.3f,%.3f)\r\n", rond ? (x1 + x2) / 2 : x1, rond ? (y1 + y2) / 2 : y1);
+		if (type == E_TEXTE) {
+			fprintf(f, "POLICE(%g,%d,0)\r\nFONTE(%s)\r\nCOULEUR_TEXTE(%u,%u,%u)\r\nECRIT(%s,0,%.3f,%.3f,%d)\r\n", pd(e, "HAUTEUR_TEXTE", 3.5) / MM,
+				(int)pd(e, "ITALIQUE", 0), ps(e, "FONTE", "Arial"), r, g, b, ps(e, "TEXTE", ""), x2, y2, (int)pd(e, "ALIGN", 0));
+			continue;
+		}
+		fprintf(f, "PLUME(%u,%u,%u,%d,%d)\r\n", r, g, b, (int)fmax(1, pd(e, "EPAISSEUR", 1)), (int)pd(e, "STYLE", 0));
+		if (type == E_SEGMENT || type == E_MULTI_SEGMENT) fprintf(f, "LIGNE(0,%.3f,%.3f)\r\n", x2, y2);
+		/* an arc: the half circle on its chord, its middle point on the left */
+		else if (type == E_ARC || type == E_MULTI_ARC) fprintf(f, "ARC(0,%.3f,%.3f,%.3f,%.3f,0)\r\n", x2, y2, (x1 + x2 - y2 + y1) / 2, (y1 + y2 + x2 - x1) / 2);
+		else if (type == E_CERCLE) fprintf(f, "CERCLE(%.3f,0)\r\n", fmin(fabs(x2 - x1), fabs(y2 - y1)) / 2);
+		else if (type == E_ELLIPSE) fprintf(f, "ELLIPSE(%.3f,%.3f,0)\r\n", fabs(x2 - x1) / 2, fabs(y2 - y1) / 2);
+		/* a rectangle, an image or a frame: its outline */
+		else fprintf(f, "LIGNE(0,%.3f,%.3f)\r\nLIGNE(0,%.3f,%.3f)\r\nLIGNE(0,%.3f,%.3f)\r\nLIGNE(0,%.3f,%.3f)\r\n", x2, y1, x2, y2, x1, y2, x1, y1);
+	}
+	fclose(f);
+	return t;
+}
 EXPORT int _VE_NouvelleVue(bool bCartouche, int hwnd, const char *strFichier)
 {
 	int v = item_nouveau(T_VE_VUE, 0, "");
 	set_d(v, "CARTOUCHE", bCartouche); set_d(v, "HWND", hwnd); set_s(v, "FICHIER", strFichier);
 	set_d(v, "ECHELLE", 2); set_d(v, "TRANSFO", -1);
-	if (est_fichier(v)) charger(v);
+	if (est_fichier(v)) charger(v); else charger_symbole(v);
 	return v;
 }
 EXPORT bool _VE_EnregistrerVue(int v)
 {
+	char f[1024], cat[256], sym[256];
 	if (!vue(v)) return false;
 	if (est_fichier(v)) {
-		char f[1024];
 		chemin(v, f, sizeof f);
 		FILE *fo = fopen(f, "w");
 		if (!fo) return false;
@@ -78,6 +302,15 @@ EXPORT bool _VE_EnregistrerVue(int v)
 			fprintf(fo, "%s\t%s\t%s\n", ps(e, "FONTE", ""), ps(e, "TEXTE", ""), ps(e, "PARAM", ""));
 		}
 		if (fclose(fo) != 0) return false;
+	} else if (symbole_de(v, f, sizeof f, cat, sym)) {
+		Symboles s;
+		char *corps = corps_symbole(v);
+		symboles_lire(&s, f);
+		int i = symboles_trouver(&s, cat, sym, -1);
+		if (i >= 0) s.b[i].corps = corps; else symboles_ajouter(&s, cat, sym, corps);
+		bool ok = symboles_fin(&s, true);
+		free(corps);
+		if (!ok) return false;
 	}
 	set_d(v, "MODIFIEE", 0);
 	return true;
@@ -257,124 +490,260 @@ EXPORT void _VE_DialogNomsPiecesNiveaux(void) {}
 EXPORT void _VE_DialogCatalogueOuvertures(void) {}
 EXPORT void _VE_PrevisulaliserLesDonnees(bool b) { (void)b; }
 
-/* ---- Configuration: categories > symbols > placement modes, and data groups > data (general
- * data under 0, project data under 1). An item named by a call that is not known yet is taken
- * as existing: the editor reads its lists from the configuration files itself. */
-static int racine(void) { if (!item(s_racineConfig)) s_racineConfig = item_nouveau(T_VE_CATEGORIE - 100, 0, "config"); return s_racineConfig; }
-static int trouver(int parent, int type, const char *nom, int creer)
+/* ---- Configuration: categories > symbols (SYMBOLES.TXT) > placement modes (the EQUIPEMENT of
+ * Equipements.xml, NOM the mode, SYMBOLE "category/symbol"), and the general and project data
+ * (the INFORMATION of DataTalteNex.xml and DataProjet.xml). Each call writes its file at once. */
+
+/* Renames the symbols of cat a (sa NULL: all of them) to cat n, and to symbol sn (NULL: the same),
+ * in SYMBOLES.TXT and in the SYMBOLE of their modes. Returns how many were found. */
+static int renommer_symboles(const char *a, const char *sa, const char *n, const char *sn)
 {
-	int id = chercher_nom(parent, type, nom);
-	return id || !creer || !nom || !*nom ? id : item_nouveau(type, parent, nom);
+	Symboles s;
+	Config l;
+	char c[256], sy[256];
+	int nb = 0, nx = 0;
+	symboles_lire(&s, NULL);
+	for (int i = -1; (i = symboles_trouver(&s, a, sa, i)) >= 0; nb++) {
+		copier_chaine(s.b[i].cat, 256, n);
+		if (sn) copier_chaine(s.b[i].sym, 256, sn);
+	}
+	symboles_fin(&s, nb > 0);
+	config_lire(&l, "Equipements.xml", "EQUIPEMENTS_TALTENEX");
+	for (int i = 0; i < l.n; i++) {
+		separer(xml_attr(&l.x, l.ordre[i], "SYMBOLE", ""), c, sy);
+		if (strcmp(l.x.n[l.ordre[i]].nom, "EQUIPEMENT") == 0 && strcmp(c, a) == 0 && (!sa || strcmp(sy, sa) == 0))
+			attr(&l.x, l.ordre[i], "SYMBOLE", garder(&l, chaine_fmt("%s/%s", n, sn ? sn : sy))), nx++;
+	}
+	config_fin(&l, nx > 0);
+	return nb + nx;
 }
-static int categorie(const char *c, int creer) { return trouver(racine(), T_VE_CATEGORIE, c, creer); }
-static int symbole(const char *c, const char *s, int creer) { int k = categorie(c, creer); return k ? trouver(k, T_VE_SYMBOLE, s, creer) : 0; }
-static int donnees(bool bProjet) { int r = racine(); int d = trouver(r, T_VE_GROUPE, bProjet ? "#projet" : "#generales", 1); return d; }
-static bool renommer(int id, int type, const char *nom)
+/* The place in l of the mode m (of cat/sym, or of any symbol when cat is NULL), -1 if none. */
+static int mode(Config *l, const char *cat, const char *sym, const char *m)
 {
-	if (!id || !nom || !*nom || (chercher_nom(item(id)->parent, type, nom) && strcmp(item(id)->nom, nom) != 0)) return false;
-	item_renommer(id, nom);
-	return true;
+	char c[256], s[256];
+	for (int i = 0; i < l->n; i++) {
+		separer(xml_attr(&l->x, l->ordre[i], "SYMBOLE", ""), c, s);
+		if (strcmp(l->x.n[l->ordre[i]].nom, "EQUIPEMENT") == 0 && (!m || strcmp(xml_attr(&l->x, l->ordre[i], "NOM", ""), m) == 0)
+				&& (!cat || (strcmp(c, cat) == 0 && strcmp(s, sym) == 0))) return i;
+	}
+	return -1;
 }
-/* Renames a category, or moves strSymbole from strAncienne to strNouvelle. */
+/* Renames a category, or moves strSymbole from strAncienne to strNouvelle. The mode's NOM, its
+ * code, stays. */
 EXPORT bool _VE_ChangeNomCategorie(const char *strAncienne, const char *strNouvelle, const char *strSymbole)
 {
-	if (!strSymbole || !*strSymbole) return renommer(categorie(strAncienne, 1), T_VE_CATEGORIE, strNouvelle);
-	int s = symbole(strAncienne && *strAncienne ? strAncienne : "#sans", strSymbole, 1), k = categorie(strNouvelle, 1);
-	if (!s || !k || chercher_nom(k, T_VE_SYMBOLE, strSymbole)) return false;
-	item(s)->parent = k;
-	return true;
+	if (!strNouvelle || !*strNouvelle) return false;
+	bool bTous = !strSymbole || !*strSymbole;
+	return renommer_symboles(strAncienne ? strAncienne : "", bTous ? NULL : strSymbole, strNouvelle, NULL) > 0 || bTous;
 }
-EXPORT bool _VE_ChangeNomSymbole(const char *c, const char *a, const char *n) { return renommer(symbole(c, a, 1), T_VE_SYMBOLE, n); }
-EXPORT bool _VE_ChangeNomModeImplantation(const char *c, const char *s, const char *a, const char *n) { int k = symbole(c, s, 1); return renommer(trouver(k, T_VE_MODE, a, 1), T_VE_MODE, n); }
-EXPORT bool _VE_NouveauEquipement(const char *c, const char *s) { if (!s || !*s || symbole(c, s, 0)) return false; return symbole(c, s, 1) != 0; }
+EXPORT bool _VE_ChangeNomSymbole(const char *c, const char *a, const char *n) { return n && *n && renommer_symboles(c, a, c, n) > 0; }
+EXPORT bool _VE_ChangeNomModeImplantation(const char *c, const char *s, const char *a, const char *n)
+{
+	Config l;
+	config_lire(&l, "Equipements.xml", "EQUIPEMENTS_TALTENEX");
+	int i = n && *n ? mode(&l, c, s, a) : -1;
+	if (i >= 0) attr(&l.x, l.ordre[i], "NOM", n);
+	return config_fin(&l, i >= 0) && i >= 0;
+}
+/* A new symbol: its line in SYMBOLES.TXT, with no drawing yet. */
+EXPORT bool _VE_NouveauEquipement(const char *c, const char *s)
+{
+	Symboles b;
+	symboles_lire(&b, NULL);
+	bool nouveau = s && *s && symboles_trouver(&b, c, s, -1) < 0;
+	if (nouveau) symboles_ajouter(&b, c, s, "");
+	return symboles_fin(&b, nouveau) && nouveau;
+}
+/* A new mode: an EQUIPEMENT with the values 012 Convertisseur gives a new equipment. Its NOM is
+ * unique in the file. */
 EXPORT bool _VE_NouveauModeImplantation(const char *c, const char *s, const char *m)
 {
-	int k = symbole(c, s, 1);
-	if (!k || !m || !*m || chercher_nom(k, T_VE_MODE, m)) return false;
-	return item_nouveau(T_VE_MODE, k, m) != 0;
+	static const char *equipement[] = { "EchelleX", "1.000", "EchelleY", "1.000", "AutoriserRedimX", "1", "AutoriserRedimY", "1",
+		"TypeDim", "0", "PositionAuto", "1", "IMPLANTATION", "1", NULL };
+	static const char *miao[] = { "CodeMIAO", " ", "Rotation", "0.000", "TranslationX", "0.000", "TranslationY", "0.000", NULL };
+	Config l;
+	config_lire(&l, "Equipements.xml", "EQUIPEMENTS_TALTENEX");
+	bool nouveau = m && *m && mode(&l, NULL, NULL, m) < 0;
+	if (nouveau) {
+		int e = noeud(&l.x, "EQUIPEMENT", 0), k = noeud(&l.x, "MIAO", e);
+		attr(&l.x, e, "NOM", m); attr(&l.x, e, "SYMBOLE", garder(&l, chaine_fmt("%s/%s", c, s)));
+		for (int i = 0; equipement[i]; i += 2) attr(&l.x, e, equipement[i], equipement[i + 1]);
+		for (int i = 0; miao[i]; i += 2) attr(&l.x, k, miao[i], miao[i + 1]);
+		l.ordre[l.n++] = e;
+	}
+	return config_fin(&l, nouveau) && nouveau;
 }
-EXPORT bool _VE_ModifierModeImplantation(const char *c, const char *s, const char *m) { return trouver(symbole(c, s, 1), T_VE_MODE, m, 1) != 0; }
+/* The engine edits a mode in a dialog: no dialog here, nothing changes. */
+EXPORT bool _VE_ModifierModeImplantation(const char *c, const char *s, const char *m) { (void)c; (void)s; (void)m; return true; }
 EXPORT bool _VE_SupprimerModeImplantation(const char *c, const char *s, const char *m)
 {
-	int k = symbole(c, s, 0), md = k ? chercher_nom(k, T_VE_MODE, m) : 0;
-	if (md) item_supprimer(md);
-	return true;
+	Config l;
+	config_lire(&l, "Equipements.xml", "EQUIPEMENTS_TALTENEX");
+	int i = mode(&l, c, s, m);
+	if (i >= 0) retirer(&l, i, 1);
+	return config_fin(&l, i >= 0) && i >= 0;
 }
-EXPORT bool _VE_SupprimerSymbole(const char *c, const char *s) { int k = symbole(c, s, 0); if (k) item_supprimer(k); return true; }
+/* The symbol's drawing, and the modes left to it. */
+EXPORT bool _VE_SupprimerSymbole(const char *c, const char *s)
+{
+	Symboles b;
+	Config l;
+	int i, n = 0;
+	symboles_lire(&b, NULL);
+	for (i = -1; (i = symboles_trouver(&b, c, s, i)) >= 0; n++) b.b[i].sym[0] = 0;
+	bool ok = symboles_fin(&b, n > 0);
+	config_lire(&l, "Equipements.xml", "EQUIPEMENTS_TALTENEX");
+	for (n = 0; (i = mode(&l, c, s, NULL)) >= 0; n++) retirer(&l, i, 1);
+	return config_fin(&l, n > 0) && ok;
+}
+/* Copies the chosen parts of the shipped configuration (fr/LesConfig/Defaut beside the programs and
+ * this library) into the Config folder. No file of it is known to hold the MIAO export's settings. */
 EXPORT bool _VE_ConfigParDefaut(bool bEquipements, bool bGenerales, bool bProjet, bool bDescr, bool bCartouches, bool bExcel, bool bMiao)
 {
-	(void)bDescr; (void)bCartouches; (void)bExcel; (void)bMiao;
-	for (int f = fils_suivant(racine(), T_ALL, 0); f; f = fils_suivant(racine(), T_ALL, f)) {
-		int type = type_de(f);
-		const char *n = item(f)->nom;
-		if ((type == T_VE_CATEGORIE && bEquipements) || (type == T_VE_GROUPE && ((bGenerales && strcmp(n, "#generales") == 0) || (bProjet && strcmp(n, "#projet") == 0))))
-			item_supprimer(f);
+	Dl_info info;
+	char src[1100], a[1400], b[1400];
+	(void)bMiao;
+	if (!dladdr((void *)_VE_ConfigParDefaut, &info) || !info.dli_fname) return false;
+	copier_chaine(src, sizeof src - 32, info.dli_fname);
+	strcpy(strrchr(src, '/') ? strrchr(src, '/') + 1 : src, "fr/LesConfig/Defaut");
+	DIR *d = opendir(src);
+	for (struct dirent *e; d && (e = readdir(d)); ) {
+		const char *n = e->d_name, *ext = strrchr(n, '.') ? strrchr(n, '.') : "";
+		if ((bEquipements && (!strcasecmp(n, "Equipements.xml") || !strcasecmp(n, "SYMBOLES.TXT"))) || (bGenerales && !strcasecmp(n, "DataTalteNex.xml"))
+				|| (bProjet && !strcasecmp(n, "DataProjet.xml")) || (bDescr && !strcasecmp(n, "Viza.xml")) || (bCartouches && !strcasecmp(ext, ".car"))
+				|| (bExcel && !strncasecmp(ext, ".xls", 4))) {
+			snprintf(a, sizeof a, "%s/%s", src, n); snprintf(b, sizeof b, "%s%s", s_config, n);
+			copier_fichier(a, b);
+		}
 	}
-	return true;
+	if (d) closedir(d);
+	return d != NULL;
 }
-/* A name "<base> n" absent from tabNoms and from the items of parent. */
-static const char *nom_libre(const char *base, const char **tabNoms, int nb, int parent, int type)
+
+/* The data of a Data*.xml: consecutive INFORMATION of one NOM (any case) make one node of the
+ * tree, a group when their LISTE1 name a data before a ';', else a data of the root. */
+static void donnees_lire(Config *l, bool bProjet)
 {
+	config_lire(l, bProjet ? "DataProjet.xml" : "DataTalteNex.xml", bProjet ? "COMPLEMENTS_PROJET" : "COMPLEMENTS_TALTENEX");
+}
+static const char *nom_de(Config *l, int i) { return xml_attr(&l->x, l->ordre[i], "NOM", ""); }
+static const char *donnee_de(Config *l, int i, char *d, int taille)
+{
+	copier_chaine(d, taille, xml_attr(&l->x, l->ordre[i], "LISTE1", ""));
+	char *p = strchr(d, ';');
+	if (p) *p = 0; else *d = 0;
+	return d;
+}
+/* After the node of the tree at i (bRacine: a node of the root; else one data of a group). */
+static int suivant(Config *l, int i, bool bRacine)
+{
+	int j = i + 1;
+	while (bRacine && j < l->n && strcasecmp(nom_de(l, j), nom_de(l, i)) == 0) j++;
+	return j;
+}
+static int groupe(Config *l, const char *g)
+{
+	for (int i = 0; i < l->n; i = suivant(l, i, true)) if (strcmp(nom_de(l, i), g) == 0) return i;
+	return -1;
+}
+/* The data d of group g, or the node d of the root when g is empty; -1 if none. */
+static int donnee(Config *l, const char *d, const char *g)
+{
+	char t[256];
+	if (!g || !*g) return groupe(l, d);
+	for (int i = groupe(l, g), fin = i < 0 ? i : suivant(l, i, true); i >= 0 && i < fin; i++) if (strcmp(donnee_de(l, i, t, sizeof t), d) == 0) return i;
+	return -1;
+}
+static void information(Config *l, int i, const char *nom, const char *liste)
+{
+	int e = noeud(&l->x, "INFORMATION", 0);
+	attr(&l->x, e, "NOM", nom); attr(&l->x, e, "LISTE1", liste);
+	memmove(&l->ordre[i + 1], &l->ordre[i], (l->n++ - i) * sizeof(int));
+	l->ordre[i] = e;
+}
+/* A name "<base> n" absent from tabNoms and from the file's names and data. */
+static const char *nom_libre(const char *base, const char **tabNoms, int nb, Config *l)
+{
+	char t[256];
 	for (int n = 1; ; n++) {
 		const char *nom = chaine_fmt("%s %d", base, n);
-		int pris = chercher_nom(parent, type, nom) != 0;
+		int pris = 0;
 		for (int i = 0; i < nb && !pris; i++) pris = tabNoms[i] && strcmp(tabNoms[i], nom) == 0;
-		if (!pris) return nom;
+		for (int i = 0; i < l->n && !pris; i++) pris = strcmp(nom_de(l, i), nom) == 0 || strcmp(donnee_de(l, i, t, sizeof t), nom) == 0;
+		if (!pris) return garder(l, nom);
 	}
 }
 EXPORT bool _VE_NouvelleGroupeDonnees(bool bProjet, const char **tabNoms, int nb, char *strGroupe, char *strDonnee, int taille)
 {
-	int d = donnees(bProjet);
-	char groupe[256];
-	copier_chaine(groupe, sizeof groupe, nom_libre("Groupe", tabNoms, nb, d, T_VE_GROUPE));
-	int g = item_nouveau(T_VE_GROUPE, d, groupe);
-	const char *donnee = nom_libre("Donnée", tabNoms, nb, -1, T_VE_DONNEE);
-	item_nouveau(T_VE_DONNEE, g, donnee);
-	copier_chaine(strGroupe, taille, groupe); copier_chaine(strDonnee, taille, donnee);
-	return true;
+	Config l;
+	donnees_lire(&l, bProjet);
+	const char *g = nom_libre("Groupe", tabNoms, nb, &l), *d = nom_libre("Donnée", tabNoms, nb, &l);
+	information(&l, l.n, g, garder(&l, chaine_fmt("%s;", d)));
+	copier_chaine(strGroupe, taille, g); copier_chaine(strDonnee, taille, d);
+	return config_fin(&l, true);
 }
+/* The new data goes after the group's last one, before the next group (gs, ds). */
 EXPORT const char *_VE_NouvelleDonneesDepuisGroupe(bool bProjet, const char *strGroupe, const char **tabNoms, int nb, const char *gs, const char *ds)
 {
+	Config l;
 	(void)gs; (void)ds;
-	int g = trouver(donnees(bProjet), T_VE_GROUPE, strGroupe, 1);
-	const char *nom = nom_libre("Donnée", tabNoms, nb, -1, T_VE_DONNEE);
-	item_nouveau(T_VE_DONNEE, g, nom);
-	return nom;
+	donnees_lire(&l, bProjet);
+	int i = groupe(&l, strGroupe);
+	const char *d = nom_libre("Donnée", tabNoms, nb, &l);
+	information(&l, i < 0 ? l.n : suivant(&l, i, true), strGroupe, garder(&l, chaine_fmt("%s;", d)));
+	d = chaine(d);
+	return config_fin(&l, true) ? d : chaine("");
 }
 EXPORT const char *_VE_NouvelleDonneesDepuisRoot(bool bProjet, const char **tabNoms, int nb)
 {
-	const char *nom = nom_libre("Donnée", tabNoms, nb, -1, T_VE_DONNEE);
-	item_nouveau(T_VE_DONNEE, donnees(bProjet), nom);
-	return nom;
+	Config l;
+	donnees_lire(&l, bProjet);
+	const char *d = nom_libre("Donnée", tabNoms, nb, &l);
+	information(&l, l.n, d, "");
+	d = chaine(d);
+	return config_fin(&l, true) ? d : chaine("");
 }
 EXPORT bool _VE_RenommeGroupeDonnees(bool bProjet, const char *a, const char *n, const char **tabDonnees, int nb)
 {
-	int g = trouver(donnees(bProjet), T_VE_GROUPE, a, 1);
-	for (int i = 0; i < nb; i++) trouver(g, T_VE_DONNEE, tabDonnees[i], 1);
-	return renommer(g, T_VE_GROUPE, n);
+	Config l;
+	(void)tabDonnees; (void)nb;
+	donnees_lire(&l, bProjet);
+	int i = n && *n ? groupe(&l, a) : -1;
+	for (int j = i, fin = i < 0 ? i : suivant(&l, i, true); j >= 0 && j < fin; j++) attr(&l.x, l.ordre[j], "NOM", n);
+	return config_fin(&l, i >= 0) && i >= 0;
 }
-static int donnee(bool bProjet, const char *d, const char *g)
-{
-	int p = g && *g ? trouver(donnees(bProjet), T_VE_GROUPE, g, 1) : donnees(bProjet);
-	return trouver(p, T_VE_DONNEE, d, 1);
-}
-/* Moves a data item one place down (or up) among its siblings; the order is the id order. */
+/* Moves a node of the root (g empty) or a data of its group one place down (or up). */
 EXPORT bool _VE_DecalerDonnees(bool bProjet, const char *d, const char *g, bool bVersLeBas)
 {
-	int id = donnee(bProjet, d, g), voisin = 0, parent = item(id) ? item(id)->parent : 0;
-	for (int f = fils_suivant(parent, T_VE_DONNEE, 0); f; f = fils_suivant(parent, T_VE_DONNEE, f)) {
-		if (bVersLeBas && f > id) { voisin = f; break; }
-		if (!bVersLeBas && f < id) voisin = f;
+	Config l;
+	bool bRacine = !g || !*g;
+	int a = -1, b = -1, c = -1;
+	donnees_lire(&l, bProjet);
+	int i = donnee(&l, d, g), debut = bRacine ? 0 : groupe(&l, g), fin = bRacine ? l.n : debut < 0 ? -1 : suivant(&l, debut, true);
+	if (i >= 0 && bVersLeBas && suivant(&l, i, bRacine) < fin) { a = i; b = suivant(&l, i, bRacine); c = suivant(&l, b, bRacine); }
+	if (i > debut && !bVersLeBas) {
+		for (a = debut; suivant(&l, a, bRacine) < i; a = suivant(&l, a, bRacine)) ;
+		b = i; c = suivant(&l, i, bRacine);
 	}
-	if (!voisin) return false;
-	char *n = strdup(item(id)->nom);
-	item_renommer(id, item(voisin)->nom); item_renommer(voisin, n);
-	free(n);
-	return true;
+	if (a >= 0) {
+		/* [a, b) and [b, c) change places */
+		int *t = malloc((c - a) * sizeof(int));
+		memcpy(t, &l.ordre[b], (c - b) * sizeof(int)); memcpy(t + c - b, &l.ordre[a], (b - a) * sizeof(int));
+		memcpy(&l.ordre[a], t, (c - a) * sizeof(int));
+		free(t);
+	}
+	return config_fin(&l, a >= 0) && a >= 0;
 }
 /* The engine edits the data in a dialog: no dialog here, nothing changes. */
-EXPORT const char *_VE_ModifierDonnees(bool bProjet, const char *d, const char *g) { donnee(bProjet, d, g); return chaine(""); }
-EXPORT bool _VE_SupprimerDonnees(bool bProjet, const char *d, const char *g) { item_supprimer(donnee(bProjet, d, g)); return true; }
+EXPORT const char *_VE_ModifierDonnees(bool bProjet, const char *d, const char *g) { (void)bProjet; (void)d; (void)g; return chaine(""); }
+EXPORT bool _VE_SupprimerDonnees(bool bProjet, const char *d, const char *g)
+{
+	Config l;
+	donnees_lire(&l, bProjet);
+	int i = donnee(&l, d, g);
+	if (i >= 0) retirer(&l, i, !g || !*g ? suivant(&l, i, true) - i : 1);
+	return config_fin(&l, i >= 0) && i >= 0;
+}
 /* Excel is driven through its local install, which this machine has not. */
 EXPORT const char *_VE_NouveauModele_AvecExcelLocal(const char *f) { (void)f; return chaine(""); }
 EXPORT void _VE_OuvrirModele_AvecExcelLocal(const char *f, const char **g, int ng, const char **p, int np) { (void)f; (void)g; (void)ng; (void)p; (void)np; }

@@ -416,8 +416,10 @@ namespace Telerik.WinControls.UI
 				box.ReadOnly = ReadOnly;
 				box.MaxLength = MaxLength;
 				box.TextBoxTextAlign = TextAlign;
-				if (MinSize.Width > 0)
-					box.Size = new Size(MinSize.Width, box.Height);
+				// The designer gives the width in Bounds, with AutoSize off.
+				int iLargeur = !AutoSize && Size.Width > 0 ? Size.Width : MinSize.Width;
+				if (iLargeur > 0)
+					box.Size = new Size(iLargeur, box.Height);
 			}
 			finally
 			{
@@ -628,10 +630,11 @@ namespace Telerik.WinControls.UI
 		}
 	}
 
-	/// <summary>The font list of a font drop-down.</summary>
+	/// <summary>The font list of a font drop-down: the installed families, shown in a combo box.</summary>
 	public class RadFontPopupEditorElement : RadItem
 	{
 		private string m_strSelection = "";
+		private bool m_bMiseAJour;
 
 		public string SelectedFont
 		{
@@ -650,11 +653,47 @@ namespace Telerik.WinControls.UI
 				if (strTrouve == m_strSelection)
 					return;
 				m_strSelection = strTrouve;
+				MettreAJourVue();
 				SelectedFontChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 
 		public event EventHandler SelectedFontChanged;
+
+		internal override ToolStripItem CreerVue(bool bGrand)
+		{
+			ToolStripComboBox combo = new ToolStripComboBox();
+			combo.DropDownStyle = ComboBoxStyle.DropDownList;
+			foreach (FontFamily famille in FontFamily.Families)
+				combo.Items.Add(famille.Name);
+			RelierVue(combo, false);
+			combo.SelectedIndexChanged += (s, e) =>
+			{
+				if (!m_bMiseAJour)
+					SelectedFont = combo.SelectedItem as string;
+			};
+			return combo;
+		}
+
+		internal override void MettreAJourVue()
+		{
+			if (!(m_vue is ToolStripComboBox combo))
+				return;
+			m_bMiseAJour = true;
+			try
+			{
+				combo.SelectedIndex = combo.Items.IndexOf(m_strSelection);
+				combo.Enabled = Enabled;
+				combo.Visible = Visibility == ElementVisibility.Visible;
+				combo.ToolTipText = ToolTipText;
+				if (Size.Width > 0)
+					combo.Size = new Size(Size.Width, combo.Height);
+			}
+			finally
+			{
+				m_bMiseAJour = false;
+			}
+		}
 	}
 }
 
