@@ -50,16 +50,19 @@ namespace VizEdit.Tests
 		}
 
 		[Fact]
-		public void ConfigParDefaut_RechargeLArbre()
+		public void ConfigParDefaut_RemetLesPartiesCocheesEtRechargeLArbre()
 		{
 			VizEditForm form = Ouvrir();
-			Selectionner(form, "Equipements");
-			Clic(form.TreeViewForm, "radMenuItemCategorieEquipNew_Click");
-			Renommer(form, "Eclairage");
-			Assert.Contains("Eclairage", Textes(Selectionner(form, "Equipements")));
+			Selectionner(form, "Equipements", "Divers", "Prise");
+			Repondre(DialogResult.Yes, () => Clic(form.TreeViewForm, "radMenuItemSymboleSupp_Click"));
+			Selectionner(form, "Informations générales");
+			Clic(form.TreeViewForm, "radMenuItemDataNewFromRoot_Click");
+			Assert.Empty(Textes(Selectionner(form, "Equipements", "Divers")));
 
-			Repondre(DialogResult.OK, () => Clic(form, "radMenuItemConfigDefaut_Click"), f => { foreach (CheckBox c in f.Controls.OfType<CheckBox>()) c.Checked = true; });
-			Assert.DoesNotContain("Eclairage", Textes(Selectionner(form, "Equipements")));
+			// Only the equipment is checked (the dialog's first box).
+			Repondre(DialogResult.OK, () => Clic(form, "radMenuItemConfigDefaut_Click"), f => f.Controls.OfType<CheckBox>().First().Checked = true);
+			Assert.Equal(new[] { "Prise" }, Textes(Selectionner(form, "Equipements", "Divers", "Prise")));
+			Assert.Equal(2, Selectionner(form, "Informations générales").Nodes.Count);
 			Fermer(form);
 		}
 
@@ -101,29 +104,36 @@ namespace VizEdit.Tests
 
 			Clic(form.TreeViewForm, "radMenuItemSymboleAjouterMode_Click");
 			Renommer(form, "Mural");
-			Selectionner(form, "Equipements", "Eclairage", "Lampe", "Mural");
-			Clic(form.TreeViewForm, "radMenuItemModeImplantationModif_Click");
-			Clic(form.TreeViewForm, "radMenuItemModeImplantationRename_Click");
-			Renommer(form, "Plafond");
-			Selectionner(form, "Equipements", "Eclairage", "Lampe", "Lampe");
-			Repondre(DialogResult.Yes, () => Clic(form.TreeViewForm, "radMenuItemModeImplantationSupp_Click"));
-			Assert.Equal(new[] { "Plafond" }, Textes(Selectionner(form, "Equipements", "Eclairage", "Lampe")));
-
-			Clic(form.TreeViewForm, "radMenuItemSymboleRename_Click");
-			Renommer(form, "Spot");
-			Selectionner(form, "Equipements", "Eclairage", "Spot");
-			Repondre(DialogResult.OK, () => Clic(form.TreeViewForm, "radMenuItemSymboleChangerCateg_Click"), f => f.GetType().GetField("NewCategorie").SetValue(f, "Divers"));
-			Assert.Equal(new[] { "Prise", "Spot" }, Textes(Selectionner(form, "Equipements", "Divers")));
-			Selectionner(form, "Equipements", "Divers", "Spot");
-			Repondre(DialogResult.Yes, () => Clic(form.TreeViewForm, "radMenuItemSymboleSupp_Click"));
-			Assert.Equal(new[] { "Prise" }, Textes(Selectionner(form, "Equipements", "Divers")));
-
+			// A restart reads them back from the Config files.
+			Fermer(form);
+			form = Ouvrir();
+			Assert.Equal(new[] { "Lampe", "Mural" }, Textes(Selectionner(form, "Equipements", "Eclairage", "Lampe")));
 			Selectionner(form, "Equipements", "Eclairage");
 			Clic(form.TreeViewForm, "radMenuItemCategorieEquipRename_Click");
 			Renommer(form, "Lumière");
+			Selectionner(form, "Equipements", "Lumière", "Lampe", "Mural");
+			Clic(form.TreeViewForm, "radMenuItemModeImplantationModif_Click");
+			Clic(form.TreeViewForm, "radMenuItemModeImplantationRename_Click");
+			Renommer(form, "Plafond");
+			Selectionner(form, "Equipements", "Lumière", "Lampe", "Lampe");
+			Repondre(DialogResult.Yes, () => Clic(form.TreeViewForm, "radMenuItemModeImplantationSupp_Click"));
+			Assert.Equal(new[] { "Plafond" }, Textes(Selectionner(form, "Equipements", "Lumière", "Lampe")));
+
+			Clic(form.TreeViewForm, "radMenuItemSymboleRename_Click");
+			Renommer(form, "Spot");
+			Selectionner(form, "Equipements", "Lumière", "Spot");
+			Repondre(DialogResult.OK, () => Clic(form.TreeViewForm, "radMenuItemSymboleChangerCateg_Click"), f => f.GetType().GetField("NewCategorie").SetValue(f, "Divers"));
+			Assert.Equal(new[] { "Prise", "Spot" }, Textes(Selectionner(form, "Equipements", "Divers")));
 			Selectionner(form, "Equipements", "Lumière");
 			Clic(form.TreeViewForm, "radMenuItemCategorieEquipSupp_Click");
+			Fermer(form);
+			form = Ouvrir();
 			Assert.Equal(new[] { "Divers" }, Textes(Selectionner(form, "Equipements")));
+			Assert.Equal(new[] { "Plafond" }, Textes(Selectionner(form, "Equipements", "Divers", "Spot")));
+			Repondre(DialogResult.Yes, () => Clic(form.TreeViewForm, "radMenuItemSymboleSupp_Click"));
+			Fermer(form);
+			form = Ouvrir();
+			Assert.Equal(new[] { "Prise" }, Textes(Selectionner(form, "Equipements", "Divers")));
 			Fermer(form);
 		}
 
@@ -143,6 +153,13 @@ namespace VizEdit.Tests
 			Arbre(form).SelectedNode = groupe.Nodes[1];
 			Clic(form.TreeViewForm, "radMenuItemDataVersHaut_Click");
 			Assert.Equal(new[] { avant[1], avant[0] }, Textes(groupe));
+			// A restart reads them back from DataTalteNex.xml.
+			Fermer(form);
+			form = Ouvrir();
+			racine = Selectionner(form, "Informations générales");
+			groupe = Selectionner(form, "Informations générales", "Adresse");
+			Assert.Equal(new[] { avant[1], avant[0] }, Textes(groupe));
+			Arbre(form).SelectedNode = groupe.Nodes[0];
 			Clic(form.TreeViewForm, "radMenuItemDataChange_Click");
 			Repondre(DialogResult.Yes, () => Clic(form.TreeViewForm, "radMenuItemDataSupp_Click"));
 			Assert.Single(groupe.Nodes);
@@ -153,6 +170,10 @@ namespace VizEdit.Tests
 			Assert.Equal(new[] { "Technicien", "Adresse" }, Textes(racine).Take(2).ToArray());
 			Assert.Equal(3, racine.Nodes.Count);
 			Assert.Equal("Adresse;" + groupe.Nodes[0].Text, form.TreeViewForm.GetDonnees(true)[1]);
+			string[] donnees = form.TreeViewForm.GetDonnees(true);
+			Fermer(form);
+			form = Ouvrir();
+			Assert.Equal(donnees, form.TreeViewForm.GetDonnees(true));
 			Fermer(form);
 		}
 
@@ -248,6 +269,10 @@ namespace VizEdit.Tests
 			Clic(form, "radMenuItemGraphSelection_Click");
 			Clic(form, "radButtonElementFlipHorizontal_Click");
 			Assert.True(VizEditForm.PontVizEdit.VueEstModifiee(vue.RefVue));
+			// Saved in its block of SYMBOLES.TXT: the shipped drawing's four lines and the new one.
+			Clic(form, "radButtonElementSave_Click");
+			string strBloc = File.ReadAllText(Fichier("SYMBOLES.TXT")).Split(new[] { "#Divers/Prise#\r\n" }, StringSplitOptions.None)[1];
+			Assert.Equal(5, strBloc.Split('\n').Count(l => l.StartsWith("LIGNE(0,")));
 
 			Clic(form, "radMenuItemTransfoTourner_Click");
 			Assert.Equal(VizEditPont.enumTransformationEquipement.ROTATION, VizEditForm.PontVizEdit.ModeTransformationCourant(vue.RefVue));
