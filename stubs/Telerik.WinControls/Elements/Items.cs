@@ -5,6 +5,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI.Data;
@@ -389,9 +390,21 @@ namespace Telerik.WinControls.UI
 			}
 		}
 
+		/// <summary>A text box of the width it is given: Mono's ToolStrip lays a text box out at the width of its text.</summary>
+		private class BoiteTexte : ToolStripTextBox
+		{
+			internal int m_iLargeur;
+
+			public override Size GetPreferredSize(Size constrainingSize)
+			{
+				Size taille = base.GetPreferredSize(constrainingSize);
+				return m_iLargeur > 0 ? new Size(m_iLargeur, taille.Height) : taille;
+			}
+		}
+
 		internal override ToolStripItem CreerVue(bool bGrand)
 		{
-			ToolStripTextBox box = new ToolStripTextBox();
+			ToolStripTextBox box = new BoiteTexte();
 			RelierVue(box, false);
 			box.TextChanged += (s, e) =>
 			{
@@ -418,8 +431,11 @@ namespace Telerik.WinControls.UI
 				box.TextBoxTextAlign = TextAlign;
 				// The designer gives the width in Bounds, with AutoSize off.
 				int iLargeur = !AutoSize && Size.Width > 0 ? Size.Width : MinSize.Width;
-				if (iLargeur > 0)
+				if (iLargeur > 0 && box is BoiteTexte boite)
+				{
+					boite.m_iLargeur = iLargeur;
 					box.Size = new Size(iLargeur, box.Height);
+				}
 			}
 			finally
 			{
@@ -664,8 +680,8 @@ namespace Telerik.WinControls.UI
 		{
 			ToolStripComboBox combo = new ToolStripComboBox();
 			combo.DropDownStyle = ComboBoxStyle.DropDownList;
-			foreach (FontFamily famille in FontFamily.Families)
-				combo.Items.Add(famille.Name);
+			foreach (string strNom in FontFamily.Families.Select(f => f.Name).OrderBy(n => n, StringComparer.CurrentCultureIgnoreCase))
+				combo.Items.Add(strNom);
 			RelierVue(combo, false);
 			combo.SelectedIndexChanged += (s, e) =>
 			{
