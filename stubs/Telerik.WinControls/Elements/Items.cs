@@ -680,7 +680,7 @@ namespace Telerik.WinControls.UI
 		{
 			ToolStripComboBox combo = new ToolStripComboBox();
 			combo.DropDownStyle = ComboBoxStyle.DropDownList;
-			foreach (string strNom in FontFamily.Families.Select(f => f.Name).OrderBy(n => n, StringComparer.CurrentCultureIgnoreCase))
+			foreach (string strNom in FontFamily.Families.Select(f => f.Name).Distinct().OrderBy(n => n, StringComparer.CurrentCultureIgnoreCase))
 				combo.Items.Add(strNom);
 			RelierVue(combo, false);
 			combo.SelectedIndexChanged += (s, e) =>
