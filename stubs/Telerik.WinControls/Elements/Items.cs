@@ -5,6 +5,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI.Data;
@@ -389,9 +390,21 @@ namespace Telerik.WinControls.UI
 			}
 		}
 
+		/// <summary>A text box of the width it is given: Mono's ToolStrip lays a text box out at the width of its text.</summary>
+		private class BoiteTexte : ToolStripTextBox
+		{
+			internal int m_iLargeur;
+
+			public override Size GetPreferredSize(Size constrainingSize)
+			{
+				Size taille = base.GetPreferredSize(constrainingSize);
+				return m_iLargeur > 0 ? new Size(m_iLargeur, taille.Height) : taille;
+			}
+		}
+
 		internal override ToolStripItem CreerVue(bool bGrand)
 		{
-			ToolStripTextBox box = new ToolStripTextBox();
+			ToolStripTextBox box = new BoiteTexte();
 			RelierVue(box, false);
 			box.TextChanged += (s, e) =>
 			{
@@ -416,8 +429,13 @@ namespace Telerik.WinControls.UI
 				box.ReadOnly = ReadOnly;
 				box.MaxLength = MaxLength;
 				box.TextBoxTextAlign = TextAlign;
-				if (MinSize.Width > 0)
-					box.Size = new Size(MinSize.Width, box.Height);
+				// The designer gives the width in Bounds, with AutoSize off.
+				int iLargeur = !AutoSize && Size.Width > 0 ? Size.Width : MinSize.Width;
+				if (iLargeur > 0 && box is BoiteTexte boite)
+				{
+					boite.m_iLargeur = iLargeur;
+					box.Size = new Size(iLargeur, box.Height);
+				}
 			}
 			finally
 			{
@@ -628,10 +646,11 @@ namespace Telerik.WinControls.UI
 		}
 	}
 
-	/// <summary>The font list of a font drop-down.</summary>
+	/// <summary>The font list of a font drop-down: the installed families, shown in a combo box.</summary>
 	public class RadFontPopupEditorElement : RadItem
 	{
 		private string m_strSelection = "";
+		private bool m_bMiseAJour;
 
 		public string SelectedFont
 		{
@@ -650,11 +669,47 @@ namespace Telerik.WinControls.UI
 				if (strTrouve == m_strSelection)
 					return;
 				m_strSelection = strTrouve;
+				MettreAJourVue();
 				SelectedFontChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 
 		public event EventHandler SelectedFontChanged;
+
+		internal override ToolStripItem CreerVue(bool bGrand)
+		{
+			ToolStripComboBox combo = new ToolStripComboBox();
+			combo.DropDownStyle = ComboBoxStyle.DropDownList;
+			foreach (string strNom in FontFamily.Families.Select(f => f.Name).Distinct().OrderBy(n => n, StringComparer.CurrentCultureIgnoreCase))
+				combo.Items.Add(strNom);
+			RelierVue(combo, false);
+			combo.SelectedIndexChanged += (s, e) =>
+			{
+				if (!m_bMiseAJour)
+					SelectedFont = combo.SelectedItem as string;
+			};
+			return combo;
+		}
+
+		internal override void MettreAJourVue()
+		{
+			if (!(m_vue is ToolStripComboBox combo))
+				return;
+			m_bMiseAJour = true;
+			try
+			{
+				combo.SelectedIndex = combo.Items.IndexOf(m_strSelection);
+				combo.Enabled = Enabled;
+				combo.Visible = Visibility == ElementVisibility.Visible;
+				combo.ToolTipText = ToolTipText;
+				if (Size.Width > 0)
+					combo.Size = new Size(Size.Width, combo.Height);
+			}
+			finally
+			{
+				m_bMiseAJour = false;
+			}
+		}
 	}
 }
 
