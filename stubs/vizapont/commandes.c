@@ -72,7 +72,8 @@ EXPORT void _UpdateAfterOptions(bool bTalteNex, double dOld) { (void)bTalteNex; 
 EXPORT void _MAJOption3D(void) {}
 EXPORT void _DialogueDonnees(bool a, int x, int y, bool b) { (void)a; (void)x; (void)y; (void)b; }
 EXPORT short _GetNbDonnees(bool bGenerales) { return (short)opt_d(bGenerales ? "NB_DONNEES_GENERALES" : "NB_DONNEES_PROJET", 0); }
-EXPORT bool _DialogueParametresImpression(int x, int y) { (void)x; (void)y; return false; }
+/* The engine's print settings dialog is not rebuilt: it answers accepted, with the settings as they are. */
+EXPORT bool _DialogueParametresImpression(int x, int y) { (void)x; (void)y; return true; }
 EXPORT bool _DialogueParametresCartouche(const char *s, int x, int y) { (void)s; (void)x; (void)y; return false; }
 /* Colours (COLORREF) by object type; the defaults when asked, or when none was set. */
 static unsigned couleur_defaut(short t) { return t == T_MUR ? 0x404040 : t == T_PIECE ? 0xF0F0F0 : t == T_POINT ? 0x0000FF : 0x000000; }
