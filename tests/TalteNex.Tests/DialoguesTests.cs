@@ -340,28 +340,37 @@ namespace TalteNex.Tests
 			FormPrincipale form = Ouvrir();
 			OuvrirProjet(form);
 			form.clientView.CreerUneVueParData(Niveau(), true, 0);
-			// Without an installed printer (here) the document has no page settings: the preview tells it.
-			Assert.Contains("No printers", Repondre(DialogResult.OK, () => Clic(form, "menuApercuAvantImpression_Click")));
-			System.Drawing.Printing.PrintDocument document = new System.Drawing.Printing.PrintDocument();
-			// The page the printer or the preview gets, drawn on a bitmap: one page, no error shown.
-			System.Drawing.Bitmap feuille = new System.Drawing.Bitmap(1100, 850);
-			System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(feuille);
-			System.Drawing.Printing.PrintPageEventArgs page = new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(50, 39, 1011, 772), new System.Drawing.Rectangle(0, 0, 1100, 850), new System.Drawing.Printing.PageSettings()) { HasMorePages = true };
-			Assert.Equal("", Repondre(DialogResult.OK, () => Appeler(form, "FormPrincipale_Imprimer", document, page)));
-			g.Dispose();
-			feuille.Dispose();
-			Assert.False(page.HasMorePages);
+			// Imprimer goes through the print dialog (answered OK on the PDF printer, the one installed) to
+			// the printer, which writes the page as a PDF into ~/PDF: one page, no error shown.
+			DateTime debut = DateTime.Now.AddSeconds(-1);
+			string strVus = Repondre(DialogResult.OK, () => Clic(form, "menuImprimer_Click"));
+			Assert.Contains("Copies", Assert.Single(strVus.Trim().Split('\n')));
+			string strDossierPdf = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+			string strPdf = null;
+			for (int i = 0; i < 120 && strPdf == null; i++, System.Threading.Thread.Sleep(500))
+				if (System.IO.Directory.Exists(strDossierPdf))
+					strPdf = System.IO.Directory.GetFiles(strDossierPdf, "*.pdf").FirstOrDefault(f => System.IO.File.GetLastWriteTime(f) >= debut && System.IO.File.ReadAllText(f).Contains("%%EOF"));
+			Assert.NotNull(strPdf);
+			Assert.Contains("/Count 1", System.IO.File.ReadAllText(strPdf));
+			System.IO.File.Delete(strPdf);
 
-			// The preview's scale and title block are kept for the next print.
+			// Aperçu opens the preview of the view with its scale list; the scale and title block chosen
+			// there are kept for the next print.
 			System.IO.File.WriteAllText(System.IO.Path.Combine(Programme.Dossier, "Config", "A4.car"), "");
-			using (PrintPreview apercu = new PrintPreview("RDC", document))
+			int iEchelles = 0;
+			bool bParametres = false;
+			strVus = Repondre(DialogResult.OK, () => Clic(form, "menuApercuAvantImpression_Click"), apercu =>
 			{
+				iEchelles = Champ<ComboBox>(apercu, "comboEchelle").Items.Count;
 				Champ<ComboBox>(apercu, "comboEchelle").SelectedIndex = 1;
 				Champ<CheckBox>(apercu, "checkEchelle").Checked = true;
 				Champ<ComboBox>(apercu, "comboCartouche").SelectedIndex = 0;
 				Champ<CheckBox>(apercu, "checkCartouche").Checked = true;
-				Assert.True(Champ<Button>(apercu, "btnParametres").Enabled);
-			}
+				bParametres = Champ<Button>(apercu, "btnParametres").Enabled;
+			});
+			Assert.StartsWith("Aperçu avant impression de ", strVus);
+			Assert.Equal(4, iEchelles);
+			Assert.True(bParametres);
 			Assert.Equal(50, FormPrincipale.M_iniParam.GetValue("Print", "Echelle", 0));
 			Assert.EndsWith("A4.car", FormPrincipale.M_iniParam.GetValue("Print", "Cartouche", ""));
 			System.IO.File.Delete(System.IO.Path.Combine(Programme.Dossier, "Config", "A4.car"));

@@ -187,9 +187,8 @@ namespace TalteNex.Tests
 				Form dialogue = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !deja.Contains(f) && f.Modal && f.Visible && f.DialogResult == DialogResult.None);
 				if (dialogue == null)
 					return;
-				if (dialogue.GetType().Name == "DialogForm")
+				if (dialogue.GetType().Name == "DialogForm" && Champ<CommonDialog>(dialogue, "owner") is FileDialog dlg)
 				{
-					FileDialog dlg = Champ<FileDialog>(dialogue, "owner");
 					Champ<Control>(dlg, "fileNameComboBox").Text = strFichier;
 					Champ<Button>(dlg, "openSaveButton").PerformClick();
 					return;
