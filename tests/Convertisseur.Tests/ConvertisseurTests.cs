@@ -211,15 +211,17 @@ namespace Convertisseur.Tests
 			Choisir(vue, 3, 5, -0.2);
 			Clic(p, "buttonSuivant_Click");
 
-			// In Salon (the first room of the combo): the post, then a point taken on the door arc's
-			// end, which lies on Salon's wall x = 5.
+			// In Salon (the first room of the combo): the post, then a free point (a Ctrl+click),
+			// kept when the next pick asks, and a point taken on the door arc's end, which lies on
+			// Salon's wall x = 5.
 			p = Action(form, "radioPoteau");
 			Assert.IsType<CreationPoteaux>(p);
 			Choisir(vue, 5, 2.6, 2);
 			Clic(p, "buttonSuivant_Click");
 			p = Action(form, "radioPoints");
 			Assert.IsType<CreationPoints>(p);
-			Choisir(vue, 6, 5, 1.8);
+			form.SelectionPoint(vue, new Vect2D(2.006, 1.003));
+			Repondre(DialogResult.Yes, () => Choisir(vue, 6, 5, 1.8));
 			Repondre(DialogResult.Yes, () => Clic(p, "buttonSuivant_Click"));
 
 			// The canvas "Seuil": the wall line between the rooms.
@@ -277,9 +279,10 @@ namespace Convertisseur.Tests
 			string strSalon = File.ReadAllText(Path.Combine(m_strDossier, "maison", "Z4.xml"));
 			Assert.Contains("<Point Numero=\"7\" X=\"2.500\" Y=\"2.000\" Z=\"0.500\"", strSalon);
 			Assert.Contains("NumPt=\"7\" Marqueur=\"7\" Valeur=\"0.100\"", strSalon);
-			Assert.Contains("<Point Numero=\"8\" X=\"5.000\"", strSalon);
-			Assert.Contains("NumPt=\"8\" Marqueur=\"3\"", strSalon);
-			Assert.Contains("Num1=\"8\" Num2=\"3\"", strSalon);
+			Assert.Contains("<Point Numero=\"8\" X=\"2.006\" Y=\"1.003\"", strSalon);
+			Assert.Contains("<Point Numero=\"9\" X=\"5.000\"", strSalon);
+			Assert.Contains("NumPt=\"9\" Marqueur=\"3\"", strSalon);
+			Assert.Contains("Num1=\"9\" Num2=\"3\"", strSalon);
 			Fermer(form);
 		}
 

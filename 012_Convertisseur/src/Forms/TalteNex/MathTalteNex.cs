@@ -146,9 +146,9 @@ namespace Convertisseur.Forms.TalteNex
                         Main.Program.GererException(exc);
                     }
                 }
-                // A principal contour needs at least 3 points and any other at least 2. Shorter
-                // lists give null.
-                if ((lstVectContour.Count < 2 && !bPrincipal) || (lstVectContour.Count < 3 && bPrincipal))
+                // A principal contour needs at least 3 points and any other at least 1 (a full
+                // circle, a round post, gives a single entry). Shorter lists give null.
+                if ((lstVectContour.Count < 1 && !bPrincipal) || (lstVectContour.Count < 3 && bPrincipal))
                     lstVectContour = null;
                 else
                 {
