@@ -51,6 +51,28 @@ namespace GenericEngine
 
 		public Color Color
 			{
+			get
+				{
+				if(!IsValid)
+					{
+					throw new System.InvalidOperationException();
+					}
+				// Black when the element has no colour. The alpha, when stored, goes with it.
+				int colorAttribute, alpha;
+				unsafe
+					{
+					if(!GetAttribute( (int)DocAttributesModel.AttributeId.Color, &colorAttribute ))
+						{
+						return Color.Black;
+						}
+					Color color = ColorFromAttribute( colorAttribute, m_AttributesFormat.Color );
+					if(GetAttribute( (int)DocAttributesModel.AttributeId.Alpha, &alpha ))
+						{
+						color = Color.FromArgb( alpha, color );
+						}
+					return color;
+					}
+				}
 			set
 				{
 				if(!IsValid)
@@ -101,6 +123,18 @@ namespace GenericEngine
 
 		public double Alpha
 			{
+			get
+				{
+				if(!IsValid)
+					{
+					throw new System.InvalidOperationException();
+					}
+				int alpha;
+				unsafe
+					{
+					return ( GetAttribute( (int)DocAttributesModel.AttributeId.Alpha, &alpha ) ? alpha / 255.0 : 1.0 );
+					}
+				}
 			set
 				{
 				if(!IsValid)
@@ -137,6 +171,19 @@ namespace GenericEngine
 
 		public double LineWidth
 			{
+			get
+				{
+				if(!IsValid)
+					{
+					throw new System.InvalidOperationException();
+					}
+				// 0 when the element has no width.
+				int lineWidth;
+				unsafe
+					{
+					return ( GetAttribute( (int)DocAttributesModel.AttributeId.LineWidth, &lineWidth ) ? LineWidthFromAttribute( lineWidth, m_AttributesFormat.LineWidth ) : 0.0 );
+					}
+				}
 			set
 				{
 				if(!IsValid)
@@ -174,6 +221,34 @@ namespace GenericEngine
 
 		public DashStyle LineStyle
 			{
+			get
+				{
+				if(!IsValid)
+					{
+					throw new System.InvalidOperationException();
+					}
+				int dashValue;
+				unsafe
+					{
+					if(!GetAttribute( (int)DocAttributesModel.AttributeId.LineStyle, &dashValue ))
+						{
+						return DashStyle.Solid;
+						}
+					}
+				switch(dashValue)
+					{
+					case 1 :
+						return DashStyle.Dash;
+					case 2 :
+						return DashStyle.Dot;
+					case 3 :
+						return DashStyle.DashDot;
+					case 4 :
+						return DashStyle.DashDotDot;
+					default :
+						return DashStyle.Solid;
+					}
+				}
 			set
 				{
 				if(!IsValid)
@@ -231,6 +306,18 @@ namespace GenericEngine
 
 		public int FillPatternIndex
 			{
+			get
+				{
+				if(!IsValid)
+					{
+					throw new System.InvalidOperationException();
+					}
+				int fillPattern;
+				unsafe
+					{
+					return ( GetAttribute( (int)DocAttributesModel.AttributeId.FillPattern, &fillPattern ) ? fillPattern : 0 );
+					}
+				}
 			set
 				{
 				if(!IsValid)
@@ -264,6 +351,19 @@ namespace GenericEngine
 
 		public int Layer
 			{
+			get
+				{
+				if(!IsValid)
+					{
+					throw new System.InvalidOperationException();
+					}
+				// -1 when the element has no layer.
+				int layer;
+				unsafe
+					{
+					return ( GetAttribute( (int)DocAttributesModel.AttributeId.Layer, &layer ) ? layer : -1 );
+					}
+				}
 			set
 				{
 				if(!IsValid)

@@ -1,8 +1,8 @@
-// Stand-in for the native 2D drawing engine under D2Engine (part 004): D2ElementWrapper, the handle
-// on an element record whose decompiled body (004 src/D2ElementWrapper.cs) calls the native
-// engine, the native half of D2ElementWrapperMem (an element record it owns) and the curve
-// operations reached through it (parameters, IsOn, slices, intersections), and the engine's
-// functions that Module1 names.
+// Stand-in for the native 2D drawing engine under D2Engine (part 004): what the decompiled
+// D2ElementWrapper (004 src/D2ElementWrapper.cs) lacks (the engine functions it calls, its
+// properties, nodes and geometry over the element records), the native half of
+// D2ElementWrapperMem (an element record it owns) and the curve operations reached through it
+// (parameters, IsOn, slices, intersections), and the engine's functions that Module1 names.
 using System;
 using System.Collections.Generic;
 using Commun.MyMath;
@@ -10,73 +10,33 @@ using GenericEngine;
 
 namespace D2Engine
 {
-	public sealed unsafe class D2ElementWrapper : BaseElementWrapper
+	// The members of D2ElementWrapper that its decompiled half lacks, and the four engine
+	// functions that half calls, over the element records of D2Native
+	public sealed unsafe partial class D2ElementWrapper
 	{
-		private tag_d2d_element* m_pElement;
+		private const string FillMIAOColorProperty = "MIAOColor";
 
-		public D2ElementWrapper(DocAttributesFormat format) : base(format)
+		private static int D2Dlattset(int attribute, int value, tag_d2d_latt** latt)
 		{
-			MyAssembly.CheckIsInitialized();
+			(*latt)->mask |= 1 << attribute;
+			(*latt)->values[attribute] = value;
+			return 0;
 		}
 
-		internal void Attach(tag_d2d_element* pElement, DocAttributesFormat format)
+		private static void D2Dlattstrip(int attribute, tag_d2d_latt** latt)
 		{
-			Attach(pElement);
-			ForceFormat(format);
+			(*latt)->mask &= ~(1 << attribute);
+			(*latt)->values[attribute] = 0;
 		}
 
-		internal void Attach(tag_d2d_element* pElement)
+		private static int D2Dnodenumber(tag_d2d_element* element)
 		{
-			if (pElement == null || pElement->flags == 0)
-				throw new ArgumentNullException();
-			if (m_pElement != null)
-				throw new InvalidOperationException();
-			m_pElement = pElement;
+			return D2Native.UpdateNodeCounts(element);
 		}
 
-		internal tag_d2d_element* Detach()
+		private static int D2Discurveent(int type, int flags)
 		{
-			if (m_pElement == null)
-				throw new InvalidOperationException();
-			var ret = m_pElement;
-			m_pElement = null;
-			return ret;
-		}
-
-		public D2ElementType Type
-		{
-			get
-			{
-				CheckIsValid();
-				return D2ElementTypeConverter.ToD2DElementType(m_pElement->type);
-			}
-		}
-
-		public override bool IsValid { get { return m_pElement != null && m_pElement->flags != 0; } }
-
-		public override bool HasElement { get { return m_pElement != null; } }
-
-		public tag_d2d_element* pElement { get { return m_pElement; } }
-
-		public bool IsCurve
-		{
-			get
-			{
-				CheckIsValid();
-				return D2Native.IsCurveType(Type);
-			}
-		}
-
-		public override BaseElementWrapperMem AllocateCopy()
-		{
-			CheckIsValid();
-			return new D2ElementWrapperMem(m_pElement, AttributesFormat);
-		}
-
-		public override int GetNodeCount()
-		{
-			CheckIsValid();
-			return D2Native.UpdateNodeCounts(m_pElement);
+			return D2Native.IsCurveType(D2ElementTypeConverter.ToD2DElementType(type)) ? 1 : 0;
 		}
 
 		public override BaseElementWrapper FindNode(int nodeId)
@@ -104,6 +64,43 @@ namespace D2Engine
 			D2Native.RemoveProperty(m_pElement, propertyName);
 		}
 
+		public override void RemoveFillMIAOColorProperty()
+		{
+			RemoveProperty(FillMIAOColorProperty);
+		}
+
+		protected override PD2DPROP FindProperty(string propertyName)
+		{
+			return D2Native.FindProperty(m_pElement, propertyName);
+		}
+
+		// One int field
+		protected override PD2DPROP CreateProperty(string propertyName)
+		{
+			return D2Native.CreateProperty(m_pElement, propertyName, 2);
+		}
+
+		protected override PD2DPROP FindFillMIAOColorProperty()
+		{
+			return FindProperty(FillMIAOColorProperty);
+		}
+
+		// The colour index (int) and its saturation (double)
+		protected override PD2DPROP CreateFillMIAOColorProperty()
+		{
+			return D2Native.CreateProperty(m_pElement, FillMIAOColorProperty, 2, 3);
+		}
+
+		protected override bool GetAttribute(int attribute, int* pAttributeValue)
+		{
+			int value;
+			if (!D2Native.GetAttribute(m_pElement, attribute, out value))
+				return false;
+			if (pAttributeValue != null)
+				*pAttributeValue = value;
+			return true;
+		}
+
 		protected override void ApplyFormat(DocAttributesFormat newFormat)
 		{
 			CheckIsValid();
@@ -121,32 +118,6 @@ namespace D2Engine
 					LineWidthToAttribute(LineWidthFromAttribute(value, oldFormat.LineWidth), newFormat.LineWidth));
 			foreach (var child in D2Native.Children(e))
 				ApplyFormat((tag_d2d_element*)child, oldFormat, newFormat);
-		}
-
-		protected override bool GetAttribute(int attribute, out int attributeValue)
-		{
-			return D2Native.GetAttribute(m_pElement, attribute, out attributeValue);
-		}
-
-		protected override bool SetAttribute(int attribute, int attributeValue)
-		{
-			D2Native.SetAttribute(m_pElement, attribute, attributeValue);
-			return true;
-		}
-
-		protected override void RemoveAttribute(int attribute)
-		{
-			D2Native.RemoveAttribute(m_pElement, attribute);
-		}
-
-		protected override bool GetProperty(string propertyName, out int value)
-		{
-			return D2Native.GetProperty(m_pElement, propertyName, out value);
-		}
-
-		protected override void SetProperty(string propertyName, int value)
-		{
-			D2Native.SetProperty(m_pElement, propertyName, value);
 		}
 
 		public Box2D GetBoundingBox(BaseDoc document)
@@ -185,11 +156,6 @@ namespace D2Engine
 				center = new Vect2D((box.xmin + box.xmax) * 0.5, (box.ymin + box.ymax) * 0.5);
 			}
 			D2Native.Transform(m_pElement, xFactor, 0, 0, yFactor, center.X * (1 - xFactor), center.Y * (1 - yFactor));
-		}
-
-		public void Scale(double xFactor, double yFactor)
-		{
-			Scale(default(Vect2D), xFactor, yFactor);
 		}
 
 		public void Transform(Matrix2x2 transformMatrix, Vect2D translation)

@@ -395,54 +395,51 @@ namespace D2Engine
 			e->latt->values[attribute] = 0;
 		}
 
-		private static int FindProperty(tag_d2d_latt* latt, string name)
+		// The i-th property record of the attributes; its fields point inside it (also in a copy)
+		private static GenericEngine.tag_d2d_prop* Property(tag_d2d_latt* latt, int i)
+		{
+			var prop = (GenericEngine.tag_d2d_prop*)(latt->props + i * sizeof(GenericEngine.tag_d2d_prop));
+			prop->fields = (GenericEngine.tag_d2d_field*)prop->fieldData;
+			return prop;
+		}
+
+		internal static GenericEngine.tag_d2d_prop* FindProperty(tag_d2d_element* e, string name)
 		{
 			for (int i = 0; i < tag_d2d_latt.MaxProperties; i++)
 			{
-				if (latt->propUsed[i] != 0 && PropertyName(latt, i) == name)
-					return i;
+				var prop = Property(e->latt, i);
+				if (prop->used != 0 && new string((sbyte*)prop->name) == name)
+					return prop;
 			}
-			return -1;
+			return null;
 		}
 
-		private static string PropertyName(tag_d2d_latt* latt, int i)
+		// A new property with zeroed fields of the types (2 int, 3 double)
+		internal static GenericEngine.tag_d2d_prop* CreateProperty(tag_d2d_element* e, string name, params int[] fieldTypes)
 		{
-			return new string((sbyte*)latt->propNames + i * tag_d2d_latt.PropertyNameLength);
-		}
-
-		internal static bool GetProperty(tag_d2d_element* e, string name, out int value)
-		{
-			int i = FindProperty(e->latt, name);
-			value = i >= 0 ? e->latt->propValues[i] : 0;
-			return i >= 0;
-		}
-
-		internal static void SetProperty(tag_d2d_element* e, string name, int value)
-		{
-			var latt = e->latt;
-			int i = FindProperty(latt, name);
-			if (i < 0)
+			for (int i = 0; i < tag_d2d_latt.MaxProperties; i++)
 			{
-				for (i = 0; i < tag_d2d_latt.MaxProperties && latt->propUsed[i] != 0; i++)
-				{
-				}
-				if (i == tag_d2d_latt.MaxProperties)
-					throw new InvalidOperationException();
+				var prop = Property(e->latt, i);
+				if (prop->used != 0)
+					continue;
 				var bytes = System.Text.Encoding.ASCII.GetBytes(name);
-				int n = Math.Min(bytes.Length, tag_d2d_latt.PropertyNameLength - 1);
-				byte* p = latt->propNames + i * tag_d2d_latt.PropertyNameLength;
-				for (int k = 0; k < tag_d2d_latt.PropertyNameLength; k++)
-					p[k] = k < n ? bytes[k] : (byte)0;
-				latt->propUsed[i] = 1;
+				int n = Math.Min(bytes.Length, GenericEngine.tag_d2d_prop.NameLength - 1);
+				for (int k = 0; k < GenericEngine.tag_d2d_prop.NameLength; k++)
+					prop->name[k] = k < n ? bytes[k] : (byte)0;
+				prop->n_field = fieldTypes.Length;
+				for (int k = 0; k < fieldTypes.Length; k++)
+					prop->fields[k] = new GenericEngine.tag_d2d_field { type = fieldTypes[k] };
+				prop->used = 1;
+				return prop;
 			}
-			latt->propValues[i] = value;
+			throw new InvalidOperationException();
 		}
 
 		internal static void RemoveProperty(tag_d2d_element* e, string name)
 		{
-			int i = FindProperty(e->latt, name);
-			if (i >= 0)
-				e->latt->propUsed[i] = 0;
+			var prop = FindProperty(e, name);
+			if (prop != null)
+				prop->used = 0;
 		}
 		#endregion
 

@@ -32,17 +32,15 @@ namespace D2Engine
 		public double ymax;
 	}
 
-	// Attributes (indices 0 to 7, mask of the present ones) and integer properties of an element
+	// Attributes (indices 0 to 7, mask of the present ones) and property records of an element
 	[StructLayout(LayoutKind.Sequential)]
 	public unsafe struct tag_d2d_latt
 	{
 		public const int MaxProperties = 8;
-		public const int PropertyNameLength = 32;
 		public int mask;
 		public fixed int values[8];
-		public fixed int propUsed[MaxProperties];
-		public fixed int propValues[MaxProperties];
-		public fixed byte propNames[MaxProperties * PropertyNameLength];
+		// MaxProperties records of GenericEngine.tag_d2d_prop (80 bytes each)
+		public fixed byte props[MaxProperties * 80];
 	}
 
 	// Element header. Pointer-sized slots: type, flags, node count, label, attributes, record.

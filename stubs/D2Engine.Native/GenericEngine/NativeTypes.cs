@@ -1,6 +1,7 @@
 // Stand-in for the native 2D drawing engine under GenericEngine (part 014): the records of the
 // native document that the managed face reads through pointers (project settings, attributes
-// format, the 2D project context with its layer tables, the view), the engine entry points that
+// format, the 2D project context with its layer tables, the view, an element's properties), the
+// engine's colour and width encodings that BaseElementWrapper names, the engine entry points that
 // the compiled files name (Module1) and the current drawing context shared with Commun.GLDrawing.
 // The records live in unmanaged memory as the engine's did; nothing here draws on its own.
 using System;
@@ -61,6 +62,91 @@ namespace GenericEngine
 	{
 		public IntPtr hWnd;
 		public int BackgroundColor;
+	}
+
+	// Attribute indices of an element (0 to 7)
+	public static class DocAttributesModel
+	{
+		public enum AttributeId
+		{
+			Color = 0,
+			LineWidth = 1,
+			LineStyle = 2,
+			FillPattern = 3,
+			Layer = 4,
+			Alpha = 5
+		}
+	}
+
+	// A property of an element: BaseElementWrapper reads its field count at offset 4 and the
+	// address of its fields at offset 8. The fields (two at most) are kept inside the record.
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct tag_d2d_prop
+	{
+		public const int NameLength = 32;
+		public int used;
+		public int n_field;
+		public tag_d2d_field* fields;
+		public fixed byte name[NameLength];
+		public fixed byte fieldData[32];
+	}
+
+	// A field of a property: type 2 holds an int at offset 4, type 3 a double at offset 8
+	[StructLayout(LayoutKind.Sequential)]
+	public struct tag_d2d_field
+	{
+		public int type;
+		public int value;
+		public double dvalue;
+	}
+
+	// The engine's encodings of the colour and width attributes
+	public abstract partial class BaseElementWrapper
+	{
+		// Palette of the palette colour format (index = attribute value)
+		private static readonly Color[] M_Palette =
+		{
+			Color.Black, Color.Red, Color.Yellow, Color.Lime, Color.Cyan, Color.Blue, Color.Magenta, Color.White,
+			Color.Gray, Color.Silver
+		};
+
+		// Colour attribute: 0xRRGGBB in True24, the nearest palette index in Palette
+		public static int ColorToAttribute(Color color, DocColorFormat format)
+		{
+			if (format == DocColorFormat.True24)
+				return color.ToArgb() & 0xFFFFFF;
+			int best = 0;
+			int bestDistance = int.MaxValue;
+			for (int i = 0; i < M_Palette.Length; i++)
+			{
+				int dr = M_Palette[i].R - color.R, dg = M_Palette[i].G - color.G, db = M_Palette[i].B - color.B;
+				int distance = dr * dr + dg * dg + db * db;
+				if (distance < bestDistance)
+				{
+					bestDistance = distance;
+					best = i;
+				}
+			}
+			return best;
+		}
+
+		public static Color ColorFromAttribute(int attribute, DocColorFormat format)
+		{
+			if (format == DocColorFormat.True24)
+				return Color.FromArgb(255, Color.FromArgb(attribute & 0xFFFFFF));
+			return (attribute >= 0 && attribute < M_Palette.Length) ? M_Palette[attribute] : Color.Black;
+		}
+
+		// Width attribute: thousandths of millimetre in FixedPrecision1000, hundredths in Predefined
+		public static int LineWidthToAttribute(double width, DocLineWidthFormat format)
+		{
+			return (int)Math.Round(width * (format == DocLineWidthFormat.FixedPrecision1000 ? 1000.0 : 100.0));
+		}
+
+		public static double LineWidthFromAttribute(int attribute, DocLineWidthFormat format)
+		{
+			return attribute / (format == DocLineWidthFormat.FixedPrecision1000 ? 1000.0 : 100.0);
+		}
 	}
 
 	// Allocation of the native document records.
