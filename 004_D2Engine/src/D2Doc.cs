@@ -9,9 +9,9 @@ namespace D2Engine;
 /// <remarks>
 /// Pour créer un nouveau document, utilisez son interface <see cref="GenericEngine.IDoc" />.
 /// </remarks>
-public sealed class D2Doc : BaseDoc
+public sealed partial class D2Doc : BaseDoc
 {
-	private unsafe CMIAODoc2D* m_pDoc2D;
+	private unsafe CMIAODoc2D* m_pDoc2D = NewDoc2D();
 
 	internal unsafe CMIAODoc2D* pDoc2D
 	{

@@ -16,11 +16,11 @@ namespace D2Engine
 	public sealed partial class D2File
 	{
 		#region accesseurs internes
-		private D2Doc Doc2D
+		private unsafe NativeDoc2D Doc2D
 		{
 			get
 			{
-				return (D2Doc)this.Document;
+				return NativeDoc2D.FromNative(pDoc2D);
 			}
 		}
 		#endregion

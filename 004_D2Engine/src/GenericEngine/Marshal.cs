@@ -1,8 +1,9 @@
 using Commun.MyMath;
+using D2Engine;
 
 namespace GenericEngine;
 
-internal class Marshal
+internal partial class Marshal
 {
 	/// <summary>
 	/// Passes the fields in Box2D's constructor order (xmin, ymin, xmax, ymax). The pointer is

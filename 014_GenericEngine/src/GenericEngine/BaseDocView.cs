@@ -243,7 +243,7 @@ namespace GenericEngine
         }
     }
 
-    public sealed class BaseView : IDisposable
+    public sealed partial class BaseView : IDisposable
     {
         // Constructeur
         internal unsafe BaseView(Control hostControl)

@@ -1,8 +1,10 @@
-// Stand-in for the native 2D drawing engine under D2Engine (part 004): D2Doc, the engine's
-// document whose decompiled body (004 src/D2Doc.cs) holds a native CMIAODoc2D. Here it keeps the
-// labels (element records in unmanaged memory), the undo marks and the display parameters, opens
-// a .dxf (ASCII subset) or its own .d2d, refuses a .dwg with a message, draws with GDI+ through the
-// zoom and picks by geometry. NativeMethods are the engine's undo functions on a document.
+// Stand-in for the native 2D drawing engine under D2Engine (part 004): what the decompiled D2Doc
+// (004 src/D2Doc.cs) calls of the engine (D2list_*, D2first_reset_list, D2Dvisuregen, GR2*) or
+// lost (its constructors, opening, saving, picking), and NativeDoc2D, the engine's document behind
+// its CMIAODoc2D: the labels (element records in unmanaged memory), the undo marks and the
+// display parameters; it opens a .dxf (ASCII subset) or its own .d2d, refuses a .dwg, draws with
+// GDI+ through the window and viewport and picks by geometry. NativeMethods are the engine's undo
+// functions on a document.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,106 +13,57 @@ using System.IO;
 using Commun.MyDrawing;
 using Commun.MyMath;
 using GenericEngine;
+using tag_b2 = D2Engine.tag_b2;
 
 namespace D2Engine
 {
-	public sealed unsafe class D2Doc : BaseDoc
+	public sealed unsafe partial class D2Doc
 	{
-		private static int M_NextDocId;
-		private static readonly Dictionary<int, WeakReference> M_Docs = new Dictionary<int, WeakReference>();
-
-		// Set before the base constructor opens the file
-		private CMIAODoc2D* m_pDoc2D = NewDoc2D();
-		private SortedDictionary<int, IntPtr> m_Labels = new SortedDictionary<int, IntPtr>();
-		private int m_NextLabel = 1;
-		private List<SortedDictionary<int, IntPtr>> m_UndoMarks = new List<SortedDictionary<int, IntPtr>>();
-		private List<SortedDictionary<int, IntPtr>> m_RedoMarks = new List<SortedDictionary<int, IntPtr>>();
-		internal readonly Dictionary<string, object> m_GParams = new Dictionary<string, object>();
-
 		public D2Doc(string pathname) : base(pathname)
 		{
-			Register();
 		}
 
 		public D2Doc() : base()
 		{
-			Register();
 		}
 
+		// Set before the base constructor opens the file
 		private static CMIAODoc2D* NewDoc2D()
 		{
-			var p = (CMIAODoc2D*)NativeDocMemory.AllocateDocument(sizeof(CMIAODoc2D));
-			p->docId = ++M_NextDocId;
-			return p;
+			return NativeDoc2D.Create();
 		}
 
-		private void Register()
-		{
-			lock (M_Docs)
-				M_Docs[m_pDoc2D->docId] = new WeakReference(this);
-		}
-
-		internal static D2Doc FromNative(CMIAODoc2D* pDoc2D)
-		{
-			lock (M_Docs)
-			{
-				WeakReference reference;
-				if (pDoc2D != null && M_Docs.TryGetValue(pDoc2D->docId, out reference))
-					return reference.Target as D2Doc;
-			}
-			throw new InvalidOperationException();
-		}
-
-		internal CMIAODoc2D* pDoc2D { get { return m_pDoc2D; } }
-
-		public override IntPtr GetCBaseDoc()
-		{
-			return new IntPtr(m_pDoc2D);
-		}
+		private NativeDoc2D Native { get { return NativeDoc2D.FromNative(m_pDoc2D); } }
 
 		protected override void DeleteCBaseDoc()
 		{
 			if (m_pDoc2D == null)
 				return;
-			FreeAll(m_Labels);
-			ClearMarks(m_UndoMarks);
-			ClearMarks(m_RedoMarks);
-			lock (M_Docs)
-				M_Docs.Remove(m_pDoc2D->docId);
-			NativeDocMemory.FreeDocument(&m_pDoc2D->m_Base);
+			NativeDoc2D.Delete(m_pDoc2D);
 			m_pDoc2D = null;
+		}
+
+		protected override void CreateVisu()
+		{
 		}
 
 		protected override void NewDocument()
 		{
 		}
 
-		// .dxf and .d2d are read; a .dwg is refused with a message
 		protected override bool OpenDocument()
 		{
-			string extension = Path.GetExtension(Pathname).ToLowerInvariant();
-			if (extension == ".dxf")
-				DxfReader.Read(this, Pathname);
-			else if (extension == ".d2d")
-				D2dFormat.Read(this, Pathname);
-			else if (extension == ".dwg")
-				throw new NotSupportedException("Le format DWG n'est pas lu par ce moteur 2D : enregistrez le dessin en DXF.");
-			else
-				throw new NotSupportedException(string.Format("Format de fichier non reconnu : '{0}'", extension));
-			IsModified = false;
+			Native.Open(Pathname);
 			return true;
 		}
 
 		protected override void SaveDocument()
 		{
-			Export(Pathname);
+			Native.Export(Pathname);
 		}
 
-		internal void Export(string pathname)
+		protected override void CloseDocument()
 		{
-			if (string.Compare(Path.GetExtension(pathname), ".d2d", true) != 0)
-				throw new NotSupportedException(string.Format("Export non pris en charge : '{0}'", Path.GetExtension(pathname)));
-			D2dFormat.Write(this, pathname);
 		}
 
 		protected override int CreateEltAsIs(BaseElementWrapper element, ref int label)
@@ -118,8 +71,136 @@ namespace D2Engine
 			var source = ((D2ElementWrapper)element).pElement;
 			if (source == null)
 				return -1;
-			label = AddLabel(D2Native.CopyElement(source));
+			label = Native.AddLabel(D2Native.CopyElement(source));
 			return 0;
+		}
+
+		protected internal override List<ElementRef> PickProject(Box2D pickBox)
+		{
+			return Native.Pick(pickBox);
+		}
+
+		// The page is drawn as the screen is
+		protected override void PlotProject(Box2D projectWindow, Box2D viewPort, Box2D printerPaper, bool rotate)
+		{
+			DrawProject(projectWindow, viewPort);
+		}
+
+		#region fonctions du moteur
+		private static void D2list_toggle_in(CMIAODoc2D* pDoc2D, int label)
+		{
+		}
+
+		private static void D2list_toggle_out(CMIAODoc2D* pDoc2D, int label)
+		{
+		}
+
+		private static void D2first_reset_list(CMIAODoc2D* pDoc2D)
+		{
+			NativeDoc2D.FromNative(pDoc2D).Clear();
+		}
+
+		private static void D2Dvisuregen(CMIAODoc2D* pDoc2D)
+		{
+		}
+
+		private static void GR2window(tag_b2* window, CMIAODoc2D* pDoc2D)
+		{
+			pDoc2D->window = *window;
+		}
+
+		private static void GR2viewport(tag_b2* viewPort, CMIAODoc2D* pDoc2D)
+		{
+			pDoc2D->viewport = *viewPort;
+		}
+
+		private static void GR2setdrawmode(int mode, CMIAODoc2D* pDoc2D)
+		{
+		}
+
+		// Draws the elements on visible and blended layers into the current surface
+		private static void GR2drawall(CMIAODoc2D* pDoc2D)
+		{
+			if (GLContext.Current != null)
+				NativeDoc2D.FromNative(pDoc2D).Draw(GLContext.Current);
+		}
+
+		private static void GR2studeleteall(CMIAODoc2D* pDoc2D)
+		{
+		}
+		#endregion
+	}
+
+	internal sealed unsafe class NativeDoc2D
+	{
+		private static int M_NextDocId;
+		private static readonly Dictionary<int, NativeDoc2D> M_Docs = new Dictionary<int, NativeDoc2D>();
+
+		private CMIAODoc2D* m_pDoc2D;
+		private SortedDictionary<int, IntPtr> m_Labels = new SortedDictionary<int, IntPtr>();
+		private int m_NextLabel = 1;
+		private List<SortedDictionary<int, IntPtr>> m_UndoMarks = new List<SortedDictionary<int, IntPtr>>();
+		private List<SortedDictionary<int, IntPtr>> m_RedoMarks = new List<SortedDictionary<int, IntPtr>>();
+		internal readonly Dictionary<string, object> m_GParams = new Dictionary<string, object>();
+
+		internal static CMIAODoc2D* Create()
+		{
+			var doc = new NativeDoc2D();
+			doc.m_pDoc2D = (CMIAODoc2D*)NativeDocMemory.AllocateDocument(sizeof(CMIAODoc2D));
+			doc.m_pDoc2D->docId = ++M_NextDocId;
+			lock (M_Docs)
+				M_Docs[doc.m_pDoc2D->docId] = doc;
+			return doc.m_pDoc2D;
+		}
+
+		internal static NativeDoc2D FromNative(CMIAODoc2D* pDoc2D)
+		{
+			NativeDoc2D doc;
+			lock (M_Docs)
+				if (pDoc2D != null && M_Docs.TryGetValue(pDoc2D->docId, out doc))
+					return doc;
+			throw new InvalidOperationException();
+		}
+
+		internal static void Delete(CMIAODoc2D* pDoc2D)
+		{
+			var doc = FromNative(pDoc2D);
+			FreeAll(doc.m_Labels);
+			ClearMarks(doc.m_UndoMarks);
+			ClearMarks(doc.m_RedoMarks);
+			lock (M_Docs)
+				M_Docs.Remove(pDoc2D->docId);
+			pDoc2D->m_D2DMIAOView.active_view.Set(null);
+			NativeDocMemory.FreeDocument((CBaseDoc*)pDoc2D);
+			doc.m_pDoc2D = null;
+		}
+
+		private bool IsModified
+		{
+			set { m_pDoc2D->modified = value ? 1 : 0; }
+		}
+
+		// .dxf and .d2d are read; a .dwg is refused
+		internal void Open(string pathname)
+		{
+			string extension = Path.GetExtension(pathname).ToLowerInvariant();
+			if (extension == ".dxf")
+				DxfReader.Read(this, pathname);
+			else if (extension == ".d2d")
+				D2dFormat.Read(this, pathname);
+			else if (extension == ".dwg")
+				throw new NotSupportedException("Le format DWG n'est pas lu par ce moteur 2D : enregistrez le dessin en DXF.");
+			else
+				throw new NotSupportedException(string.Format("Format de fichier non reconnu : '{0}'", extension));
+			IsModified = false;
+		}
+
+		internal void Export(string pathname)
+		{
+			if (string.Compare(Path.GetExtension(pathname), ".d2d", true) != 0)
+				throw new NotSupportedException(string.Format("Export non pris en charge : '{0}'", Path.GetExtension(pathname)));
+			D2dFormat.Write(this, pathname);
+			IsModified = false;
 		}
 
 		// Takes the record; returns its new label
@@ -133,15 +214,10 @@ namespace D2Engine
 			return label;
 		}
 
-		protected override void ResetElementList()
+		internal void Clear()
 		{
 			FreeAll(m_Labels);
-			m_Selection.Clear();
 			IsModified = true;
-		}
-
-		protected override void UpdateElementList(int label)
-		{
 		}
 
 		internal IEnumerable<int> Labels { get { return m_Labels.Keys; } }
@@ -173,7 +249,6 @@ namespace D2Engine
 			{
 				D2Native.FreeElement(root);
 				m_Labels.Remove(label);
-				m_Selection.Remove(label);
 				IsModified = true;
 				return true;
 			}
@@ -280,7 +355,7 @@ namespace D2Engine
 		#endregion
 
 		#region calques
-		private tag_project2dcontext* Context { get { return &m_pDoc2D->m_Base.project2dcontext; } }
+		private tag_project2dcontext* Context { get { return &m_pDoc2D->m_Project2Dcontext; } }
 
 		// 0 hidden, 1 visible, 2 blended; an element without layer is shown
 		internal int LayerState(int layer)
@@ -320,7 +395,7 @@ namespace D2Engine
 		#endregion
 
 		#region rendu et sélection
-		protected internal override List<ElementRef> PickProject(Box2D pickBox)
+		internal List<ElementRef> Pick(Box2D pickBox)
 		{
 			var result = new List<ElementRef>();
 			foreach (var pair in m_Labels)
@@ -416,9 +491,14 @@ namespace D2Engine
 			return true;
 		}
 
-		protected internal override void DrawProject(Graphics graphics, UserZoom zoom)
+		// Through the window and viewport last set
+		internal void Draw(Graphics graphics)
 		{
-			var format = new DocAttributesFormat { Color = (DocColorFormat)m_pDoc2D->m_Base.eng_spec.attrib_format.Color, LineWidth = (DocLineWidthFormat)m_pDoc2D->m_Base.eng_spec.attrib_format.LineWidth };
+			var viewport = m_pDoc2D->viewport;
+			var window = new Box2D(m_pDoc2D->window.xmin, m_pDoc2D->window.ymin, m_pDoc2D->window.xmax, m_pDoc2D->window.ymax);
+			var zoom = new UserZoom(new RectangleF((float)viewport.xmin, (float)viewport.ymin,
+				(float)(viewport.xmax - viewport.xmin), (float)(viewport.ymax - viewport.ymin)), UserRectF.FromBox2D(window), false);
+			var format = new DocAttributesFormat { Color = (DocColorFormat)m_pDoc2D->eng_spec.attrib_format.Color, LineWidth = (DocLineWidthFormat)m_pDoc2D->eng_spec.attrib_format.LineWidth };
 			foreach (var pair in m_Labels)
 			{
 				var element = (tag_d2d_element*)pair.Value;
@@ -434,16 +514,28 @@ namespace D2Engine
 	// Undo functions of the engine on a document
 	internal static unsafe class NativeMethods
 	{
-		internal static int D2Dactionmarkundocount(CMIAODoc2D* pDoc2D) { return D2Doc.FromNative(pDoc2D).UndoCount; }
+		internal static int D2Dactionmarkundocount(CMIAODoc2D* pDoc2D) { return NativeDoc2D.FromNative(pDoc2D).UndoCount; }
 
-		internal static int D2Dactionmarkredocount(CMIAODoc2D* pDoc2D) { return D2Doc.FromNative(pDoc2D).RedoCount; }
+		internal static int D2Dactionmarkredocount(CMIAODoc2D* pDoc2D) { return NativeDoc2D.FromNative(pDoc2D).RedoCount; }
 
-		internal static void D2Dactionmark(CMIAODoc2D* pDoc2D) { D2Doc.FromNative(pDoc2D).Mark(); }
+		internal static void D2Dactionmark(CMIAODoc2D* pDoc2D) { NativeDoc2D.FromNative(pDoc2D).Mark(); }
 
-		internal static void D2Dactionundo(CMIAODoc2D* pDoc2D, bool toMark) { D2Doc.FromNative(pDoc2D).Undo(); }
+		internal static void D2Dactionundo(CMIAODoc2D* pDoc2D, bool toMark) { NativeDoc2D.FromNative(pDoc2D).Undo(); }
 
-		internal static void D2Dactionredo(CMIAODoc2D* pDoc2D) { D2Doc.FromNative(pDoc2D).Redo(); }
+		internal static void D2Dactionredo(CMIAODoc2D* pDoc2D) { NativeDoc2D.FromNative(pDoc2D).Redo(); }
 
-		internal static void D2Dactionclear(CMIAODoc2D* pDoc2D) { D2Doc.FromNative(pDoc2D).ClearUndo(); }
+		internal static void D2Dactionclear(CMIAODoc2D* pDoc2D) { NativeDoc2D.FromNative(pDoc2D).ClearUndo(); }
+	}
+}
+
+namespace GenericEngine
+{
+	// The box record of the engine that D2Doc hands to GR2window and GR2viewport
+	internal partial class Marshal
+	{
+		public static tag_b2 ToB2(Box2D box)
+		{
+			return new tag_b2 { xmin = box.Min.X, ymin = box.Min.Y, xmax = box.Max.X, ymax = box.Max.Y };
+		}
 	}
 }

@@ -152,7 +152,7 @@ namespace D2Engine
 			public List<double> Ys = new List<double>();
 		}
 
-		internal static void Read(D2Doc doc, string pathname)
+		internal static void Read(NativeDoc2D doc, string pathname)
 		{
 			var lines = File.ReadAllLines(pathname, Encoding.Default);
 			var pairs = new List<KeyValuePair<int, string>>();
@@ -344,7 +344,7 @@ namespace D2Engine
 	{
 		private const string Magic = "D2D-STANDIN";
 
-		internal static void Write(D2Doc doc, string pathname)
+		internal static void Write(NativeDoc2D doc, string pathname)
 		{
 			using (var writer = new BinaryWriter(File.Create(pathname), Encoding.UTF8))
 			{
@@ -371,7 +371,7 @@ namespace D2Engine
 			}
 		}
 
-		internal static void Read(D2Doc doc, string pathname)
+		internal static void Read(NativeDoc2D doc, string pathname)
 		{
 			using (var reader = new BinaryReader(File.OpenRead(pathname), Encoding.UTF8))
 			{

@@ -218,12 +218,50 @@ namespace D2Engine
 		public tag_d2d_element* text;
 	}
 
-	// Native document of the 2D engine: the generic document record, then the engine's document id
+	// Native document of the 2D engine. It derives from the generic document: it begins with the
+	// fields of GenericEngine.CBaseDoc (its 2D context under the name D2Doc uses), then the
+	// engine's document id, its display lists, its view, and the window and viewport of drawing.
 	[StructLayout(LayoutKind.Sequential)]
-	public struct CMIAODoc2D
+	public unsafe struct CMIAODoc2D
 	{
-		public GenericEngine.CBaseDoc m_Base;
+		public GenericEngine.ProjectSettings eng_spec;
+		public GenericEngine.tag_project2dcontext m_Project2Dcontext;
+		public int modified;
+		public char* m_strPathName;
 		public int docId;
+		public tag_displayers displayers;
+		public CD2DMIAOView m_D2DMIAOView;
+		public tag_b2 window;
+		public tag_b2 viewport;
+	}
+
+	// Display lists of a document: the stand-in draws from the element records and keeps none
+	public struct tag_displayers
+	{
+		public int num;
+	}
+
+	public struct CD2DMIAOView
+	{
+		public CMimePtr active_view;
+	}
+
+	// A reference to the managed view, held by a weak handle
+	public struct CMimePtr
+	{
+		private IntPtr m_Handle;
+
+		public void Set(GenericEngine.BaseView view)
+		{
+			if (m_Handle != IntPtr.Zero)
+				GCHandle.FromIntPtr(m_Handle).Free();
+			m_Handle = view == null ? IntPtr.Zero : GCHandle.ToIntPtr(GCHandle.Alloc(view, GCHandleType.Weak));
+		}
+
+		public GenericEngine.BaseView Get()
+		{
+			return m_Handle == IntPtr.Zero ? null : (GenericEngine.BaseView)GCHandle.FromIntPtr(m_Handle).Target;
+		}
 	}
 
 	// Formats of the default line width

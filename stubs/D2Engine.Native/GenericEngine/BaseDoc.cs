@@ -1,70 +1,54 @@
-// Stand-in for the native 2D drawing engine under GenericEngine (part 014): BaseDoc, BaseView and
-// PrintSession, whose decompiled C++/CLI bodies (014 src/GenericEngine/BaseDocView.cs) hold native
-// MFC documents, views and a wgl context. Here the document is the engine's record in unmanaged
-// memory plus what the engine behind it (D2Doc) keeps; the view renders with GDI+ into the Graphics
-// that Display.BeginRendering receives, and picks by geometry.
+// Stand-in for the native 2D drawing engine under GenericEngine (part 014): what the decompiled
+// BaseDoc, BaseView and PrintSession (014 src/GenericEngine/BaseDocView.cs) call of the native
+// MFC document and view, or lost: the document's path, modified flag and open, new, save and
+// close (done by the engine behind it, D2Doc), drawing and printing through the zoom into a GDI+
+// Graphics (the project window and viewport handed to DrawProject and PlotProject), picking by
+// geometry, and the view's GLPick and GLRender.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Printing;
-using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Commun.MyDrawing;
 using Commun.MyMath;
-using Commun.Various;
 
 namespace GenericEngine
 {
-	public abstract class BaseDoc : IDisposable
+	public abstract partial class BaseDoc
 	{
-		private bool m_IsDisposed;
-		private string m_Pathname;
-		private BaseView m_ActiveView;
-
-		protected BaseDoc(string pathname)
-		{
-			Initialize(pathname);
-		}
-
-		protected BaseDoc()
-		{
-			Initialize(null);
-		}
-
-		~BaseDoc()
-		{
-			Dispose(false);
-		}
-
-		// The engine behind the document
-
-		public abstract IntPtr GetCBaseDoc();
-
-		protected abstract void DeleteCBaseDoc();
+		// The client rectangle that the zoom's project window is mapped onto
+		private static readonly RectangleF M_Viewport = new RectangleF(0, 0, 1000, 1000);
 
 		protected abstract void NewDocument();
 
+		// .dxf and .d2d are read; a .dwg is refused
 		protected abstract bool OpenDocument();
 
 		protected abstract void SaveDocument();
 
-		protected abstract int CreateEltAsIs(BaseElementWrapper element, ref int label);
-
-		protected abstract void ResetElementList();
-
-		protected abstract void UpdateElementList(int label);
+		protected abstract void CloseDocument();
 
 		// Elements whose drawing meets the box (user coordinates), in label order
 		protected internal abstract List<ElementRef> PickProject(Box2D pickBox);
 
-		// Draws the elements on visible and blended layers through the zoom
-		protected internal abstract void DrawProject(Graphics graphics, UserZoom zoom);
+		private static unsafe string GetStringPathName(CBaseDoc* pDoc)
+		{
+			return pDoc->m_strPathName == null ? null : new string(pDoc->m_strPathName);
+		}
 
-		public bool IsDisposed { get { return m_IsDisposed; } }
+		private unsafe void SetPathname(string pathname)
+		{
+			Prolog();
+			Marshal.FreeHGlobal((IntPtr)pDocument->m_strPathName);
+			pDocument->m_strPathName = (char*)Marshal.StringToHGlobalUni(pathname);
+		}
 
 		// Changed since it was opened or saved
-		public bool IsModified { get; protected internal set; }
+		public unsafe bool IsModified
+		{
+			get { return pDocument->modified != 0; }
+		}
 
 		// Labels the engine holds selected
 		protected internal readonly HashSet<int> m_Selection = new HashSet<int>();
@@ -74,51 +58,9 @@ namespace GenericEngine
 			return m_Selection.Contains(label);
 		}
 
-		public string Pathname
+		internal unsafe void UpdateLabel(int label)
 		{
-			get
-			{
-				Prolog();
-				return m_Pathname;
-			}
-			set
-			{
-				m_Pathname = value;
-			}
-		}
-
-		internal unsafe CBaseDoc* pDocument
-		{
-			get { return (CBaseDoc*)GetCBaseDoc(); }
-		}
-
-		internal BaseView ActiveView
-		{
-			get { return m_ActiveView; }
-			set { m_ActiveView = value; }
-		}
-
-		internal void Serialize()
-		{
-			Prolog();
-			SaveDocument();
-			IsModified = false;
-		}
-
-		internal int CreateElement(BaseElementWrapper element, ref int label)
-		{
-			return CreateEltAsIs(element, ref label);
-		}
-
-		internal void Clear()
-		{
-			ResetElementList();
-		}
-
-		internal void UpdateLabel(int label)
-		{
-			UpdateElementList(label);
-			IsModified = true;
+			pDocument->modified = 1;
 		}
 
 		// Prints through the zoom into the page of the print session
@@ -126,17 +68,19 @@ namespace GenericEngine
 		{
 			if (printSession == null || zoom == null)
 				throw new ArgumentNullException();
-			DrawClipped(printSession.PrintPageEventArgs.Graphics, zoom, clippingPolygon);
+			Draw(printSession.PrintPageEventArgs.Graphics, zoom, clippingPolygon, true);
 		}
 
 		// Draws the box of the document into the rectangle of a metafile
 		internal void Print(Graphics graphics, UserRectF scaledRect, UserRectF boundingRect, Vect2DCollection clippingPolygon)
 		{
 			var target = new RectangleF(0, 0, Math.Abs(scaledRect.Width), Math.Abs(scaledRect.Height));
-			DrawClipped(graphics, new UserZoom(target, boundingRect, true), clippingPolygon);
+			Draw(graphics, new UserZoom(target, boundingRect, true), clippingPolygon, true);
 		}
 
-		internal void DrawClipped(Graphics graphics, UserZoom zoom, Vect2DCollection clippingPolygon)
+		// The project window seen through the zoom in M_Viewport is drawn (or plotted) into the
+		// Graphics, clipped to the polygon
+		internal void Draw(Graphics graphics, UserZoom zoom, Vect2DCollection clippingPolygon, bool plot)
 		{
 			Region oldClip = null;
 			if (clippingPolygon != null && clippingPolygon.Count > 2)
@@ -151,162 +95,30 @@ namespace GenericEngine
 					graphics.SetClip(path, CombineMode.Intersect);
 				}
 			}
+			var window = zoom.ClientToUser(M_Viewport);
+			var projectWindow = new Box2D(Math.Min(window.Left, window.Right), Math.Min(window.Top, window.Bottom),
+				Math.Max(window.Left, window.Right), Math.Max(window.Top, window.Bottom));
+			var viewPort = new Box2D(M_Viewport.Left, M_Viewport.Top, M_Viewport.Right, M_Viewport.Bottom);
+			var previous = GLContext.Current;
+			GLContext.Current = graphics;
 			try
 			{
-				DrawProject(graphics, zoom);
+				if (plot)
+					PlotProject(projectWindow, viewPort, viewPort, false);
+				else
+					DrawProject(projectWindow, viewPort);
 			}
 			finally
 			{
+				GLContext.Current = previous;
 				if (oldClip != null)
 					graphics.Clip = oldClip;
 			}
 		}
-
-		protected virtual void InternalDispose(bool disposing)
-		{
-			if (!m_IsDisposed)
-			{
-				DeleteCBaseDoc();
-				m_IsDisposed = true;
-			}
-		}
-
-		protected void ThrowIfDisposed()
-		{
-			if (m_IsDisposed)
-				throw new InvalidOperationException("L'instance de la classe BaseDoc a été 'disposed'.");
-		}
-
-		protected virtual void Prolog()
-		{
-			ThrowIfDisposed();
-			if (GetCBaseDoc() == IntPtr.Zero)
-				throw new InvalidOperationException();
-		}
-
-		// A missing file or a file the engine can't read disposes the document and throws
-		// InvalidOperationException with the engine's reason, e.g. for a .dwg (ArgumentException
-		// for a missing file).
-		void Initialize(string pathname)
-		{
-			if (GetCBaseDoc() == IntPtr.Zero)
-			{
-				Traceur.Error("Impossible d'instancier un document");
-				throw new InvalidOperationException();
-			}
-			if (pathname != null && !File.Exists(pathname))
-			{
-				Traceur.Error(String.Format("Fichier '{0}' introuvable", pathname));
-				InternalDispose(true);
-				throw new ArgumentException();
-			}
-			bool result = false;
-			string cause = null;
-			try
-			{
-				if (pathname == null)
-				{
-					NewDocument();
-					result = true;
-				}
-				else
-				{
-					Pathname = pathname;
-					result = OpenDocument();
-				}
-			}
-			catch (Exception e)
-			{
-				cause = e.Message;
-				Traceur.Warning(cause);
-			}
-			if (!result)
-			{
-				Traceur.Error(String.Format("Erreur au chargement du fichier {0}", pathname));
-				InternalDispose(true);
-				throw cause != null ? new InvalidOperationException(cause) : new InvalidOperationException();
-			}
-		}
-
-		protected virtual void Dispose(bool disposing)
-		{
-			if (disposing)
-				GC.SuppressFinalize(this);
-			InternalDispose(disposing);
-		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-		}
 	}
 
-	public sealed class BaseView : IDisposable
+	public sealed partial class BaseView
 	{
-		private bool m_IsDisposed;
-		private Control m_HostControl;
-		private unsafe CMIAOView* m_pView;
-		private Color m_BackgroundColor = Color.White;
-		private bool m_ClearPending;
-		private bool m_IsRendering;
-
-		internal unsafe BaseView(Control hostControl)
-		{
-			var hWnd = hostControl.Handle;
-			if (hWnd == IntPtr.Zero)
-				throw new ArgumentNullException();
-			m_HostControl = hostControl;
-			m_pView = (CMIAOView*)NativeDocMemory.AllocateZero(sizeof(CMIAOView));
-			m_pView->hWnd = hWnd;
-			m_pView->BackgroundColor = m_BackgroundColor.ToArgb();
-		}
-
-		~BaseView()
-		{
-			Dispose(false);
-		}
-
-		public bool IsDisposed { get { return m_IsDisposed; } }
-
-		public unsafe IntPtr GetCBaseView()
-		{
-			return new IntPtr(m_pView);
-		}
-
-		public unsafe void Activate()
-		{
-			Prolog();
-			GLContext.CurrentView = new IntPtr(m_pView);
-		}
-
-		internal unsafe CMIAOView* GetView()
-		{
-			return m_pView;
-		}
-
-		internal unsafe void SetBackgroundColor(Color color)
-		{
-			Activate();
-			m_BackgroundColor = color;
-			m_pView->BackgroundColor = color.ToArgb();
-		}
-
-		// The surface is known at the first file rendered: the background is cleared then
-		internal void GLBeginRendering(bool clear_background)
-		{
-			Activate();
-			m_ClearPending = clear_background;
-			m_IsRendering = true;
-		}
-
-		internal void GLEndRendering()
-		{
-			m_IsRendering = false;
-			m_ClearPending = false;
-			GLContext.Current = null;
-			GLContext.CurrentView = IntPtr.Zero;
-		}
-
 		internal void AttachDocument(BaseDoc document)
 		{
 			Prolog();
@@ -323,81 +135,41 @@ namespace GenericEngine
 			return document.PickProject(box);
 		}
 
-		internal void GLRender(BaseDoc document, Graphics graphics, UserZoom zoom, Vect2DCollection[] clippingPolygons)
+		internal unsafe void GLRender(BaseDoc document, Graphics graphics, UserZoom zoom, Vect2DCollection[] clippingPolygons)
 		{
 			Prolog();
 			Activate();
 			GLContext.Current = graphics;
-			GLContext.ClientRectangle = m_HostControl.ClientRectangle;
-			if (m_ClearPending)
+			var host = Control.FromHandle(m_pView->hWnd);
+			GLContext.ClientRectangle = host != null ? host.ClientRectangle : Rectangle.Round(graphics.VisibleClipBounds);
+			if (m_pMIAOWinOpenGL->ClearPending != 0)
 			{
-				graphics.Clear(m_BackgroundColor);
-				m_ClearPending = false;
+				graphics.Clear(Color.FromArgb(m_pMIAOWinOpenGL->BackgroundColor));
+				m_pMIAOWinOpenGL->ClearPending = 0;
 			}
 			if (clippingPolygons == null || clippingPolygons.Length == 0)
 			{
-				document.DrawProject(graphics, zoom);
+				document.Draw(graphics, zoom, null, false);
 			}
 			else
 			{
 				foreach (var polygon in clippingPolygons)
-					document.DrawClipped(graphics, zoom, polygon);
+					document.Draw(graphics, zoom, polygon, false);
 			}
-			if (!m_IsRendering)
+			GLContext.Current = graphics;
+			if (m_pMIAOWinOpenGL->Rendering == 0)
 				GLContext.Current = null;
 		}
-
-		private void Prolog()
-		{
-			if (m_IsDisposed)
-				throw new InvalidOperationException("L'instance de la classe BaseView a été 'disposed'.");
-		}
-
-		private unsafe void Dispose(bool disposing)
-		{
-			if (!m_IsDisposed)
-			{
-				if (GLContext.CurrentView == new IntPtr(m_pView))
-					GLContext.CurrentView = IntPtr.Zero;
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(new IntPtr(m_pView));
-				m_pView = null;
-				m_HostControl = null;
-				m_IsDisposed = true;
-			}
-		}
-
-		public void Dispose()
-		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
-		}
 	}
 
-	public partial class PrintSession : IDisposable
+	public partial class PrintSession
 	{
-		private PrintPageEventArgs m_PrintPageEventArgs;
-		private SizeF m_VirtualPaperSize;
-
-		public PrintSession(PrintPageEventArgs e, SizeF virtualPaperSize)
+		private void CloseMetafile()
 		{
-			m_PrintPageEventArgs = e;
-			m_VirtualPaperSize = virtualPaperSize;
-			if (e == null)
-				throw new ArgumentNullException();
-			if (virtualPaperSize.Width <= 0 || virtualPaperSize.Height <= 0)
-				throw new ArgumentException();
 		}
-
-		public void Dispose()
-		{
-			GC.SuppressFinalize(this);
-		}
-
-		public PrintPageEventArgs PrintPageEventArgs { get { return m_PrintPageEventArgs; } }
-
-		public SizeF VirtualPaperSize { get { return m_VirtualPaperSize; } }
-
-		// Printing goes straight to the page's Graphics
-		public bool UseMetafile { get { return false; } }
 	}
 }
+
+// Namespaces of the engine's C++/CLI assemblies that BaseDocView.cs imports and uses nothing of
+namespace VariousCpp { }
+namespace MyMath { }

@@ -46,22 +46,146 @@ namespace GenericEngine
 		public int* smart_curves_layer_in_use;
 		public sbyte** draw_layer_name;
 		public sbyte** smart_curves_layer_name;
+		// Layer filters of the drawing, cleared by D2Doc while it draws; visuregen is 1 between drawings
+		public int selected_layer;
+		public int lock_layer;
+		public int hidden_layer;
+		public int frozen_layer;
+		public int visuregen;
 	}
 
-	// Native document: its settings and its 2D context.
+	// Native document: its settings, its 2D context, its modified flag and its path. The engine's
+	// document (D2Engine.CMIAODoc2D) begins with these fields.
 	[StructLayout(LayoutKind.Sequential)]
-	public struct CBaseDoc
+	public unsafe struct CBaseDoc
 	{
 		public ProjectSettings eng_spec;
 		public tag_project2dcontext project2dcontext;
+		public int modified;
+		public char* m_strPathName;
 	}
 
-	// Native view bound to a window.
-	[StructLayout(LayoutKind.Sequential)]
-	public struct CMIAOView
+	public struct HWND__
+	{
+		public int unused;
+	}
+
+	// Device context of a window
+	public struct CDC
 	{
 		public IntPtr hWnd;
+	}
+
+	// Metafile device context: printing draws straight into the page, none is opened
+	public struct CMetaFileDC
+	{
+		public IntPtr hDC;
+	}
+
+	// Native view bound to a window, with its device context
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct CMIAOView
+	{
+		public IntPtr hWnd;
+		public CDC dc;
+
+		internal static CMIAOView* New()
+		{
+			return (CMIAOView*)NativeDocMemory.AllocateZero(sizeof(CMIAOView));
+		}
+
+		internal static void Destroy(CMIAOView* pView)
+		{
+			Marshal.FreeHGlobal((IntPtr)pView);
+		}
+
+		internal HWND__* GetSafeHandle()
+		{
+			return (HWND__*)hWnd;
+		}
+
+		internal void Create(HWND__* hWndParent)
+		{
+			hWnd = (IntPtr)hWndParent;
+		}
+
+		internal CDC* GetDC()
+		{
+			dc.hWnd = hWnd;
+			fixed (CDC* pDC = &dc)
+				return pDC;
+		}
+
+		internal void ReleaseDC(CDC* pDC)
+		{
+			pDC->hWnd = IntPtr.Zero;
+		}
+
+		internal void CloseWindow()
+		{
+			fixed (CMIAOView* pView = &this)
+				if (GLContext.CurrentView == (IntPtr)pView)
+					GLContext.CurrentView = IntPtr.Zero;
+			hWnd = IntPtr.Zero;
+		}
+
+		internal void Activate()
+		{
+			fixed (CMIAOView* pView = &this)
+				GLContext.CurrentView = (IntPtr)pView;
+		}
+	}
+
+	// The rendering context of a view: GDI+ here, the surface being the Graphics handed to
+	// BaseView.GLRender (GLContext.Current) between glBeginRendering and glEndRendering
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct CMIAOWinOpenGL
+	{
+		public CDC* pDC;
 		public int BackgroundColor;
+		public int ClearPending;
+		public int Rendering;
+
+		internal static CMIAOWinOpenGL* New(CDC* pDC)
+		{
+			var p = (CMIAOWinOpenGL*)NativeDocMemory.AllocateZero(sizeof(CMIAOWinOpenGL));
+			p->pDC = pDC;
+			p->BackgroundColor = Color.White.ToArgb();
+			return p;
+		}
+
+		internal static void Destroy(CMIAOWinOpenGL* p)
+		{
+			Marshal.FreeHGlobal((IntPtr)p);
+		}
+
+		internal void Activate()
+		{
+		}
+
+		internal void glClearColor(Color color)
+		{
+			BackgroundColor = color.ToArgb();
+		}
+
+		// The surface is known at the first file rendered: the background is cleared then
+		internal void glBeginRendering(bool clear_background)
+		{
+			ClearPending = clear_background ? 1 : 0;
+			Rendering = 1;
+		}
+
+		internal void glEndRendering()
+		{
+			ClearPending = 0;
+			Rendering = 0;
+			GLContext.Current = null;
+			GLContext.CurrentView = IntPtr.Zero;
+		}
+
+		internal void Dispose()
+		{
+		}
 	}
 
 	// Attribute indices of an element (0 to 7)
@@ -167,6 +291,7 @@ namespace GenericEngine
 			context->smart_curves_layer_in_use = AllocateInts(n);
 			context->draw_layer_name = (sbyte**)AllocateZero(n * sizeof(sbyte*));
 			context->smart_curves_layer_name = (sbyte**)AllocateZero(n * sizeof(sbyte*));
+			context->visuregen = 1;
 			// New layers are visible
 			for (int i = 0; i < n; i++)
 			{
@@ -192,6 +317,7 @@ namespace GenericEngine
 			Marshal.FreeHGlobal((IntPtr)context->smart_curves_layer_in_use);
 			Marshal.FreeHGlobal((IntPtr)context->draw_layer_name);
 			Marshal.FreeHGlobal((IntPtr)context->smart_curves_layer_name);
+			Marshal.FreeHGlobal((IntPtr)pDoc->m_strPathName);
 			Marshal.FreeHGlobal((IntPtr)pDoc);
 		}
 
