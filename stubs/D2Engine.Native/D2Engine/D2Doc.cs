@@ -60,6 +60,7 @@ namespace D2Engine
 		protected override void SaveDocument()
 		{
 			Native.Export(Pathname);
+			Native.IsModified = false;
 		}
 
 		protected override void CloseDocument()
@@ -175,7 +176,7 @@ namespace D2Engine
 			doc.m_pDoc2D = null;
 		}
 
-		private bool IsModified
+		internal bool IsModified
 		{
 			set { m_pDoc2D->modified = value ? 1 : 0; }
 		}
@@ -200,7 +201,6 @@ namespace D2Engine
 			if (string.Compare(Path.GetExtension(pathname), ".d2d", true) != 0)
 				throw new NotSupportedException(string.Format("Export non pris en charge : '{0}'", Path.GetExtension(pathname)));
 			D2dFormat.Write(this, pathname);
-			IsModified = false;
 		}
 
 		// Takes the record; returns its new label
