@@ -1,6 +1,7 @@
 // Stand-in for the native 2D drawing engine under GenericEngine (part 014): the records of the
 // native document that the managed face reads through pointers (project settings, attributes
-// format, the 2D project context with its layer tables, the view), the engine entry points that
+// format, the 2D project context with its layer tables, the view, an element's properties), the
+// engine's colour and width encodings that BaseElementWrapper names, the engine entry points that
 // the compiled files name (Module1) and the current drawing context shared with Commun.GLDrawing.
 // The records live in unmanaged memory as the engine's did; nothing here draws on its own.
 using System;
@@ -45,22 +46,231 @@ namespace GenericEngine
 		public int* smart_curves_layer_in_use;
 		public sbyte** draw_layer_name;
 		public sbyte** smart_curves_layer_name;
+		// Layer filters of the drawing, cleared by D2Doc while it draws; visuregen is 1 between drawings
+		public int selected_layer;
+		public int lock_layer;
+		public int hidden_layer;
+		public int frozen_layer;
+		public int visuregen;
 	}
 
-	// Native document: its settings and its 2D context.
+	// Native document: its settings, its 2D context, its modified flag and its path. The engine's
+	// document (D2Engine.CMIAODoc2D) begins with these fields.
 	[StructLayout(LayoutKind.Sequential)]
-	public struct CBaseDoc
+	public unsafe struct CBaseDoc
 	{
 		public ProjectSettings eng_spec;
 		public tag_project2dcontext project2dcontext;
+		public int modified;
+		public char* m_strPathName;
 	}
 
-	// Native view bound to a window.
-	[StructLayout(LayoutKind.Sequential)]
-	public struct CMIAOView
+	public struct HWND__
+	{
+		public int unused;
+	}
+
+	// Device context of a window
+	public struct CDC
 	{
 		public IntPtr hWnd;
+	}
+
+	// Metafile device context: printing draws straight into the page, none is opened
+	public struct CMetaFileDC
+	{
+		public IntPtr hDC;
+	}
+
+	// Native view bound to a window, with its device context
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct CMIAOView
+	{
+		public IntPtr hWnd;
+		public CDC dc;
+
+		internal static CMIAOView* New()
+		{
+			return (CMIAOView*)NativeDocMemory.AllocateZero(sizeof(CMIAOView));
+		}
+
+		internal static void Destroy(CMIAOView* pView)
+		{
+			Marshal.FreeHGlobal((IntPtr)pView);
+		}
+
+		internal HWND__* GetSafeHandle()
+		{
+			return (HWND__*)hWnd;
+		}
+
+		internal void Create(HWND__* hWndParent)
+		{
+			hWnd = (IntPtr)hWndParent;
+		}
+
+		internal CDC* GetDC()
+		{
+			dc.hWnd = hWnd;
+			fixed (CDC* pDC = &dc)
+				return pDC;
+		}
+
+		internal void ReleaseDC(CDC* pDC)
+		{
+			pDC->hWnd = IntPtr.Zero;
+		}
+
+		internal void CloseWindow()
+		{
+			fixed (CMIAOView* pView = &this)
+				if (GLContext.CurrentView == (IntPtr)pView)
+					GLContext.CurrentView = IntPtr.Zero;
+			hWnd = IntPtr.Zero;
+		}
+
+		internal void Activate()
+		{
+			fixed (CMIAOView* pView = &this)
+				GLContext.CurrentView = (IntPtr)pView;
+		}
+	}
+
+	// The rendering context of a view: GDI+ here, the surface being the Graphics handed to
+	// BaseView.GLRender (GLContext.Current) between glBeginRendering and glEndRendering
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct CMIAOWinOpenGL
+	{
+		public CDC* pDC;
 		public int BackgroundColor;
+		public int ClearPending;
+		public int Rendering;
+
+		internal static CMIAOWinOpenGL* New(CDC* pDC)
+		{
+			var p = (CMIAOWinOpenGL*)NativeDocMemory.AllocateZero(sizeof(CMIAOWinOpenGL));
+			p->pDC = pDC;
+			p->BackgroundColor = Color.White.ToArgb();
+			return p;
+		}
+
+		internal static void Destroy(CMIAOWinOpenGL* p)
+		{
+			Marshal.FreeHGlobal((IntPtr)p);
+		}
+
+		internal void Activate()
+		{
+		}
+
+		internal void glClearColor(Color color)
+		{
+			BackgroundColor = color.ToArgb();
+		}
+
+		// The surface is known at the first file rendered: the background is cleared then
+		internal void glBeginRendering(bool clear_background)
+		{
+			ClearPending = clear_background ? 1 : 0;
+			Rendering = 1;
+		}
+
+		internal void glEndRendering()
+		{
+			ClearPending = 0;
+			Rendering = 0;
+			GLContext.Current = null;
+			GLContext.CurrentView = IntPtr.Zero;
+		}
+
+		internal void Dispose()
+		{
+		}
+	}
+
+	// Attribute indices of an element (0 to 7)
+	public static class DocAttributesModel
+	{
+		public enum AttributeId
+		{
+			Color = 0,
+			LineWidth = 1,
+			LineStyle = 2,
+			FillPattern = 3,
+			Layer = 4,
+			Alpha = 5
+		}
+	}
+
+	// A property of an element: BaseElementWrapper reads its field count at offset 4 and the
+	// address of its fields at offset 8. The fields (two at most) are kept inside the record.
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct tag_d2d_prop
+	{
+		public const int NameLength = 32;
+		public int used;
+		public int n_field;
+		public tag_d2d_field* fields;
+		public fixed byte name[NameLength];
+		public fixed byte fieldData[32];
+	}
+
+	// A field of a property: type 2 holds an int at offset 4, type 3 a double at offset 8
+	[StructLayout(LayoutKind.Sequential)]
+	public struct tag_d2d_field
+	{
+		public int type;
+		public int value;
+		public double dvalue;
+	}
+
+	// The engine's encodings of the colour and width attributes
+	public abstract partial class BaseElementWrapper
+	{
+		// Palette of the palette colour format (index = attribute value)
+		private static readonly Color[] M_Palette =
+		{
+			Color.Black, Color.Red, Color.Yellow, Color.Lime, Color.Cyan, Color.Blue, Color.Magenta, Color.White,
+			Color.Gray, Color.Silver
+		};
+
+		// Colour attribute: 0xRRGGBB in True24, the nearest palette index in Palette
+		public static int ColorToAttribute(Color color, DocColorFormat format)
+		{
+			if (format == DocColorFormat.True24)
+				return color.ToArgb() & 0xFFFFFF;
+			int best = 0;
+			int bestDistance = int.MaxValue;
+			for (int i = 0; i < M_Palette.Length; i++)
+			{
+				int dr = M_Palette[i].R - color.R, dg = M_Palette[i].G - color.G, db = M_Palette[i].B - color.B;
+				int distance = dr * dr + dg * dg + db * db;
+				if (distance < bestDistance)
+				{
+					bestDistance = distance;
+					best = i;
+				}
+			}
+			return best;
+		}
+
+		public static Color ColorFromAttribute(int attribute, DocColorFormat format)
+		{
+			if (format == DocColorFormat.True24)
+				return Color.FromArgb(255, Color.FromArgb(attribute & 0xFFFFFF));
+			return (attribute >= 0 && attribute < M_Palette.Length) ? M_Palette[attribute] : Color.Black;
+		}
+
+		// Width attribute: thousandths of millimetre in FixedPrecision1000, hundredths in Predefined
+		public static int LineWidthToAttribute(double width, DocLineWidthFormat format)
+		{
+			return (int)Math.Round(width * (format == DocLineWidthFormat.FixedPrecision1000 ? 1000.0 : 100.0));
+		}
+
+		public static double LineWidthFromAttribute(int attribute, DocLineWidthFormat format)
+		{
+			return attribute / (format == DocLineWidthFormat.FixedPrecision1000 ? 1000.0 : 100.0);
+		}
 	}
 
 	// Allocation of the native document records.
@@ -81,6 +291,7 @@ namespace GenericEngine
 			context->smart_curves_layer_in_use = AllocateInts(n);
 			context->draw_layer_name = (sbyte**)AllocateZero(n * sizeof(sbyte*));
 			context->smart_curves_layer_name = (sbyte**)AllocateZero(n * sizeof(sbyte*));
+			context->visuregen = 1;
 			// New layers are visible
 			for (int i = 0; i < n; i++)
 			{
@@ -106,6 +317,7 @@ namespace GenericEngine
 			Marshal.FreeHGlobal((IntPtr)context->smart_curves_layer_in_use);
 			Marshal.FreeHGlobal((IntPtr)context->draw_layer_name);
 			Marshal.FreeHGlobal((IntPtr)context->smart_curves_layer_name);
+			Marshal.FreeHGlobal((IntPtr)pDoc->m_strPathName);
 			Marshal.FreeHGlobal((IntPtr)pDoc);
 		}
 
