@@ -302,12 +302,19 @@ int projet_lire(const char *fichier, int greffe)
 		else if (map[id] && champs[0][0] == 'L' && n >= 3) lien_ajouter(map[id], atoi(champs[2]));
 	}
 	fclose(f);
-	/* the file's ids, kept in parent and links, become the new ones */
+	/* the file's ids, kept in parent, links and the properties that name an item (an opening's
+	 * or a link's wall and other room, a constraint's walls, a measure's wall, a grouping's
+	 * target room, a label's linked file), become the new ones */
+	static const char *refs[] = { "PAROI", "PAROI1", "PAROI2", "PIECE2", "MUR", "CIBLE", "IMAGE_ETQ" };
+#define NOUVEL_ID(v) ((v) > 0 && (v) < nMax ? map[(int)(v)] : 0)
 	for (int i = premier; i < s_nItems; i++) {
 		Item *p = &s_items[i];
-		p->parent = (p->parent > 0 && p->parent < nMax) ? map[p->parent] : 0;
-		for (int k = 0; k < p->nLiens; k++) p->liens[k] = (p->liens[k] > 0 && p->liens[k] < nMax) ? map[p->liens[k]] : 0;
+		p->parent = NOUVEL_ID(p->parent);
+		for (int k = 0; k < p->nLiens; k++) p->liens[k] = NOUVEL_ID(p->liens[k]);
+		for (int k = 0; k < p->nProps; k++)
+			for (int r = 0; r < 7; r++) if (strcmp(p->props[k].cle, refs[r]) == 0) p->props[k].d = NOUVEL_ID(p->props[k].d);
 	}
+#undef NOUVEL_ID
 	if (greffe) {
 		int fin = s_nItems;
 		for (int i = premier; i < fin; i++)

@@ -45,11 +45,21 @@ namespace TalteNex.Tests
 			FormPrincipale form = Ouvrir();
 			OuvrirProjet(form);
 			string strFichier = Pont.NomFichier();
+			// an opening on the second wall, saved
+			form.clientView.CreerUneVueParData(Piece(), true, 0);
+			DessinerLesMurs(form);
+			Appeler(form, "menuDessinOuverturesSimples_Click", null, EventArgs.Empty);
+			Pointer(4, 2);
+			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
+			Clic(form, "menuSave_Click");
 			Clic(form, "menuFermer_Click");
 			Assert.False(Pont.ProjetEstOuvert());
 
 			Dialoguer(() => Clic(form, "menuOuvrir_Click"), null, strFichier);
 			Assert.Equal("Cuisine", Pont.GetTexte((IntPtr)Branche(form).Last().Tag));
+			// the opening read back lies on the second wall read back
+			IntPtr ouverture = Pont.GetListeItems(VizaPont.enumTypeObjet.OUVERTURE, Piece()).Single();
+			Assert.Equal(Pont.GetListeItems(VizaPont.enumTypeObjet.SEGMENT, Piece())[1], Pont.GetParoiOuverture(ouverture, true));
 			Clic(form, "menuFermer_Click");
 
 			RadItem mru = Champ<Telerik.WinControls.UI.RadRibbonBar>(form, "radRibbonBar").StartMenuRightColumnItems.First();
