@@ -6,6 +6,7 @@
 #include <string.h>
 #include <strings.h>
 #include <dirent.h>
+#include <unistd.h>
 
 int  g_racine;
 int  g_modifie;
@@ -146,7 +147,8 @@ EXPORT short _RenommerProjet(const char *strFichier, const char *strNouveauNom)
 	chemin_local(ancien, sizeof ancien, strFichier);
 	repertoire_de(ancien, rep, sizeof rep);
 	snprintf(nouveau, sizeof nouveau, "%s%s%s", rep, strNouveauNom, strrchr(strNouveauNom, '.') ? "" : ".rel");
-	if (rename(ancien, nouveau) != 0) return 6;
+	/* as on Windows, an existing project is not replaced */
+	if (access(nouveau, F_OK) == 0 || rename(ancien, nouveau) != 0) return 6;
 	if (strcmp(strFichier, g_fichier) == 0) copier_chaine(g_fichier, sizeof g_fichier, nouveau);
 	return 0;
 }

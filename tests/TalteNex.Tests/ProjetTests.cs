@@ -138,6 +138,25 @@ namespace TalteNex.Tests
 			Assert.False(File.Exists(strAncien));
 			Assert.True(File.Exists(strNouveau));
 
+			// onto a project of the folder: refused, both stay
+			Pont.NouveauProjet(strAncien, "", "RDC", "B", "S");
+			Pont.FermerProjet(true);
+			string strRefus = Dialoguer(() => Clic(form, "menuRenommerProj_Click"), f =>
+			{
+				if (f is SelectionProjet)
+				{
+					Choisir(f, "Vieux.rel");
+					((SelectionProjet)f).textBoxNewName.Text = "Renomme";
+					Clic(f, "btnOk_Click");
+				}
+				else
+					f.DialogResult = DialogResult.OK;
+			});
+			Assert.NotEqual("", strRefus);
+			Assert.True(File.Exists(strAncien));
+			Assert.Equal("Vieux", File.ReadAllLines(strNouveau)[0]);
+			Pont.SupprimerProjet(strAncien);
+
 			string strVus = Dialoguer(() => Clic(form, "menuSupprimerProj_Click"), f =>
 			{
 				if (f is SelectionProjet)
