@@ -154,7 +154,7 @@ EXPORT short _ActionAutorisee(unsigned uiAction)
 	short r = mesures_autorisee(c.commande, uiAction);
 	if (r >= 0) return r;
 	if (uiAction == UNDO) return c.nCrees > 0;
-	return uiAction == c.action || dessin_etat(uiAction) ? 2 : 1;
+	return dessin_etat(uiAction) ? 2 : 1;
 }
 
 /* AJOUTER adds to the item of the command's view, from the slots (string slot 1: the name):
@@ -404,11 +404,16 @@ enum {
 	T_POINT_CONTOUR = T_INTERNE + 50      /* marks an outline point laid by the command, for undo */
 };
 static struct {
-	int mode, porte, niveau, nonMesure, sel, depart, objet3D, outline; double x0, y0;
+	int mode, porte, niveau, bascules, sel, depart, objet3D, outline; double x0, y0;
 	double *sauve; int nSauve;          /* the outline before the command */
 } s_d;
 
-/* A mode stays current while field actions come and go; PORTE / FENETRE is its own state. */
+/* A mode stays current while field actions come and go; PORTE / FENETRE is its own state, so is
+ * the level (MEME_NIVEAU by default). The panels' check boxes, NON_MESURE (bit 0), VOIR_PIECES_APPUI,
+ * VOIR_CANEVAS_APPUI and LIGNE, switch on and off; their radio pairs, DIR_PERPEN / DIR_PARAL,
+ * SUR_1 / SUR_2, PLAN / VOLUME and HORZ_VERT / MODE_VERT, each keep the one chosen (bits 4 to 11). */
+static const unsigned s_bascules[] = { A_NON_MESURE, 32852, 32018, 32888, 32892, 32893, 32839, 32840, 32019, 32039, 32874, 32902 };
+static int bascule(unsigned a) { for (int k = 0; k < 12; k++) if (s_bascules[k] == a) return k; return -1; }
 static int est_mode(unsigned a)
 {
 	static const unsigned modes[] = { 32812, 32803, 32813, 32814, A_DEPLACER, A_CHANGE_EP, A_CHANGE_LONG, A_CHANGE_HAUT,
@@ -418,7 +423,8 @@ static int est_mode(unsigned a)
 }
 static int dessin_etat(unsigned a)
 {
-	if (a == A_NON_MESURE) return s_d.nonMesure;
+	if (bascule(a) >= 0) return s_d.bascules >> bascule(a) & 1;
+	if (a >= 32895 && a <= 32897) return a == (s_d.niveau ? (unsigned)s_d.niveau : 32895);
 	if (a == A_PORTE) return s_d.porte;
 	if (a == A_FENETRE) return !s_d.porte;
 	return s_d.mode && a == (unsigned)s_d.mode;
@@ -673,7 +679,7 @@ static void placer(double x, double y, double z)
 	case DESSIN_POINTS: case CMD_POINTS_FACADE:
 		if (!item(data)) break;
 		o = item_nouveau(T_POINT, data, c.s[1] ? c.s[1] : "");
-		set_d(o, "X", x); set_d(o, "Y", y); set_d(o, "Z", z); set_d(o, "CALCULEE", s_d.nonMesure);
+		set_d(o, "X", x); set_d(o, "Y", y); set_d(o, "Z", z); set_d(o, "CALCULEE", s_d.bascules & 1);
 		if (c.s[2] && *c.s[2]) set_s(o, "GROUPE", c.s[2]);
 		s_d.sel = o; garder(o);
 		break;
@@ -707,7 +713,7 @@ static void placer(double x, double y, double z)
 			const char *nom = c.i[1] + 1 < NB_SLOTS && c.s[c.i[1] + 1] ? c.s[c.i[1] + 1] : "", *f = strrchr(nom, '/');
 			o = item_nouveau(T_EQUIPEMENT, data, f ? f + 1 : nom);
 		}
-		set_d(o, "X", x); set_d(o, "Y", y); set_d(o, "CALCULEE", s_d.nonMesure);
+		set_d(o, "X", x); set_d(o, "Y", y); set_d(o, "CALCULEE", s_d.bascules & 1);
 		set_d(o, "EQUIPEMENT_TAILLE_X", c.d[3] > 0 ? c.d[3] : 1); set_d(o, "EQUIPEMENT_TAILLE_Y", c.d[4] > 0 ? c.d[4] : 1);
 		s_d.sel = o; garder(o);
 		break;
@@ -737,7 +743,7 @@ static void dessin_init(int ptrvalue)
 {
 	int data = vue_item(c.vue);
 	(void)ptrvalue;
-	s_d.mode = 0; s_d.porte = 0; s_d.niveau = 0; s_d.nonMesure = 0; s_d.sel = 0; s_d.depart = 0; s_d.objet3D = 0; s_d.outline = 0;
+	s_d.mode = 0; s_d.porte = 0; s_d.niveau = 0; s_d.bascules = 0; s_d.sel = 0; s_d.depart = 0; s_d.objet3D = 0; s_d.outline = 0;
 	free(s_d.sauve); s_d.sauve = NULL; s_d.nSauve = 0;
 	switch (c.commande) {
 	/* curved walls: 8 segments (int slot 1; the panels take 1 to 100) */
@@ -781,7 +787,8 @@ static void dessin_action(unsigned a)
 	int data = vue_item(c.vue);
 	if (est_mode(a)) s_d.mode = (int)a;
 	if (a == 32895 || a == 32896 || a == 32897) s_d.niveau = (int)a;    /* same level, higher, lower */
-	if (a == A_NON_MESURE) s_d.nonMesure = !s_d.nonMesure;              /* a switch */
+	int b = bascule(a);
+	if (b >= 0) s_d.bascules = b < 4 ? s_d.bascules ^ 1u << b : (s_d.bascules & ~(3u << (b & ~1))) | 1u << b;
 	if (a == A_PORTE || a == A_FENETRE) { s_d.porte = a == A_PORTE; if (c.commande == DESSIN_OUVERTURES_SIMPLES) c.i[1] = s_d.porte; }
 	if (a == A_VALEUR_3D) { placer(c.d[10], c.d[11], c.d[12]); return; }
 	switch (c.commande) {

@@ -252,6 +252,11 @@ namespace TalteNex.Tests
 			FormPrincipale form = OuvrirCuisine();
 			Appeler(form, "menuDessinPoints_Click", null, EventArgs.Empty);
 			Com_Generic panneau = Assert.IsType<Com_DessinPoints>(Panneau(form));
+			// "Non mesuré" switched on, then off: the box follows
+			Clic(panneau, "checkBoxPositionAuto_Click");
+			Assert.True(Champ<CheckBox>(panneau, "checkBoxPositionAuto").Checked);
+			Clic(panneau, "checkBoxPositionAuto_Click");
+			Assert.False(Champ<CheckBox>(panneau, "checkBoxPositionAuto").Checked);
 			Pointer(1, 2, 0.5);
 			Clic(panneau, "btnValider_Click");
 			IntPtr point = Assert.Single(Items(VizaPont.enumTypeObjet.POINT, Piece()));
