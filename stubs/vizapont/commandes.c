@@ -1103,8 +1103,6 @@ EXPORT bool _MursExistent(int v) { return desc_suivant(vue_item(v), T_MUR, 0) !=
 /* ---- Printing and exports: no printer here (the Excel, IFC, MIAO and graphic exports: exports.c). */
 EXPORT void _PreparerImpression(int v) { (void)v; }
 EXPORT void _Imprimer(int v, int hDC, int x, int y, int w, int h, bool b) { (void)v; (void)hDC; (void)x; (void)y; (void)w; (void)h; (void)b; }
-EXPORT void _ExportEnTableur(int data) { (void)data; }
-EXPORT void _ExportZoneEnTableur(int data) { (void)data; }
 /* The items of type siTypeItem of an export: in the item, or in the members of a zone (the
  * member itself when it has that type). */
 EXPORT void *_GetListeExcelItems(int data, short siTypeData, short siTypeItem, bool liees, bool ext, bool trier)

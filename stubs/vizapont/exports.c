@@ -117,6 +117,22 @@ EXPORT bool _ExportVersExcel(int data, short siTypeData, const char *modele, con
 	return f && fclose(f) == 0;
 }
 
+/* With Ctrl held the program skips the export dialog: the table of the item, the zone or the level
+ * zone by zone goes, with the first template, where the dialog proposes it by default, the
+ * project's data folder, as <name>_<template>. */
+extern const char *_GetListeModelesXls(void);
+static void export_direct(int data, short siTypeData)
+{
+	char modele[1200], fichier[2400];
+	copier_chaine(modele, sizeof modele, _GetListeModelesXls());
+	modele[strcspn(modele, "\n")] = 0;
+	if (!item(data) || !*modele) return;
+	snprintf(fichier, sizeof fichier, "%s/%s_%s", g_donnees, item(data)->nom, strrchr(modele, '/') + 1);
+	_ExportVersExcel(data, siTypeData, modele, fichier, false, false, "", false, false, false, (void *)g_cbProgress);
+}
+EXPORT void _ExportEnTableur(int data) { export_direct(data, 0); }
+EXPORT void _ExportZoneEnTableur(int data) { export_direct(data, type_de(data) == T_ZONE ? 1 : 2); }
+
 /* strFichier: the MIAO project folder (made by the caller, ending with a separator); the building
  * (or site) dataItem goes into its file Projet.miao: levels, rooms, walls and openings. */
 EXPORT bool _ExportMIAO(const char *strFichier, int dataItem)

@@ -65,6 +65,15 @@ namespace TalteNex.Tests
 			Fermer(form);
 		}
 
+		/// <summary>Ctrl held down or let go, as Mono's X11 keyboard keeps it from the key events.</summary>
+		private static void Controle(bool bEnfoncee)
+		{
+			const System.Reflection.BindingFlags prive = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+			object clavier = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", prive).GetValue(null);
+			byte[] etats = (byte[])clavier.GetType().GetField("key_state_table", prive).GetValue(clavier);
+			etats[(int)Keys.ControlKey] = (byte)(bEnfoncee ? 0x80 : 0);
+		}
+
 		[Fact]
 		public void ExportExcel_ParExportXlsOuParLeMoteurSelonLesReglages()
 		{
@@ -87,7 +96,22 @@ namespace TalteNex.Tests
 
 				FormPrincipale.M_iniParam.SetValue("General", "ExcelLocal", 1);
 				Repondre(DialogResult.OK, () => Clic(form, "menuExportTableur_Click"), d => { if (d is ExportExcel) Clic(d, "buttonOK_Click"); });
-				Assert.Contains("Cuisine", File.ReadAllText(Directory.GetFiles(Donnees(), "*_Pieces.xlsx").Single()));
+				strFichier = Directory.GetFiles(Donnees(), "*_Pieces.xlsx").Single();
+				string strTable = File.ReadAllText(strFichier);
+				Assert.Contains("Cuisine", strTable);
+				File.Delete(strFichier);
+
+				// Ctrl held: no dialog, the same rows where the dialog proposes them
+				Controle(true);
+				try
+				{
+					Assert.Equal("", Repondre(DialogResult.Cancel, () => Clic(form, "menuExportTableur_Click")));
+				}
+				finally
+				{
+					Controle(false);
+				}
+				Assert.Equal(strTable.Split('\n').Skip(1), File.ReadAllText(strFichier).Split('\n').Skip(1));
 			}
 			finally
 			{
