@@ -312,13 +312,17 @@ EXPORT void _SupprimerToutesDescriptions(int h, bool b, short siType, int liGrou
 {
 	for (int d; (d = description(h, b, siType, liGroupe, NULL)); ) item_supprimer(d);
 }
+/* siForme 2: the descriptions the object inherits, those of its nearest parent that has some of
+ * that type (a room's for its walls); else its own. */
 EXPORT void *_GetLesDescriptions(short eType, int h, bool b, short siForme)
 {
-	(void)siForme;
-	int o = proprietaire(h, b);
+	int o = proprietaire(h, b), n = 0;
 	liste_debut();
-	for (int d = fils_suivant(o, T_DESCRIPTION, 0); d; d = fils_suivant(o, T_DESCRIPTION, d))
-		if (pd(d, "TYPE_DESCR", -1) == eType) liste_ajouter(d);
+	while (!n && (o = siForme == 2 ? (item(o) ? item(o)->parent : 0) : o)) {
+		for (int d = fils_suivant(o, T_DESCRIPTION, 0); d; d = fils_suivant(o, T_DESCRIPTION, d))
+			if (pd(d, "TYPE_DESCR", -1) == eType) liste_ajouter(d), n++;
+		if (siForme != 2) break;
+	}
 	return liste_fin();
 }
 EXPORT const char *_GetTexteDescription(int d, bool bTexteSeul) { (void)bTexteSeul; return chaine(item(d) ? item(d)->nom : ""); }

@@ -146,6 +146,8 @@ namespace TalteNex.Tests
 				Repondre(DialogResult.None, () => libre.Checked = true, Texte("Carrelage bleu"));
 				TreeControl objets = Champ<TreeControl>(d, "treeDescrObjets");
 				objets.SelectedNode = Noeuds(objets).First(n => n.Text == "Carrelage bleu");
+				// the room inherits no description from its level: it is offered for removal, not to be replaced by itself
+				Assert.Null(objets.SelectedNode.Tag);
 				Repondre(DialogResult.None, () => Clic(d, "treeDescrObjets_DoubleClick"), Texte("Carrelage vert"));
 				// The chosen one removed again.
 				objets.SelectedNode = Noeuds(objets).First(n => n.Text == strChoisie);
