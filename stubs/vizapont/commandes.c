@@ -411,13 +411,15 @@ static struct {
 /* A mode stays current while field actions come and go; PORTE / FENETRE is its own state, so is
  * the level (MEME_NIVEAU by default). The panels' check boxes, NON_MESURE (bit 0), VOIR_PIECES_APPUI,
  * VOIR_CANEVAS_APPUI and LIGNE, switch on and off; their radio pairs, DIR_PERPEN / DIR_PARAL,
- * SUR_1 / SUR_2, PLAN / VOLUME and HORZ_VERT / MODE_VERT, each keep the one chosen (bits 4 to 11). */
-static const unsigned s_bascules[] = { A_NON_MESURE, 32852, 32018, 32888, 32892, 32893, 32839, 32840, 32019, 32039, 32874, 32902 };
-static int bascule(unsigned a) { for (int k = 0; k < 12; k++) if (s_bascules[k] == a) return k; return -1; }
+ * SUR_1 / SUR_2, PLAN / VOLUME, HORZ_VERT / MODE_VERT and the opening's fixed end MODIF_OUV_FIXEA /
+ * FIXEB (bit 13), each keep the one chosen (bits 4 to 13). */
+static const unsigned s_bascules[] = { A_NON_MESURE, 32852, 32018, 32888, 32892, 32893, 32839, 32840, 32019, 32039, 32874, 32902, A_FIXEA, A_FIXEB };
+static int bascule(unsigned a) { for (int k = 0; k < 14; k++) if (s_bascules[k] == a) return k; return -1; }
+#define FIXE_B (s_d.bascules >> 13 & 1)
 static int est_mode(unsigned a)
 {
 	static const unsigned modes[] = { 32812, 32803, 32813, 32814, A_DEPLACER, A_CHANGE_EP, A_CHANGE_LONG, A_CHANGE_HAUT,
-		A_FIXEA, A_FIXEB, A_PROLONGEMENT, A_MITOYENNE, A_TAILLE, A_ECHELLE, A_ADD_LIGNE, A_ADD_ARC, A_OUV_EXT, 32804 };
+		A_PROLONGEMENT, A_MITOYENNE, A_TAILLE, A_ECHELLE, A_ADD_LIGNE, A_ADD_ARC, A_OUV_EXT, 32804 };
 	for (unsigned k = 0; k < sizeof modes / sizeof *modes; k++) if (modes[k] == a) return 1;
 	return 0;
 }
@@ -581,7 +583,7 @@ static int ouverture_proche(int data, double x, double y)
 static double distance_ouverture(int o)
 {
 	double pos = pd(o, "POSITION", 0), l = pd(o, "LARGEUR", 0) / 2;
-	return s_d.mode == A_FIXEB ? longueur_mur((int)pd(o, "PAROI", 0)) - pos - l : pos - l;
+	return FIXE_B ? longueur_mur((int)pd(o, "PAROI", 0)) - pos - l : pos - l;
 }
 /* A right-angle (17) or parallel (18) constraint between two walls, with the value measured. */
 static void contrainte(int data, int m1, int m2)
@@ -775,7 +777,7 @@ static void dessin_init(int ptrvalue)
 		for (int k = 0; k < c.i[2] && k + 3 < NB_SLOTS; k++) { _SetStringCommande(k + 1, item(piece_autre(k))->nom); c.i[k + 3] = piece_autre(k); }
 		s_d.sel = fils_suivant(data, T_OUVERTURE, 0);
 		break;
-	case CMD_MODIF_OUV: s_d.mode = A_FIXEA; break;
+	case CMD_MODIF_OUV: s_d.bascules = 1u << bascule(A_FIXEA); break;
 	case DESSIN_EQUIPEMENTS: lire_equipements(); s_d.mode = A_MODE_CREATION; break;
 	case CMD_POTEAUX: case CMD_POUTRE: s_d.mode = A_MODE_CREATION; break;
 	case DESSIN_POINTS: case CMD_POINTS_FACADE: groupe_points(-1, &c.i[2]); break;
@@ -838,7 +840,7 @@ static void dessin_action(unsigned a)
 	case CMD_MODIF_OUV:
 		if (a == A_EDIT1 && type_de(s_d.sel) == T_OUVERTURE && c.d[1] >= 0) {
 			int o = s_d.sel; double l = pd(o, "LARGEUR", 0) / 2;
-			set_d(o, "POSITION", s_d.mode == A_FIXEB ? longueur_mur((int)pd(o, "PAROI", 0)) - c.d[1] - l : c.d[1] + l);
+			set_d(o, "POSITION", FIXE_B ? longueur_mur((int)pd(o, "PAROI", 0)) - c.d[1] - l : c.d[1] + l);
 		}
 		break;
 	case CMD_OBJETS_3D: if ((a == A_VALIDE_OUVERT || a == A_VALIDE_FERME) && item(s_d.objet3D)) fin_objet3D(a == A_VALIDE_FERME); break;

@@ -242,6 +242,13 @@ namespace TalteNex.Tests
 			Appeler(form, "menuDeplacerOuv_Click", null, EventArgs.Empty);
 			Pointer(0.95, 0);
 			Assert.Equal(0.5, Pont.GetDoubleCommande(1), 6);
+			// from the end B, moved by a click: B stays chosen and the distance is from it
+			panneau = Assert.IsType<Com_OuvertureDeplacer>(Panneau(form));
+			Clic(panneau, "radioFixeB_Click");
+			Clic(panneau, "btnDeplacer_Click");
+			Pointer(3, 0);
+			Assert.True(Champ<RadioButton>(panneau, "radioFixeB").Checked);
+			Assert.Equal(4 - 3 - 0.45, Pont.GetDoubleCommande(1), 6);
 			form.FinCommande(false);
 			Fermer(form);
 		}
