@@ -242,6 +242,13 @@ namespace TalteNex.Tests
 			Appeler(form, "menuDeplacerOuv_Click", null, EventArgs.Empty);
 			Pointer(0.95, 0);
 			Assert.Equal(0.5, Pont.GetDoubleCommande(1), 6);
+			// from the end B, moved by a click: B stays chosen and the distance is from it
+			panneau = Assert.IsType<Com_OuvertureDeplacer>(Panneau(form));
+			Clic(panneau, "radioFixeB_Click");
+			Clic(panneau, "btnDeplacer_Click");
+			Pointer(3, 0);
+			Assert.True(Champ<RadioButton>(panneau, "radioFixeB").Checked);
+			Assert.Equal(4 - 3 - 0.45, Pont.GetDoubleCommande(1), 6);
 			form.FinCommande(false);
 			Fermer(form);
 		}
@@ -252,6 +259,11 @@ namespace TalteNex.Tests
 			FormPrincipale form = OuvrirCuisine();
 			Appeler(form, "menuDessinPoints_Click", null, EventArgs.Empty);
 			Com_Generic panneau = Assert.IsType<Com_DessinPoints>(Panneau(form));
+			// "Non mesuré" switched on, then off: the box follows
+			Clic(panneau, "checkBoxPositionAuto_Click");
+			Assert.True(Champ<CheckBox>(panneau, "checkBoxPositionAuto").Checked);
+			Clic(panneau, "checkBoxPositionAuto_Click");
+			Assert.False(Champ<CheckBox>(panneau, "checkBoxPositionAuto").Checked);
 			Pointer(1, 2, 0.5);
 			Clic(panneau, "btnValider_Click");
 			IntPtr point = Assert.Single(Items(VizaPont.enumTypeObjet.POINT, Piece()));

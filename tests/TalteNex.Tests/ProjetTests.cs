@@ -45,11 +45,21 @@ namespace TalteNex.Tests
 			FormPrincipale form = Ouvrir();
 			OuvrirProjet(form);
 			string strFichier = Pont.NomFichier();
+			// an opening on the second wall, saved
+			form.clientView.CreerUneVueParData(Piece(), true, 0);
+			DessinerLesMurs(form);
+			Appeler(form, "menuDessinOuverturesSimples_Click", null, EventArgs.Empty);
+			Pointer(4, 2);
+			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
+			Clic(form, "menuSave_Click");
 			Clic(form, "menuFermer_Click");
 			Assert.False(Pont.ProjetEstOuvert());
 
 			Dialoguer(() => Clic(form, "menuOuvrir_Click"), null, strFichier);
 			Assert.Equal("Cuisine", Pont.GetTexte((IntPtr)Branche(form).Last().Tag));
+			// the opening read back lies on the second wall read back
+			IntPtr ouverture = Pont.GetListeItems(VizaPont.enumTypeObjet.OUVERTURE, Piece()).Single();
+			Assert.Equal(Pont.GetListeItems(VizaPont.enumTypeObjet.SEGMENT, Piece())[1], Pont.GetParoiOuverture(ouverture, true));
 			Clic(form, "menuFermer_Click");
 
 			RadItem mru = Champ<Telerik.WinControls.UI.RadRibbonBar>(form, "radRibbonBar").StartMenuRightColumnItems.First();
@@ -127,6 +137,25 @@ namespace TalteNex.Tests
 			});
 			Assert.False(File.Exists(strAncien));
 			Assert.True(File.Exists(strNouveau));
+
+			// onto a project of the folder: refused, both stay
+			Pont.NouveauProjet(strAncien, "", "RDC", "B", "S");
+			Pont.FermerProjet(true);
+			string strRefus = Dialoguer(() => Clic(form, "menuRenommerProj_Click"), f =>
+			{
+				if (f is SelectionProjet)
+				{
+					Choisir(f, "Vieux.rel");
+					((SelectionProjet)f).textBoxNewName.Text = "Renomme";
+					Clic(f, "btnOk_Click");
+				}
+				else
+					f.DialogResult = DialogResult.OK;
+			});
+			Assert.NotEqual("", strRefus);
+			Assert.True(File.Exists(strAncien));
+			Assert.Equal("Vieux", File.ReadAllLines(strNouveau)[0]);
+			Pont.SupprimerProjet(strAncien);
 
 			string strVus = Dialoguer(() => Clic(form, "menuSupprimerProj_Click"), f =>
 			{
