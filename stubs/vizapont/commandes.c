@@ -6,6 +6,8 @@
 #include <string.h>
 #include <math.h>
 
+extern double _GetHauteurPlafond(int);
+
 /* ---- Options: one table of values by name, kept for the session. */
 static int s_options;
 static int options(void) { if (!item(s_options)) s_options = item_nouveau(T_INTERNE + 99, 0, "options"); return s_options; }
@@ -169,7 +171,9 @@ static void executer(unsigned a)
 		if (c.nCrees) {
 			int id = c.crees[--c.nCrees];
 			Item *p = item(pd(id, "POINT_AJOUTE", 0) ? item(id)->parent : 0);
+			int coupe = (int)pd(id, "COUPE", 0);
 			if (p && p->nPts) p->nPts--;
+			if (item(coupe)) { set_d(coupe, "X2", pd(id, "X2", 0)); set_d(coupe, "Y2", pd(id, "Y2", 0)); }
 			item_supprimer(id);
 		}
 		return;
@@ -345,8 +349,17 @@ EXPORT int _GetNombrePiecesVisibles(int v)
 	return n;
 }
 EXPORT bool _ToucheClavier(int v, int ch) { (void)v; (void)ch; return false; }
-/* 1 = camera, 2 = object: a drag moves the camera. */
-EXPORT int _MouvementSouris(int v, int px, int py) { (void)v; (void)px; (void)py; return 1; }
+/* The button pressed in a view (enumMouseButton: DOWN 0, UP 1, UP_DOUBLE_CLICK 2, ANNULE_UP 3)
+ * and where; a drag with it pressed pans the camera, and its release then places nothing. */
+static struct { int appui, px, py, glisse; } s_souris;
+/* 1 = camera, 2 = object, 0 = nothing moves (the mouse moved with no button pressed). */
+EXPORT int _MouvementSouris(int v, int px, int py)
+{
+	if (!s_souris.appui || (px == s_souris.px && py == s_souris.py)) return 0;
+	set_d(v, "OX", pd(v, "OX", 0) + px - s_souris.px); set_d(v, "OY", pd(v, "OY", pd(v, "DY", 0)) + py - s_souris.py);
+	s_souris.px = px; s_souris.py = py; s_souris.glisse = 1;
+	return 1;
+}
 
 /* ---- The drawing commands. A left click in the command's view, or a point measured with the 3D
  * device (double slots 10 to 12, action VALEUR_3D), places what the command draws, with the sizes
@@ -389,8 +402,9 @@ EXPORT int _MouvementSouris(int v, int px, int py) { (void)v; (void)px; (void)py
  *   DESSIN_EQUIPEMENTS  the equipment of int slot 1 (names from Config/Equipements.xml in string
  *                       slots, their count in int slot 3) of size double 3 x 4; after DimEquipement,
  *                       MODIFIER sets its size (1, 2) and surfaces (5 to 7)
- *   MODIFIER_MURS       a click picks a wall; PLACE_EDIT1 sets its thickness, length or height
- *                       (double 1) after CHANGE_EPAISSEUR, CHANGE_LONGUEUR or CHANGE_HAUTEUR. */
+ *   MODIFIER_MURS       a click picks a wall (in ADD_POINT_LIGNE: cuts it in two there); double 1
+ *                       shows and PLACE_EDIT1 sets its length or height after CHANGE_LONGUEUR or
+ *                       CHANGE_HAUTEUR, else its thickness. */
 enum {
 	CMD_CREER_PIECE = 32906, CMD_CONTOUR_MANU = 32827, CMD_CONTOUR_AUTO = 32836, CMD_MODIF_CONTOUR = 32843,
 	CMD_LIAISONS = 32816, CMD_OUV_COMPLEXES = 32917, CMD_CHOIX_OUV = 32894, CMD_MODIF_OUV = 32820,
@@ -439,21 +453,27 @@ static double dist_seg(double x, double y, double x1, double y1, double x2, doub
 	return hypot(x - x1 - u * dx, y - y1 - u * dy);
 }
 static double longueur_mur(int m) { return hypot(pd(m, "X2", 0) - pd(m, "X1", 0), pd(m, "Y2", 0) - pd(m, "Y1", 0)); }
-/* The nearest object of a type under an item (walls by their ends, the rest by X, Y or outline). */
+/* How far an object is from (x, y): walls by their ends, an opening by its place on its wall, a
+ * label with no place of its own by what it labels, the rest by X, Y or outline. */
+static double distance_objet(int o, double x, double y)
+{
+	if (a_prop(o, "X1")) return dist_seg(x, y, pd(o, "X1", 0), pd(o, "Y1", 0), pd(o, "X2", 0), pd(o, "Y2", 0), NULL);
+	if (a_prop(o, "X")) return hypot(x - pd(o, "X", 0), y - pd(o, "Y", 0));
+	if (type_de(o) == T_ETIQUETTE) return distance_objet(item(o)->parent, x, y);
+	if (type_de(o) == T_OUVERTURE) {
+		int mur = (int)pd(o, "PAROI", 0); double l = longueur_mur(mur), t = l > 0 ? pd(o, "POSITION", 0) / l : 0;
+		return hypot(x - (pd(mur, "X1", 0) + t * (pd(mur, "X2", 0) - pd(mur, "X1", 0))), y - (pd(mur, "Y1", 0) + t * (pd(mur, "Y2", 0) - pd(mur, "Y1", 0))));
+	}
+	Item *p = item(o); double sx = 0, sy = 0;
+	for (int k = 0; k < p->nPts; k++) { sx += p->pts[2 * k]; sy += p->pts[2 * k + 1]; }
+	return p->nPts ? hypot(x - sx / p->nPts, y - sy / p->nPts) : 1e300;
+}
+/* The nearest object of a type under an item. */
 static int plus_proche(int racine, int type, double x, double y)
 {
 	int best = 0; double dmin = 1e300;
-	for (int o = desc_suivant(racine, type, 0); o; o = desc_suivant(racine, type, o)) {
-		double d;
-		if (a_prop(o, "X1")) d = dist_seg(x, y, pd(o, "X1", 0), pd(o, "Y1", 0), pd(o, "X2", 0), pd(o, "Y2", 0), NULL);
-		else if (a_prop(o, "X")) d = hypot(x - pd(o, "X", 0), y - pd(o, "Y", 0));
-		else {
-			Item *p = item(o); double sx = 0, sy = 0;
-			for (int k = 0; k < p->nPts; k++) { sx += p->pts[2 * k]; sy += p->pts[2 * k + 1]; }
-			d = p->nPts ? hypot(x - sx / p->nPts, y - sy / p->nPts) : 1e300;
-		}
-		if (d < dmin) { dmin = d; best = o; }
-	}
+	for (int o = desc_suivant(racine, type, 0); o; o = desc_suivant(racine, type, o))
+		if (distance_objet(o, x, y) < dmin) { dmin = distance_objet(o, x, y); best = o; }
 	return best;
 }
 /* A room's walls are SEGMENT, the outer contour's MUR: the nearest of either kind. */
@@ -461,8 +481,7 @@ static int est_mur(int id) { return type_de(id) == T_SEGMENT || type_de(id) == T
 static int mur_proche(int racine, double x, double y)
 {
 	int s = plus_proche(racine, T_SEGMENT, x, y), m = plus_proche(racine, T_MUR, x, y);
-	if (!s || !m) return s ? s : m;
-	return dist_seg(x, y, pd(s, "X1", 0), pd(s, "Y1", 0), pd(s, "X2", 0), pd(s, "Y2", 0), NULL) <= dist_seg(x, y, pd(m, "X1", 0), pd(m, "Y1", 0), pd(m, "X2", 0), pd(m, "Y2", 0), NULL) ? s : m;
+	return !m || (s && distance_objet(s, x, y) <= distance_objet(m, x, y)) ? s : m;
 }
 /* A wall from the room's last outline point; the outline closes on its first point rather than
  * repeating it. */
@@ -560,17 +579,6 @@ static void ouverture(int piece, double x, double y)
 	s_d.sel = o;
 	garder(o);
 }
-/* The opening nearest to (x, y): the openings lie in the rooms; their walls say where. */
-static int ouverture_proche(int data, double x, double y)
-{
-	double dmin = 1e300; int sel = 0;
-	for (int b = desc_suivant(data, T_OUVERTURE, 0); b; b = desc_suivant(data, T_OUVERTURE, b)) {
-		int mur = (int)pd(b, "PAROI", 0); double l = longueur_mur(mur), t = l > 0 ? pd(b, "POSITION", 0) / l : 0;
-		double d = hypot(x - (pd(mur, "X1", 0) + t * (pd(mur, "X2", 0) - pd(mur, "X1", 0))), y - (pd(mur, "Y1", 0) + t * (pd(mur, "Y2", 0) - pd(mur, "Y1", 0))));
-		if (d < dmin) { dmin = d; sel = b; }
-	}
-	return sel;
-}
 /* The picked opening's distance from its fixed end A or B. */
 static double distance_ouverture(int o)
 {
@@ -619,6 +627,29 @@ static void fin_objet3D(int bFerme)
 	s_d.objet3D = 0;
 }
 
+/* The value of the picked wall that the field of MODIFIER_MURS shows: its length or height in
+ * those modes, else its thickness. */
+static double valeur_mur(int m)
+{
+	if (!est_mur(m)) return 0;
+	if (s_d.mode == A_CHANGE_LONG) return longueur_mur(m);
+	return s_d.mode == A_CHANGE_HAUT ? (a_prop(m, "HAUTEUR") ? pd(m, "HAUTEUR", 0) : _GetHauteurPlafond(item(m)->parent)) : pd(m, "EPAISSEUR", 0);
+}
+/* A wall cut in two at the point of it nearest (x, y): the part after it is a new wall (COUPE: the
+ * wall it was cut from, which gets its end back on undo). */
+static void couper_mur(int m, double x, double y)
+{
+	double t = 0, x1 = pd(m, "X1", 0), y1 = pd(m, "Y1", 0);
+	dist_seg(x, y, x1, y1, pd(m, "X2", 0), pd(m, "Y2", 0), &t);
+	if (t <= 0 || t >= 1) return;
+	double xc = x1 + t * (pd(m, "X2", 0) - x1), yc = y1 + t * (pd(m, "Y2", 0) - y1);
+	int n = item_nouveau(type_de(m), item(m)->parent, "");
+	set_d(n, "X1", xc); set_d(n, "Y1", yc); set_d(n, "X2", pd(m, "X2", 0)); set_d(n, "Y2", pd(m, "Y2", 0));
+	set_d(n, "EPAISSEUR", pd(m, "EPAISSEUR", 0)); set_d(n, "EXTERIEUR", pd(m, "EXTERIEUR", 0)); set_d(n, "COUPE", m);
+	set_d(m, "X2", xc); set_d(m, "Y2", yc);
+	garder(n);
+}
+
 /* A point placed by a click or a measure. */
 static void placer(double x, double y, double z)
 {
@@ -649,7 +680,7 @@ static void placer(double x, double y, double z)
 	}
 	case CMD_LIAISONS: s_d.sel = plus_proche(data, T_SEGMENT, x, y); break;
 	case DESSIN_OUVERTURES_SIMPLES: case CMD_OUV_COMPLEXES: if (type_de(data) == T_PIECE) ouverture(data, x, y); break;
-	case CMD_CHOIX_OUV: s_d.sel = ouverture_proche(data, x, y); break;
+	case CMD_CHOIX_OUV: s_d.sel = plus_proche(data, T_OUVERTURE, x, y); break;
 	case CMD_MODIF_OUV:
 		o = s_d.sel;
 		if (s_d.mode == A_DEPLACER && type_de(o) == T_OUVERTURE) {
@@ -657,7 +688,7 @@ static void placer(double x, double y, double z)
 			dist_seg(x, y, pd(mur, "X1", 0), pd(mur, "Y1", 0), pd(mur, "X2", 0), pd(mur, "Y2", 0), &t);
 			set_d(o, "POSITION", t * longueur_mur(mur));
 		} else
-			s_d.sel = ouverture_proche(data, x, y);
+			s_d.sel = plus_proche(data, T_OUVERTURE, x, y);
 		if (s_d.sel) c.d[1] = distance_ouverture(s_d.sel);
 		break;
 	case CMD_OUV_FACADE:
@@ -711,7 +742,11 @@ static void placer(double x, double y, double z)
 		set_d(o, "EQUIPEMENT_TAILLE_X", c.d[3] > 0 ? c.d[3] : 1); set_d(o, "EQUIPEMENT_TAILLE_Y", c.d[4] > 0 ? c.d[4] : 1);
 		s_d.sel = o; garder(o);
 		break;
-	case CMD_MODIF_MURS: s_d.sel = mur_proche(data, x, y); break;
+	case CMD_MODIF_MURS:
+		s_d.sel = mur_proche(data, x, y);
+		if (s_d.mode == A_ADD_LIGNE && s_d.sel) couper_mur(s_d.sel, x, y);
+		c.d[1] = valeur_mur(s_d.sel);
+		break;
 	}
 }
 
@@ -845,13 +880,13 @@ static void dessin_action(unsigned a)
 	case CMD_MODIF_MURS:
 		if (a == A_EDIT1 && est_mur(s_d.sel) && c.d[1] > 0) {
 			int m = s_d.sel;
-			if (s_d.mode == A_CHANGE_EP) set_d(m, "EPAISSEUR", c.d[1]);
-			else if (s_d.mode == A_CHANGE_HAUT) set_d(m, "HAUTEUR", c.d[1]);
+			if (s_d.mode == A_CHANGE_HAUT) set_d(m, "HAUTEUR", c.d[1]);
 			else if (s_d.mode == A_CHANGE_LONG) {
 				double l = longueur_mur(m), x1 = pd(m, "X1", 0), y1 = pd(m, "Y1", 0);
 				if (l > 0) { set_d(m, "X2", x1 + (pd(m, "X2", 0) - x1) * c.d[1] / l); set_d(m, "Y2", y1 + (pd(m, "Y2", 0) - y1) * c.d[1] / l); }
-			}
+			} else set_d(m, "EPAISSEUR", c.d[1]);    /* the thickness, the field the panel opens on */
 		}
+		if (est_mode(a)) c.d[1] = valeur_mur(s_d.sel);
 		break;
 	}
 	/* the picked object goes */
@@ -892,22 +927,39 @@ static void selectionner(int v, int type, int data, int obj)
 	set_d(s, "TYPE", type); set_d(s, "DATA", data); set_d(s, "OBJ", obj);
 	signaler_selection();
 }
+/* The label, opening or wall (in that order) within 8 pixels of (x, y), nearest first. */
+static int objet_sous(int v, double x, double y)
+{
+	static const int types[] = { T_ETIQUETTE, T_OUVERTURE, T_SEGMENT, T_MUR };
+	int best = 0; double dmin = 8 / pd(v, "ECHELLE", 50);
+	for (int k = 0, o; k < 4; k++)
+		if ((o = plus_proche(vue_item(v), types[k], x, y)) && distance_objet(o, x, y) < dmin) { dmin = distance_objet(o, x, y); best = o; }
+	return best;
+}
+/* A left click (on its release, unless the press dragged the camera) places what the command
+ * draws, or selects what is under it; during a command a right click leaves the view to open
+ * the command's menu (false: nothing to redraw). */
 EXPORT bool _ToucheSouris(int v, bool bGauche, short siDown, int px, int py)
 {
 	if (type_de(v) != T_VUE) return false;
+	int clic = bGauche && siDown == 1 && !s_souris.glisse;
+	double x, y;
+	vers_modele(v, px, py, &x, &y);
+	if (siDown == 0) { s_souris.appui = 1; s_souris.px = px; s_souris.py = py; s_souris.glisse = 0; }
+	else s_souris.appui = 0;
 	if (c.actif && c.vue == v) {
-		/* a left click places what the command draws */
-		if (bGauche && siDown == 0) { double x, y; vers_modele(v, px, py, &x, &y); placer(x, y, c.d[3]); }
+		if (!bGauche) return false;
+		if (clic) placer(x, y, c.d[3]);
 		cb_commande(true);
 		return true;
 	}
-	if (bGauche && siDown == 0) {
-		int p = (int)(long)_GetDataPieceSousPosition(v, px, py);
-		if (p) selectionner(v, T_PIECE, p, 0);
+	if (clic) {
+		int o = objet_sous(v, x, y), p = (int)(long)_GetDataPieceSousPosition(v, px, py);
+		if (o) selectionner(v, type_de(o), item(o)->parent, o);
+		else if (p) selectionner(v, T_PIECE, p, 0);
 		else if (fils_suivant(v, T_SELECTION, 0)) { vider_selection(v); signaler_selection(); }
-		return true;
 	}
-	return false;
+	return bGauche;
 }
 EXPORT void _SelectionnerUnProprietaire(int v, int data) { selectionner(v, type_de(data), data, 0); }
 EXPORT void _SelectionnerUnObjet(int v, short siType, int obj) { selectionner(v, siType, item(obj) ? item(obj)->parent : 0, obj); }

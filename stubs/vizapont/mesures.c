@@ -15,6 +15,7 @@ extern int    _GetIntCommande(int n);
 extern void   _SetIntCommande(int n, int v);
 extern void   _SetStringCommande(int n, const char *s);
 extern void  *_GetVueCommande(void);
+extern void   _SelectionnerUnProprietaire(int v, int data);
 extern void   _GetEpaisseurMurDuProjet(double *, double *, double *, double *, double *, double *, double *, double *, double *);
 
 /* enumCommande */
@@ -94,11 +95,17 @@ static int mienne(unsigned cmd)
 	return 0;
 }
 static int donnee(void) { return vue_item((int)(long)_GetVueCommande()); }
-/* the room the command works on: its value when a room was given, else the item of the view */
-static int piece(void) { int p = _GetIntCommande(0); return type_de(p) == T_PIECE ? p : donnee(); }
+static int point_choisi(void) { int s = fils_suivant((int)(long)_GetVueCommande(), T_SELECTION, 0); int o = (int)pd(s, "OBJ", 0); return o ? o : (int)pd(s, "DATA", 0); }
+/* the room the command works on: its value when a room was given, else the room selected in a
+ * level's view, else the item of the view */
+static int piece(void)
+{
+	int p = _GetIntCommande(0);
+	if (type_de(p) == T_PIECE) return p;
+	return type_de(donnee()) == T_NIVEAU && type_de(point_choisi()) == T_PIECE ? point_choisi() : donnee();
+}
 static int compter(int parent, int type) { int n = 0; for (int f = fils_suivant(parent, type, 0); f; f = fils_suivant(parent, type, f)) n++; return n; }
 static int nb_canevas(void) { int n = 0; for (int f = desc_suivant(0, T_CANEVAS, 0); f; f = desc_suivant(0, T_CANEVAS, f)) n++; return n; }
-static int point_choisi(void) { int s = fils_suivant((int)(long)_GetVueCommande(), T_SELECTION, 0); int o = (int)pd(s, "OBJ", 0); return o ? o : (int)pd(s, "DATA", 0); }
 static double longueur_mur(int mur) { return hypot(pd(mur, "X2", 0) - pd(mur, "X1", 0), pd(mur, "Y2", 0) - pd(mur, "Y1", 0)); }
 
 /* Moves (dx, dy) then turns by a degrees about (cx, cy) the outline of a room and its walls. */
@@ -275,10 +282,18 @@ static void decoupe_plafond(double x, double y)
 	g_modifie = 1;
 }
 
-/* A left click in the view of one of these commands (commandes.c hands on what it doesn't place). */
+/* A left click in the view of one of these commands (commandes.c hands on what it doesn't place).
+ * A grouping's rooms are picked in the view: the room under the click is selected, and at the
+ * target step it makes the grouping. */
 void mesures_clic(double x, double y)
 {
 	if (m.commande == M_PLAFOND && m.etape <= 1) decoupe_plafond(x, y);
+	for (int f = desc_suivant(niveau_vue(), T_PIECE, 0); m.commande == M_MIXER && f; f = desc_suivant(niveau_vue(), T_PIECE, f))
+		if (point_dans_contour(f, x, y)) {
+			_SelectionnerUnProprietaire((int)(long)_GetVueCommande(), f);
+			if (_GetIntCommande(3) == 1 && f != m.source) { s_groupe++; _SetIntCommande(3, 0); changer(m.source, "CIBLE", f); regroupements_slots(); g_modifie = 1; }
+			break;
+		}
 }
 
 /* Called when a command starts, its view and value set: the slots get the values of the model. */
@@ -453,11 +468,10 @@ int mesures_action(unsigned cmd, unsigned a)
 	case M_MIXER:
 		if (a == X_AJOUTER || a == X_SUPP_MODE) { m.mode = (int)a; _SetIntCommande(3, 0); }
 		else if (a == X_SUIVANT) {
-			/* the room selected in the view is the source, then the target: the second step
-			 * makes the grouping */
-			int choix = point_choisi();
-			if (_GetIntCommande(3) == 0 && type_de(choix) == T_PIECE) { m.source = choix; _SetIntCommande(3, 1); }
-			else if (_GetIntCommande(3) == 1 && type_de(choix) == T_PIECE && choix != m.source) { _SetIntCommande(3, 0); changer(m.source, "CIBLE", choix); }
+			/* the room selected in the view is the source; the target is then clicked (mesures_clic),
+			 * or the step goes back to the source */
+			if (_GetIntCommande(3) == 0 && type_de(point_choisi()) == T_PIECE) { m.source = point_choisi(); _SetIntCommande(3, 1); }
+			else _SetIntCommande(3, 0);
 		} else if (a == X_SUPPRIMER && regroupement(_GetIntCommande(2))) {
 			changer(regroupement(_GetIntCommande(2)), "CIBLE", 0);
 			_SetIntCommande(2, -1);
