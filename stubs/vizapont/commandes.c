@@ -206,7 +206,8 @@ static void executer(unsigned a)
 EXPORT bool _SetActionCommande(unsigned uiAction)
 {
 	if (!c.actif) return false;
-	c.action = uiAction;
+	/* a point the 3D device measured (VALEUR_3D) is placed as a click, the current action stays */
+	if (uiAction != 32031) c.action = uiAction;
 	if (!mesures_action(c.commande, uiAction))
 		executer(uiAction);
 	cb_commande(false);

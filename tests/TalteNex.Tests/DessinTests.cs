@@ -113,9 +113,13 @@ namespace TalteNex.Tests
 			Clic(panneau, "btnValider_Click");
 			Assert.True(Pont.ContourExiste(Niveau()));
 
-			// a point added on the side y = 4
+			// the corner (6, 0) moved to (7, 0) from the view's menu, then a point added on the side y = 4
 			Appeler(form, "menuModifContour_Click", null, EventArgs.Empty);
 			panneau = Assert.IsType<Com_ContourModif>(Panneau(form));
+			Pointer(6, 0);
+			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
+			ChoisirDansLeMenu("IDS_DEPLACE_PT");
+			Pointer(7, 0);
 			Clic(panneau, "btnMurDroit_Click");
 			Pointer(3, 4.5);
 			Clic(panneau, "btnValider_Click");
@@ -125,14 +129,31 @@ namespace TalteNex.Tests
 			Assert.Equal(5, murs.Length);
 			Assert.True(Pont.MursExistent(vue));
 
-			// the wall along y = 0 made 0.45 thick
+			// the wall along y = 0: the field the panel opens on shows its thickness, made 0.45; from
+			// the view's menu its length, 7, made 8, then it is cut in two at x = 2
 			Appeler(form, "modifierMursToolStripMenuItem_Click", null, EventArgs.Empty);
 			panneau = Assert.IsType<Com_MursModif>(Panneau(form));
+			Func<double> champ = () => double.Parse(Champ<Control>(panneau, "tbDimension").Text.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
 			Pointer(3, 0.1);
-			Clic(panneau, "btnEpaisseur_Click");
+			Assert.Equal(0.3, champ(), 6);
 			Saisir(panneau, "tbDimension", "0.45");
+			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
+			ChoisirDansLeMenu("IDS_CHANGER_LONGUEUR");
+			Assert.Equal(7, champ(), 6);
+			Saisir(panneau, "tbDimension", "8");
+			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
+			ChoisirDansLeMenu("IDS_COUPER_EN_2");
+			Pointer(2, 0);
 			form.FinCommande(true);
 			Assert.Equal(0.45, Pont.GetEpaisseurMur(murs[0]), 6);
+			double dHauteur = 0, dLongueur = 0;
+			bool bFixe = false;
+			Pont.GetValeursMur(Niveau(), murs[0], ref dHauteur, ref bFixe, ref dLongueur);
+			Assert.Equal(2, dLongueur, 6);
+			IntPtr suite = Items(VizaPont.enumTypeObjet.MUR, Niveau()).Except(murs).Single();
+			Pont.GetValeursMur(Niveau(), suite, ref dHauteur, ref bFixe, ref dLongueur);
+			Assert.Equal(6, dLongueur, 6);
+			Assert.Equal(0.45, Pont.GetEpaisseurMur(suite), 6);
 
 			Appeler(form, "monterJusquàLadalleSupérieureToolStripMenuItem_Click", null, EventArgs.Empty);
 			Assert.True(Pont.LesMursMontentIlsJusqua(vue, true));
@@ -320,7 +341,7 @@ namespace TalteNex.Tests
 			Appeler(form, "menuDessinEquipements_Click", null, EventArgs.Empty);
 			Com_Generic panneau = Assert.IsType<Com_DessinEquipements>(Panneau(form));
 			Pointer(1, 1);
-			string strVus = Repondre(DialogResult.OK, () => Clic(panneau, "btnDimension_Click"), d =>
+			string strVus = Repondre(DialogResult.OK, () => { Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right); ChoisirDansLeMenu("IDS_CHANGER_DIM"); }, d =>
 			{
 				Champ<Control>(d, "tbSelonX").Text = "0.6";
 				Champ<Control>(d, "tbSelonY").Text = "0.8";

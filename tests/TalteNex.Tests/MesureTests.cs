@@ -106,8 +106,12 @@ namespace TalteNex.Tests
 			Clic(integrer, "btnValider_Click");
 			Assert.Equal("Oui", Propriete(form, Piece(), "Pièce liée au niveau"));
 			Assert.Equal(4, ImageDansLArbre(form, Piece()));
-			form.clientView.CreerUneVueParData(Piece(), true, 0);
 
+			// shifted, turned and aligned in the level's view, where a click picked the room
+			Cliquer(form, Milieu(Emplacement(form, Piece())));
+			RadToggleButtonElement bouton = Champ<RadToggleButtonElement>(form, "radToggleButtonElementDecalerPiece");
+			Appeler(form, "menuDecalerPiece_Update", bouton);
+			Assert.True(bouton.Enabled);
 			Com_PieceDecaler decaler = Lancer<Com_PieceDecaler>(form, "menuDecalerPiece_Click");
 			Saisir(decaler, "1", "tbDecalageX");
 			Clic(decaler, "btnValider_Click");
@@ -152,7 +156,12 @@ namespace TalteNex.Tests
 			FormPrincipale form = OuvrirPiece();
 			IntPtr cuisine = Piece();
 			IntPtr salon = Pont.AjouterElement(Niveau(), "Salon", VizaPont.enumPiecePredefinie.RECTANGLE, 1.0, 0.0);
-			IntPtr vueNiveau = form.clientView.CreerUneVueParData(Niveau(), true, 0);
+			form.clientView.CreerUneVueParData(salon, true, 0);
+			form.DebutCommande(VizaPont.enumCommande.DESSIN_MURS, IntPtr.Zero);
+			foreach (double[] p in new[] { new[] { 5.0, 0.0 }, new[] { 9.0, 0.0 }, new[] { 9.0, 3.0 }, new[] { 5.0, 3.0 }, new[] { 5.0, 0.0 } })
+				Pointer(p[0], p[1]);
+			form.FinCommande(true);
+			form.clientView.CreerUneVueParData(Niveau(), true, 0);
 
 			Clic(Lancer<Com_PiecesPosition>(form, "positionDesPiècesToolStripMenuItem_Click"), "btnCalculEtPositionne_Click");
 			Assert.Equal(1, Pont.ActionAutorisee(VizaPont.enumAction.UNDO_ACTION));
@@ -166,12 +175,12 @@ namespace TalteNex.Tests
 			Assert.Equal(2, Pont.ActionAutorisee(VizaPont.enumAction.CHANGE_AXE_Y));
 			form.FinCommande(false);
 
-			// the kitchen's surfaces go to the living room: picked in the view, source then target
+			// the kitchen's surfaces go to the living room: clicked in the view, the source, then
+			// (next step) the target
 			Com_SurfaceMixer mixer = Lancer<Com_SurfaceMixer>(form, "regrouperDesSurfacesToolStripMenuItem_Click");
-			Pont.SelectionnerUnProprietaire(vueNiveau, cuisine);
+			Cliquer(form, Milieu(Emplacement(form, cuisine)));
 			Clic(mixer, "btnEtape_Click");
-			Pont.SelectionnerUnProprietaire(vueNiveau, salon);
-			Clic(mixer, "btnEtape_Click");
+			Cliquer(form, Milieu(Emplacement(form, salon)));
 			Champ<RadioButton>(mixer, "radioButtonSupp").Checked = true;
 			Assert.Equal(new object[] { "Cuisine > Salon" }, Champ<ListBox>(mixer, "listBoxSupp").Items.Cast<object>());
 			Clic(mixer, "btnValider_Click");

@@ -139,6 +139,43 @@ namespace TalteNex.Tests
 			return FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.SEGMENT, Piece()).Concat(FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.MUR, Piece())).ToArray();
 		}
 
+		/// <summary>A click of the button at p in the active view, through the view's mouse handlers (pressed, then released).</summary>
+		public static void Cliquer(FormPrincipale form, System.Drawing.Point p, MouseButtons eBouton = MouseButtons.Left)
+		{
+			PanelView vue = form.clientView.GetPanelActive();
+			Appeler(vue, "PanelView2D_MouseDown", vue, new MouseEventArgs(eBouton, 1, p.X, p.Y, 0));
+			Appeler(vue, "PanelView2D_MouseUp", vue, new MouseEventArgs(eBouton, 1, p.X, p.Y, 0));
+			Application.DoEvents();
+		}
+
+		/// <summary>Where the room lies in the active view: the box of the points of a 4-pixel grid where the engine tells the view the room is under the cursor.</summary>
+		public static System.Drawing.Rectangle Emplacement(FormPrincipale form, IntPtr piece)
+		{
+			PanelView vue = form.clientView.GetPanelActive();
+			System.Drawing.Point[] points = (from y in Enumerable.Range(0, vue.Height / 4) from x in Enumerable.Range(0, vue.Width / 4) select new System.Drawing.Point(4 * x, 4 * y))
+				.Where(p => FormPrincipale.PontTalteNex.GetDataPieceSousPosition(vue.RefVue, p.X, p.Y) == piece).ToArray();
+			return System.Drawing.Rectangle.FromLTRB(points.Min(p => p.X), points.Min(p => p.Y), points.Max(p => p.X), points.Max(p => p.Y));
+		}
+
+		public static System.Drawing.Point Milieu(System.Drawing.Rectangle r) => new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+
+		/// <summary>The context menu shown last (Mono keeps the tool strips it makes in ToolStripManager.toolstrips).</summary>
+		public static ContextMenuStrip MenuOuvert()
+		{
+			var menus = (System.Collections.Generic.List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			return menus.Select(w => w.Target).OfType<ContextMenuStrip>().Last(m => m.Visible);
+		}
+
+		/// <summary>Clicks the item of that text (from the resources) in the context menu shown, which then closes.</summary>
+		public static void ChoisirDansLeMenu(string strIds)
+		{
+			ContextMenuStrip menu = MenuOuvert();
+			ToolStripItem choix = menu.Items.Cast<ToolStripItem>().First(i => i.Text == Commun.ResourceLoader.LoadString(strIds));
+			menu.Close();
+			choix.PerformClick();
+			Application.DoEvents();
+		}
+
 		/// <summary>The form shown in one of the docked panes.</summary>
 		public static Control Volet(FormPrincipale form, string strContent) => Champ<Content>(form, strContent).Control;
 
