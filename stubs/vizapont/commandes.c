@@ -455,12 +455,14 @@ static double dist_seg(double x, double y, double x1, double y1, double x2, doub
 }
 static double longueur_mur(int m) { return hypot(pd(m, "X2", 0) - pd(m, "X1", 0), pd(m, "Y2", 0) - pd(m, "Y1", 0)); }
 /* How far an object is from (x, y): walls by their ends, an opening by its place on its wall, a
- * label with no place of its own by what it labels, the rest by X, Y or outline. */
+ * label with no place of its own by the middle of what it labels, the rest by X, Y or outline. */
 static double distance_objet(int o, double x, double y)
 {
+	int q = type_de(o) == T_ETIQUETTE ? item(o)->parent : 0;
+	if (a_prop(q, "X1") && !a_prop(o, "X")) return hypot(x - (pd(q, "X1", 0) + pd(q, "X2", 0)) / 2, y - (pd(q, "Y1", 0) + pd(q, "Y2", 0)) / 2);
 	if (a_prop(o, "X1")) return dist_seg(x, y, pd(o, "X1", 0), pd(o, "Y1", 0), pd(o, "X2", 0), pd(o, "Y2", 0), NULL);
 	if (a_prop(o, "X")) return hypot(x - pd(o, "X", 0), y - pd(o, "Y", 0));
-	if (type_de(o) == T_ETIQUETTE) return distance_objet(item(o)->parent, x, y);
+	if (q) return distance_objet(q, x, y);
 	if (type_de(o) == T_OUVERTURE) {
 		int mur = (int)pd(o, "PAROI", 0); double l = longueur_mur(mur), t = l > 0 ? pd(o, "POSITION", 0) / l : 0;
 		return hypot(x - (pd(mur, "X1", 0) + t * (pd(mur, "X2", 0) - pd(mur, "X1", 0))), y - (pd(mur, "Y1", 0) + t * (pd(mur, "Y2", 0) - pd(mur, "Y1", 0))));
@@ -928,14 +930,13 @@ static void selectionner(int v, int type, int data, int obj)
 	set_d(s, "TYPE", type); set_d(s, "DATA", data); set_d(s, "OBJ", obj);
 	signaler_selection();
 }
-/* The label, opening or wall (in that order) within 8 pixels of (x, y), nearest first. */
+/* The nearest label, else opening, else wall within 8 pixels of (x, y) (drawn over one another in that order). */
 static int objet_sous(int v, double x, double y)
 {
 	static const int types[] = { T_ETIQUETTE, T_OUVERTURE, T_SEGMENT, T_MUR };
-	int best = 0; double dmin = 8 / pd(v, "ECHELLE", 50);
 	for (int k = 0, o; k < 4; k++)
-		if ((o = plus_proche(vue_item(v), types[k], x, y)) && distance_objet(o, x, y) < dmin) { dmin = distance_objet(o, x, y); best = o; }
-	return best;
+		if ((o = plus_proche(vue_item(v), types[k], x, y)) && distance_objet(o, x, y) < 8 / pd(v, "ECHELLE", 50)) return o;
+	return 0;
 }
 /* A left click (on its release, unless the press dragged the camera) places what the command
  * draws, or selects what is under it; during a command a right click leaves the view to open
@@ -1055,15 +1056,15 @@ EXPORT void _CreerEtq(int v, const char *strTexte)
 	int o = premier_selectionne(v);
 	if (item(o)) { int e = item_nouveau(T_ETIQUETTE, o, strTexte); signaler_selection(); (void)e; }
 }
+/* (px, py): where the engine's label dialog would open on the screen; the label sits on its object. */
 EXPORT void _CreerOuConfigEtq(int v, short eType, int px, int py, const char *strTexte)
 {
-	double x, y;
+	(void)px; (void)py;
 	int o = premier_selectionne(v);
 	if (!item(o)) o = vue_item(v);
 	if (!item(o)) return;
-	vers_modele(v, px, py, &x, &y);
 	int e = item_nouveau(T_ETIQUETTE, o, strTexte);
-	set_d(e, "TYPE_ETQ", eType); set_d(e, "X", x); set_d(e, "Y", y);
+	set_d(e, "TYPE_ETQ", eType);
 }
 EXPORT bool _AddEtq(int data) { return item(data) && item_nouveau(T_ETIQUETTE, data, ""); }
 EXPORT bool _PeutOnCreerNouvelleEtiquette(int data, short siType) { (void)siType; return item(data) != NULL; }

@@ -276,8 +276,10 @@ namespace TalteNex.Tests
 			Clic(form, "menuCreerEtqPiece_Click");
 			Assert.Equal(4, Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, Piece()).Length);
 
-			// Upper-case Roman numbers on the walls' labels.
-			Pont.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.SEGMENT, murs[0]);
+			// Upper-case Roman numbers on the walls' labels, the wall along y = 0 (the room's lower
+			// side in the view) clicked a quarter along, away from its label.
+			System.Drawing.Rectangle piece = Emplacement(form, Piece());
+			Cliquer(form, new System.Drawing.Point(piece.X + piece.Width / 4, piece.Bottom));
 			Repondre(DialogResult.OK, () => Clic(form, "NumeroterAuto_Click"), d =>
 			{
 				Champ<RadRadioButton>(d, "radRadioButtonRomain").IsChecked = true;

@@ -107,9 +107,13 @@ namespace TalteNex.Tests
 			OuvrirProjet(form);
 			IntPtr vue = form.clientView.CreerUneVueParData(Piece(), true, 0);
 			IntPtr paroi = DessinerLesMurs(form)[0];
-			FormPrincipale.PontTalteNex.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.SEGMENT, paroi);
+			// the wall along y = 0 (the room's lower side in the view) clicked a quarter along, then
+			// its label, in its middle
+			System.Drawing.Rectangle piece = Emplacement(form, Piece());
+			Cliquer(form, new System.Drawing.Point(piece.X + piece.Width / 4, piece.Bottom));
 			Clic(form, "menuCreerEtqSeg_Click");
-			FormPrincipale.PontTalteNex.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.ETIQUETTE, FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, paroi)[0]);
+			Cliquer(form, new System.Drawing.Point(Milieu(piece).X, piece.Bottom));
+			Assert.Equal(VizaPont.enumTypeObjet.ETIQUETTE, FormPrincipale.PontTalteNex.GetTypeSelection(vue, true));
 
 			Clic(form, "radButtonElementParoiElevation_Click");
 			PanelView2D elevation = Assert.IsType<PanelView2D>(form.clientView.GetPanelActive());
