@@ -1037,7 +1037,8 @@ EXPORT bool _SupprimerObjetsSelectionnes(int v)
 }
 EXPORT bool _SelectionEstUnPointIdentifiable(int v) { return type_de(premier_selectionne(v)) == T_POINT; }
 EXPORT bool _SelectionEstMurDeTypePoteau(int v) { return type_de(premier_selectionne(v)) == T_POTEAU; }
-EXPORT bool _SelectionAUneParoiExterieure(int v) { int o = premier_selectionne(v); return est_mur(o) && pd(o, "EXTERIEUR", 1) != 0; }
+/* a wall of the outer contour (a room's wall only when marked so) */
+EXPORT bool _SelectionAUneParoiExterieure(int v) { int o = premier_selectionne(v); return est_mur(o) && pd(o, "EXTERIEUR", type_de(o) == T_MUR) != 0; }
 EXPORT bool _SelectionAUneParoiSecondaire(int v) { return pd(premier_selectionne(v), "SECONDAIRE", 0) != 0; }
 EXPORT bool _SelectionAUnCercle(int v) { return pd(premier_selectionne(v), "CERCLE", 0) != 0; }
 EXPORT bool _SelectionAUnPointExterieur(int v) { int o = premier_selectionne(v); return type_de(o) == T_POINT && pd(o, "EXTERIEUR", 0) != 0; }

@@ -280,6 +280,9 @@ namespace TalteNex.Tests
 			// side in the view) clicked a quarter along, away from its label.
 			System.Drawing.Rectangle piece = Emplacement(form, Piece());
 			Cliquer(form, new System.Drawing.Point(piece.X + piece.Width / 4, piece.Bottom));
+			RadButtonElement numeroter = Champ<RadButtonElement>(form, "radButtonElementNumeroterAuto");
+			Appeler(form, "menuEtqNumeroterAuto_Update", numeroter);
+			Assert.True(numeroter.Enabled);
 			Repondre(DialogResult.OK, () => Clic(form, "NumeroterAuto_Click"), d =>
 			{
 				Champ<RadRadioButton>(d, "radRadioButtonRomain").IsChecked = true;
