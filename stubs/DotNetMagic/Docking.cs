@@ -122,10 +122,12 @@ namespace Crownwood.DotNetMagic.Docking
 			get { return m_windowContent == null ? State.DockLeft : m_windowContent.State; }
 		}
 
-		/// <summary>Brings the content to the front of its window.</summary>
+		/// <summary>Brings the content to the front of its window; a hidden content is shown again.</summary>
 		public void BringToFront()
 		{
-			if (m_page != null && m_page.TabControl != null)
+			if (!m_bVisible)
+				DockingManager.ShowContent(this);
+			else if (m_page != null && m_page.TabControl != null)
 				m_page.TabControl.SelectedTab = m_page;
 		}
 
