@@ -32,7 +32,8 @@ public partial class FormPrincipale : Telerik.WinControls.UI.RadRibbonForm
     protected override void WndProc(ref Message m)
     {
         // Message 28 is WM_ACTIVATEAPP, where a zero WParam means the application is losing
-        // activation; 1025 is WM_USER + 1, posted by ActivatePrincipale.
+        // activation; 32769 is WM_APP + 1, posted by ActivatePrincipale (Mono sends WM_USER + 1, 1025,
+        // as its own mouse-enter message).
         switch (m.Msg)
         {
             case 28:
@@ -69,7 +70,7 @@ public partial class FormPrincipale : Telerik.WinControls.UI.RadRibbonForm
                 }
                 break;
 
-            case 1025:
+            case 32769:
                 Activate();
                 break;
         }
@@ -82,7 +83,7 @@ public partial class FormPrincipale : Telerik.WinControls.UI.RadRibbonForm
     {
         // Posting instead of calling Activate directly defers activation until the message loop
         // reaches the queued message, after the caller's current handler has returned.
-        PostMessage(Handle, 1025u, IntPtr.Zero, IntPtr.Zero);
+        PostMessage(Handle, 32769u, IntPtr.Zero, IntPtr.Zero);
     }
 
     private void DockingManager_TabControlCreated(Crownwood.DotNetMagic.Controls.TabControl tt)
