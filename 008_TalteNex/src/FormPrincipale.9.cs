@@ -459,8 +459,8 @@ namespace TalteNex
 						AjouterNoeudDeCommande(radMenuItemCreerContExtAuto, menuCreerContourAuto_Click, menuCreerContourAuto_Update, nodeContourEXT.Nodes);
 					if (radMenuItemCreerContExtManuelle != null)
 						AjouterNoeudDeCommande(radMenuItemCreerContExtManuelle, menuCreerContourManu_Click, menuCreerContourManu_Update, nodeContourEXT.Nodes);
-					if (radMenuItemCreerContExtAuto != null)
-						AjouterNoeudDeCommande(radMenuItemCreerContExtAuto, menuCopieContour_Click, menuCopieContour_Update, nodeContourEXT.Nodes);
+					if (radMenuItemCreerContExtCopie != null)
+						AjouterNoeudDeCommande(radMenuItemCreerContExtCopie, menuCopieContour_Click, menuCopieContour_Update, nodeContourEXT.Nodes);
 					if (radMenuItemCreerContExtImport != null)
 						AjouterNoeudDeCommande(radMenuItemCreerContExtImport, importdxfdwgContourExttoolStripMenu_Click, menuCopieContour_Update, nodeContourEXT.Nodes);
 					if (radToggleButtonElementModifierContExt != null)
