@@ -187,7 +187,8 @@ namespace Telerik.WinControls.UI
 				BeginInvoke(new MethodInvoker(() =>
 				{
 					m_bReconstructionPrevue = false;
-					if (m_bAReconstruire)
+					// The window may have closed meanwhile (an item changed as it closed).
+					if (m_bAReconstruire && !IsDisposed)
 						Reconstruire();
 				}));
 			}
