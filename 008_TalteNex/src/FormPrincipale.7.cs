@@ -292,6 +292,11 @@ namespace TalteNex
 
                     try
                     {
+                        // The menu it came from (the view's) closes first: under Mono an open menu
+                        // keeps the mouse from the converter while this waits for it.
+                        for (ToolStripItem item = sender as ToolStripItem; item?.Owner is ToolStripDropDown menu; item = menu.OwnerItem)
+                            menu.Close();
+                        Application.DoEvents();
                         ProcessStartInfo leStart = new ProcessStartInfo(Path.Combine(Application.StartupPath, "Convertisseur.exe"));
                         leStart.ErrorDialog = true;
                         string monArg = string.Format("{0} \"{1}\"", nData, FormPrincipale.PontTalteNex.NomFichier());

@@ -666,6 +666,10 @@ namespace TalteNex.Forms
                 // On lance le convertisseur DXF sur le canevas 
                 Process process = new Process();
                 try {
+                    // The menu closes first: under Mono an open menu keeps the mouse from the
+                    // converter while this waits for it.
+                    contextMenu_AddCanevas.Close();
+                    Application.DoEvents();
                     // ErrorDialog makes Windows show its own error dialog if the converter cannot
                     // be started.
                     process = Process.Start(new ProcessStartInfo(System.IO.Path.Combine(Application.StartupPath, "Convertisseur.exe"))
