@@ -290,17 +290,7 @@ namespace Telerik.WinControls.UI
 			item.Click += (s, e) =>
 			{
 				if (!item.HasDropDownItems || Items.Count == 0)
-				{
-					// The menus close and leave the screen first: a handler that waits (for a program
-					// it started) would otherwise leave them holding the mouse.
-					if (item.Owner is ToolStripDropDown)
-					{
-						for (ToolStripDropDown menu = item.Owner as ToolStripDropDown; menu != null; menu = menu.OwnerItem?.Owner as ToolStripDropDown)
-							menu.Close(ToolStripDropDownCloseReason.ItemClicked);
-						Application.DoEvents();
-					}
 					PerformClick();
-				}
 			};
 			if (Items.Count > 0)
 				FabriqueVues.RelierDeroulant(item, DeclencherOuverture, Items, null);
