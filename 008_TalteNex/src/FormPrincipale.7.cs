@@ -292,10 +292,8 @@ namespace TalteNex
 
                     try
                     {
-                        // The menu it came from (the view's) closes first: under Mono an open menu
-                        // keeps the mouse from the converter while this waits for it.
-                        for (ToolStripItem item = sender as ToolStripItem; item?.Owner is ToolStripDropDown menu; item = menu.OwnerItem)
-                            menu.Close();
+                        // The menu it came from, closed before this ran, leaves the screen first: under
+                        // Mono it would keep the mouse from the converter while this waits for it.
                         Application.DoEvents();
                         ProcessStartInfo leStart = new ProcessStartInfo(Path.Combine(Application.StartupPath, "Convertisseur.exe"));
                         leStart.ErrorDialog = true;

@@ -666,9 +666,8 @@ namespace TalteNex.Forms
                 // On lance le convertisseur DXF sur le canevas 
                 Process process = new Process();
                 try {
-                    // The menu closes first: under Mono an open menu keeps the mouse from the
-                    // converter while this waits for it.
-                    contextMenu_AddCanevas.Close();
+                    // The menu it came from, closed before this ran, leaves the screen first: under
+                    // Mono it would keep the mouse from the converter while this waits for it.
                     Application.DoEvents();
                     // ErrorDialog makes Windows show its own error dialog if the converter cannot
                     // be started.
