@@ -134,6 +134,9 @@ namespace TalteNex.Tests
 				Assert.Equal(DockStyle.Top, Champ<ToolStrip>(form, "toolStripAffichage").Dock);
 				Assert.False(Champ<Content>(form, "contentProprietes").Visible);
 				Assert.True(Champ<Content>(form, "contentTree").Visible);
+				// Affichage > Les propriétés brings the closed pane back.
+				Clic(form, "boiteDeProprToolStripMenuItem_Click");
+				Assert.True(Champ<Content>(form, "contentProprietes").Visible);
 			}
 			finally
 			{
