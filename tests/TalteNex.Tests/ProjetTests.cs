@@ -210,8 +210,16 @@ namespace TalteNex.Tests
 			IntPtr piece = Piece();
 			Selectionner(form, Branche(form).Last());
 
-			Clic(arbre, "menuRenommer_Click");
+			// Edition > Renommer of the room's menu, opened under the pointer as a right click opens it:
+			// the box keeps the focus once the menu has closed (the pointer enters the window again).
 			TreeControl tc = Champ<TreeControl>(arbre, "treeCtrlProjet");
+			Cursor.Position = tc.PointToScreen(new System.Drawing.Point(20, 20));
+			Appeler(arbre, "treeCtrlProjet_MouseUp", tc, new MouseEventArgs(MouseButtons.Right, 1, 20, 20, 0));
+			Champ<ToolStripMenuItem>(arbre, "editionToolStripMenuItem").ShowDropDown();
+			Champ<ToolStripMenuItem>(arbre, "renommerToolStripMenuItem").PerformClick();
+			for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(10))
+				Application.DoEvents();
+			Assert.True(Champ<TextBox>(tc, "m_textEdition").Focused);
 			Assert.Equal("Cuisine", Champ<TextBox>(tc, "m_textEdition").Text);
 			Champ<TextBox>(tc, "m_textEdition").Text = "Séjour";
 			tc.EndEdit(false);
