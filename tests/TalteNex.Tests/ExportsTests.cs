@@ -181,13 +181,16 @@ namespace TalteNex.Tests
 			Fermer(form);
 		}
 
+		/// <summary>Sets the process's command line, whose first argument Mono's Application.StartupPath is the folder of.</summary>
+		[System.Runtime.InteropServices.DllImport("__Internal")]
+		private static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
 		/// <summary>
-		/// 008 starts Convertisseur.exe from its own folder (Application.StartupPath, under Mono the
-		/// folder of the process's first argument): under dotnet test that is the test host's folder,
-		/// which holds no converter. It passes when a program in out/ runs it (with the fixture) in an
-		/// application domain of its own.
+		/// 008 starts Convertisseur.exe from its own folder (Application.StartupPath): the test host's
+		/// command line names TalteNex.exe in the tests' folder, where the project reference puts the
+		/// converter, as if TalteNex had been started from there.
 		/// </summary>
-		[Fact(Skip = "Application.StartupPath is the test host's folder: Convertisseur.exe is not beside it")]
+		[Fact]
 		public void ImportContourExterieur_LeConvertisseurLanceSurLeNiveauPuisSonContourRelu()
 		{
 			FormPrincipale form = Ouvrir();
@@ -198,6 +201,8 @@ namespace TalteNex.Tests
 			int iNumero = pont.GetNumeroData(niveau);
 			string strRel = pont.NomFichier(), strFichierN = Path.Combine(Donnees(), "N" + iNumero + ".xml");
 			string strLigne = null;
+			// Queued before the click, as the closed menu's unmapping is: handled before the wait.
+			bool bAvant = false, bAvantLeConvertisseur = false;
 
 			// What the converter writes when its user has drawn the contour, then closes it.
 			Thread utilisateur = new Thread(() =>
@@ -208,6 +213,7 @@ namespace TalteNex.Tests
 						string strCmd = File.Exists(d + "/cmdline") ? File.ReadAllText(d + "/cmdline").Replace('\0', ' ') : "";
 						if (!strCmd.Contains("Convertisseur.exe") || !strCmd.Contains(strRel))
 							continue;
+						bAvantLeConvertisseur = bAvant;
 						strLigne = strCmd;
 						Thread.Sleep(2000);
 						File.WriteAllText(strFichierN, "<?xml version='1.0' encoding='ISO-8859-1'?>\n<Niveau>\n<LesPoints>\n"
@@ -218,10 +224,21 @@ namespace TalteNex.Tests
 			});
 			utilisateur.Start();
 			Assert.False(pont.ContourExiste(niveau));
-			Repondre(DialogResult.OK, () => Clic(form, "importdxfdwgContourExttoolStripMenu_Click"));
+			string[] args = Environment.GetCommandLineArgs();
+			mono_runtime_set_main_args(1, new[] { typeof(FormPrincipale).Assembly.Location });
+			try
+			{
+				form.BeginInvoke(new Action(() => bAvant = true));
+				Repondre(DialogResult.OK, () => Clic(form, "importdxfdwgContourExttoolStripMenu_Click"));
+			}
+			finally
+			{
+				mono_runtime_set_main_args(args.Length, args);
+			}
 			utilisateur.Join();
 
 			Assert.Contains(iNumero + " " + strRel, strLigne);
+			Assert.True(bAvantLeConvertisseur);
 			Assert.True(pont.ContourExiste(niveau));
 			Fermer(form);
 		}
