@@ -292,6 +292,9 @@ namespace TalteNex
 
                     try
                     {
+                        // The menu it came from, closed before this ran, leaves the screen first: under
+                        // Mono it would keep the mouse from the converter while this waits for it.
+                        Application.DoEvents();
                         ProcessStartInfo leStart = new ProcessStartInfo(Path.Combine(Application.StartupPath, "Convertisseur.exe"));
                         leStart.ErrorDialog = true;
                         string monArg = string.Format("{0} \"{1}\"", nData, FormPrincipale.PontTalteNex.NomFichier());
