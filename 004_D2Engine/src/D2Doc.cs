@@ -1,4 +1,5 @@
 using System;
+using static Module1;
 using GenericEngine;
 
 namespace D2Engine;

@@ -8,6 +8,7 @@ using VariousCpp;
 using Commun.Various;
 using Commun.MyMath;
 using MyMath;
+using static Module1;
 
 namespace GenericEngine
 {

@@ -1,8 +1,9 @@
 // Stand-in for the native 2D drawing engine under GenericEngine (part 014): the records of the
 // native document that the managed face reads through pointers (project settings, attributes
 // format, the 2D project context with its layer tables, the view, an element's properties), the
-// engine's colour and width encodings that BaseElementWrapper names, the engine entry points that
-// the compiled files name (Module1) and the current drawing context shared with Commun.GLDrawing.
+// engine entry points that the compiled files name (Module1, reached through "using static
+// Module1;" where they are named unqualified) and the current drawing context shared with
+// Commun.GLDrawing.
 // The records live in unmanaged memory as the engine's did; nothing here draws on its own.
 using System;
 using System.Drawing;
@@ -224,55 +225,6 @@ namespace GenericEngine
 		public double dvalue;
 	}
 
-	// The engine's encodings of the colour and width attributes
-	public abstract partial class BaseElementWrapper
-	{
-		// Palette of the palette colour format (index = attribute value)
-		private static readonly Color[] M_Palette =
-		{
-			Color.Black, Color.Red, Color.Yellow, Color.Lime, Color.Cyan, Color.Blue, Color.Magenta, Color.White,
-			Color.Gray, Color.Silver
-		};
-
-		// Colour attribute: 0xRRGGBB in True24, the nearest palette index in Palette
-		public static int ColorToAttribute(Color color, DocColorFormat format)
-		{
-			if (format == DocColorFormat.True24)
-				return color.ToArgb() & 0xFFFFFF;
-			int best = 0;
-			int bestDistance = int.MaxValue;
-			for (int i = 0; i < M_Palette.Length; i++)
-			{
-				int dr = M_Palette[i].R - color.R, dg = M_Palette[i].G - color.G, db = M_Palette[i].B - color.B;
-				int distance = dr * dr + dg * dg + db * db;
-				if (distance < bestDistance)
-				{
-					bestDistance = distance;
-					best = i;
-				}
-			}
-			return best;
-		}
-
-		public static Color ColorFromAttribute(int attribute, DocColorFormat format)
-		{
-			if (format == DocColorFormat.True24)
-				return Color.FromArgb(255, Color.FromArgb(attribute & 0xFFFFFF));
-			return (attribute >= 0 && attribute < M_Palette.Length) ? M_Palette[attribute] : Color.Black;
-		}
-
-		// Width attribute: thousandths of millimetre in FixedPrecision1000, hundredths in Predefined
-		public static int LineWidthToAttribute(double width, DocLineWidthFormat format)
-		{
-			return (int)Math.Round(width * (format == DocLineWidthFormat.FixedPrecision1000 ? 1000.0 : 100.0));
-		}
-
-		public static double LineWidthFromAttribute(int attribute, DocLineWidthFormat format)
-		{
-			return attribute / (format == DocLineWidthFormat.FixedPrecision1000 ? 1000.0 : 100.0);
-		}
-	}
-
 	// Allocation of the native document records.
 	internal static unsafe class NativeDocMemory
 	{
@@ -371,6 +323,12 @@ internal static unsafe partial class Module1
 {
 	private static uint M_GdiplusToken;
 
+	// Path of the native document (null when it has none)
+	internal static string GetStringPathName(GenericEngine.CBaseDoc* pDoc)
+	{
+		return pDoc->m_strPathName == null ? null : new string(pDoc->m_strPathName);
+	}
+
 	// Current view of the engine
 	internal static GenericEngine.CMIAOView* nh()
 	{
@@ -410,3 +368,7 @@ internal static unsafe partial class Module1
 	{
 	}
 }
+
+// Namespaces of the engine's C++/CLI assemblies that BaseDocView.cs imports and uses nothing of
+namespace VariousCpp { }
+namespace MyMath { }

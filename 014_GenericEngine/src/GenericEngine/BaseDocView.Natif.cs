@@ -1,9 +1,8 @@
-// Stand-in for the native 2D drawing engine under GenericEngine (part 014): what the decompiled
-// BaseDoc, BaseView and PrintSession (014 src/GenericEngine/BaseDocView.cs) call of the native
-// MFC document and view, or lost: the document's path, modified flag and open, new, save and
-// close (done by the engine behind it, D2Doc), drawing and printing through the zoom into a GDI+
-// Graphics (the project window and viewport handed to DrawProject and PlotProject), picking by
-// geometry, and the view's GLPick and GLRender.
+// Completes the first-commit BaseDoc, BaseView and PrintSession (BaseDocView.cs) with what the
+// decompiler lost of them: the document's abstract open, new, save, close and pick, its path
+// setter, modified flag and selection, drawing and printing through the zoom into a GDI+ Graphics
+// (the project window and viewport handed to DrawProject and PlotProject), and the view's
+// GLPick and GLRender.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -31,11 +30,6 @@ namespace GenericEngine
 
 		// Elements whose drawing meets the box (user coordinates), in label order
 		protected internal abstract List<ElementRef> PickProject(Box2D pickBox);
-
-		private static unsafe string GetStringPathName(CBaseDoc* pDoc)
-		{
-			return pDoc->m_strPathName == null ? null : new string(pDoc->m_strPathName);
-		}
 
 		private unsafe void SetPathname(string pathname)
 		{
@@ -169,7 +163,3 @@ namespace GenericEngine
 		}
 	}
 }
-
-// Namespaces of the engine's C++/CLI assemblies that BaseDocView.cs imports and uses nothing of
-namespace VariousCpp { }
-namespace MyMath { }

@@ -1,10 +1,8 @@
-// Stand-in for the native 2D drawing engine under D2Engine (part 004): what the decompiled D2Doc
-// (004 src/D2Doc.cs) calls of the engine (D2list_*, D2first_reset_list, D2Dvisuregen, GR2*) or
-// lost (its constructors, opening, saving, picking), and NativeDoc2D, the engine's document behind
-// its CMIAODoc2D: the labels (element records in unmanaged memory), the undo marks and the
-// display parameters; it opens a .dxf (ASCII subset) or its own .d2d, refuses a .dwg, draws with
-// GDI+ through the window and viewport and picks by geometry. NativeMethods are the engine's undo
-// functions on a document.
+// Stand-in for the native 2D drawing engine under D2Engine (part 004): NativeDoc2D, the engine's
+// document behind its CMIAODoc2D: the labels (element records in unmanaged memory), the undo marks
+// and the display parameters; it opens a .dxf (ASCII subset) or its own .d2d, refuses a .dwg, draws
+// with GDI+ through the window and viewport and picks by geometry. NativeMethods are the engine's
+// undo functions on a document.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -13,125 +11,9 @@ using System.IO;
 using Commun.MyDrawing;
 using Commun.MyMath;
 using GenericEngine;
-using tag_b2 = D2Engine.tag_b2;
 
 namespace D2Engine
 {
-	public sealed unsafe partial class D2Doc
-	{
-		public D2Doc(string pathname) : base(pathname)
-		{
-		}
-
-		public D2Doc() : base()
-		{
-		}
-
-		// Set before the base constructor opens the file
-		private static CMIAODoc2D* NewDoc2D()
-		{
-			return NativeDoc2D.Create();
-		}
-
-		private NativeDoc2D Native { get { return NativeDoc2D.FromNative(m_pDoc2D); } }
-
-		protected override void DeleteCBaseDoc()
-		{
-			if (m_pDoc2D == null)
-				return;
-			NativeDoc2D.Delete(m_pDoc2D);
-			m_pDoc2D = null;
-		}
-
-		protected override void CreateVisu()
-		{
-		}
-
-		protected override void NewDocument()
-		{
-		}
-
-		protected override bool OpenDocument()
-		{
-			Native.Open(Pathname);
-			return true;
-		}
-
-		protected override void SaveDocument()
-		{
-			Native.Export(Pathname);
-			Native.IsModified = false;
-		}
-
-		protected override void CloseDocument()
-		{
-		}
-
-		protected override int CreateEltAsIs(BaseElementWrapper element, ref int label)
-		{
-			var source = ((D2ElementWrapper)element).pElement;
-			if (source == null)
-				return -1;
-			label = Native.AddLabel(D2Native.CopyElement(source));
-			return 0;
-		}
-
-		protected internal override List<ElementRef> PickProject(Box2D pickBox)
-		{
-			return Native.Pick(pickBox);
-		}
-
-		// The page is drawn as the screen is
-		protected override void PlotProject(Box2D projectWindow, Box2D viewPort, Box2D printerPaper, bool rotate)
-		{
-			DrawProject(projectWindow, viewPort);
-		}
-
-		#region fonctions du moteur
-		private static void D2list_toggle_in(CMIAODoc2D* pDoc2D, int label)
-		{
-		}
-
-		private static void D2list_toggle_out(CMIAODoc2D* pDoc2D, int label)
-		{
-		}
-
-		private static void D2first_reset_list(CMIAODoc2D* pDoc2D)
-		{
-			NativeDoc2D.FromNative(pDoc2D).Clear();
-		}
-
-		private static void D2Dvisuregen(CMIAODoc2D* pDoc2D)
-		{
-		}
-
-		private static void GR2window(tag_b2* window, CMIAODoc2D* pDoc2D)
-		{
-			pDoc2D->window = *window;
-		}
-
-		private static void GR2viewport(tag_b2* viewPort, CMIAODoc2D* pDoc2D)
-		{
-			pDoc2D->viewport = *viewPort;
-		}
-
-		private static void GR2setdrawmode(int mode, CMIAODoc2D* pDoc2D)
-		{
-		}
-
-		// Draws the elements on visible and blended layers into the current surface
-		private static void GR2drawall(CMIAODoc2D* pDoc2D)
-		{
-			if (GLContext.Current != null)
-				NativeDoc2D.FromNative(pDoc2D).Draw(GLContext.Current);
-		}
-
-		private static void GR2studeleteall(CMIAODoc2D* pDoc2D)
-		{
-		}
-		#endregion
-	}
-
 	internal sealed unsafe class NativeDoc2D
 	{
 		private static int M_NextDocId;
@@ -525,17 +407,5 @@ namespace D2Engine
 		internal static void D2Dactionredo(CMIAODoc2D* pDoc2D) { NativeDoc2D.FromNative(pDoc2D).Redo(); }
 
 		internal static void D2Dactionclear(CMIAODoc2D* pDoc2D) { NativeDoc2D.FromNative(pDoc2D).ClearUndo(); }
-	}
-}
-
-namespace GenericEngine
-{
-	// The box record of the engine that D2Doc hands to GR2window and GR2viewport
-	internal partial class Marshal
-	{
-		public static tag_b2 ToB2(Box2D box)
-		{
-			return new tag_b2 { xmin = box.Min.X, ymin = box.Min.Y, xmax = box.Max.X, ymax = box.Max.Y };
-		}
 	}
 }
