@@ -299,18 +299,28 @@ void xml_liberer(Xml *x)
 	memset(x, 0, sizeof *x);
 }
 
-int xml_charger(const char *fichier, Xml *x)
+/* The whole file, ending with a NUL (its length in *pn), or NULL when it can't be opened. */
+char *lire_fichier(const char *fichier, long *pn)
 {
-	memset(x, 0, sizeof *x);
 	FILE *f = fopen(fichier, "rb");
-	if (!f) return 0;
+	if (!f) return NULL;
 	fseek(f, 0, SEEK_END);
 	long n = ftell(f);
 	rewind(f);
-	char *brut = malloc(n + 1);
-	n = fread(brut, 1, n, f);
-	brut[n] = 0;
+	char *t = malloc(n + 1);
+	n = fread(t, 1, n, f);
+	t[n] = 0;
 	fclose(f);
+	if (pn) *pn = n;
+	return t;
+}
+
+int xml_charger(const char *fichier, Xml *x)
+{
+	memset(x, 0, sizeof *x);
+	long n;
+	char *brut = lire_fichier(fichier, &n);
+	if (!brut) return 0;
 	char entete[128];
 	copier_chaine(entete, sizeof entete, brut);
 	for (char *c = entete; *c; c++) if (*c >= 'a' && *c <= 'z') *c -= 32;

@@ -312,7 +312,7 @@ int projet_lire(const char *fichier, int greffe)
 		p->parent = NOUVEL_ID(p->parent);
 		for (int k = 0; k < p->nLiens; k++) p->liens[k] = NOUVEL_ID(p->liens[k]);
 		for (int k = 0; k < p->nProps; k++)
-			for (int r = 0; r < 7; r++) if (strcmp(p->props[k].cle, refs[r]) == 0) p->props[k].d = NOUVEL_ID(p->props[k].d);
+			for (int r = 0; r < (int)(sizeof refs / sizeof *refs); r++) if (strcmp(p->props[k].cle, refs[r]) == 0) p->props[k].d = NOUVEL_ID(p->props[k].d);
 	}
 #undef NOUVEL_ID
 	if (greffe) {

@@ -101,6 +101,7 @@ short  rel_enregistrer(const char *fichier);
 short  rel_lire(const char *fichier, int greffe);
 short  rel_supprimer(const char *fichier);
 void   copier_fichier(const char *src, const char *dst);
+char  *lire_fichier(const char *fichier, long *pn);               /* NULL when it can't be opened */
 /* its tiny XML reader: the elements with their attributes (UTF-8, decoded) and parents, in document order */
 typedef struct { char *nom; int parent, nAttr; char **attr; } Noeud;
 typedef struct { Noeud *n; int nb; char *texte; } Xml;

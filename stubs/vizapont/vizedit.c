@@ -40,15 +40,6 @@ static void separer(const char *nom, char *cat, char *sym)
 	copier_chaine(cat, b - nom + 1 < 256 ? (int)(b - nom) + 1 : 256, nom);
 	rogner(cat);
 }
-static char *lire_texte(const char *f)
-{
-	FILE *fi = fopen(f, "rb");
-	char *t = calloc(1, 1);
-	long n = 0;
-	if (fi && fseek(fi, 0, SEEK_END) == 0 && (n = ftell(fi)) > 0) { t = realloc(t, n + 1); rewind(fi); t[fread(t, 1, n, fi)] = 0; }
-	if (fi) fclose(fi);
-	return t;
-}
 
 /* SYMBOLES.TXT as TreeForm reads it: a line "#category/symbol#" (CRLF) opens each symbol's drawing.
  * A block whose symbol is emptied is dropped when the file is written back. */
@@ -64,7 +55,7 @@ static void symboles_lire(Symboles *s, const char *f)
 {
 	memset(s, 0, sizeof *s);
 	if (f) copier_chaine(s->f, sizeof s->f, f); else snprintf(s->f, sizeof s->f, "%sSYMBOLES.TXT", s_config);
-	s->texte = lire_texte(s->f);
+	if (!(s->texte = lire_fichier(s->f, NULL))) s->texte = calloc(1, 1);
 	for (char *l = s->texte, *fin; *l; l = fin) {
 		size_t n = strcspn(l, "\r\n");
 		fin = l + strcspn(l, "\n");
