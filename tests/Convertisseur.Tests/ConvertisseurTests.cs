@@ -362,6 +362,8 @@ namespace Convertisseur.Tests
 				Repondre(DialogResult.Yes, () => Clic(p, "buttonTerminer_Click"));
 				Assert.IsType<Commande>(Panneau(form));
 				Assert.Contains("Essais/Poteau rond", File.ReadAllText(Path.Combine(strConfig, "Equipements.xml")));
+				// SYMBOLES.TXT keeps its "\r\n" line ending, which VizEdit's tree looks for.
+				Assert.DoesNotMatch("[^\r]\n", File.ReadAllText(Path.Combine(strConfig, "SYMBOLES.TXT")));
 				Fermer(form);
 			}
 			finally

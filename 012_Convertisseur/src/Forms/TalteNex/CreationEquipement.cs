@@ -662,9 +662,10 @@ namespace Convertisseur.Forms.TalteNex
 
 				// The file is opened in append mode with ISO-8859-1. A blank line is written
 				// first, then a header such as "#Portes/P1#", then the elements in selection
-				// order.
+				// order. Lines end with "\r\n", as the file's own entries do, on any platform.
 				using (System.IO.StreamWriter sw = new System.IO.StreamWriter(strFileTxt, true, myEncoding))
 				{
+					sw.NewLine = "\r\n";
 					sw.WriteLine("");
 					string strLine = string.Format("#{0}/{1}#", this.comboBoxCategories.Text, this.textBoxNom.Text);
 					sw.WriteLine(strLine);
