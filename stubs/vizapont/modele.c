@@ -304,8 +304,8 @@ int projet_lire(const char *fichier, int greffe)
 	fclose(f);
 	/* the file's ids, kept in parent, links and the properties that name an item (an opening's
 	 * or a link's wall and other room, a constraint's walls, a measure's wall, a grouping's
-	 * target room, a label's linked file), become the new ones */
-	static const char *refs[] = { "PAROI", "PAROI1", "PAROI2", "PIECE2", "MUR", "CIBLE", "IMAGE_ETQ" };
+	 * target room, a label's linked file, the wall a wall was cut from), become the new ones */
+	static const char *refs[] = { "PAROI", "PAROI1", "PAROI2", "PIECE2", "MUR", "CIBLE", "IMAGE_ETQ", "COUPE" };
 #define NOUVEL_ID(v) ((v) > 0 && (v) < nMax ? map[(int)(v)] : 0)
 	for (int i = premier; i < s_nItems; i++) {
 		Item *p = &s_items[i];

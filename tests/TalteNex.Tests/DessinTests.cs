@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
@@ -154,6 +155,16 @@ namespace TalteNex.Tests
 			Pont.GetValeursMur(Niveau(), suite, ref dHauteur, ref bFixe, ref dLongueur);
 			Assert.Equal(6, dLongueur, 6);
 			Assert.Equal(0.45, Pont.GetEpaisseurMur(suite), 6);
+
+			// saved, closed and opened again, then saved: the wall cut off still names the one it was cut from
+			string strFichier = Pont.NomFichier();
+			Clic(form, "menuSave_Click");
+			Clic(form, "menuFermer_Click");
+			Repondre(DialogResult.OK, () => Clic(form, "menuOuvrir_Click"), null, strFichier);
+			Clic(form, "menuSave_Click");
+			murs = Items(VizaPont.enumTypeObjet.MUR, Niveau());
+			Assert.Contains($"P\t{murs.Last()}\tCOUPE\t{murs[0]}\t", File.ReadAllText(Path.Combine(Pont.RepertoireDonnees(), "Modele.txt")));
+			vue = form.clientView.CreerUneVueParData(Niveau(), true, 0);
 
 			Appeler(form, "monterJusquàLadalleSupérieureToolStripMenuItem_Click", null, EventArgs.Empty);
 			Assert.True(Pont.LesMursMontentIlsJusqua(vue, true));
