@@ -230,33 +230,53 @@ static short ecrire_projet_xml(const char *dossier)
 	return fclose(f) == 0 ? 0 : 6;
 }
 
-/* Saves the project at the .rel: the folder it names (a new .rel takes its own name without the
- * extension, then 1, 2... while a folder of that name exists, as the converter does). */
-short rel_enregistrer(const char *strFichier)
+/* A new .rel's data folder: its own name without the extension, then 1, 2... while a folder of
+ * that name exists, as the converter does. */
+static void dossier_neuf(const char *rel, char *donnees, int iTaille)
 {
-	char rel[1024], donnees[1024], modele[1100];
-	chemin_local(rel, sizeof rel, strFichier);
-	if (!lire_rel(rel, donnees, sizeof donnees)) {
-		char base[1024];
-		copier_chaine(base, sizeof base, rel);
-		char *point = strrchr(base, '.');
-		if (point && (!strrchr(base, '/') || point > strrchr(base, '/'))) *point = 0;
-		copier_chaine(donnees, sizeof donnees, base);
-		for (int i = 1; est_dossier(donnees); i++) snprintf(donnees, sizeof donnees, "%s%d", base, i);
-	}
-	if (creer_dossier(donnees)) return 6;
+	char base[1024];
+	copier_chaine(base, sizeof base, rel);
+	char *point = strrchr(base, '.');
+	if (point && (!strrchr(base, '/') || point > strrchr(base, '/'))) *point = 0;
+	copier_chaine(donnees, iTaille, base);
+	for (int i = 1; est_dossier(donnees); i++) snprintf(donnees, iTaille, "%s%d", base, i);
+}
+
+static short ecrire_rel(const char *rel, const char *donnees)
+{
 	FILE *f = fopen(rel, "w");
 	if (!f) return 6;
 	char nom[1024];
 	utf8_vers_latin1(strrchr(donnees, '/') ? strrchr(donnees, '/') + 1 : donnees, nom, sizeof nom);
 	fprintf(f, "%s\r\n", nom);
-	if (fclose(f)) return 6;
+	return fclose(f) ? 6 : 0;
+}
+
+/* Saves the project at the .rel: the folder it names, or a new one. */
+short rel_enregistrer(const char *strFichier)
+{
+	char rel[1024], donnees[1024], modele[1100];
+	chemin_local(rel, sizeof rel, strFichier);
+	if (!lire_rel(rel, donnees, sizeof donnees)) dossier_neuf(rel, donnees, sizeof donnees);
+	if (creer_dossier(donnees) || ecrire_rel(rel, donnees)) return 6;
 	if (*g_donnees && strcmp(g_donnees, donnees) != 0) copier_dossier(g_donnees, donnees);
 	copier_chaine(g_donnees, sizeof g_donnees, donnees);
 	for (int i = 1; i < nb_items(); i++) numero_data(i);   /* the model keeps the numbers Projet.xml shows */
 	snprintf(modele, sizeof modele, "%s/%s", donnees, s_modele);
 	short erreur = projet_enregistrer(modele);
 	return erreur ? erreur : ecrire_projet_xml(donnees);
+}
+
+/* A project whose .rel was renamed to rel: its data folder takes the new name, as a save under
+ * that name gives it, and the .rel names it. */
+short rel_renommer(const char *rel)
+{
+	char donnees[1024], dossier[1024];
+	if (!lire_rel(rel, donnees, sizeof donnees)) return 0;
+	dossier_neuf(rel, dossier, sizeof dossier);
+	if (rename(donnees, dossier) != 0 || ecrire_rel(rel, dossier)) return 6;
+	if (strcmp(g_donnees, donnees) == 0) copier_chaine(g_donnees, sizeof g_donnees, dossier);
+	return 0;
 }
 
 short rel_supprimer(const char *strFichier)

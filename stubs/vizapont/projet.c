@@ -102,6 +102,8 @@ EXPORT short _OuvrirProjet(const char *strFichier)
 	if (erreur) return erreur;
 	g_racine = desc_suivant(0, T_PROJET, 0);
 	if (!g_racine) { fermer(); return 5; }
+	char nom[256];
+	item_renommer(g_racine, nom_de_fichier(strFichier, nom, sizeof nom));   /* named after its file, as a new or saved-as project is (a renamed one too) */
 	copier_chaine(g_fichier, sizeof g_fichier, strFichier);
 	copier_chaine(s_description, sizeof s_description, ps(g_racine, "DESCRIPTION", ""));
 	g_modifie = 0;
@@ -150,7 +152,7 @@ EXPORT short _RenommerProjet(const char *strFichier, const char *strNouveauNom)
 	/* as on Windows, an existing project is not replaced */
 	if (access(nouveau, F_OK) == 0 || rename(ancien, nouveau) != 0) return 6;
 	if (strcmp(strFichier, g_fichier) == 0) copier_chaine(g_fichier, sizeof g_fichier, nouveau);
-	return 0;
+	return rel_renommer(nouveau);
 }
 EXPORT bool _ProjetEstOuvert(void) { return g_racine != 0; }
 EXPORT void _ProjetModifie(bool bModif) { g_modifie = bModif; }

@@ -100,6 +100,7 @@ int    numero_data(int id);                                     /* 0 for kinds w
 short  rel_enregistrer(const char *fichier);
 short  rel_lire(const char *fichier, int greffe);
 short  rel_supprimer(const char *fichier);
+short  rel_renommer(const char *rel);                          /* its .rel renamed to rel */
 void   copier_fichier(const char *src, const char *dst);
 char  *lire_fichier(const char *fichier, long *pn);               /* NULL when it can't be opened */
 /* its tiny XML reader: the elements with their attributes (UTF-8, decoded) and parents, in document order */

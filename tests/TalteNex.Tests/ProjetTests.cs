@@ -137,6 +137,12 @@ namespace TalteNex.Tests
 			});
 			Assert.False(File.Exists(strAncien));
 			Assert.True(File.Exists(strNouveau));
+			// it opens under its new name, from its data folder of that name
+			Dialoguer(() => Clic(form, "menuOuvrir_Click"), null, strNouveau);
+			Assert.Contains("Renomme", Branche(form)[0].Text);
+			Assert.EndsWith(" - Renomme", form.Text);
+			Assert.Equal(Path.Combine(Programme.Projets, "Renomme"), Pont.RepertoireDonnees());
+			Clic(form, "menuFermer_Click");
 
 			// onto a project of the folder: refused, both stay
 			Pont.NouveauProjet(strAncien, "", "RDC", "B", "S");
@@ -154,7 +160,7 @@ namespace TalteNex.Tests
 			});
 			Assert.NotEqual("", strRefus);
 			Assert.True(File.Exists(strAncien));
-			Assert.Equal("Vieux", File.ReadAllLines(strNouveau)[0]);
+			Assert.Equal("Renomme", File.ReadAllLines(strNouveau)[0]);
 			Pont.SupprimerProjet(strAncien);
 
 			string strVus = Dialoguer(() => Clic(form, "menuSupprimerProj_Click"), f =>
