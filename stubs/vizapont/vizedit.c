@@ -437,17 +437,21 @@ EXPORT const char *_VE_GetSelectionTexteParam(int v) { return chaine(ps(premier(
 /* The engine lists the data to insert in a menu at (x, y): no menu here, nothing is inserted. */
 EXPORT void _VE_ChangeSelectionTexteParam(int v, int x, int y, const char **champs, int nc, const char **valeurs, int nv, bool a, bool b)
 { (void)v; (void)x; (void)y; (void)champs; (void)nc; (void)valeurs; (void)nv; (void)a; (void)b; }
+/* the box's width and height; a circle's radius (as it is saved), an ellipse's two radii */
 EXPORT void _VE_GetSelectionGraphiqueDim(int v, double *dx, double *dy)
 {
-	int e = premier(v);
-	*dx = fabs(pd(e, "X2", 0) - pd(e, "X1", 0)); *dy = fabs(pd(e, "Y2", 0) - pd(e, "Y1", 0));
+	int e = premier(v), type = (int)pd(e, "TYPE", 0), k = type == E_CERCLE || type == E_ELLIPSE ? 2 : 1;
+	*dx = fabs(pd(e, "X2", 0) - pd(e, "X1", 0)) / k; *dy = fabs(pd(e, "Y2", 0) - pd(e, "Y1", 0)) / k;
+	if (type == E_CERCLE) *dx = *dy = fmin(*dx, *dy);
 }
-/* -1 leaves that dimension as it is */
+/* -1 leaves that dimension as it is; a circle's radius sets both */
 EXPORT void _VE_SetSelectionGraphiqueDim(int v, double dx, double dy)
 {
-	int e = premier(v), n = 0;
+	int e = premier(v), n = 0, type = (int)pd(e, "TYPE", 0), k = type == E_CERCLE || type == E_ELLIPSE ? 2 : 1;
 	for (int f = fils_suivant(v, T_VE_ELEMENT, 0); f; f = fils_suivant(v, T_VE_ELEMENT, f)) n += pd(f, "SELECTION", 0) != 0;
 	if (n != 1) return;
+	if (type == E_CERCLE) dy = dx;
+	dx *= k; dy *= k;
 	if (dx >= 0) set_d(e, "X2", pd(e, "X1", 0) + (pd(e, "X2", 0) >= pd(e, "X1", 0) ? dx : -dx));
 	if (dy >= 0) set_d(e, "Y2", pd(e, "Y1", 0) + (pd(e, "Y2", 0) >= pd(e, "Y1", 0) ? dy : -dy));
 	set_d(v, "MODIFIEE", 1);

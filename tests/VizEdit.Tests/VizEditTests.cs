@@ -269,10 +269,18 @@ namespace VizEdit.Tests
 			Clic(form, "radMenuItemGraphSelection_Click");
 			Clic(form, "radButtonElementFlipHorizontal_Click");
 			Assert.True(VizEditForm.PontVizEdit.VueEstModifiee(vue.RefVue));
-			// Saved in its block of SYMBOLES.TXT: the shipped drawing's four lines and the new one.
+			// a circle: the ribbon shows the radius it is saved with
+			Clic(form, "radMenuItemGraphCercle_Click");
+			Appeler(vue, "PanelView_MouseDown", vue, new MouseEventArgs(MouseButtons.Left, 1, 10, 150, 0));
+			Appeler(vue, "PanelView_MouseUp", vue, new MouseEventArgs(MouseButtons.Left, 1, 110, 50, 0));
+			Clic(form, "radMenuItemGraphSelection_Click");
+			form.UpdateContenuElementGraphiqueControles(vue, false);
+			double dRayon = double.Parse(Champ<RadTextBoxElement>(form, "radTextBoxElementLongueur").Text) / 1000;
+			// Saved in its block of SYMBOLES.TXT: the shipped drawing's four lines, the new one and the circle.
 			Clic(form, "radButtonElementSave_Click");
 			string strBloc = File.ReadAllText(Fichier("SYMBOLES.TXT")).Split(new[] { "#Divers/Prise#\r\n" }, StringSplitOptions.None)[1];
 			Assert.Equal(5, strBloc.Split('\n').Count(l => l.StartsWith("LIGNE(0,")));
+			Assert.Contains("CERCLE(" + dRayon.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + ",", strBloc);
 
 			Clic(form, "radMenuItemTransfoTourner_Click");
 			Assert.Equal(VizEditPont.enumTransformationEquipement.ROTATION, VizEditForm.PontVizEdit.ModeTransformationCourant(vue.RefVue));
