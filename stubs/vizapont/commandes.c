@@ -1058,7 +1058,14 @@ EXPORT bool _SetPosTexteObjetSelectionne(int v, short p) { int o = premier_selec
 EXPORT short _GetEspacemObjetSelectionne(int v) { return (short)pd(premier_selectionne(v), "ESPACEMENT", 0); }
 EXPORT bool _SetEspacemObjetSelectionne(int v, short e) { int o = premier_selectionne(v); if (!o) return false; set_d(o, "ESPACEMENT", e); return true; }
 EXPORT void _CentrerTextePiecesSelectionnees(int v) { (void)v; }
-EXPORT void _AnnulerParametreAffichage(int v, short siType) { (void)v; (void)siType; }
+/* The display colour of the objects of a kind goes, in what the view shows or in the whole project (no view). */
+EXPORT void _AnnulerParametreAffichage(int v, short siType)
+{
+	int racine = v ? vue_item(v) : 0;
+	if (v && !item(racine)) return;
+	if (type_de(racine) == siType) prop_retirer(racine, "COULEUR");
+	for (int o = desc_suivant(racine, siType, 0); o; o = desc_suivant(racine, siType, o)) prop_retirer(o, "COULEUR");
+}
 EXPORT void _SetNumeroDansEtiquette(int v, bool forPts) { set_d(v, "NUMERO_ETQ", forPts); }
 
 /* ---- Labels: ETIQUETTE children of the labelled object. */

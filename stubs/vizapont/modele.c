@@ -97,6 +97,16 @@ void set_s(int id, const char *cle, const char *s)
 	if (type_de(id) < T_INTERNE) g_modifie = 1;
 }
 
+void prop_retirer(int id, const char *cle)
+{
+	Prop *r = prop(id, cle, 0);
+	Item *p = item(id);
+	if (!r) return;
+	free(r->cle); free(r->s);
+	*r = p->props[--p->nProps];
+	if (p->type < T_INTERNE) g_modifie = 1;
+}
+
 void pt_ajouter(int id, double x, double y)
 {
 	Item *p = item(id);

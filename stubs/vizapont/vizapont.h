@@ -48,6 +48,7 @@ void   set_d(int id, const char *cle, double d);
 const char *ps(int id, const char *cle, const char *defaut);
 void   set_s(int id, const char *cle, const char *s);
 int    a_prop(int id, const char *cle);
+void   prop_retirer(int id, const char *cle);
 void   pt_ajouter(int id, double x, double y);
 void   lien_ajouter(int id, int lien);
 void   lien_retirer(int id, int lien);

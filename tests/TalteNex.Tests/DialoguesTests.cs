@@ -338,6 +338,21 @@ namespace TalteNex.Tests
 			Pont.GetEtiquetteValues(etiquette, ref fond, ref cadre, ref bTransparent, ref strFonte, ref iTaille, ref bLien, ref bCadre);
 			Assert.Equal(20, iTaille);
 			Assert.Equal(System.Drawing.Color.FromArgb(200, 0, 0).ToArgb(), TalteNex.Graphic.Couleur.Transforme(fond).ToArgb());
+
+			// A wall's colour, then the walls' colours removed in the view, then in the project.
+			IntPtr[] murs = DessinerLesMurs(form);
+			foreach (string strSupprimer in new[] { "radMenuItemSupprimerCouleurInView_Click", "radMenuItemSupprimerCouleurInProject_Click" })
+			{
+				Pont.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.SEGMENT, murs[0]);
+				Repondre(DialogResult.None, () => Clic(form, "couleurObjetSelect_Click"), c =>
+				{
+					((RadColorDialogForm)c).SelectedColor = System.Drawing.Color.FromArgb(0, 128, 0);
+					c.DialogResult = DialogResult.OK;
+				});
+				Assert.Equal(System.Drawing.Color.FromArgb(0, 128, 0).ToArgb(), TalteNex.Graphic.Couleur.Transforme(Pont.GetLaCouleur(murs, VizaPont.enumTypeObjet.SEGMENT)).ToArgb());
+				Clic(form, strSupprimer);
+				Assert.Equal(Pont.GetLaCouleur(VizaPont.enumTypeObjet.SEGMENT, false), Pont.GetLaCouleur(murs, VizaPont.enumTypeObjet.SEGMENT));
+			}
 			Fermer(form);
 		}
 
