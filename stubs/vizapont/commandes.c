@@ -1074,15 +1074,21 @@ EXPORT void _CreerEtq(int v, const char *strTexte)
 	int o = premier_selectionne(v);
 	if (item(o)) { int e = item_nouveau(T_ETIQUETTE, o, strTexte); signaler_selection(); (void)e; }
 }
-/* (px, py): where the engine's label dialog would open on the screen; the label sits on its object. */
+/* (px, py): where the engine's label dialog would open on the screen; a label sits on its object.
+ * A kind labels the selected objects of that kind, else each one in the object selected (or the
+ * view's item); NOTHING labels that object. ETIQUETTE configures the selected label through that
+ * dialog, not rebuilt: nothing is made. */
+static void etiqueter(int o, short eType, const char *strTexte) { set_d(item_nouveau(T_ETIQUETTE, o, strTexte), "TYPE_ETQ", eType); }
 EXPORT void _CreerOuConfigEtq(int v, short eType, int px, int py, const char *strTexte)
 {
 	(void)px; (void)py;
-	int o = premier_selectionne(v);
+	int o = premier_selectionne(v), n = 0;
 	if (!item(o)) o = vue_item(v);
-	if (!item(o)) return;
-	int e = item_nouveau(T_ETIQUETTE, o, strTexte);
-	set_d(e, "TYPE_ETQ", eType);
+	if (!item(o) || eType == T_ETIQUETTE) return;
+	if (eType == T_NOTHING) { etiqueter(o, eType, strTexte); return; }
+	for (int s = fils_suivant(v, T_SELECTION, 0), q; s; s = fils_suivant(v, T_SELECTION, s))
+		if (type_de(q = pd(s, "OBJ", 0) ? (int)pd(s, "OBJ", 0) : (int)pd(s, "DATA", 0)) == eType) { etiqueter(q, eType, strTexte); n++; }
+	for (int q = type_de(o) == eType ? o : desc_suivant(o, eType, 0); !n && q; q = desc_suivant(o, eType, q)) etiqueter(q, eType, strTexte);
 }
 EXPORT bool _AddEtq(int data) { return item(data) && item_nouveau(T_ETIQUETTE, data, ""); }
 EXPORT bool _PeutOnCreerNouvelleEtiquette(int data, short siType) { (void)siType; return item(data) != NULL; }

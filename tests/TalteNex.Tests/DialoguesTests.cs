@@ -269,14 +269,16 @@ namespace TalteNex.Tests
 			OuvrirProjet(form);
 			IntPtr vue = form.clientView.CreerUneVueParData(Piece(), true, 0);
 			IntPtr[] murs = DessinerLesMurs(form);
-			foreach (IntPtr mur in murs.Take(3))
-			{
-				Pont.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.SEGMENT, mur);
-				Clic(form, "menuCreerEtqSeg_Click");
-			}
+			// "Sur les parois" with the room selected labels each of its walls, "Sur les pièces" the room.
 			Pont.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.PIECE, Piece());
+			Clic(form, "menuCreerEtqSeg_Click");
+			Assert.All(murs, m => Assert.Single(Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, m)));
 			Clic(form, "menuCreerEtqPiece_Click");
-			Assert.Equal(4, Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, Piece()).Length);
+			Assert.Equal(5, Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, Piece()).Length);
+			// Configurer on a selected label makes none.
+			Pont.SelectionnerUnObjet(vue, VizaPont.enumTypeObjet.ETIQUETTE, Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, murs[0])[0]);
+			Clic(form, "menuCreerOuConfigEtq_Click");
+			Assert.Equal(5, Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, Piece()).Length);
 
 			// Upper-case Roman numbers on the walls' labels, the wall along y = 0 (the room's lower
 			// side in the view) clicked a quarter along, away from its label.
@@ -291,7 +293,7 @@ namespace TalteNex.Tests
 				Champ<RadToggleSwitch>(d, "radToggleSwitchMaj").Value = true;
 				Clic(d, "btnOk_Click");
 			});
-			Assert.Equal(new[] { "I", "II", "III" }, murs.Take(3).Select(m => Pont.GetTexte(Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, m)[0])));
+			Assert.Equal(new[] { "I", "II", "III", "IV" }, murs.Select(m => Pont.GetTexte(Pont.GetListeItems(VizaPont.enumTypeObjet.ETIQUETTE, m)[0])));
 
 			// The walls' labels in the view, then every label of the project.
 			Clic(form, "radMenuItemEtqSuppParoiInView_Click");
