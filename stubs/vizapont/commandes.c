@@ -402,8 +402,9 @@ EXPORT int _MouvementSouris(int v, int px, int py)
  *   OBJETS_3D           clicks lay the profile of an object named string slot 1; VALIDE_OUVERT or
  *                       VALIDE_FERME ends it (value: length, or area when closed)
  *   DESSIN_EQUIPEMENTS  the equipment of int slot 1 (names from Config/Equipements.xml in string
- *                       slots, their count in int slot 3) of size double 3 x 4; after DimEquipement,
- *                       MODIFIER sets its size (1, 2) and surfaces (5 to 7)
+ *                       slots, their count in int slot 3) of size double 3 x 4; DimEquipement opens
+ *                       on the last one's size (1, 2; scales of it in ECHELLE), MODIFIER sets its
+ *                       size and surfaces (5 to 7)
  *   MODIFIER_MURS       a click picks a wall (in ADD_POINT_LIGNE: cuts it in two there); double 1
  *                       shows and PLACE_EDIT1 sets its length or height after CHANGE_LONGUEUR or
  *                       CHANGE_HAUTEUR, else its thickness. */
@@ -427,15 +428,15 @@ static struct {
 /* A mode stays current while field actions come and go; PORTE / FENETRE is its own state, so is
  * the level (MEME_NIVEAU by default). The panels' check boxes, NON_MESURE (bit 0), VOIR_PIECES_APPUI,
  * VOIR_CANEVAS_APPUI and LIGNE, switch on and off; their radio pairs, DIR_PERPEN / DIR_PARAL,
- * SUR_1 / SUR_2, PLAN / VOLUME, HORZ_VERT / MODE_VERT and the opening's fixed end MODIF_OUV_FIXEA /
- * FIXEB (bit 13), each keep the one chosen (bits 4 to 13). */
-static const unsigned s_bascules[] = { A_NON_MESURE, 32852, 32018, 32888, 32892, 32893, 32839, 32840, 32019, 32039, 32874, 32902, A_FIXEA, A_FIXEB };
-static int bascule(unsigned a) { for (int k = 0; k < 14; k++) if (s_bascules[k] == a) return k; return -1; }
+ * SUR_1 / SUR_2, PLAN / VOLUME, HORZ_VERT / MODE_VERT, the opening's fixed end MODIF_OUV_FIXEA /
+ * FIXEB (bit 13) and the equipment's size mode TAILLE / ECHELLE, each keep the one chosen (bits 4 to 15). */
+static const unsigned s_bascules[] = { A_NON_MESURE, 32852, 32018, 32888, 32892, 32893, 32839, 32840, 32019, 32039, 32874, 32902, A_FIXEA, A_FIXEB, A_TAILLE, A_ECHELLE };
+static int bascule(unsigned a) { for (int k = 0; k < 16; k++) if (s_bascules[k] == a) return k; return -1; }
 #define FIXE_B (s_d.bascules >> 13 & 1)
 static int est_mode(unsigned a)
 {
 	static const unsigned modes[] = { 32812, 32803, 32813, 32814, A_DEPLACER, A_CHANGE_EP, A_CHANGE_LONG, A_CHANGE_HAUT,
-		A_PROLONGEMENT, A_MITOYENNE, A_TAILLE, A_ECHELLE, A_ADD_LIGNE, A_ADD_ARC, A_OUV_EXT, 32804 };
+		A_PROLONGEMENT, A_MITOYENNE, A_ADD_LIGNE, A_ADD_ARC, A_OUV_EXT, 32804 };
 	for (unsigned k = 0; k < sizeof modes / sizeof *modes; k++) if (modes[k] == a) return 1;
 	return 0;
 }
@@ -753,6 +754,8 @@ static void placer(double x, double y, double z)
 		set_d(o, "X", x); set_d(o, "Y", y); set_d(o, "CALCULEE", s_d.bascules & 1);
 		set_d(o, "EQUIPEMENT_TAILLE_X", c.d[3] > 0 ? c.d[3] : 1); set_d(o, "EQUIPEMENT_TAILLE_Y", c.d[4] > 0 ? c.d[4] : 1);
 		s_d.sel = o; garder(o);
+		/* DimEquipement opens on its size, in TAILLE */
+		dessin_action(A_TAILLE); c.d[1] = pd(o, "EQUIPEMENT_TAILLE_X", 1); c.d[2] = pd(o, "EQUIPEMENT_TAILLE_Y", 1);
 		break;
 	case CMD_MODIF_MURS:
 		s_d.sel = mur_proche(data, x, y);
@@ -817,7 +820,7 @@ static void dessin_init(int ptrvalue)
 		s_d.sel = fils_suivant(data, T_OUVERTURE, 0);
 		break;
 	case CMD_MODIF_OUV: s_d.bascules = 1u << bascule(A_FIXEA); break;
-	case DESSIN_EQUIPEMENTS: lire_equipements(); s_d.mode = A_MODE_CREATION; break;
+	case DESSIN_EQUIPEMENTS: lire_equipements(); s_d.mode = A_MODE_CREATION; s_d.bascules = 1u << bascule(A_TAILLE); break;
 	case CMD_POTEAUX: case CMD_POUTRE: s_d.mode = A_MODE_CREATION; break;
 	case DESSIN_POINTS: case CMD_POINTS_FACADE: groupe_points(-1, &c.i[2]); break;
 	}
@@ -828,6 +831,11 @@ static void dessin_action(unsigned a)
 	int data = vue_item(c.vue);
 	if (est_mode(a)) s_d.mode = (int)a;
 	if (a == 32895 || a == 32896 || a == 32897) s_d.niveau = (int)a;    /* same level, higher, lower */
+	/* the picked equipment's sizes (double slots 1, 2) become scales of them in ECHELLE, and back */
+	for (int k = 1; k <= 2 && (a == A_TAILLE || a == A_ECHELLE) && !dessin_etat(a) && type_de(s_d.sel) == T_EQUIPEMENT; k++) {
+		double t = pd(s_d.sel, k == 1 ? "EQUIPEMENT_TAILLE_X" : "EQUIPEMENT_TAILLE_Y", 1);
+		c.d[k] = a == A_TAILLE ? c.d[k] * t : c.d[k] / t;
+	}
 	int b = bascule(a);
 	if (b >= 0) s_d.bascules = b < 4 ? s_d.bascules ^ 1u << b : (s_d.bascules & ~(3u << (b & ~1))) | 1u << b;
 	if (a == A_PORTE || a == A_FENETRE) { s_d.porte = a == A_PORTE; if (c.commande == DESSIN_OUVERTURES_SIMPLES) c.i[1] = s_d.porte; }
@@ -884,6 +892,8 @@ static void dessin_action(unsigned a)
 		break;
 	case CMD_OBJETS_3D: if ((a == A_VALIDE_OUVERT || a == A_VALIDE_FERME) && item(s_d.objet3D)) fin_objet3D(a == A_VALIDE_FERME); break;
 	case DESSIN_EQUIPEMENTS:
+		/* the dialog ends (MODIFIER, or VALIDER_LES_2C / PAS_VALIDER_LES_2C when cancelled) in TAILLE */
+		if ((a == A_MODIFIER || a == 32930 || a == 32931) && dessin_etat(A_ECHELLE)) dessin_action(A_TAILLE);
 		if (a == A_MODIFIER && type_de(s_d.sel) == T_EQUIPEMENT) {
 			if (c.d[1] > 0) set_d(s_d.sel, "EQUIPEMENT_TAILLE_X", c.d[1]);
 			if (c.d[2] > 0) set_d(s_d.sel, "EQUIPEMENT_TAILLE_Y", c.d[2]);

@@ -353,13 +353,17 @@ namespace TalteNex.Tests
 			Appeler(form, "menuDessinEquipements_Click", null, EventArgs.Empty);
 			Com_Generic panneau = Assert.IsType<Com_DessinEquipements>(Panneau(form));
 			Pointer(1, 1);
+			// the dialog opens on the size of the equipment placed, in Taille
+			string strOuvert = null;
 			string strVus = Repondre(DialogResult.OK, () => { Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right); ChoisirDansLeMenu("IDS_CHANGER_DIM"); }, d =>
 			{
+				strOuvert = Champ<Control>(d, "tbSelonX").Text + " " + Champ<Control>(d, "tbSelonY").Text + " " + Champ<RadioButton>(d, "radioTaille").Checked;
 				Champ<Control>(d, "tbSelonX").Text = "0.6";
 				Champ<Control>(d, "tbSelonY").Text = "0.8";
 				Clic(d, "btnOk_Click");
 			});
 			Assert.StartsWith("Dimensions:", strVus);
+			Assert.Equal("1 1 True", strOuvert);
 			string strApercu = Repondre(DialogResult.OK, () => Clic(panneau, "buttonApercu_Click"));
 			Assert.Contains("Prise", strApercu);
 			Clic(panneau, "btnValider_Click");
