@@ -950,11 +950,11 @@ static void selectionner(int v, int type, int data, int obj)
 	set_d(s, "TYPE", type); set_d(s, "DATA", data); set_d(s, "OBJ", obj);
 	signaler_selection();
 }
-/* The nearest label, else opening, else wall within 8 pixels of (x, y) (drawn over one another in that order). */
-static int objet_sous(int v, double x, double y)
+/* The nearest label, else dimension, point, opening, wall within 8 pixels of (x, y) (drawn over one another in that order). */
+int objet_sous(int v, double x, double y)
 {
-	static const int types[] = { T_ETIQUETTE, T_OUVERTURE, T_SEGMENT, T_MUR };
-	for (int k = 0, o; k < 4; k++)
+	static const int types[] = { T_ETIQUETTE, 13, T_POINT, T_OUVERTURE, T_SEGMENT, T_MUR };
+	for (int k = 0, o; k < 6; k++)
 		if ((o = plus_proche(vue_item(v), types[k], x, y)) && distance_objet(o, x, y) < 8 / pd(v, "ECHELLE", 50)) return o;
 	return 0;
 }

@@ -16,6 +16,7 @@ extern void   _SetIntCommande(int n, int v);
 extern void   _SetStringCommande(int n, const char *s);
 extern void  *_GetVueCommande(void);
 extern void   _SelectionnerUnProprietaire(int v, int data);
+extern void   _SelectionnerUnObjet(int v, short siType, int obj);
 extern void   _GetEpaisseurMurDuProjet(double *, double *, double *, double *, double *, double *, double *, double *, double *);
 
 /* enumCommande */
@@ -287,6 +288,14 @@ static void decoupe_plafond(double x, double y)
  * target step it makes the grouping. */
 void mesures_clic(double x, double y)
 {
+	/* a dimension clicked is chosen; in DEPLACER the one chosen moves across to the click, once */
+	int v = (int)(long)_GetVueCommande(), k = point_choisi();
+	double dx = pd(k, "X2", 0) - pd(k, "X1", 0), dy = pd(k, "Y2", 0) - pd(k, "Y1", 0), l = hypot(dx, dy);
+	if (m.commande == M_COTATION && m.mode == X_DEPLACER && type_de(k) == T_COTE && l > 0) {
+		double h = ((y - pd(k, "Y1", 0)) * dx - (x - pd(k, "X1", 0)) * dy) / (l * l);
+		s_groupe++; changer(k, "X1", pd(k, "X1", 0) - h * dy); changer(k, "Y1", pd(k, "Y1", 0) + h * dx); changer(k, "X2", pd(k, "X2", 0) - h * dy); changer(k, "Y2", pd(k, "Y2", 0) + h * dx);
+		m.mode = 0; g_modifie = 1;
+	} else if (m.commande == M_COTATION && type_de(objet_sous(v, x, y)) == T_COTE) _SelectionnerUnObjet(v, T_COTE, objet_sous(v, x, y));
 	if (m.commande == M_PLAFOND && m.etape <= 1) decoupe_plafond(x, y);
 	for (int f = desc_suivant(niveau_vue(), T_PIECE, 0); m.commande == M_MIXER && f; f = desc_suivant(niveau_vue(), T_PIECE, f))
 		if (point_dans_contour(f, x, y)) {
@@ -326,7 +335,7 @@ short mesures_autorisee(unsigned cmd, unsigned a)
 	case M_ORIENTER: if (a == X_AXE_X) return pd(p, "AXE", 0) == 0 ? 2 : 1; if (a == X_AXE_Y) return pd(p, "AXE", 0) == 1 ? 2 : 1; if (a == X_INVERSER) return pd(p, "AXE_INVERSE", 0) ? 2 : 1; break;
 	case M_REPERE: if (a == X_AXE_X) return pd(p, "REPERE_AXE", 0) == 0 ? 2 : 1; if (a == X_AXE_Y) return pd(p, "REPERE_AXE", 0) == 1 ? 2 : 1; if (a == X_INVERSER) return pd(p, "REPERE_INVERSE", 0) ? 2 : 1; break;
 	case M_MIXER: if (a == X_AJOUTER || a == X_SUPP_MODE) return m.mode == (int)a ? 2 : 1; if (a == X_SUPPRIMER) return regroupement(_GetIntCommande(2)) != 0; break;
-	case M_COTATION: if (a == X_SUPPRIMER) return fils_suivant(donnee(), T_COTE, 0) != 0; if (a == X_PARAL || a == X_PERPEN) return m.etape == (int)a ? 2 : 1; break;
+	case M_COTATION: if ((a == X_SUPPRIMER || a == X_DEPLACER) && type_de(point_choisi()) != T_COTE) return 0; if (a == X_PARAL || a == X_PERPEN) return m.etape == (int)a ? 2 : 1; break;
 	case M_CALCUL_DISTANCE: if (a == X_2PT || a == X_2SEG || a == X_PT_SEG) return m.mode == (int)a || (!m.mode && a == X_2PT) ? 2 : 1; break;
 	case M_PLAFOND:
 		if (a == X_VALIDE) return (short)m.suite;            /* set by the last SUIVANT */
@@ -480,11 +489,17 @@ int mesures_action(unsigned cmd, unsigned a)
 		break;
 	case M_COTATION:
 		if (a == X_COTE_GENERALE || a == X_COTE_PRINCIPALE || a == X_COTE_COUPEE || a == X_COTE_OUV || a == X_COTE_AXE || a == X_COTE_2PT) {
-			/* a dimension line of the kind chosen, on the item of the view */
+			/* a dimension line of the kind chosen, on the item of the view, under the box of its
+			 * rooms, each one the dimensions' gap further down */
+			double x1 = 1e300, x2 = -1e300, y = 1e300, e = opt_d("COT_ECART", 0.10);
+			for (int q = d; q; q = desc_suivant(d, T_PIECE, q))
+				for (int j = 0; j < item(q)->nPts; j++) { x1 = fmin(x1, item(q)->pts[2 * j]); x2 = fmax(x2, item(q)->pts[2 * j]); y = fmin(y, item(q)->pts[2 * j + 1]); }
 			m.mode = (int)a;
 			int k = item_nouveau(T_COTE, d, ""); set_d(k, "TYPE_COTE", a); set_d(k, "DIRECTION", m.etape); garder_item(k);
+			if (x1 <= x2) { y -= e * compter(d, T_COTE); set_d(k, "X1", x1); set_d(k, "Y1", y); set_d(k, "X2", x2); set_d(k, "Y2", y); }
 		} else if (a == X_PARAL || a == X_PERPEN) m.etape = (int)a;
-		else if (a == X_SUPPRIMER) { int k = 0; for (int f = fils_suivant(d, T_COTE, 0); f; f = fils_suivant(d, T_COTE, f)) k = f; if (k) item_supprimer(k); }
+		else if (a == X_DEPLACER) m.mode = (int)a;
+		else if (a == X_SUPPRIMER && type_de(point_choisi()) == T_COTE) item_supprimer(point_choisi());     /* the one chosen */
 		break;
 	case M_CALCUL_DISTANCE:
 		if (a == X_2PT || a == X_2SEG || a == X_PT_SEG) m.mode = (int)a;

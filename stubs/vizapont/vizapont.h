@@ -84,6 +84,7 @@ const char *opt_s(const char *cle, const char *defaut);
 void   set_opt_s(const char *cle, const char *s);
 void   signaler_selection(void);
 int    vue_item(int vue);
+int    objet_sous(int v, double x, double y);   /* what a click there picks in the view, 0 if nothing */
 
 /* mesures.c: the measuring and building commands, handed their actions first by commandes.c */
 void   mesures_debut(unsigned cmd);

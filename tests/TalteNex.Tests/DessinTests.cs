@@ -288,6 +288,11 @@ namespace TalteNex.Tests
 			Pointer(1, 2, 0.5);
 			Clic(panneau, "btnValider_Click");
 			IntPtr point = Assert.Single(Items(VizaPont.enumTypeObjet.POINT, Piece()));
+			// a click on it in the view, once the measures to complete are left, picks it
+			form.FinCommande(false);
+			System.Drawing.Rectangle piece = Emplacement(form, Piece());
+			Cliquer(form, new System.Drawing.Point(piece.X + piece.Width / 4, piece.Bottom - piece.Height * 2 / 3));
+			Assert.Equal(VizaPont.enumTypeObjet.POINT, Pont.GetTypeSelection(form.clientView.GetRefVueActive(), true));
 			Assert.Equal("0.50 m", Propriete(form, VizaPont.enumTypeObjet.POINT, point, "Hauteur"));
 
 			Appeler(form, "menuDessinAngles_Click", null, EventArgs.Empty);

@@ -247,9 +247,23 @@ namespace TalteNex.Tests
 			form.FinCommande(true);
 			IntPtr[] cotes = Pont.GetListeItems(VizaPont.enumTypeObjet.COTE, Piece());
 			Assert.Equal(2, cotes.Length);
-			Pont.SelectionnerUnObjet(form.clientView.GetRefVueActive(), VizaPont.enumTypeObjet.COTE, cotes[0]);
+			// the first one, clicked in the view 0.10 m under the room, goes with the panel's Supprimer; the
+			// other one, moved from 0.20 m to 0.50 m under it with the ribbon's Déplacer, with the ribbon's
+			System.Drawing.Rectangle piece = Emplacement(form, Piece());
+			Func<double, System.Drawing.Point> sous = d => new System.Drawing.Point(Milieu(piece).X, piece.Bottom + (int)(d * piece.Width / 4));
+			Cliquer(form, sous(0.1));
+			Lancer<Com_Cotation>(form, "menuNewModifCote_Click");
+			Cliquer(form, sous(0.1), MouseButtons.Right);
+			ChoisirDansLeMenu("IDS_SUPPRIMER");
+			form.FinCommande(true);
+			Assert.Equal(new[] { cotes[1] }, Pont.GetListeItems(VizaPont.enumTypeObjet.COTE, Piece()));
+			Cliquer(form, sous(0.2));
+			Clic(form, "menuDeplaceCote_Click");
+			Cliquer(form, sous(0.5));
+			form.FinCommande(true);
+			Cliquer(form, sous(0.5));
 			Repondre(DialogResult.Yes, () => Clic(form, "menuSupCote_Click"));
-			Assert.Single(Pont.GetListeItems(VizaPont.enumTypeObjet.COTE, Piece()));
+			Assert.Empty(Pont.GetListeItems(VizaPont.enumTypeObjet.COTE, Piece()) ?? new IntPtr[0]);
 
 			// two opposite walls of the 4 x 3 room, selected in the view
 			Com_OutilsDistance distance = Lancer<Com_OutilsDistance>(form, "menuOutilsDistance_Click");
