@@ -157,7 +157,8 @@ EXPORT short _ActionAutorisee(unsigned uiAction)
 	short r = mesures_autorisee(c.commande, uiAction);
 	if (r >= 0) return r;
 	if (uiAction == UNDO) return c.nCrees > 0;
-	return dessin_etat(uiAction) ? 2 : 1;
+	int e = dessin_etat(uiAction);    /* -1: not allowed */
+	return e < 0 ? 0 : e ? 2 : 1;
 }
 
 /* AJOUTER adds to the item of the command's view, from the slots (string slot 1: the name):
@@ -376,9 +377,12 @@ EXPORT int _MouvementSouris(int v, int px, int py)
  *   CONTOUR_EXT_MANU    the level's outer contour, point by point; CREER_FACADE the facade's outline
  *   CONTOUR_EXT_AUTO    the contour round the rooms (convex hull pushed out by the wall thickness,
  *                       double slot 1), drawn at the start and again on PLACE_EDIT1
- *   MODIFIER_CONTOUR    DEPLACER (pick a point, then click its new place), ADD_POINT_LIGNE/ARC (a
- *                       point on the nearest side), SUPPRIMER (the picked point), CHANGE_EPAISSEUR
- *                       then PLACE_EDIT1 (thickness, double slot 1)
+ *   MODIFIER_CONTOUR    a click (the right one too) picks the point near it, else the side:
+ *                       DEPLACER (a point picked, then click its new place), SUPPRIMER (the picked
+ *                       point); ADD_POINT_LIGNE/ARC (the next click puts a point on the side picked,
+ *                       else the nearest), CHANGE_EPAISSEUR then PLACE_EDIT1 (thickness, double slot
+ *                       1), ORIENTER and ALIGNE_MUREXT act on the side picked (the thickness, else
+ *                       the contour's)
  *   ADD_LIAISONS_PAROIS a click picks the wall; AJOUTER links it to the room chosen in the list of
  *                       the level's other rooms (int slot 2, from 0), thickness double slot 1,
  *                       PROLONGEMENT_PAROI or PAROI_MITOYENNE
@@ -418,10 +422,11 @@ enum {
 	A_DEPLACER = 32832, A_MODE_SUPP = 32814, A_MODE_CREATION = 32812, A_ADD_LIGNE = 32853, A_ADD_ARC = 32858,
 	A_CHANGE_EP = 32828, A_CHANGE_LONG = 32911, A_CHANGE_HAUT = 32826, A_PROLONGEMENT = 32879, A_MITOYENNE = 32880,
 	A_OUV_EXT = 32855, A_MODIFIER = 32033, A_TAILLE = 32862, A_ECHELLE = 32863, A_NON_MESURE = 32043,
+	A_ORIENTER = 32866, A_ALIGNER = 32829,
 	T_POINT_CONTOUR = T_INTERNE + 50      /* marks an outline point laid by the command, for undo */
 };
 static struct {
-	int mode, porte, niveau, bascules, sel, depart, objet3D, outline; double x0, y0;
+	int mode, porte, niveau, bascules, sel, depart, objet3D, outline, cote; double x0, y0;
 	double *sauve; int nSauve;          /* the outline before the command */
 } s_d;
 
@@ -442,6 +447,7 @@ static int est_mode(unsigned a)
 }
 static int dessin_etat(unsigned a)
 {
+	if (c.commande == CMD_MODIF_CONTOUR && a == A_DEPLACER && s_d.sel < 0) return -1;    /* no point picked */
 	if (bascule(a) >= 0) return s_d.bascules >> bascule(a) & 1;
 	if (a >= 32895 && a <= 32897) return a == (s_d.niveau ? (unsigned)s_d.niveau : 32895);
 	if (a == A_PORTE) return s_d.porte;
@@ -663,6 +669,29 @@ static void couper_mur(int m, double x, double y)
 	garder(n);
 }
 
+/* A side of an outline keeps its own thickness, orientation and alignment on the outline's item
+ * (EP_COTE_<k>, ORIENTE_COTE_<k>, ALIGNE_COTE_<k>: the side from point k): side de's onto side vers. */
+static void copier_cote(int id, int de, int vers)
+{
+	static const char *cles[] = { "EP_COTE", "ORIENTE_COTE", "ALIGNE_COTE" };
+	for (int i = 0; i < 3; i++) {
+		char cle[32];
+		snprintf(cle, sizeof cle, "%s_%d", cles[i], de);
+		if (a_prop(id, cle)) set_d(id, cle_n(cles[i], vers), pd(id, cle, 0)); else prop_retirer(id, cle_n(cles[i], vers));
+	}
+}
+/* A click (left, or right for the menu) picks the outline's point within 8 pixels of it, else its
+ * side; the pick stays when neither is there. */
+static void choisir_contour(int id, double x, double y)
+{
+	Item *p = item(id);
+	double tol = 8 / pd(c.vue, "ECHELLE", 50);
+	for (int k = 0; p && k < p->nPts; k++)
+		if (hypot(x - p->pts[2 * k], y - p->pts[2 * k + 1]) < tol) { s_d.sel = k; s_d.cote = -1; return; }
+	for (int k = 0, j; p && k < p->nPts; k++)
+		if (j = (k + 1) % p->nPts, dist_seg(x, y, p->pts[2 * k], p->pts[2 * k + 1], p->pts[2 * j], p->pts[2 * j + 1], NULL) < tol) { s_d.sel = -1; s_d.cote = k; return; }
+}
+
 /* A point placed by a click or a measure. */
 static void placer(double x, double y, double z)
 {
@@ -679,16 +708,19 @@ static void placer(double x, double y, double z)
 		Item *p = item(data); int k, best = -1; double dmin = 1e300;
 		if (!p) break;
 		if (s_d.mode == A_ADD_LIGNE || s_d.mode == A_ADD_ARC) {
+			/* on the side picked, else the nearest */
 			for (k = 0; k < p->nPts; k++) { int j = (k + 1) % p->nPts; double d = dist_seg(x, y, p->pts[2*k], p->pts[2*k+1], p->pts[2*j], p->pts[2*j+1], NULL); if (d < dmin) { dmin = d; best = k; } }
+			if (s_d.cote >= 0 && s_d.cote < p->nPts) best = s_d.cote;
 			if (best < 0) break;
+			for (k = p->nPts; k > best; k--) copier_cote(data, k - 1, k);
+			s_d.cote = -1; s_d.mode = 0;    /* one point: the next click picks */
 			pt_ajouter(data, 0, 0); p = item(data);
 			memmove(p->pts + 2 * best + 4, p->pts + 2 * best + 2, (p->nPts - best - 2) * 2 * sizeof(double));
 			p->pts[2 * best + 2] = x; p->pts[2 * best + 3] = y;
 			break;
 		}
 		if (s_d.mode == A_DEPLACER && s_d.sel >= 0 && s_d.sel < p->nPts) { p->pts[2 * s_d.sel] = x; p->pts[2 * s_d.sel + 1] = y; s_d.sel = -1; break; }
-		for (k = 0; k < p->nPts; k++) { double d = hypot(x - p->pts[2*k], y - p->pts[2*k+1]); if (d < dmin) { dmin = d; best = k; } }
-		s_d.sel = best;
+		choisir_contour(data, x, y);
 		break;
 	}
 	case CMD_LIAISONS: s_d.sel = plus_proche(data, T_SEGMENT, x, y); break;
@@ -787,7 +819,7 @@ static void dessin_init(int ptrvalue)
 {
 	int data = vue_item(c.vue);
 	(void)ptrvalue;
-	s_d.mode = 0; s_d.porte = 0; s_d.niveau = 0; s_d.bascules = 0; s_d.sel = 0; s_d.depart = 0; s_d.objet3D = 0; s_d.outline = 0;
+	s_d.mode = 0; s_d.porte = 0; s_d.niveau = 0; s_d.bascules = 0; s_d.sel = 0; s_d.depart = 0; s_d.objet3D = 0; s_d.outline = 0; s_d.cote = -1;
 	free(s_d.sauve); s_d.sauve = NULL; s_d.nSauve = 0;
 	switch (c.commande) {
 	/* curved walls: 8 segments (int slot 1; the panels take 1 to 100) */
@@ -868,9 +900,16 @@ static void dessin_action(unsigned a)
 		break;
 	case CMD_CONTOUR_AUTO: if (a == A_EDIT1 && c.d[1] > 0 && type_de(data) == T_NIVEAU) contour_auto(data, c.d[1]); break;
 	case CMD_MODIF_CONTOUR: case CMD_CONTOUR_MANU:
-		if (a == A_EDIT1 && c.d[1] > 0) set_d(data, "EP_CONTOUR", c.d[1]);
+		/* the thickness, orientation and alignment of the side picked, else the contour's thickness */
+		if (a == A_CHANGE_EP && s_d.cote >= 0) c.d[1] = pd(data, cle_n("EP_COTE", s_d.cote), pd(data, "EP_CONTOUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30)));
+		if (a == A_EDIT1 && c.d[1] > 0) set_d(data, s_d.cote >= 0 ? cle_n("EP_COTE", s_d.cote) : "EP_CONTOUR", c.d[1]);
+		if ((a == A_ORIENTER || a == A_ALIGNER) && s_d.cote >= 0) {
+			const char *cle = cle_n(a == A_ORIENTER ? "ORIENTE_COTE" : "ALIGNE_COTE", s_d.cote);
+			set_d(data, cle, !pd(data, cle, 0));
+		}
 		if (a == A_SUPPRIMER && item(data) && s_d.sel >= 0 && s_d.sel < item(data)->nPts) {
 			Item *p = item(data);
+			for (int k = s_d.sel; k < p->nPts; k++) copier_cote(data, k + 1, k);
 			memmove(p->pts + 2 * s_d.sel, p->pts + 2 * s_d.sel + 2, (p->nPts - s_d.sel - 1) * 2 * sizeof(double));
 			p->nPts--; s_d.sel = -1;
 		}
@@ -970,6 +1009,7 @@ EXPORT bool _ToucheSouris(int v, bool bGauche, short siDown, int px, int py)
 	if (siDown == 0) { s_souris.appui = 1; s_souris.px = px; s_souris.py = py; s_souris.glisse = 0; }
 	else s_souris.appui = 0;
 	if (c.actif && c.vue == v) {
+		if (!bGauche && c.commande == CMD_MODIF_CONTOUR) choisir_contour(vue_item(v), x, y);
 		if (!bGauche) return false;
 		if (clic) placer(x, y, c.d[3]);
 		cb_commande(true);
@@ -1172,7 +1212,7 @@ EXPORT void _CreerLesMurs(int v)
 		Item *p = item(n);
 		set_d(m, "X1", p->pts[2 * k]); set_d(m, "Y1", p->pts[2 * k + 1]);
 		set_d(m, "X2", p->pts[2 * ((k + 1) % nb)]); set_d(m, "Y2", p->pts[2 * ((k + 1) % nb) + 1]);
-		set_d(m, "EPAISSEUR", pd(n, "EP_CONTOUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30))); set_d(m, "EXTERIEUR", 1);
+		set_d(m, "EPAISSEUR", pd(n, cle_n("EP_COTE", k), pd(n, "EP_CONTOUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30)))); set_d(m, "EXTERIEUR", 1);
 	}
 	g_modifie = 1;
 }

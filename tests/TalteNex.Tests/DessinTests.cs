@@ -113,20 +113,28 @@ namespace TalteNex.Tests
 			Clic(panneau, "btnValider_Click");
 			Assert.True(Pont.ContourExiste(Niveau()));
 
-			// the corner (6, 0) moved to (7, 0) from the view's menu, then a point added on the side y = 4
+			// the corner (6, 0) moved to (7, 0) from the view's menu; the side y = 4 picked, its menu
+			// adds a point on it; the side x = 0 picked, its menu gives it a thickness of 0.4
 			Appeler(form, "menuModifContour_Click", null, EventArgs.Empty);
 			panneau = Assert.IsType<Com_ContourModif>(Panneau(form));
 			Pointer(6, 0);
 			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
 			ChoisirDansLeMenu("IDS_DEPLACE_PT");
 			Pointer(7, 0);
-			Clic(panneau, "btnMurDroit_Click");
+			Pointer(2, 4);
+			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
+			ChoisirDansLeMenu("IDS_INSERER_PAROI_DROIT");
 			Pointer(3, 4.5);
+			Pointer(0, 2);
+			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
+			ChoisirDansLeMenu("IDS_CHANGER_EP");
+			Saisir(panneau, "tbEpaisseur", "0.4");
 			Clic(panneau, "btnValider_Click");
 
 			Appeler(form, "créerMursToolStripMenuItem_Click", null, EventArgs.Empty);
 			IntPtr[] murs = Items(VizaPont.enumTypeObjet.MUR, Niveau());
 			Assert.Equal(5, murs.Length);
+			Assert.Equal(new[] { 0.3, 0.3, 0.3, 0.3, 0.4 }, murs.Select(m => Math.Round(Pont.GetEpaisseurMur(m), 6)));
 			Assert.True(Pont.MursExistent(vue));
 
 			// the wall along y = 0: the field the panel opens on shows its thickness, made 0.45; from
