@@ -157,7 +157,8 @@ EXPORT short _ActionAutorisee(unsigned uiAction)
 	short r = mesures_autorisee(c.commande, uiAction);
 	if (r >= 0) return r;
 	if (uiAction == UNDO) return c.nCrees > 0;
-	return dessin_etat(uiAction) ? 2 : 1;
+	int e = dessin_etat(uiAction);    /* -1: not allowed */
+	return e < 0 ? 0 : e ? 2 : 1;
 }
 
 /* AJOUTER adds to the item of the command's view, from the slots (string slot 1: the name):
@@ -376,9 +377,12 @@ EXPORT int _MouvementSouris(int v, int px, int py)
  *   CONTOUR_EXT_MANU    the level's outer contour, point by point; CREER_FACADE the facade's outline
  *   CONTOUR_EXT_AUTO    the contour round the rooms (convex hull pushed out by the wall thickness,
  *                       double slot 1), drawn at the start and again on PLACE_EDIT1
- *   MODIFIER_CONTOUR    DEPLACER (pick a point, then click its new place), ADD_POINT_LIGNE/ARC (a
- *                       point on the nearest side), SUPPRIMER (the picked point), CHANGE_EPAISSEUR
- *                       then PLACE_EDIT1 (thickness, double slot 1)
+ *   MODIFIER_CONTOUR    a click (the right one too) picks the point near it, else the side:
+ *                       DEPLACER (a point picked, then click its new place), SUPPRIMER (the picked
+ *                       point); ADD_POINT_LIGNE/ARC (the next click puts a point on the side picked,
+ *                       else the nearest), CHANGE_EPAISSEUR then PLACE_EDIT1 (thickness, double slot
+ *                       1), ORIENTER and ALIGNE_MUREXT act on the side picked (the thickness, else
+ *                       the contour's)
  *   ADD_LIAISONS_PAROIS a click picks the wall; AJOUTER links it to the room chosen in the list of
  *                       the level's other rooms (int slot 2, from 0), thickness double slot 1,
  *                       PROLONGEMENT_PAROI or PAROI_MITOYENNE
@@ -402,8 +406,9 @@ EXPORT int _MouvementSouris(int v, int px, int py)
  *   OBJETS_3D           clicks lay the profile of an object named string slot 1; VALIDE_OUVERT or
  *                       VALIDE_FERME ends it (value: length, or area when closed)
  *   DESSIN_EQUIPEMENTS  the equipment of int slot 1 (names from Config/Equipements.xml in string
- *                       slots, their count in int slot 3) of size double 3 x 4; after DimEquipement,
- *                       MODIFIER sets its size (1, 2) and surfaces (5 to 7)
+ *                       slots, their count in int slot 3) of size double 3 x 4; DimEquipement opens
+ *                       on the last one's size (1, 2; scales of it in ECHELLE), MODIFIER sets its
+ *                       size and surfaces (5 to 7)
  *   MODIFIER_MURS       a click picks a wall (in ADD_POINT_LIGNE: cuts it in two there); double 1
  *                       shows and PLACE_EDIT1 sets its length or height after CHANGE_LONGUEUR or
  *                       CHANGE_HAUTEUR, else its thickness. */
@@ -417,30 +422,32 @@ enum {
 	A_DEPLACER = 32832, A_MODE_SUPP = 32814, A_MODE_CREATION = 32812, A_ADD_LIGNE = 32853, A_ADD_ARC = 32858,
 	A_CHANGE_EP = 32828, A_CHANGE_LONG = 32911, A_CHANGE_HAUT = 32826, A_PROLONGEMENT = 32879, A_MITOYENNE = 32880,
 	A_OUV_EXT = 32855, A_MODIFIER = 32033, A_TAILLE = 32862, A_ECHELLE = 32863, A_NON_MESURE = 32043,
+	A_ORIENTER = 32866, A_ALIGNER = 32829,
 	T_POINT_CONTOUR = T_INTERNE + 50      /* marks an outline point laid by the command, for undo */
 };
 static struct {
-	int mode, porte, niveau, bascules, sel, depart, objet3D, outline; double x0, y0;
+	int mode, porte, niveau, bascules, sel, depart, objet3D, outline, cote; double x0, y0;
 	double *sauve; int nSauve;          /* the outline before the command */
 } s_d;
 
 /* A mode stays current while field actions come and go; PORTE / FENETRE is its own state, so is
  * the level (MEME_NIVEAU by default). The panels' check boxes, NON_MESURE (bit 0), VOIR_PIECES_APPUI,
  * VOIR_CANEVAS_APPUI and LIGNE, switch on and off; their radio pairs, DIR_PERPEN / DIR_PARAL,
- * SUR_1 / SUR_2, PLAN / VOLUME, HORZ_VERT / MODE_VERT and the opening's fixed end MODIF_OUV_FIXEA /
- * FIXEB (bit 13), each keep the one chosen (bits 4 to 13). */
-static const unsigned s_bascules[] = { A_NON_MESURE, 32852, 32018, 32888, 32892, 32893, 32839, 32840, 32019, 32039, 32874, 32902, A_FIXEA, A_FIXEB };
-static int bascule(unsigned a) { for (int k = 0; k < 14; k++) if (s_bascules[k] == a) return k; return -1; }
+ * SUR_1 / SUR_2, PLAN / VOLUME, HORZ_VERT / MODE_VERT, the opening's fixed end MODIF_OUV_FIXEA /
+ * FIXEB (bit 13) and the equipment's size mode TAILLE / ECHELLE, each keep the one chosen (bits 4 to 15). */
+static const unsigned s_bascules[] = { A_NON_MESURE, 32852, 32018, 32888, 32892, 32893, 32839, 32840, 32019, 32039, 32874, 32902, A_FIXEA, A_FIXEB, A_TAILLE, A_ECHELLE };
+static int bascule(unsigned a) { for (int k = 0; k < 16; k++) if (s_bascules[k] == a) return k; return -1; }
 #define FIXE_B (s_d.bascules >> 13 & 1)
 static int est_mode(unsigned a)
 {
 	static const unsigned modes[] = { 32812, 32803, 32813, 32814, A_DEPLACER, A_CHANGE_EP, A_CHANGE_LONG, A_CHANGE_HAUT,
-		A_PROLONGEMENT, A_MITOYENNE, A_TAILLE, A_ECHELLE, A_ADD_LIGNE, A_ADD_ARC, A_OUV_EXT, 32804 };
+		A_PROLONGEMENT, A_MITOYENNE, A_ADD_LIGNE, A_ADD_ARC, A_OUV_EXT, 32804 };
 	for (unsigned k = 0; k < sizeof modes / sizeof *modes; k++) if (modes[k] == a) return 1;
 	return 0;
 }
 static int dessin_etat(unsigned a)
 {
+	if (c.commande == CMD_MODIF_CONTOUR && a == A_DEPLACER && s_d.sel < 0) return -1;    /* no point picked */
 	if (bascule(a) >= 0) return s_d.bascules >> bascule(a) & 1;
 	if (a >= 32895 && a <= 32897) return a == (s_d.niveau ? (unsigned)s_d.niveau : 32895);
 	if (a == A_PORTE) return s_d.porte;
@@ -662,6 +669,29 @@ static void couper_mur(int m, double x, double y)
 	garder(n);
 }
 
+/* A side of an outline keeps its own thickness, orientation and alignment on the outline's item
+ * (EP_COTE_<k>, ORIENTE_COTE_<k>, ALIGNE_COTE_<k>: the side from point k): side de's onto side vers. */
+static void copier_cote(int id, int de, int vers)
+{
+	static const char *cles[] = { "EP_COTE", "ORIENTE_COTE", "ALIGNE_COTE" };
+	for (int i = 0; i < 3; i++) {
+		char cle[32];
+		snprintf(cle, sizeof cle, "%s_%d", cles[i], de);
+		if (a_prop(id, cle)) set_d(id, cle_n(cles[i], vers), pd(id, cle, 0)); else prop_retirer(id, cle_n(cles[i], vers));
+	}
+}
+/* A click (left, or right for the menu) picks the outline's point within 8 pixels of it, else its
+ * side; the pick stays when neither is there. */
+static void choisir_contour(int id, double x, double y)
+{
+	Item *p = item(id);
+	double tol = 8 / pd(c.vue, "ECHELLE", 50);
+	for (int k = 0; p && k < p->nPts; k++)
+		if (hypot(x - p->pts[2 * k], y - p->pts[2 * k + 1]) < tol) { s_d.sel = k; s_d.cote = -1; return; }
+	for (int k = 0, j; p && k < p->nPts; k++)
+		if (j = (k + 1) % p->nPts, dist_seg(x, y, p->pts[2 * k], p->pts[2 * k + 1], p->pts[2 * j], p->pts[2 * j + 1], NULL) < tol) { s_d.sel = -1; s_d.cote = k; return; }
+}
+
 /* A point placed by a click or a measure. */
 static void placer(double x, double y, double z)
 {
@@ -678,16 +708,19 @@ static void placer(double x, double y, double z)
 		Item *p = item(data); int k, best = -1; double dmin = 1e300;
 		if (!p) break;
 		if (s_d.mode == A_ADD_LIGNE || s_d.mode == A_ADD_ARC) {
+			/* on the side picked, else the nearest */
 			for (k = 0; k < p->nPts; k++) { int j = (k + 1) % p->nPts; double d = dist_seg(x, y, p->pts[2*k], p->pts[2*k+1], p->pts[2*j], p->pts[2*j+1], NULL); if (d < dmin) { dmin = d; best = k; } }
+			if (s_d.cote >= 0 && s_d.cote < p->nPts) best = s_d.cote;
 			if (best < 0) break;
+			for (k = p->nPts; k > best; k--) copier_cote(data, k - 1, k);
+			s_d.cote = -1; s_d.mode = 0;    /* one point: the next click picks */
 			pt_ajouter(data, 0, 0); p = item(data);
 			memmove(p->pts + 2 * best + 4, p->pts + 2 * best + 2, (p->nPts - best - 2) * 2 * sizeof(double));
 			p->pts[2 * best + 2] = x; p->pts[2 * best + 3] = y;
 			break;
 		}
 		if (s_d.mode == A_DEPLACER && s_d.sel >= 0 && s_d.sel < p->nPts) { p->pts[2 * s_d.sel] = x; p->pts[2 * s_d.sel + 1] = y; s_d.sel = -1; break; }
-		for (k = 0; k < p->nPts; k++) { double d = hypot(x - p->pts[2*k], y - p->pts[2*k+1]); if (d < dmin) { dmin = d; best = k; } }
-		s_d.sel = best;
+		choisir_contour(data, x, y);
 		break;
 	}
 	case CMD_LIAISONS: s_d.sel = plus_proche(data, T_SEGMENT, x, y); break;
@@ -753,6 +786,8 @@ static void placer(double x, double y, double z)
 		set_d(o, "X", x); set_d(o, "Y", y); set_d(o, "CALCULEE", s_d.bascules & 1);
 		set_d(o, "EQUIPEMENT_TAILLE_X", c.d[3] > 0 ? c.d[3] : 1); set_d(o, "EQUIPEMENT_TAILLE_Y", c.d[4] > 0 ? c.d[4] : 1);
 		s_d.sel = o; garder(o);
+		/* DimEquipement opens on its size, in TAILLE */
+		dessin_action(A_TAILLE); c.d[1] = pd(o, "EQUIPEMENT_TAILLE_X", 1); c.d[2] = pd(o, "EQUIPEMENT_TAILLE_Y", 1);
 		break;
 	case CMD_MODIF_MURS:
 		s_d.sel = mur_proche(data, x, y);
@@ -784,7 +819,7 @@ static void dessin_init(int ptrvalue)
 {
 	int data = vue_item(c.vue);
 	(void)ptrvalue;
-	s_d.mode = 0; s_d.porte = 0; s_d.niveau = 0; s_d.bascules = 0; s_d.sel = 0; s_d.depart = 0; s_d.objet3D = 0; s_d.outline = 0;
+	s_d.mode = 0; s_d.porte = 0; s_d.niveau = 0; s_d.bascules = 0; s_d.sel = 0; s_d.depart = 0; s_d.objet3D = 0; s_d.outline = 0; s_d.cote = -1;
 	free(s_d.sauve); s_d.sauve = NULL; s_d.nSauve = 0;
 	switch (c.commande) {
 	/* curved walls: 8 segments (int slot 1; the panels take 1 to 100) */
@@ -817,7 +852,7 @@ static void dessin_init(int ptrvalue)
 		s_d.sel = fils_suivant(data, T_OUVERTURE, 0);
 		break;
 	case CMD_MODIF_OUV: s_d.bascules = 1u << bascule(A_FIXEA); break;
-	case DESSIN_EQUIPEMENTS: lire_equipements(); s_d.mode = A_MODE_CREATION; break;
+	case DESSIN_EQUIPEMENTS: lire_equipements(); s_d.mode = A_MODE_CREATION; s_d.bascules = 1u << bascule(A_TAILLE); break;
 	case CMD_POTEAUX: case CMD_POUTRE: s_d.mode = A_MODE_CREATION; break;
 	case DESSIN_POINTS: case CMD_POINTS_FACADE: groupe_points(-1, &c.i[2]); break;
 	}
@@ -828,6 +863,11 @@ static void dessin_action(unsigned a)
 	int data = vue_item(c.vue);
 	if (est_mode(a)) s_d.mode = (int)a;
 	if (a == 32895 || a == 32896 || a == 32897) s_d.niveau = (int)a;    /* same level, higher, lower */
+	/* the picked equipment's sizes (double slots 1, 2) become scales of them in ECHELLE, and back */
+	for (int k = 1; k <= 2 && (a == A_TAILLE || a == A_ECHELLE) && !dessin_etat(a) && type_de(s_d.sel) == T_EQUIPEMENT; k++) {
+		double t = pd(s_d.sel, k == 1 ? "EQUIPEMENT_TAILLE_X" : "EQUIPEMENT_TAILLE_Y", 1);
+		c.d[k] = a == A_TAILLE ? c.d[k] * t : c.d[k] / t;
+	}
 	int b = bascule(a);
 	if (b >= 0) s_d.bascules = b < 4 ? s_d.bascules ^ 1u << b : (s_d.bascules & ~(3u << (b & ~1))) | 1u << b;
 	if (a == A_PORTE || a == A_FENETRE) { s_d.porte = a == A_PORTE; if (c.commande == DESSIN_OUVERTURES_SIMPLES) c.i[1] = s_d.porte; }
@@ -860,9 +900,16 @@ static void dessin_action(unsigned a)
 		break;
 	case CMD_CONTOUR_AUTO: if (a == A_EDIT1 && c.d[1] > 0 && type_de(data) == T_NIVEAU) contour_auto(data, c.d[1]); break;
 	case CMD_MODIF_CONTOUR: case CMD_CONTOUR_MANU:
-		if (a == A_EDIT1 && c.d[1] > 0) set_d(data, "EP_CONTOUR", c.d[1]);
+		/* the thickness, orientation and alignment of the side picked, else the contour's thickness */
+		if (a == A_CHANGE_EP && s_d.cote >= 0) c.d[1] = pd(data, cle_n("EP_COTE", s_d.cote), pd(data, "EP_CONTOUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30)));
+		if (a == A_EDIT1 && c.d[1] > 0) set_d(data, s_d.cote >= 0 ? cle_n("EP_COTE", s_d.cote) : "EP_CONTOUR", c.d[1]);
+		if ((a == A_ORIENTER || a == A_ALIGNER) && s_d.cote >= 0) {
+			const char *cle = cle_n(a == A_ORIENTER ? "ORIENTE_COTE" : "ALIGNE_COTE", s_d.cote);
+			set_d(data, cle, !pd(data, cle, 0));
+		}
 		if (a == A_SUPPRIMER && item(data) && s_d.sel >= 0 && s_d.sel < item(data)->nPts) {
 			Item *p = item(data);
+			for (int k = s_d.sel; k < p->nPts; k++) copier_cote(data, k + 1, k);
 			memmove(p->pts + 2 * s_d.sel, p->pts + 2 * s_d.sel + 2, (p->nPts - s_d.sel - 1) * 2 * sizeof(double));
 			p->nPts--; s_d.sel = -1;
 		}
@@ -884,6 +931,8 @@ static void dessin_action(unsigned a)
 		break;
 	case CMD_OBJETS_3D: if ((a == A_VALIDE_OUVERT || a == A_VALIDE_FERME) && item(s_d.objet3D)) fin_objet3D(a == A_VALIDE_FERME); break;
 	case DESSIN_EQUIPEMENTS:
+		/* the dialog ends (MODIFIER, or VALIDER_LES_2C / PAS_VALIDER_LES_2C when cancelled) in TAILLE */
+		if ((a == A_MODIFIER || a == 32930 || a == 32931) && dessin_etat(A_ECHELLE)) dessin_action(A_TAILLE);
 		if (a == A_MODIFIER && type_de(s_d.sel) == T_EQUIPEMENT) {
 			if (c.d[1] > 0) set_d(s_d.sel, "EQUIPEMENT_TAILLE_X", c.d[1]);
 			if (c.d[2] > 0) set_d(s_d.sel, "EQUIPEMENT_TAILLE_Y", c.d[2]);
@@ -940,11 +989,11 @@ static void selectionner(int v, int type, int data, int obj)
 	set_d(s, "TYPE", type); set_d(s, "DATA", data); set_d(s, "OBJ", obj);
 	signaler_selection();
 }
-/* The nearest label, else opening, else wall within 8 pixels of (x, y) (drawn over one another in that order). */
-static int objet_sous(int v, double x, double y)
+/* The nearest label, else dimension, point, opening, wall within 8 pixels of (x, y) (drawn over one another in that order). */
+int objet_sous(int v, double x, double y)
 {
-	static const int types[] = { T_ETIQUETTE, T_OUVERTURE, T_SEGMENT, T_MUR };
-	for (int k = 0, o; k < 4; k++)
+	static const int types[] = { T_ETIQUETTE, 13, T_POINT, T_OUVERTURE, T_SEGMENT, T_MUR };
+	for (int k = 0, o; k < 6; k++)
 		if ((o = plus_proche(vue_item(v), types[k], x, y)) && distance_objet(o, x, y) < 8 / pd(v, "ECHELLE", 50)) return o;
 	return 0;
 }
@@ -960,6 +1009,7 @@ EXPORT bool _ToucheSouris(int v, bool bGauche, short siDown, int px, int py)
 	if (siDown == 0) { s_souris.appui = 1; s_souris.px = px; s_souris.py = py; s_souris.glisse = 0; }
 	else s_souris.appui = 0;
 	if (c.actif && c.vue == v) {
+		if (!bGauche && c.commande == CMD_MODIF_CONTOUR) choisir_contour(vue_item(v), x, y);
 		if (!bGauche) return false;
 		if (clic) placer(x, y, c.d[3]);
 		cb_commande(true);
@@ -1058,7 +1108,14 @@ EXPORT bool _SetPosTexteObjetSelectionne(int v, short p) { int o = premier_selec
 EXPORT short _GetEspacemObjetSelectionne(int v) { return (short)pd(premier_selectionne(v), "ESPACEMENT", 0); }
 EXPORT bool _SetEspacemObjetSelectionne(int v, short e) { int o = premier_selectionne(v); if (!o) return false; set_d(o, "ESPACEMENT", e); return true; }
 EXPORT void _CentrerTextePiecesSelectionnees(int v) { (void)v; }
-EXPORT void _AnnulerParametreAffichage(int v, short siType) { (void)v; (void)siType; }
+/* The display colour of the objects of a kind goes, in what the view shows or in the whole project (no view). */
+EXPORT void _AnnulerParametreAffichage(int v, short siType)
+{
+	int racine = v ? vue_item(v) : 0;
+	if (v && !item(racine)) return;
+	if (type_de(racine) == siType) prop_retirer(racine, "COULEUR");
+	for (int o = desc_suivant(racine, siType, 0); o; o = desc_suivant(racine, siType, o)) prop_retirer(o, "COULEUR");
+}
 EXPORT void _SetNumeroDansEtiquette(int v, bool forPts) { set_d(v, "NUMERO_ETQ", forPts); }
 
 /* ---- Labels: ETIQUETTE children of the labelled object. */
@@ -1067,15 +1124,21 @@ EXPORT void _CreerEtq(int v, const char *strTexte)
 	int o = premier_selectionne(v);
 	if (item(o)) { int e = item_nouveau(T_ETIQUETTE, o, strTexte); signaler_selection(); (void)e; }
 }
-/* (px, py): where the engine's label dialog would open on the screen; the label sits on its object. */
+/* (px, py): where the engine's label dialog would open on the screen; a label sits on its object.
+ * A kind labels the selected objects of that kind, else each one in the object selected (or the
+ * view's item); NOTHING labels that object. ETIQUETTE configures the selected label through that
+ * dialog, not rebuilt: nothing is made. */
+static void etiqueter(int o, short eType, const char *strTexte) { set_d(item_nouveau(T_ETIQUETTE, o, strTexte), "TYPE_ETQ", eType); }
 EXPORT void _CreerOuConfigEtq(int v, short eType, int px, int py, const char *strTexte)
 {
 	(void)px; (void)py;
-	int o = premier_selectionne(v);
+	int o = premier_selectionne(v), n = 0;
 	if (!item(o)) o = vue_item(v);
-	if (!item(o)) return;
-	int e = item_nouveau(T_ETIQUETTE, o, strTexte);
-	set_d(e, "TYPE_ETQ", eType);
+	if (!item(o) || eType == T_ETIQUETTE) return;
+	if (eType == T_NOTHING) { etiqueter(o, eType, strTexte); return; }
+	for (int s = fils_suivant(v, T_SELECTION, 0), q; s; s = fils_suivant(v, T_SELECTION, s))
+		if (type_de(q = pd(s, "OBJ", 0) ? (int)pd(s, "OBJ", 0) : (int)pd(s, "DATA", 0)) == eType) { etiqueter(q, eType, strTexte); n++; }
+	for (int q = type_de(o) == eType ? o : desc_suivant(o, eType, 0); !n && q; q = desc_suivant(o, eType, q)) etiqueter(q, eType, strTexte);
 }
 EXPORT bool _AddEtq(int data) { return item(data) && item_nouveau(T_ETIQUETTE, data, ""); }
 EXPORT bool _PeutOnCreerNouvelleEtiquette(int data, short siType) { (void)siType; return item(data) != NULL; }
@@ -1149,7 +1212,7 @@ EXPORT void _CreerLesMurs(int v)
 		Item *p = item(n);
 		set_d(m, "X1", p->pts[2 * k]); set_d(m, "Y1", p->pts[2 * k + 1]);
 		set_d(m, "X2", p->pts[2 * ((k + 1) % nb)]); set_d(m, "Y2", p->pts[2 * ((k + 1) % nb) + 1]);
-		set_d(m, "EPAISSEUR", pd(n, "EP_CONTOUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30))); set_d(m, "EXTERIEUR", 1);
+		set_d(m, "EPAISSEUR", pd(n, cle_n("EP_COTE", k), pd(n, "EP_CONTOUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30)))); set_d(m, "EXTERIEUR", 1);
 	}
 	g_modifie = 1;
 }

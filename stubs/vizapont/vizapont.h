@@ -48,6 +48,7 @@ void   set_d(int id, const char *cle, double d);
 const char *ps(int id, const char *cle, const char *defaut);
 void   set_s(int id, const char *cle, const char *s);
 int    a_prop(int id, const char *cle);
+void   prop_retirer(int id, const char *cle);
 void   pt_ajouter(int id, double x, double y);
 void   lien_ajouter(int id, int lien);
 void   lien_retirer(int id, int lien);
@@ -83,6 +84,7 @@ const char *opt_s(const char *cle, const char *defaut);
 void   set_opt_s(const char *cle, const char *s);
 void   signaler_selection(void);
 int    vue_item(int vue);
+int    objet_sous(int v, double x, double y);   /* what a click there picks in the view, 0 if nothing */
 
 /* mesures.c: the measuring and building commands, handed their actions first by commandes.c */
 void   mesures_debut(unsigned cmd);

@@ -114,20 +114,28 @@ namespace TalteNex.Tests
 			Clic(panneau, "btnValider_Click");
 			Assert.True(Pont.ContourExiste(Niveau()));
 
-			// the corner (6, 0) moved to (7, 0) from the view's menu, then a point added on the side y = 4
+			// the corner (6, 0) moved to (7, 0) from the view's menu; the side y = 4 picked, its menu
+			// adds a point on it; the side x = 0 picked, its menu gives it a thickness of 0.4
 			Appeler(form, "menuModifContour_Click", null, EventArgs.Empty);
 			panneau = Assert.IsType<Com_ContourModif>(Panneau(form));
 			Pointer(6, 0);
 			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
 			ChoisirDansLeMenu("IDS_DEPLACE_PT");
 			Pointer(7, 0);
-			Clic(panneau, "btnMurDroit_Click");
+			Pointer(2, 4);
+			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
+			ChoisirDansLeMenu("IDS_INSERER_PAROI_DROIT");
 			Pointer(3, 4.5);
+			Pointer(0, 2);
+			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
+			ChoisirDansLeMenu("IDS_CHANGER_EP");
+			Saisir(panneau, "tbEpaisseur", "0.4");
 			Clic(panneau, "btnValider_Click");
 
 			Appeler(form, "créerMursToolStripMenuItem_Click", null, EventArgs.Empty);
 			IntPtr[] murs = Items(VizaPont.enumTypeObjet.MUR, Niveau());
 			Assert.Equal(5, murs.Length);
+			Assert.Equal(new[] { 0.3, 0.3, 0.3, 0.3, 0.4 }, murs.Select(m => Math.Round(Pont.GetEpaisseurMur(m), 6)));
 			Assert.True(Pont.MursExistent(vue));
 
 			// the wall along y = 0: the field the panel opens on shows its thickness, made 0.45; from
@@ -299,6 +307,11 @@ namespace TalteNex.Tests
 			Pointer(1, 2, 0.5);
 			Clic(panneau, "btnValider_Click");
 			IntPtr point = Assert.Single(Items(VizaPont.enumTypeObjet.POINT, Piece()));
+			// a click on it in the view, once the measures to complete are left, picks it
+			form.FinCommande(false);
+			System.Drawing.Rectangle piece = Emplacement(form, Piece());
+			Cliquer(form, new System.Drawing.Point(piece.X + piece.Width / 4, piece.Bottom - piece.Height * 2 / 3));
+			Assert.Equal(VizaPont.enumTypeObjet.POINT, Pont.GetTypeSelection(form.clientView.GetRefVueActive(), true));
 			Assert.Equal("0.50 m", Propriete(form, VizaPont.enumTypeObjet.POINT, point, "Hauteur"));
 
 			Appeler(form, "menuDessinAngles_Click", null, EventArgs.Empty);
@@ -364,13 +377,17 @@ namespace TalteNex.Tests
 			Appeler(form, "menuDessinEquipements_Click", null, EventArgs.Empty);
 			Com_Generic panneau = Assert.IsType<Com_DessinEquipements>(Panneau(form));
 			Pointer(1, 1);
+			// the dialog opens on the size of the equipment placed, in Taille
+			string strOuvert = null;
 			string strVus = Repondre(DialogResult.OK, () => { Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right); ChoisirDansLeMenu("IDS_CHANGER_DIM"); }, d =>
 			{
+				strOuvert = Champ<Control>(d, "tbSelonX").Text + " " + Champ<Control>(d, "tbSelonY").Text + " " + Champ<RadioButton>(d, "radioTaille").Checked;
 				Champ<Control>(d, "tbSelonX").Text = "0.6";
 				Champ<Control>(d, "tbSelonY").Text = "0.8";
 				Clic(d, "btnOk_Click");
 			});
 			Assert.StartsWith("Dimensions:", strVus);
+			Assert.Equal("1 1 True", strOuvert);
 			string strApercu = Repondre(DialogResult.OK, () => Clic(panneau, "buttonApercu_Click"));
 			Assert.Contains("Prise", strApercu);
 			Clic(panneau, "btnValider_Click");
