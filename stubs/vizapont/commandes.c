@@ -992,7 +992,7 @@ static void selectionner(int v, int type, int data, int obj)
 /* The nearest label, else dimension, point, opening, wall within 8 pixels of (x, y) (drawn over one another in that order). */
 int objet_sous(int v, double x, double y)
 {
-	static const int types[] = { T_ETIQUETTE, 13, T_POINT, T_OUVERTURE, T_SEGMENT, T_MUR };
+	static const int types[] = { T_ETIQUETTE, 13 /* T_COTE */, T_POINT, T_OUVERTURE, T_SEGMENT, T_MUR };
 	for (int k = 0, o; k < 6; k++)
 		if ((o = plus_proche(vue_item(v), types[k], x, y)) && distance_objet(o, x, y) < 8 / pd(v, "ECHELLE", 50)) return o;
 	return 0;
