@@ -318,13 +318,15 @@ EXPORT double _GetAltitudeNiveau(int ptrDataItem) { return pd(ptrDataItem, "ALTI
 EXPORT void _SetAltitudeNiveau(int ptrDataItem, double dAltitude) { set_d(ptrDataItem, "ALTITUDE", dAltitude); }
 EXPORT double _GetHauteurPlafondDefautNiveau(int ptrDataNiveau) { return pd(ptrDataNiveau, "HAUTEUR_PLAFOND", 2.50); }
 EXPORT void _SetHauteurPlafondDefautNiveau(int ptrDataNiveau, double dHauteur) { set_d(ptrDataNiveau, "HAUTEUR_PLAFOND", dHauteur); }
-/* Stacks the levels of a building from z = 0, each on the one below. */
+/* Stacks the levels of a building from z = 0 in the order of their stacking numbers, each on
+ * the ones below. */
 EXPORT void _InitAltitudeZ0DesNiveaux(int ptrDataItemBat)
 {
-	double z = 0;
 	for (int n = fils_suivant(ptrDataItemBat, T_NIVEAU, 0); n; n = fils_suivant(ptrDataItemBat, T_NIVEAU, n)) {
+		double z = 0;
+		for (int b = fils_suivant(ptrDataItemBat, T_NIVEAU, 0); b; b = fils_suivant(ptrDataItemBat, T_NIVEAU, b))
+			if (_GetNoEmpilementNiveau(b) < _GetNoEmpilementNiveau(n)) z += _GetHauteurPlafondDefautNiveau(b) + pd(g_racine, "EP_DALLE", 0.20);
 		set_d(n, "ALTITUDE", z);
-		z += _GetHauteurPlafondDefautNiveau(n) + pd(g_racine, "EP_DALLE", 0.20);
 	}
 }
 /* Moves a level one place up or down among its siblings by swapping their stacking numbers. */

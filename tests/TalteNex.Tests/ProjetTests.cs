@@ -323,6 +323,10 @@ namespace TalteNex.Tests
 			Assert.Equal(iRdc, Pont.GetNoEmpilementNiveau(etage));
 
 			Selectionner(form, Branche(form)[2]);
+			// reorganised, the levels stand in their stacking order: Étage at 0, RDC on it
+			Dialoguer(() => Clic(arbre, "menuReorganiserNiv_Click"), f => Clic(f, "btnOk_Click"));
+			Assert.Equal(0, Pont.GetAltitudeNiveau(etage), 3);
+			Assert.Equal(2.7, Pont.GetAltitudeNiveau(rdc), 3);
 			Dialoguer(() => Clic(arbre, "menuReorganiserNiv_Click"), f =>
 			{
 				Clic(f, "btnInverser_Click");
