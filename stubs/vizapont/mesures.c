@@ -242,6 +242,7 @@ static void initialiser(unsigned cmd)
 		_SetDoubleCommande(1, pd(p, "EP_LIAISON", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30)));
 		_SetDoubleCommande(2, pd(p, "DISTANCE_A", 0)); _SetDoubleCommande(3, pd(p, "DISTANCE_B", 0));
 		break;
+	case M_DECALER: _SetDoubleCommande(1, pd(p, "DECALAGE_X", 0)); _SetDoubleCommande(2, pd(p, "DECALAGE_Y", 0)); break;
 	case M_ROTATION: _SetDoubleCommande(1, pd(p, "ROTATION", 0)); break;
 	case M_MIXER: m.mode = X_AJOUTER; regroupements_slots(); _SetIntCommande(2, -1); break;
 	case M_PLAFOND: m.etape = 1; pans_slots(); break;

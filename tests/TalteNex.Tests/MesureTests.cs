@@ -116,6 +116,10 @@ namespace TalteNex.Tests
 			Saisir(decaler, "1", "tbDecalageX");
 			Clic(decaler, "btnValider_Click");
 			Assert.Equal(new[] { 1.0, 0.0, 5.0, 3.0 }, Emprise(Piece()));
+			// opened again on the shift: leaving its field keeps the room where it is
+			Appeler(Lancer<Com_PieceDecaler>(form, "menuDecalerPiece_Click"), "tbDecalageX_Leave", null, EventArgs.Empty);
+			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
+			Assert.Equal(new[] { 1.0, 0.0, 5.0, 3.0 }, Emprise(Piece()));
 
 			Com_PieceRotation rotation = Lancer<Com_PieceRotation>(form, "menuRotationPiece_Click");
 			Saisir(rotation, "90", "tbAngle");
