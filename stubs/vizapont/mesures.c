@@ -42,7 +42,7 @@ enum { T_MESURE = 11, T_COTE = 13 };
 typedef struct { int groupe, genre, id; char cle[40]; double ancien; int avait; double *pts; int nPts; } Retour;
 static Retour s_retours[256];
 static int s_nRetours, s_groupe;     /* the changes of one action share a group */
-static struct { unsigned commande; int mode, etape, suite, proposition, nonMesure, alignement, source; double sol[2]; } m;
+static struct { unsigned commande; int mode, etape, suite, proposition, nonMesure, alignement, source, objets[2]; double sol[2]; } m;
 
 static void garder_item(int id) { if (id && s_nRetours < 256) { Retour *r = &s_retours[s_nRetours++]; memset(r, 0, sizeof *r); r->groupe = s_groupe; r->genre = 0; r->id = id; } }
 static void changer(int id, const char *cle, double d)
@@ -161,8 +161,9 @@ static void completer_slots(void)
 	_SetDoubleCommande(1, pd(w, "LONGUEUR_MESUREE", 0));    /* the wall proposed is not measured yet: the field stays blank */
 }
 
-/* The distance tool: between the first two objects selected in the view (points by X, Y;
- * walls by their ends). */
+/* The distance tool: between the two objects clicked in the view during the command, of the
+ * kinds of its mode (two points, two walls, a point then a wall; points by X, Y, walls by their
+ * ends). */
 static double dist_pt_seg(double x, double y, int w)
 {
 	double x1 = pd(w, "X1", 0), y1 = pd(w, "Y1", 0), dx = pd(w, "X2", 0) - x1, dy = pd(w, "Y2", 0) - y1, l2 = dx * dx + dy * dy;
@@ -172,13 +173,9 @@ static double dist_pt_seg(double x, double y, int w)
 }
 static void distance_slots(void)
 {
-	int v = (int)(long)_GetVueCommande(), o[2] = { 0, 0 }, n = 0;
-	for (int s = fils_suivant(v, T_SELECTION, 0); s && n < 2; s = fils_suivant(v, T_SELECTION, s)) {
-		int obj = (int)pd(s, "OBJ", 0);
-		o[n++] = obj ? obj : (int)pd(s, "DATA", 0);
-	}
+	int *o = m.objets;
 	_SetIntCommande(1, 0);
-	if (n < 2) return;
+	if (m.etape < 2) return;
 	double d;
 	int t0 = type_de(o[0]), t1 = type_de(o[1]);
 	/* a room's walls (SEGMENT) measure as the contour's (MUR) */
@@ -189,6 +186,18 @@ static void distance_slots(void)
 	else if (t0 == T_MUR || t1 == T_MUR) { int pt = t0 == T_MUR ? o[1] : o[0], w = t0 == T_MUR ? o[0] : o[1]; d = dist_pt_seg(pd(pt, "X", 0), pd(pt, "Y", 0), w); }
 	else d = hypot(pd(o[0], "X", 0) - pd(o[1], "X", 0), pd(o[0], "Y", 0) - pd(o[1], "Y", 0));
 	_SetIntCommande(1, 1); _SetDoubleCommande(1, d);
+}
+/* A click picks the nearest object of the kind it is for; after a pair, a new pair begins. */
+static void distance_clic(double x, double y)
+{
+	int mur = m.mode == X_2SEG || (m.mode == X_PT_SEG && m.etape == 1), o = 0, d = donnee();
+	double e, emin = 1e300;
+	if (m.etape == 2) m.etape = 0;
+	for (int f = desc_suivant(d, T_ALL, 0); f; f = desc_suivant(d, T_ALL, f))
+		if ((mur ? type_de(f) == T_SEGMENT || type_de(f) == T_MUR : type_de(f) == T_POINT)
+			&& (e = mur ? dist_pt_seg(x, y, f) : hypot(x - pd(f, "X", 0), y - pd(f, "Y", 0))) < emin) emin = e, o = f;
+	if (o) m.objets[m.etape++] = o;
+	distance_slots();
 }
 
 /* The groupings of surfaces (MIXER_SURFACES): a room whose dimensions go to a target room
@@ -285,10 +294,11 @@ static void decoupe_plafond(double x, double y)
 
 /* A left click in the view of one of these commands (commandes.c hands on what it doesn't place).
  * A grouping's rooms are picked in the view: the room under the click is selected, and at the
- * target step it makes the grouping. */
+ * target step it makes the grouping. So are the distance tool's objects. */
 void mesures_clic(double x, double y)
 {
 	if (m.commande == M_PLAFOND && m.etape <= 1) decoupe_plafond(x, y);
+	if (m.commande == M_CALCUL_DISTANCE) distance_clic(x, y);
 	for (int f = desc_suivant(niveau_vue(), T_PIECE, 0); m.commande == M_MIXER && f; f = desc_suivant(niveau_vue(), T_PIECE, f))
 		if (point_dans_contour(f, x, y)) {
 			_SelectionnerUnProprietaire((int)(long)_GetVueCommande(), f);
@@ -488,7 +498,7 @@ int mesures_action(unsigned cmd, unsigned a)
 		else if (a == X_SUPPRIMER) { int k = 0; for (int f = fils_suivant(d, T_COTE, 0); f; f = fils_suivant(d, T_COTE, f)) k = f; if (k) item_supprimer(k); }
 		break;
 	case M_CALCUL_DISTANCE:
-		if (a == X_2PT || a == X_2SEG || a == X_PT_SEG) m.mode = (int)a;
+		if (a == X_2PT || a == X_2SEG || a == X_PT_SEG) m.mode = (int)a, m.etape = 0;
 		distance_slots();
 		break;
 	case M_PLAFOND: {

@@ -255,14 +255,12 @@ namespace TalteNex.Tests
 			Repondre(DialogResult.Yes, () => Clic(form, "menuSupCote_Click"));
 			Assert.Single(Pont.GetListeItems(VizaPont.enumTypeObjet.COTE, Piece()));
 
-			// two opposite walls of the 4 x 3 room, selected in the view
+			// two opposite walls of the 4 x 3 room, clicked in the view
 			Com_OutilsDistance distance = Lancer<Com_OutilsDistance>(form, "menuOutilsDistance_Click");
-			IntPtr[] parois = Parois(Piece());
-			Pont.ActiverSelectionMultiple(true);
-			Pont.SelectionnerUnObjet(form.clientView.GetRefVueActive(), Pont.GetTypeDataItem(parois[0]), parois[0]);
-			Pont.SelectionnerUnObjet(form.clientView.GetRefVueActive(), Pont.GetTypeDataItem(parois[2]), parois[2]);
-			Pont.ActiverSelectionMultiple(false);
 			Clic(distance, "btnEntre2Parois_Click");
+			System.Drawing.Rectangle piece = Emplacement(form, Piece());
+			Cliquer(form, new System.Drawing.Point(Milieu(piece).X, piece.Top));
+			Cliquer(form, new System.Drawing.Point(Milieu(piece).X, piece.Bottom));
 			Assert.Matches(@"^3[.,]0+ m$", Champ<Label>(distance, "labelDistance").Text);
 			Clic(distance, "btnValider_Click");
 			Fermer(form);
