@@ -230,6 +230,24 @@ static void pans_slots(void)
 	_SetDoubleCommande(1, pd(p, chaine_fmt("PAN_%d_VALEUR", pan), 0));
 }
 
+/* A sloping pane whose slope was not given (0: none) is sized through a cut (steps 4 and 5): its
+ * distance to the edge (double slot 1), then the distance along it and the height of its points
+ * A and B (double slots 1 and 2, blank below 0; int slot 1 the point), int slot 2 the pane. */
+static int pan_sans_pente(int p)
+{
+	for (int k = 1; k <= 1 + compter(p, T_DECOUPE); k++)
+		if (pd(p, chaine_fmt("PAN_%d_RAMPANT", k), 0) && !pd(p, chaine_fmt("PAN_%d_VALEUR", k), 0)) return k;
+	return 0;
+}
+static void coupe_slots(int p, int etape)
+{
+	int k = pan_sans_pente(p);
+	m.etape = etape;
+	_SetIntCommande(1, etape == 5); _SetIntCommande(2, k);
+	_SetDoubleCommande(1, etape == 4 ? pd(p, chaine_fmt("PAN_%d_COUPE", k), 0) : -1); _SetDoubleCommande(2, -1);
+	_SetStringCommande(1, chaine_fmt(" (Pan %d)", k));
+}
+
 /* The wall thicknesses of the project (walls and partitions), as the lists of the panels show
  * them: "0.30;0.20;...". */
 static const char *epaisseurs(void)
@@ -505,22 +523,34 @@ int mesures_action(unsigned cmd, unsigned a)
 		/* the steps of Com_Plafond1..5: 1 the cut-outs, 2 the panes, 3 the heights of the points,
 		 * 4 and 5 the cut line and its measure. After SUIVANT, VALIDE_COMMANDE tells the panel
 		 * where to go: 2 the end, 1 the next step (the panes after the cut-outs, the heights
-		 * after sloping panes), 0 stay on the next pane. */
+		 * after sloping panes, the measure after the cut, the next cut after a measure), 3 from
+		 * the panes the cut of a sloping pane whose slope was not given, from the heights its
+		 * measure when its cut is defined; 0 stay (the next pane, point B after point A). */
 		int pan = _GetIntCommande(2), n = 1 + compter(p, T_DECOUPE), rampant = 0;
+		m.suite = 0;
 		if (a == X_CREATION || a == X_SUPP_MODE || a == X_INTERS || a == X_VERT) m.mode = (int)a;
 		if (m.etape <= 1 && a == X_VALEUR_3D) decoupe_plafond(_GetDoubleCommande(10), _GetDoubleCommande(11));
 		else if (m.etape <= 1 && a == X_SUPPRIMER) { int k = 0; for (int f = fils_suivant(p, T_DECOUPE, 0); f; f = fils_suivant(p, T_DECOUPE, f)) k = f; if (k) item_supprimer(k); }
 		else if (a == X_PLAT || a == X_RAMPANT) changer(p, chaine_fmt("PAN_%d_RAMPANT", pan), a == X_RAMPANT);
 		else if (m.etape == 2 && a == X_EDIT1 && d1 != 0) changer(p, chaine_fmt("PAN_%d_VALEUR", pan), d1);
 		else if (m.etape == 2 && a == X_VALEUR_3D) changer(p, chaine_fmt("PAN_%d_VALEUR", pan), _GetDoubleCommande(12));
-		else if (m.etape >= 3 && a == X_EDIT1 && d1 > 0) changer(p, "HAUTEUR_PLAFOND", d1);
+		else if (m.etape == 3 && a == X_EDIT1 && d1 > 0) changer(p, "HAUTEUR_PLAFOND", d1);
 		else if (a == X_SUIVANT) {
 			for (int k = 1; k <= n; k++) rampant |= pd(p, chaine_fmt("PAN_%d_RAMPANT", k), 0) != 0;
 			if (m.etape <= 1) { m.etape = 2; m.suite = 1; _SetIntCommande(2, 1); }
 			else if (m.etape == 2 && pan < n) { _SetIntCommande(2, pan + 1); m.suite = 0; }
+			else if (m.etape == 2 && pan_sans_pente(p)) coupe_slots(p, 4), m.suite = 3;
 			else if (m.etape == 2 && rampant) { m.etape = 3; m.suite = 1; }
-			else m.suite = 2;
-		} else if (a == X_PRECEDENT && m.etape > 1) m.etape--;
+			else if (m.etape == 3 && pan_sans_pente(p)) m.suite = a_prop(p, chaine_fmt("PAN_%d_COUPE", pan_sans_pente(p))) ? 3 : 1, coupe_slots(p, m.suite == 3 ? 5 : 4);
+			else if (m.etape == 4) { changer(p, chaine_fmt("PAN_%d_COUPE", pan), d1); coupe_slots(p, 5); m.suite = 1; }
+			else if (m.etape == 5 && _GetIntCommande(1) == 1) { m.sol[0] = d1; m.sol[1] = d2; coupe_slots(p, 5); _SetIntCommande(1, 2); }
+			else if (m.etape == 5) {
+				/* the slope from point A to point B */
+				changer(p, chaine_fmt("PAN_%d_VALEUR", pan), atan2(d2 - m.sol[1], d1 - m.sol[0]) * 180 / M_PI);
+				if (pan_sans_pente(p)) coupe_slots(p, 4), m.suite = 1; else m.suite = 2;
+			} else m.suite = 2;
+		} else if (a == X_PRECEDENT && m.etape == 5) coupe_slots(p, 4);
+		else if (a == X_PRECEDENT && m.etape > 1) m.etape--;
 		if (m.etape == 2) pans_slots();
 		break;
 	}

@@ -221,19 +221,25 @@ namespace TalteNex.Tests
 			Assert.Single(Pont.GetDecoupesPiece(Piece(), 1));
 			Clic(etape1, "btnSuivant_Click");
 
-			// two panes (the room and its cut-out): the first sloping, then the heights
+			// two panes (the room and its cut-out): the first sloping, its slope not given, goes to its cut
 			Com_Plafond2 etape2 = Assert.IsType<Com_Plafond2>(Volet(form, "m_contentCommande"));
 			Champ<RadioButton>(etape2, "radioRampant").Checked = true;
 			Clic(etape2, "btnSuivant_Click");
 			Assert.Equal(2, Pont.GetIntCommande(2));
 			Clic(Volet(form, "m_contentCommande"), "btnSuivant_Click");
+			// back to the heights, then the cut and the measure of its points A and B
+			Clic(Assert.IsType<Com_Plafond4>(Volet(form, "m_contentCommande")), "btnPrecedent_Click");
 			Com_Plafond3 etape3 = Assert.IsType<Com_Plafond3>(Volet(form, "m_contentCommande"));
 			Saisir(etape3, "2.7", "tbHauteur");
-
-			Assert.True(form.ChangerEtapePlafond(4, false));
-			Assert.IsType<Com_Plafond4>(Volet(form, "m_contentCommande"));
-			Assert.True(form.ChangerEtapePlafond(5, false));
-			Clic(Assert.IsType<Com_Plafond5>(Volet(form, "m_contentCommande")), "btnSuivant_Click");
+			Clic(etape3, "btnSuivant_Click");
+			Clic(Assert.IsType<Com_Plafond4>(Volet(form, "m_contentCommande")), "btnSuivant_Click");
+			Com_Plafond5 etape5 = Assert.IsType<Com_Plafond5>(Volet(form, "m_contentCommande"));
+			foreach (string[] point in new[] { new[] { "0", "2.4" }, new[] { "1", "2.9" } })
+			{
+				Saisir(etape5, point[0], "tbDistance");
+				Saisir(etape5, point[1], "tbHauteur");
+				Clic(etape5, "btnSuivant_Click");
+			}
 			Assert.Equal(VizaPont.enumCommande.AUCUNE, form.Commande);
 			Assert.True(Pont.PlafondComplexeEstDefini(Piece()));
 			Assert.Matches(@"^2[.,]70*\b", (string)Propriete(form, Piece(), "Hauteur plafond"));
