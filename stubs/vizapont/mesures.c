@@ -43,7 +43,7 @@ enum { T_MESURE = 11, T_COTE = 13 };
 typedef struct { int groupe, genre, id; char cle[40]; double ancien; int avait; double *pts; int nPts; } Retour;
 static Retour s_retours[256];
 static int s_nRetours, s_groupe;     /* the changes of one action share a group */
-static struct { unsigned commande; int mode, etape, suite, proposition, nonMesure, alignement, source; double sol[2]; } m;
+static struct { unsigned commande; int mode, etape, suite, proposition, nonMesure, alignement, source, objets[2]; double sol[2]; } m;
 
 static void garder_item(int id) { if (id && s_nRetours < 256) { Retour *r = &s_retours[s_nRetours++]; memset(r, 0, sizeof *r); r->groupe = s_groupe; r->genre = 0; r->id = id; } }
 static void changer(int id, const char *cle, double d)
@@ -162,8 +162,9 @@ static void completer_slots(void)
 	_SetDoubleCommande(1, pd(w, "LONGUEUR_MESUREE", 0));    /* the wall proposed is not measured yet: the field stays blank */
 }
 
-/* The distance tool: between the first two objects selected in the view (points by X, Y;
- * walls by their ends). */
+/* The distance tool: between the two objects clicked in the view during the command, of the
+ * kinds of its mode (two points, two walls, a point then a wall; points by X, Y, walls by their
+ * ends). */
 static double dist_pt_seg(double x, double y, int w)
 {
 	double x1 = pd(w, "X1", 0), y1 = pd(w, "Y1", 0), dx = pd(w, "X2", 0) - x1, dy = pd(w, "Y2", 0) - y1, l2 = dx * dx + dy * dy;
@@ -173,13 +174,9 @@ static double dist_pt_seg(double x, double y, int w)
 }
 static void distance_slots(void)
 {
-	int v = (int)(long)_GetVueCommande(), o[2] = { 0, 0 }, n = 0;
-	for (int s = fils_suivant(v, T_SELECTION, 0); s && n < 2; s = fils_suivant(v, T_SELECTION, s)) {
-		int obj = (int)pd(s, "OBJ", 0);
-		o[n++] = obj ? obj : (int)pd(s, "DATA", 0);
-	}
+	int *o = m.objets;
 	_SetIntCommande(1, 0);
-	if (n < 2) return;
+	if (m.etape < 2) return;
 	double d;
 	int t0 = type_de(o[0]), t1 = type_de(o[1]);
 	/* a room's walls (SEGMENT) measure as the contour's (MUR) */
@@ -190,6 +187,18 @@ static void distance_slots(void)
 	else if (t0 == T_MUR || t1 == T_MUR) { int pt = t0 == T_MUR ? o[1] : o[0], w = t0 == T_MUR ? o[0] : o[1]; d = dist_pt_seg(pd(pt, "X", 0), pd(pt, "Y", 0), w); }
 	else d = hypot(pd(o[0], "X", 0) - pd(o[1], "X", 0), pd(o[0], "Y", 0) - pd(o[1], "Y", 0));
 	_SetIntCommande(1, 1); _SetDoubleCommande(1, d);
+}
+/* A click picks the nearest object of the kind it is for; after a pair, a new pair begins. */
+static void distance_clic(double x, double y)
+{
+	int mur = m.mode == X_2SEG || (m.mode == X_PT_SEG && m.etape == 1), o = 0, d = donnee();
+	double e, emin = 1e300;
+	if (m.etape == 2) m.etape = 0;
+	for (int f = desc_suivant(d, T_ALL, 0); f; f = desc_suivant(d, T_ALL, f))
+		if ((mur ? type_de(f) == T_SEGMENT || type_de(f) == T_MUR : type_de(f) == T_POINT)
+			&& (e = mur ? dist_pt_seg(x, y, f) : hypot(x - pd(f, "X", 0), y - pd(f, "Y", 0))) < emin) emin = e, o = f;
+	if (o) m.objets[m.etape++] = o;
+	distance_slots();
 }
 
 /* The groupings of surfaces (MIXER_SURFACES): a room whose dimensions go to a target room
@@ -222,6 +231,24 @@ static void pans_slots(void)
 	_SetDoubleCommande(1, pd(p, chaine_fmt("PAN_%d_VALEUR", pan), 0));
 }
 
+/* A sloping pane whose slope was not given (0: none) is sized through a cut (steps 4 and 5): its
+ * distance to the edge (double slot 1), then the distance along it and the height of its points
+ * A and B (double slots 1 and 2, blank below 0; int slot 1 the point), int slot 2 the pane. */
+static int pan_sans_pente(int p)
+{
+	for (int k = 1; k <= 1 + compter(p, T_DECOUPE); k++)
+		if (pd(p, chaine_fmt("PAN_%d_RAMPANT", k), 0) && !pd(p, chaine_fmt("PAN_%d_VALEUR", k), 0)) return k;
+	return 0;
+}
+static void coupe_slots(int p, int etape)
+{
+	int k = pan_sans_pente(p);
+	m.etape = etape;
+	_SetIntCommande(1, etape == 5); _SetIntCommande(2, k);
+	_SetDoubleCommande(1, etape == 4 ? pd(p, chaine_fmt("PAN_%d_COUPE", k), 0) : -1); _SetDoubleCommande(2, -1);
+	_SetStringCommande(1, chaine_fmt(" (Pan %d)", k));
+}
+
 /* The wall thicknesses of the project (walls and partitions), as the lists of the panels show
  * them: "0.30;0.20;...". */
 static const char *epaisseurs(void)
@@ -243,6 +270,7 @@ static void initialiser(unsigned cmd)
 		_SetDoubleCommande(1, pd(p, "EP_LIAISON", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30)));
 		_SetDoubleCommande(2, pd(p, "DISTANCE_A", 0)); _SetDoubleCommande(3, pd(p, "DISTANCE_B", 0));
 		break;
+	case M_DECALER: _SetDoubleCommande(1, pd(p, "DECALAGE_X", 0)); _SetDoubleCommande(2, pd(p, "DECALAGE_Y", 0)); break;
 	case M_ROTATION: _SetDoubleCommande(1, pd(p, "ROTATION", 0)); break;
 	case M_MIXER: m.mode = X_AJOUTER; regroupements_slots(); _SetIntCommande(2, -1); break;
 	case M_PLAFOND: m.etape = 1; pans_slots(); break;
@@ -285,7 +313,7 @@ static void decoupe_plafond(double x, double y)
 
 /* A left click in the view of one of these commands (commandes.c hands on what it doesn't place).
  * A grouping's rooms are picked in the view: the room under the click is selected, and at the
- * target step it makes the grouping. */
+ * target step it makes the grouping. So are the distance tool's objects. */
 void mesures_clic(double x, double y)
 {
 	/* a dimension clicked is chosen; in DEPLACER the one chosen moves across to the click, once */
@@ -297,6 +325,7 @@ void mesures_clic(double x, double y)
 		m.mode = 0; g_modifie = 1;
 	} else if (m.commande == M_COTATION && type_de(objet_sous(v, x, y)) == T_COTE) _SelectionnerUnObjet(v, T_COTE, objet_sous(v, x, y));
 	if (m.commande == M_PLAFOND && m.etape <= 1) decoupe_plafond(x, y);
+	if (m.commande == M_CALCUL_DISTANCE) distance_clic(x, y);
 	for (int f = desc_suivant(niveau_vue(), T_PIECE, 0); m.commande == M_MIXER && f; f = desc_suivant(niveau_vue(), T_PIECE, f))
 		if (point_dans_contour(f, x, y)) {
 			_SelectionnerUnProprietaire((int)(long)_GetVueCommande(), f);
@@ -502,29 +531,41 @@ int mesures_action(unsigned cmd, unsigned a)
 		else if (a == X_SUPPRIMER && type_de(point_choisi()) == T_COTE) item_supprimer(point_choisi());     /* the one chosen */
 		break;
 	case M_CALCUL_DISTANCE:
-		if (a == X_2PT || a == X_2SEG || a == X_PT_SEG) m.mode = (int)a;
+		if (a == X_2PT || a == X_2SEG || a == X_PT_SEG) m.mode = (int)a, m.etape = 0;
 		distance_slots();
 		break;
 	case M_PLAFOND: {
 		/* the steps of Com_Plafond1..5: 1 the cut-outs, 2 the panes, 3 the heights of the points,
 		 * 4 and 5 the cut line and its measure. After SUIVANT, VALIDE_COMMANDE tells the panel
 		 * where to go: 2 the end, 1 the next step (the panes after the cut-outs, the heights
-		 * after sloping panes), 0 stay on the next pane. */
+		 * after sloping panes, the measure after the cut, the next cut after a measure), 3 from
+		 * the panes the cut of a sloping pane whose slope was not given, from the heights its
+		 * measure when its cut is defined; 0 stay (the next pane, point B after point A). */
 		int pan = _GetIntCommande(2), n = 1 + compter(p, T_DECOUPE), rampant = 0;
+		m.suite = 0;
 		if (a == X_CREATION || a == X_SUPP_MODE || a == X_INTERS || a == X_VERT) m.mode = (int)a;
 		if (m.etape <= 1 && a == X_VALEUR_3D) decoupe_plafond(_GetDoubleCommande(10), _GetDoubleCommande(11));
 		else if (m.etape <= 1 && a == X_SUPPRIMER) { int k = 0; for (int f = fils_suivant(p, T_DECOUPE, 0); f; f = fils_suivant(p, T_DECOUPE, f)) k = f; if (k) item_supprimer(k); }
 		else if (a == X_PLAT || a == X_RAMPANT) changer(p, chaine_fmt("PAN_%d_RAMPANT", pan), a == X_RAMPANT);
 		else if (m.etape == 2 && a == X_EDIT1 && d1 != 0) changer(p, chaine_fmt("PAN_%d_VALEUR", pan), d1);
 		else if (m.etape == 2 && a == X_VALEUR_3D) changer(p, chaine_fmt("PAN_%d_VALEUR", pan), _GetDoubleCommande(12));
-		else if (m.etape >= 3 && a == X_EDIT1 && d1 > 0) changer(p, "HAUTEUR_PLAFOND", d1);
+		else if (m.etape == 3 && a == X_EDIT1 && d1 > 0) changer(p, "HAUTEUR_PLAFOND", d1);
 		else if (a == X_SUIVANT) {
 			for (int k = 1; k <= n; k++) rampant |= pd(p, chaine_fmt("PAN_%d_RAMPANT", k), 0) != 0;
 			if (m.etape <= 1) { m.etape = 2; m.suite = 1; _SetIntCommande(2, 1); }
 			else if (m.etape == 2 && pan < n) { _SetIntCommande(2, pan + 1); m.suite = 0; }
+			else if (m.etape == 2 && pan_sans_pente(p)) coupe_slots(p, 4), m.suite = 3;
 			else if (m.etape == 2 && rampant) { m.etape = 3; m.suite = 1; }
-			else m.suite = 2;
-		} else if (a == X_PRECEDENT && m.etape > 1) m.etape--;
+			else if (m.etape == 3 && pan_sans_pente(p)) m.suite = a_prop(p, chaine_fmt("PAN_%d_COUPE", pan_sans_pente(p))) ? 3 : 1, coupe_slots(p, m.suite == 3 ? 5 : 4);
+			else if (m.etape == 4) { changer(p, chaine_fmt("PAN_%d_COUPE", pan), d1); coupe_slots(p, 5); m.suite = 1; }
+			else if (m.etape == 5 && _GetIntCommande(1) == 1) { m.sol[0] = d1; m.sol[1] = d2; coupe_slots(p, 5); _SetIntCommande(1, 2); }
+			else if (m.etape == 5) {
+				/* the slope from point A to point B */
+				changer(p, chaine_fmt("PAN_%d_VALEUR", pan), atan2(d2 - m.sol[1], d1 - m.sol[0]) * 180 / M_PI);
+				if (pan_sans_pente(p)) coupe_slots(p, 4), m.suite = 1; else m.suite = 2;
+			} else m.suite = 2;
+		} else if (a == X_PRECEDENT && m.etape == 5) coupe_slots(p, 4);
+		else if (a == X_PRECEDENT && m.etape > 1) m.etape--;
 		if (m.etape == 2) pans_slots();
 		break;
 	}
