@@ -278,7 +278,6 @@ namespace TalteNex.Tests
 			// two opposite walls of the 4 x 3 room, clicked in the view
 			Com_OutilsDistance distance = Lancer<Com_OutilsDistance>(form, "menuOutilsDistance_Click");
 			Clic(distance, "btnEntre2Parois_Click");
-			System.Drawing.Rectangle piece = Emplacement(form, Piece());
 			Cliquer(form, new System.Drawing.Point(Milieu(piece).X, piece.Top));
 			Cliquer(form, new System.Drawing.Point(Milieu(piece).X, piece.Bottom));
 			Assert.Matches(@"^3[.,]0+ m$", Champ<Label>(distance, "labelDistance").Text);
