@@ -321,9 +321,12 @@ EXPORT void _SetAltitudeNiveau(int ptrDataItem, double dAltitude) { set_d(ptrDat
 EXPORT double _GetHauteurPlafondDefautNiveau(int ptrDataNiveau) { return pd(ptrDataNiveau, "HAUTEUR_PLAFOND", 2.50); }
 EXPORT void _SetHauteurPlafondDefautNiveau(int ptrDataNiveau, double dHauteur) { set_d(ptrDataNiveau, "HAUTEUR_PLAFOND", dHauteur); }
 /* Stacks the levels of a building from z = 0 in the order of their stacking numbers, each on
- * the ones below. */
+ * the ones below; with no building (the program's other parents), those of each building and
+ * site of the project. */
 EXPORT void _InitAltitudeZ0DesNiveaux(int ptrDataItemBat)
 {
+	for (int b = desc_suivant(g_racine, T_ALL, 0); !ptrDataItemBat && b; b = desc_suivant(g_racine, T_ALL, b))
+		if (type_de(b) == T_BATIMENT || type_de(b) == T_SITE) _InitAltitudeZ0DesNiveaux(b);
 	for (int n = fils_suivant(ptrDataItemBat, T_NIVEAU, 0); n; n = fils_suivant(ptrDataItemBat, T_NIVEAU, n)) {
 		double z = 0;
 		for (int b = fils_suivant(ptrDataItemBat, T_NIVEAU, 0); b; b = fils_suivant(ptrDataItemBat, T_NIVEAU, b))

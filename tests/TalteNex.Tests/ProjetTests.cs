@@ -333,13 +333,15 @@ namespace TalteNex.Tests
 			Dialoguer(() => Clic(arbre, "menuReorganiserNiv_Click"), f => Clic(f, "btnOk_Click"));
 			Assert.Equal(0, Pont.GetAltitudeNiveau(etage), 3);
 			Assert.Equal(2.7, Pont.GetAltitudeNiveau(rdc), 3);
-			Dialoguer(() => Clic(arbre, "menuReorganiserNiv_Click"), f =>
+			// from the ribbon, the site's levels
+			Dialoguer(() => Clic(form, "menuReorganiserNiv_Click"), f =>
 			{
 				Clic(f, "btnInverser_Click");
 				Clic(f, "btnOk_Click");
 			});
 			Assert.Equal(iRdc, Pont.GetNoEmpilementNiveau(rdc));
 			Assert.Equal(iEtage, Pont.GetNoEmpilementNiveau(etage));
+			Assert.Equal(2.7, Pont.GetAltitudeNiveau(etage), 3);
 			Fermer(form);
 		}
 
