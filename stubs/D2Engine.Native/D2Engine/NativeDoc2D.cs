@@ -306,6 +306,15 @@ namespace D2Engine
 						return true;
 					break;
 			}
+			foreach (var s in Segments(prims))
+				if (SegmentMeetsBox(s[0], s[1], s[2], s[3], xmin, ymin, xmax, ymax))
+					return true;
+			return false;
+		}
+
+		// The straight pieces (x0, y0, x1, y1) of the outline drawn by the prims, arcs cut in ArcSegments
+		private static IEnumerable<double[]> Segments(List<D2Prim> prims)
+		{
 			foreach (var prim in prims)
 			{
 				int steps = prim.IsArc ? D2Native.ArcSegments : 1;
@@ -315,34 +324,20 @@ namespace D2Engine
 				{
 					double x, y;
 					prim.PointAt((double)k / steps, out x, out y);
-					if (SegmentMeetsBox(px, py, x, y, xmin, ymin, xmax, ymax))
-						return true;
+					yield return new[] { px, py, x, y };
 					px = x;
 					py = y;
 				}
 			}
-			return false;
 		}
 
 		// Even-odd test of the point against the outline drawn by the pieces
 		private static bool Contains(List<D2Prim> prims, double x, double y)
 		{
 			bool inside = false;
-			foreach (var prim in prims)
-			{
-				int steps = prim.IsArc ? D2Native.ArcSegments : 1;
-				double px, py;
-				prim.PointAt(0, out px, out py);
-				for (int k = 1; k <= steps; k++)
-				{
-					double qx, qy;
-					prim.PointAt((double)k / steps, out qx, out qy);
-					if ((py > y) != (qy > y) && x < px + (y - py) * (qx - px) / (qy - py))
-						inside = !inside;
-					px = qx;
-					py = qy;
-				}
-			}
+			foreach (var s in Segments(prims))
+				if ((s[1] > y) != (s[3] > y) && x < s[0] + (y - s[1]) * (s[2] - s[0]) / (s[3] - s[1]))
+					inside = !inside;
 			return inside;
 		}
 
