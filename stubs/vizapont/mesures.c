@@ -317,13 +317,13 @@ static void decoupe_plafond(double x, double y)
 void mesures_clic(double x, double y)
 {
 	/* a dimension clicked is chosen; in DEPLACER the one chosen moves across to the click, once */
-	int v = (int)(long)_GetVueCommande(), k = point_choisi();
+	int v = (int)(long)_GetVueCommande(), k = point_choisi(), o;
 	double dx = pd(k, "X2", 0) - pd(k, "X1", 0), dy = pd(k, "Y2", 0) - pd(k, "Y1", 0), l = hypot(dx, dy);
 	if (m.commande == M_COTATION && m.mode == X_DEPLACER && type_de(k) == T_COTE && l > 0) {
 		double h = ((y - pd(k, "Y1", 0)) * dx - (x - pd(k, "X1", 0)) * dy) / (l * l);
 		s_groupe++; changer(k, "X1", pd(k, "X1", 0) - h * dy); changer(k, "Y1", pd(k, "Y1", 0) + h * dx); changer(k, "X2", pd(k, "X2", 0) - h * dy); changer(k, "Y2", pd(k, "Y2", 0) + h * dx);
 		m.mode = 0; g_modifie = 1;
-	} else if (m.commande == M_COTATION && type_de(objet_sous(v, x, y)) == T_COTE) _SelectionnerUnObjet(v, T_COTE, objet_sous(v, x, y));
+	} else if (m.commande == M_COTATION && type_de(o = objet_sous(v, x, y)) == T_COTE) _SelectionnerUnObjet(v, T_COTE, o);
 	if (m.commande == M_PLAFOND && m.etape <= 1) decoupe_plafond(x, y);
 	if (m.commande == M_CALCUL_DISTANCE) distance_clic(x, y);
 	for (int f = desc_suivant(niveau_vue(), T_PIECE, 0); m.commande == M_MIXER && f; f = desc_suivant(niveau_vue(), T_PIECE, f))
