@@ -313,7 +313,7 @@ EXPORT void _VE_Dessiner(int v) { (void)v; }
 EXPORT void _VE_MAJVue(int v, bool b) { (void)v; (void)b; }
 EXPORT void _VE_MAJToutesVues(short si) { (void)si; }
 EXPORT bool _VE_Dimensionner(int v, int dx, int dy, bool b) { (void)b; if (!vue(v)) return false; set_d(v, "DX", dx); set_d(v, "DY", dy); return true; }
-/* screen to drawing: mm from the bottom left corner of the window at ECHELLE pixels a mm */
+/* screen to drawing: mm at ECHELLE pixels a mm, the origin OX, OY pixels from the window's bottom left corner */
 EXPORT void _VE_ConvertCoodinates(int v, int px, int py, double *x, double *y)
 {
 	double e = pd(v, "ECHELLE", 2);
@@ -321,12 +321,15 @@ EXPORT void _VE_ConvertCoodinates(int v, int px, int py, double *x, double *y)
 }
 EXPORT bool _VE_ZoomTout(int v)
 {
-	double xmax = 0, ymax = 0;
+	double xmin = 1e300, ymin = 1e300, xmax = -1e300, ymax = -1e300, dx = pd(v, "DX", 0), dy = pd(v, "DY", 0);
 	for (int e = fils_suivant(v, T_VE_ELEMENT, 0); e; e = fils_suivant(v, T_VE_ELEMENT, e)) {
+		xmin = fmin(xmin, fmin(pd(e, "X1", 0), pd(e, "X2", 0))); ymin = fmin(ymin, fmin(pd(e, "Y1", 0), pd(e, "Y2", 0)));
 		xmax = fmax(xmax, fmax(pd(e, "X1", 0), pd(e, "X2", 0))); ymax = fmax(ymax, fmax(pd(e, "Y1", 0), pd(e, "Y2", 0)));
 	}
-	if (!vue(v) || xmax <= 0 || ymax <= 0 || pd(v, "DX", 0) <= 0) return false;
-	set_d(v, "ECHELLE", 0.9 * fmin(pd(v, "DX", 0) / xmax, pd(v, "DY", 0) / ymax)); set_d(v, "OX", 0); set_d(v, "OY", 0);
+	if (!vue(v) || xmax - xmin + ymax - ymin <= 0 || dx <= 0) return false;
+	/* all the elements, centred */
+	double e = 0.9 * fmin(dx / (xmax - xmin), dy / (ymax - ymin));
+	set_d(v, "ECHELLE", e); set_d(v, "OX", dx / 2 - e * (xmin + xmax) / 2); set_d(v, "OY", dy / 2 - e * (ymin + ymax) / 2);
 	return true;
 }
 EXPORT bool _VE_RouletteSouris(int v, int delta, int px, int py) { (void)px; (void)py; set_d(v, "ECHELLE", pd(v, "ECHELLE", 2) * (delta > 0 ? 1.25 : 0.8)); return true; }
@@ -444,16 +447,23 @@ EXPORT void _VE_GetSelectionGraphiqueDim(int v, double *dx, double *dy)
 	*dx = fabs(pd(e, "X2", 0) - pd(e, "X1", 0)) / k; *dy = fabs(pd(e, "Y2", 0) - pd(e, "Y1", 0)) / k;
 	if (type == E_CERCLE) *dx = *dy = fmin(*dx, *dy);
 }
-/* -1 leaves that dimension as it is; a circle's radius sets both */
+/* The side a-b of e made d long (d < 0: left as it is), from a or about its middle. */
+static void longueur(int e, const char *a, const char *b, double d, int milieu)
+{
+	double u = pd(e, a, 0), w = pd(e, b, 0);
+	if (d < 0) return;
+	if (w < u) d = -d;
+	if (milieu) set_d(e, a, u = (u + w - d) / 2);
+	set_d(e, b, u + d);
+}
+/* -1 leaves that dimension as it is; a circle's radius sets both; a circle or an ellipse keeps its centre */
 EXPORT void _VE_SetSelectionGraphiqueDim(int v, double dx, double dy)
 {
 	int e = premier(v), n = 0, type = (int)pd(e, "TYPE", 0), k = type == E_CERCLE || type == E_ELLIPSE ? 2 : 1;
 	for (int f = fils_suivant(v, T_VE_ELEMENT, 0); f; f = fils_suivant(v, T_VE_ELEMENT, f)) n += pd(f, "SELECTION", 0) != 0;
 	if (n != 1) return;
 	if (type == E_CERCLE) dy = dx;
-	dx *= k; dy *= k;
-	if (dx >= 0) set_d(e, "X2", pd(e, "X1", 0) + (pd(e, "X2", 0) >= pd(e, "X1", 0) ? dx : -dx));
-	if (dy >= 0) set_d(e, "Y2", pd(e, "Y1", 0) + (pd(e, "Y2", 0) >= pd(e, "Y1", 0) ? dy : -dy));
+	longueur(e, "X1", "X2", dx * k, k == 2); longueur(e, "Y1", "Y2", dy * k, k == 2);
 	set_d(v, "MODIFIEE", 1);
 }
 EXPORT void _VE_ChangerImageSelection(int v) { (void)v; }

@@ -258,6 +258,8 @@ namespace VizEdit.Tests
 		[Fact]
 		public void Symbole_SymetrieEtModesDeTransformation()
 		{
+			// A symbol as Convertisseur saves it, its origin at its top right: every coordinate is negative.
+			File.AppendAllText(Fichier("SYMBOLES.TXT"), "#Divers/Coin#\r\nPLUME(0,0,0,1,0)\r\nDEPLACE(0,-0.100,-0.100)\r\nCERCLE(0.050,0)\r\n");
 			VizEditForm form = Ouvrir();
 			Selectionner(form, "Equipements", "Divers", "Prise");
 			Clic(form.TreeViewForm, "radMenuItemSymboleOuvrir_Click");
@@ -289,6 +291,20 @@ namespace VizEdit.Tests
 			Clic(form, "radMenuItemTransfoAugmDim_Click");
 			Assert.Equal(VizEditPont.enumTransformationEquipement.AUCUN, VizEditForm.PontVizEdit.ModeTransformationCourant(vue.RefVue));
 			Repondre(DialogResult.No, () => form.CloseView(vue));
+
+			// Zoom Tout fits it: a click in the view's middle picks the circle; a new radius keeps its centre.
+			Selectionner(form, "Equipements", "Divers", "Coin");
+			Clic(form.TreeViewForm, "radMenuItemSymboleOuvrir_Click");
+			vue = form.VueOuverte(false, "Coin");
+			Application.DoEvents();
+			Clic(form, "menuZoomTout_Click");
+			Appeler(vue, "PanelView_MouseDown", vue, new MouseEventArgs(MouseButtons.Left, 1, vue.Width / 2, vue.Height / 2, 0));
+			Appeler(vue, "PanelView_MouseUp", vue, new MouseEventArgs(MouseButtons.Left, 1, vue.Width / 2, vue.Height / 2, 0));
+			Assert.Equal(VizEditPont.enumElementGraphique.CERCLE, VizEditForm.PontVizEdit.ElementSelectionne(vue.RefVue));
+			Champ<RadTextBoxElement>(form, "radTextBoxElementLongueur").Text = "30";
+			Clic(form, "radButtonElementSave_Click");
+			strBloc = File.ReadAllText(Fichier("SYMBOLES.TXT")).Split(new[] { "#Divers/Coin#\r\n" }, StringSplitOptions.None)[1];
+			Assert.Contains("DEPLACE(0,-0.100,-0.100)\r\nPLUME(0,0,0,1,0)\r\nCERCLE(0.030,0)", strBloc);
 			Fermer(form);
 		}
 
