@@ -109,24 +109,27 @@ static int compter(int parent, int type) { int n = 0; for (int f = fils_suivant(
 static int nb_canevas(void) { int n = 0; for (int f = desc_suivant(0, T_CANEVAS, 0); f; f = desc_suivant(0, T_CANEVAS, f)) n++; return n; }
 static double longueur_mur(int mur) { return hypot(pd(mur, "X2", 0) - pd(mur, "X1", 0), pd(mur, "Y2", 0) - pd(mur, "Y1", 0)); }
 
-/* Moves (dx, dy) then turns by a degrees about (cx, cy) the outline of a room and its walls. */
+/* Moves (dx, dy) then turns by a degrees about (cx, cy) a room and what lies in it: the outlines
+ * (its own, its poles', 3D objects', cut-outs') and the places X Y, X1 Y1, X2 Y2 (walls, points,
+ * equipment, beams...). */
 static void deplacer_piece(int p, double dx, double dy, double a, double cx, double cy)
 {
-	Item *q = item(p);
-	if (!q) return;
-	garder_contour(p);
 	double c = cos(a * M_PI / 180), s = sin(a * M_PI / 180);
-	q = item(p);
-	for (int k = 0; k < q->nPts; k++) {
-		double x = q->pts[2 * k] - cx, y = q->pts[2 * k + 1] - cy;
-		q->pts[2 * k] = cx + x * c - y * s + dx; q->pts[2 * k + 1] = cy + x * s + y * c + dy;
-	}
-	for (int w = fils_suivant(p, T_SEGMENT, 0); w; w = fils_suivant(p, T_SEGMENT, w))
-		for (int e = 1; e <= 2; e++) {
-			char kx[4] = { 'X', (char)('0' + e), 0 }, ky[4] = { 'Y', (char)('0' + e), 0 };
-			double x = pd(w, kx, 0) - cx, y = pd(w, ky, 0) - cy;
-			changer(w, kx, cx + x * c - y * s + dx); changer(w, ky, cy + x * s + y * c + dy);
+	for (int f = p; item(f); f = desc_suivant(p, T_ALL, f == p ? 0 : f)) {
+		Item *q = item(f);
+		if (q->nPts) garder_contour(f);
+		q = item(f);
+		for (int k = 0; k < q->nPts; k++) {
+			double x = q->pts[2 * k] - cx, y = q->pts[2 * k + 1] - cy;
+			q->pts[2 * k] = cx + x * c - y * s + dx; q->pts[2 * k + 1] = cy + x * s + y * c + dy;
 		}
+		for (int e = 0; e <= 2; e++) {
+			char kx[4] = { 'X', (char)(e ? '0' + e : 0), 0 }, ky[4] = { 'Y', (char)(e ? '0' + e : 0), 0 };
+			if (!a_prop(f, kx)) continue;
+			double x = pd(f, kx, 0) - cx, y = pd(f, ky, 0) - cy;
+			changer(f, kx, cx + x * c - y * s + dx); changer(f, ky, cy + x * s + y * c + dy);
+		}
+	}
 	g_modifie = 1;
 }
 

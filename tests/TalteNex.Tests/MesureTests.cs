@@ -89,6 +89,13 @@ namespace TalteNex.Tests
 		public void Piece_OrienteeElleQuitteSonNiveau_PuisIntegreeDecaleeTourneeAlignee()
 		{
 			FormPrincipale form = OuvrirPiece();
+			// a point and an equipment placed in the room go with it
+			Appeler(form, "menuDessinPoints_Click", null, EventArgs.Empty);
+			Pointer(1.5, 1);
+			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
+			Appeler(form, "menuDessinEquipements_Click", null, EventArgs.Empty);
+			Pointer(3, 2);
+			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
 			Com_OrienterPiece orienter = Lancer<Com_OrienterPiece>(form, "menuOrienterPiece_Click");
 			Clic(orienter, "btnAxeY_Click");
 			Assert.Equal(2, Pont.ActionAutorisee(VizaPont.enumAction.CHANGE_AXE_Y));
@@ -116,6 +123,7 @@ namespace TalteNex.Tests
 			Saisir(decaler, "1", "tbDecalageX");
 			Clic(decaler, "btnValider_Click");
 			Assert.Equal(new[] { 1.0, 0.0, 5.0, 3.0 }, Emprise(Piece()));
+			Assert.Equal(new[] { 2.5, 1.0, 4.0, 2.0 }, Places(Piece()));
 			// opened again on the shift: leaving its field keeps the room where it is
 			Appeler(Lancer<Com_PieceDecaler>(form, "menuDecalerPiece_Click"), "tbDecalageX_Leave", null, EventArgs.Empty);
 			Clic(Volet(form, "m_contentCommande"), "btnValider_Click");
@@ -125,12 +133,14 @@ namespace TalteNex.Tests
 			Saisir(rotation, "90", "tbAngle");
 			Clic(rotation, "btnValider_Click");
 			Assert.Equal(new[] { -2.0, 0.0, 1.0, 4.0 }, Emprise(Piece()));
+			Assert.Equal(new[] { 0.0, 1.5, -1.0, 3.0 }, Places(Piece()));
 
 			// with no outline on the level, the first wall turns back along X
 			Com_PieceAligner aligner = Lancer<Com_PieceAligner>(form, "menuAlignerPiece_Click");
 			Clic(aligner, "btnAligner_Click");
 			Clic(aligner, "btnValider_Click");
 			Assert.Equal(new[] { 1.0, 0.0, 5.0, 3.0 }, Emprise(Piece()));
+			Assert.Equal(new[] { 2.5, 1.0, 4.0, 2.0 }, Places(Piece()));
 			Fermer(form);
 		}
 
@@ -391,6 +401,16 @@ namespace TalteNex.Tests
 			double[] x = lire("X1").Concat(lire("X2")).ToArray(), y = lire("Y1").Concat(lire("Y2")).ToArray();
 			Pont.FinCalculParam(calcul);
 			return new[] { x.Min(), y.Min(), x.Max(), y.Max() }.Select(d => Math.Round(d, 3) + 0.0).ToArray();
+		}
+
+		/// <summary>The places of the room's point and equipment, as the engine's calculator gives them: x, y of each.</summary>
+		private static double[] Places(IntPtr piece)
+		{
+			IntPtr calcul = Pont.InitCalculParam(false, false, false, "", false);
+			double[] places = new[] { VizaPont.enumTypeObjet.POINT, VizaPont.enumTypeObjet.EQUIPEMENT }.SelectMany(t => new[] { "COORD_X", "COORD_Y" }
+				.Select(c => Math.Round(double.Parse(Pont.CalculParamObjet(calcul, piece, Pont.GetListeItems(t, piece)[0], false, c), System.Globalization.CultureInfo.InvariantCulture), 3) + 0.0)).ToArray();
+			Pont.FinCalculParam(calcul);
+			return places;
 		}
 
 		/// <summary>The walls of a room (SEGMENT; the stand-in kept them as MUR before).</summary>
