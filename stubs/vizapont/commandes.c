@@ -406,9 +406,11 @@ EXPORT int _MouvementSouris(int v, int px, int py)
  *   OBJETS_3D           clicks lay the profile of an object named string slot 1; VALIDE_OUVERT or
  *                       VALIDE_FERME ends it (value: length, or area when closed)
  *   DESSIN_EQUIPEMENTS  the equipment of int slot 1 (names from Config/Equipements.xml in string
- *                       slots, their count in int slot 3) of size double 3 x 4; DimEquipement opens
- *                       on the last one's size (1, 2; scales of it in ECHELLE), MODIFIER sets its
- *                       size and surfaces (5 to 7)
+ *                       slots, their count in int slot 3) of size double 3 x 4; in MODE_SUPP a click
+ *                       (the right one too) picks the nearest instead. On the last one placed or
+ *                       picked: DimEquipement opens on its size (1, 2; scales of it in ECHELLE),
+ *                       MODIFIER sets its size and surfaces (5 to 7), DEPLACER then a click moves
+ *                       it, INVERSER_SENS turns it round (SENS_INVERSE), SUPPRIMER deletes it
  *   MODIFIER_MURS       a click picks a wall (in ADD_POINT_LIGNE: cuts it in two there); double 1
  *                       shows and PLACE_EDIT1 sets its length or height after CHANGE_LONGUEUR or
  *                       CHANGE_HAUTEUR, else its thickness. */
@@ -422,7 +424,7 @@ enum {
 	A_DEPLACER = 32832, A_MODE_SUPP = 32814, A_MODE_CREATION = 32812, A_ADD_LIGNE = 32853, A_ADD_ARC = 32858,
 	A_CHANGE_EP = 32828, A_CHANGE_LONG = 32911, A_CHANGE_HAUT = 32826, A_PROLONGEMENT = 32879, A_MITOYENNE = 32880,
 	A_OUV_EXT = 32855, A_MODIFIER = 32033, A_TAILLE = 32862, A_ECHELLE = 32863, A_NON_MESURE = 32043,
-	A_ORIENTER = 32866, A_ALIGNER = 32829,
+	A_ORIENTER = 32866, A_ALIGNER = 32829, A_INVERSER = 32821,
 	T_POINT_CONTOUR = T_INTERNE + 50      /* marks an outline point laid by the command, for undo */
 };
 static struct {
@@ -448,6 +450,7 @@ static int est_mode(unsigned a)
 static int dessin_etat(unsigned a)
 {
 	if (c.commande == CMD_MODIF_CONTOUR && a == A_DEPLACER && s_d.sel < 0) return -1;    /* no point picked */
+	if (c.commande == DESSIN_EQUIPEMENTS && (a == A_DEPLACER || a == A_INVERSER)) return a == A_DEPLACER ? s_d.depart : pd(s_d.sel, "SENS_INVERSE", 0) != 0;
 	if (bascule(a) >= 0) return s_d.bascules >> bascule(a) & 1;
 	if (a >= 32895 && a <= 32897) return a == (s_d.niveau ? (unsigned)s_d.niveau : 32895);
 	if (a == A_PORTE) return s_d.porte;
@@ -692,6 +695,15 @@ static void choisir_contour(int id, double x, double y)
 		if (j = (k + 1) % p->nPts, dist_seg(x, y, p->pts[2 * k], p->pts[2 * k + 1], p->pts[2 * j], p->pts[2 * j + 1], NULL) < tol) { s_d.sel = -1; s_d.cote = k; return; }
 }
 
+/* The equipment the panel acts on: the one placed last, or picked by a click (the right one too)
+ * in MODE_SUPP; DimEquipement opens on its size, in TAILLE. */
+static void choisir_equipement(int o)
+{
+	s_d.sel = o; s_d.depart = 0;
+	if (type_de(o) != T_EQUIPEMENT) return;
+	dessin_action(A_TAILLE); c.d[1] = pd(o, "EQUIPEMENT_TAILLE_X", 1); c.d[2] = pd(o, "EQUIPEMENT_TAILLE_Y", 1);
+}
+
 /* A point placed by a click or a measure. */
 static void placer(double x, double y, double z)
 {
@@ -777,7 +789,9 @@ static void placer(double x, double y, double z)
 		pt_ajouter(s_d.objet3D, x, y);
 		break;
 	case DESSIN_EQUIPEMENTS:
-		if (!item(data) || s_d.mode == A_MODE_SUPP) { o = plus_proche(data, T_EQUIPEMENT, x, y); if (o && s_d.mode == A_MODE_SUPP) item_supprimer(o); break; }
+		if (s_d.depart && type_de(s_d.sel) == T_EQUIPEMENT) { set_d(s_d.sel, "X", x); set_d(s_d.sel, "Y", y); s_d.depart = 0; break; }
+		if (!item(data)) break;
+		if (s_d.mode == A_MODE_SUPP) { choisir_equipement(plus_proche(data, T_EQUIPEMENT, x, y)); break; }
 		{
 			/* the leaf of "group/name" */
 			const char *nom = c.i[1] + 1 < NB_SLOTS && c.s[c.i[1] + 1] ? c.s[c.i[1] + 1] : "", *f = strrchr(nom, '/');
@@ -785,9 +799,7 @@ static void placer(double x, double y, double z)
 		}
 		set_d(o, "X", x); set_d(o, "Y", y); set_d(o, "CALCULEE", s_d.bascules & 1);
 		set_d(o, "EQUIPEMENT_TAILLE_X", c.d[3] > 0 ? c.d[3] : 1); set_d(o, "EQUIPEMENT_TAILLE_Y", c.d[4] > 0 ? c.d[4] : 1);
-		s_d.sel = o; garder(o);
-		/* DimEquipement opens on its size, in TAILLE */
-		dessin_action(A_TAILLE); c.d[1] = pd(o, "EQUIPEMENT_TAILLE_X", 1); c.d[2] = pd(o, "EQUIPEMENT_TAILLE_Y", 1);
+		garder(o); choisir_equipement(o);
 		break;
 	case CMD_MODIF_MURS:
 		s_d.sel = mur_proche(data, x, y);
@@ -861,7 +873,7 @@ static void dessin_init(int ptrvalue)
 static void dessin_action(unsigned a)
 {
 	int data = vue_item(c.vue);
-	if (est_mode(a)) s_d.mode = (int)a;
+	if (est_mode(a) && !(c.commande == DESSIN_EQUIPEMENTS && a == A_DEPLACER)) s_d.mode = (int)a;
 	if (a == 32895 || a == 32896 || a == 32897) s_d.niveau = (int)a;    /* same level, higher, lower */
 	/* the picked equipment's sizes (double slots 1, 2) become scales of them in ECHELLE, and back */
 	for (int k = 1; k <= 2 && (a == A_TAILLE || a == A_ECHELLE) && !dessin_etat(a) && type_de(s_d.sel) == T_EQUIPEMENT; k++) {
@@ -933,6 +945,8 @@ static void dessin_action(unsigned a)
 	case DESSIN_EQUIPEMENTS:
 		/* the dialog ends (MODIFIER, or VALIDER_LES_2C / PAS_VALIDER_LES_2C when cancelled) in TAILLE */
 		if ((a == A_MODIFIER || a == 32930 || a == 32931) && dessin_etat(A_ECHELLE)) dessin_action(A_TAILLE);
+		if (a == A_DEPLACER) s_d.depart = type_de(s_d.sel) == T_EQUIPEMENT;
+		if (a == A_INVERSER && type_de(s_d.sel) == T_EQUIPEMENT) set_d(s_d.sel, "SENS_INVERSE", !pd(s_d.sel, "SENS_INVERSE", 0));
 		if (a == A_MODIFIER && type_de(s_d.sel) == T_EQUIPEMENT) {
 			if (c.d[1] > 0) set_d(s_d.sel, "EQUIPEMENT_TAILLE_X", c.d[1]);
 			if (c.d[2] > 0) set_d(s_d.sel, "EQUIPEMENT_TAILLE_Y", c.d[2]);
@@ -1010,6 +1024,7 @@ EXPORT bool _ToucheSouris(int v, bool bGauche, short siDown, int px, int py)
 	else s_souris.appui = 0;
 	if (c.actif && c.vue == v) {
 		if (!bGauche && c.commande == CMD_MODIF_CONTOUR) choisir_contour(vue_item(v), x, y);
+		if (!bGauche && c.commande == DESSIN_EQUIPEMENTS && s_d.mode == A_MODE_SUPP) choisir_equipement(plus_proche(vue_item(v), T_EQUIPEMENT, x, y));
 		if (!bGauche) return false;
 		if (clic) placer(x, y, c.d[3]);
 		cb_commande(true);

@@ -395,6 +395,19 @@ namespace TalteNex.Tests
 			Assert.Equal("Prise", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Nom"));
 			Assert.Equal("0.60 m", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Largeur"));
 			Assert.Equal("0.80 m", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Profondeur"));
+
+			// in Modifier ou supprimer a click picks it: the dialog opens on its size, Supprimer deletes it
+			Appeler(form, "menuDessinEquipements_Click", null, EventArgs.Empty);
+			panneau = Panneau(form);
+			Champ<RadioButton>(panneau, "radioSupp").Checked = true;
+			Pointer(1.2, 1);
+			Assert.Single(Items(VizaPont.enumTypeObjet.EQUIPEMENT, Piece()));
+			Repondre(DialogResult.Cancel, () => { Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right); ChoisirDansLeMenu("IDS_CHANGER_DIM"); },
+				d => strOuvert = Champ<Control>(d, "tbSelonX").Text + " " + Champ<Control>(d, "tbSelonY").Text + " " + Champ<RadioButton>(d, "radioTaille").Checked);
+			Assert.Equal("0.6 0.8 True", strOuvert);
+			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
+			ChoisirDansLeMenu("IDS_SUPPRIMER");
+			Assert.Empty(Items(VizaPont.enumTypeObjet.EQUIPEMENT, Piece()));
 			Fermer(form);
 		}
 	
