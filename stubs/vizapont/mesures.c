@@ -231,6 +231,17 @@ static void pans_slots(void)
 	_SetDoubleCommande(1, pd(p, chaine_fmt("PAN_%d_VALEUR", pan), 0));
 }
 
+/* The room's complex ceiling goes, when a new one is defined or a flat height replaces it: its
+ * panes, its ceiling cut-outs and its flag. */
+void plafond_complexe_retirer(int p)
+{
+	for (int i = item(p) ? item(p)->nProps : 0; i-- > 0; )
+		if (strncmp(item(p)->props[i].cle, "PAN_", 4) == 0) prop_retirer(p, item(p)->props[i].cle);
+	for (int k = fils_suivant(p, T_DECOUPE, 0); k; k = fils_suivant(p, T_DECOUPE, k))
+		if (pd(k, "TYPE", 0) == 1) item_supprimer(k);
+	prop_retirer(p, "PLAFOND_COMPLEXE");
+}
+
 /* A sloping pane whose slope was not given (0: none) is sized through a cut (steps 4 and 5): its
  * distance to the edge (double slot 1), then the distance along it and the height of its points
  * A and B (double slots 1 and 2, blank below 0; int slot 1 the point), int slot 2 the pane. */
@@ -273,7 +284,7 @@ static void initialiser(unsigned cmd)
 	case M_DECALER: _SetDoubleCommande(1, pd(p, "DECALAGE_X", 0)); _SetDoubleCommande(2, pd(p, "DECALAGE_Y", 0)); break;
 	case M_ROTATION: _SetDoubleCommande(1, pd(p, "ROTATION", 0)); break;
 	case M_MIXER: m.mode = X_AJOUTER; regroupements_slots(); _SetIntCommande(2, -1); break;
-	case M_PLAFOND: m.etape = 1; pans_slots(); break;
+	case M_PLAFOND: m.etape = 1; plafond_complexe_retirer(p); pans_slots(); break;
 	case M_L3D_BLOC: {
 		/* the blocks of rooms, as GetTabStringCommande(0, k) names them: the other rooms of the
 		 * level of a room's view, or the rooms of a level's view */

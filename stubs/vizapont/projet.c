@@ -355,7 +355,7 @@ EXPORT double _GetHauteurPlafond(int ptrDataPiece)
 {
 	return a_prop(ptrDataPiece, "HAUTEUR_PLAFOND") ? pd(ptrDataPiece, "HAUTEUR_PLAFOND", 0) : _GetHauteurPlafondDefautNiveau(niveau_de(ptrDataPiece));
 }
-EXPORT void _SetHauteurPlafond(int ptrDataPiece, double dHauteur) { set_d(ptrDataPiece, "HAUTEUR_PLAFOND", dHauteur); }
+EXPORT void _SetHauteurPlafond(int ptrDataPiece, double dHauteur) { if (dHauteur >= 0) plafond_complexe_retirer(ptrDataPiece); set_d(ptrDataPiece, "HAUTEUR_PLAFOND", dHauteur); }
 EXPORT bool _PlafondEstDefini(int ptrDataPiece) { return a_prop(ptrDataPiece, "HAUTEUR_PLAFOND"); }
 EXPORT bool _PlafondComplexeEstDefini(int ptrDataPiece) { return pd(ptrDataPiece, "PLAFOND_COMPLEXE", 0) != 0; } /* set when the ceiling command is validated */
 EXPORT double _GetNiveauBase(int ptrDataPiece) { return pd(ptrDataPiece, "NIVEAU_BASE", 0); }

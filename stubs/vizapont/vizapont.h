@@ -92,6 +92,7 @@ short  mesures_autorisee(unsigned cmd, unsigned a);   /* -1: not one of them */
 int    mesures_action(unsigned cmd, unsigned a);      /* 0: not one of them */
 void   mesures_fin(int bValide);
 void   mesures_clic(double x, double y);
+void   plafond_complexe_retirer(int piece);   /* its panes, ceiling cut-outs and flag */
 int    piece_cible(int piece);   /* projet.c: the room a grouping of surfaces reports it to, 0 if none */
 
 /* donnees.c: the project on disk. The .rel's first line names the data folder beside it, which

@@ -244,6 +244,22 @@ namespace TalteNex.Tests
 			Assert.True(Pont.PlafondComplexeEstDefini(Piece()));
 			Assert.Matches(@"^2[.,]70*\b", (string)Propriete(form, Piece(), "Hauteur plafond"));
 			Assert.False(form.ChangerEtapePlafond(2, false));
+
+			// defined again, Yes to the question: the old cut-out and sloping pane are gone
+			Repondre(DialogResult.OK, () => Clic(form, "menuHauteurPlafond_Click"), f => { Champ<RadioButton>(f, "radioComplexe").Checked = true; Repondre(DialogResult.Yes, () => Clic(f, "btnDefinir_Click")); });
+			Assert.Empty(Pont.GetDecoupesPiece(Piece(), 1) ?? new IntPtr[0]);
+			Pointer(1, 1);
+			Clic(Volet(form, "m_contentCommande"), "btnSuivant_Click");
+			etape2 = Assert.IsType<Com_Plafond2>(Volet(form, "m_contentCommande"));
+			Assert.True(Champ<RadioButton>(etape2, "radioPlat").Checked);
+			Assert.Equal("", Champ<Control>(etape2, "tbValeur").Text);
+			Clic(etape2, "btnSuivant_Click");
+			Clic(etape2, "btnSuivant_Click");
+			Assert.True(Pont.PlafondComplexeEstDefini(Piece()));
+			// a flat height, Yes to the question: no complex ceiling nor its cut-out is left
+			Repondre(DialogResult.OK, () => Clic(form, "menuHauteurPlafond_Click"), f => { Champ<Control>(f, "tbHauteur").Text = "2.5"; Repondre(DialogResult.Yes, () => Clic(f, "btnOk_Click")); });
+			Assert.False(Pont.PlafondComplexeEstDefini(Piece()));
+			Assert.Empty(Pont.GetDecoupesPiece(Piece(), 1) ?? new IntPtr[0]);
 			Fermer(form);
 		}
 
