@@ -312,7 +312,18 @@ EXPORT void _VE_DetruireVue(int v) { if (vue(v)) item_supprimer(v); }
 EXPORT void _VE_Dessiner(int v) { (void)v; }
 EXPORT void _VE_MAJVue(int v, bool b) { (void)v; (void)b; }
 EXPORT void _VE_MAJToutesVues(short si) { (void)si; }
-EXPORT bool _VE_Dimensionner(int v, int dx, int dy, bool b) { (void)b; if (!vue(v)) return false; set_d(v, "DX", dx); set_d(v, "DY", dy); return true; }
+/* On a resize what was shown stays shown: the same middle, the scale following the window (the
+ * view is made at the panel's first size, before its layout, and zoomed to all at that size). */
+EXPORT bool _VE_Dimensionner(int v, int dx, int dy, bool bOnResize)
+{
+	double ax = pd(v, "DX", 0), ay = pd(v, "DY", 0), k = ax > 0 && ay > 0 ? fmin(dx / ax, dy / ay) : 0;
+	if (!vue(v)) return false;
+	if (bOnResize && k > 0) {
+		set_d(v, "ECHELLE", k * pd(v, "ECHELLE", 2));
+		set_d(v, "OX", dx / 2.0 - k * (ax / 2 - pd(v, "OX", 0))); set_d(v, "OY", dy / 2.0 - k * (ay / 2 - pd(v, "OY", 0)));
+	}
+	set_d(v, "DX", dx); set_d(v, "DY", dy); return true;
+}
 /* screen to drawing: mm at ECHELLE pixels a mm, the origin OX, OY pixels from the window's bottom left corner */
 EXPORT void _VE_ConvertCoodinates(int v, int px, int py, double *x, double *y)
 {

@@ -292,12 +292,11 @@ namespace VizEdit.Tests
 			Assert.Equal(VizEditPont.enumTransformationEquipement.AUCUN, VizEditForm.PontVizEdit.ModeTransformationCourant(vue.RefVue));
 			Repondre(DialogResult.No, () => form.CloseView(vue));
 
-			// Zoom Tout fits it: a click in the view's middle picks the circle; a new radius keeps its centre.
+			// opened, it is shown whole: a click in the view's middle picks the circle; a new radius keeps its centre.
 			Selectionner(form, "Equipements", "Divers", "Coin");
 			Clic(form.TreeViewForm, "radMenuItemSymboleOuvrir_Click");
 			vue = form.VueOuverte(false, "Coin");
 			Application.DoEvents();
-			Clic(form, "menuZoomTout_Click");
 			Appeler(vue, "PanelView_MouseDown", vue, new MouseEventArgs(MouseButtons.Left, 1, vue.Width / 2, vue.Height / 2, 0));
 			Appeler(vue, "PanelView_MouseUp", vue, new MouseEventArgs(MouseButtons.Left, 1, vue.Width / 2, vue.Height / 2, 0));
 			Assert.Equal(VizEditPont.enumElementGraphique.CERCLE, VizEditForm.PontVizEdit.ElementSelectionne(vue.RefVue));
