@@ -451,28 +451,43 @@ EXPORT const char *_VE_GetSelectionTexteParam(int v) { return chaine(ps(premier(
 /* The engine lists the data to insert in a menu at (x, y): no menu here, nothing is inserted. */
 EXPORT void _VE_ChangeSelectionTexteParam(int v, int x, int y, const char **champs, int nc, const char **valeurs, int nv, bool a, bool b)
 { (void)v; (void)x; (void)y; (void)champs; (void)nc; (void)valeurs; (void)nv; (void)a; (void)b; }
-/* the box's width and height; a circle's radius (as it is saved), an ellipse's two radii */
+/* the box's width and height; a circle's radius (as it is saved), an ellipse's two radii; a segment's length */
 EXPORT void _VE_GetSelectionGraphiqueDim(int v, double *dx, double *dy)
 {
 	int e = premier(v), type = (int)pd(e, "TYPE", 0), k = type == E_CERCLE || type == E_ELLIPSE ? 2 : 1;
 	*dx = fabs(pd(e, "X2", 0) - pd(e, "X1", 0)) / k; *dy = fabs(pd(e, "Y2", 0) - pd(e, "Y1", 0)) / k;
 	if (type == E_CERCLE) *dx = *dy = fmin(*dx, *dy);
+	if (type == E_SEGMENT || type == E_MULTI_SEGMENT) *dx = hypot(*dx, *dy);
 }
-/* The side a-b of e made d long (d < 0: left as it is), from a or about its middle. */
+/* The side a-b of e made d long (d < 0: left as it is), from a or about its middle. Its sense is
+ * kept in e, so a side that the emptied box makes 0 long keeps it. */
 static void longueur(int e, const char *a, const char *b, double d, int milieu)
 {
 	double u = pd(e, a, 0), w = pd(e, b, 0);
+	const char *sens = chaine_fmt("SENS_%s", a);
+	if (w != u) set_d(e, sens, w < u ? -1 : 1);
 	if (d < 0) return;
-	if (w < u) d = -d;
+	d *= pd(e, sens, 1);
 	if (milieu) set_d(e, a, u = (u + w - d) / 2);
 	set_d(e, b, u + d);
 }
-/* -1 leaves that dimension as it is; a circle's radius sets both; a circle or an ellipse keeps its centre */
+/* A segment made d long along its direction from its first point (d < 0: left as it is); its
+ * direction is kept in e, so a segment that the emptied box makes 0 long keeps it. */
+static void longueur_segment(int e, double d)
+{
+	double x = pd(e, "X1", 0), y = pd(e, "Y1", 0), ux = pd(e, "X2", 0) - x, uy = pd(e, "Y2", 0) - y, l = hypot(ux, uy);
+	if (l > 0) { set_d(e, "UX", ux / l); set_d(e, "UY", uy / l); }
+	if (d < 0) return;
+	set_d(e, "X2", x + d * pd(e, "UX", 1)); set_d(e, "Y2", y + d * pd(e, "UY", 0));
+}
+/* -1 leaves that dimension as it is; a circle's radius sets both; a circle or an ellipse keeps its
+ * centre; a segment has only its length */
 EXPORT void _VE_SetSelectionGraphiqueDim(int v, double dx, double dy)
 {
 	int e = premier(v), n = 0, type = (int)pd(e, "TYPE", 0), k = type == E_CERCLE || type == E_ELLIPSE ? 2 : 1;
 	for (int f = fils_suivant(v, T_VE_ELEMENT, 0); f; f = fils_suivant(v, T_VE_ELEMENT, f)) n += pd(f, "SELECTION", 0) != 0;
 	if (n != 1) return;
+	if (type == E_SEGMENT || type == E_MULTI_SEGMENT) { longueur_segment(e, dx); set_d(v, "MODIFIEE", 1); return; }
 	if (type == E_CERCLE) dy = dx;
 	longueur(e, "X1", "X2", dx * k, k == 2); longueur(e, "Y1", "Y2", dy * k, k == 2);
 	set_d(v, "MODIFIEE", 1);

@@ -271,6 +271,15 @@ namespace VizEdit.Tests
 			Clic(form, "radMenuItemGraphSelection_Click");
 			Clic(form, "radButtonElementFlipHorizontal_Click");
 			Assert.True(VizEditForm.PontVizEdit.VueEstModifiee(vue.RefVue));
+			// the line, now running left and up, shows its length; emptied (0) then 100, it keeps its direction
+			double x1 = 0, y1 = 0, x2 = 0, y2 = 0;
+			VizEditForm.PontVizEdit.ConvertCoodinates(vue.RefVue, 10, 100, ref x1, ref y1);
+			VizEditForm.PontVizEdit.ConvertCoodinates(vue.RefVue, 60, 50, ref x2, ref y2);
+			form.UpdateContenuElementGraphiqueControles(vue, false);
+			RadTextBoxElement longueur = Champ<RadTextBoxElement>(form, "radTextBoxElementLongueur");
+			Assert.Equal(Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1)).ToString("F3"), longueur.Text);
+			longueur.Text = "";
+			longueur.Text = "100";
 			// a circle: the ribbon shows the radius it is saved with
 			Clic(form, "radMenuItemGraphCercle_Click");
 			Appeler(vue, "PanelView_MouseDown", vue, new MouseEventArgs(MouseButtons.Left, 1, 10, 150, 0));
@@ -283,6 +292,10 @@ namespace VizEdit.Tests
 			string strBloc = File.ReadAllText(Fichier("SYMBOLES.TXT")).Split(new[] { "#Divers/Prise#\r\n" }, StringSplitOptions.None)[1];
 			Assert.Equal(5, strBloc.Split('\n').Count(l => l.StartsWith("LIGNE(0,")));
 			Assert.Contains("CERCLE(" + dRayon.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + ",", strBloc);
+			double[] Point(string strDebut) => strBloc.Split('\n').Where(l => l.StartsWith(strDebut)).ElementAt(4).Split('(', ',', ')').Skip(2).Take(2).Select(t => double.Parse(t, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+			double[] a = Point("DEPLACE(0,"), b = Point("LIGNE(0,");
+			Assert.InRange(Math.Sqrt((b[0] - a[0]) * (b[0] - a[0]) + (b[1] - a[1]) * (b[1] - a[1])), 0.0985, 0.1015);
+			Assert.True(b[0] - a[0] < 0 && Math.Abs(b[0] - a[0] + b[1] - a[1]) < 0.0015, strBloc);
 
 			Clic(form, "radMenuItemTransfoTourner_Click");
 			Assert.Equal(VizEditPont.enumTransformationEquipement.ROTATION, VizEditForm.PontVizEdit.ModeTransformationCourant(vue.RefVue));
