@@ -490,12 +490,25 @@ static double distance_objet(int o, double x, double y)
 	for (int k = 0; k < p->nPts; k++) { sx += p->pts[2 * k]; sy += p->pts[2 * k + 1]; }
 	return p->nPts ? hypot(x - sx / p->nPts, y - sy / p->nPts) : 1e300;
 }
+/* How far (x, y) is from what an object covers: an equipment's box around X, Y, a post's or a
+ * 3D object's outline (0 inside when closed); the rest by distance_objet. */
+static double distance_emprise(int o, double x, double y)
+{
+	Item *p = item(o); int ferme = type_de(o) == T_POTEAU || pd(o, "FERME", 0); double d = 1e300;
+	if (type_de(o) == T_EQUIPEMENT)
+		return hypot(fmax(fabs(x - pd(o, "X", 0)) - pd(o, "EQUIPEMENT_TAILLE_X", 1) / 2, 0), fmax(fabs(y - pd(o, "Y", 0)) - pd(o, "EQUIPEMENT_TAILLE_Y", 1) / 2, 0));
+	if ((type_de(o) != T_POTEAU && type_de(o) != T_OBJET_3D) || p->nPts < 2) return distance_objet(o, x, y);
+	if (ferme && point_dans_contour(o, x, y)) return 0;
+	for (int k = 0, j; k < p->nPts - !ferme; k++)
+		j = (k + 1) % p->nPts, d = fmin(d, dist_seg(x, y, p->pts[2 * k], p->pts[2 * k + 1], p->pts[2 * j], p->pts[2 * j + 1], NULL));
+	return d;
+}
 /* The nearest object of a type under an item. */
 static int plus_proche(int racine, int type, double x, double y)
 {
 	int best = 0; double dmin = 1e300;
 	for (int o = desc_suivant(racine, type, 0); o; o = desc_suivant(racine, type, o))
-		if (distance_objet(o, x, y) < dmin) { dmin = distance_objet(o, x, y); best = o; }
+		if (distance_emprise(o, x, y) < dmin) { dmin = distance_emprise(o, x, y); best = o; }
 	return best;
 }
 /* A room's walls are SEGMENT, the outer contour's MUR: the nearest of either kind. */
@@ -1003,12 +1016,13 @@ static void selectionner(int v, int type, int data, int obj)
 	set_d(s, "TYPE", type); set_d(s, "DATA", data); set_d(s, "OBJ", obj);
 	signaler_selection();
 }
-/* The nearest label, else dimension, point, opening, wall within 8 pixels of (x, y) (drawn over one another in that order). */
+/* The nearest label, else dimension, point, opening, wall, beam, post, equipment, 3D object within
+ * 8 pixels of (x, y) (drawn over one another in that order). */
 int objet_sous(int v, double x, double y)
 {
-	static const int types[] = { T_ETIQUETTE, 13 /* T_COTE */, T_POINT, T_OUVERTURE, T_SEGMENT, T_MUR };
-	for (int k = 0, o; k < 6; k++)
-		if ((o = plus_proche(vue_item(v), types[k], x, y)) && distance_objet(o, x, y) < 8 / pd(v, "ECHELLE", 50)) return o;
+	static const int types[] = { T_ETIQUETTE, 13 /* T_COTE */, T_POINT, T_OUVERTURE, T_SEGMENT, T_MUR, T_POUTRE, T_POTEAU, T_EQUIPEMENT, T_OBJET_3D };
+	for (int k = 0, o; k < 10; k++)
+		if ((o = plus_proche(vue_item(v), types[k], x, y)) && distance_emprise(o, x, y) < 8 / pd(v, "ECHELLE", 50)) return o;
 	return 0;
 }
 /* A left click (on its release, unless the press dragged the camera) places what the command
@@ -1065,6 +1079,7 @@ EXPORT void *_GetTypeObjetProprietes(short *eTypeObjet)
 	for (int s = fils_suivant(s_vueActive, T_SELECTION, 0); s; s = fils_suivant(s_vueActive, T_SELECTION, s)) {
 		int obj = (int)pd(s, "OBJ", 0);
 		*eTypeObjet = (short)pd(s, "TYPE", T_NOTHING);
+		if (*eTypeObjet == T_POTEAU) *eTypeObjet = T_MUR;    /* a post is a wall of post kind (SelectionEstMurDeTypePoteau) */
 		/* an object by its selection, an item (room, level...) by itself */
 		liste_ajouter(obj ? s : (int)pd(s, "DATA", 0));
 	}

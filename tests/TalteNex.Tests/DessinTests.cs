@@ -347,6 +347,7 @@ namespace TalteNex.Tests
 			double dHauteur = 0, dPerimetre = 0, dSurface = 0;
 			Pont.GetValeursPoteau(Piece(), poteau, ref dHauteur, ref dPerimetre, ref dSurface);
 			Assert.Equal(0.04, dSurface, 6);
+			Assert.Equal("0.80 m", Propriete(form, VizaPont.enumTypeObjet.POTEAU_OSS, poteau, "Périmètre"));    // its pane, as a wall of post kind
 
 			Appeler(form, "poutresToolStripMenuItem_Click", null, EventArgs.Empty);
 			panneau = Assert.IsType<Com_Poutre>(Panneau(form));
@@ -408,6 +409,18 @@ namespace TalteNex.Tests
 			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
 			ChoisirDansLeMenu("IDS_SUPPRIMER");
 			Assert.Empty(Items(VizaPont.enumTypeObjet.EQUIPEMENT, Piece()));
+
+			// with no command, a click in an equipment's box, off its middle, selects it: the pane shows its rows
+			Clic(panneau, "btnValider_Click");
+			Appeler(form, "menuDessinEquipements_Click", null, EventArgs.Empty);
+			Pointer(2.5, 1.5);
+			Clic(Panneau(form), "btnValider_Click");
+			form.FinCommande(false);
+			System.Drawing.Rectangle rPiece = Emplacement(form, Piece());
+			Cliquer(form, new System.Drawing.Point(rPiece.X + rPiece.Width * 285 / 400, rPiece.Bottom - rPiece.Height * 18 / 30));
+			Assert.Equal(VizaPont.enumTypeObjet.EQUIPEMENT, Pont.GetTypeSelection(form.clientView.GetRefVueActive(), true));
+			RadPropertyStore store = Champ<RadPropertyGrid>(Volet(form, "contentProprietes"), "radPropertyGrid").SelectedObject as RadPropertyStore;
+			Assert.Equal(new[] { "Equipement", "Prise", "1.00 m" }, new[] { "Elément", "Nom", "Largeur" }.Select(n => store?.FirstOrDefault(p => p.PropertyName.Trim() == n)?.Value?.ToString()));
 			Fermer(form);
 		}
 	
