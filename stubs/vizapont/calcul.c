@@ -48,7 +48,8 @@ static double hauteur(int id)
 }
 
 /* Sums a room measure over the rooms of an item (itself when it is a room), of a zone's rooms
- * when bZone. Habitable floor counts only rooms at least 1.80 m high. */
+ * when bZone. Habitable floor counts only rooms at least 1.80 m high, with their equipment's
+ * surfaces. */
 static double somme_pieces(int id, int bZone, const char *mesure, int sansOuv)
 {
 	double s = 0;
@@ -69,7 +70,14 @@ static double somme_pieces(int id, int bZone, const char *mesure, int sansOuv)
 				baies += pd(o, "LARGEUR", 0) * pd(o, "HAUTEUR", 0);
 			}
 			if (strcmp(mesure, "SOL") == 0) s += sol;
-			else if (strcmp(mesure, "HABITABLE") == 0) s += h >= 1.80 ? sol : 0;
+			else if (strcmp(mesure, "HABITABLE") == 0) {
+				/* its equipment add their surface above the limit (removed when negative) and
+				 * transfer theirs below it */
+				double e = 0;
+				for (int q = fils_suivant(p, T_EQUIPEMENT, 0); q; q = fils_suivant(p, T_EQUIPEMENT, q))
+					e += pd(q, "SURFACE_HAUT", 0) - pd(q, "TRANSFERT_BAS", 0);
+				s += fmax(0, (h >= 1.80 ? sol : 0) + e);
+			}
 			else if (strcmp(mesure, "PERIMETRE") == 0) s += perimetre_contour(p) - portes;
 			else if (strcmp(mesure, "MUR") == 0) s += perimetre_contour(p) * h - baies;
 			else if (strcmp(mesure, "VOLUME") == 0) s += sol * h;

@@ -130,6 +130,7 @@ static int dessin_etat(unsigned a);
 static int mur_jusqua(int piece, double x2, double y2);
 static int piece_autre(int k);
 static const char *groupe_points(int k, int *n);
+static void surface_equipement(int n);
 
 EXPORT bool _InitialisationModifCallBack(int refVue, void *cb) { (void)refVue; g_cbCommande = (void (*)(bool))cb; return true; }
 EXPORT bool _InitialisationCommande(int ptrDataVue, unsigned uiCommande, int ptrvalue)
@@ -227,7 +228,12 @@ EXPORT void _TerminerCommande(bool bValide)
 }
 EXPORT void _TerminerCommandePrecedente(void) { c.precedente = 0; }
 EXPORT double _GetDoubleCommande(int n) { return n >= 0 && n < NB_SLOTS ? c.d[n] : 0; }
-EXPORT void _SetDoubleCommande(int n, double d) { if (n >= 0 && n < NB_SLOTS) c.d[n] = d; }
+EXPORT void _SetDoubleCommande(int n, double d)
+{
+	if (n >= 0 && n < NB_SLOTS) c.d[n] = d;
+	/* the equipment's surfaces, which the panel writes after MODIFIER */
+	if (c.commande == DESSIN_EQUIPEMENTS && c.action == 32033 && n >= 5 && n <= 7) surface_equipement(n);
+}
 EXPORT int _GetIntCommande(int n) { return n >= 0 && n < NB_SLOTS ? c.i[n] : 0; }
 EXPORT void _SetIntCommande(int n, int v)
 {
@@ -406,10 +412,11 @@ EXPORT int _MouvementSouris(int v, int px, int py)
  *   OBJETS_3D           clicks lay the profile of an object named string slot 1; VALIDE_OUVERT or
  *                       VALIDE_FERME ends it (value: length, or area when closed)
  *   DESSIN_EQUIPEMENTS  the equipment of int slot 1 (names from Config/Equipements.xml in string
- *                       slots, their count in int slot 3) of size double 3 x 4; in MODE_SUPP a click
- *                       (the right one too) picks the nearest instead. On the last one placed or
- *                       picked: DimEquipement opens on its size (1, 2; scales of it in ECHELLE),
- *                       MODIFIER sets its size and surfaces (5 to 7), DEPLACER then a click moves
+ *                       slots, their count in int slot 3) of the size of double slots 1 x 2; in
+ *                       MODE_SUPP a click (the right one too) picks the nearest instead. On the last
+ *                       one placed or picked: DimEquipement opens on its size (1, 2; scales of it in
+ *                       ECHELLE) and surfaces (3 to 5), MODIFIER sets its size, then the surfaces
+ *                       written (5 to 7) go onto it, DEPLACER then a click moves
  *                       it, INVERSER_SENS turns it round (SENS_INVERSE), SUPPRIMER deletes it
  *   MODIFIER_MURS       a click picks a wall (in ADD_POINT_LIGNE: cuts it in two there); double 1
  *                       shows and PLACE_EDIT1 sets its length or height after CHANGE_LONGUEUR or
@@ -696,12 +703,23 @@ static void choisir_contour(int id, double x, double y)
 }
 
 /* The equipment the panel acts on: the one placed last, or picked by a click (the right one too)
- * in MODE_SUPP; DimEquipement opens on its size, in TAILLE. */
+ * in MODE_SUPP; DimEquipement opens on its size, in TAILLE, and on its surfaces above and below
+ * the limit (signed) and transferred below it (double slots 3 to 5). */
+static const char *s_surfaces[] = { "SURFACE_HAUT", "SURFACE_BAS", "TRANSFERT_BAS" };
 static void choisir_equipement(int o)
 {
 	s_d.sel = o; s_d.depart = 0;
 	if (type_de(o) != T_EQUIPEMENT) return;
 	dessin_action(A_TAILLE); c.d[1] = pd(o, "EQUIPEMENT_TAILLE_X", 1); c.d[2] = pd(o, "EQUIPEMENT_TAILLE_Y", 1);
+	for (int k = 0; k < 3; k++) c.d[3 + k] = pd(o, s_surfaces[k], 0);
+}
+/* The surfaces of DimEquipement's OK, written after MODIFIER in double slots 5 to 7 (above, below,
+ * transferred): each goes onto the equipment; after the last, the dialog opens on them. */
+static void surface_equipement(int n)
+{
+	if (type_de(s_d.sel) != T_EQUIPEMENT) return;
+	set_d(s_d.sel, s_surfaces[n - 5], c.d[n]);
+	if (n == 7) choisir_equipement(s_d.sel);
 }
 
 /* A point placed by a click or a measure. */
@@ -798,7 +816,7 @@ static void placer(double x, double y, double z)
 			o = item_nouveau(T_EQUIPEMENT, data, f ? f + 1 : nom);
 		}
 		set_d(o, "X", x); set_d(o, "Y", y); set_d(o, "CALCULEE", s_d.bascules & 1);
-		set_d(o, "EQUIPEMENT_TAILLE_X", c.d[3] > 0 ? c.d[3] : 1); set_d(o, "EQUIPEMENT_TAILLE_Y", c.d[4] > 0 ? c.d[4] : 1);
+		set_d(o, "EQUIPEMENT_TAILLE_X", c.d[1] > 0 ? c.d[1] : 1); set_d(o, "EQUIPEMENT_TAILLE_Y", c.d[2] > 0 ? c.d[2] : 1);
 		garder(o); choisir_equipement(o);
 		break;
 	case CMD_MODIF_MURS:
@@ -950,7 +968,6 @@ static void dessin_action(unsigned a)
 		if (a == A_MODIFIER && type_de(s_d.sel) == T_EQUIPEMENT) {
 			if (c.d[1] > 0) set_d(s_d.sel, "EQUIPEMENT_TAILLE_X", c.d[1]);
 			if (c.d[2] > 0) set_d(s_d.sel, "EQUIPEMENT_TAILLE_Y", c.d[2]);
-			set_d(s_d.sel, "SURFACE_HAUT", c.d[5]); set_d(s_d.sel, "SURFACE_BAS", c.d[6]); set_d(s_d.sel, "TRANSFERT_BAS", c.d[7]);
 		}
 		break;
 	case CMD_MODIF_MURS:

@@ -396,6 +396,26 @@ namespace TalteNex.Tests
 			Assert.Equal("0.60 m", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Largeur"));
 			Assert.Equal("0.80 m", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Profondeur"));
 
+			// picked, each OK stores its own surfaces; the dialog reopens on the last ones (> 1.80: Retirer 0.9,
+			// transfer 0.25, < 1.80: Ajouter 0.35) and the room's habitable surface loses 0.9 + 0.25
+			Appeler(form, "menuDessinEquipements_Click", null, EventArgs.Empty);
+			Champ<RadioButton>(Panneau(form), "radioSupp").Checked = true;
+			Pointer(1.2, 1);
+			Action dimensions = () => { Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right); ChoisirDansLeMenu("IDS_CHANGER_DIM"); };
+			string[] surfaces = { "tbSurfSup180", "radioRetirerSurfSup180", "tbSurfTansfert", "tbSurfInf180", "radioRetirerSurfInf180" };
+			foreach (string[] s in new[] { new[] { "1.1", "False", "0.15", "0.45", "True" }, new[] { "0.9", "True", "0.25", "0.35", "False" } })
+				Repondre(DialogResult.OK, dimensions, d =>
+				{
+					for (int i = 0; i < 5; i++)
+						if (Champ<Control>(d, surfaces[i]) is RadioButton) Champ<RadioButton>(d, s[i] == "True" ? surfaces[i] : surfaces[i].Replace("Retirer", "Ajouter")).Checked = true;
+						else Champ<Control>(d, surfaces[i]).Text = s[i];
+					Clic(d, "btnOk_Click");
+				});
+			Repondre(DialogResult.Cancel, dimensions, d => strOuvert = string.Join(" ", surfaces.Select(n => Champ<Control>(d, n) is RadioButton r ? r.Checked.ToString() : Champ<Control>(d, n).Text)));
+			Assert.Equal("0.9 True 0.25 0.35 False", strOuvert);
+			Clic(Panneau(form), "btnValider_Click");
+			Assert.Equal("10.85 m2", Propriete(form, VizaPont.enumTypeObjet.PIECE, Piece(), "Surface hab."));
+
 			// in Modifier ou supprimer a click picks it: the dialog opens on its size, Supprimer deletes it
 			Appeler(form, "menuDessinEquipements_Click", null, EventArgs.Empty);
 			panneau = Panneau(form);
