@@ -232,7 +232,7 @@ EXPORT void _SetDoubleCommande(int n, double d)
 {
 	if (n >= 0 && n < NB_SLOTS) c.d[n] = d;
 	/* the equipment's surfaces, which the panel writes after MODIFIER */
-	if (c.commande == DESSIN_EQUIPEMENTS && c.action == 32033 && n >= 5 && n <= 7) surface_equipement(n);
+	if (c.commande == DESSIN_EQUIPEMENTS && c.action == 32033 /* MODIFIER */ && n >= 5 && n <= 7) surface_equipement(n);
 }
 EXPORT int _GetIntCommande(int n) { return n >= 0 && n < NB_SLOTS ? c.i[n] : 0; }
 EXPORT void _SetIntCommande(int n, int v)
