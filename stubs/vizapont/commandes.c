@@ -138,6 +138,9 @@ EXPORT bool _InitialisationCommande(int ptrDataVue, unsigned uiCommande, int ptr
 	for (int k = 0; k < NB_SLOTS; k++) { free(c.s[k]); c.s[k] = NULL; c.i[k] = 0; c.d[k] = 0; }
 	c.vue = ptrDataVue; c.actif = 1; c.commande = uiCommande; c.action = 0; c.nCrees = 0;
 	c.i[0] = ptrvalue;
+	/* the project as the command finds it, for its Annuler (the selection mode, AUCUNE 0, has none:
+	 * the program ends it cancelled before saving) */
+	if (uiCommande) cliche_prendre(); else cliche_rendre(0);
 	dessin_init(ptrvalue);
 	mesures_debut(uiCommande);
 	/* the Leica 3D commands ask the application to get its 3D device ready (reason 2) */
@@ -218,9 +221,9 @@ EXPORT bool _SetActionCommande(unsigned uiAction)
 EXPORT void _TerminerCommande(bool bValide)
 {
 	if (!c.actif) return;
-	if (!bValide) while (c.nCrees) executer(UNDO);
 	dessin_fin(bValide);
 	mesures_fin(bValide);
+	cliche_rendre(!bValide);      /* cancelled: the project as the command found it */
 	c.precedente = c.vue; c.commandePrecedente = c.commande;
 	c.actif = 0; c.nCrees = 0;
 	g_cbCommande = NULL;
@@ -367,8 +370,7 @@ EXPORT int _MouvementSouris(int v, int px, int py)
 /* ---- The drawing commands. A left click in the command's view, or a point measured with the 3D
  * device (double slots 10 to 12, action VALEUR_3D), places what the command draws, with the sizes
  * its panel put in the slots; the panels' fields reach the model through PLACE_EDIT1..12 and the
- * mode actions. Everything made is undone when the command is cancelled; an outline changed by a
- * command gets its previous points back.
+ * mode actions. When the command is cancelled the project goes back to how it found it (modele.c).
  *   DESSIN_MURS         walls point by point: the first click starts the room outline, each next
  *                       click lays a wall to it (as AJOUTER does from a length and a direction);
  *                       CHANGE_LONGUEUR gives the last wall the length of double slot 1
@@ -428,8 +430,7 @@ enum {
 	T_POINT_CONTOUR = T_INTERNE + 50      /* marks an outline point laid by the command, for undo */
 };
 static struct {
-	int mode, porte, niveau, bascules, sel, depart, objet3D, outline, cote; double x0, y0;
-	double *sauve; int nSauve;          /* the outline before the command */
+	int mode, porte, niveau, bascules, sel, depart, objet3D, cote; double x0, y0;
 } s_d;
 
 /* A mode stays current while field actions come and go; PORTE / FENETRE is its own state, so is
@@ -539,14 +540,6 @@ static const char *groupe_points(int k, int *n)
 	}
 	if (n) *n = compte;
 	return "";
-}
-static void sauver_contour(int id)
-{
-	Item *p = item(id);
-	free(s_d.sauve); s_d.sauve = NULL; s_d.nSauve = 0; s_d.outline = id;
-	if (!p) return;
-	s_d.sauve = malloc((p->nPts + 1) * 2 * sizeof(double));
-	memcpy(s_d.sauve, p->pts, p->nPts * 2 * sizeof(double)); s_d.nSauve = p->nPts;
 }
 /* Outer contour round the rooms of a level: their convex hull, each side pushed out by the wall
  * thickness and joined to the next at the intersection. */
@@ -831,19 +824,17 @@ static void dessin_init(int ptrvalue)
 {
 	int data = vue_item(c.vue);
 	(void)ptrvalue;
-	s_d.mode = 0; s_d.porte = 0; s_d.niveau = 0; s_d.bascules = 0; s_d.sel = 0; s_d.depart = 0; s_d.objet3D = 0; s_d.outline = 0; s_d.cote = -1;
-	free(s_d.sauve); s_d.sauve = NULL; s_d.nSauve = 0;
+	s_d.mode = 0; s_d.porte = 0; s_d.niveau = 0; s_d.bascules = 0; s_d.sel = 0; s_d.depart = 0; s_d.objet3D = 0; s_d.cote = -1;
 	switch (c.commande) {
 	/* curved walls: 8 segments (int slot 1; the panels take 1 to 100) */
 	case DESSIN_MURS: c.i[1] = 8; break;
 	case CMD_CREER_PIECE: c.i[1] = 8; break;
 	/* the thickness of the contour's walls, at both ends for the manual one (double slots 1, 2) */
 	case CMD_CONTOUR_MANU: case CMD_MODIF_CONTOUR:
-		sauver_contour(data); s_d.sel = -1;
+		s_d.sel = -1;
 		c.d[1] = c.d[2] = pd(data, "EP_CONTOUR", pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30));
 		break;
 	case CMD_CONTOUR_AUTO:
-		sauver_contour(data);
 		c.d[1] = pd(g_racine, "EP_MUR_EXT_ISOLE", 0.30); c.i[1] = 1;
 		if (type_de(data) == T_NIVEAU) contour_auto(data, c.d[1]);
 		break;
@@ -981,15 +972,8 @@ static void dessin_fin(int bValide)
 		set_d(s_d.sel, "DIFF_NIVEAU", s_d.niveau == 32897 ? -c.d[1] : s_d.niveau == 32896 ? c.d[1] : 0);
 	}
 	if (bValide && c.commande == CMD_OBJETS_3D && item(s_d.objet3D)) fin_objet3D(0);
-	if (!bValide && item(s_d.outline)) {
-		/* the outline as it was */
-		Item *p = item(s_d.outline);
-		p->nPts = 0;
-		for (int k = 0; k < s_d.nSauve; k++) pt_ajouter(s_d.outline, s_d.sauve[2 * k], s_d.sauve[2 * k + 1]);
-	}
 	/* the undo marks of the outline points */
 	for (int k = 0; k < c.nCrees; k++) if (type_de(c.crees[k]) == T_POINT_CONTOUR) item_supprimer(c.crees[k]);
-	free(s_d.sauve); s_d.sauve = NULL; s_d.nSauve = 0; s_d.outline = 0;
 }
 
 /* ---- Selection: SELECTION children of the view, each {TYPE, DATA, OBJ}. */

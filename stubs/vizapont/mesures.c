@@ -633,11 +633,11 @@ int mesures_action(unsigned cmd, unsigned a)
 	return 1;
 }
 
-/* Called when the command ends: cancelled, its changes are undone; validated, the room given
- * is integrated in its level, or the ceiling drawn is the room's. */
+/* Called when the command ends: cancelled, its changes are forgotten (modele.c puts the project
+ * back); validated, the room given is integrated in its level, or the ceiling drawn is the room's. */
 void mesures_fin(int bValide)
 {
-	if (!bValide) while (s_nRetours) defaire_un();
+	if (!bValide) oublier();
 	/* a room oriented on its own axes leaves its level until it is integrated again */
 	else if (m.commande == M_INTEGRER && type_de(piece()) == T_PIECE) set_d(piece(), "NON_LIEE", 0);
 	else if (m.commande == M_ORIENTER && type_de(piece()) == T_PIECE) set_d(piece(), "NON_LIEE", 1);

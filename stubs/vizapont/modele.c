@@ -59,9 +59,45 @@ void item_renommer(int id, const char *nom)
 /* Empties the project; the views, calculations and editor items stay when asked. */
 void vider_modele(int bGarderInternes)
 {
+	cliche_rendre(0);
 	for (int i = 1; i < s_nItems; i++)
 		if (s_items[i].vivant && (!bGarderInternes || s_items[i].type < T_INTERNE)) liberer(&s_items[i]);
 	if (!bGarderInternes) s_nItems = 1;
+}
+
+/* ---- The project as the current command found it (deep copies of the project's items by id):
+ * put back when the command is cancelled, the same ids again and the items it made gone (the
+ * views, selections and other internal items stay); dropped when it is validated. */
+static Item *s_cliche;
+static int s_nCliche, s_modifieCliche;
+
+void cliche_prendre(void)
+{
+	cliche_rendre(0);
+	s_cliche = calloc(s_nItems, sizeof(Item)); s_nCliche = s_nItems; s_modifieCliche = g_modifie;
+	for (int i = 1; i < s_nItems; i++) {
+		Item *p = &s_items[i], *d = &s_cliche[i];
+		if (!p->vivant || p->type >= T_INTERNE) continue;
+		*d = *p; d->nom = dup(p->nom);
+		d->props = malloc((p->nProps + 1) * sizeof(Prop));
+		for (int k = 0; k < p->nProps; k++) { d->props[k].cle = dup(p->props[k].cle); d->props[k].d = p->props[k].d; d->props[k].s = p->props[k].s ? dup(p->props[k].s) : NULL; }
+		d->pts = malloc((p->nPts + 1) * 2 * sizeof(double)); memcpy(d->pts, p->pts, p->nPts * 2 * sizeof(double));
+		d->liens = malloc((p->nLiens + 1) * sizeof(int)); memcpy(d->liens, p->liens, p->nLiens * sizeof(int));
+	}
+}
+
+void cliche_rendre(int bRemettre)
+{
+	for (int i = 1; bRemettre && s_cliche && i < s_nItems; i++) {
+		if (s_items[i].vivant && s_items[i].type < T_INTERNE) liberer(&s_items[i]);
+		if (i < s_nCliche && s_cliche[i].vivant) { s_items[i] = s_cliche[i]; memset(&s_cliche[i], 0, sizeof(Item)); }
+	}
+	/* a selection of what is gone goes with it */
+	for (int i = 1; bRemettre && s_cliche && i < s_nItems; i++)
+		if (s_items[i].vivant && s_items[i].type == T_SELECTION && ((pd(i, "OBJ", 0) && !item((int)pd(i, "OBJ", 0))) || (pd(i, "DATA", 0) && !item((int)pd(i, "DATA", 0))))) liberer(&s_items[i]);
+	if (bRemettre && s_cliche) g_modifie = s_modifieCliche;
+	for (int i = 1; i < s_nCliche; i++) if (s_cliche[i].vivant) liberer(&s_cliche[i]);
+	free(s_cliche); s_cliche = NULL; s_nCliche = 0;
 }
 
 static Prop *prop(int id, const char *cle, int creer)

@@ -68,6 +68,8 @@ double perimetre_contour(int id);
 int    point_dans_contour(int id, double x, double y);
 int    projet_enregistrer(const char *fichier);
 int    projet_lire(const char *fichier, int greffe);
+void   cliche_prendre(void);           /* the project as a command starts */
+void   cliche_rendre(int bRemettre);   /* put back (the command cancelled) or dropped */
 
 /* shared state (vizapont.c) */
 extern int  g_racine;

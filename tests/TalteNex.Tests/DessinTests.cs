@@ -405,9 +405,15 @@ namespace TalteNex.Tests
 			Repondre(DialogResult.Cancel, () => { Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right); ChoisirDansLeMenu("IDS_CHANGER_DIM"); },
 				d => strOuvert = Champ<Control>(d, "tbSelonX").Text + " " + Champ<Control>(d, "tbSelonY").Text + " " + Champ<RadioButton>(d, "radioTaille").Checked);
 			Assert.Equal("0.6 0.8 True", strOuvert);
+			Repondre(DialogResult.OK, () => { Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right); ChoisirDansLeMenu("IDS_CHANGER_DIM"); },
+				d => { Champ<Control>(d, "tbSelonY").Text = "2"; Clic(d, "btnOk_Click"); });
 			Cliquer(form, new System.Drawing.Point(10, 10), MouseButtons.Right);
 			ChoisirDansLeMenu("IDS_SUPPRIMER");
 			Assert.Empty(Items(VizaPont.enumTypeObjet.EQUIPEMENT, Piece()));
+			// Annuler takes back what the command did: the same equipment is back, of its size before
+			Clic(panneau, "btnAnnulerTout_Click");
+			Assert.Equal(equipement, Assert.Single(Items(VizaPont.enumTypeObjet.EQUIPEMENT, Piece())));
+			Assert.Equal("0.80 m", Propriete(form, VizaPont.enumTypeObjet.EQUIPEMENT, equipement, "Profondeur"));
 			Fermer(form);
 		}
 	
