@@ -1062,8 +1062,9 @@ namespace TalteNex
                                 }
                                 break;
                             }
-                        // Facade equipment only loads the panel and adds no status text.
+                        // 3D objects and beams only load the panel and add no status text.
                         case VizaPont.enumTypeObjet.OBJET_3D:
+                        case VizaPont.enumTypeObjet.POUTRE:
                             {
                                 IntPtr hDataObj = PontTalteNex.GetDataSelection(arrListe[0]);
                                 IntPtr hObjSelection = PontTalteNex.GetObjetSelection(arrListe[0]);
@@ -1071,7 +1072,7 @@ namespace TalteNex
                                 if ((hDataObj != IntPtr.Zero) && (hObjSelection != IntPtr.Zero))
                                 {
                                     if (proprietes != null)
-                                        proprietes.ChargerFenetreProprietesObjet(hObjSelection, VizaPont.enumTypeObjet.OBJET_3D, hDataObj, 0, false);
+                                        proprietes.ChargerFenetreProprietesObjet(hObjSelection, iTypeSelObjet, hDataObj, 0, false);
                                 }
                                 break;
                             }

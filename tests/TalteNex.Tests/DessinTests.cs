@@ -358,6 +358,7 @@ namespace TalteNex.Tests
 			double dLongueur = 0, dEpaisseur = 0;
 			Pont.GetValeursPoutre(Piece(), poutre, ref dLongueur, ref dEpaisseur, ref dHauteur);
 			Assert.Equal(4, dLongueur, 6);
+			Assert.Equal("Poutre", Propriete(form, VizaPont.enumTypeObjet.POUTRE, poutre, "Elément"));
 
 			Appeler(form, "objets3DToolStripMenuItem_Click", null, EventArgs.Empty);
 			panneau = Assert.IsType<Com_Objet3D>(Panneau(form));
