@@ -515,8 +515,10 @@ static double distance_emprise(int o, double x, double y)
 static int plus_proche(int racine, int type, double x, double y)
 {
 	int best = 0; double dmin = 1e300;
-	for (int o = desc_suivant(racine, type, 0); o; o = desc_suivant(racine, type, o))
-		if (distance_emprise(o, x, y) < dmin) { dmin = distance_emprise(o, x, y); best = o; }
+	for (int o = desc_suivant(racine, type, 0); o; o = desc_suivant(racine, type, o)) {
+		double d = distance_emprise(o, x, y);
+		if (d < dmin) { dmin = d; best = o; }
+	}
 	return best;
 }
 /* A room's walls are SEGMENT, the outer contour's MUR: the nearest of either kind. */

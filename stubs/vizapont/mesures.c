@@ -637,7 +637,7 @@ int mesures_action(unsigned cmd, unsigned a)
  * back); validated, the room given is integrated in its level, or the ceiling drawn is the room's. */
 void mesures_fin(int bValide)
 {
-	if (!bValide) oublier();
+	if (!bValide) { /* modele.c puts the project back; the changes are forgotten below */ }
 	/* a room oriented on its own axes leaves its level until it is integrated again */
 	else if (m.commande == M_INTEGRER && type_de(piece()) == T_PIECE) set_d(piece(), "NON_LIEE", 0);
 	else if (m.commande == M_ORIENTER && type_de(piece()) == T_PIECE) set_d(piece(), "NON_LIEE", 1);
