@@ -71,7 +71,7 @@ static void defaire_un(void)
 {
 	Retour *r = &s_retours[--s_nRetours];
 	if (r->genre == 0) item_supprimer(r->id);
-	else if (r->genre == 1 && item(r->id)) set_d(r->id, r->cle, r->avait ? r->ancien : 0);
+	else if (r->genre == 1 && item(r->id)) { if (r->avait) set_d(r->id, r->cle, r->ancien); else prop_retirer(r->id, r->cle); }
 	else if (r->genre == 2 && item(r->id)) {
 		Item *p = item(r->id);
 		p->nPts = 0;

@@ -51,8 +51,14 @@ namespace TalteNex.Tests
 			Assert.Equal("1/4", Champ<Label>(completer, "labelPropos").Text);
 			Saisir(completer, "4", "tbDistance");
 			Assert.Equal("1/3", Champ<Label>(completer, "labelPropos").Text);
+			// a length undone leaves its wall unmeasured: a new completion proposes it again
+			Saisir(completer, "3", "tbDistance");
+			Clic(completer, "btnUndo_Click");
 			Clic(completer, "btnValider_Click");
 			Assert.Equal(2, Pont.GetListeItems(VizaPont.enumTypeObjet.MESURE, Piece()).Length);
+			completer = Lancer<Com_CompleterMesures>(form, "completerLesMesuresToolStripMenuItem_Click");
+			Assert.Equal("1/3", Champ<Label>(completer, "labelPropos").Text);
+			form.FinCommande(false);
 			Fermer(form);
 		}
 

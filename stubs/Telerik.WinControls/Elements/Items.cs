@@ -382,7 +382,12 @@ namespace Telerik.WinControls.UI
 				TextChanging?.Invoke(this, args);
 				if (args.Cancel)
 				{
+					// The refused key's place: putting the old text back moves the cursor to the start.
+					TextBox boite = (m_vue as ToolStripTextBox)?.TextBox;
+					int iPos = boite == null ? 0 : Math.Max(0, boite.SelectionStart - (strNouveau.Length - strAncien.Length));
 					MettreAJourVue();
+					if (boite != null)
+						boite.SelectionStart = Math.Min(iPos, strAncien.Length);
 					return;
 				}
 				base.Text = strNouveau;
