@@ -473,7 +473,7 @@ static void point_contour(int id, double x, double y)
 	set_d(m, "POINT_AJOUTE", 1);
 	garder(m);
 }
-static double dist_seg(double x, double y, double x1, double y1, double x2, double y2, double *t)
+double dist_seg(double x, double y, double x1, double y1, double x2, double y2, double *t)
 {
 	double dx = x2 - x1, dy = y2 - y1, l2 = dx * dx + dy * dy, u = l2 > 0 ? ((x - x1) * dx + (y - y1) * dy) / l2 : 0;
 	u = u < 0 ? 0 : u > 1 ? 1 : u;

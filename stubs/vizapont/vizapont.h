@@ -66,6 +66,7 @@ void   copier_chaine(char *dest, int iTaille, const char *src);
 double surface_contour(int id);
 double perimetre_contour(int id);
 int    point_dans_contour(int id, double x, double y);
+double dist_seg(double x, double y, double x1, double y1, double x2, double y2, double *t);   /* commandes.c; t: where along */
 int    projet_enregistrer(const char *fichier);
 int    projet_lire(const char *fichier, int greffe);
 void   cliche_prendre(void);           /* the project as a command starts */

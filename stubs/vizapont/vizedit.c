@@ -360,8 +360,18 @@ static int dans(int e, double x, double y)
 	double y1 = fmin(pd(e, "Y1", 0), pd(e, "Y2", 0)) - 1, y2 = fmax(pd(e, "Y1", 0), pd(e, "Y2", 0)) + 1;
 	return x >= x1 && x <= x2 && y >= y1 && y <= y2;
 }
+/* How far (x, y) is from what an element draws: a segment or an arc by its chord, a circle or an
+ * ellipse by its curve, the others 0 (their box). */
+static double distance_trait(int e, double x, double y)
+{
+	int type = (int)pd(e, "TYPE", 0);
+	double x1 = pd(e, "X1", 0), y1 = pd(e, "Y1", 0), x2 = pd(e, "X2", 0), y2 = pd(e, "Y2", 0), a = fabs(x2 - x1) / 2, b = fabs(y2 - y1) / 2;
+	if (type == E_SEGMENT || type == E_ARC || type == E_MULTI_SEGMENT || type == E_MULTI_ARC) return dist_seg(x, y, x1, y1, x2, y2, NULL);
+	if ((type == E_CERCLE || type == E_ELLIPSE) && a > 0 && b > 0) return fabs(hypot((x - (x1 + x2) / 2) / a, (y - (y1 + y2) / 2) / b) - 1) * fmin(a, b);
+	return 0;
+}
 /* A press starts an element of the current kind, the release ends it and selects it; with no
- * kind, a press selects the element under the cursor. */
+ * kind, a press selects, of the elements whose box holds the cursor, the one drawn nearest. */
 EXPORT bool _VE_ToucheSouris(int v, bool bGauche, short siBouton, int px, int py)
 {
 	double x, y;
@@ -371,8 +381,10 @@ EXPORT bool _VE_ToucheSouris(int v, bool bGauche, short siBouton, int px, int py
 	if (siBouton == 0) {
 		set_d(v, "X_APPUI", x); set_d(v, "Y_APPUI", y); set_d(v, "APPUI", 1);
 		if (mode == E_AUCUN) {
+			int choisi = 0; double d, dmin = 1e300;
 			deselectionner(v);
-			for (int e = fils_suivant(v, T_VE_ELEMENT, 0); e; e = fils_suivant(v, T_VE_ELEMENT, e)) if (dans(e, x, y)) { set_d(e, "SELECTION", 1); break; }
+			for (int e = fils_suivant(v, T_VE_ELEMENT, 0); e; e = fils_suivant(v, T_VE_ELEMENT, e)) if (dans(e, x, y) && (d = distance_trait(e, x, y)) < dmin) { dmin = d; choisi = e; }
+			if (choisi) set_d(choisi, "SELECTION", 1);
 		}
 		return true;
 	}

@@ -258,8 +258,10 @@ namespace VizEdit.Tests
 		[Fact]
 		public void Symbole_SymetrieEtModesDeTransformation()
 		{
-			// A symbol as Convertisseur saves it, its origin at its top right: every coordinate is negative.
-			File.AppendAllText(Fichier("SYMBOLES.TXT"), "#Divers/Coin#\r\nPLUME(0,0,0,1,0)\r\nDEPLACE(0,-0.100,-0.100)\r\nCERCLE(0.050,0)\r\n");
+			// Biais, first in the file: a vertical line of 150 mm inside the box of a slanted one of 250.
+			// After Prise, Coin as Convertisseur saves it, its origin at its top right: every coordinate is negative.
+			File.WriteAllText(Fichier("SYMBOLES.TXT"), "#Divers/Biais#\r\nPLUME(0,0,0,1,0)\r\nDEPLACE(0,0.000,0.000)\r\nLIGNE(0,0.150,0.200)\r\nDEPLACE(0,0.000,0.000)\r\nLIGNE(0,0.000,0.150)\r\n"
+				+ File.ReadAllText(Fichier("SYMBOLES.TXT")) + "#Divers/Coin#\r\nPLUME(0,0,0,1,0)\r\nDEPLACE(0,-0.100,-0.100)\r\nCERCLE(0.050,0)\r\n");
 			VizEditForm form = Ouvrir();
 			Selectionner(form, "Equipements", "Divers", "Prise");
 			Clic(form.TreeViewForm, "radMenuItemSymboleOuvrir_Click");
@@ -317,6 +319,23 @@ namespace VizEdit.Tests
 			Clic(form, "radButtonElementSave_Click");
 			strBloc = File.ReadAllText(Fichier("SYMBOLES.TXT")).Split(new[] { "#Divers/Coin#\r\n" }, StringSplitOptions.None)[1];
 			Assert.Contains("DEPLACE(0,-0.100,-0.100)\r\nPLUME(0,0,0,1,0)\r\nCERCLE(0.030,0)", strBloc);
+
+			// Biais: a click on either line picks it.
+			Selectionner(form, "Equipements", "Divers", "Biais");
+			Clic(form.TreeViewForm, "radMenuItemSymboleOuvrir_Click");
+			vue = form.VueOuverte(false, "Biais");
+			Application.DoEvents();
+			double dX0 = 0, dY0 = 0, dX100 = 0, dY100 = 0;
+			VizEditForm.PontVizEdit.ConvertCoodinates(vue.RefVue, 0, 0, ref dX0, ref dY0);
+			VizEditForm.PontVizEdit.ConvertCoodinates(vue.RefVue, 100, 100, ref dX100, ref dY100);
+			foreach (double[] p in new[] { new[] { 0, 75, 150.0 }, new[] { 75, 100, 250.0 } })
+			{
+				MouseEventArgs clic = new MouseEventArgs(MouseButtons.Left, 1, (int)Math.Round(100 * (p[0] - dX0) / (dX100 - dX0)), (int)Math.Round(100 * (p[1] - dY0) / (dY100 - dY0)), 0);
+				Appeler(vue, "PanelView_MouseDown", vue, clic);
+				Appeler(vue, "PanelView_MouseUp", vue, clic);
+				Assert.Equal(VizEditPont.enumElementGraphique.SEGMENT, VizEditForm.PontVizEdit.ElementSelectionne(vue.RefVue));
+				Assert.Equal(p[2], double.Parse(Champ<RadTextBoxElement>(form, "radTextBoxElementLongueur").Text), 1);
+			}
 			Fermer(form);
 		}
 
