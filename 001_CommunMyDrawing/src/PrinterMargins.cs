@@ -42,6 +42,7 @@ namespace Commun.MyDrawing
             pageWidth = GetDeviceCaps(hdc, PHYSICALWIDTH);
             pageHeight = GetDeviceCaps(hdc, PHYSICALHEIGHT);
             g.ReleaseHdc(hdc);
+            g.Dispose();
 
             int left = (int)Math.Ceiling(leftMargin * 100f / dpiX);
             int top = (int)Math.Ceiling(topMargin * 100f / dpiY);
