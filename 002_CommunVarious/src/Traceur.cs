@@ -152,10 +152,10 @@ namespace Commun.Various
       }
       static private string DonneFichierSourceEtNomFonctionAppelante()
       {
-         // Frame 0 is this method and frame 1 is its Sync* caller, so frame 2 is the method that
-         // called the Sync* method. Without debug symbols the file name is null and the line
-         // number is 0.
-         StackFrame sf = new StackTrace( true ).GetFrame( 2 );
+         // Frame 0 is this method, frame 1 is its Sync* caller and frame 2 is the public method
+         // that called the Sync* method, so frame 3 is the code that called the tracer. Without
+         // debug symbols the file name is null and the line number is 0.
+         StackFrame sf = new StackTrace( true ).GetFrame( 3 );
          MethodBase method = sf.GetMethod();
          string type = string.Empty;
          if( method.ReflectedType != null )

@@ -32,11 +32,13 @@ namespace Commun.Tests
             Traceur.Path = strDir;
             Traceur.FileName = "Traceur.rtf";
             Traceur.Info("message du test");
+            Traceur.Warning("avertissement du test");
             Traceur.SauveFichier(false);
 
             string strFile = System.IO.Path.Combine(strDir, "Traceur.rtf");
             Assert.True(File.Exists(strFile));
             Assert.Contains("message du test", File.ReadAllText(strFile));
+            Assert.Contains("VariousTests::Traceur_WritesItsFile", File.ReadAllText(strFile));
             Directory.Delete(strDir, true);
         }
 
