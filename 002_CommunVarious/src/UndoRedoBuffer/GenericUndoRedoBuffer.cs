@@ -59,17 +59,17 @@ namespace Commun.Various.UndoRedoBuffer
          if( value == null )
             throw new ArgumentNullException();
 
-         // efface les noeuds en trop lorsque l'hitorique est plein
-         if( history.Count == HistoryMaxSize )
-            history.RemoveFirst();
-
          // Pushing after an undo drops every state after the current one, so redo is no longer
          // possible. When currentState is null, the whole list is cleared.
          while( history.Last != currentState )
             history.RemoveLast();
 
+         // efface les noeuds en trop lorsque l'hitorique est plein
+         if( history.Count == HistoryMaxSize )
+            history.RemoveFirst();
+
          // si on n'est pas dans un push pris au millieu de l'historique ( current==null correspond à un debut ou de la fin de l'historique) 
-         if( currentState != null )
+         if( currentState != null && currentState.List != null )
             history.AddAfter( currentState, value );
          else
             history.AddLast( value );
