@@ -886,8 +886,8 @@ namespace Commun.BrareDor.XmlControls
                     ToolbarUpdateHooker item = M_UpdateList[i];
                     object toolbarItem = item.m_ToolbarItem.Target;
                     object callee = item.m_Callee.Target;
-                    // An entry whose toolbar item has been collected is dropped from the list.
-                    if (item != null && toolbarItem != null)
+                    // An entry whose toolbar item or callee has been collected is dropped from the list.
+                    if (item != null && toolbarItem != null && callee != null)
                     {
                         object[] args = { toolbarItem, eventArgs };
                         item.m_MethodInfo.Invoke(callee, args);
