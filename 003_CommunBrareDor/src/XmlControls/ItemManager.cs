@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Xml;
 using Commun.Various;
@@ -76,11 +77,14 @@ namespace Commun.BrareDor.XmlControls
 				}
 
 				// References are checked only after every item in the file has been read.
+				ArrayList ToRemove = new ArrayList();
 				foreach (Item item in m_ItemCollection)
 				{
 					if (!item.UpdateReferences(m_ItemCollection))
-						m_ItemCollection.Remove(item);
+						ToRemove.Add(item);
 				}
+				foreach (Item item in ToRemove)
+					m_ItemCollection.Remove(item);
 			}
 			catch (Exception exception)
 			{
