@@ -336,6 +336,7 @@ namespace D2Engine
 			else
 				to.Curves = null;
 
+			to.ShowCurves = this.ShowCurves;
 			to.FillColor = this.FillColor;
 			to.FillPatternIndex = this.FillPatternIndex;
 			to.FillMIAOColorIndex = this.FillMIAOColorIndex;
