@@ -712,9 +712,9 @@ namespace D2Engine
 		{
 			get
 			{
-				// Start 0 and sweep 2π give a full circle. Start π/2 and sweep 2π differ by 3π/2,
-				// so that circle is partial.
-				bool result = !Utils.GmIsEqual(Math.Abs(SweepAngle - StartAngle), 2.0 * Math.PI);
+				// Start 0 and sweep 2π give a full circle. Start π/2 and sweep 2π also give a full
+				// circle, since only the sweep matters.
+				bool result = !Utils.GmIsEqual(Math.Abs(SweepAngle), 2.0 * Math.PI);
 				GC.KeepAlive(this);
 				return result;
 			}
