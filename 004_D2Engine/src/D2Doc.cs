@@ -87,10 +87,11 @@ public sealed partial class D2Doc : BaseDoc
 
 		tag_project2dcontext* pProject2DContext = &pDoc2D->m_Project2Dcontext;
 
-		// The selected, lock and frozen layers are saved here and restored in the outer finally,
-		// so the document keeps them even when drawing throws.
+		// The selected, lock, hidden and frozen layers are saved here and restored in the outer
+		// finally, so the document keeps them even when drawing throws.
 		var saveSelectedLayer= pProject2DContext->selected_layer;
 		var saveLockLayer= pProject2DContext->lock_layer;
+		var saveHiddenLayer= pProject2DContext->hidden_layer;
 		var saveFrozenLayer= pProject2DContext->frozen_layer;
 
 		// Layer filters are cleared so that the whole project is drawn.
@@ -143,6 +144,7 @@ public sealed partial class D2Doc : BaseDoc
 			pProject2DContext->frozen_layer= saveFrozenLayer;
 			pProject2DContext->selected_layer= saveSelectedLayer;
 			pProject2DContext->lock_layer= saveLockLayer;
+			pProject2DContext->hidden_layer= saveHiddenLayer;
 		}
 
 		GC.KeepAlive(this);
