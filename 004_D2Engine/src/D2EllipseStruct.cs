@@ -37,7 +37,7 @@ namespace D2Engine
         public override D2ElementType Type => D2ElementType.Ellipse;
 
         /// <summary>
-        /// True unless |SweepAngle - StartAngle| equals 2π within the GmIsEqual tolerance. The
+        /// True unless |SweepAngle| equals 2π within the GmIsEqual tolerance. The
         /// defaults of 0 and 2π give false.
         /// </summary>
         public bool IsPartial
@@ -45,7 +45,7 @@ namespace D2Engine
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                var rval = !Utils.GmIsEqual(Math.Abs(SweepAngle - StartAngle), 2 * Math.PI);
+                var rval = !Utils.GmIsEqual(Math.Abs(SweepAngle), 2 * Math.PI);
                 GC.KeepAlive(this);
                 return rval;
             }
