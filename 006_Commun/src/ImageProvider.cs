@@ -640,14 +640,10 @@ namespace Commun
             Bitmap bmp = FindBitmap(strName, iHeight, assembly);
             if (bmp != null)
             {
-                // Si on a un pixel pour la couleur de transparence
-                if (transparentPixel != Point.Empty)
-                {
-                    // Point.Empty is (0,0), so asking for the top-left pixel is treated as no
-                    // transparency. GetPixel throws when the point lies outside the chosen bitmap,
-                    // and which bitmap is chosen depends on iHeight.
-                    bmp.MakeTransparent(bmp.GetPixel(transparentPixel.X, transparentPixel.Y));
-                }
+                // On applique la couleur du pixel de référence
+                // GetPixel throws when the point lies outside the chosen bitmap,
+                // and which bitmap is chosen depends on iHeight.
+                bmp.MakeTransparent(bmp.GetPixel(transparentPixel.X, transparentPixel.Y));
             }
 
             return bmp;
