@@ -366,7 +366,8 @@ namespace Commun
                     Stream stream = res_man_wrapper.GetResourceStream(resource_id);
                     if (stream != null)
                     {
-                        bmp = new Bitmap(stream);
+                        using (Bitmap bmpStream = new Bitmap(stream))
+                            bmp = new Bitmap(bmpStream);
                         stream.Close();
                     }
                 }
