@@ -314,11 +314,17 @@ namespace TalteNex
 			{
 				string strRecu = "";
 				MutexSerialPort.WaitOne();
-				if (m_serialPort != null)
+				try
 				{
-					strRecu = m_serialPort.ReadLine();
+					if (m_serialPort != null)
+					{
+						strRecu = m_serialPort.ReadLine();
+					}
 				}
-				MutexSerialPort.ReleaseMutex();
+				finally
+				{
+					MutexSerialPort.ReleaseMutex();
+				}
 				if (strRecu != "")
 				{
 					// Set before parsing so the timer cannot turn this reply into a timeout.
@@ -335,6 +341,10 @@ namespace TalteNex
 			}
 			catch (Exception ex)
 			{
+				if (m_iReponseDuDisto == 4)
+				{
+					m_iReponseDuDisto = 3;
+				}
 				if (m_bAfficherException)
 				{
 					FormPrincipale.GererException(ex, "Viz'All - 3D Disto");
@@ -787,7 +797,7 @@ namespace TalteNex
 							// degré centésimal : gon
 							if (dSigne < 0.0)
 							{
-								dValeur = (System.Convert.ToDouble(strValeur) * 0.9 * 0.00001) + 360;
+								dValeur = 360 - (System.Convert.ToDouble(strValeur) * 0.9 * 0.00001);
 							}
 							else
 							{
@@ -801,7 +811,7 @@ namespace TalteNex
 							// degré sexagésimal : degré
 							if (dSigne < 0.0)
 							{
-								dValeur = (System.Convert.ToDouble(strValeur) * 0.00001) + 360;
+								dValeur = 360 - (System.Convert.ToDouble(strValeur) * 0.00001);
 							}
 							else
 							{

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Docking;
 using Telerik.WinControls;
@@ -171,8 +172,15 @@ namespace TalteNex.Tests
 				Assert.False(bRepondu);
 				AttendreQue(() => false, 0.3);
 				Assert.DoesNotContain(recus, i => i != null);
+				// A reply that does not parse ends the wait; a line cut short leaves the port free to close.
+				leica.Regler("on SET/173* => 0");
+				Task<bool> attente = null;
+				Assert.NotEmpty(RepondreAuMessage(() => attente = Task.Run(() => disto.ExecuterCommandeEtAttenteReponse("SET/173/1", false))));
+				Assert.True(attente.Wait(5000));
+				Assert.NotEmpty(RepondreAuMessage(() => leica.Envoyer("raw 0036")));
+				leica.Envoyer("send /0001");
 
-				disto.TerminerConnexion();
+				Assert.True(Task.Run(disto.TerminerConnexion).Wait(5000));
 				Clic(form, "radMenuItemSelectionRapideTelemetreSmart_Click");
 				Fermer(form);
 			}
