@@ -54,7 +54,7 @@ public partial class FormPrincipale : Telerik.WinControls.UI.RadRibbonForm
                         {
                             clientView.SetPageTextBackColor(Color.LightGray, SystemColors.ActiveCaptionText, refView);
                         }
-                        if (m_contentCommande.Control is Com_Generic commande)
+                        if (m_contentCommande?.Control is Com_Generic commande)
                         {
                             refView = commande.ObtenirVueSecondaire(out bool bDejaOuverte);
                             if (refView != IntPtr.Zero && bDejaOuverte)
@@ -393,7 +393,7 @@ public partial class FormPrincipale : Telerik.WinControls.UI.RadRibbonForm
                     if (commande.EstUneCommandePourAppareil3D() && commande.EnableDeplaceAppareil3D() && CommandeSuperposeeEncours() == false)
                     {
                         IntPtr refPanel = PontTalteNex.GetVueCommande();
-                        bDeplaceEnable = (refPanel == clientView.GetRefVueActive()) || refPanel == commande.ObtenirVueSecondaire(out bool bVueDejaOuverte);
+                        bDeplaceEnable = (refPanel == clientView.GetRefVueActive()) || clientView.GetRefVueActive() == commande.ObtenirVueSecondaire(out bool bVueDejaOuverte);
                     }
                 }
                 // The check state follows the command type alone, so it can be true while moving
