@@ -93,7 +93,7 @@ namespace TalteNex
                         }
                         else
                         {
-                            IntPtr hCanvasObj = PontTalteNex.GetCanevasSelection(arrListe[0]);
+                            IntPtr hCanvasObj = PontTalteNex.GetCanevasSelection(hSelection);
                             if (hCanvasObj != IntPtr.Zero)
                             {
                                 hDataSelection[i] = hCanvasObj;
@@ -103,7 +103,7 @@ namespace TalteNex
                             {
                                 // If none of the three containers is found, the slot keeps
                                 // IntPtr.Zero with tag 0, the array defaults.
-                                IntPtr hFacadeObj = PontTalteNex.GetFacadeSelection(arrListe[0]);
+                                IntPtr hFacadeObj = PontTalteNex.GetFacadeSelection(hSelection);
                                 if (hFacadeObj != IntPtr.Zero)
                                 {
                                     hDataSelection[i] = hFacadeObj;
