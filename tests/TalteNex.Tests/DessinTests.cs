@@ -270,6 +270,9 @@ namespace TalteNex.Tests
 			Champ<RadioButton>(panneau, "radioPieceHorsNiveau").Checked = true;
 			Champ<ComboBox>(panneau, "comboBoxPieces").SelectedIndex = -1;
 			Champ<ComboBox>(panneau, "comboBoxPieces").SelectedIndex = 0;
+			// the windows' box toggled keeps the room chosen
+			Champ<CheckBox>(panneau, "checkBoxFenetres").Checked ^= true;
+			Assert.Equal(0, Champ<ComboBox>(panneau, "comboBoxPieces").SelectedIndex);
 			Clic(panneau, "btnValider_Click");
 			Assert.Equal("Cuisine / Salon", Propriete(form, VizaPont.enumTypeObjet.OUVERTURE, porte, "Entre"));
 

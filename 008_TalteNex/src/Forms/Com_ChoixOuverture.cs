@@ -459,7 +459,7 @@ namespace TalteNex.Forms
 				RemplirComboPiece();
 				comboBoxPieces.Enabled = true;
 				// This raises SelectedIndexChanged only if the index actually changes.
-				comboBoxPieces.SelectedIndex = FormPrincipale.PontTalteNex.GetIntCommande(AvCommande.EditOrComboPiece);
+				comboBoxPieces.SelectedIndex = FormPrincipale.PontTalteNex.GetIntCommande(AvCommande.EditOrComboPiece) - 1;
 				m_bInMAJModificationCommande = true;
 				short sWithWindows = FormPrincipale.PontTalteNex.ActionAutorisee((enumAction)AvCommande.CheckWindowAlso);
 				checkBoxFenetres.Enabled = sWithWindows > 0;
@@ -486,7 +486,7 @@ namespace TalteNex.Forms
 			{
 				RemplirComboPiece();
 
-				comboBoxPieces.SelectedIndex = FormPrincipale.PontTalteNex.GetIntCommande(AvCommande.EditOrComboPiece);
+				comboBoxPieces.SelectedIndex = FormPrincipale.PontTalteNex.GetIntCommande(AvCommande.EditOrComboPiece) - 1;
 				if (comboBoxPieces.SelectedIndex > -1)
 				{
 					labelPieceSelect.Text = string.Format(ResourceLoader.LoadString("IDS_LA_PIECE"), comboBoxPieces.SelectedItem.ToString());
