@@ -1014,7 +1014,12 @@ namespace TalteNex.Forms
 						Control ctrlSuivant = this.GetNextControl(controlInit, true);
 						if(ctrlSuivant == null && controlInit.Parent != null && controlInit.Parent != this)
 						{
-							return this.GetNextControl(controlInit.Parent, true);
+							Control ctrlApres = this.GetNextControl(controlInit.Parent, true);
+							while(ctrlApres != null && controlInit.Parent.Contains(ctrlApres))
+							{
+								ctrlApres = this.GetNextControl(ctrlApres, true);
+							}
+							return ctrlApres;
 						}
 						return ctrlSuivant;
 					}
