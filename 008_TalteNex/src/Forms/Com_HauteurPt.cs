@@ -808,7 +808,7 @@ namespace TalteNex.Forms
 			}
 			else
 			{
-				FormPrincipale.AncienTelemetre.InitTracking(1);
+				LancerTracking(1);
 			}
 
 			MAJModificationCommande(false);
@@ -848,7 +848,7 @@ namespace TalteNex.Forms
 			}
 			else
 			{
-				FormPrincipale.AncienTelemetre.InitTracking(2);
+				LancerTracking(2);
 			}
 
 			MAJModificationCommande(false);

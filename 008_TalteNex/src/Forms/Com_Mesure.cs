@@ -1308,7 +1308,7 @@ namespace TalteNex.Forms
 			}
 			else
 			{
-				FormPrincipale.AncienTelemetre.InitTracking(1);				// Mettre le thérodolite en mode simple mesure minimum
+				LancerTracking(1);				// Mettre le thérodolite en mode simple mesure minimum
 			}
 
 			MAJModificationCommande(false);
@@ -1348,7 +1348,7 @@ namespace TalteNex.Forms
 			}
 			else
 			{
-				FormPrincipale.AncienTelemetre.InitTracking(2);				// Mettre le thérodolite en mode simple mesure maximum
+				LancerTracking(2);				// Mettre le thérodolite en mode simple mesure maximum
 			}
 
 			MAJModificationCommande(false);
