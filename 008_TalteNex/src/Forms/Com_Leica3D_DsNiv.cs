@@ -445,6 +445,7 @@ namespace TalteNex.Forms
 						InfosLeica3D.PasserCoordLeicaEnCoordonneesTalteNex(infosLeica3D.XCible, infosLeica3D.YCible, infosLeica3D.ZCible, out x, out y, out z);
 						FormPrincipale.PontTalteNex.SetDoubleCommande(10, x);
 						FormPrincipale.PontTalteNex.SetDoubleCommande(11, y);
+						FormPrincipale.PontTalteNex.SetDoubleCommande(12, z);
 					}
 					FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALEUR_3D);
 				}
