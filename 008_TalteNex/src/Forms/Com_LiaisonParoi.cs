@@ -143,7 +143,9 @@ namespace TalteNex.Forms
 
 			// This call fills comboBoxTypeMurs before MAJModificationCommande sets its
 			// SelectedIndex from the command.
+			m_bInMAJModificationCommande = true;
 			ChangerTypeMur();
+			m_bInMAJModificationCommande = false;
 			bool bAfficherClavier = (FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique", 0) != 0);
 
 
