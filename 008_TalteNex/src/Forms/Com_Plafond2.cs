@@ -118,6 +118,7 @@ namespace TalteNex.Forms {
 				(int)VizaTransactionICDV.VALDBLMAJEdicPlafond.VALDBL_PENTE);
 			if (radioPlat.Checked) {
 				// Pente
+				tbValeur.SetIntervalValue(NumericEdit.IntervalEditType.PositiveOrNull);
 				if (dPente > 0.001)
 					SetNumeric(tbValeur, VizaPont.enumTypeUnite.LONGUEUR, dPente);
 				else
@@ -130,6 +131,7 @@ namespace TalteNex.Forms {
 				buttonWithStyleAxe.Visible = false;
 			} else {
 				// Pente
+				tbValeur.SetIntervalValue(NumericEdit.IntervalEditType.All);
 				if (dPente > 0.002 || dPente < -0.002)
 					SetNumeric(tbValeur, VizaPont.enumTypeUnite.ANGLE, dPente);
 				else
