@@ -497,7 +497,7 @@ namespace TalteNex.Forms
 			{
 				// These Checked setters run outside the refresh guard, so the type button that
 				// becomes checked also writes its code back into int slot 2.
-				int intCommande = FormPrincipale.PontTalteNex.GetIntCommande(5);
+				int intCommande = FormPrincipale.PontTalteNex.GetIntCommande(2);
 				radioButtonBois.Checked = ( (int)intCommande < 2 ); 
 				radioButtonBeton.Checked = ( (int)intCommande == 2 ); 
 				radioButtonAcier.Checked = ( (int)intCommande == 3 );
