@@ -1593,7 +1593,7 @@ namespace TalteNex.Forms
 						//on réinsére les descr du node parent non descrSpecifique
 						foreach( Crownwood.DotNetMagic.Controls.Node descrNode in node.Parent.Nodes )
 						{
-							if( NoeudEstDescrSpecifique( node ) && NoeudEstDescrCommune( descrNode ) )
+							if( NoeudEstDescrSpecifique( descrNode ) && NoeudEstDescrCommune( descrNode ) )
 							{
 								FormPrincipale.PontTalteNex.AjouterDescription( d.dataSelectOuDataItemOuFacade,
 									m_enumType == VizaPont.enumTypeObjet.PIECE 
