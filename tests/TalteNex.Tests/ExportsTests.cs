@@ -157,6 +157,12 @@ namespace TalteNex.Tests
 			{
 				if (!(d is ExportBBS)) return;
 				Champ<NumericUpDown>(d, "numericUpDown1AnneeConstruction").Value = 1975;
+				// a gas hot-water system chosen, then the hot water left with the heating: the list kept hidden holds its index
+				Champ<ComboBox>(d, "comboBoxTypeChauffage").SelectedIndex = 1;
+				Champ<ComboBox>(d, "comboBoxTypeChauffageECS").SelectedIndex = 1;
+				Champ<ComboBox>(d, "comboBoxSystemeECS").SelectedIndex = 3;
+				Champ<CheckBox>(d, "checkBoxECSIndependant").Checked = false;
+				Champ<ComboBox>(d, "comboBoxVentilation").SelectedIndex = 2;
 				Repondre(DialogResult.OK, () => Clic(d, "buttonOK_Click"), null, strFichier);
 			}, strFichier);
 			Assert.Single(Directory.GetFiles(Path.Combine(Donnees(), "Fichier", "Temp"), "*_InfoBBS.xml"));
@@ -167,8 +173,14 @@ namespace TalteNex.Tests
 			Assert.Equal("Cuisine", document.Batiment.Niveaux.Single().Piece.Single().Nom);
 
 			decimal dAnnee = 0;
-			Repondre(DialogResult.Cancel, () => Clic(form, "PerformanceénergétiqueToolStripMenuItem_Click"), d => dAnnee = Champ<NumericUpDown>(d, "numericUpDown1AnneeConstruction").Value);
+			int iVentilation = 0;
+			Repondre(DialogResult.Cancel, () => Clic(form, "PerformanceénergétiqueToolStripMenuItem_Click"), d =>
+			{
+				dAnnee = Champ<NumericUpDown>(d, "numericUpDown1AnneeConstruction").Value;
+				iVentilation = Champ<ComboBox>(d, "comboBoxVentilation").SelectedIndex;
+			});
 			Assert.Equal(1975, dAnnee);
+			Assert.Equal(2, iVentilation);
 			Fermer(form);
 		}
 

@@ -91,7 +91,9 @@ namespace TalteNex.Forms.Export
             m_dataItem = dataToExport;
 
             // Répertoire de travail
-            string strUserPath = Path.Combine(FormPrincipale.PontTalteNex.RepertoireDonnees(), "Fichier" + "\\");
+            string strUserPath = FormPrincipale.PontTalteNex.RepertoireDonnees();
+            if (strUserPath != "")
+                strUserPath = Path.Combine(strUserPath, "Fichier" + "\\");
 
             if (strUserPath == "")
             {
@@ -425,7 +427,7 @@ namespace TalteNex.Forms.Export
                     this.comboBoxTypeChauffageECS.SelectedIndex = donnees.m_iIndexTypeChauffageECS;
                 // Must come after the ECS type, because changing the type clears the system list
                 // and resets it to index 0.
-                if (donnees.m_iIndexSystemeChauffageECS > -1)
+                if (donnees.m_iIndexSystemeChauffageECS > -1 && donnees.m_iIndexSystemeChauffageECS < this.comboBoxSystemeECS.Items.Count)
                     this.comboBoxSystemeECS.SelectedIndex = donnees.m_iIndexSystemeChauffageECS;
                 this.checkBoxSolaire.Checked = donnees.m_bAppointSolaire;
                 this.checkBoxVolt.Checked = donnees.m_bPhotovoltaique;
