@@ -112,6 +112,13 @@ namespace TalteNex.Tests
 					Controle(false);
 				}
 				Assert.Equal(strTable.Split('\n').Skip(1), File.ReadAllText(strFichier).Split('\n').Skip(1));
+
+				// Direct export with only an .xls template: the dialog opens on an empty list
+				File.Delete(strModele);
+				strModele = Path.ChangeExtension(strModele, ".xls");
+				File.WriteAllText(strModele, "");
+				FormPrincipale.M_iniParam.SetValue("General", "ExcelLocal", 0);
+				Assert.StartsWith("Export Excel", Repondre(DialogResult.Cancel, () => Clic(form, "menuExportTableur_Click")));
 			}
 			finally
 			{

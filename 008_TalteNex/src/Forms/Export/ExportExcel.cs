@@ -95,7 +95,8 @@ namespace TalteNex.Forms.Export
             // The first template is preselected, and its extension decides the default file name.
             // SelectedIndexChanged fires here, but textBoxFile is still empty, so that handler
             // does nothing.
-            listBoxModeles.SelectedIndex = 0;
+            if (listBoxModeles.Items.Count > 0)
+                listBoxModeles.SelectedIndex = 0;
             
             m_strCheminExportUser = ((Profile)(FormPrincipale.M_iniParam)).GetValue("ExportXls", "Chemin", "");
             if (string.IsNullOrEmpty(m_strCheminExportUser))
@@ -137,7 +138,7 @@ namespace TalteNex.Forms.Export
                 radioButtonLastRep.Checked = true;
                 strFichier = m_strCheminExportUser + GetNomDefaut() + "_" + listBoxModeles.SelectedItem;
             }
-            string strExt = Path.GetExtension(listBoxModeles.SelectedItem.ToString());
+            string strExt = Path.GetExtension(Convert.ToString(listBoxModeles.SelectedItem));
             strFichier = Path.ChangeExtension(strFichier, strExt);
             textBoxFile.Text = strFichier;
 
@@ -227,7 +228,7 @@ namespace TalteNex.Forms.Export
             if (rboutton != null && rboutton.Checked && !string.IsNullOrEmpty(textBoxFile.Text))
             {
                 string strNomFichier = Path.GetFileName(textBoxFile.Text);
-                string strExt = Path.GetExtension(listBoxModeles.SelectedItem.ToString());
+                string strExt = Path.GetExtension(Convert.ToString(listBoxModeles.SelectedItem));
                 string strFichier = m_strCheminProjet + strNomFichier;
                 strFichier = Path.ChangeExtension(strFichier, strExt);
                 textBoxFile.Text = strFichier;
@@ -243,7 +244,7 @@ namespace TalteNex.Forms.Export
             if (rboutton != null && rboutton.Checked && !string.IsNullOrEmpty(textBoxFile.Text))
             {
                 string strNomFichier = Path.GetFileName(textBoxFile.Text);
-                string strExt = Path.GetExtension(listBoxModeles.SelectedItem.ToString());
+                string strExt = Path.GetExtension(Convert.ToString(listBoxModeles.SelectedItem));
                 string strFichier = m_strCheminExportUser + strNomFichier;
                 strFichier = Path.ChangeExtension(strFichier, strExt);
                 textBoxFile.Text = strFichier;
@@ -264,7 +265,7 @@ namespace TalteNex.Forms.Export
                     strFichier = m_strNomDefaut;
 
                 string strRepertoire = folderBrowserDialog.SelectedPath.EndsWith("\\") ? folderBrowserDialog.SelectedPath : folderBrowserDialog.SelectedPath + "\\";
-                string strExt = Path.GetExtension(listBoxModeles.SelectedItem.ToString());
+                string strExt = Path.GetExtension(Convert.ToString(listBoxModeles.SelectedItem));
                 textBoxFile.Text = strRepertoire + strFichier + strExt;
 
                 if (string.Compare(strRepertoire, m_strCheminExportUser, StringComparison.OrdinalIgnoreCase) == 0)
