@@ -62,6 +62,7 @@ namespace TalteNex.Tests
 				Assert.Contains(entrees, e => e.EndsWith("/XML/Viza.xml"));
 			}
 			Assert.Empty(Directory.GetFiles(Programme.Projets, "Viza.xml", SearchOption.AllDirectories));
+			Assert.Empty(Directory.GetFiles(Programme.Projets, "DataProjet.xml", SearchOption.AllDirectories));
 			Fermer(form);
 		}
 

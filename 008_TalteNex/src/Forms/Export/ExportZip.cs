@@ -209,7 +209,7 @@ namespace TalteNex.Forms.Export
 			try
 			{
 				maProgressBar.Minimum = 0;
-				// Six copy steps, the archive and the project entry make 8 steps, plus at most 5
+				// Six copy steps, the archive and the project entry make 8 steps, plus at most 6
 				// deleted copies, which stays within Maximum.
 				maProgressBar.Maximum = 14;
 				maProgressBar.Step = 1;
@@ -257,7 +257,10 @@ namespace TalteNex.Forms.Export
 				}
 				maProgressBar.PerformStep();
 
-				CopierFichierConfig(strMyAppDataPath, "DataProjet.xml", strTempDataPath);
+				if (CopierFichierConfig(strMyAppDataPath, "DataProjet.xml", strTempDataPath))
+				{
+					listFile.Add(strTempDataPath + @"DataProjet.xml");
+				}
 				maProgressBar.PerformStep();
 				#endregion
 
