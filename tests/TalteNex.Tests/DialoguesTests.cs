@@ -220,9 +220,14 @@ namespace TalteNex.Tests
 				arbre.SelectedNode = Noeuds(arbre).First(n => n.Text == "plan (dwg)");
 				Repondre(DialogResult.None, () => Clic(d, "btnSuppFichier_Click"), m => m.DialogResult = DialogResult.Yes);
 				Assert.DoesNotContain(Noeuds(arbre), n => n.Text == "plan (dwg)");
+				// A file added, so ticked, then deleted is not linked on OK.
+				Repondre(DialogResult.None, () => Clic(d, "btnAddExistFile_Click"), null, strImage);
+				arbre.SelectedNode = Noeuds(arbre).First(n => n.Text == "facade_1 (png)");
+				Repondre(DialogResult.None, () => Clic(d, "btnSuppFichier_Click"), m => m.DialogResult = DialogResult.Yes);
 				Clic(d, "btnOk_Click");
 			});
 			Assert.False(System.IO.File.Exists(strPlanCopie));
+			Assert.Single(Pont.GetLesFichiersLies(Piece(), -1));
 			Fermer(form);
 		}
 

@@ -493,6 +493,7 @@ namespace TalteNex.Forms
 						{
 							File.Delete(strFile);
 							nodeSel.Remove();
+							m_collecNodeModif?.Remove(nodeSel);
 						}
 					}
 					catch (Exception exc)
@@ -832,7 +833,14 @@ namespace TalteNex.Forms
 						string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_FICHIERS_LIES"), fileInfo.Name, strFichier),
 						MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 					{
-						File.Delete(strFichier);
+						try
+						{
+							File.Delete(strFichier);
+						}
+						catch (Exception exc)
+						{
+							FormPrincipale.GererException(exc);
+						}
 					}
 				}
 			}
