@@ -704,6 +704,7 @@ namespace TalteNex.Forms
                                     "La distance entre les 2 points sélectionnés", false));
                             }
 
+                            FormPrincipale.PontTalteNex.FinCalculParam(iniParam);
                             FinChargement(store);
                         }
                         else
