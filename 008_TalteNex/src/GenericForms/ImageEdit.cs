@@ -95,6 +95,10 @@ namespace TalteNex.GenericForms
 
         private void radImageEditor_ImageLoaded(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            if (e.Error != null || radImageEditor.ImageEditorElement.CurrentBitmap == null)
+            {
+                return;
+            }
             // The 0.9 leaves a 10% margin around the fitted image. For example, a 600 px free
             // width over a 1200 px image gives 0.5, and a 500 px free height over a 500 px image
             // gives 1.0. The smaller value, 0.5, times 0.9 gives 0.45.
