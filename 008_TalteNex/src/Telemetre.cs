@@ -994,11 +994,11 @@ namespace TalteNex
                         }
                     case '5': // % de Pente
                         {
-                            // "00001200" gives atan(12 × 0.01 / 12) = atan(1) = 45 degrees.
+                            // "00001200" gives atan(12 × 0.01 / 100) = atan(0.12), about 6.84 degrees.
                             if (dSigne > 0)
-                                dAngle = dDToG * Math.Atan(System.Convert.ToDouble(strBuffer) * 0.01 / 12);
+                                dAngle = dDToG * Math.Atan(System.Convert.ToDouble(strBuffer) * 0.01 / 100);
                             else
-                                dAngle = dDToG * (Math.PI + Math.Atan(-(System.Convert.ToDouble(strBuffer) * 0.01) / 12));
+                                dAngle = dDToG * (Math.PI + Math.Atan(-(System.Convert.ToDouble(strBuffer) * 0.01) / 100));
                             break;
                         }
                     default:
