@@ -52,6 +52,7 @@ namespace VizEdit.Controls
             // MouseWheel is hooked here because the designer code does not wire it.
             HandleCreated           += PanelView_HandleCreated;
             MouseWheel              += PanelView_MouseWheel;
+            KeyUp                   += PanelView_KeyUp;
             // Fixed for the panel's lifetime. It picks the background colour and the kind of
             // native view, and turns off the equipment-transform cursors.
             m_bCartouche            = bCartouhe; // Cartouche ?
@@ -106,8 +107,8 @@ namespace VizEdit.Controls
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // Only key-down and key-up messages, including system keys, are forwarded. The last
-            // argument tells the view whether the key went down.
+            // Key-down messages, including system keys, are forwarded here; key releases arrive
+            // through KeyUp. The last argument tells the view whether the key went down.
             if (msg.Msg == 0x0100 || msg.Msg == 0x0104 || msg.Msg == 0x0101 || msg.Msg == 0x0105)   // WM_KEYDOWN || WM_SYSKEYDOWN || WM_KEYUP || WM_SYSKEYUP
             {
                 if (RefVue.Equals((IntPtr) 0) == false)
@@ -125,6 +126,19 @@ namespace VizEdit.Controls
             }
 
             return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        private void PanelView_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (RefVue.Equals((IntPtr) 0) == false)
+            {
+                if (VizEditForm.PontVizEdit.ToucheClavier(RefVue, (int)e.KeyData, false))
+                {
+                    Invalidate();
+                    VizEditForm.This.UpdateStatusBarTexte(VizEditForm.PontVizEdit.TexteModifGraphiqueCourant(RefVue));
+                }
+                e.Handled = true;
+            }
         }
 
         // Handlers
