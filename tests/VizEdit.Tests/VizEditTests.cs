@@ -340,6 +340,24 @@ namespace VizEdit.Tests
 		}
 
 		[Fact]
+		public void Symbole_NomPlusCourtQueLaMarqueDeModification()
+		{
+			File.AppendAllText(Fichier("SYMBOLES.TXT"), "#Divers/X#\r\nPLUME(0,0,0,1,0)\r\nDEPLACE(0,0.000,0.000)\r\nLIGNE(0,0.100,0.000)\r\n");
+			VizEditForm form = Ouvrir();
+			Selectionner(form, "Equipements", "Divers", "X");
+			Clic(form.TreeViewForm, "radMenuItemSymboleOuvrir_Click");
+			PanelView vue = form.VueOuverte(false, "X");
+			form.UpdateOnIdle();
+			Assert.Equal("X", form.GetDockWindow(vue).Text);
+			// modified, then closed before an idle pass marks its title: the prompt names it
+			Clic(form, "radMenuItemGraphLigne_Click");
+			Appeler(vue, "PanelView_MouseDown", vue, new MouseEventArgs(MouseButtons.Left, 1, 10, 100, 0));
+			Appeler(vue, "PanelView_MouseUp", vue, new MouseEventArgs(MouseButtons.Left, 1, 60, 50, 0));
+			Assert.Contains("symbole X n'est", Repondre(DialogResult.No, () => form.CloseView(vue)));
+			Fermer(form);
+		}
+
+		[Fact]
 		public void Affichage_ZoomsTrameCartoucheArbreAideAPropos()
 		{
 			VizEditForm form = Ouvrir();

@@ -267,7 +267,7 @@ namespace VizEdit.Forms
 							{
 								// Strips the trailing marker once the view is no longer modified.
 								// For a title of "Plan" followed by FinSave, this restores "Plan".
-								if (ip == document.Text.Length - FinSave.Length)
+								if (ip >= 0 && ip == document.Text.Length - FinSave.Length)
 									document.Text = document.Text.Substring(0, document.Text.Length - FinSave.Length);
 							}
 						}
@@ -280,9 +280,9 @@ namespace VizEdit.Forms
 		{
 		        try
 		        {            
-		                // Prompts for each modified view in turn. On Cancel the form stays open,
-		                // but views earlier in the loop have already been saved or discarded and
-		                // destroyed.
+		                // Prompts for each modified view in turn. On Cancel the form stays open;
+		                // views earlier in the loop may have been saved, but none is destroyed
+		                // until every prompt has been answered.
 		                foreach(object w in radDock.DockWindows)
 		                {
 		                    DocumentWindow document = w as DocumentWindow;
@@ -307,9 +307,18 @@ namespace VizEdit.Forms
 		                                    if (eRes == System.Windows.Forms.DialogResult.Yes)
 		                                        PontVizEdit.EnregistrerVue(panV.RefVue);
 		                                }
-		                                panV.DetruireVue();
 		                            }
 		                        }
+		                    }
+		                }
+		                foreach(object w in radDock.DockWindows)
+		                {
+		                    DocumentWindow document = w as DocumentWindow;
+		                    if (document != null && document.Controls.Count > 0)
+		                    {
+		                        Controls.PanelView panV = document.Controls[0] as Controls.PanelView;
+		                        if (panV != null)
+		                            panV.DetruireVue();
 		                    }
 		                }
 		                // Sauvegarde config
@@ -427,7 +436,7 @@ namespace VizEdit.Forms
 			{
                 // The save prompt shows the title without the modified marker, so the user sees
                 // only the view name.
-                if (document.Text.LastIndexOf(FinSave, StringComparison.Ordinal) == document.Text.Length - FinSave.Length)
+                if (document.Text.EndsWith(FinSave, StringComparison.Ordinal))
 					return document.Text.Substring(0, document.Text.Length - FinSave.Length);
 				return document.Text;
 			}
