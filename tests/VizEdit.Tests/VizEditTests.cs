@@ -82,6 +82,14 @@ namespace VizEdit.Tests
 			Assert.Contains("remplacer", strVus);
 			Assert.True(File.Exists(Fichier("DataProjet.xml")));
 			Assert.False(File.Exists(Fichier("Plan.car")));
+
+			// A subfolder holding a file named as one at the root: its archive comes back whole.
+			Directory.CreateDirectory(Fichier("Anciens"));
+			File.WriteAllText(Path.Combine(Fichier("Anciens"), "SYMBOLES.TXT"), "");
+			File.Delete(strZip);
+			Repondre(DialogResult.OK, () => Clic(form, "radMenuItemExporterConfigRep_Click"), null, strZip);
+			Assert.DoesNotContain("Exception", Repondre(DialogResult.Yes, () => Clic(form, "radMenuItemImporterConfigRep_Click"), null, strZip));
+			Assert.True(File.Exists(Fichier("DataProjet.xml")) && new FileInfo(Fichier("SYMBOLES.TXT")).Length > 0);
 			Fermer(form);
 			File.Delete(strZip);
 		}

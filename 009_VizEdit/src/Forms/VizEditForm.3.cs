@@ -198,11 +198,13 @@ namespace VizEdit.Forms
                                     // Extraite les fichiers du zip vers répertoire de config.
                                     foreach (ZipArchiveEntry zippedEntry in archive.Entries)
                                     {
-                                        // Only the entry's Name is kept, so any folder structure
-                                        // inside the archive is flattened into the config folder.
-                                        // Two entries with the same file name in different folders
-                                        // both target the same path.
-                                        zippedEntry.ExtractToFile(Path.Combine(path, zippedEntry.Name));
+                                        // The entry's FullName is kept, so the folder structure
+                                        // inside the archive is recreated under the config folder.
+                                        // Folder entries only create their folder.
+                                        string strTarget = Path.Combine(path, zippedEntry.FullName);
+                                        Directory.CreateDirectory(Path.GetDirectoryName(strTarget));
+                                        if (!string.IsNullOrEmpty(zippedEntry.Name))
+                                            zippedEntry.ExtractToFile(strTarget, true);
                                     }
 
                                     // Recharger les données

@@ -105,10 +105,10 @@ namespace Telerik.WinControls.Zip
 			get { return m_entry.Name; }
 		}
 
-		/// <summary>Writes the entry to a file; an existing file is an error.</summary>
-		public void ExtractToFile(string destinationFileName)
+		/// <summary>Writes the entry to a file; an existing file is an error unless overwrite is set.</summary>
+		public void ExtractToFile(string destinationFileName, bool overwrite = false)
 		{
-			Compression.ZipFileExtensions.ExtractToFile(m_entry, destinationFileName, false);
+			Compression.ZipFileExtensions.ExtractToFile(m_entry, destinationFileName, overwrite);
 		}
 	}
 }
