@@ -37,6 +37,12 @@ namespace Commun.XD2Components.Controls
         {
             if (favoredFont != null)
             {
+                if (m_iNbFavoredFonts == 0)
+                {
+                    Items.Insert(0, favoredFont);
+                    ++m_iNbFavoredFonts;
+                    return true;
+                }
                 for (int i = 0; i < m_iNbFavoredFonts; ++i)
                 {
                     // The new font is inserted before the first favourite whose name sorts after
