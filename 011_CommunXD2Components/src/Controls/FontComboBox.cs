@@ -70,7 +70,10 @@ namespace Commun.XD2Components.Controls
             }
             // The current state is saved, and the box stays disabled until
             // PopulateFontComboComplete restores it.
-            origEnable = base.Enabled;
+            if (allowEnable)
+            {
+                origEnable = base.Enabled;
+            }
             base.Enabled = false;
             allowEnable = false;
             this.Items.Clear();
