@@ -130,6 +130,10 @@ namespace Commun.XD2Components.Controls
             {
                 // Unboxing the stored int straight to DashStyle works because int is the enum's
                 // underlying type.
+                if (SelectedItem == null)
+                {
+                    return DashStyle.Custom;
+                }
                 return (DashStyle)SelectedItem;
             }
             set
