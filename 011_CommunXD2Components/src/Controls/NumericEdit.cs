@@ -406,7 +406,7 @@ namespace Commun.XD2Components.Controls
 					if (shValid == 2) // corriger le truc de la virgule ou du zero en plus...
 					{
 						Text = strTemp;
-						this.SelectionStart = iSelectionStart + 1;
+						this.SelectionStart = iSelectionStart + 1 + iTemp;
 						SelectionLength = 0;
 					}
 					e.Handled = true; //on quitte ds les 2 cas...pas l'initiative de windows...
