@@ -38,7 +38,7 @@ namespace Commun.XD2Components.Controls
 
 		public NumericComboBox()
 		{
-			this.ContextMenu = null;
+			this.ContextMenu = new ContextMenu();
 		}
 
 		public void SetInputType(NumericEditType eType)

@@ -37,7 +37,7 @@ namespace Commun.XD2Components.Controls
 
 		public NumericEdit()
 		{
-			this.ContextMenu = null;
+			this.ContextMenu = new ContextMenu();
 		}
 
 		public void SetInputType (NumericEditType eType)
