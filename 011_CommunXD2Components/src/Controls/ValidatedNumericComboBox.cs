@@ -148,16 +148,17 @@ namespace Commun.XD2Components.Controls
             {
                 int left = Location.X + Width;
                 int top = Location.Y;
+                Point offset = m_form.PointToClient(Parent.PointToScreen(Point.Empty));
                 // The keypad flips to the left or upwards when it would pass the form's outer
                 // Width or Height. For example, X=300, Width=100, keypad 200 and form 550 give
                 // 400+200>550, so left becomes 100.
-                if (((left + m_numericKeyboard.Width) > m_form.Width) || ((top + m_numericKeyboard.Height) > m_form.Height))
+                if (((offset.X + left + m_numericKeyboard.Width) > m_form.Width) || ((offset.Y + top + m_numericKeyboard.Height) > m_form.Height))
                 {
-                    if ((left + m_numericKeyboard.Width) > m_form.Width)
+                    if ((offset.X + left + m_numericKeyboard.Width) > m_form.Width)
                     {
                         left = Location.X - m_numericKeyboard.Width;
                     }
-                    if ((top + m_numericKeyboard.Height) > m_form.Height)
+                    if ((offset.Y + top + m_numericKeyboard.Height) > m_form.Height)
                     {
                         // This aligns the keypad's bottom edge with this control's bottom edge.
                         top = Location.Y - m_numericKeyboard.Height + Height;
@@ -193,6 +194,7 @@ namespace Commun.XD2Components.Controls
                 {
                     Parent.Controls.Remove(m_ctrlPicture);
                 }
+                m_ctrlPicture.Dispose();
                 m_ctrlPicture = null;
                 m_bOnLeave = false;
             }
@@ -207,6 +209,8 @@ namespace Commun.XD2Components.Controls
                     {
                         m_form.Controls.Remove(m_numericKeyboard);
                     }
+                    // Disposed once the current message is over: a tap on one of its keys can close it.
+                    m_form.BeginInvoke(new MethodInvoker(m_numericKeyboard.Dispose));
                     m_numericKeyboard = null;
                 }
                 m_bOnLeave = false;
