@@ -182,13 +182,14 @@ namespace Commun.XD2Components.Controls
                 // it overflows the height, bottoms are aligned.
                 int x = this.Location.X + this.Width;
                 int y = this.Location.Y;
+                Point o = m_form.PointToClient(this.Parent.PointToScreen(Point.Empty));
 
-                if ((x + m_numericKeyboard.Width > m_form.Width) ||
-                    (y + m_numericKeyboard.Height > m_form.Height))
+                if ((o.X + x + m_numericKeyboard.Width > m_form.ClientSize.Width) ||
+                    (o.Y + y + m_numericKeyboard.Height > m_form.ClientSize.Height))
                 {
-                    if (x + m_numericKeyboard.Width > m_form.Width)
+                    if (o.X + x + m_numericKeyboard.Width > m_form.ClientSize.Width)
                         x = this.Location.X - m_numericKeyboard.Width;
-                    if (y + m_numericKeyboard.Height > m_form.Height)
+                    if (o.Y + y + m_numericKeyboard.Height > m_form.ClientSize.Height)
                         y = this.Location.Y - m_numericKeyboard.Height + this.Height;
                 }
                 // x and y are in Parent coordinates. They go through screen coordinates into form
@@ -227,6 +228,7 @@ namespace Commun.XD2Components.Controls
                 m_bOnLeave = true;
                 if (Parent != null && Parent.Controls.Contains(m_ctrlPicture))
                     Parent.Controls.Remove(m_ctrlPicture);
+                m_ctrlPicture.Dispose();
                 m_ctrlPicture = null;
                 m_bOnLeave = false;
             }
@@ -239,6 +241,8 @@ namespace Commun.XD2Components.Controls
                 {
                     if (m_form.Controls.Contains(m_numericKeyboard))
                         m_form.Controls.Remove(m_numericKeyboard);
+                    // Disposed once the current message is over: a tap on one of its keys can close it.
+                    m_form.BeginInvoke(new MethodInvoker(m_numericKeyboard.Dispose));
                     m_numericKeyboard = null;
                 }
                 m_bOnLeave = false;
