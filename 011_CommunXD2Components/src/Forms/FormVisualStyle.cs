@@ -34,10 +34,12 @@ namespace Commun.XD2Components.Forms
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && components != null)
+            if (disposing)
             {
-                m_styleProvider.Dispose();
-                components.Dispose();
+                if (m_styleProvider != null)
+                    m_styleProvider.Dispose();
+                if (components != null)
+                    components.Dispose();
             }
             base.Dispose(disposing);
 
