@@ -165,6 +165,10 @@ namespace TalteNex.Tests
 			{
 				if (!(d is ExportBBS)) return;
 				Champ<NumericUpDown>(d, "numericUpDown1AnneeConstruction").Value = 1975;
+				// a lone separator typed in the north angle box, which lets it in
+				TextBox angle = Champ<TextBox>(Champ<Control>(d, "ucSoleilNord"), "m_textBoxAngleNord");
+				angle.SelectAll();
+				angle.SelectedText = ".";
 				// a gas hot-water system chosen, then the hot water left with the heating: the list kept hidden holds its index
 				Champ<ComboBox>(d, "comboBoxTypeChauffage").SelectedIndex = 1;
 				Champ<ComboBox>(d, "comboBoxTypeChauffageECS").SelectedIndex = 1;

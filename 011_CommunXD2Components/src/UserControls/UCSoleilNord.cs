@@ -111,7 +111,15 @@ namespace Commun.XD2Components.UserControls
 		{
 			if( !m_bInternal )
 			{
-				double dAngle = GetAngleEditBox();
+				double dAngle;
+				try
+				{
+					dAngle = GetAngleEditBox();
+				}
+				catch( FormatException )
+				{
+					return;
+				}
 				SetOrientation( dAngle, true, false );
 			}
 		}
@@ -119,10 +127,10 @@ namespace Commun.XD2Components.UserControls
 		public void Dessine(object sender, PaintEventArgs e)
 		{
 			int offsetTriangle = 3;
-			// Every size comes from the painted rectangle. The axis marker half-size is Height/10:
+			// Every size comes from the picture box client area. The axis marker half-size is Height/10:
 			// 20 px for the 268×209 box, so the axes meet at (114, 124).
-			int dessinLargeur = e.ClipRectangle.Width;
-			int dessinHauteur = e.ClipRectangle.Height;
+			int dessinLargeur = pictureBoxSoleil.ClientSize.Width;
+			int dessinHauteur = pictureBoxSoleil.ClientSize.Height;
 
 			e.Graphics.FillRectangle( SystemBrushes.Window, e.ClipRectangle );
 
@@ -247,8 +255,8 @@ namespace Commun.XD2Components.UserControls
 			// and dessinLargeur the vertical one, each less 10. For the 268×209 box this gives
 			// center (129, 99), nTailleTriangle = 199/4 + 1 = 50, an arrow length of 80 and "N" at
 			// radius 95.
-			int dessinLargeur = e.ClipRectangle.Height - 10;
-			int dessinHauteur = e.ClipRectangle.Width - 10;
+			int dessinLargeur = pictureBoxSoleil.ClientSize.Height - 10;
+			int dessinHauteur = pictureBoxSoleil.ClientSize.Width - 10;
 			int nTailleTriangle =  dessinLargeur/4 + 1; // les triangles se font entre la taille de l'image divisée par 2 + 3 et (l'image divisée par 2) + 30
 
 			if( m_typeDessin == TypeDessin.dessin_Nord )
@@ -275,8 +283,8 @@ namespace Commun.XD2Components.UserControls
 		private void DessineLumiere( Color couleurSoleil, double dAngleSoleil, PaintEventArgs e )
 		{	// dessine soleil + fléche
 			int offsetTriangle = 3;
-			int dessinLargeur = e.ClipRectangle.Width;
-			int dessinHauteur = e.ClipRectangle.Height;
+			int dessinLargeur = pictureBoxSoleil.ClientSize.Width;
+			int dessinHauteur = pictureBoxSoleil.ClientSize.Height;
 			// This uses the full height, unlike DessineNord. For 209 px, nTailleTriangle = 53, the
 			// shaft runs from radius 53 to 83 and the sun sits at radius 98.
 			int nTailleTriangle =  dessinHauteur/4 + 1; // les triangles se font entre la taille de l'image divisée par 2 + 3 et (l'image divisée par 2) + 30
