@@ -45,6 +45,7 @@ namespace Convertisseur.Forms.Options
 		public void Defaut()
 		{
 			btnElementSelect.BackColor = Color.Red;
+			btnElementSelectMenu.BackColor = Color.Chartreuse;
 			btnFond.BackColor = Color.White;
 		}
 		/// <summary>
