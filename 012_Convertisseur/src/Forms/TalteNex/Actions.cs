@@ -761,6 +761,13 @@ namespace Convertisseur.Forms.TalteNex
 				m_bContourExtExiste = false;
 				m_areaContourExt = null;
 				MajTexteContourExt();
+				// Supprimer le contour dans la liste des contours affichés
+				for (int i = m_lstContoursFermes.List.Count - 1; i >= 0; i--)
+				{
+					ContourFerme contour = m_lstContoursFermes.List[i] as ContourFerme;
+					if (contour != null && contour.CompCurve != null)
+						m_lstContoursFermes.List.RemoveAt(i);
+				}
 				// Supprimer le contour dans combobox
 				if (comboPiece2.Items.Count > 0)
 				{
