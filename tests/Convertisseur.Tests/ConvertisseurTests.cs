@@ -359,11 +359,14 @@ namespace Convertisseur.Tests
 				Choisir(vue, 5, 2.6, 2);
 				Champ<TextBox>(p, "textBoxNom").Text = "Poteau rond";
 				Champ<ComboBox>(p, "comboBoxCategories").Text = "Essais";
+				// The text "Salon" at (1, 2), placed from the post's centre, the symbol's origin.
+				Choisir(vue, 7, 1, 2);
 				Repondre(DialogResult.Yes, () => Clic(p, "buttonTerminer_Click"));
 				Assert.IsType<Commande>(Panneau(form));
 				Assert.Contains("Essais/Poteau rond", File.ReadAllText(Path.Combine(strConfig, "Equipements.xml")));
 				// SYMBOLES.TXT keeps its "\r\n" line ending, which VizEdit's tree looks for.
 				Assert.DoesNotMatch("[^\r]\n", File.ReadAllText(Path.Combine(strConfig, "SYMBOLES.TXT")));
+				Assert.Contains("DEPLACE(0,-1.500,0.000)\r\nPOLICE(0.3,", File.ReadAllText(Path.Combine(strConfig, "SYMBOLES.TXT")));
 				Fermer(form);
 			}
 			finally

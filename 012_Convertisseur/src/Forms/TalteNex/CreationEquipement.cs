@@ -847,10 +847,13 @@ namespace Convertisseur.Forms.TalteNex
 				posDroite = MathTalteNex.Decalage(Pos, dOrientation, 5 * dHauteur);
 			}
 
+			posGauche = this.Convertir(unites, posGauche);
+			posDroite = this.Convertir(unites, posDroite);
+
 			string strLine = string.Format("DEPLACE(0,{0},{1})", Donnees.NombreDansFichier(posGauche.X), Donnees.NombreDansFichier(posGauche.Y));
 			sw.WriteLine(strLine);
 
-			strLine = string.Format("POLICE({0},{1},0)", dHauteur, (bItalic) ? 1 : 0);
+			strLine = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "POLICE({0},{1},0)", MathTalteNex.ConvertirEnMetre(unites, dHauteur), (bItalic) ? 1 : 0);
 			sw.WriteLine(strLine);
 
 			strLine = string.Format("FONTE({0})", strFontName);
