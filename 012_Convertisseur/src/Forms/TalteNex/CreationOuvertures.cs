@@ -1794,7 +1794,7 @@ namespace Convertisseur.Forms.TalteNex
                 Vect2D vect = new Vect2D(0, 0);
                 if (m_lstContour1[m_iSeg1 - 1].m_enumType != Donnees.enumTypeVectTalteNex.ARC)
                     vect = m_lstContour1[m_iSeg1 - 1].m_Vect - m_lstContour1[m_iSeg1].m_Vect;
-                else if (m_lstContour2[m_iSeg2 - 1].m_enumType != Donnees.enumTypeVectTalteNex.ARC)
+                else if (m_lstContour2 != null && m_lstContour2[m_iSeg2 - 1].m_enumType != Donnees.enumTypeVectTalteNex.ARC)
                     vect = m_lstContour2[m_iSeg2 - 1].m_Vect - m_lstContour2[m_iSeg2].m_Vect;
                 else
                     vect = m_lstContour1[m_iSeg1 - 2].m_Vect - m_lstContour1[m_iSeg1].m_Vect;
