@@ -157,9 +157,11 @@ namespace Convertisseur.Forms.TalteNex
         public override void ElementsAjoutes(Composants.PanelView currentView, ref List<D2Engine.D2ElementStruct> collecEltStruct)
         {
             // The room outline is added only when the checkbox is checked. The segments of the
-            // contour being entered are added below in every case.
+            // contour being entered are added below for this view whether or not it is checked.
             if (currentView != null && currentView == View && collecEltStruct != null && this.checkBoxContour.Checked)
                 LesDonnees.ElementsAjoutes(View, ref collecEltStruct, IdPiece1, this.btnColorContour.BackColor);
+            if (currentView == null || currentView != View || m_lstMursInt == null)
+                return;
             Dictionary<D2Engine.D2ElementStruct, double> dicoResultatsDeptrack = new Dictionary<D2Engine.D2ElementStruct, double>();
             m_lstMursInt.DonnerElements(ref dicoResultatsDeptrack);
 
