@@ -42,13 +42,13 @@ namespace Convertisseur.Tests
 		}
 
 		/// <summary>A new project on the active view up to its first step, the room.</summary>
-		private static void CommencerProjet(Principale form)
+		private static void CommencerProjet(Principale form, string strBat = "Maison", string strNiv = "RDC")
 		{
 			Clic(form, "projetTalteNexToolStripMenuItem_Click");
 			Control p = Panneau(form);
 			Assert.IsType<CreationProjet>(p);
-			Champ<TextBox>(p, "tbBat").Text = "Maison";
-			Champ<ComboBox>(p, "comboNiv").Text = "RDC";
+			Champ<TextBox>(p, "tbBat").Text = strBat;
+			Champ<ComboBox>(p, "comboNiv").Text = strNiv;
 			Clic(p, "buttonSuivant_Click");
 		}
 
@@ -283,6 +283,27 @@ namespace Convertisseur.Tests
 			Assert.Contains("<Point Numero=\"9\" X=\"5.000\"", strSalon);
 			Assert.Contains("NumPt=\"9\" Marqueur=\"3\"", strSalon);
 			Assert.Contains("Num1=\"9\" Num2=\"3\"", strSalon);
+			Fermer(form);
+		}
+
+		[Fact]
+		public void NouveauProjet_NomsAvecCaracteresXmlEtPoint()
+		{
+			// A building and a level named with characters that XML escapes, in a project whose
+			// name holds a dot: the .rel names the whole folder, and the files read back.
+			Principale form = Ouvrir();
+			PanelView vue = OuvrirPlan(form, Programme.Plan);
+			CommencerProjet(form, "Dupont & Fils", "RDC <1>");
+			Piece(form, vue, 7, 1, 1, 2.5);
+			string strRel = Path.Combine(m_strDossier, "maison.v2.rel");
+			Terminer(form, strRel);
+
+			Assert.Equal("maison.v2", File.ReadAllText(strRel, System.Text.Encoding.GetEncoding("ISO-8859-1")).Trim());
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.Load(Path.Combine(m_strDossier, "maison.v2", "Projet.xml"));
+			Assert.Equal("Dupont & Fils", doc.SelectSingleNode("//Batiment/@Nom").Value);
+			doc.Load(Path.Combine(m_strDossier, "maison.v2", "N3.xml"));
+			Assert.Equal("RDC <1>", doc.DocumentElement.GetAttribute("Nom"));
 			Fermer(form);
 		}
 

@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Xml;
 using System.IO;
 using System.Globalization;
+using System.Security;
 using D2Engine;
 using GenericEngine;
 using Commun.MyMath;
@@ -555,12 +556,13 @@ namespace Convertisseur.Forms.TalteNex
                                 else
                                 {
                                     int iFin = -1;
+                                    iStart = lstPts.Count - 1;
                                     if ((lstVectTalteNex.Count > 0)
                                         && MathTalteNex.EstIdentique(unit, lstVectTalteNex[lstVectTalteNex.Count - 1].m_Vect, MathTalteNex.ConvertirEnMetre(unit, lstPts[lstPts.Count - 1])))
                                     {
-                                        iFin = 0;
+                                        iStart = lstPts.Count - 2;
                                     }
-                                    for (i = lstPts.Count - 1; i > iFin; i--)
+                                    for (i = iStart; i > iFin; i--)
                                     {
                                         uneDonnee = new VectTalteNex();
                                         uneDonnee.m_Vect = MathTalteNex.ConvertirEnMetre(unit, lstPts[i]);
@@ -791,25 +793,25 @@ namespace Convertisseur.Forms.TalteNex
                             // drops the fraction.
                             long lDateCreation = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
                             // Magic 7 is also written in the level, room and template files.
-                            string strXml = string.Format("<TalteNex Magic=\"7\" Version=\"6.1 (? - ?)\" TypeProjet=\"{0}\" Description=\"{1}\" DateCreation=\"{2}\">", m_siTypeProjet, m_strDescription, lDateCreation);
+                            string strXml = string.Format("<TalteNex Magic=\"7\" Version=\"6.1 (? - ?)\" TypeProjet=\"{0}\" Description=\"{1}\" DateCreation=\"{2}\">", m_siTypeProjet, SecurityElement.Escape(m_strDescription), lDateCreation);
                             sWriter.WriteLine(strXml);
                             // The project node takes the .rel file's name and always number 1.
                             // Type codes: 0 project, 1 site, 2 building, 3 level, 4 room.
-                            strXml = string.Format("<Projet Nom=\"{0}\" Numero=\"1\" Type=\"0\">", Path.GetFileNameWithoutExtension(strFileNameRel));
+                            strXml = string.Format("<Projet Nom=\"{0}\" Numero=\"1\" Type=\"0\">", SecurityElement.Escape(Path.GetFileNameWithoutExtension(strFileNameRel)));
                             sWriter.WriteLine(strXml);
                             // Site and building nodes are optional, and number 0 means absent. The
                             // closing tags below must follow the same conditions in reverse order.
                             if (m_iNumeroSite > 0)
                             {
-                                strXml = string.Format("<Site Nom=\"{0}\" Numero=\"{1}\" Type=\"1\">", m_strSite, m_iNumeroSite);
+                                strXml = string.Format("<Site Nom=\"{0}\" Numero=\"{1}\" Type=\"1\">", SecurityElement.Escape(m_strSite), m_iNumeroSite);
                                 sWriter.WriteLine(strXml);
                             }
                             if (m_iNumeroBat > 0)
                             {
-                                strXml = string.Format("<Batiment Nom=\"{0}\" Numero=\"{1}\" Type=\"2\">", m_strBat, m_iNumeroBat);
+                                strXml = string.Format("<Batiment Nom=\"{0}\" Numero=\"{1}\" Type=\"2\">", SecurityElement.Escape(m_strBat), m_iNumeroBat);
                                 sWriter.WriteLine(strXml);
                             }
-                            strXml = string.Format("<Niveau Nom=\"{0}\" Numero=\"{1}\" Type=\"3\">", m_InfosSurLeNiveau.m_strNiveau, m_InfosSurLeNiveau.m_iNumeroNiveau);
+                            strXml = string.Format("<Niveau Nom=\"{0}\" Numero=\"{1}\" Type=\"3\">", SecurityElement.Escape(m_InfosSurLeNiveau.m_strNiveau), m_InfosSurLeNiveau.m_iNumeroNiveau);
                             sWriter.WriteLine(strXml);
 
                             //Les pieces
@@ -821,7 +823,7 @@ namespace Convertisseur.Forms.TalteNex
                                     if (m_InfosSurLeNiveau.EcrirePiece(strRepDonnees, i, m_LesUnites))
                                     {
                                         InfosPiece piece = m_InfosSurLeNiveau.m_lstPieces[i];
-                                        strXml = string.Format("<Piece Nom=\"{0}\" Numero=\"{1}\" Type=\"4\"", piece.Nom, piece.ID);
+                                        strXml = string.Format("<Piece Nom=\"{0}\" Numero=\"{1}\" Type=\"4\"", SecurityElement.Escape(piece.Nom), piece.ID);
                                         string strDescup;
                                         if (m_InfosSurLeNiveau.EcritureParDescription(out strDescup, piece.m_lesDescriptions))
                                         {
@@ -866,7 +868,7 @@ namespace Convertisseur.Forms.TalteNex
                                     m_iProchainNum++;
                                     if (info.EcrireLeCanevas(strRepDonnees, iNumero, m_LesUnites))
                                     {
-                                        strXml = string.Format("<Canevas Nom=\"{0}\" Numero=\"{1}\"/>", info.Nom, iNumero);
+                                        strXml = string.Format("<Canevas Nom=\"{0}\" Numero=\"{1}\"/>", SecurityElement.Escape(info.Nom), iNumero);
                                         sWriter.WriteLine(strXml);
                                     }
                                 }
@@ -1178,7 +1180,7 @@ namespace Convertisseur.Forms.TalteNex
 
             // The .rel holds only the folder's name, relative to the .rel's own folder. Both
             // readers of the .rel rebuild the full path from it.
-            string strNomRepRel = Path.GetFileNameWithoutExtension(strRepDonnees);
+            string strNomRepRel = Path.GetFileName(strRepDonnees);
             using (StreamWriter sWriter = new StreamWriter(fileProjet, false, encod))
             {
                 sWriter.WriteLine(strNomRepRel);
@@ -2738,7 +2740,7 @@ namespace Convertisseur.Forms.TalteNex
                         sWriter.WriteLine("<?xml version='1.0' encoding='ISO-8859-1'?>");
                         // HauteurDefaut is always 2.500. AltitudeZ0 is converted from drawing
                         // units.
-                        string strXml = string.Format("<Niveau Magic=\"7\" Nom=\"{0}\" NoEmpilement=\"0\" AltitudeZ0=\"{1}\" HauteurDefaut=\"2.500\">", m_strNiveau, NombreDansFichier(lesUnites.UniteCouranteVersDefaut(AltitudeZ0, EnumTypeUnite.Longueur)));
+                        string strXml = string.Format("<Niveau Magic=\"7\" Nom=\"{0}\" NoEmpilement=\"0\" AltitudeZ0=\"{1}\" HauteurDefaut=\"2.500\">", SecurityElement.Escape(m_strNiveau), NombreDansFichier(lesUnites.UniteCouranteVersDefaut(AltitudeZ0, EnumTypeUnite.Longueur)));
                         sWriter.WriteLine(strXml);
 
                         #region Ecriture des ouvertures
@@ -3006,7 +3008,7 @@ namespace Convertisseur.Forms.TalteNex
                         {
                             dHauteur = lesUnites.UniteCouranteVersDefaut(interPiece.Hauteur, EnumTypeUnite.Longueur);
                         }
-                        string strMonXml = string.Format("<Piece Magic=\"7\" Nom=\"{0}\" EstLiee=\"1\" HauteurPlafondPlat=\"{1}\" DeltaNomX=\"0.000\" DeltaNomY=\"0.000\">", interPiece.Nom, NombreDansFichier(dHauteur));
+                        string strMonXml = string.Format("<Piece Magic=\"7\" Nom=\"{0}\" EstLiee=\"1\" HauteurPlafondPlat=\"{1}\" DeltaNomX=\"0.000\" DeltaNomY=\"0.000\">", SecurityElement.Escape(interPiece.Nom), NombreDansFichier(dHauteur));
                         sWriter.WriteLine(strMonXml);
                         // The main contour, inner walls and isolated points share these counters,
                         // so numbers are unique within the file. Points are written as each
@@ -3413,7 +3415,7 @@ namespace Convertisseur.Forms.TalteNex
                     strDescript = "<Description Liste=\"";
                     for (int i = 0; i < lesDescriptions.m_descriptions.Count; i++)
                     {
-                        strDescript += string.Format("{0}={1}={2};", (int)lesDescriptions.m_eType, lesDescriptions.m_descriptions[i].m_iGroupe, lesDescriptions.m_descriptions[i].m_strTexte);
+                        strDescript += string.Format("{0}={1}={2};", (int)lesDescriptions.m_eType, lesDescriptions.m_descriptions[i].m_iGroupe, SecurityElement.Escape(lesDescriptions.m_descriptions[i].m_strTexte));
                     }
                     strDescript += "\"/>";
                     return true;
