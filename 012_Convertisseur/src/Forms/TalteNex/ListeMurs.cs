@@ -494,21 +494,25 @@ namespace Convertisseur.Forms.TalteNex
                 {
                     bool bCurveOk = false;
                     Vect2D ptInters = new Vect2D(0, 0);
-                    if (MathTalteNex.EstIdentique(m_LesUnites, m_ptStructTete.Position, pt1))
+                    if (MathTalteNex.EstIdentique(m_LesUnites, m_ptStructTete.Position, MathTalteNex.ConvertirEnUniteProjet(m_LesUnites, pt1)))
                     {
                         if (ListeElements.Count == 1)
-                            m_iPremierSegContr = MathTalteNex.RechercheContraintePosition(currentView, m_LesUnites, m_lstVectContourPiece, ref pt2);
-                        else
-                            m_iDernierSegContr = MathTalteNex.RechercheContraintePosition(currentView, m_LesUnites, m_lstVectContourPiece, ref pt2);
+                        {
+                            Vect2D ptQueue = MathTalteNex.ConvertirEnMetre(m_LesUnites, PointDeQueue());
+                            m_iPremierSegContr = MathTalteNex.RechercheContraintePosition(currentView, m_LesUnites, m_lstVectContourPiece, ref ptQueue);
+                        }
+                        m_iDernierSegContr = MathTalteNex.RechercheContraintePosition(currentView, m_LesUnites, m_lstVectContourPiece, ref pt2);
 
                         ListeElements.Add(new Donnees.EltSelect(File.GetElementParams(elt) as D2CurveStruct, elt, true));
                     }
-                    else if (MathTalteNex.EstIdentique(m_LesUnites, m_ptStructTete.Position, pt2))
+                    else if (MathTalteNex.EstIdentique(m_LesUnites, m_ptStructTete.Position, MathTalteNex.ConvertirEnUniteProjet(m_LesUnites, pt2)))
                     {
                         if (ListeElements.Count == 1)
-                            m_iPremierSegContr = MathTalteNex.RechercheContraintePosition(currentView, m_LesUnites, m_lstVectContourPiece, ref pt1);
-                        else
-                            m_iDernierSegContr = MathTalteNex.RechercheContraintePosition(currentView, m_LesUnites, m_lstVectContourPiece, ref pt1);
+                        {
+                            Vect2D ptQueue = MathTalteNex.ConvertirEnMetre(m_LesUnites, PointDeQueue());
+                            m_iPremierSegContr = MathTalteNex.RechercheContraintePosition(currentView, m_LesUnites, m_lstVectContourPiece, ref ptQueue);
+                        }
+                        m_iDernierSegContr = MathTalteNex.RechercheContraintePosition(currentView, m_LesUnites, m_lstVectContourPiece, ref pt1);
                         ListeElements.Add(new Donnees.EltSelect(File.GetElementParams(elt) as D2CurveStruct, elt, false));
                     }
                     else
@@ -672,12 +676,12 @@ namespace Convertisseur.Forms.TalteNex
                             if (dParam > 0.5)
                             {
                                 bFalse = false;
-                                line.End = pt2;
+                                line.End = MathTalteNex.ConvertirEnUniteProjet(m_LesUnites, pt2);
                             }
                             else
                             {
                                 bFalse = true;
-                                line.End = pt1;
+                                line.End = MathTalteNex.ConvertirEnUniteProjet(m_LesUnites, pt1);
                             }
                             ListeElements.Add(new Donnees.EltSelect(line, false, true));
                             ListeElements.Add(new Donnees.EltSelect(File.GetElementParams(elt) as D2CurveStruct, elt, bFalse));
