@@ -338,7 +338,7 @@ namespace Convertisseur.Forms.TalteNex
                             // the click to it does not cross another segment of the contour.
                             if ((iIndice < 0 || dDist < dPlusPetiteDist) && !CoupeLeContour(lstVectContour, ClickOrigine, NewClick, i))
                             {
-                                iAutreSeg = SurBordLigne(unit, lstVectContour, VectPrevious.m_Vect, lstVectContour[i].m_Vect, NewClick, i);
+                                iAutreSeg = SurBordLigne(unit, lstVectContour, VectPrevious.m_Vect, lstVectContour[i].m_Vect, NewClick, EstIdentique(unit, NewClick, VectPrevious.m_Vect) ? i - 1 : i);
                                 iIndice = i;
                                 click = NewClick;
                                 dPlusPetiteDist = dDist;
@@ -487,7 +487,7 @@ namespace Convertisseur.Forms.TalteNex
                             double dDist = Sol1.Distance(vectComparaison);
                             if (iIndice < 0 || dDist < dPlusPetiteDist)
                             {
-                                iAutreSeg = SurBordLigne(unit, lstVectContour, VectPrevious.m_Vect, lstVectContour[i].m_Vect, Sol1, i);
+                                iAutreSeg = SurBordLigne(unit, lstVectContour, VectPrevious.m_Vect, lstVectContour[i].m_Vect, Sol1, EstIdentique(unit, Sol1, VectPrevious.m_Vect) ? i - 1 : i);
                                 iIndice = i;
                                 pt1 = Sol1;
                                 dPlusPetiteDist = dDist;
