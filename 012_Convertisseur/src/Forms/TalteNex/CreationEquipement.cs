@@ -1322,6 +1322,7 @@ namespace Convertisseur.Forms.TalteNex
 			this.comboBoxCategories.Size = new System.Drawing.Size(137, 21);
 			this.comboBoxCategories.Sorted = true;
 			this.comboBoxCategories.TabIndex = 9;
+			this.comboBoxCategories.Enter += new System.EventHandler(this.controlWithText_Enter);
 			// 
 			// CreationEquipement
 			// 

@@ -661,6 +661,7 @@ namespace Convertisseur.Forms.TalteNex
 			this.tbBat.Name = "tbBat";
 			this.tbBat.Size = new System.Drawing.Size(131, 20);
 			this.tbBat.TabIndex = 2;
+			this.tbBat.Enter += new System.EventHandler(this.controlWithText_Enter);
 			// 
 			// tbSite
 			// 
@@ -670,6 +671,7 @@ namespace Convertisseur.Forms.TalteNex
 			this.tbSite.Name = "tbSite";
 			this.tbSite.Size = new System.Drawing.Size(131, 20);
 			this.tbSite.TabIndex = 1;
+			this.tbSite.Enter += new System.EventHandler(this.controlWithText_Enter);
 			// 
 			// label3
 			// 
