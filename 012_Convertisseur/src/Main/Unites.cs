@@ -91,7 +91,7 @@ namespace Convertisseur.Main
             }
             if (eUnite == EnumUnite.Pouce)
             {
-                return 0.393700787;
+                return 0.0393700787;
             }
             if (eUnite == EnumUnite.Pied)
             {
