@@ -415,6 +415,9 @@ namespace Commun.MyMath
 
             if (min.Y > max.Y)
                 throw new ArgumentException();
+
+            if (min.Z > max.Z)
+                throw new ArgumentException();
         }
 
         #endregion
@@ -712,7 +715,7 @@ namespace Commun.MyMath
             return bRes;
         }
 
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode() { unchecked { return ((V0.X.GetHashCode() * 31 + V0.Y.GetHashCode()) * 31 + V1.X.GetHashCode()) * 31 + V1.Y.GetHashCode(); } }
         #endregion
         #region -- Operators --
 
