@@ -209,8 +209,11 @@ namespace Commun.Various.MyMath
 
             // Projection axis X and its scale kX
             ComputeXAxisAndScale( AB0, AB1, AC0, AC1, BC0, BC1, out X1, out kX );
+            // A vertical X1 is first sheared along X so that its X component is not zero
+            Matrix2x2 pre = Matrix2x2.CreateShearAlongX( Utils.GmIsZero( X1.X ) ? 1 : 0 );
+            X1 = pre * X1;
             // Scale is 1 : X is orthogonal
-            matrix = Matrix2x2.CreateShearAlongY( -X1.Y / X1.X );
+            matrix = Matrix2x2.CreateShearAlongY( -X1.Y / X1.X ) * pre;
 
             // Projection on Y' i.e Y-X component only
             ComputeYAxisAndScale( matrix * AB0, AB1, matrix * AC0, AC1, matrix * BC0, BC1, out Y, out kY );
@@ -258,12 +261,12 @@ namespace Commun.Various.MyMath
 
             X1 = ( 1.0 / parral1.Y * parral0 - 1.0 / madist1.Y * madist0 );
 
-            // kX is the X length of that image. The sign flip keeps kX positive with X1 pointing
-            // the same way, and dividing by X1.Length turns it into a scale per unit of source
-            // length.
+            // kX is the X length of that image. The sign flip keeps that length positive with X1
+            // pointing the same way, and dividing by X1.X gives the signed scale along X once X1
+            // lies on that axis.
             kX = parral1.X / parral1.Y - madist1.X / madist1.Y;
             X1 = Sign( kX ) * X1;
-            kX = Abs( kX / X1.Length );
+            kX = Abs( kX ) / X1.X;
 
             X1.Normalize();
         }
@@ -290,7 +293,7 @@ namespace Commun.Various.MyMath
 
             kY = parral1.Y / parral1.X - madist1.Y / madist1.X;
             Y1 = Sign( kY ) * Y1;
-            kY = Abs( kY / Y1.Length );
+            kY = Abs( kY ) / Y1.Y;
 
             Y1.Normalize();
         }
