@@ -203,12 +203,12 @@ namespace GenericEngine
 
 		public static bool VerifyAngle( double angle )
 			{
-			return (angle >= 0.0 || angle < 2.0 * Math.PI);
+			return (angle >= 0.0 && angle < 2.0 * Math.PI);
 			}
 
 		public static void CheckAngle( double angle )
 			{
-			if(!(angle >= 0.0 || angle < 2.0 * Math.PI))
+			if(!(angle >= 0.0 && angle < 2.0 * Math.PI))
 				{
 				throw new Exception( "Angle hors limites" );
 				}
