@@ -105,6 +105,12 @@ namespace GenericEngine
 			return returnedValue ;
 		}
 
+		// hash code, consistent with equals
+		public override int GetHashCode()
+		{
+			return unchecked( ( m_Label * 397 ) ^ m_NodeId ) ;
+		}
+
 		// comparison, three values output
 		public virtual int CompareTo(Object obj)
 		{		// preconditions
