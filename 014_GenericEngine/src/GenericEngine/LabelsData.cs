@@ -528,15 +528,19 @@ namespace GenericEngine
 				// scans all span until a marked point is reached
 				LabelAndData labelAndData ;
 				ICloneable data ;
+				Object current ;
+				// the redo block starts with a mark
+				m_RedoStack.Push(null) ;
 				do
 				{
 					labelAndData = m_UndoStack.Pop() ;
-					// backup the current state
-					m_RedoStack.Push(labelAndData) ;
 					if(labelAndData == null)
 					{
 						break ;
 					}
+					// backup the current state
+					m_Data.TryGetValue(labelAndData.Label, out current) ;
+					m_RedoStack.Push(new LabelAndData(labelAndData.Label, (ICloneable)current)) ;
 					data = (ICloneable)labelAndData.Data ;
 					if(data != null)
 					{
@@ -561,15 +565,19 @@ namespace GenericEngine
 				LabelAndData labelAndData ;
 				ICloneable data ;
 				// scans all span until a marked point is reached
+				Object current ;
+				// the undo block starts with a mark
+				m_UndoStack.Push(null) ;
 				do
 				{
 					labelAndData = m_RedoStack.Pop() ;
-					// backup the current state
-					m_UndoStack.Push(labelAndData) ;
 					if(labelAndData == null)
 					{
 						break ;						
 					}
+					// backup the current state
+					m_Data.TryGetValue(labelAndData.Label, out current) ;
+					m_UndoStack.Push(new LabelAndData(labelAndData.Label, (ICloneable)current)) ;
 					data = (ICloneable)labelAndData.Data;
 					if(data != null)
 					{
@@ -643,6 +651,9 @@ namespace GenericEngine
 			#endif
 			// label added or removed or updated
 			bool returnedValue ;
+			// previous value (null if none), for undo
+			Object previous ;
+			m_Data.TryGetValue( label, out previous ) ;
 			// label added or updated
 			if( labelData != null )
 			{
@@ -658,7 +669,7 @@ namespace GenericEngine
 			if( returnedValue )
 			{
 				// new entry added to undo stack
-				LabelAndData newEntryForUndo = new LabelAndData( label, labelData ) ;
+				LabelAndData newEntryForUndo = new LabelAndData( label, (ICloneable)previous ) ;
 				m_UndoStack.Push( newEntryForUndo ) ;
 				// clears redo stack
 				m_RedoStack.Clear() ;
