@@ -1385,7 +1385,7 @@ internal partial class Module1 {
                     uint count = *__pexit_list_size;
                     *__pexit_list_size = count + ((512u >= count) ? count : 512u);
                 } catch (OutOfMemoryException) {
-                    IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+                    IntPtr grown = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 16)));
                     end = (delegate*<void>*)((byte*)grown.ToPointer() + usedBytes);
                     begin = (delegate*<void>*)grown.ToPointer();
                     *__pexit_list_size = *__pexit_list_size + 4;
