@@ -99,5 +99,45 @@ namespace VizaExt.Tests
             // 3 steps per sheet and 3 outside the sheets.
             Assert.Equal(6, iNbProgressions);
         }
+
+        [Fact]
+        public void Exporter_FiltersAndAveragesTheMergedRowsWithADecimalComma()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            IntPtr niveau = NiveauAvecDeuxPieces();
+            m_pont.AjouterElement(niveau, "Cellier", VizaPont.enumPiecePredefinie.AUCUN, 1.0, 6.75);
+            m_pont.AjouterElement(niveau, "Cave", VizaPont.enumPiecePredefinie.AUCUN, 1.0, 1.0);
+            // One column, averaged and filtered: the cellar is left out and the other three rooms
+            // merge into one row, (2.5 + 2.75 + 6.75) / 3.
+            string strModele = EcrireModele();
+            XSSFWorkbook classeur;
+            using (FileStream flux = new FileStream(strModele, FileMode.Open, FileAccess.Read))
+            {
+                classeur = new XSSFWorkbook(flux);
+            }
+            ISheet feuille = classeur.GetSheetAt(0);
+            feuille.GetRow(2).RemoveCell(feuille.GetRow(2).GetCell(1));
+            ICell cellule = feuille.GetRow(2).GetCell(0);
+            cellule.SetCellValue("#HAUTEUR_PLAFOND#");
+            IClientAnchor ancre = classeur.GetCreationHelper().CreateClientAnchor();
+            ancre.Row1 = 2;
+            IComment note = feuille.CreateDrawingPatriarch().CreateCellComment(ancre);
+            note.String = new XSSFRichTextString("moy\n>2");
+            cellule.CellComment = note;
+            using (FileStream flux = new FileStream(strModele, FileMode.Create))
+            {
+                classeur.Write(flux);
+            }
+            string strSortie = Path.Combine(m_strDossier, "Export.xlsx");
+
+            Assert.True(new ExportXls(niveau, 0, false, false, "", false, false, s => 0).Exporter(strModele, strSortie, false));
+
+            using (FileStream flux = new FileStream(strSortie, FileMode.Open, FileAccess.Read))
+            {
+                feuille = new XSSFWorkbook(flux).GetSheetAt(0);
+                Assert.Equal(4.0, double.Parse(Texte(feuille, 2, 0), CultureInfo.InvariantCulture), 3);
+                Assert.Equal("Fin", Texte(feuille, 3, 0));
+            }
+        }
     }
 }

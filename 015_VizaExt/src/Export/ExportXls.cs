@@ -1154,13 +1154,13 @@ namespace VizaExt.Export
                                             switch (groupe.m_siType)
                                             {
                                                 case 0:
-                                                    if (double.TryParse(cel.m_strResult, out doubleVal) && double.TryParse(strAnterieur, out doubleNouv))
+                                                    if (double.TryParse(cel.m_strResult, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out doubleVal) && double.TryParse(strAnterieur, out doubleNouv))
                                                     {
                                                         curCell.SetValue(doubleVal + doubleNouv);
                                                     }
                                                     break;
                                                 case 1:
-                                                    if (double.TryParse(cel.m_strResult, out doubleVal) && double.TryParse(strAnterieur, out doubleNouv))
+                                                    if (double.TryParse(cel.m_strResult, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out doubleVal) && double.TryParse(strAnterieur, out doubleNouv))
                                                     {
                                                         if (doubleVal < doubleNouv)
                                                         {
@@ -1173,7 +1173,7 @@ namespace VizaExt.Export
                                                     }
                                                     break;
                                                 case 2:
-                                                    if (double.TryParse(cel.m_strResult, out doubleVal) && double.TryParse(strAnterieur, out doubleNouv))
+                                                    if (double.TryParse(cel.m_strResult, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out doubleVal) && double.TryParse(strAnterieur, out doubleNouv))
                                                     {
                                                         if (doubleVal > doubleNouv)
                                                         {
@@ -1190,9 +1190,9 @@ namespace VizaExt.Export
                                                     {
                                                         groupe.m_mapNbGroupeParLigne[0] = iLigneAbs + 1;
                                                     }
-                                                    else if (double.TryParse(cel.m_strResult, out doubleVal) && double.TryParse(strAnterieur, out doubleNouv))
+                                                    else if (double.TryParse(cel.m_strResult, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out doubleVal) && double.TryParse(strAnterieur, out doubleNouv))
                                                     {
-                                                        doubleVal *= iNbInstance - iLigneAbs;
+                                                        doubleNouv *= iNbInstance - iLigneAbs;
                                                         doubleVal += doubleNouv;
                                                         doubleVal /= (double)(iNbInstance - iLigneAbs + 1);
                                                         curCell.SetValue(doubleVal);
@@ -1452,7 +1452,7 @@ namespace VizaExt.Export
                                         double doubleVal, doubleReel;
                                         // If either side fails to parse, keep stays true and the
                                         // filter does not reject the row.
-                                        if (double.TryParse(cellule.m_strResult, out doubleVal) && double.TryParse(strFiltreCalc, out doubleReel))
+                                        if (double.TryParse(cellule.m_strResult, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out doubleVal) && double.TryParse(strFiltreCalc, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out doubleReel))
                                         {
                                             switch (filtre.m_siType)
                                             {
