@@ -19,7 +19,7 @@ namespace VizEdit.Forms
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VizEditForm));
             this.radRibbonBar = new Telerik.WinControls.UI.RadRibbonBar();
-            this.ribbonTabAcccueil = new Telerik.WinControls.UI.RibbonTab();
+            this.ribbonTabAccueil = new Telerik.WinControls.UI.RibbonTab();
             this.radRibbonBarGroupDocument = new Telerik.WinControls.UI.RadRibbonBarGroup();
             this.radButtonElementSave = new Telerik.WinControls.UI.RadButtonElement();
             this.radButtonElementFermer = new Telerik.WinControls.UI.RadButtonElement();
@@ -147,7 +147,7 @@ namespace VizEdit.Forms
             this.SuspendLayout();
             // radRibbonBar
             this.radRibbonBar.CommandTabs.AddRange(new Telerik.WinControls.RadItem[] {
-            this.ribbonTabAcccueil,
+            this.ribbonTabAccueil,
             this.ribbonTabInfos,
             this.ribbonTabAffichage});
             this.radRibbonBar.ExitButton.ButtonElement.ToolTipText = "Quitte le configurateur";
@@ -169,15 +169,15 @@ namespace VizEdit.Forms
             this.radRibbonBar.StartMenuWidth = 200;
             this.radRibbonBar.TabIndex = 0;
             this.radRibbonBar.Text = "Viz\'Edit";
-            // ribbonTabAcccueil
-            this.ribbonTabAcccueil.IsSelected = true;
-            this.ribbonTabAcccueil.Items.AddRange(new Telerik.WinControls.RadItem[] {
+            // ribbonTabAccueil
+            this.ribbonTabAccueil.IsSelected = true;
+            this.ribbonTabAccueil.Items.AddRange(new Telerik.WinControls.RadItem[] {
             this.radRibbonBarGroupDocument,
             this.radRibbonBarGroupTransfoEquipements,
             this.radRibbonBarGroupElemGraphique});
-            this.ribbonTabAcccueil.Name = "ribbonTabAcccueil";
-            this.ribbonTabAcccueil.Text = "Accueil";
-            this.ribbonTabAcccueil.UseMnemonic = false;
+            this.ribbonTabAccueil.Name = "ribbonTabAcccueil";
+            this.ribbonTabAccueil.Text = "Accueil";
+            this.ribbonTabAccueil.UseMnemonic = false;
             // radRibbonBarGroupDocument
             this.radRibbonBarGroupDocument.Items.AddRange(new Telerik.WinControls.RadItem[] {
             this.radButtonElementSave,

@@ -53,12 +53,12 @@ namespace VizEdit.Forms
             }
             else
             {
-                InitierParametresAvantCommande(this.ribbonTabAcccueil);
+                InitierParametresAvantCommande(this.ribbonTabAccueil);
             }
 
             // Ribbon controls are refreshed only while the home tab is selected. The display
             // toolbar and the tab titles below are refreshed every pass.
-            if (radRibbonBar != null && radRibbonBar.SelectedCommandTab == this.ribbonTabAcccueil)
+            if (radRibbonBar != null && radRibbonBar.SelectedCommandTab == this.ribbonTabAccueil)
 				{
 					if (panelview != null)
 					{

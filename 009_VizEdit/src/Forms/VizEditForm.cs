@@ -60,7 +60,7 @@ namespace VizEdit.Forms
         private ToolStripMenuItem adroiteToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripButton toolStripBtnMagnetisme;
-        private RibbonTab ribbonTabAcccueil;
+        private RibbonTab ribbonTabAccueil;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripButton toolStripBtnPaysage;
         private ToolStripButton toolStripBtnA3;
