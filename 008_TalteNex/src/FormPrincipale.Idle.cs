@@ -34,7 +34,7 @@ namespace TalteNex
 
 				//Elementi del ToolBar veloce
 				
-				if (((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("Interface", "Tb_Ruban_" + radQuickTBElementEnregistrer.Text, 1) != 0 && ProgettoOuvert == true)
+				if (M_iniParam.GetValue("Interface", "Tb_Ruban_" + radQuickTBElementEnregistrer.Text, 1) != 0 && ProgettoOuvert == true)
 				{
 					radQuickTBElementEnregistrer.Visibility = ElementVisibility.Visible;
 					// Save is shown with an open project but can only be clicked when no command
@@ -53,10 +53,10 @@ namespace TalteNex
 				// The configured device comes from the "General" "AppareilMesure" key, with 1 when
 				// the key is missing. It is read again for the display toolbar because this
 				// variable only exists inside the ribbon block.
-				int idtelemetre = ((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("General", "AppareilMesure", 1);
+				int idtelemetre = M_iniParam.GetValue("General", "AppareilMesure", 1);
 				if (IsVersionElite == true)
 				{
-					if (((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("Interface", "Tb_Ruban_" + radToggleQuickTBElementBluetooth.Text, 1) != 0 && idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_OLD)
+					if (M_iniParam.GetValue("Interface", "Tb_Ruban_" + radToggleQuickTBElementBluetooth.Text, 1) != 0 && idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_OLD)
 					{
 						radToggleQuickTBElementBluetooth.Visibility = ElementVisibility.Visible;
 						// The toggle is reset from the device status on every idle pass, so it
@@ -68,7 +68,7 @@ namespace TalteNex
 						radToggleQuickTBElementBluetooth.Visibility = ElementVisibility.Collapsed;
 					}
 
-					if (((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("Interface", "Tb_Ruban_" + radToggleQuickTBElementDisto3D.Text, 1) != 0 && idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_DISTO)
+					if (M_iniParam.GetValue("Interface", "Tb_Ruban_" + radToggleQuickTBElementDisto3D.Text, 1) != 0 && idtelemetre == (int)TypeAppareilMesureTelemetre.TAMT_DISTO)
 					{
 						radToggleQuickTBElementDisto3D.Visibility = ElementVisibility.Visible;
 						radToggleQuickTBElementDisto3D.ToggleState = UnAppareil3DEstActifEtConnecte(1) == true ? ToggleState.On : ToggleState.Off;
@@ -91,7 +91,7 @@ namespace TalteNex
 
 						EnableActionOnAppareilMesure(ref ActionsDistoPermises, ref DeplEstActive, ref LaserPourLeDisto3DActif, ref MesurePourLeDisto3DActif);
 
-						if (((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("Interface", "Tb_Ruban_" + radToggleQuickTBElementDeplacerAppareil3D.Text, 1) != 0)
+						if (M_iniParam.GetValue("Interface", "Tb_Ruban_" + radToggleQuickTBElementDeplacerAppareil3D.Text, 1) != 0)
 						{
 							radToggleQuickTBElementDeplacerAppareil3D.Visibility  = ElementVisibility.Visible;
 							radToggleQuickTBElementDeplacerAppareil3D.Enabled     = ActionsDistoPermises;
@@ -104,7 +104,7 @@ namespace TalteNex
 
 						// Laser and measure also need LeDisto3D, but the move button does not.
 						// With LDType1 and no LeDisto3D, only the move button appears.
-						if (((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("Interface", "Tb_Ruban_" + radQuickTBElementLaserDisto3D.Text, 1) != 0 && LeDisto3D != null)
+						if (M_iniParam.GetValue("Interface", "Tb_Ruban_" + radQuickTBElementLaserDisto3D.Text, 1) != 0 && LeDisto3D != null)
 						{
 							radQuickTBElementLaserDisto3D.Visibility = ElementVisibility.Visible;
 							radQuickTBElementLaserDisto3D.Enabled    = LaserPourLeDisto3DActif;
@@ -112,7 +112,7 @@ namespace TalteNex
 						else
 							radQuickTBElementLaserDisto3D.Visibility = ElementVisibility.Collapsed;
 
-						if (((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("Interface", "Tb_Ruban_" + radQuickTBElementMesurerDisto3D.Text, 1) != 0 && LeDisto3D != null)
+						if (M_iniParam.GetValue("Interface", "Tb_Ruban_" + radQuickTBElementMesurerDisto3D.Text, 1) != 0 && LeDisto3D != null)
 						{
 							radQuickTBElementMesurerDisto3D.Visibility = ElementVisibility.Visible;
 							radQuickTBElementMesurerDisto3D.Enabled    = MesurePourLeDisto3DActif;
@@ -722,7 +722,7 @@ namespace TalteNex
 				XD2Components.Visible(toolStripBtnOuv, bCanevas == false);
 				XD2Components.Check(toolStripBtnOuv, PontTalteNex.EstVisible((uint)enumShowObjet.OUVERTURES));
 
-				int idtelemetreToolBar = ((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("General", "AppareilMesure", 1);
+				int idtelemetreToolBar = M_iniParam.GetValue("General", "AppareilMesure", 1);
 				
 				// Beams and 3D objects need both the full edition and a 3D device, and they are
 				// hidden when bSiteProjet is true.

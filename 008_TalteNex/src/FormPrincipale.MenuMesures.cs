@@ -738,7 +738,7 @@ namespace TalteNex
                         // The legend title lives in the application profile (section Legendes, key
                         // TitreZones), not in the project. The localized legend string is the
                         // default.
-                        string titreLegende = ((Commun.Various.AppSettings.Profile.Profile)M_iniParam).GetValue("Legendes", "TitreZones", Commun.ResourceLoader.LoadString("IDS_LEGENDE"));
+                        string titreLegende = M_iniParam.GetValue("Legendes", "TitreZones", Commun.ResourceLoader.LoadString("IDS_LEGENDE"));
 
                         TalteNex.Forms.Parametres.AttributAffichage att = new TalteNex.Forms.Parametres.AttributAffichage(TalteNex.Graphic.Couleur.Transforme(backgroundColor), TalteNex.Graphic.Couleur.Transforme(frameColor), transparence, fonte, taille, hasBackground, Commun.ResourceLoader.LoadString("IDS_TITRE_LEGENDE"), titreLegende);
                         if (att.ShowDialog() == DialogResult.OK)
@@ -747,7 +747,7 @@ namespace TalteNex
                             // An empty title box leaves the stored title unchanged rather than
                             // clearing it.
                             if (att.textBoxTexte.Text.Length > 0)
-                                ((Commun.Various.AppSettings.Profile.Profile)M_iniParam).SetValue("Legendes", "TitreZones", att.textBoxTexte.Text);
+                                M_iniParam.SetValue("Legendes", "TitreZones", att.textBoxTexte.Text);
 
                             PontTalteNex.ProjetModifie(true);
                             PontTalteNex.MAJToutesVues(VizaLien.VizaPont.enumModeMajVues.UPDATE_WITH_MODIF);

@@ -124,7 +124,7 @@ namespace TalteNex
             // ....................................................................................
             Version appversion = Assembly.GetExecutingAssembly().GetName().Version;
             string strPont = $"{appversion.Major}.{appversion.Minor} ({appversion.Build} - {appversion.Revision})";
-            PontTalteNex.SetInitialisation(this.Handle, M_siLangue, ((Profile)M_iniParam).Name, strPont, this.m_delegateGeneric);
+            PontTalteNex.SetInitialisation(this.Handle, M_siLangue, M_iniParam.Name, strPont, this.m_delegateGeneric);
             string strTexte = null;
             // strTexte is passed by ref so the call can fill it. Together with the return code, it
             // goes to the status bar.
@@ -270,13 +270,13 @@ namespace TalteNex
                 // ModePortrait(). Otherwise it follows the stored "Portait" key, spelled as it
                 // stands. Any failure while loading the layout is swallowed, and the current
                 // docking stays.
-                if (((Profile)M_iniParam).GetValue("Interface", "DockDynamiqueHierarchie", 1) != 0)
+                if (M_iniParam.GetValue("Interface", "DockDynamiqueHierarchie", 1) != 0)
                 {
                     bPortrait = ModePortrait();
                 }
                 else
                 {
-                    bPortrait = ((Profile)M_iniParam).GetValue("Interface", "Portait", 0) != 0;
+                    bPortrait = M_iniParam.GetValue("Interface", "Portait", 0) != 0;
                 }
                 LoadConfigDockDialog(GetConfigXmlName(bPortrait));
             }
@@ -296,35 +296,35 @@ namespace TalteNex
 
             // ................. partie dans DevellopVideooPortage
 
-            if (!((Profile)M_iniParam).HasEntry("General", "AppareilMesure") && ((Profile)M_iniParam).HasEntry("General", "Bt Smart"))
+            if (!M_iniParam.HasEntry("General", "AppareilMesure") && M_iniParam.HasEntry("General", "Bt Smart"))
             {
                 // This sets AppareilMesure from older keys, only when it is missing and "Bt Smart"
                 // exists. With Activer3D on (default 1), App3DDisto 0 selects TAMT_3D and anything
                 // else selects TAMT_DISTO. Otherwise "Bt Smart" 0 selects TAMT_OLD and any other
                 // value selects TAMT_BT_SMART.
-                if (((Profile)M_iniParam).GetValue("Appareil3D", "Activer3D", 1) == 1)
+                if (M_iniParam.GetValue("Appareil3D", "Activer3D", 1) == 1)
                 {
-                    if (((Profile)M_iniParam).GetValue("Appareil3D", "App3DDisto", 1) == 0)
+                    if (M_iniParam.GetValue("Appareil3D", "App3DDisto", 1) == 0)
                     {
-                        ((Profile)M_iniParam).SetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_3D);
+                        M_iniParam.SetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_3D);
                     }
                     else
                     {
-                        ((Profile)M_iniParam).SetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_DISTO);
+                        M_iniParam.SetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_DISTO);
                     }
                 }
-                else if (((Profile)M_iniParam).GetValue("General", "Bt Smart", 0) == 0)
+                else if (M_iniParam.GetValue("General", "Bt Smart", 0) == 0)
                 {
-                    ((Profile)M_iniParam).SetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_OLD);
+                    M_iniParam.SetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_OLD);
                 }
                 else
                 {
-                    ((Profile)M_iniParam).SetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_BT_SMART);
+                    M_iniParam.SetValue("General", "AppareilMesure", (int)TypeAppareilMesureTelemetre.TAMT_BT_SMART);
                 }
             }
 
             // >>>>>>>> Affichage de la fenêtre de config de l'appareil 3D si pas fait, [Ok] dans la fenêtre sauve aussi.
-            if (!((Profile)M_iniParam).HasEntry("General", "AppareilMesure") && PontTalteNex.EstVersionComplete())
+            if (!M_iniParam.HasEntry("General", "AppareilMesure") && PontTalteNex.EstVersionComplete())
             {
                 // This is reached only when no entry came from the older keys above and the
                 // version is complete.

@@ -160,14 +160,14 @@ namespace TalteNex
                                 // "PERIMETRE_SANSINT_AVECOUV". Any setting value other than "0"
                                 // counts as on.
                                 string strIntPoteauPiece = "_SANSINT";
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Avec Poteaux Piece", "0") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Avec Poteaux Piece", "0") != "0")
                                     strIntPoteauPiece = "_AVECINT";
                                 string strOuvPiece = "_SANSOUV";
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Avec Ouvertures Piece", "1") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Avec Ouvertures Piece", "1") != "0")
                                     strOuvPiece = "_AVECOUV";
 
                                 // Périmètre de pièce
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Perimetre Piece", "0") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Perimetre Piece", "0") != "0")
                                 {
                                     // Only the perimeter and wall-surface keys carry the openings
                                     // suffix. The floor, living, ceiling and volume keys take the
@@ -185,7 +185,7 @@ namespace TalteNex
                                         // The label comes from the settings first, and the
                                         // resource string is only the default. The same pattern
                                         // applies to every label below.
-                                        string strLabelPerimPiece = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Perimetre Piece",
+                                        string strLabelPerimPiece = M_iniParam.GetValue("Etiquettes", "Label Perimetre Piece",
                                             Commun.ResourceLoader.LoadString("IDS_PERIMETRE"));
                                         // Each item starts with three spaces. With label
                                         // "Périmètre", value "12.40" and length symbol "m", this
@@ -196,7 +196,7 @@ namespace TalteNex
                                     }
                                 }
                                 // Surface Sol de Pièce
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Surface Sol Piece", "0") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Surface Sol Piece", "0") != "0")
                                 {
                                     string strKeySurfSolPiece = "SURFACE_SOL" + strIntPoteauPiece;
                                     string strSurfSolPiece;
@@ -206,7 +206,7 @@ namespace TalteNex
                                         strSurfSolPiece = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeySurfSolPiece);
                                     if (strSurfSolPiece != "")
                                     {
-                                        string strLabelSurfSolPiece = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Surface Sol Piece",
+                                        string strLabelSurfSolPiece = M_iniParam.GetValue("Etiquettes", "Label Surface Sol Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_SURF_SOL"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelSurfSolPiece, strSurfSolPiece,
                                             Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE));
@@ -214,7 +214,7 @@ namespace TalteNex
                                     }
                                 }
                                 // Surface Habitable de Pièce
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Surface Habitable Piece", "0") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Surface Habitable Piece", "0") != "0")
                                 {
                                     string strKeySurfHabPiece = "SURFACE_HABITABLE" + strIntPoteauPiece;
                                     string strSurfHabPiece;
@@ -224,7 +224,7 @@ namespace TalteNex
                                         strSurfHabPiece = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeySurfHabPiece);
                                     if (strSurfHabPiece != "")
                                     {
-                                        string strLabelSurfHabPiece = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Surface Habitable Piece",
+                                        string strLabelSurfHabPiece = M_iniParam.GetValue("Etiquettes", "Label Surface Habitable Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_SURF_H"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelSurfHabPiece, strSurfHabPiece,
                                             Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE));
@@ -232,7 +232,7 @@ namespace TalteNex
                                     }
                                 }
                                 // Surface de Mur de Pièce
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Surface Mur Piece", "0") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Surface Mur Piece", "0") != "0")
                                 {
                                     string strKeySurfMurPiece = "SURFACE_MUR" + strIntPoteauPiece + strOuvPiece;
                                     string strSurfMurPiece;
@@ -242,7 +242,7 @@ namespace TalteNex
                                         strSurfMurPiece = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeySurfMurPiece);
                                     if (strSurfMurPiece != "")
                                     {
-                                        string strLabelSurfMurPiece = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Surface Mur Piece",
+                                        string strLabelSurfMurPiece = M_iniParam.GetValue("Etiquettes", "Label Surface Mur Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_SURF_MURS"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelSurfMurPiece, strSurfMurPiece,
                                             Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE));
@@ -250,7 +250,7 @@ namespace TalteNex
                                     }
                                 }
                                 // Surface de Plafond de Pièce
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Surface Plafond Piece", "0") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Surface Plafond Piece", "0") != "0")
                                 {
                                     string strKeySurfPlafPiece = "SURFACE_PLAFOND" + strIntPoteauPiece;
                                     string strSurfPlafPiece;
@@ -260,7 +260,7 @@ namespace TalteNex
                                         strSurfPlafPiece = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeySurfPlafPiece);
                                     if (strSurfPlafPiece != "")
                                     {
-                                        string strLabelSurfPlafPiece = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Surface Plafond Piece",
+                                        string strLabelSurfPlafPiece = M_iniParam.GetValue("Etiquettes", "Label Surface Plafond Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_SURF_PLAF"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelSurfPlafPiece, strSurfPlafPiece,
                                             Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE));
@@ -268,7 +268,7 @@ namespace TalteNex
                                     }
                                 }
                                 // Volume de Pièce
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Volume Piece", "0") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Volume Piece", "0") != "0")
                                 {
                                     string strKeyVolPiece = "VOLUME" + strIntPoteauPiece;
                                     string strVolPiece;
@@ -278,7 +278,7 @@ namespace TalteNex
                                         strVolPiece = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeyVolPiece);
                                     if (strVolPiece != "")
                                     {
-                                        string strLabelVolPiece = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Volume Piece",
+                                        string strLabelVolPiece = M_iniParam.GetValue("Etiquettes", "Label Volume Piece",
                                             Commun.ResourceLoader.LoadString("IDS_VOLUME"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelVolPiece, strVolPiece,
                                             Unites.GetSymboleUnite(VizaPont.enumTypeUnite.VOLUME));
@@ -286,7 +286,7 @@ namespace TalteNex
                                     }
                                 }
                                 // Différence de niveau de Niveau
-                                if ((iTypeSelObjet == VizaPont.enumTypeObjet.NIVEAU) && (((Profile)M_iniParam).GetValue("Etiquettes", "Diff Niveau Piece", "0") != "0"))
+                                if ((iTypeSelObjet == VizaPont.enumTypeObjet.NIVEAU) && (M_iniParam.GetValue("Etiquettes", "Diff Niveau Piece", "0") != "0"))
                                 {
                                     // Shown only for NIVEAU. It always goes through
                                     // CalculParamData, because the zone case cannot apply to a
@@ -295,7 +295,7 @@ namespace TalteNex
                                     string strDiffNiv = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeyDiffNiv);
                                     if (strDiffNiv != "")
                                     {
-                                        string strLabelDiffNiv = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Diff Niveau Piece",
+                                        string strLabelDiffNiv = M_iniParam.GetValue("Etiquettes", "Label Diff Niveau Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_DIFF_NIV"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelDiffNiv, strDiffNiv,
                                             Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
@@ -303,14 +303,14 @@ namespace TalteNex
                                     }
                                 }
                                 // Hauteur de plafond de NIveau
-                                if ((iTypeSelObjet == VizaPont.enumTypeObjet.NIVEAU) && (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Plafond Piece", "0") != "0"))
+                                if ((iTypeSelObjet == VizaPont.enumTypeObjet.NIVEAU) && (M_iniParam.GetValue("Etiquettes", "Hauteur Plafond Piece", "0") != "0"))
                                 {
                                     // Shown only for NIVEAU, like the level difference above.
                                     string strKeyHPlaf = "HAUTEUR_PLAFOND";
                                     string strHPlaf = PontTalteNex.CalculParamData(hCalcul, arrListe[0], false, strKeyHPlaf);
                                     if (strHPlaf != "")
                                     {
-                                        string strLabelHPlaf = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Plafond Piece",
+                                        string strLabelHPlaf = M_iniParam.GetValue("Etiquettes", "Label Hauteur Plafond Piece",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_H_PLAF"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelHPlaf, strHPlaf,
                                             Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
@@ -347,9 +347,9 @@ namespace TalteNex
                                         // The coordinates are not checked for empty results. When
                                         // this option is on, "(x/y)" is always written, even if
                                         // the values are empty.
-                                        if (((Profile)M_iniParam).GetValue("Etiquettes", "Coordonnees Points", "0") != "0")
+                                        if (M_iniParam.GetValue("Etiquettes", "Coordonnees Points", "0") != "0")
                                         {
-                                            string strLabelCoord = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Coordonnees Points",
+                                            string strLabelCoord = M_iniParam.GetValue("Etiquettes", "Label Coordonnees Points",
                                             Commun.ResourceLoader.LoadString("IDS_LABEL_COORD"));
                                             strPointText += "   " + String.Format("{0}=({1}/{2}) {3}", strLabelCoord, PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, true, "COORD_X"),
                                                 PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, true, "COORD_Y"), Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
@@ -359,22 +359,22 @@ namespace TalteNex
                                         // height defaults to hidden ("0").
                                         if (iTypeData == VizaPont.enumTypeObjet.NIVEAU)
                                         {
-                                            if (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Plafond Points", "1") != "0")
+                                            if (M_iniParam.GetValue("Etiquettes", "Hauteur Plafond Points", "1") != "0")
                                             {
                                                 string strHPlafond = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, true, "HAUTEUR_PLAFOND_POINT");
                                                 if (strHPlafond != "")
                                                 {
-                                                    string strLabelHPlafond = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Plafond Points",
+                                                    string strLabelHPlafond = M_iniParam.GetValue("Etiquettes", "Label Hauteur Plafond Points",
                                                         Commun.ResourceLoader.LoadString("IDS_LABEL_H_PLAF"));
                                                     strPointText += "   " + String.Format("{0}={1} {2}", strLabelHPlafond, strHPlafond, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                                 }
                                             }
-                                            if (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Points", "0") != "0")
+                                            if (M_iniParam.GetValue("Etiquettes", "Hauteur Points", "0") != "0")
                                             {
                                                 string strHPoint = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, true, "HAUTEUR_POINT");
                                                 if (strHPoint != "")
                                                 {
-                                                    string strLabelHPoint = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Points",
+                                                    string strLabelHPoint = M_iniParam.GetValue("Etiquettes", "Label Hauteur Points",
                                                         Commun.ResourceLoader.LoadString("IDS_LABEL_H_PT"));
                                                     strPointText += "   " + String.Format("{0}={1} {2}", strLabelHPoint, strHPoint, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                                 }
@@ -405,9 +405,9 @@ namespace TalteNex
                                             IntPtr hCalcul = PontTalteNex.InitCalculParam(true, false, true, Commun.ResourceLoader.LoadString("IDS_CONTOUR_EXT"), true);
 
                                             string strPointText = "";
-                                            if (((Profile)M_iniParam).GetValue("Etiquettes", "Coordonnees Points", "0") != "0")
+                                            if (M_iniParam.GetValue("Etiquettes", "Coordonnees Points", "0") != "0")
                                             {
-                                                string strLabelCoord = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Coordonnees Points",
+                                                string strLabelCoord = M_iniParam.GetValue("Etiquettes", "Label Coordonnees Points",
                                                 Commun.ResourceLoader.LoadString("IDS_LABEL_COORD"));
                                                 strPointText += "   " + String.Format("{0}=({1}/{2}) {3}", strLabelCoord, PontTalteNex.CalculParamObjetCanevas(hCalcul, hCanevasObj, hObjSelection, "COORD_X"),
                                                     PontTalteNex.CalculParamObjetCanevas(hCalcul, hCanevasObj, hObjSelection, "COORD_Y"), Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
@@ -432,9 +432,9 @@ namespace TalteNex
                                                 IntPtr hCalcul = PontTalteNex.InitCalculParam(true, false, true, Commun.ResourceLoader.LoadString("IDS_CONTOUR_EXT"), true);
 
                                                 string strPointText = "";
-                                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Coordonnees Points", "0") != "0")
+                                                if (M_iniParam.GetValue("Etiquettes", "Coordonnees Points", "0") != "0")
                                                 {
-                                                    string strLabelCoord = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Coordonnees Points",
+                                                    string strLabelCoord = M_iniParam.GetValue("Etiquettes", "Label Coordonnees Points",
                                                     Commun.ResourceLoader.LoadString("IDS_LABEL_COORD"));
                                                     strPointText += "   " + String.Format("{0}=({1}/{2}) {3}", strLabelCoord, PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, "COORD_X"),
                                                         PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, "COORD_Y"), Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
@@ -472,7 +472,7 @@ namespace TalteNex
                                         // With the default "1", the linear and surface keys become
                                         // "LINEAIRE_AVECOUV" and "SURFACE_AVECOUV".
                                         string strOuv = "_SANSOUV";
-                                        if (((Profile)M_iniParam).GetValue("Etiquettes", "Avec Ouvertures Mur", "1") != "0")
+                                        if (M_iniParam.GetValue("Etiquettes", "Avec Ouvertures Mur", "1") != "0")
                                         {
                                             strOuv = "_AVECOUV";
                                         }
@@ -480,35 +480,35 @@ namespace TalteNex
                                         // Height and surface are only offered for walls held by a
                                         // data container. The linear length defaults to shown,
                                         // while height and surface default to hidden.
-                                        if (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Mur", "0") != "0")
+                                        if (M_iniParam.GetValue("Etiquettes", "Hauteur Mur", "0") != "0")
                                         {
                                             string strKeyHeight = "HAUTEUR_PAROI";
                                             string strHeight = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, true, strKeyHeight);
                                             if (strHeight != "")
                                             {
-                                                string strLabelHeight = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Mur",
+                                                string strLabelHeight = M_iniParam.GetValue("Etiquettes", "Label Hauteur Mur",
                                                     Commun.ResourceLoader.LoadString("IDS_LABEL_HAUTEUR_MUR"));
                                                 strWallText += "   " + String.Format("{0}={1} {2}", strLabelHeight, strHeight, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                         }
-                                        if (((Profile)M_iniParam).GetValue("Etiquettes", "Lineaire Mur", "1") != "0")
+                                        if (M_iniParam.GetValue("Etiquettes", "Lineaire Mur", "1") != "0")
                                         {
                                             string strKeyLin = "LINEAIRE" + strOuv;
                                             string strLin = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, true, strKeyLin);
                                             if (strLin != "")
                                             {
-                                                string strLabelLin = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Lineaire Mur",
+                                                string strLabelLin = M_iniParam.GetValue("Etiquettes", "Label Lineaire Mur",
                                                     Commun.ResourceLoader.LoadString("IDS_LABEL_LINEAIRE_MUR"));
                                                 strWallText += "   " + String.Format("{0}={1} {2}", strLabelLin, strLin, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                         }
-                                        if (((Profile)M_iniParam).GetValue("Etiquettes", "Surface Mur", "0") != "0")
+                                        if (M_iniParam.GetValue("Etiquettes", "Surface Mur", "0") != "0")
                                         {
                                             string strKeySurf = "SURFACE" + strOuv;
                                             string strSurf = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, true, strKeySurf);
                                             if (strSurf != "")
                                             {
-                                                string strLabelSurf = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Surface Mur",
+                                                string strLabelSurf = M_iniParam.GetValue("Etiquettes", "Label Surface Mur",
                                                     Commun.ResourceLoader.LoadString("IDS_LABEL_SURF_MUR"));
                                                 strWallText += "   " + String.Format("{0}={1} {2}", strLabelSurf, strSurf, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.SURFACE));
                                             }
@@ -537,18 +537,18 @@ namespace TalteNex
                                             string strWallText = "";
 
                                             string strOuv = "_SANSOUV";
-                                            if (((Profile)M_iniParam).GetValue("Etiquettes", "Avec Ouvertures Mur", "1") != "0")
+                                            if (M_iniParam.GetValue("Etiquettes", "Avec Ouvertures Mur", "1") != "0")
                                             {
                                                 strOuv = "_AVECOUV";
                                             }
 
-                                            if (((Profile)M_iniParam).GetValue("Etiquettes", "Lineaire Mur", "1") != "0")
+                                            if (M_iniParam.GetValue("Etiquettes", "Lineaire Mur", "1") != "0")
                                             {
                                                 string strKeyLin = "LINEAIRE" + strOuv;
                                                 string strLin = PontTalteNex.CalculParamObjetCanevas(hCalcul, hCanevasObj, hObjSelection, strKeyLin);
                                                 if (strLin != "")
                                                 {
-                                                    string strLabelLin = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Lineaire Mur",
+                                                    string strLabelLin = M_iniParam.GetValue("Etiquettes", "Label Lineaire Mur",
                                                         Commun.ResourceLoader.LoadString("IDS_LABEL_LINEAIRE_MUR"));
                                                     strWallText += "   " + String.Format("{0}={1} {2}", strLabelLin, strLin, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                                 }
@@ -572,7 +572,7 @@ namespace TalteNex
                                                 IntPtr hCalcul = PontTalteNex.InitCalculParam(true, false, true, Commun.ResourceLoader.LoadString("IDS_CONTOUR_EXT"), true);
 
                                                 string strWallText = "";
-                                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Lineaire Mur", "1") != "0")
+                                                if (M_iniParam.GetValue("Etiquettes", "Lineaire Mur", "1") != "0")
                                                 {
                                                     // This key is fixed to the no-openings variant.
                                                     // "Avec Ouvertures Mur" has no effect on facade
@@ -581,7 +581,7 @@ namespace TalteNex
                                                     string strLin = PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, strKeyLin);
                                                     if (strLin != "")
                                                     {
-                                                        string strLabelLin = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Lineaire Mur",
+                                                        string strLabelLin = M_iniParam.GetValue("Etiquettes", "Label Lineaire Mur",
                                                             Commun.ResourceLoader.LoadString("IDS_LABEL_LINEAIRE_MUR"));
                                                         strWallText += "   " + String.Format("{0}={1} {2}", strLabelLin, strLin, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                                     }
@@ -616,69 +616,69 @@ namespace TalteNex
                                     // Type, opening type and shape are written without a unit
                                     // symbol. All the other opening items carry the length symbol.
                                     string strOpeningText = "";
-                                    if (((Profile)M_iniParam).GetValue("Etiquettes", "Type Ouverture", "0") != "0")
+                                    if (M_iniParam.GetValue("Etiquettes", "Type Ouverture", "0") != "0")
                                     {
                                         string strPropType = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "TYPE");
                                         if (strPropType != "")
                                         {
-                                            string strLabelPropType = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Type Ouverture",
+                                            string strLabelPropType = M_iniParam.GetValue("Etiquettes", "Label Type Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_TYPE"));
                                             strOpeningText += "   " + String.Format("{0}={1}", strLabelPropType, strPropType);
                                         }
                                     }
-                                    if (((Profile)M_iniParam).GetValue("Etiquettes", "Ouvrant Ouverture", "0") != "0")
+                                    if (M_iniParam.GetValue("Etiquettes", "Ouvrant Ouverture", "0") != "0")
                                     {
                                         string strPropOpen = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "TYPE_OUVRANT");
                                         if (strPropOpen != "")
                                         {
-                                            string strLabelPropOpen = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Ouvrant Ouverture",
+                                            string strLabelPropOpen = M_iniParam.GetValue("Etiquettes", "Label Ouvrant Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_OUVRANT"));
                                             strOpeningText += "   " + String.Format("{0}={1}", strLabelPropOpen, strPropOpen);
                                         }
                                     }
-                                    if (((Profile)M_iniParam).GetValue("Etiquettes", "Forme Ouverture", "0") != "0")
+                                    if (M_iniParam.GetValue("Etiquettes", "Forme Ouverture", "0") != "0")
                                     {
                                         string strPropForm = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "FORME");
                                         if (strPropForm != "")
                                         {
-                                            string strLabelPropForm = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Forme Ouverture",
+                                            string strLabelPropForm = M_iniParam.GetValue("Etiquettes", "Label Forme Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_FORME"));
                                             strOpeningText += "   " + String.Format("{0}={1}", strLabelPropForm, strPropForm);
                                         }
                                     }
                                     // Width and wall thickness default to shown ("1"). Every other
                                     // opening item defaults to hidden.
-                                    if (((Profile)M_iniParam).GetValue("Etiquettes", "Largeur Ouverture", "1") != "0")
+                                    if (M_iniParam.GetValue("Etiquettes", "Largeur Ouverture", "1") != "0")
                                     {
                                         string strPropWidth = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "LARGEUR");
                                         if (strPropWidth != "")
                                         {
-                                            string strLabelPropWidth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Largeur Ouverture",
+                                            string strLabelPropWidth = M_iniParam.GetValue("Etiquettes", "Label Largeur Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_LARGEUR"));
                                             strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropWidth, strPropWidth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
-                                    if (((Profile)M_iniParam).GetValue("Etiquettes", "Fleche Ouverture", "0") != "0")
+                                    if (M_iniParam.GetValue("Etiquettes", "Fleche Ouverture", "0") != "0")
                                     {
                                         string strPropHeigth = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "FLECHE");
                                         if (strPropHeigth != "")
                                         {
-                                            string strLabelPropHeigth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Fleche Ouverture",
+                                            string strLabelPropHeigth = M_iniParam.GetValue("Etiquettes", "Label Fleche Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_FLECHE"));
                                             strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeigth, strPropHeigth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
-                                    if (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Ouverture", "0") != "0")
+                                    if (M_iniParam.GetValue("Etiquettes", "Hauteur Ouverture", "0") != "0")
                                     {
                                         string strPropHeight = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "HAUTEUR");
                                         if (strPropHeight != "")
                                         {
-                                            string strLabelPropHeight = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Ouverture",
+                                            string strLabelPropHeight = M_iniParam.GetValue("Etiquettes", "Label Hauteur Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_HAUTEUR"));
                                             strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeight, strPropHeight, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
-                                    if (((Profile)M_iniParam).GetValue("Etiquettes", "Allege Ouverture", "0") != "0")
+                                    if (M_iniParam.GetValue("Etiquettes", "Allege Ouverture", "0") != "0")
                                     {
                                         // The sill is read for both sides of the opening. The
                                         // second value only matters when it is non-empty and
@@ -687,7 +687,7 @@ namespace TalteNex
                                         string strPropSill2 = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "ALLEGE_PIECE_2");
                                         if (strPropSill != "")
                                         {
-                                            string strLabelPropSill = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Allege Ouverture",
+                                            string strLabelPropSill = M_iniParam.GetValue("Etiquettes", "Label Allege Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_ALLEGE"));
                                             // The comparison is ordinal and on the text. "0.90"
                                             // and "0.9" count as different, so both would be
@@ -710,13 +710,13 @@ namespace TalteNex
                                                 strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropSill, strPropSill, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
-                                    if (((Profile)M_iniParam).GetValue("Etiquettes", "Linteau Ouverture", "0") != "0")
+                                    if (M_iniParam.GetValue("Etiquettes", "Linteau Ouverture", "0") != "0")
                                     {
                                         string strPropLintel = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "LINTEAU_PIECE_1");
                                         string strPropLintel2 = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "LINTEAU_PIECE_2");
                                         if (strPropLintel != "")
                                         {
-                                            string strLabelPropLintel = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Linteau Ouverture",
+                                            string strLabelPropLintel = M_iniParam.GetValue("Etiquettes", "Label Linteau Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_LINTEAU"));
                                             // The same two-sided rule as for the sill, applied to
                                             // the lintel values.
@@ -734,23 +734,23 @@ namespace TalteNex
                                                 strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropLintel, strPropLintel, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
-                                    if (((Profile)M_iniParam).GetValue("Etiquettes", "Epaisseur Dormant Ouverture", "0") != "0")
+                                    if (M_iniParam.GetValue("Etiquettes", "Epaisseur Dormant Ouverture", "0") != "0")
                                     {
                                         string strPropDormWidth = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "DORMANT");
                                         if (strPropDormWidth != "")
                                         {
-                                            string strLabelPropDormWidth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Epaisseur Dormant Ouverture",
+                                            string strLabelPropDormWidth = M_iniParam.GetValue("Etiquettes", "Label Epaisseur Dormant Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_LABEL_EP_DORMANT"));
                                             strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropDormWidth, strPropDormWidth,
                                                 Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                         }
                                     }
-                                    if (((Profile)M_iniParam).GetValue("Etiquettes", "Epaisseur Mur Ouverture", "1") != "0")
+                                    if (M_iniParam.GetValue("Etiquettes", "Epaisseur Mur Ouverture", "1") != "0")
                                     {
                                         string strPropWallWidth = PontTalteNex.CalculParamObjet(hCalcul, hDataObj, hObjSelection, false, "EPAISSEUR");
                                         if (strPropWallWidth != "")
                                         {
-                                            string strLabelPropWallWidth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Epaisseur Mur Ouverture",
+                                            string strLabelPropWallWidth = M_iniParam.GetValue("Etiquettes", "Label Epaisseur Mur Ouverture",
                                                 Commun.ResourceLoader.LoadString("IDS_LABEL_EP_MUR"));
                                             strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropWallWidth, strPropWallWidth,
                                                 Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
@@ -785,62 +785,62 @@ namespace TalteNex
                                         // Same items, defaults and labels as the plan openings
                                         // above, but computed through CalculParamObjetFacade.
                                         string strOpeningText = "";
-                                        if (((Profile)M_iniParam).GetValue("Etiquettes", "Type Ouverture", "0") != "0")
+                                        if (M_iniParam.GetValue("Etiquettes", "Type Ouverture", "0") != "0")
                                         {
                                             string strPropType = PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, "TYPE");
                                             if (strPropType != "")
                                             {
-                                                string strLabelPropType = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Type Ouverture",
+                                                string strLabelPropType = M_iniParam.GetValue("Etiquettes", "Label Type Ouverture",
                                                     Commun.ResourceLoader.LoadString("IDS_TYPE"));
                                                 strOpeningText += "   " + String.Format("{0}={1}", strLabelPropType, strPropType);
                                             }
                                         }
-                                        if (((Profile)M_iniParam).GetValue("Etiquettes", "Ouvrant Ouverture", "0") != "0")
+                                        if (M_iniParam.GetValue("Etiquettes", "Ouvrant Ouverture", "0") != "0")
                                         {
                                             string strPropOpen = PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, "TYPE_OUVRANT");
                                             if (strPropOpen != "")
                                             {
-                                                string strLabelPropOpen = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Ouvrant Ouverture",
+                                                string strLabelPropOpen = M_iniParam.GetValue("Etiquettes", "Label Ouvrant Ouverture",
                                                     Commun.ResourceLoader.LoadString("IDS_OUVRANT"));
                                                 strOpeningText += "   " + String.Format("{0}={1}", strLabelPropOpen, strPropOpen);
                                             }
                                         }
-                                        if (((Profile)M_iniParam).GetValue("Etiquettes", "Forme Ouverture", "0") != "0")
+                                        if (M_iniParam.GetValue("Etiquettes", "Forme Ouverture", "0") != "0")
                                         {
                                             string strPropForm = PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, "FORME");
                                             if (strPropForm != "")
                                             {
-                                                string strLabelPropForm = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Forme Ouverture",
+                                                string strLabelPropForm = M_iniParam.GetValue("Etiquettes", "Label Forme Ouverture",
                                                     Commun.ResourceLoader.LoadString("IDS_FORME"));
                                                 strOpeningText += "   " + String.Format("{0}={1}", strLabelPropForm, strPropForm);
                                             }
                                         }
-                                        if (((Profile)M_iniParam).GetValue("Etiquettes", "Largeur Ouverture", "1") != "0")
+                                        if (M_iniParam.GetValue("Etiquettes", "Largeur Ouverture", "1") != "0")
                                         {
                                             string strPropWidth = PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, "LARGEUR");
                                             if (strPropWidth != "")
                                             {
-                                                string strLabelPropWidth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Largeur Ouverture",
+                                                string strLabelPropWidth = M_iniParam.GetValue("Etiquettes", "Label Largeur Ouverture",
                                                     Commun.ResourceLoader.LoadString("IDS_LARGEUR"));
                                                 strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropWidth, strPropWidth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                         }
-                                        if (((Profile)M_iniParam).GetValue("Etiquettes", "Fleche Ouverture", "0") != "0")
+                                        if (M_iniParam.GetValue("Etiquettes", "Fleche Ouverture", "0") != "0")
                                         {
                                             string strPropHeigth = PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, "FLECHE");
                                             if (strPropHeigth != "")
                                             {
-                                                string strLabelPropHeigth = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Fleche Ouverture",
+                                                string strLabelPropHeigth = M_iniParam.GetValue("Etiquettes", "Label Fleche Ouverture",
                                                     Commun.ResourceLoader.LoadString("IDS_FLECHE"));
                                                 strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeigth, strPropHeigth, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
                                         }
-                                        if (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Ouverture", "0") != "0")
+                                        if (M_iniParam.GetValue("Etiquettes", "Hauteur Ouverture", "0") != "0")
                                         {
                                             string strPropHeight = PontTalteNex.CalculParamObjetFacade(hCalcul, hFacadeObj, hObjSelection, "HAUTEUR");
                                             if (strPropHeight != "")
                                             {
-                                                string strLabelPropHeight = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Ouverture",
+                                                string strLabelPropHeight = M_iniParam.GetValue("Etiquettes", "Label Hauteur Ouverture",
                                                     Commun.ResourceLoader.LoadString("IDS_HAUTEUR"));
                                                 strOpeningText += "   " + String.Format("{0}={1} {2}", strLabelPropHeight, strPropHeight, Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
                                             }
@@ -949,18 +949,18 @@ namespace TalteNex
                                 // The openings suffix applies only to the facade surface key. The
                                 // perimeter and height keys are fixed.
                                 string strOuvFace = "_SANSOUV";
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Avec Ouvertures Facade", "1") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Avec Ouvertures Facade", "1") != "0")
                                 {
                                     strOuvFace = "_AVECOUV";
                                 }
 
                                 // Périmètre ouverture de Facade
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Perimetre Facade", "0") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Perimetre Facade", "0") != "0")
                                 {
                                     string strFacPerimeter = PontTalteNex.CalculParamFacade(hCalcul, arrListe[0], "PERIMETRE_FACADE");
                                     if (strFacPerimeter != "")
                                     {
-                                        string strLabelFacPerimeter = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Perimetre Facade",
+                                        string strLabelFacPerimeter = M_iniParam.GetValue("Etiquettes", "Label Perimetre Facade",
                                             Commun.ResourceLoader.LoadString("IDS_PERIMETRE"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelFacPerimeter, strFacPerimeter,
                                             Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));
@@ -968,13 +968,13 @@ namespace TalteNex
                                     }
                                 }
                                 // Surface ouverture de Facade
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Surface Facade", "0") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Surface Facade", "0") != "0")
                                 {
                                     string strKeySurfFacade = "SURFACE_FACADE" + strOuvFace;
                                     string strSurfFacade = PontTalteNex.CalculParamFacade(hCalcul, arrListe[0], strKeySurfFacade);
                                     if (strSurfFacade != "")
                                     {
-                                        string strLabelSurfFacade = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Surface Facade",
+                                        string strLabelSurfFacade = M_iniParam.GetValue("Etiquettes", "Label Surface Facade",
                                             Commun.ResourceLoader.LoadString("IDS_SURFACE"));
                                         // Any plan count other than "1" adds the side surface in
                                         // brackets, including an empty result. Example: "45.20 (+
@@ -989,12 +989,12 @@ namespace TalteNex
                                     }
                                 }
                                 // Hauteur ouverture de Facade
-                                if (((Profile)M_iniParam).GetValue("Etiquettes", "Hauteur Facade", "0") != "0")
+                                if (M_iniParam.GetValue("Etiquettes", "Hauteur Facade", "0") != "0")
                                 {
                                     string strFacHeight = PontTalteNex.CalculParamFacade(hCalcul, arrListe[0], "HAUTEUR_FACADE");
                                     if (strFacHeight != "")
                                     {
-                                        string strLabelFacHeight = ((Profile)M_iniParam).GetValue("Etiquettes", "Label Hauteur Facade",
+                                        string strLabelFacHeight = M_iniParam.GetValue("Etiquettes", "Label Hauteur Facade",
                                             Commun.ResourceLoader.LoadString("IDS_HAUTEUR"));
                                         m_strStatusTexte += "   " + String.Format("{0}={1} {2}", strLabelFacHeight, strFacHeight,
                                             Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR));

@@ -577,7 +577,7 @@ namespace TalteNex.Forms
 			AddCtrlDynamicWidth(btnAnnulerTout, 0.5, -0.5*iLargeurLibre);
 
 			// Paramétrage des tailles menus et font
-			int iTexte = ((Commun.Various.AppSettings.Profile.Profile) FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
+			int iTexte = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
 			// Icon size follows the text size: the default of 8 gives 17 x 17.
 			Size size = new Size(2*iTexte+1, 2*iTexte+1);
 			ChangerTailleMenus(iTexte, size);

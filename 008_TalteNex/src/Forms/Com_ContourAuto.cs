@@ -40,7 +40,7 @@ namespace TalteNex.Forms {
 			InitializeComponent();
 
 			// A missing setting reads as 0, so the on-screen numeric keyboard stays off.
-			bool bAffichageClavier = (((Profile)FormPrincipale.M_iniParam).GetValue("Interface","AfficherClavierNumerique",0) != (int)0);
+			bool bAffichageClavier = (FormPrincipale.M_iniParam.GetValue("Interface","AfficherClavierNumerique",0) != (int)0);
 			tbEpaisseur.SetChiffresApresVirgule(3);
 			tbEpaisseur.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
 			tbEpaisseur.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Positive);

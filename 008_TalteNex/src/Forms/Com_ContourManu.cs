@@ -51,7 +51,7 @@ namespace TalteNex.Forms {
 			}
 			
 			// A missing setting reads as 0, so the on-screen numeric keyboard stays off.
-			bool bAffichageClavier = (((Profile)FormPrincipale.M_iniParam).GetValue("Interface","AfficherClavierNumerique",0) != (int)0);
+			bool bAffichageClavier = (FormPrincipale.M_iniParam.GetValue("Interface","AfficherClavierNumerique",0) != (int)0);
 
 			tbVersA.SetChiffresApresVirgule(3);
 			tbVersA.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);

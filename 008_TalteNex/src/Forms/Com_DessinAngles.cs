@@ -52,7 +52,7 @@ namespace TalteNex.Forms
             // En mode entrée mesures automatique: boucler directement sur un nouveau DebutCommande
             // Ceci afin d'évier de cliquer 2x pour obtenir une nouvelle cotation
             if (bValider && FormPrincipale.PontTalteNex.EntreeMesureCommandeEnCours() &&
-                ((Profile)FormPrincipale.M_iniParam).GetValue("General", "EntreeAutoMesure", 1) != 0)
+                FormPrincipale.M_iniParam.GetValue("General", "EntreeAutoMesure", 1) != 0)
             {
                 // Automatic entry goes straight on to the measure-completion command, so the user
                 // does not need a second click to enter the measures.
@@ -76,7 +76,7 @@ namespace TalteNex.Forms
 
             // En mode sortie mesures automatique: sortir sur clic dans la vue
             if (FormPrincipale.PontTalteNex.SortieAutoCommandeEnCours() &&
-                ((Profile)FormPrincipale.M_iniParam).GetValue("General", "SortieAutoMesure", 0) != 0)
+                FormPrincipale.M_iniParam.GetValue("General", "SortieAutoMesure", 0) != 0)
             {
                 // Auto exit goes through the Valider click handler, so the command is ended and
                 // the thumbnail refreshed as on a real click. The buttons are updated above first,
@@ -91,7 +91,7 @@ namespace TalteNex.Forms
         {
             ContextMenuStrip menu = new ContextMenuStrip();
             // utiliser police dimensionnée
-            int TaillePolice = ((Profile)FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
+            int TaillePolice = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
             // Keeps the family and uses the size from the profile, 8 points by default.
             menu.Font = new Font(menu.Font.Name, TaillePolice);
 

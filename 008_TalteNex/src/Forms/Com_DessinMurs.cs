@@ -113,7 +113,7 @@ namespace TalteNex.Forms
 
             // A profile value of 0, the default, means no numeric keyboard.
             bool bClavierNumerique =
-                ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue(
+                FormPrincipale.M_iniParam.GetValue(
                     "Interface", "AfficherClavierNumerique", 0) != 0;
 
             // The length is entered as a double with three decimals.
@@ -139,7 +139,7 @@ namespace TalteNex.Forms
 
             // The menu icon side is twice the text size plus one. With the default size 8, icons
             // are 17 x 17.
-            int iSizeText = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue(
+            int iSizeText = FormPrincipale.M_iniParam.GetValue(
                             "Interface", "TailleTexte", 8);
             System.Drawing.Size sizeIconeMenu = new System.Drawing.Size(2 * iSizeText + 1, 2 * iSizeText + 1);
             ChangerTailleMenus(iSizeText, sizeIconeMenu);
@@ -777,7 +777,7 @@ namespace TalteNex.Forms
             // method then returns DialogResult.None instead of OK.
             if (bValider && !FormPrincipale.THIS.CommandeSuperposeeEncours() &&
                 FormPrincipale.PontTalteNex.EntreeMesureCommandeEnCours() &&
-                ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("General",
+                FormPrincipale.M_iniParam.GetValue("General",
                     "EntreeAutoMesure", 1) != 0)
             {
                 FormPrincipale.THIS.DebutCommande(enumCommande.COMPLETER_MESURES, System.IntPtr.Zero, 0);

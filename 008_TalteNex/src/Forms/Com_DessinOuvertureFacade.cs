@@ -74,7 +74,7 @@ namespace TalteNex.Forms
       // The controls are synchronised with the bridge state once before first display.
       MAJModificationCommande(false);
 
-      int iTailleTextePourMenu = ((Profile)FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
+      int iTailleTextePourMenu = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
       // The menu icon side is twice the text size plus one, so the default size 8 gives 17 x 17
       // pixels.
       Size sizeTaillePourMenu = new Size(2 * iTailleTextePourMenu + 1, 2 * iTailleTextePourMenu + 1);
@@ -219,7 +219,7 @@ namespace TalteNex.Forms
     {
       ContextMenuStrip menu = new ContextMenuStrip();
 
-      int iTailleTexte = ((Profile)FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
+      int iTailleTexte = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
       menu.Font = new Font(menu.Font.Name, iTailleTexte);
 
       bool bResultat = (RemplirMenuContextuel(ref menu,

@@ -113,7 +113,7 @@ namespace TalteNex.Forms {
       {
         bool bAppareilEnAttenteMesure = FormPrincipale.PontTalteNex.EntreeMesureCommandeEnCours();
         int iAuto = 1;
-        iAuto = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("General","EntreeAutoMesure",1);
+        iAuto = FormPrincipale.M_iniParam.GetValue("General","EntreeAutoMesure",1);
         if( bAppareilEnAttenteMesure && (iAuto!=0) )
         {
           FormPrincipale.THIS.DebutCommande(VizaPont.enumCommande.COMPLETER_MESURES, System.IntPtr.Zero, 0);
@@ -178,7 +178,7 @@ namespace TalteNex.Forms {
     }
     public override ContextMenuStrip ObtenirLeMenuContextuel() {
       ContextMenuStrip menu = new ContextMenuStrip();
-      int fontSize = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
+      int fontSize = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
       menu.Font = new Font(menu.Font.Name, fontSize);
       int compter = 0;
       compter += RemplirMenuContextuel(ref menu, L.LoadString("IDS_DEPLACER"), L.LoadString("IDS_BTN_DEPLACER"), new onclick_delegate(this.btnDeplacer_Click), VizaPont.enumAction.DEPLACER);

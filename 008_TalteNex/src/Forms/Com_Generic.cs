@@ -374,7 +374,7 @@ namespace TalteNex.Forms
 
 			// The menu font size comes from the Interface/TailleTexte setting, with 8 when the
 			// setting is missing.
-			int iSizeText = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Interface"
+			int iSizeText = FormPrincipale.M_iniParam.GetValue("Interface"
 				, "TailleTexte", (int)8);
 			contextMenuOnSelection.Font = new Font(contextMenuOnSelection.Font.Name, iSizeText);
 

@@ -623,7 +623,7 @@ namespace TalteNex.Forms
 				bmp.MakeTransparent(System.Drawing.Color.Magenta);
 
 			// Any non-zero profile value turns on the numeric keyboard for both editors.
-			bool clavierNumerique = ((Profile)FormPrincipale.M_iniParam).GetValue("Interface", "AfficherClavierNumerique", 0) != 0;
+			bool clavierNumerique = FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique", 0) != 0;
 
 			// Starts hidden. The refresh decides which editor is shown.
 			cbDistance.Hide();
@@ -675,7 +675,7 @@ namespace TalteNex.Forms
 			buttonDiff.Text = mesureSimpleDifféréeToolStripMenuItem.Text;
 
 			// Selon les options, redimensionne les menus
-			int iTaille = ((Profile) FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
+			int iTaille = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
 			// Icons scale with the text size. The default TailleTexte of 8 gives 17×17.
 			Size tailleIcones = new Size(2 * iTaille + 1, 2 * iTaille + 1);
 			ChangerTailleMenus(iTaille, tailleIcones);
@@ -936,7 +936,7 @@ namespace TalteNex.Forms
 		{
 			ContextMenuStrip menu	= new ContextMenuStrip();
 			
-			int iTaille = ((Profile) FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
+			int iTaille = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
 			menu.Font = new System.Drawing.Font(menu.Font.Name, iTaille);
 	
 			// Returns null when no entry was added, so no menu is shown.
@@ -999,7 +999,7 @@ namespace TalteNex.Forms
 			if (mesureSimpleDifféréeToolStripMenuItem.Checked)
 			{
 				if (mesureSimpleDifféréeToolStripMenuItem.Enabled)
-					labelAction.Text = string.Format(ResourceLoader.LoadString("IDS_BTN_DIFF_SIMPLE"), ((Profile) FormPrincipale.M_iniParam).GetValue("General", "Temporisation", 3));
+					labelAction.Text = string.Format(ResourceLoader.LoadString("IDS_BTN_DIFF_SIMPLE"), FormPrincipale.M_iniParam.GetValue("General", "Temporisation", 3));
 				else
 					labelAction.Text = m_strAction;
 			}				
@@ -1008,14 +1008,14 @@ namespace TalteNex.Forms
 					if (trackingMinimumDifféréToolStripMenuItem.Checked)
 					{
 						if (trackingMinimumDifféréToolStripMenuItem.Enabled)
-							labelAction.Text = string.Format(ResourceLoader.LoadString("IDS_BTN_DIFF_TRACK_MIN"), ((Profile) FormPrincipale.M_iniParam).GetValue("General", "Temporisation", 3), ((Profile) FormPrincipale.M_iniParam).GetValue("General", "DureeTracking",10));
+							labelAction.Text = string.Format(ResourceLoader.LoadString("IDS_BTN_DIFF_TRACK_MIN"), FormPrincipale.M_iniParam.GetValue("General", "Temporisation", 3), FormPrincipale.M_iniParam.GetValue("General", "DureeTracking",10));
 						else
 							labelAction.Text = m_strAction;
 					}
 					else
 					{
 						if (trackingMaximumDifféréToolStripMenuItem.Enabled)
-							labelAction.Text = string.Format(ResourceLoader.LoadString("IDS_BTN_DIFF_TRACK_MAX"), ((Profile) FormPrincipale.M_iniParam).GetValue("General", "Temporisation", 3), ((Profile) FormPrincipale.M_iniParam).GetValue("General", "DureeTracking",10));
+							labelAction.Text = string.Format(ResourceLoader.LoadString("IDS_BTN_DIFF_TRACK_MAX"), FormPrincipale.M_iniParam.GetValue("General", "Temporisation", 3), FormPrincipale.M_iniParam.GetValue("General", "DureeTracking",10));
 						else
 							labelAction.Text = m_strAction;
 					}
@@ -1155,7 +1155,7 @@ namespace TalteNex.Forms
 
 		private void LancerTracking(int iMode)
 		{
-			int iDureeTracking = ((Profile) FormPrincipale.M_iniParam).GetValue("General", "DureeTracking", 10);
+			int iDureeTracking = FormPrincipale.M_iniParam.GetValue("General", "DureeTracking", 10);
 
 			// With a duration of 0 or less, neither the tracking timer nor InitTracking is
 			// started.
@@ -1247,7 +1247,7 @@ namespace TalteNex.Forms
 			m_iMethodeDiff	= 1;
 
 			// Créer le timer puis le lancer.
-			int iTempo = ((Profile) FormPrincipale.M_iniParam).GetValue("General", "Temporisation", 3);
+			int iTempo = FormPrincipale.M_iniParam.GetValue("General", "Temporisation", 3);
 			if (iTempo > 0)
 			{
 				// Interval in milliseconds. The default Temporisation of 3 gives 3000 ms. With 0
@@ -1293,7 +1293,7 @@ namespace TalteNex.Forms
 			m_iMethodeDiff		= 2;
 
 			// Créer le timer puis le lancer.
-			int iTempo = ((Profile) FormPrincipale.M_iniParam).GetValue("General", "Temporisation", 3);
+			int iTempo = FormPrincipale.M_iniParam.GetValue("General", "Temporisation", 3);
 			if (iTempo > 0)
 			{
 				m_TimerTempo = new System.Timers.Timer(1000 * iTempo);
@@ -1333,7 +1333,7 @@ namespace TalteNex.Forms
 			m_iMethodeDiff		= 3;
 
 			// Créer le timer puis le lancer.
-			int iTempo = ((Profile) FormPrincipale.M_iniParam).GetValue("General", "Temporisation", 3);
+			int iTempo = FormPrincipale.M_iniParam.GetValue("General", "Temporisation", 3);
 			if (iTempo > 0)
 			{
 				m_TimerTempo = new System.Timers.Timer(1000 * iTempo);
@@ -1544,7 +1544,7 @@ namespace TalteNex.Forms
 				
 				// Selon les options, tentative de sortie automatique
 				if ((FormPrincipale.PontTalteNex.SortieAutoCommandeEnCours()) &&
-					(((Profile) FormPrincipale.M_iniParam).GetValue("General", "SortieAutoMesure", 0)!=0))
+					(FormPrincipale.M_iniParam.GetValue("General", "SortieAutoMesure", 0)!=0))
 				{
 					btnValider.PerformClick();
 				}
@@ -1613,7 +1613,7 @@ namespace TalteNex.Forms
         {
             // With AppareilMesure at its default of 1, the delayed button is hidden and the
             // delayed flag cleared.
-            if (((Profile)FormPrincipale.M_iniParam).GetValue("General", "AppareilMesure", 1) == 1)
+            if (FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1) == 1)
             {
                 m_bOnMesureDiff = false;
                 buttonDiff.Visible = false;

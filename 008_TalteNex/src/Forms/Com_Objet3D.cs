@@ -79,7 +79,7 @@ namespace TalteNex.Forms
 
 
 			// On s'occupe du layout pour qu'il s'adapte la taille du texte
-			int iSize = ((Profile)FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
+			int iSize = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
 
 			// Menu icons are square and scale with the text size. For example, the default size 8
 			// gives 17 x 17 pixels.
@@ -204,7 +204,7 @@ namespace TalteNex.Forms
 		public override ContextMenuStrip ObtenirLeMenuContextuel()
 		{
 			ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
-			int iSize = ((Profile)FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
+			int iSize = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
 			contextMenuStrip.Font = new System.Drawing.Font(contextMenuStrip.Font.Name, iSize);
 
 			// With no item added, null is returned and no menu is shown.

@@ -40,7 +40,7 @@ namespace TalteNex.Forms {
 			//
 			InitializeComponent();
 
-			bool bAffichageClavier = (((Profile)FormPrincipale.M_iniParam).GetValue("Interface","AfficherClavierNumerique",0) != (int)0);
+			bool bAffichageClavier = (FormPrincipale.M_iniParam.GetValue("Interface","AfficherClavierNumerique",0) != (int)0);
 			tbDistance.SetChiffresApresVirgule(3);
 			tbDistance.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
 			tbDistance.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.PositiveOrNull);
@@ -284,7 +284,7 @@ namespace TalteNex.Forms {
 
 		public override ContextMenuStrip ObtenirLeMenuContextuel() {
 			ContextMenuStrip menu = new ContextMenuStrip();
-			int iTailleTexte = ((Profile)FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
+			int iTailleTexte = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
 			menu.Font = new Font(menu.Font.Name, iTailleTexte);
 
 			// No menu is returned when the move is not allowed.

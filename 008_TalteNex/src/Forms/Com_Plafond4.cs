@@ -57,7 +57,7 @@ namespace TalteNex.Forms
 
 
 
-			bool	bNumKeyboard = ((Profile)FormPrincipale.M_iniParam).GetValue( "Interface", "AfficherClavierNumerique", 0 ) != 0;
+			bool	bNumKeyboard = FormPrincipale.M_iniParam.GetValue( "Interface", "AfficherClavierNumerique", 0 ) != 0;
 
 
 			tbDistance.SetChiffresApresVirgule(3);

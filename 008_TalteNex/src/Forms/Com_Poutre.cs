@@ -87,7 +87,7 @@ namespace TalteNex.Forms
 				bitmap3.MakeTransparent(Color.Magenta);
 			}
 			// A missing setting reads as 0, which turns the on-screen numeric keyboard off.
-			bool value = ((Profile)FormPrincipale.M_iniParam).GetValue("Interface", "AfficherClavierNumerique", 0) != 0;
+			bool value = FormPrincipale.M_iniParam.GetValue("Interface", "AfficherClavierNumerique", 0) != 0;
 			tbHauteur.SetChiffresApresVirgule(3);
 			tbHauteur.SetInputType(NumericEdit.NumericEditType.
 				Double);
@@ -243,7 +243,7 @@ namespace TalteNex.Forms
 		public override ContextMenuStrip ObtenirLeMenuContextuel()
 		{
 			ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
-			float value = ((Profile)FormPrincipale.M_iniParam).GetValue("Interface", "TailleTexte", 8);
+			float value = FormPrincipale.M_iniParam.GetValue("Interface", "TailleTexte", 8);
 			contextMenuStrip.Font = new System.Drawing.Font(contextMenuStrip.Font.Name, value);
 			// With no menu entry added, null is returned and no menu is shown.
 			if (RemplirMenuContextuel(ref contextMenuStrip, ResourceLoader.LoadString("IDS_SUPPRIMER"), ResourceLoader.LoadString("IDS_BTN_SUPPRIMER_SELECT"), btnSupprimer_Click, enumAction.SUPPRIMER) > 0)

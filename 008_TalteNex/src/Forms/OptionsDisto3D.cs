@@ -65,25 +65,25 @@ public class OptionsDisto3D : System.Windows.Forms.Form
 		comboBoxPort.SetChiffresApresVirgule(0);
 		comboBoxPort.SetInputType((Commun.XD2Components.Controls.NumericComboBox.NumericEditType)1);
 		comboBoxPort.SetIntervalValue((Commun.XD2Components.Controls.NumericComboBox.IntervalEditType)2);
-		int value = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Disto3D", "Port COM", 70);
+		int value = FormPrincipale.M_iniParam.GetValue("Disto3D", "Port COM", 70);
 		// Ports below 1 are shown as 1. For example, a stored 0 or -3 appears as port 1.
 		if (value < 1)
 		{
 			value = 1;
 		}
 		((Control)comboBoxPort).Text = value.ToString();
-		checkBoxBeepFor3D.Checked = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Disto3D", "Beep COM", 1) == 1;
-		checkBoxAlerteEcart3D.Checked = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Disto3D", "Utiliser Alerte Ecart", 1) == 1;
+		checkBoxBeepFor3D.Checked = FormPrincipale.M_iniParam.GetValue("Disto3D", "Beep COM", 1) == 1;
+		checkBoxAlerteEcart3D.Checked = FormPrincipale.M_iniParam.GetValue("Disto3D", "Utiliser Alerte Ecart", 1) == 1;
 		textBoxAlerteEcart.SetChiffresApresVirgule(3);
 		textBoxAlerteEcart.SetInputType((Commun.XD2Components.Controls.NumericEdit.NumericEditType)0);
 		textBoxAlerteEcart.SetIntervalValue((Commun.XD2Components.Controls.NumericEdit.IntervalEditType)2);
-		double value2 = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Disto3D", "Ecart Mur Ouv", 0.2);
+		double value2 = FormPrincipale.M_iniParam.GetValue("Disto3D", "Ecart Mur Ouv", 0.2);
 		Com_Generic.SetNumeric(textBoxAlerteEcart, (VizaPont.enumTypeUnite)0, value2);
 		labelUnite.Text = Unites.GetSymboleUnite((VizaPont.enumTypeUnite)0);
 		textBoxTemps.SetChiffresApresVirgule(0);
 		textBoxTemps.SetInputType((Commun.XD2Components.Controls.NumericEdit.NumericEditType)1);
 		textBoxTemps.SetIntervalValue((Commun.XD2Components.Controls.NumericEdit.IntervalEditType)1);
-		int value3 = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Disto3D", "Attente COM", 500);
+		int value3 = FormPrincipale.M_iniParam.GetValue("Disto3D", "Attente COM", 500);
 		// The timeout shown is kept within 0..10000 ms. For example, -5 shows as 0, 12000 shows as
 		// 10000, and 9999 stays as is.
 		if (value3 < 0)
@@ -96,12 +96,12 @@ public class OptionsDisto3D : System.Windows.Forms.Form
 		}
 		((Control)textBoxTemps).Text = value3.ToString();
 		// Only a stored 1 checks the box. Any other value leaves the designer's unchecked state.
-		if (((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Disto3D", "Integrer LEICA", 0) == 1)
+		if (FormPrincipale.M_iniParam.GetValue("Disto3D", "Integrer LEICA", 0) == 1)
 		{
 			checkBoxIntegrerOnglet.Checked = true;
 		}
-		textBoxRep.Text = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Disto3D", "Rep Installation", "C:\\Program Files\\Leica Geosystems\\3D Disto");
-		textBoxTitreLeica.Text = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Disto3D", "Titre Leica", "3D Disto");
+		textBoxRep.Text = FormPrincipale.M_iniParam.GetValue("Disto3D", "Rep Installation", "C:\\Program Files\\Leica Geosystems\\3D Disto");
+		textBoxTitreLeica.Text = FormPrincipale.M_iniParam.GetValue("Disto3D", "Titre Leica", "3D Disto");
 	}
 
 	private void buttonChangerRep_Click(object sender, EventArgs e)
@@ -111,7 +111,7 @@ public class OptionsDisto3D : System.Windows.Forms.Form
 			using FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 			// The starting folder comes from the saved profile, not from textBoxRep, so a folder
 			// picked earlier but not yet saved is not reused.
-			string value = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Disto3D", "Rep Installation", "C:\\Program Files\\Leica Geosystems\\3D Disto");
+			string value = FormPrincipale.M_iniParam.GetValue("Disto3D", "Rep Installation", "C:\\Program Files\\Leica Geosystems\\3D Disto");
 			// An empty stored path opens the browser at the common program files folder instead.
 			if (value == "")
 			{
@@ -166,7 +166,7 @@ public class OptionsDisto3D : System.Windows.Forms.Form
 			{
 				value = 1;
 			}
-			((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).SetValue("Disto3D", "Port COM", value);
+			FormPrincipale.M_iniParam.SetValue("Disto3D", "Port COM", value);
 		}
 		if (textBoxTemps.GetValue(out int value2))
 		{
@@ -178,20 +178,20 @@ public class OptionsDisto3D : System.Windows.Forms.Form
 			{
 				value2 = 10000;
 			}
-			((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).SetValue("Disto3D", "Attente COM", value2);
+			FormPrincipale.M_iniParam.SetValue("Disto3D", "Attente COM", value2);
 		}
-		((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).SetValue("Disto3D", "Beep COM", checkBoxBeepFor3D.Checked ? 1 : 0);
-		((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).SetValue("Disto3D", "Utiliser Alerte Ecart", checkBoxAlerteEcart3D.Checked ? 1 : 0);
+		FormPrincipale.M_iniParam.SetValue("Disto3D", "Beep COM", checkBoxBeepFor3D.Checked ? 1 : 0);
+		FormPrincipale.M_iniParam.SetValue("Disto3D", "Utiliser Alerte Ecart", checkBoxAlerteEcart3D.Checked ? 1 : 0);
 		// A gap of zero or less is not written, so the previously stored gap stays. An accepted
 		// gap is converted from the current unit to the default unit before it is stored.
 		if (textBoxAlerteEcart.GetValue(out double value3) && value3 > 0.0)
 		{
 			value3 = Unites.UniteCouranteVersDefaut(value3, (VizaPont.enumTypeUnite)0);
-			((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).SetValue("Disto3D", "Ecart Mur Ouv", value3);
+			FormPrincipale.M_iniParam.SetValue("Disto3D", "Ecart Mur Ouv", value3);
 		}
-		((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).SetValue("Disto3D", "Integrer LEICA", checkBoxIntegrerOnglet.Checked ? 1 : 0);
-		((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).SetValue("Disto3D", "Rep Installation", textBoxRep.Text);
-		((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).SetValue("Disto3D", "Titre Leica", textBoxTitreLeica.Text);
+		FormPrincipale.M_iniParam.SetValue("Disto3D", "Integrer LEICA", checkBoxIntegrerOnglet.Checked ? 1 : 0);
+		FormPrincipale.M_iniParam.SetValue("Disto3D", "Rep Installation", textBoxRep.Text);
+		FormPrincipale.M_iniParam.SetValue("Disto3D", "Titre Leica", textBoxTitreLeica.Text);
 		this.DialogResult = DialogResult.OK;
 	}
 

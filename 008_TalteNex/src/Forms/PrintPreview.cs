@@ -58,14 +58,14 @@ namespace TalteNex.Forms
 			this.textBoxPourcentageTexte.SetInputType(NumericEdit.NumericEditType.Integer);
 			// Text height is kept between 1 and 1000 percent. A stored 0 loads as 1, and 5000
 			// loads as 1000.
-			int iPourcentHauteurtexte = ((Profile) FormPrincipale.M_iniParam).GetValue("Print", "PourcentHauteurtexte", 100);
+			int iPourcentHauteurtexte = FormPrincipale.M_iniParam.GetValue("Print", "PourcentHauteurtexte", 100);
 			if(iPourcentHauteurtexte < 1)
 				iPourcentHauteurtexte = 1;
 			else if(iPourcentHauteurtexte > 1000)
 				iPourcentHauteurtexte = 1000;
 			this.textBoxPourcentageTexte.Text = iPourcentHauteurtexte.ToString();
 
-			int iValEchelle = ((Profile) FormPrincipale.M_iniParam).GetValue("Print", "Echelle", 0);
+			int iValEchelle = FormPrincipale.M_iniParam.GetValue("Print", "Echelle", 0);
 			// A scale of 0 or less means no scale: the box stays unchecked.
 			if(iValEchelle <= 0)
 			{
@@ -94,7 +94,7 @@ namespace TalteNex.Forms
 				comboEchelle_Leave(null, null);
 			}
 
-			string szValCartouche = ((Profile) FormPrincipale.M_iniParam).GetValue("Print", "Cartouche", "");
+			string szValCartouche = FormPrincipale.M_iniParam.GetValue("Print", "Cartouche", "");
 			// The setting may hold a full path, but the list shows only file names from the shared
 			// Config folder. For example "...\Config\A.car" is matched as "A.car".
 			int iPos = szValCartouche.LastIndexOf('\\');
@@ -162,19 +162,19 @@ namespace TalteNex.Forms
 			else
 				this.comboEchelle.Enabled = false;
 
-			((Profile) FormPrincipale.M_iniParam).SetValue("Print", "Echelle", iVal);
+			FormPrincipale.M_iniParam.SetValue("Print", "Echelle", iVal);
 			if(!m_bInit)
 				this.printPreviewControl.InvalidatePreview();
 		}
 		private void comboEchelle_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			((Profile) FormPrincipale.M_iniParam).SetValue("Print", "Echelle", GetValeurEchelle());
+			FormPrincipale.M_iniParam.SetValue("Print", "Echelle", GetValeurEchelle());
 			if(!m_bInit)
 				this.printPreviewControl.InvalidatePreview();
 		}
 		private void comboEchelle_Leave(object bidon1, System.EventArgs bidon2)
 		{
-			((Profile) FormPrincipale.M_iniParam).SetValue("Print", "Echelle", GetValeurEchelle());
+			FormPrincipale.M_iniParam.SetValue("Print", "Echelle", GetValeurEchelle());
 			this.printPreviewControl.InvalidatePreview();
 		}
 
@@ -229,7 +229,7 @@ namespace TalteNex.Forms
 			{
 				btnParametres.Enabled = false;
 			}
-			((Profile) FormPrincipale.M_iniParam).SetValue("Print", "Cartouche", szVal);
+			FormPrincipale.M_iniParam.SetValue("Print", "Cartouche", szVal);
 			if(!m_bInit && !bDroppedDown)
 				printPreviewControl.InvalidatePreview();
 		}
@@ -243,7 +243,7 @@ namespace TalteNex.Forms
 			string szVal = GetValeurCartouche();
 			btnParametres.Enabled = szVal != "";
 
-			((Profile) FormPrincipale.M_iniParam).SetValue("Print", "Cartouche", szVal);
+			FormPrincipale.M_iniParam.SetValue("Print", "Cartouche", szVal);
 			if(!m_bInit)
 				printPreviewControl.InvalidatePreview();
 		}
@@ -275,7 +275,7 @@ namespace TalteNex.Forms
 					iPourcentHauteurtexte = 1;
 				else if(iPourcentHauteurtexte > 1000)
 					iPourcentHauteurtexte = 1000;
-				((Profile) FormPrincipale.M_iniParam).SetValue("Print", "PourcentHauteurtexte", iPourcentHauteurtexte);
+				FormPrincipale.M_iniParam.SetValue("Print", "PourcentHauteurtexte", iPourcentHauteurtexte);
 				this.printPreviewControl.InvalidatePreview();
 			}
 		}

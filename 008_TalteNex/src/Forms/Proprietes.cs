@@ -110,8 +110,8 @@ namespace TalteNex.Forms
 
             // Both settings default to on (1) when the profile has no entry; any other stored
             // value means off.
-            MAvecOuverture = ((Profile)FormPrincipale.M_iniParam).GetValue("General", "Avec Ouvertures", 1) == 1;
-            MAvecMurs = ((Profile)FormPrincipale.M_iniParam).GetValue("General", "Avec Murs-Poteaux", 1) == 1;
+            MAvecOuverture = FormPrincipale.M_iniParam.GetValue("General", "Avec Ouvertures", 1) == 1;
+            MAvecMurs = FormPrincipale.M_iniParam.GetValue("General", "Avec Murs-Poteaux", 1) == 1;
         }
 
         // Pour mettre en évidence les propriétés dites importantes
@@ -298,7 +298,7 @@ namespace TalteNex.Forms
                 // The profile key differs from the row name ("Avec Murs-Poteaux" versus "Avec
                 // Murs"). It is the same key the constructor reads.
                 MAvecMurs = (bool)item.Value;
-                ((Profile)FormPrincipale.M_iniParam).SetValue("General", "Avec Murs-Poteaux", MAvecMurs ? 1 : 0);
+                FormPrincipale.M_iniParam.SetValue("General", "Avec Murs-Poteaux", MAvecMurs ? 1 : 0);
 
                 // This is set before the reload so that events from the rebuilt check boxes are
                 // ignored; FinChargement clears it once the new store is shown.
@@ -313,7 +313,7 @@ namespace TalteNex.Forms
             else if (string.CompareOrdinal(item.PropertyName, "Avec Ouvertures") == 0)
             {
                 MAvecOuverture = (bool)item.Value;
-                ((Profile)FormPrincipale.M_iniParam).SetValue("General", "Avec Ouvertures", MAvecOuverture ? 1 : 0);
+                FormPrincipale.M_iniParam.SetValue("General", "Avec Ouvertures", MAvecOuverture ? 1 : 0);
 
                 MInitCharger = true;
                 RepositionnerApresCheckDim();

@@ -130,7 +130,7 @@ namespace TalteNex.Forms
                         }
                         // ParZone groups rooms under zone nodes. In that mode the tree is rebuilt
                         // and the new room is found by search instead of being appended to node.
-                        bool flag = ((Profile) FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0;
+                        bool flag = FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0;
                         Node n = null;
                         if ((type == enumTypeObjet.PIECE) && flag)
                         {
@@ -171,11 +171,11 @@ namespace TalteNex.Forms
                             {
                                 flag2 = node.Nodes.Count < 2;
                             }
-                            int num2 = ((Profile)FormPrincipale.M_iniParam).GetValue("General", "AppareilMesure", 1);
+                            int num2 = FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1);
                             // The ceiling height dialog is skipped whenever AppareilMesure is 2 or
                             // 3. Otherwise it opens if EntreeAutoHauteur is set, or for the first
                             // room of the level even when that setting is 0.
-                            if (((num2 != 2) && (num2 != 3)) && ((((Profile) FormPrincipale.M_iniParam).GetValue("General", "EntreeAutoHauteur", 1) != 0) || flag2))
+                            if (((num2 != 2) && (num2 != 3)) && ((FormPrincipale.M_iniParam.GetValue("General", "EntreeAutoHauteur", 1) != 0) || flag2))
                             {
                                 HauteurPlafond plafond = new HauteurPlafond(pData, (IntPtr) node.Tag);
                                 FormPrincipale.THIS.PositionerOrigineClientView(plafond);
@@ -252,7 +252,7 @@ namespace TalteNex.Forms
                     {
                         booVisible = true;
                     }
-                    else if ((num == 4) && ((((Profile) FormPrincipale.M_iniParam).GetValue("General", "AppareilMesure", 1) == 2) || (((Profile) FormPrincipale.M_iniParam).GetValue("General", "AppareilMesure", 1) == 3)))
+                    else if ((num == 4) && ((FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1) == 2) || (FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1) == 3)))
                     {
                         if (node == this.m_nodeFacades)
                         {
@@ -432,7 +432,7 @@ namespace TalteNex.Forms
                                 bool flag = false;
                                 if (descendantType == enumTypeObjet.PIECE)
                                 {
-                                    if (((Profile) FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0)
+                                    if (FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0)
                                     {
                                         flag = true;
                                     }

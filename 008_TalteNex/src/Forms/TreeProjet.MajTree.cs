@@ -443,7 +443,7 @@ namespace TalteNex.Forms
 						this.treeCtrlProjet,
 						noeudcree,
 						noeudDataItem,
-						((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0);
+						FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0);
 
 					// Etendre le noeud créé dans le tree
 					IntPtr[] pDataItemList = FormPrincipale.PontTalteNex.GetListeItems(VizaLien.VizaPont.enumTypeObjet.NIVEAU, IntPtr.Zero);

@@ -168,7 +168,7 @@ public partial class TreeProjet : Form
         {
             MajImagesPieces(node, bAvecFichiersLiesEtVues: true);
             // "ParZone" in the "Affichage" section defaults to 0, which leaves zone display off.
-            if (((Profile)FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0 && !EstUneZone(node) && !EstUneDecoupe(node) && FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag) == VizaPont.enumTypeObjet.PIECE)
+            if (FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0 && !EstUneZone(node) && !EstUneDecoupe(node) && FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag) == VizaPont.enumTypeObjet.PIECE)
             {
                 Node node2 = node.Parent;
                 // With zone display on, the same room is also listed under the siblings that
@@ -678,7 +678,7 @@ public partial class TreeProjet : Form
             if (node != null)
             {
                 node.Text = DonneTexteDecoupe(decoupe);
-                if (((Profile)FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0)
+                if (FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0)
                 {
                     Node node2 = node.Parent;
                     for (int num = node2.ParentNodes.IndexOf(node2) + 1; num < node2.ParentNodes.Count; num++)
@@ -715,7 +715,7 @@ public partial class TreeProjet : Form
                 node.Text = texte;
                 if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItem) == VizaPont.enumTypeObjet.PIECE)
                 {
-                    if (((Profile)FormPrincipale.M_iniParam).GetValue("Affichage", "ParZone", 0) != 0)
+                    if (FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0)
                     {
                         Node node2 = node.Parent;
                         for (int num = node2.ParentNodes.IndexOf(node2) + 1; num < node2.ParentNodes.Count; num++)

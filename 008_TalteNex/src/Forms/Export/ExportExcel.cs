@@ -29,7 +29,7 @@ namespace TalteNex.Forms.Export
         private string m_strNomDefaut = "";
         private string m_strCheminProjets = "";
         // Export direct avec des fichiers .xlsx ou xlsm
-        private bool m_bExportParTelerik = ((Commun.Various.AppSettings.Profile.Profile)FormPrincipale.M_iniParam).GetValue("General", "ExcelLocal", 1) == 0;
+        private bool m_bExportParTelerik = FormPrincipale.M_iniParam.GetValue("General", "ExcelLocal", 1) == 0;
 
         private GroupBox groupBoxFile;
         private Button buttonFile;
