@@ -63,38 +63,38 @@ public class OptionsDisto3D : System.Windows.Forms.Form
 	{
 		InitializeComponent();
 		comboBoxPort.SetChiffresApresVirgule(0);
-		comboBoxPort.SetInputType((Commun.XD2Components.Controls.NumericComboBox.NumericEditType)1);
-		comboBoxPort.SetIntervalValue((Commun.XD2Components.Controls.NumericComboBox.IntervalEditType)2);
-		int value = FormPrincipale.M_iniParam.GetValue("Disto3D", "Port COM", 70);
+		comboBoxPort.SetInputType(Commun.XD2Components.Controls.NumericComboBox.NumericEditType.Integer);
+		comboBoxPort.SetIntervalValue(Commun.XD2Components.Controls.NumericComboBox.IntervalEditType.Positive);
+		int iPort = FormPrincipale.M_iniParam.GetValue("Disto3D", "Port COM", 70);
 		// Ports below 1 are shown as 1. For example, a stored 0 or -3 appears as port 1.
-		if (value < 1)
+		if (iPort < 1)
 		{
-			value = 1;
+			iPort = 1;
 		}
-		((Control)comboBoxPort).Text = value.ToString();
+		comboBoxPort.Text = iPort.ToString();
 		checkBoxBeepFor3D.Checked = FormPrincipale.M_iniParam.GetValue("Disto3D", "Beep COM", 1) == 1;
 		checkBoxAlerteEcart3D.Checked = FormPrincipale.M_iniParam.GetValue("Disto3D", "Utiliser Alerte Ecart", 1) == 1;
 		textBoxAlerteEcart.SetChiffresApresVirgule(3);
-		textBoxAlerteEcart.SetInputType((Commun.XD2Components.Controls.NumericEdit.NumericEditType)0);
-		textBoxAlerteEcart.SetIntervalValue((Commun.XD2Components.Controls.NumericEdit.IntervalEditType)2);
-		double value2 = FormPrincipale.M_iniParam.GetValue("Disto3D", "Ecart Mur Ouv", 0.2);
-		Com_Generic.SetNumeric(textBoxAlerteEcart, (VizaPont.enumTypeUnite)0, value2);
-		labelUnite.Text = Unites.GetSymboleUnite((VizaPont.enumTypeUnite)0);
+		textBoxAlerteEcart.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Double);
+		textBoxAlerteEcart.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Positive);
+		double dEcart = FormPrincipale.M_iniParam.GetValue("Disto3D", "Ecart Mur Ouv", 0.2);
+		Com_Generic.SetNumeric(textBoxAlerteEcart, VizaPont.enumTypeUnite.LONGUEUR, dEcart);
+		labelUnite.Text = Unites.GetSymboleUnite(VizaPont.enumTypeUnite.LONGUEUR);
 		textBoxTemps.SetChiffresApresVirgule(0);
-		textBoxTemps.SetInputType((Commun.XD2Components.Controls.NumericEdit.NumericEditType)1);
-		textBoxTemps.SetIntervalValue((Commun.XD2Components.Controls.NumericEdit.IntervalEditType)1);
-		int value3 = FormPrincipale.M_iniParam.GetValue("Disto3D", "Attente COM", 500);
+		textBoxTemps.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Integer);
+		textBoxTemps.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.PositiveOrNull);
+		int iAttente = FormPrincipale.M_iniParam.GetValue("Disto3D", "Attente COM", 500);
 		// The timeout shown is kept within 0..10000 ms. For example, -5 shows as 0, 12000 shows as
 		// 10000, and 9999 stays as is.
-		if (value3 < 0)
+		if (iAttente < 0)
 		{
-			value3 = 0;
+			iAttente = 0;
 		}
-		else if (value3 > 9999)
+		else if (iAttente > 9999)
 		{
-			value3 = 10000;
+			iAttente = 10000;
 		}
-		((Control)textBoxTemps).Text = value3.ToString();
+		textBoxTemps.Text = iAttente.ToString();
 		// Only a stored 1 checks the box. Any other value leaves the designer's unchecked state.
 		if (FormPrincipale.M_iniParam.GetValue("Disto3D", "Integrer LEICA", 0) == 1)
 		{
@@ -111,15 +111,15 @@ public class OptionsDisto3D : System.Windows.Forms.Form
 			using FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 			// The starting folder comes from the saved profile, not from textBoxRep, so a folder
 			// picked earlier but not yet saved is not reused.
-			string value = FormPrincipale.M_iniParam.GetValue("Disto3D", "Rep Installation", "C:\\Program Files\\Leica Geosystems\\3D Disto");
+			string strRep = FormPrincipale.M_iniParam.GetValue("Disto3D", "Rep Installation", "C:\\Program Files\\Leica Geosystems\\3D Disto");
 			// An empty stored path opens the browser at the common program files folder instead.
-			if (value == "")
+			if (strRep == "")
 			{
 				folderBrowserDialog.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles);
 			}
 			else
 			{
-				folderBrowserDialog.SelectedPath = value;
+				folderBrowserDialog.SelectedPath = strRep;
 			}
 			folderBrowserDialog.ShowNewFolderButton = false;
 			folderBrowserDialog.Description = ResourceLoader.LoadString("IDS_REP_INSTALL_LEICA");
@@ -138,11 +138,11 @@ public class OptionsDisto3D : System.Windows.Forms.Form
 	/// </summary>
 	private void OptionsDisto3D_KeyPress(object sender, KeyPressEventArgs e)
 	{
-		if (e.KeyChar == Convert.ToChar((object)Keys.Escape))
+		if (e.KeyChar == Convert.ToChar(Keys.Escape))
 		{
 			this.DialogResult = DialogResult.OK;
 		}
-		else if (e.KeyChar == Convert.ToChar((object)Keys.Return))
+		else if (e.KeyChar == Convert.ToChar(Keys.Return))
 		{
 			// Enter runs the same save path as the OK button. The sender and args are not read
 			// there.
@@ -160,34 +160,34 @@ public class OptionsDisto3D : System.Windows.Forms.Form
 		}
 		// When GetValue returns false, the stored port is left unchanged. Only a value it returns
 		// is clamped and saved.
-		if (comboBoxPort.GetValue(out int value))
+		if (comboBoxPort.GetValue(out int iPort))
 		{
-			if (value < 1)
+			if (iPort < 1)
 			{
-				value = 1;
+				iPort = 1;
 			}
-			FormPrincipale.M_iniParam.SetValue("Disto3D", "Port COM", value);
+			FormPrincipale.M_iniParam.SetValue("Disto3D", "Port COM", iPort);
 		}
-		if (textBoxTemps.GetValue(out int value2))
+		if (textBoxTemps.GetValue(out int iAttente))
 		{
-			if (value2 < 0)
+			if (iAttente < 0)
 			{
-				value2 = 0;
+				iAttente = 0;
 			}
-			else if (value2 > 9999)
+			else if (iAttente > 9999)
 			{
-				value2 = 10000;
+				iAttente = 10000;
 			}
-			FormPrincipale.M_iniParam.SetValue("Disto3D", "Attente COM", value2);
+			FormPrincipale.M_iniParam.SetValue("Disto3D", "Attente COM", iAttente);
 		}
 		FormPrincipale.M_iniParam.SetValue("Disto3D", "Beep COM", checkBoxBeepFor3D.Checked ? 1 : 0);
 		FormPrincipale.M_iniParam.SetValue("Disto3D", "Utiliser Alerte Ecart", checkBoxAlerteEcart3D.Checked ? 1 : 0);
 		// A gap of zero or less is not written, so the previously stored gap stays. An accepted
 		// gap is converted from the current unit to the default unit before it is stored.
-		if (textBoxAlerteEcart.GetValue(out double value3) && value3 > 0.0)
+		if (textBoxAlerteEcart.GetValue(out double dEcart) && dEcart > 0.0)
 		{
-			value3 = Unites.UniteCouranteVersDefaut(value3, (VizaPont.enumTypeUnite)0);
-			FormPrincipale.M_iniParam.SetValue("Disto3D", "Ecart Mur Ouv", value3);
+			dEcart = Unites.UniteCouranteVersDefaut(dEcart, VizaPont.enumTypeUnite.LONGUEUR);
+			FormPrincipale.M_iniParam.SetValue("Disto3D", "Ecart Mur Ouv", dEcart);
 		}
 		FormPrincipale.M_iniParam.SetValue("Disto3D", "Integrer LEICA", checkBoxIntegrerOnglet.Checked ? 1 : 0);
 		FormPrincipale.M_iniParam.SetValue("Disto3D", "Rep Installation", textBoxRep.Text);
