@@ -57,33 +57,33 @@ public class OptionsOldBluetooth : System.Windows.Forms.Form
 		comboBoxPort.SetInputType(Commun.XD2Components.Controls.NumericComboBox.NumericEditType.Integer);
 		comboBoxPort.SetIntervalValue(Commun.XD2Components.Controls.NumericComboBox.IntervalEditType.Positive);
 		// Same default and floor as Telemetre.InitialiserPortCom: a stored 0 or less shows as 1.
-		int value = FormPrincipale.M_iniParam.GetValue("General", "Port COM", 6);
-		if (value < 1)
+		int iPort = FormPrincipale.M_iniParam.GetValue("General", "Port COM", 6);
+		if (iPort < 1)
 		{
-			value = 1;
+			iPort = 1;
 		}
-		((Control)comboBoxPort).Text = value.ToString();
+		comboBoxPort.Text = iPort.ToString();
 		textBoxTemps.SetChiffresApresVirgule(0);
 		textBoxTemps.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Integer);
 		textBoxTemps.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.PositiveOrNull);
 		// Below 1 Telemetre waits without limit, so 0 is kept as typed.
-		int value2 = FormPrincipale.M_iniParam.GetValue("General", "Attente COM", 700);
-		if (value2 < 0)
+		int iAttente = FormPrincipale.M_iniParam.GetValue("General", "Attente COM", 700);
+		if (iAttente < 0)
 		{
-			value2 = 0;
+			iAttente = 0;
 		}
-		((Control)textBoxTemps).Text = value2.ToString();
+		textBoxTemps.Text = iAttente.ToString();
 		checkBoxConfirme.Checked = FormPrincipale.M_iniParam.GetValue("General", "Confirme COM", 0) != 0;
 		checkBoxBeep.Checked = FormPrincipale.M_iniParam.GetValue("General", "Beep COM", 1) != 0;
 		checkBoxException.Checked = FormPrincipale.M_iniParam.GetValue("General", "Exception COM", 1) != 0;
 		textBoxTemporisation.SetChiffresApresVirgule(0);
 		textBoxTemporisation.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Integer);
 		textBoxTemporisation.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.PositiveOrNull);
-		((Control)textBoxTemporisation).Text = FormPrincipale.M_iniParam.GetValue("General", "Temporisation", 3).ToString();
+		textBoxTemporisation.Text = FormPrincipale.M_iniParam.GetValue("General", "Temporisation", 3).ToString();
 		textBoxDureeTracking.SetChiffresApresVirgule(0);
 		textBoxDureeTracking.SetInputType(Commun.XD2Components.Controls.NumericEdit.NumericEditType.Integer);
 		textBoxDureeTracking.SetIntervalValue(Commun.XD2Components.Controls.NumericEdit.IntervalEditType.Positive);
-		((Control)textBoxDureeTracking).Text = FormPrincipale.M_iniParam.GetValue("General", "DureeTracking", 10).ToString();
+		textBoxDureeTracking.Text = FormPrincipale.M_iniParam.GetValue("General", "DureeTracking", 10).ToString();
 	}
 
 	/// <summary>
@@ -91,11 +91,11 @@ public class OptionsOldBluetooth : System.Windows.Forms.Form
 	/// </summary>
 	private void OptionsOldBluetooth_KeyPress(object sender, KeyPressEventArgs e)
 	{
-		if (e.KeyChar == Convert.ToChar((object)Keys.Escape))
+		if (e.KeyChar == Convert.ToChar(Keys.Escape))
 		{
 			this.DialogResult = DialogResult.Cancel;
 		}
-		else if (e.KeyChar == Convert.ToChar((object)Keys.Return))
+		else if (e.KeyChar == Convert.ToChar(Keys.Return))
 		{
 			btnOK_Click(null, null);
 		}
@@ -104,32 +104,32 @@ public class OptionsOldBluetooth : System.Windows.Forms.Form
 	private void btnOK_Click(object sender, EventArgs e)
 	{
 		// A value that cannot be read leaves the stored one unchanged.
-		if (comboBoxPort.GetValue(out int value))
+		if (comboBoxPort.GetValue(out int iPort))
 		{
-			if (value < 1)
+			if (iPort < 1)
 			{
-				value = 1;
+				iPort = 1;
 			}
-			FormPrincipale.M_iniParam.SetValue("General", "Port COM", value);
+			FormPrincipale.M_iniParam.SetValue("General", "Port COM", iPort);
 		}
-		if (textBoxTemps.GetValue(out int value2))
+		if (textBoxTemps.GetValue(out int iAttente))
 		{
-			if (value2 < 0)
+			if (iAttente < 0)
 			{
-				value2 = 0;
+				iAttente = 0;
 			}
-			FormPrincipale.M_iniParam.SetValue("General", "Attente COM", value2);
+			FormPrincipale.M_iniParam.SetValue("General", "Attente COM", iAttente);
 		}
 		FormPrincipale.M_iniParam.SetValue("General", "Confirme COM", checkBoxConfirme.Checked ? 1 : 0);
 		FormPrincipale.M_iniParam.SetValue("General", "Beep COM", checkBoxBeep.Checked ? 1 : 0);
 		FormPrincipale.M_iniParam.SetValue("General", "Exception COM", checkBoxException.Checked ? 1 : 0);
-		if (textBoxTemporisation.GetValue(out int value3) && value3 >= 0)
+		if (textBoxTemporisation.GetValue(out int iTemporisation) && iTemporisation >= 0)
 		{
-			FormPrincipale.M_iniParam.SetValue("General", "Temporisation", value3);
+			FormPrincipale.M_iniParam.SetValue("General", "Temporisation", iTemporisation);
 		}
-		if (textBoxDureeTracking.GetValue(out int value4) && value4 > 0)
+		if (textBoxDureeTracking.GetValue(out int iDureeTracking) && iDureeTracking > 0)
 		{
-			FormPrincipale.M_iniParam.SetValue("General", "DureeTracking", value4);
+			FormPrincipale.M_iniParam.SetValue("General", "DureeTracking", iDureeTracking);
 		}
 		this.DialogResult = DialogResult.OK;
 	}
