@@ -94,18 +94,18 @@ namespace TalteNex.Forms
 			tbHauteur.SetIntervalValue(NumericEdit.IntervalEditType.
 				Positive);
 			tbHauteur.SetNumericKeyboard(value);
-			((Control)tbHauteur).Text = "";
+			tbHauteur.Text = "";
 			MAJModificationCommande(false);
 			// num is the form width not used by the two buttons. With the designer sizes, 214 -
 			// (96 + 96) = 22, so each button gets 0.5 of the width with an offset of -11.
-			int num = ((Control)this).Width - (btnValider.Width + btnAnnulerTout.Width);
+			int num = Width - (btnValider.Width + btnAnnulerTout.Width);
 			AddCtrlDynamicWidth(btnValider, 0.5, -0.5 * num);
 			AddCtrlDynamicWidth(btnAnnulerTout, 0.5, -0.5 * num);
 			// With the designer sizes, 214 - (56 + 60) = 98, giving an offset of -49 for each
 			// control.
-			num = ((Control)this).Width - (((Control)btnHauteur).Width + ((Control)tbHauteur).Width);
-			AddCtrlDynamicWidth((Control)btnHauteur, 0.5, -0.5 * num);
-			AddCtrlDynamicWidth((Control)tbHauteur, 0.5, -0.5 * num);
+			num = Width - (btnHauteur.Width + tbHauteur.Width);
+			AddCtrlDynamicWidth(btnHauteur, 0.5, -0.5 * num);
+			AddCtrlDynamicWidth(tbHauteur, 0.5, -0.5 * num);
 			SetLabelForTooltips(labelAction);
 		}
 
@@ -154,37 +154,37 @@ namespace TalteNex.Forms
 				// open.
 				if (intCommande == 1)
 				{
-					((Control)radioButtonBois).Enabled = true;
-					((Control)radioButtonBeton).Enabled = true;
-					((Control)radioButtonAcier).Enabled = true;
+					radioButtonBois.Enabled = true;
+					radioButtonBeton.Enabled = true;
+					radioButtonAcier.Enabled = true;
 					int intCommande2 = FormPrincipale.PontTalteNex.GetIntCommande(2);
 					// Type codes: anything below 2, including 0, selects Bois, 2 selects Beton and
 					// 3 selects Acier.
 					radioButtonBois.Checked = ( (int)intCommande2 < 2 ); 
 					radioButtonBeton.Checked = ( (int)intCommande2 == 2 ); 
 					radioButtonAcier.Checked = ( (int)intCommande2 == 3 );
-					((Control)radioButtonHauteurPlafond).Enabled = true;
-					((Control)radioButtonHauteurMesuree).Enabled = true;
+					radioButtonHauteurPlafond.Enabled = true;
+					radioButtonHauteurMesuree.Enabled = true;
 					int intCommande3 = FormPrincipale.PontTalteNex.GetIntCommande(3);
 					// Only 2 means a measured height; every other value, including 0, means up to
 					// the ceiling.
 					radioButtonHauteurPlafond.Checked = !( (int)intCommande3 == 2 ); 
 					radioButtonHauteurMesuree.Checked = ( (int)intCommande3 == 2 );
 					EnableAndCheck(btnHauteur, enumAction.CHANGE_HAUTEUR);
-					if (((Control)btnHauteur).Enabled)
+					if (btnHauteur.Enabled)
 					{
-						((Control)tbHauteur).Enabled = true;
+						tbHauteur.Enabled = true;
 						Com_Generic.SetNumeric(tbHauteur, enumTypeUnite.LONGUEUR, FormPrincipale.PontTalteNex.GetDoubleCommande(1));
-						((Control)labelHauteur).Enabled = true;
+						labelHauteur.Enabled = true;
 					}
 					else
 					{
-						((Control)tbHauteur).Enabled = false;
-						((Control)tbHauteur).Text = "";
-						((Control)labelHauteur).Enabled = false;
+						tbHauteur.Enabled = false;
+						tbHauteur.Text = "";
+						labelHauteur.Enabled = false;
 					}
-					((Control)radioButtonLongueurAParoi).Enabled = true;
-					((Control)radioButtonLongueurMesuree).Enabled = true;
+					radioButtonLongueurAParoi.Enabled = true;
+					radioButtonLongueurMesuree.Enabled = true;
 					int intCommande4 = FormPrincipale.PontTalteNex.GetIntCommande(4);
 					// As for height, only 2 means a measured length; every other value means up to
 					// the walls.
@@ -194,36 +194,36 @@ namespace TalteNex.Forms
 				}
 				else if (intCommande > 0)
 				{
-					((Control)radioButtonBois).Enabled = false;
-					((Control)radioButtonBeton).Enabled = false;
-					((Control)radioButtonAcier).Enabled = false;
-					((Control)radioButtonHauteurPlafond).Enabled = false;
-					((Control)radioButtonHauteurMesuree).Enabled = false;
-					((Control)btnHauteur).Enabled = false;
+					radioButtonBois.Enabled = false;
+					radioButtonBeton.Enabled = false;
+					radioButtonAcier.Enabled = false;
+					radioButtonHauteurPlafond.Enabled = false;
+					radioButtonHauteurMesuree.Enabled = false;
+					btnHauteur.Enabled = false;
 					btnHauteur.Pushed = false;
-					((Control)labelHauteur).Enabled = false;
-					((Control)tbHauteur).Enabled = false;
-					((Control)tbHauteur).Text = "";
-					((Control)radioButtonLongueurAParoi).Enabled = false;
-					((Control)radioButtonLongueurMesuree).Enabled = false;
-					((Control)btnLongueur).Enabled = false;
+					labelHauteur.Enabled = false;
+					tbHauteur.Enabled = false;
+					tbHauteur.Text = "";
+					radioButtonLongueurAParoi.Enabled = false;
+					radioButtonLongueurMesuree.Enabled = false;
+					btnLongueur.Enabled = false;
 					btnLongueur.Pushed = false;
 				}
 				else
 				{
-					((Control)radioButtonBois).Enabled = true;
-					((Control)radioButtonBeton).Enabled = true;
-					((Control)radioButtonAcier).Enabled = true;
-					((Control)radioButtonHauteurPlafond).Enabled = false;
-					((Control)radioButtonHauteurMesuree).Enabled = false;
-					((Control)btnHauteur).Enabled = false;
+					radioButtonBois.Enabled = true;
+					radioButtonBeton.Enabled = true;
+					radioButtonAcier.Enabled = true;
+					radioButtonHauteurPlafond.Enabled = false;
+					radioButtonHauteurMesuree.Enabled = false;
+					btnHauteur.Enabled = false;
 					btnHauteur.Pushed = false;
-					((Control)labelHauteur).Enabled = false;
-					((Control)tbHauteur).Enabled = false;
-					((Control)tbHauteur).Text = "";
-					((Control)radioButtonLongueurAParoi).Enabled = false;
-					((Control)radioButtonLongueurMesuree).Enabled = false;
-					((Control)btnLongueur).Enabled = false;
+					labelHauteur.Enabled = false;
+					tbHauteur.Enabled = false;
+					tbHauteur.Text = "";
+					radioButtonLongueurAParoi.Enabled = false;
+					radioButtonLongueurMesuree.Enabled = false;
+					btnLongueur.Enabled = false;
 					btnLongueur.Pushed = false;
 				}
 			}
@@ -235,7 +235,7 @@ namespace TalteNex.Forms
 			}
 			// Saved so that all_MouseLeave can restore this text after a hover hint.
 			m_strAction = FormPrincipale.PontTalteNex.GetTexteCommande();
-			((Control)labelAction).Text = m_strAction;
+			labelAction.Text = m_strAction;
 			m_bInMAJModificationCommande = false;
 			return true;
 		}
@@ -276,35 +276,35 @@ namespace TalteNex.Forms
 			Com_Generic_SizeChanged(sender, e);
 			// The "ou" label starts 1 pixel right of btnHauteur and fills the gap up to tbHauteur.
 			// With the designer layout: 31 + 56 + 1 = 88, and a width of 112 - 88 - 1 = 23.
-			int num = ((Control)btnHauteur).Location.X + ((Control)btnHauteur).Size.Width + 1;
-			((Control)labelHauteur).Location = new System.Drawing.Point(num, ((Control)btnHauteur).Location.Y - 2);
-			((Control)labelHauteur).Size = new Size(((Control)tbHauteur).Location.X - num - 1, ((Control)btnHauteur).Size.Height - 2);
-			((Control)btnLongueur).Size = new Size(((Control)btnHauteur).Size.Width, ((Control)btnHauteur).Size.Height);
+			int num = btnHauteur.Location.X + btnHauteur.Size.Width + 1;
+			labelHauteur.Location = new System.Drawing.Point(num, btnHauteur.Location.Y - 2);
+			labelHauteur.Size = new Size(tbHauteur.Location.X - num - 1, btnHauteur.Size.Height - 2);
+			btnLongueur.Size = new Size(btnHauteur.Size.Width, btnHauteur.Size.Height);
 		}
 
 		private void all_MouseLeave(object sender, EventArgs e)
 		{
-			((Control)labelAction).Text = m_strAction;
+			labelAction.Text = m_strAction;
 		}
 
 		private void mode_MouseEnter(object sender, EventArgs e)
 		{
-			((Control)labelAction).Text = ResourceLoader.LoadString("IDS_RADIO_MODE_POUTRE");
+			labelAction.Text = ResourceLoader.LoadString("IDS_RADIO_MODE_POUTRE");
 		}
 
 		private void radioType_Enter(object sender, EventArgs e)
 		{
-			((Control)labelAction).Text = ResourceLoader.LoadString("IDS_RADIO_TYPE_POUTRE");
+			labelAction.Text = ResourceLoader.LoadString("IDS_RADIO_TYPE_POUTRE");
 		}
 
 		private void hauteur_MouseEnter(object sender, EventArgs e)
 		{
-			((Control)labelAction).Text = ResourceLoader.LoadString("IDS_RADIO_HAUTEUR_POUTRE");
+			labelAction.Text = ResourceLoader.LoadString("IDS_RADIO_HAUTEUR_POUTRE");
 		}
 
 		private void longueur_MouseEnter(object sender, EventArgs e)
 		{
-			((Control)labelAction).Text = ResourceLoader.LoadString("IDS_RADIO_LONGUEUR_POUTRE");
+			labelAction.Text = ResourceLoader.LoadString("IDS_RADIO_LONGUEUR_POUTRE");
 		}
 
 		public override bool EstUneCommandePourAppareil3D()
@@ -442,7 +442,7 @@ namespace TalteNex.Forms
 			}
 			else
 			{
-				((Control)tbHauteur).Text = "";
+				tbHauteur.Text = "";
 				FormPrincipale.PontTalteNex.SetDoubleCommande(1, -1.0);
 			}
 			// Refresh runs on both paths so the box shows the value the command now holds.
@@ -543,275 +543,275 @@ namespace TalteNex.Forms
 			groupBoxLongueur.SuspendLayout();
 			groupBoxMode.SuspendLayout();
 			groupBoxHauteur.SuspendLayout();
-			((Control)this).SuspendLayout();
-			((Control)labelAction).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			((Control)labelAction).BackColor = Color.DodgerBlue;
-			((Control)labelAction).ForeColor = Color.White;
+			SuspendLayout();
+			labelAction.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			labelAction.BackColor = Color.DodgerBlue;
+			labelAction.ForeColor = Color.White;
 			labelAction.BorderStyle = BorderStyle.Fixed3D;
-			((Control)labelAction).Font = new System.Drawing.Font("Microsoft Sans Serif", 10f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			labelAction.Font = new System.Drawing.Font("Microsoft Sans Serif", 10f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			((Control)labelAction).ImeMode = ImeMode.NoControl;
-			((Control)labelAction).Location = new System.Drawing.Point(6, 283);
-			((Control)labelAction).Name = "labelAction";
-			helpProvider1.SetShowHelp((Control)labelAction, value: false);
-			((Control)labelAction).Size = new Size(200, 42);
-			((Control)labelAction).TabIndex = 7;
-			((Control)btnUndo).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			labelAction.Location = new System.Drawing.Point(6, 283);
+			labelAction.Name = "labelAction";
+			helpProvider1.SetShowHelp(labelAction, value: false);
+			labelAction.Size = new Size(200, 42);
+			labelAction.TabIndex = 7;
+			btnUndo.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			((ButtonBase)btnUndo).Image = (System.Drawing.Image)componentResourceManager.GetObject("btnUndo.Image");
 			((Control)btnUndo).ImeMode = ImeMode.NoControl;
-			((Control)btnUndo).Location = new System.Drawing.Point(6, 333);
-			((Control)btnUndo).Name = "btnUndo";
-			helpProvider1.SetShowHelp((Control)btnUndo, value: false);
-			((Control)btnUndo).Size = new Size(200, 32);
-			((Control)btnUndo).TabIndex = 6;
-			((Control)btnUndo).Text = "Annuler dernière action";
+			btnUndo.Location = new System.Drawing.Point(6, 333);
+			btnUndo.Name = "btnUndo";
+			helpProvider1.SetShowHelp(btnUndo, value: false);
+			btnUndo.Size = new Size(200, 32);
+			btnUndo.TabIndex = 6;
+			btnUndo.Text = "Annuler dernière action";
 			((ButtonBase)btnUndo).TextImageRelation = TextImageRelation.ImageBeforeText;
-			((Control)btnUndo).Click += new EventHandler(btnUndo_Click);
-			((Control)btnAnnulerTout).Anchor = AnchorStyles.Top | AnchorStyles.Right;
+			btnUndo.Click += new EventHandler(btnUndo_Click);
+			btnAnnulerTout.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			((ButtonBase)btnAnnulerTout).Image = (System.Drawing.Image)componentResourceManager.GetObject("btnAnnulerTout.Image");
 			((Control)btnAnnulerTout).ImeMode = ImeMode.NoControl;
-			((Control)btnAnnulerTout).Location = new System.Drawing.Point(110, 372);
-			((Control)btnAnnulerTout).Name = "btnAnnulerTout";
-			helpProvider1.SetShowHelp((Control)btnAnnulerTout, value: false);
-			((Control)btnAnnulerTout).Size = new Size(96, 32);
-			((Control)btnAnnulerTout).TabIndex = 5;
-			((Control)btnAnnulerTout).Text = "   Annuler";
+			btnAnnulerTout.Location = new System.Drawing.Point(110, 372);
+			btnAnnulerTout.Name = "btnAnnulerTout";
+			helpProvider1.SetShowHelp(btnAnnulerTout, value: false);
+			btnAnnulerTout.Size = new Size(96, 32);
+			btnAnnulerTout.TabIndex = 5;
+			btnAnnulerTout.Text = "   Annuler";
 			((ButtonBase)btnAnnulerTout).TextImageRelation = TextImageRelation.ImageBeforeText;
-			((Control)btnAnnulerTout).Click += new EventHandler(btnAnnulerTout_Click);
+			btnAnnulerTout.Click += new EventHandler(btnAnnulerTout_Click);
 			((ButtonBase)btnValider).Image = (System.Drawing.Image)componentResourceManager.GetObject("btnValider.Image");
 			((Control)btnValider).ImeMode = ImeMode.NoControl;
-			((Control)btnValider).Location = new System.Drawing.Point(6, 372);
-			((Control)btnValider).Name = "btnValider";
-			helpProvider1.SetShowHelp((Control)btnValider, value: false);
-			((Control)btnValider).Size = new Size(96, 32);
-			((Control)btnValider).TabIndex = 4;
-			((Control)btnValider).Text = "   Valider";
+			btnValider.Location = new System.Drawing.Point(6, 372);
+			btnValider.Name = "btnValider";
+			helpProvider1.SetShowHelp(btnValider, value: false);
+			btnValider.Size = new Size(96, 32);
+			btnValider.TabIndex = 4;
+			btnValider.Text = "   Valider";
 			((ButtonBase)btnValider).TextImageRelation = TextImageRelation.ImageBeforeText;
-			((Control)btnValider).Click += new EventHandler(btnValider_Click);
+			btnValider.Click += new EventHandler(btnValider_Click);
 			helpProvider1.HelpNamespace = "TalteNex_fr.chm";
-			((Control)groupBoxType).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			((Control)groupBoxType).Controls.Add((Control)(object)radioButtonAcier);
-			((Control)groupBoxType).Controls.Add((Control)(object)radioButtonBeton);
-			((Control)groupBoxType).Controls.Add((Control)(object)radioButtonBois);
-			((Control)groupBoxType).Location = new System.Drawing.Point(6, 63);
-			((Control)groupBoxType).Name = "groupBoxType";
-			helpProvider1.SetShowHelp((Control)groupBoxType, value: false);
-			((Control)groupBoxType).Size = new Size(200, 80);
-			((Control)groupBoxType).TabIndex = 1;
+			groupBoxType.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			groupBoxType.Controls.Add(radioButtonAcier);
+			groupBoxType.Controls.Add(radioButtonBeton);
+			groupBoxType.Controls.Add(radioButtonBois);
+			groupBoxType.Location = new System.Drawing.Point(6, 63);
+			groupBoxType.Name = "groupBoxType";
+			helpProvider1.SetShowHelp(groupBoxType, value: false);
+			groupBoxType.Size = new Size(200, 80);
+			groupBoxType.TabIndex = 1;
 			groupBoxType.TabStop = false;
-			((Control)groupBoxType).Text = "Type ";
-			((Control)groupBoxType).Leave += new EventHandler(all_MouseLeave);
-			((Control)radioButtonAcier).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			groupBoxType.Text = "Type ";
+			groupBoxType.Leave += new EventHandler(all_MouseLeave);
+			radioButtonAcier.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			((Control)radioButtonAcier).ImeMode = ImeMode.NoControl;
-			((Control)radioButtonAcier).Location = new System.Drawing.Point(11, 56);
-			((Control)radioButtonAcier).Name = "radioButtonAcier";
-			helpProvider1.SetShowHelp((Control)radioButtonAcier, value: true);
-			((Control)radioButtonAcier).Size = new Size(183, 18);
-			((Control)radioButtonAcier).TabIndex = 2;
-			((Control)radioButtonAcier).Text = "Acier - Section IPN";
+			radioButtonAcier.Location = new System.Drawing.Point(11, 56);
+			radioButtonAcier.Name = "radioButtonAcier";
+			helpProvider1.SetShowHelp(radioButtonAcier, value: true);
+			radioButtonAcier.Size = new Size(183, 18);
+			radioButtonAcier.TabIndex = 2;
+			radioButtonAcier.Text = "Acier - Section IPN";
 			radioButtonAcier.UseVisualStyleBackColor = true;
 			radioButtonAcier.CheckedChanged += new EventHandler(radioButtonAcier_CheckedChanged);
-			((Control)radioButtonAcier).MouseEnter += new EventHandler(radioType_Enter);
-			((Control)radioButtonAcier).MouseLeave += new EventHandler(all_MouseLeave);
-			((Control)radioButtonBeton).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			radioButtonAcier.MouseEnter += new EventHandler(radioType_Enter);
+			radioButtonAcier.MouseLeave += new EventHandler(all_MouseLeave);
+			radioButtonBeton.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			((Control)radioButtonBeton).ImeMode = ImeMode.NoControl;
-			((Control)radioButtonBeton).Location = new System.Drawing.Point(11, 36);
-			((Control)radioButtonBeton).Name = "radioButtonBeton";
-			helpProvider1.SetShowHelp((Control)radioButtonBeton, value: true);
-			((Control)radioButtonBeton).Size = new Size(183, 18);
-			((Control)radioButtonBeton).TabIndex = 1;
-			((Control)radioButtonBeton).Text = "Béton - Section rectangulaire";
+			radioButtonBeton.Location = new System.Drawing.Point(11, 36);
+			radioButtonBeton.Name = "radioButtonBeton";
+			helpProvider1.SetShowHelp(radioButtonBeton, value: true);
+			radioButtonBeton.Size = new Size(183, 18);
+			radioButtonBeton.TabIndex = 1;
+			radioButtonBeton.Text = "Béton - Section rectangulaire";
 			radioButtonBeton.UseVisualStyleBackColor = true;
 			radioButtonBeton.CheckedChanged += new EventHandler(radioButtonBeton_CheckedChanged);
-			((Control)radioButtonBeton).MouseEnter += new EventHandler(radioType_Enter);
-			((Control)radioButtonBeton).MouseLeave += new EventHandler(all_MouseLeave);
-			((Control)radioButtonBois).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			radioButtonBeton.MouseEnter += new EventHandler(radioType_Enter);
+			radioButtonBeton.MouseLeave += new EventHandler(all_MouseLeave);
+			radioButtonBois.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			radioButtonBois.Checked = true;
-			((Control)radioButtonBois).Location = new System.Drawing.Point(11, 16);
-			((Control)radioButtonBois).Name = "radioButtonBois";
-			((Control)radioButtonBois).Size = new Size(183, 18);
-			((Control)radioButtonBois).TabIndex = 0;
+			radioButtonBois.Location = new System.Drawing.Point(11, 16);
+			radioButtonBois.Name = "radioButtonBois";
+			radioButtonBois.Size = new Size(183, 18);
+			radioButtonBois.TabIndex = 0;
 			radioButtonBois.TabStop = true;
-			((Control)radioButtonBois).Text = "Bois - Section rectangulaire";
+			radioButtonBois.Text = "Bois - Section rectangulaire";
 			radioButtonBois.UseVisualStyleBackColor = true;
 			radioButtonBois.CheckedChanged += new EventHandler(radioButtonBois_CheckedChanged);
-			((Control)radioButtonBois).MouseEnter += new EventHandler(radioType_Enter);
-			((Control)radioButtonBois).MouseLeave += new EventHandler(all_MouseLeave);
+			radioButtonBois.MouseEnter += new EventHandler(radioType_Enter);
+			radioButtonBois.MouseLeave += new EventHandler(all_MouseLeave);
 			((Control)radioButtonHauteurMesuree).ImeMode = ImeMode.NoControl;
-			((Control)radioButtonHauteurMesuree).Location = new System.Drawing.Point(11, 36);
-			((Control)radioButtonHauteurMesuree).Name = "radioButtonHauteurMesuree";
-			helpProvider1.SetShowHelp((Control)radioButtonHauteurMesuree, value: true);
-			((Control)radioButtonHauteurMesuree).Size = new Size(15, 18);
-			((Control)radioButtonHauteurMesuree).TabIndex = 1;
+			radioButtonHauteurMesuree.Location = new System.Drawing.Point(11, 36);
+			radioButtonHauteurMesuree.Name = "radioButtonHauteurMesuree";
+			helpProvider1.SetShowHelp(radioButtonHauteurMesuree, value: true);
+			radioButtonHauteurMesuree.Size = new Size(15, 18);
+			radioButtonHauteurMesuree.TabIndex = 1;
 			radioButtonHauteurMesuree.UseVisualStyleBackColor = true;
 			radioButtonHauteurMesuree.CheckedChanged += new EventHandler(radioButtonHauteurMesuree_CheckedChanged);
-			((Control)radioButtonHauteurMesuree).MouseEnter += new EventHandler(hauteur_MouseEnter);
-			((Control)radioButtonHauteurMesuree).MouseLeave += new EventHandler(all_MouseLeave);
-			((Control)tbHauteur).Anchor = AnchorStyles.Top | AnchorStyles.Right;
-			((Control)tbHauteur).Location = new System.Drawing.Point(112, 35);
-			((Control)tbHauteur).Name = "tbHauteur";
-			helpProvider1.SetShowHelp((Control)tbHauteur, value: false);
-			((Control)tbHauteur).Size = new Size(60, 20);
-			((Control)tbHauteur).TabIndex = 3;
-			((Control)tbHauteur).Leave += new EventHandler(tbHauteur_Leave);
-			((Control)tbHauteur).MouseEnter += new EventHandler(hauteur_MouseEnter);
-			((Control)tbHauteur).MouseLeave += new EventHandler(all_MouseLeave);
-			((Control)groupBoxLongueur).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			((Control)groupBoxLongueur).Controls.Add((Control)(object)btnLongueur);
-			((Control)groupBoxLongueur).Controls.Add((Control)(object)radioButtonLongueurMesuree);
-			((Control)groupBoxLongueur).Controls.Add((Control)(object)radioButtonLongueurAParoi);
-			((Control)groupBoxLongueur).Location = new System.Drawing.Point(6, 211);
-			((Control)groupBoxLongueur).Name = "groupBoxLongueur";
-			helpProvider1.SetShowHelp((Control)groupBoxLongueur, value: true);
-			((Control)groupBoxLongueur).Size = new Size(200, 62);
-			((Control)groupBoxLongueur).TabIndex = 3;
+			radioButtonHauteurMesuree.MouseEnter += new EventHandler(hauteur_MouseEnter);
+			radioButtonHauteurMesuree.MouseLeave += new EventHandler(all_MouseLeave);
+			tbHauteur.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+			tbHauteur.Location = new System.Drawing.Point(112, 35);
+			tbHauteur.Name = "tbHauteur";
+			helpProvider1.SetShowHelp(tbHauteur, value: false);
+			tbHauteur.Size = new Size(60, 20);
+			tbHauteur.TabIndex = 3;
+			tbHauteur.Leave += new EventHandler(tbHauteur_Leave);
+			tbHauteur.MouseEnter += new EventHandler(hauteur_MouseEnter);
+			tbHauteur.MouseLeave += new EventHandler(all_MouseLeave);
+			groupBoxLongueur.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			groupBoxLongueur.Controls.Add(btnLongueur);
+			groupBoxLongueur.Controls.Add(radioButtonLongueurMesuree);
+			groupBoxLongueur.Controls.Add(radioButtonLongueurAParoi);
+			groupBoxLongueur.Location = new System.Drawing.Point(6, 211);
+			groupBoxLongueur.Name = "groupBoxLongueur";
+			helpProvider1.SetShowHelp(groupBoxLongueur, value: true);
+			groupBoxLongueur.Size = new Size(200, 62);
+			groupBoxLongueur.TabIndex = 3;
 			groupBoxLongueur.TabStop = false;
-			((Control)groupBoxLongueur).Text = "Longueur ";
+			groupBoxLongueur.Text = "Longueur ";
 			((ButtonWithStyle)btnLongueur).AlwaysDrawBorder = true;
-			((Control)btnLongueur).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			btnLongueur.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			btnLongueur.ButtonStyle = ButtonStyle.ToggleButton;
-			((Control)btnLongueur).Location = new System.Drawing.Point(30, 35);
-			((Control)btnLongueur).Name = "btnLongueur";
+			btnLongueur.Location = new System.Drawing.Point(30, 35);
+			btnLongueur.Name = "btnLongueur";
 			((ButtonWithStyle)btnLongueur).Selectable = false;
-			helpProvider1.SetShowHelp((Control)btnLongueur, value: false);
-			((Control)btnLongueur).Size = new Size(56, 20);
-			((Control)btnLongueur).TabIndex = 2;
-			((Control)btnLongueur).Text = "Mesurer";
-			((Control)btnLongueur).Click += new EventHandler(btnLongueur_Click);
-			((Control)btnLongueur).MouseEnter += new EventHandler(longueur_MouseEnter);
-			((Control)btnLongueur).MouseLeave += new EventHandler(all_MouseLeave);
+			helpProvider1.SetShowHelp(btnLongueur, value: false);
+			btnLongueur.Size = new Size(56, 20);
+			btnLongueur.TabIndex = 2;
+			btnLongueur.Text = "Mesurer";
+			btnLongueur.Click += new EventHandler(btnLongueur_Click);
+			btnLongueur.MouseEnter += new EventHandler(longueur_MouseEnter);
+			btnLongueur.MouseLeave += new EventHandler(all_MouseLeave);
 			((Control)radioButtonLongueurMesuree).ImeMode = ImeMode.NoControl;
-			((Control)radioButtonLongueurMesuree).Location = new System.Drawing.Point(11, 36);
-			((Control)radioButtonLongueurMesuree).Name = "radioButtonLongueurMesuree";
-			helpProvider1.SetShowHelp((Control)radioButtonLongueurMesuree, value: true);
-			((Control)radioButtonLongueurMesuree).Size = new Size(76, 18);
-			((Control)radioButtonLongueurMesuree).TabIndex = 1;
+			radioButtonLongueurMesuree.Location = new System.Drawing.Point(11, 36);
+			radioButtonLongueurMesuree.Name = "radioButtonLongueurMesuree";
+			helpProvider1.SetShowHelp(radioButtonLongueurMesuree, value: true);
+			radioButtonLongueurMesuree.Size = new Size(76, 18);
+			radioButtonLongueurMesuree.TabIndex = 1;
 			radioButtonLongueurMesuree.UseVisualStyleBackColor = true;
 			radioButtonLongueurMesuree.CheckedChanged += new EventHandler(radioButtonLongueurMesuree_CheckedChanged);
-			((Control)radioButtonLongueurMesuree).MouseEnter += new EventHandler(longueur_MouseEnter);
-			((Control)radioButtonLongueurMesuree).MouseLeave += new EventHandler(all_MouseLeave);
-			((Control)radioButtonLongueurAParoi).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			radioButtonLongueurMesuree.MouseEnter += new EventHandler(longueur_MouseEnter);
+			radioButtonLongueurMesuree.MouseLeave += new EventHandler(all_MouseLeave);
+			radioButtonLongueurAParoi.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			radioButtonLongueurAParoi.Checked = true;
 			((Control)radioButtonLongueurAParoi).ImeMode = ImeMode.NoControl;
-			((Control)radioButtonLongueurAParoi).Location = new System.Drawing.Point(11, 16);
-			((Control)radioButtonLongueurAParoi).Name = "radioButtonLongueurAParoi";
-			helpProvider1.SetShowHelp((Control)radioButtonLongueurAParoi, value: true);
-			((Control)radioButtonLongueurAParoi).Size = new Size(183, 18);
-			((Control)radioButtonLongueurAParoi).TabIndex = 0;
+			radioButtonLongueurAParoi.Location = new System.Drawing.Point(11, 16);
+			radioButtonLongueurAParoi.Name = "radioButtonLongueurAParoi";
+			helpProvider1.SetShowHelp(radioButtonLongueurAParoi, value: true);
+			radioButtonLongueurAParoi.Size = new Size(183, 18);
+			radioButtonLongueurAParoi.TabIndex = 0;
 			radioButtonLongueurAParoi.TabStop = true;
-			((Control)radioButtonLongueurAParoi).Text = "Jusqu'aux parois de la pièce";
+			radioButtonLongueurAParoi.Text = "Jusqu'aux parois de la pièce";
 			radioButtonLongueurAParoi.UseVisualStyleBackColor = true;
 			radioButtonLongueurAParoi.CheckedChanged += new EventHandler(radioButtonLongueurAParoi_CheckedChanged);
-			((Control)radioButtonLongueurAParoi).MouseEnter += new EventHandler(longueur_MouseEnter);
-			((Control)radioButtonLongueurAParoi).MouseLeave += new EventHandler(all_MouseLeave);
+			radioButtonLongueurAParoi.MouseEnter += new EventHandler(longueur_MouseEnter);
+			radioButtonLongueurAParoi.MouseLeave += new EventHandler(all_MouseLeave);
 			((ButtonWithStyle)btnHauteur).AlwaysDrawBorder = true;
 			btnHauteur.ButtonStyle = ButtonStyle.ToggleButton;
-			((Control)btnHauteur).Location = new System.Drawing.Point(31, 35);
-			((Control)btnHauteur).Name = "btnHauteur";
+			btnHauteur.Location = new System.Drawing.Point(31, 35);
+			btnHauteur.Name = "btnHauteur";
 			((ButtonWithStyle)btnHauteur).Selectable = false;
-			helpProvider1.SetShowHelp((Control)btnHauteur, value: false);
-			((Control)btnHauteur).Size = new Size(56, 20);
-			((Control)btnHauteur).TabIndex = 2;
-			((Control)btnHauteur).Text = "Mesurer";
-			((Control)btnHauteur).Click += new EventHandler(btnHauteur_Click);
-			((Control)btnHauteur).MouseEnter += new EventHandler(hauteur_MouseEnter);
-			((Control)btnHauteur).MouseLeave += new EventHandler(all_MouseLeave);
-			((Control)groupBoxMode).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			((Control)groupBoxMode).Controls.Add((Control)(object)radioButtonModeCopie);
-			((Control)groupBoxMode).Controls.Add((Control)(object)radioButtonModeCreation);
-			((Control)groupBoxMode).Location = new System.Drawing.Point(6, 0);
-			((Control)groupBoxMode).Name = "groupBoxMode";
-			helpProvider1.SetShowHelp((Control)groupBoxMode, value: false);
-			((Control)groupBoxMode).Size = new Size(200, 60);
-			((Control)groupBoxMode).TabIndex = 0;
+			helpProvider1.SetShowHelp(btnHauteur, value: false);
+			btnHauteur.Size = new Size(56, 20);
+			btnHauteur.TabIndex = 2;
+			btnHauteur.Text = "Mesurer";
+			btnHauteur.Click += new EventHandler(btnHauteur_Click);
+			btnHauteur.MouseEnter += new EventHandler(hauteur_MouseEnter);
+			btnHauteur.MouseLeave += new EventHandler(all_MouseLeave);
+			groupBoxMode.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			groupBoxMode.Controls.Add(radioButtonModeCopie);
+			groupBoxMode.Controls.Add(radioButtonModeCreation);
+			groupBoxMode.Location = new System.Drawing.Point(6, 0);
+			groupBoxMode.Name = "groupBoxMode";
+			helpProvider1.SetShowHelp(groupBoxMode, value: false);
+			groupBoxMode.Size = new Size(200, 60);
+			groupBoxMode.TabIndex = 0;
 			groupBoxMode.TabStop = false;
-			((Control)groupBoxMode).Text = "Mode ";
-			((Control)radioButtonModeCopie).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			groupBoxMode.Text = "Mode ";
+			radioButtonModeCopie.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			((Control)radioButtonModeCopie).ImeMode = ImeMode.NoControl;
-			((Control)radioButtonModeCopie).Location = new System.Drawing.Point(11, 36);
-			((Control)radioButtonModeCopie).Name = "radioButtonModeCopie";
-			helpProvider1.SetShowHelp((Control)radioButtonModeCopie, value: true);
-			((Control)radioButtonModeCopie).Size = new Size(183, 18);
-			((Control)radioButtonModeCopie).TabIndex = 1;
-			((Control)radioButtonModeCopie).Text = "Copie de la sélection";
+			radioButtonModeCopie.Location = new System.Drawing.Point(11, 36);
+			radioButtonModeCopie.Name = "radioButtonModeCopie";
+			helpProvider1.SetShowHelp(radioButtonModeCopie, value: true);
+			radioButtonModeCopie.Size = new Size(183, 18);
+			radioButtonModeCopie.TabIndex = 1;
+			radioButtonModeCopie.Text = "Copie de la sélection";
 			radioButtonModeCopie.UseVisualStyleBackColor = true;
 			radioButtonModeCopie.CheckedChanged += new EventHandler(radioButtonModeCopie_CheckedChanged);
-			((Control)radioButtonModeCopie).MouseEnter += new EventHandler(mode_MouseEnter);
-			((Control)radioButtonModeCopie).MouseLeave += new EventHandler(all_MouseLeave);
-			((Control)radioButtonModeCreation).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			radioButtonModeCopie.MouseEnter += new EventHandler(mode_MouseEnter);
+			radioButtonModeCopie.MouseLeave += new EventHandler(all_MouseLeave);
+			radioButtonModeCreation.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			radioButtonModeCreation.Checked = true;
 			((Control)radioButtonModeCreation).ImeMode = ImeMode.NoControl;
-			((Control)radioButtonModeCreation).Location = new System.Drawing.Point(11, 16);
-			((Control)radioButtonModeCreation).Name = "radioButtonModeCreation";
-			helpProvider1.SetShowHelp((Control)radioButtonModeCreation, value: true);
-			((Control)radioButtonModeCreation).Size = new Size(183, 18);
-			((Control)radioButtonModeCreation).TabIndex = 0;
+			radioButtonModeCreation.Location = new System.Drawing.Point(11, 16);
+			radioButtonModeCreation.Name = "radioButtonModeCreation";
+			helpProvider1.SetShowHelp(radioButtonModeCreation, value: true);
+			radioButtonModeCreation.Size = new Size(183, 18);
+			radioButtonModeCreation.TabIndex = 0;
 			radioButtonModeCreation.TabStop = true;
-			((Control)radioButtonModeCreation).Text = "Création / Modification";
+			radioButtonModeCreation.Text = "Création / Modification";
 			radioButtonModeCreation.UseVisualStyleBackColor = true;
 			radioButtonModeCreation.CheckedChanged += new EventHandler(radioButtonModeCreation_CheckedChanged);
-			((Control)radioButtonModeCreation).MouseEnter += new EventHandler(mode_MouseEnter);
-			((Control)radioButtonModeCreation).MouseLeave += new EventHandler(all_MouseLeave);
-			((Control)groupBoxHauteur).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			((Control)groupBoxHauteur).Controls.Add((Control)(object)btnHauteur);
-			((Control)groupBoxHauteur).Controls.Add((Control)(object)labelHauteur);
-			((Control)groupBoxHauteur).Controls.Add((Control)(object)tbHauteur);
-			((Control)groupBoxHauteur).Controls.Add((Control)(object)radioButtonHauteurMesuree);
-			((Control)groupBoxHauteur).Controls.Add((Control)(object)radioButtonHauteurPlafond);
-			((Control)groupBoxHauteur).Location = new System.Drawing.Point(6, 146);
-			((Control)groupBoxHauteur).Name = "groupBoxHauteur";
-			((Control)groupBoxHauteur).Size = new Size(200, 62);
-			((Control)groupBoxHauteur).TabIndex = 2;
+			radioButtonModeCreation.MouseEnter += new EventHandler(mode_MouseEnter);
+			radioButtonModeCreation.MouseLeave += new EventHandler(all_MouseLeave);
+			groupBoxHauteur.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			groupBoxHauteur.Controls.Add(btnHauteur);
+			groupBoxHauteur.Controls.Add(labelHauteur);
+			groupBoxHauteur.Controls.Add(tbHauteur);
+			groupBoxHauteur.Controls.Add(radioButtonHauteurMesuree);
+			groupBoxHauteur.Controls.Add(radioButtonHauteurPlafond);
+			groupBoxHauteur.Location = new System.Drawing.Point(6, 146);
+			groupBoxHauteur.Name = "groupBoxHauteur";
+			groupBoxHauteur.Size = new Size(200, 62);
+			groupBoxHauteur.TabIndex = 2;
 			groupBoxHauteur.TabStop = false;
-			((Control)groupBoxHauteur).Text = "Hauteur ";
-			((Control)labelHauteur).Location = new System.Drawing.Point(90, 39);
-			((Control)labelHauteur).Name = "labelHauteur";
-			((Control)labelHauteur).Size = new Size(20, 18);
-			((Control)labelHauteur).TabIndex = 4;
-			((Control)labelHauteur).Text = "ou";
+			groupBoxHauteur.Text = "Hauteur ";
+			labelHauteur.Location = new System.Drawing.Point(90, 39);
+			labelHauteur.Name = "labelHauteur";
+			labelHauteur.Size = new Size(20, 18);
+			labelHauteur.TabIndex = 4;
+			labelHauteur.Text = "ou";
 			labelHauteur.TextAlign = ContentAlignment.TopCenter;
-			((Control)labelHauteur).MouseEnter += new EventHandler(hauteur_MouseEnter);
-			((Control)labelHauteur).MouseLeave += new EventHandler(all_MouseLeave);
-			((Control)radioButtonHauteurPlafond).Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			labelHauteur.MouseEnter += new EventHandler(hauteur_MouseEnter);
+			labelHauteur.MouseLeave += new EventHandler(all_MouseLeave);
+			radioButtonHauteurPlafond.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 			radioButtonHauteurPlafond.Checked = true;
-			((Control)radioButtonHauteurPlafond).Location = new System.Drawing.Point(11, 16);
-			((Control)radioButtonHauteurPlafond).Name = "radioButtonHauteurPlafond";
-			((Control)radioButtonHauteurPlafond).Size = new Size(183, 18);
-			((Control)radioButtonHauteurPlafond).TabIndex = 0;
+			radioButtonHauteurPlafond.Location = new System.Drawing.Point(11, 16);
+			radioButtonHauteurPlafond.Name = "radioButtonHauteurPlafond";
+			radioButtonHauteurPlafond.Size = new Size(183, 18);
+			radioButtonHauteurPlafond.TabIndex = 0;
 			radioButtonHauteurPlafond.TabStop = true;
-			((Control)radioButtonHauteurPlafond).Text = "Jusqu'au plafond";
+			radioButtonHauteurPlafond.Text = "Jusqu'au plafond";
 			radioButtonHauteurPlafond.UseVisualStyleBackColor = true;
 			radioButtonHauteurPlafond.CheckedChanged += new EventHandler(radioButtonHauteurPlafond_CheckedChanged);
-			((Control)radioButtonHauteurPlafond).MouseEnter += new EventHandler(hauteur_MouseEnter);
-			((Control)radioButtonHauteurPlafond).MouseLeave += new EventHandler(all_MouseLeave);
+			radioButtonHauteurPlafond.MouseEnter += new EventHandler(hauteur_MouseEnter);
+			radioButtonHauteurPlafond.MouseLeave += new EventHandler(all_MouseLeave);
 			((Form)this).AutoScaleBaseSize = new Size(5, 13);
 			((ScrollableControl)this).AutoScroll = true;
 			((Form)this).ClientSize = new Size(214, 540);
 			((Form)this).ControlBox = false;
-			((Control)this).Controls.Add((Control)(object)groupBoxMode);
-			((Control)this).Controls.Add((Control)(object)groupBoxLongueur);
-			((Control)this).Controls.Add((Control)(object)groupBoxHauteur);
-			((Control)this).Controls.Add((Control)(object)groupBoxType);
-			((Control)this).Controls.Add((Control)labelAction);
-			((Control)this).Controls.Add((Control)btnUndo);
-			((Control)this).Controls.Add((Control)btnAnnulerTout);
-			((Control)this).Controls.Add((Control)btnValider);
+			Controls.Add(groupBoxMode);
+			Controls.Add(groupBoxLongueur);
+			Controls.Add(groupBoxHauteur);
+			Controls.Add(groupBoxType);
+			Controls.Add(labelAction);
+			Controls.Add(btnUndo);
+			Controls.Add(btnAnnulerTout);
+			Controls.Add(btnValider);
 			((Form)this).FormBorderStyle = FormBorderStyle.None;
-			helpProvider1.SetHelpKeyword((Control)this, "Web_Poutre.htm");
-			helpProvider1.SetHelpNavigator((Control)this, HelpNavigator.Topic);
+			helpProvider1.SetHelpKeyword(this, "Web_Poutre.htm");
+			helpProvider1.SetHelpNavigator(this, HelpNavigator.Topic);
 			((Form)this).MaximizeBox = false;
 			((Form)this).MinimizeBox = false;
-			((Control)this).Name = "Com_Poutre";
-			helpProvider1.SetShowHelp((Control)this, value: true);
+			Name = "Com_Poutre";
+			helpProvider1.SetShowHelp(this, value: true);
 			((Form)this).ShowInTaskbar = false;
-			((Control)this).Text = "Les poutres";
-			((Control)this).SizeChanged += new EventHandler(Com_Poutre_SizeChanged);
-			((Control)this).KeyDown += new KeyEventHandler(Com_Poutre_KeyDown);
+			Text = "Les poutres";
+			SizeChanged += new EventHandler(Com_Poutre_SizeChanged);
+			KeyDown += new KeyEventHandler(Com_Poutre_KeyDown);
 			groupBoxType.ResumeLayout(false);
 			groupBoxLongueur.ResumeLayout(false);
 			groupBoxMode.ResumeLayout(false);
 			groupBoxHauteur.ResumeLayout(false);
-			((Control)groupBoxHauteur).PerformLayout();
-			((Control)this).ResumeLayout(false);
+			groupBoxHauteur.PerformLayout();
+			ResumeLayout(false);
 		}
 
 		protected override void Dispose(bool disposing)
