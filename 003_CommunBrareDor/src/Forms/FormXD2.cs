@@ -40,7 +40,7 @@ public class FormXD2 : FormVisualStyle
       for (int index = 0; index < FormXD2.ListeFormXD2.Count; ++index)
       {
         if (FormXD2.ListeFormXD2[index] is FormXD2 control)
-          ChangeVisualStyle((Control) control);
+          ChangeVisualStyle(control);
       }
     }
   }
@@ -58,11 +58,11 @@ public class FormXD2 : FormVisualStyle
   protected override void OnLoad(EventArgs e)
   {
     base.OnLoad(e);
-    FormXD2.ChangeVisualStyle((Control) this);
+    FormXD2.ChangeVisualStyle(this);
     // Keeps a single entry per form even if OnLoad runs more than once.
-    if (FormXD2.ListeFormXD2.Contains((object) this))
+    if (FormXD2.ListeFormXD2.Contains(this))
       return;
-    FormXD2.ListeFormXD2.Add((object) this);
+    FormXD2.ListeFormXD2.Add(this);
   }
 
   protected override void OnClosed(EventArgs e)
@@ -70,7 +70,7 @@ public class FormXD2 : FormVisualStyle
     base.OnClosed(e);
     // Removes the form on close so that later style changes skip closed forms and the static list
     // stops holding them.
-    FormXD2.ListeFormXD2.Remove((object) this);
+    FormXD2.ListeFormXD2.Remove(this);
   }
 
   protected override void OnControlAdded(ControlEventArgs e)
@@ -98,7 +98,7 @@ public class FormXD2 : FormVisualStyle
     // left as they are, but their children are still visited.
     PropertyInfo property = control.GetType().GetProperty("Style", FormXD2.VisualStyle.GetType());
     if (property != (PropertyInfo) null && property.CanWrite)
-      property.SetValue((object) control, (object) FormXD2.M_VisualStyle, (object[]) null);
+      property.SetValue(control, FormXD2.M_VisualStyle, (object[]) null);
     foreach (object control1 in control.Controls)
       FormXD2.ChangeVisualStyle((Control) control1);
   }
