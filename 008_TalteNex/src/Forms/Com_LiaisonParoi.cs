@@ -421,7 +421,7 @@ namespace TalteNex.Forms
 							{
 								m_pagePieceSelect = new Crownwood.DotNetMagic.Controls.TabPage(ResourceLoader.LoadString("IDS_LIAISONS"), pieceSelectView,
 									m_pagePieceCur.ImageList, (int)TreeProjet.DonneImageItem(pieceSelect));
-								((Control)m_pagePieceSelect).Tag = pieceSelect;
+								m_pagePieceSelect.Tag = pieceSelect;
 								pieceSelectView.PanelTemporaire = true;
 
 								// Ajoute une page devant celle de la pièce sélectionnée
@@ -464,7 +464,7 @@ namespace TalteNex.Forms
 					pp.DataItem = pieceSelect;
 					m_pagePieceSelect.Title = ResourceLoader.LoadString("IDS_LIAISONS");
 					m_pagePieceSelect.ImageIndex = (int)TreeProjet.DonneImageItem(pieceSelect);
-					((Control)m_pagePieceSelect).Tag = pieceSelect;
+					m_pagePieceSelect.Tag = pieceSelect;
 				}
 
 			}
@@ -762,9 +762,9 @@ namespace TalteNex.Forms
 			{
 				// The current page's Tag holds the item whose first room gets its tree image
 				// refreshed. This happens only when FinCommande does not return a negative result.
-				if (((Control)m_pagePieceCur).Tag != null)
+				if (m_pagePieceCur.Tag != null)
 				{
-					nint [] pieceTable = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.PIECE, (nint)((Control)m_pagePieceCur).Tag);
+					nint [] pieceTable = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.PIECE, (nint)m_pagePieceCur.Tag);
 					if (pieceTable != null)
 					{
 						nint pieceItem = pieceTable[0];
