@@ -735,10 +735,10 @@ namespace TalteNex.Forms
 			}
 		}
 
-		private void mesureSimpleDifféréeToolStripMenuItem_Click(object bidon1, System.EventArgs bidon2)
+		private void mesureSimpleDifféréeToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// else = depuis le bouton directement = pas de MAJ
-			if (bidon1 != null)
+			if (sender != null)
 			{
 				MAJButtonDiff(1);
 			}
@@ -778,10 +778,10 @@ namespace TalteNex.Forms
 		/// Same toggle as the simple mode, with method 2. After the delay, tracking starts in mode
 		/// 1.
 		/// </summary>
-		private void trackingMinimumDifféréToolStripMenuItem_Click(object bidon1, System.EventArgs bidon2)
+		private void trackingMinimumDifféréToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// else = depuis le bouton directement = pas de MAJ
-			if (bidon1 != null)
+			if (sender != null)
 			{
 				MAJButtonDiff(2);
 			}
@@ -818,10 +818,10 @@ namespace TalteNex.Forms
 		/// Same toggle as the simple mode, with method 3. After the delay, tracking starts in mode
 		/// 2.
 		/// </summary>
-		private void trackingMaximumDifféréToolStripMenuItem_Click(object bidon1, System.EventArgs bidon2)
+		private void trackingMaximumDifféréToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// else = depuis le bouton directement = pas de MAJ
-			if (bidon1 != null)
+			if (sender != null)
 			{
 				MAJButtonDiff(3);
 			}

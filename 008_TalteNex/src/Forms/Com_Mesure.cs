@@ -1224,11 +1224,11 @@ namespace TalteNex.Forms
 
 
 
-		private void mesureSimpleDifféréeToolStripMenuItem_Click(object bidon1, EventArgs bidon2)
+		private void mesureSimpleDifféréeToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			// A null sender means the call comes from buttonDiff_Click, so the checked method is
 			// kept. A menu click passes its item and makes that method the checked one.
-			if (bidon1 != null)
+			if (sender != null)
 				MAJButtonDiff(1);
 
 			// Read before StopTimers, because StopTimers clears m_bOnMesureDiff. A second click
@@ -1274,9 +1274,9 @@ namespace TalteNex.Forms
 			MAJModificationCommande(false);
 		}
 
-		private void trackingMinimumDifféréToolStripMenuItem_Click(object bidon1, EventArgs bidon2)
+		private void trackingMinimumDifféréToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (bidon1 != null)
+			if (sender != null)
 				MAJButtonDiff(2);
 
 			bool	bOldstateD = m_bOnMesureDiff;
@@ -1314,9 +1314,9 @@ namespace TalteNex.Forms
 			MAJModificationCommande(false);
 		}
 
-		private void trackingMaximumDifféréToolStripMenuItem_Click(object bidon1, EventArgs bidon2)
+		private void trackingMaximumDifféréToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (bidon1 != null)
+			if (sender != null)
 				MAJButtonDiff(3);
 
 			bool	bOldstateD = m_bOnMesureDiff;
