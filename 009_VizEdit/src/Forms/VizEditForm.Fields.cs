@@ -1,11 +1,5 @@
-using System.Security.Permissions;
-using System.Windows.Forms;
-using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using Telerik.WindowsForms.Controls.ListView;
 using VizaLien;
-using VizEdit.Controls;
-using VizEdit.Graphic;
 
 namespace VizEdit.Forms
 {
