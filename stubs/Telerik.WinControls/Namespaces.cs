@@ -40,11 +40,3 @@ namespace Telerik.WinControls.RichTextEditor.UI
 	{
 	}
 }
-
-namespace Telerik.WindowsForms.Controls.ListView
-{
-	/// <summary>Placeholder of the list view's namespace.</summary>
-	public static class ListViewNamespace
-	{
-	}
-}
