@@ -192,9 +192,9 @@ namespace Commun.GLDrawing
 		/// </summary>
 		public virtual void DrawLine(PointF pt1, PointF pt2, UserZoom zoom)
 		{
-			PointF point = zoom.ClientToUser(pt2);
-			PointF point2 = zoom.ClientToUser(pt1);
-			DrawLine(point2, point);
+			PointF ptUser2 = zoom.ClientToUser(pt2);
+			PointF ptUser1 = zoom.ClientToUser(pt1);
+			DrawLine(ptUser1, ptUser2);
 			GC.KeepAlive(this);
 		}
 
@@ -390,12 +390,12 @@ namespace Commun.GLDrawing
 			Module1.glBegin(2u);
 			for (int i = 0; i < 36; i++)
 			{
-				double num = (double)i * 2.0 * Math.PI / 36.0;
-				double v = Math.Cos(num) * dRadius;
-				double num2 = ptCenter.X + v;
-				double v2 = Math.Sin(num) * dRadius;
-				double num3 = ptCenter.Y + v2;
-				Module1.glVertex2d(num2, num3);
+				double dAngle = (double)i * 2.0 * Math.PI / 36.0;
+				double dDx = Math.Cos(dAngle) * dRadius;
+				double dX = ptCenter.X + dDx;
+				double dDy = Math.Sin(dAngle) * dRadius;
+				double dY = ptCenter.Y + dDy;
+				Module1.glVertex2d(dX, dY);
 			}
 			Module1.glEnd();
 			GC.KeepAlive(this);
@@ -408,17 +408,17 @@ namespace Commun.GLDrawing
 		/// </summary>
 		public void DrawArc(Vect3D centre, double dRayon, double fAngleDeb, double fAngleFin, int iNbPointsCercle)
 		{
-			double v = fAngleFin - fAngleDeb;
-			int num = (int)Math.Ceiling((double)iNbPointsCercle * v / (2.0 * Math.PI));
+			double dBalayage = fAngleFin - fAngleDeb;
+			int iNbSegments = (int)Math.Ceiling((double)iNbPointsCercle * dBalayage / (2.0 * Math.PI));
 			Module1.glBegin(3u);
-			for (int i = 0; i <= num; i++)
+			for (int i = 0; i <= iNbSegments; i++)
 			{
-				double num2 = (double)i * v / (double)num + fAngleDeb;
-				double v2 = Math.Cos(num2) * dRayon;
-				double num3 = centre.X + v2;
-				double v3 = Math.Sin(num2) * dRayon;
-				double num4 = centre.Y + v3;
-				Module1.glVertex3d(num3, num4, centre.Z);
+				double dAngle = (double)i * dBalayage / (double)iNbSegments + fAngleDeb;
+				double dDx = Math.Cos(dAngle) * dRayon;
+				double dX = centre.X + dDx;
+				double dDy = Math.Sin(dAngle) * dRayon;
+				double dY = centre.Y + dDy;
+				Module1.glVertex3d(dX, dY, centre.Z);
 			}
 			Module1.glEnd();
 			GC.KeepAlive(this);
@@ -435,22 +435,22 @@ namespace Commun.GLDrawing
 		/// </summary>
 		public virtual void DrawArc(RectangleF rect, float fAngleDeb, float fAngleFin)
 		{
-			double num = (double)rect.Width * 0.5;
-			double num2 = (double)rect.Height * 0.5;
-			float num3 = (float)((double)rect.Top + num2);
-			double num4 = (double)rect.Width * 0.5;
-			PointF pointF = new PointF((float)((double)rect.Left + num4), num3);
-			double v = (double)fAngleFin - (double)fAngleDeb;
-			int num5 = (int)Math.Ceiling(v * 36.0 / (2.0 * Math.PI));
+			double dRayon = (double)rect.Width * 0.5;
+			double dDemiHauteur = (double)rect.Height * 0.5;
+			float fCentreY = (float)((double)rect.Top + dDemiHauteur);
+			double dDemiLargeur = (double)rect.Width * 0.5;
+			PointF ptCentre = new PointF((float)((double)rect.Left + dDemiLargeur), fCentreY);
+			double dBalayage = (double)fAngleFin - (double)fAngleDeb;
+			int iNbSegments = (int)Math.Ceiling(dBalayage * 36.0 / (2.0 * Math.PI));
 			Module1.glBegin(3u);
-			for (int i = 0; i <= num5; i++)
+			for (int i = 0; i <= iNbSegments; i++)
 			{
-				double num6 = (float)i * v / (float)num5 + (double)fAngleDeb;
-				double v2 = Math.Cos(num6) * num;
-				double num7 = (double)pointF.X + v2;
-				double v3 = Math.Sin(num6) * num;
-				double num8 = (double)pointF.Y + v3;
-				Module1.glVertex2d(num7, num8);
+				double dAngle = (float)i * dBalayage / (float)iNbSegments + (double)fAngleDeb;
+				double dDx = Math.Cos(dAngle) * dRayon;
+				double dX = (double)ptCentre.X + dDx;
+				double dDy = Math.Sin(dAngle) * dRayon;
+				double dY = (double)ptCentre.Y + dDy;
+				Module1.glVertex2d(dX, dY);
 			}
 			Module1.glEnd();
 			GC.KeepAlive(this);
@@ -479,12 +479,12 @@ namespace Commun.GLDrawing
 			Module1.glBegin(2u);
 			for (int i = 0; i < 36; i++)
 			{
-				double num = (double)i * 2.0 * Math.PI / 36.0;
-				double v = Math.Cos(num) * (double)xradius;
-				double num2 = (double)ptCenter.X + v;
-				double v2 = Math.Sin(num) * (double)yradius;
-				double num3 = (double)ptCenter.Y + v2;
-				Module1.glVertex2d(num2, num3);
+				double dAngle = (double)i * 2.0 * Math.PI / 36.0;
+				double dDx = Math.Cos(dAngle) * (double)xradius;
+				double dX = (double)ptCenter.X + dDx;
+				double dDy = Math.Sin(dAngle) * (double)yradius;
+				double dY = (double)ptCenter.Y + dDy;
+				Module1.glVertex2d(dX, dY);
 			}
 			Module1.glEnd();
 			Module1.glPopMatrix();
@@ -523,8 +523,8 @@ namespace Commun.GLDrawing
 		public virtual void FillRectangle(Brush brush, RectangleF rectangle, UserZoom zoom)
 		{
 			// The rectangle is converted from client to user coordinates before filling.
-			RectangleF rectangle2 = (RectangleF)zoom.ClientToUser(rectangle);
-			FillRectangle(brush, rectangle2);
+			RectangleF rectUser = (RectangleF)zoom.ClientToUser(rectangle);
+			FillRectangle(brush, rectUser);
 			GC.KeepAlive(this);
 		}
 
