@@ -148,8 +148,8 @@ namespace Commun.MyMath
         /// </summary>
         public double Puissance(double dir, double c)
         {
-            double num = Math.Cos(dir);
-            return this.Data.Y * num - this.Data.X * Math.Sin(dir) + c;
+            double cosDir = Math.Cos(dir);
+            return this.Data.Y * cosDir - this.Data.X * Math.Sin(dir) + c;
         }
 
         public double Puissance(Vect2D ptDeb, Vect2D ptFin)
@@ -378,8 +378,8 @@ namespace Commun.MyMath
             PointF[] array = new PointF[count];
             for (int i = 0; i < count; i++)
             {
-                PointF pointF = (PointF) this[i];
-                array[i] = pointF;
+                PointF point = (PointF) this[i];
+                array[i] = point;
             }
 
             GC.KeepAlive(this);
@@ -522,11 +522,11 @@ namespace Commun.MyMath
         /// </summary>
         public static Intersec PointProjection(Vect2D A, Vect2D B, Vect2D C, ref Vect2D P)
         {
-            Vect2D vect2D = C;
-            Vect2D vect2D2;
-            vect2D2 = (A - B).OrthoLeft();
-            Vect2D vect2D3 = vect2D + vect2D2;
-            Intersec result = Geom2D.LinesIntersection(A, B, vect2D, vect2D3, ref P);
+            Vect2D origin = C;
+            Vect2D normal;
+            normal = (A - B).OrthoLeft();
+            Vect2D normalEnd = origin + normal;
+            Intersec result = Geom2D.LinesIntersection(A, B, origin, normalEnd, ref P);
             return result;
         }
 
@@ -542,65 +542,65 @@ namespace Commun.MyMath
             else if (points.Count <= 3) result = true;
             else
             {
-                // num3 sums half of prev.Y*cur.X - cur.Y*prev.X over consecutive pairs, without
+                // signedArea sums half of prev.Y*cur.X - cur.Y*prev.X over consecutive pairs, without
                 // the pair from last to first. Its sign fixes the argument order passed to Angle,
                 // so that the angle measured is the inner one. Example: (0,0),(1,0),(1,1),(0,1)
                 // (counterclockwise) gives 0 - 1 - 1 = -2, times 0.5 = -1, so the first branch is
                 // taken. Zero takes the else branch.
-                int num = 0;
+                int index = 0;
                 int i = 1;
-                double num3 = 0.0;
+                double signedArea = 0.0;
                 double angle;
-                Vect2D vect2D;
-                Vect2D vect2D4;
+                Vect2D edgeNext;
+                Vect2D edgePrevious;
                 while (i < points.Count)
                 {
-                    Vect2D vect2D5 = points[i];
-                    int num4 = i - 1;
-                    Vect2D vect2D6 = points[num4];
-                    vect2D = points[num4];
-                    vect2D4 = points[i];
-                    num3 = (vect2D6.Data.Y * vect2D5.Data.X - vect2D4.Data.Y * vect2D.Data.X) * 0.5 + num3;
+                    Vect2D current = points[i];
+                    int previousIndex = i - 1;
+                    Vect2D previous = points[previousIndex];
+                    edgeNext = points[previousIndex];
+                    edgePrevious = points[i];
+                    signedArea = (previous.Data.Y * current.Data.X - edgePrevious.Data.Y * edgeNext.Data.X) * 0.5 + signedArea;
                     i++;
                 }
 
                 result = true;
-                while (num < points.Count)
+                while (index < points.Count)
                 {
-                    Vect2D vect2D7 = points[num];
-                    Vect2D right;
+                    Vect2D vertex = points[index];
+                    Vect2D next;
                     // Neighbours wrap around, so the last vertex pairs with the first and the
                     // first with the last.
-                    if (num == points.Count - 1)
+                    if (index == points.Count - 1)
                     {
-                        right = points[0];
+                        next = points[0];
                     }
                     else
                     {
-                        right = points[num + 1];
+                        next = points[index + 1];
                     }
 
-                    Vect2D right2;
-                    if (num == 0)
+                    Vect2D previous;
+                    if (index == 0)
                     {
-                        right2 = points[points.Count - 1];
+                        previous = points[points.Count - 1];
                     }
                     else
                     {
-                        right2 = points[num - 1];
+                        previous = points[index - 1];
                     }
 
-                    vect2D4 = right2 - vect2D7;
-                    vect2D = right - vect2D7;
-                    if (num3 < 0.0) angle = vect2D.Angle(vect2D4);
-                    else angle = vect2D4.Angle(vect2D);
-                    if (angle > 3.141592653589793)
+                    edgePrevious = previous - vertex;
+                    edgeNext = next - vertex;
+                    if (signedArea < 0.0) angle = edgeNext.Angle(edgePrevious);
+                    else angle = edgePrevious.Angle(edgeNext);
+                    if (angle > Math.PI)
                     {
                         result = false;
                         break;
                     }
 
-                    num++;
+                    index++;
                 }
             }
 
@@ -623,22 +623,22 @@ namespace Commun.MyMath
         public static Vect2D ChangeReferential(Vect2D o1, Vect2D x1, Vect2D y1, Vect2D o2, Vect2D x2, Vect2D y2,
             Vect2D point)
         {
-            double num = x2.Dot(x2);
-            double num2 = y2.Dot(y2);
-            double num4 = x1.Dot(x2) / num;
-            double num3 = x1.Dot(y2) / num2;
-            double num6 = y1.Dot(x2) / num;
-            double num5 = y1.Dot(y2) / num2;
-            Vect2D vect2D = o1 - o2;
-            double num7 = vect2D.Dot(x2) / num;
-            vect2D = o1 - o2;
-            double num8 = vect2D.Dot(y2) / num2;
-            Vect2D vect2D2 = default(Vect2D);
+            double x2Length2 = x2.Dot(x2);
+            double y2Length2 = y2.Dot(y2);
+            double x1OnX2 = x1.Dot(x2) / x2Length2;
+            double x1OnY2 = x1.Dot(y2) / y2Length2;
+            double y1OnX2 = y1.Dot(x2) / x2Length2;
+            double y1OnY2 = y1.Dot(y2) / y2Length2;
+            Vect2D offset = o1 - o2;
+            double offsetOnX2 = offset.Dot(x2) / x2Length2;
+            offset = o1 - o2;
+            double offsetOnY2 = offset.Dot(y2) / y2Length2;
+            Vect2D result = default(Vect2D);
             double y = point.Data.Y;
             double x = point.Data.X;
-            vect2D2.Data.X = x * num4 + y * num6 + num7;
-            vect2D2.Data.Y = x * num3 + y * num5 + num8;
-            return vect2D2;
+            result.Data.X = x * x1OnX2 + y * y1OnX2 + offsetOnX2;
+            result.Data.Y = x * x1OnY2 + y * y1OnY2 + offsetOnY2;
+            return result;
         }
 
         /// <summary>
@@ -649,27 +649,27 @@ namespace Commun.MyMath
         public static Vect2D GetPolygonCenter(Vect2DCollection polygon)
         {
             if (polygon == null) throw new ArgumentException();
-            Vect2D left = Vect2D.Zero;
-            int num = 0;
+            Vect2D sum = Vect2D.Zero;
+            int nbPoints = 0;
             int count = polygon.Count;
             int i = 0;
             if (0 < count)
             {
-                num = count;
+                nbPoints = count;
                 do
                 {
-                    Vect2D right = polygon[i];
-                    left += right;
+                    Vect2D point = polygon[i];
+                    sum += point;
                     i++;
                 } while (i < count);
             }
 
-            Vect2D result = left;
-            if (num > 0)
+            Vect2D result = sum;
+            if (nbPoints > 0)
             {
-                double num5 = num;
-                result.Data.X = left.Data.X / num5;
-                result.Data.Y = left.Data.Y / num5;
+                double divisor = nbPoints;
+                result.Data.X = sum.Data.X / divisor;
+                result.Data.Y = sum.Data.Y / divisor;
             }
 
             return result;
@@ -687,59 +687,59 @@ namespace Commun.MyMath
             int count = polygon.Count;
             if (count > 0)
             {
-                Vect2D val = polygon[0];
-                // Min (val) and max (val2) both start at the first point. A coordinate below the
+                Vect2D min = polygon[0];
+                // min and max both start at the first point. A coordinate below the
                 // minimum therefore cannot also be above the maximum, which is why the else branch
                 // is enough.
-                Vect2D val2 = val;
-                int num = 1;
-                if (num < count)
+                Vect2D max = min;
+                int i = 1;
+                if (i < count)
                 {
                     do
                     {
-                        Vect2D val3 = polygon[num];
-                        double x = val3.Data.X;
-                        ref Vect2DData data = ref val.Data;
+                        Vect2D point = polygon[i];
+                        double x = point.Data.X;
+                        ref Vect2DData data = ref min.Data;
                         if (x < data.X)
                         {
-                            data = ref val.Data;
+                            data = ref min.Data;
                             data.X = x;
                         }
                         else
                         {
-                            ref Vect2DData data2 = ref val2.Data;
+                            ref Vect2DData data2 = ref max.Data;
                             if (x > data2.X)
                             {
-                                data2 = ref val2.Data;
+                                data2 = ref max.Data;
                                 data2.X = x;
                             }
                         }
 
-                        double y = val3.Data.Y;
-                        data = ref val.Data;
+                        double y = point.Data.Y;
+                        data = ref min.Data;
                         if (y < data.Y)
                         {
-                            data = ref val.Data;
+                            data = ref min.Data;
                             data.Y = y;
                         }
                         else
                         {
-                            ref Vect2DData data2 = ref val2.Data;
+                            ref Vect2DData data2 = ref max.Data;
                             if (y > data2.Y)
                             {
-                                data2 = ref val2.Data;
+                                data2 = ref max.Data;
                                 data2.Y = y;
                             }
                         }
 
-                        num++;
-                    } while (num < count);
+                        i++;
+                    } while (i < count);
                 }
 
                 // Coordinates are narrowed to float here, so large or very precise values lose
                 // digits.
-                empty = RectangleF.FromLTRB((float) val.Data.X, (float) val.Data.Y, (float) val2.Data.X,
-                    (float) val2.Data.Y);
+                empty = RectangleF.FromLTRB((float) min.Data.X, (float) min.Data.Y, (float) max.Data.X,
+                    (float) max.Data.Y);
             }
 
             return empty;
