@@ -29,127 +29,127 @@ public partial class TreeProjet : Form
         {
             return;
         }
-        Node node = new Node();
-        m_nodeDescrip.Nodes.Add(node);
-        node.Text = strNameNoeudParent;
-        node.Tag = null;
+        Node nodeParent = new Node();
+        m_nodeDescrip.Nodes.Add(nodeParent);
+        nodeParent.Text = strNameNoeudParent;
+        nodeParent.Tag = null;
         // Both indexes are set so the icon stays the same when selected.
-        node.ImageIndex = (node.SelectedImageIndex = iNumeroImage);
+        nodeParent.ImageIndex = (nodeParent.SelectedImageIndex = iNumeroImage);
         if (tabGroupesDescript == null)
         {
             return;
         }
-        Node node2 = null;
-        int[] array = tabGroupesDescript;
-        Node node4;
-        IntPtr[] array6;
-        for (int i = 0; i < array.Length; i++)
+        Node nodeNonRef = null;
+        int[] tabGroupes = tabGroupesDescript;
+        Node nodeProprietaire;
+        IntPtr[] tabProprietaires;
+        for (int i = 0; i < tabGroupes.Length; i++)
         {
-            int num = array[i];
-            Node node3 = new Node();
-            node3.Tag = num;
-            node3.ImageIndex = (node3.SelectedImageIndex = 16);
-            string texteGroupeDescription = FormPrincipale.PontTalteNex.GetTexteGroupeDescription(num);
+            int iGroupe = tabGroupes[i];
+            Node nodeGroupe = new Node();
+            nodeGroupe.Tag = iGroupe;
+            nodeGroupe.ImageIndex = (nodeGroupe.SelectedImageIndex = 16);
+            string texteGroupeDescription = FormPrincipale.PontTalteNex.GetTexteGroupeDescription(iGroupe);
             if (texteGroupeDescription == "")
             {
-                node3.Text = ResourceLoader.LoadString("IDS_NON_REF");
+                nodeGroupe.Text = ResourceLoader.LoadString("IDS_NON_REF");
                 // A group with no text is labelled as unreferenced and held back, so it goes after
                 // the alphabetically placed named groups.
-                node2 = node3;
+                nodeNonRef = nodeGroupe;
             }
             else
             {
-                node3.Text = texteGroupeDescription;
-                AjouteNoeudOrdreAlphabetique(node, node3);
+                nodeGroupe.Text = texteGroupeDescription;
+                AjouteNoeudOrdreAlphabetique(nodeParent, nodeGroupe);
             }
             // A null owner list leaves the group node with no children.
-            IntPtr[] proprietaireGroupeDescription = FormPrincipale.PontTalteNex.GetProprietaireGroupeDescription(eType, num);
+            IntPtr[] proprietaireGroupeDescription = FormPrincipale.PontTalteNex.GetProprietaireGroupeDescription(eType, iGroupe);
             if (proprietaireGroupeDescription != null)
             {
                 // Only m_nodeItems and the root nodes that follow it are compared, not their
                 // children. The walk stops at the first facade, linked-files or descriptions root,
                 // so with no facade root the canvas root is walked too.
-                for (node4 = m_nodeItems; node4 != null && node4 != m_nodeFacades && node4 != m_nodeFichiersLies && node4 != m_nodeDescrip; node4 = node4.NextNode)
+                for (nodeProprietaire = m_nodeItems; nodeProprietaire != null && nodeProprietaire != m_nodeFacades && nodeProprietaire != m_nodeFichiersLies && nodeProprietaire != m_nodeDescrip; nodeProprietaire = nodeProprietaire.NextNode)
                 {
                     // Tags must hold a boxed IntPtr for the cast; null and zero tags are skipped.
-                    if (node4.Tag != null && (IntPtr)node4.Tag != IntPtr.Zero)
+                    if (nodeProprietaire.Tag != null && (IntPtr)nodeProprietaire.Tag != IntPtr.Zero)
                     {
-                        IntPtr intPtr = (IntPtr)node4.Tag;
-                        array6 = proprietaireGroupeDescription;
-                        int num2 = 0;
-                        while (num2 < array6.Length)
+                        IntPtr item = (IntPtr)nodeProprietaire.Tag;
+                        tabProprietaires = proprietaireGroupeDescription;
+                        int iProp = 0;
+                        while (iProp < tabProprietaires.Length)
                         {
-                            IntPtr intPtr2 = array6[num2];
-                            IntPtr dataItemProprietaire = FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr2);
-                            if (dataItemProprietaire == intPtr)
+                            IntPtr proprietaire = tabProprietaires[iProp];
+                            IntPtr dataItemProprietaire = FormPrincipale.PontTalteNex.GetDataItemProprietaire(proprietaire);
+                            if (dataItemProprietaire == item)
                             {
-                                Node node5 = new Node();
-                                node3.Nodes.Add(node5);
-                                if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(intPtr2))
+                                Node nodeProp = new Node();
+                                nodeGroupe.Nodes.Add(nodeProp);
+                                if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(proprietaire))
                                 {
-                                    node5.Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr2) + " = " + DonneTexteItem(dataItemProprietaire);
+                                    nodeProp.Text = FormPrincipale.PontTalteNex.GetTexteDescription(proprietaire) + " = " + DonneTexteItem(dataItemProprietaire);
                                     if (FormPrincipale.PontTalteNex.GetTypeDataItem(dataItemProprietaire) == VizaPont.enumTypeObjet.PIECE)
                                     {
-                                        node5.ImageIndex = iNumeroImage;
+                                        nodeProp.ImageIndex = iNumeroImage;
                                     }
                                     else
                                     {
                                         // Non-room owners use the image five places further on;
                                         // with iNumeroImage 10 that is 15.
-                                        node5.ImageIndex = iNumeroImage + 5;
+                                        nodeProp.ImageIndex = iNumeroImage + 5;
                                     }
                                 }
                                 else
                                 {
-                                    node5.Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr2) + " = " + ResourceLoader.LoadString("IDS_DANS") + DonneTexteItem(dataItemProprietaire);
-                                    node5.ImageIndex = iNumeroImage;
+                                    nodeProp.Text = FormPrincipale.PontTalteNex.GetTexteDescription(proprietaire) + " = " + ResourceLoader.LoadString("IDS_DANS") + DonneTexteItem(dataItemProprietaire);
+                                    nodeProp.ImageIndex = iNumeroImage;
                                 }
-                                node5.Tag = intPtr2;
-                                node5.SelectedImageIndex = node5.ImageIndex;
+                                nodeProp.Tag = proprietaire;
+                                nodeProp.SelectedImageIndex = nodeProp.ImageIndex;
                             }
-                            num2++;
+                            iProp++;
                         }
                     }
                 }
                 // Same walk from the facade root. It passes the canvas root, since only the
                 // linked-files and descriptions roots stop it.
-                for (node4 = m_nodeFacades; node4 != null && node4 != m_nodeFichiersLies && node4 != m_nodeDescrip; node4 = node4.NextNode)
+                for (nodeProprietaire = m_nodeFacades; nodeProprietaire != null && nodeProprietaire != m_nodeFichiersLies && nodeProprietaire != m_nodeDescrip; nodeProprietaire = nodeProprietaire.NextNode)
                 {
-                    if (node4.Tag != null && (IntPtr)node4.Tag != IntPtr.Zero)
+                    if (nodeProprietaire.Tag != null && (IntPtr)nodeProprietaire.Tag != IntPtr.Zero)
                     {
-                        IntPtr intPtr3 = (IntPtr)node4.Tag;
-                        array6 = proprietaireGroupeDescription;
-                        int num3 = 0;
-                        while (num3 < array6.Length)
+                        IntPtr facade = (IntPtr)nodeProprietaire.Tag;
+                        tabProprietaires = proprietaireGroupeDescription;
+                        int iProp = 0;
+                        while (iProp < tabProprietaires.Length)
                         {
-                            IntPtr intPtr4 = array6[num3];
-                            IntPtr facadeProprietaire = FormPrincipale.PontTalteNex.GetFacadeProprietaire(intPtr4);
-                            if (facadeProprietaire == intPtr3)
+                            IntPtr proprietaire = tabProprietaires[iProp];
+                            IntPtr facadeProprietaire = FormPrincipale.PontTalteNex.GetFacadeProprietaire(proprietaire);
+                            if (facadeProprietaire == facade)
                             {
-                                Node node6 = new Node();
-                                node3.Nodes.Add(node6);
-                                if (FormPrincipale.PontTalteNex.ProprietaireEstFacade(intPtr4))
+                                Node nodeProp = new Node();
+                                nodeGroupe.Nodes.Add(nodeProp);
+                                if (FormPrincipale.PontTalteNex.ProprietaireEstFacade(proprietaire))
                                 {
-                                    node6.Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr4) + " = " + DonneTexteFacade(facadeProprietaire);
-                                    node6.ImageIndex = iNumeroImage;
+                                    nodeProp.Text = FormPrincipale.PontTalteNex.GetTexteDescription(proprietaire) + " = " + DonneTexteFacade(facadeProprietaire);
+                                    nodeProp.ImageIndex = iNumeroImage;
                                 }
                                 else
                                 {
-                                    node6.Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr4) + " = " + ResourceLoader.LoadString("IDS_DANS") + DonneTexteFacade(intPtr3);
-                                    node6.ImageIndex = iNumeroImage;
+                                    nodeProp.Text = FormPrincipale.PontTalteNex.GetTexteDescription(proprietaire) + " = " + ResourceLoader.LoadString("IDS_DANS") + DonneTexteFacade(facade);
+                                    nodeProp.ImageIndex = iNumeroImage;
                                 }
-                                node6.Tag = intPtr4;
-                                node6.SelectedImageIndex = node6.ImageIndex;
+                                nodeProp.Tag = proprietaire;
+                                nodeProp.SelectedImageIndex = nodeProp.ImageIndex;
                             }
-                            num3++;
+                            iProp++;
                         }
                     }
                 }
             }
         }
-        if (node2 != null)
+        if (nodeNonRef != null)
         {
-            node.Nodes.Add(node2);
+            nodeParent.Nodes.Add(nodeNonRef);
         }
     }
 
