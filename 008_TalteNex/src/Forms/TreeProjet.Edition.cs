@@ -115,9 +115,9 @@ namespace TalteNex.Forms
                                 List<Color> existingColors = new List<Color>();
                                 if ((ppAllZones != null) && (ppAllZones.Length > 0))
                                 {
-                                    foreach (IntPtr ptr2 in ppAllZones)
+                                    foreach (IntPtr pZone in ppAllZones)
                                     {
-                                        existingColors.Add(CouleurZone(ptr2));
+                                        existingColors.Add(CouleurZone(pZone));
                                     }
                                 }
                                 Color color1 = Couleur.MakeDifferent(existingColors);
@@ -130,9 +130,9 @@ namespace TalteNex.Forms
                         }
                         // ParZone groups rooms under zone nodes. In that mode the tree is rebuilt
                         // and the new room is found by search instead of being appended to node.
-                        bool flag = FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0;
+                        bool bParZone = FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0;
                         Node n = null;
-                        if ((type == enumTypeObjet.PIECE) && flag)
+                        if ((type == enumTypeObjet.PIECE) && bParZone)
                         {
                             this.MajTreeCtrl(0);
                             n = this.RechercheFirstNodeItemDansProjet(pData);
@@ -153,29 +153,29 @@ namespace TalteNex.Forms
                         n.Select();
                         if (type == enumTypeObjet.PIECE)
                         {
-                            bool flag2;
-                            if (flag)
+                            bool bPremierePiece;
+                            if (bParZone)
                             {
                                 // Rooms are counted across all zone nodes of the level, and the
                                 // count includes the room just added. Example: the level has one
-                                // zone holding 1 room, so num = 1 and flag2 is true, meaning this
-                                // is the first room.
-                                int num = 0;
+                                // zone holding 1 room, so iNbPieces = 1 and bPremierePiece is true,
+                                // meaning this is the first room.
+                                int iNbPieces = 0;
                                 foreach (Node current in node.Nodes)
                                 {
-                                    num += current.Nodes.Count;
+                                    iNbPieces += current.Nodes.Count;
                                 }
-                                flag2 = num < 2;
+                                bPremierePiece = iNbPieces < 2;
                             }
                             else
                             {
-                                flag2 = node.Nodes.Count < 2;
+                                bPremierePiece = node.Nodes.Count < 2;
                             }
-                            int num2 = FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1);
+                            int iAppareil = FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1);
                             // The ceiling height dialog is skipped whenever AppareilMesure is 2 or
                             // 3. Otherwise it opens if EntreeAutoHauteur is set, or for the first
                             // room of the level even when that setting is 0.
-                            if (((num2 != 2) && (num2 != 3)) && ((FormPrincipale.M_iniParam.GetValue("General", "EntreeAutoHauteur", 1) != 0) || flag2))
+                            if (((iAppareil != 2) && (iAppareil != 3)) && ((FormPrincipale.M_iniParam.GetValue("General", "EntreeAutoHauteur", 1) != 0) || bPremierePiece))
                             {
                                 HauteurPlafond plafond = new HauteurPlafond(pData, (IntPtr) node.Tag);
                                 FormPrincipale.THIS.PositionerOrigineClientView(plafond);
@@ -187,10 +187,10 @@ namespace TalteNex.Forms
                             // small-element command, depending on the device setting.
                             if (elt.GetFormePredefinie() == enumPiecePredefinie.PLANCHER)
                             {
-                                IntPtr ptr4 = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.NIVEAU, pData)[0];
-                                if ((ptr4 != IntPtr.Zero) && (FormPrincipale.THIS.clientView.CreerUneVueParData(ptr4, true, 3) != IntPtr.Zero))
+                                IntPtr pNiveau = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.NIVEAU, pData)[0];
+                                if ((pNiveau != IntPtr.Zero) && (FormPrincipale.THIS.clientView.CreerUneVueParData(pNiveau, true, 3) != IntPtr.Zero))
                                 {
-                                    if ((num2 == 2) || (num2 == 3))
+                                    if ((iAppareil == 2) || (iAppareil == 3))
                                     {
                                         // If no 3D device is active and connected, the connection
                                         // dialog runs first so that the measuring command has a
@@ -240,8 +240,8 @@ namespace TalteNex.Forms
                 Node node = this.treeCtrlProjet.SelectedNode;
                 if (node != null)
                 {
-                    short num = this.TypeTree(node);
-                    if (num == 0)
+                    short iTypeTree = this.TypeTree(node);
+                    if (iTypeTree == 0)
                     {
                         if (EstUneZone(node) || (!EstUneDecoupe(node) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node.Tag) != enumTypeObjet.PIECE)))
                         {
@@ -252,7 +252,7 @@ namespace TalteNex.Forms
                     {
                         booVisible = true;
                     }
-                    else if ((num == 4) && ((FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1) == 2) || (FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1) == 3)))
+                    else if ((iTypeTree == 4) && ((FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1) == 2) || (FormPrincipale.M_iniParam.GetValue("General", "AppareilMesure", 1) == 3)))
                     {
                         if (node == this.m_nodeFacades)
                         {
@@ -283,8 +283,8 @@ namespace TalteNex.Forms
             Node node = this.treeCtrlProjet.SelectedNode;
             if ((node != null) && (node.Tag != null))
             {
-                short num = this.TypeTree(node);
-                if (((num != 0) && (num != 3)) && ((num != 4) || !this.EstUneFacade(node)))
+                short iTypeTree = this.TypeTree(node);
+                if (((iTypeTree != 0) && (iTypeTree != 3)) && ((iTypeTree != 4) || !this.EstUneFacade(node)))
                 {
                     return;
                 }
@@ -298,8 +298,8 @@ namespace TalteNex.Forms
             Node node = this.treeCtrlProjet.SelectedNode;
             if ((node != null) && (node.Tag != null))
             {
-                short num = this.TypeTree(node);
-                if (((num == 0) || (num == 3)) || ((num == 4) && this.EstUneFacade(node)))
+                short iTypeTree = this.TypeTree(node);
+                if (((iTypeTree == 0) || (iTypeTree == 3)) || ((iTypeTree == 4) && this.EstUneFacade(node)))
                 {
                     booVisible = true;
                 }
@@ -325,8 +325,8 @@ namespace TalteNex.Forms
             Node node = this.treeCtrlProjet.SelectedNode;
             if ((FormPrincipale.THIS.Commande == enumCommande.AUCUNE) && (node != null))
             {
-                short num = this.TypeTree(node);
-                if (num == 0)
+                short iTypeTree = this.TypeTree(node);
+                if (iTypeTree == 0)
                 {
                     if (EstUneZone(node))
                     {
@@ -340,7 +340,7 @@ namespace TalteNex.Forms
                         booVisible = true;
                     }
                 }
-                else if ((num == 3) || ((num == 4) && this.EstUneFacade(node)))
+                else if ((iTypeTree == 3) || ((iTypeTree == 4) && this.EstUneFacade(node)))
                 {
                     booVisible = true;
                 }
@@ -356,8 +356,8 @@ namespace TalteNex.Forms
         {
             if ((nodeCurrent != null) && (nodeCurrent.Tag != null))
             {
-                short num = this.TypeTree(nodeCurrent);
-                if (num == 0)
+                short iTypeTree = this.TypeTree(nodeCurrent);
+                if (iTypeTree == 0)
                 {
                     if (EstUneDecoupe(nodeCurrent))
                     {
@@ -382,8 +382,8 @@ namespace TalteNex.Forms
                         enumTypeObjet descendantType = FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) nodeCurrent.Tag);
                         if (descendantType != enumTypeObjet.PROJET)
                         {
-                            string str2 = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), DonneTexteItem((IntPtr) nodeCurrent.Tag, false));
-                            if (!bMessageConfirmation || (FormPrincipale.ShowMessage(str2, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
+                            string strConfirmation = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), DonneTexteItem((IntPtr) nodeCurrent.Tag, false));
+                            if (!bMessageConfirmation || (FormPrincipale.ShowMessage(strConfirmation, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
                             {
                                 this.m_nodeCopier = null;
                                 FormPrincipale.PontTalteNex.MAJToutesVues(enumModeMajVues.UPDATE_WITH_NOSELECT);
@@ -400,18 +400,18 @@ namespace TalteNex.Forms
                                     IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.NIVEAU, (IntPtr) nodeCurrent.Tag);
                                     if (listeItems != null)
                                     {
-                                        foreach (IntPtr ptr2 in listeItems)
+                                        foreach (IntPtr pNiveau in listeItems)
                                         {
-                                            FormPrincipale.THIS.clientView.FermerVue(ptr2);
-                                            FormPrincipale.THIS.clientView.FermerVueSansZone(ptr2);
-                                            this.SupprimerFichiersLiesEtDescipt(ptr2);
-                                            IntPtr[] ptrArray2 = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.PIECE, ptr2);
-                                            if (ptrArray2 != null)
+                                            FormPrincipale.THIS.clientView.FermerVue(pNiveau);
+                                            FormPrincipale.THIS.clientView.FermerVueSansZone(pNiveau);
+                                            this.SupprimerFichiersLiesEtDescipt(pNiveau);
+                                            IntPtr[] ppPieces = FormPrincipale.PontTalteNex.GetListeItems(enumTypeObjet.PIECE, pNiveau);
+                                            if (ppPieces != null)
                                             {
-                                                foreach (IntPtr ptr3 in ptrArray2)
+                                                foreach (IntPtr pPieceDuNiveau in ppPieces)
                                                 {
-                                                    FormPrincipale.THIS.clientView.FermerVue(ptr3);
-                                                    this.SupprimerFichiersLiesEtDescipt(ptr3);
+                                                    FormPrincipale.THIS.clientView.FermerVue(pPieceDuNiveau);
+                                                    this.SupprimerFichiersLiesEtDescipt(pPieceDuNiveau);
                                                 }
                                             }
                                         }
@@ -429,24 +429,24 @@ namespace TalteNex.Forms
                                 // The tree is rebuilt rather than pruned when rooms are grouped by
                                 // zone or the room has cuts. In those cases the room also shows up
                                 // under other nodes that a single Remove would leave behind.
-                                bool flag = false;
+                                bool bReconstruire = false;
                                 if (descendantType == enumTypeObjet.PIECE)
                                 {
                                     if (FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0)
                                     {
-                                        flag = true;
+                                        bReconstruire = true;
                                     }
                                     else
                                     {
                                         IntPtr[] decoupes = FormPrincipale.PontTalteNex.GetDecoupesPiece(pItem, 1);
                                         if ((decoupes != null) && (decoupes.Length > 0))
                                         {
-                                            flag = true;
+                                            bReconstruire = true;
                                         }
                                     }
                                 }
                                 FormPrincipale.PontTalteNex.SupprimerItem(pItem);
-                                if (flag)
+                                if (bReconstruire)
                                 {
                                     this.MajTreeCtrl(0);
                                 }
@@ -463,14 +463,14 @@ namespace TalteNex.Forms
                                 FormPrincipale.THIS.cbModifProprietesObjet();
                                 if (pPiece != IntPtr.Zero)
                                 {
-                                    if (!flag)
+                                    if (!bReconstruire)
                                     {
                                         this.MajImagesPieces(pPiece);
                                     }
-                                    Node node2 = this.RechercheFirstNodeItemDansProjet(pPiece);
-                                    if (node2 != null)
+                                    Node nodePiece = this.RechercheFirstNodeItemDansProjet(pPiece);
+                                    if (nodePiece != null)
                                     {
-                                        FormPrincipale.THIS.clientView.MAJImageVue((IntPtr) node2.Tag, node2.ImageIndex);
+                                        FormPrincipale.THIS.clientView.MAJImageVue((IntPtr) nodePiece.Tag, nodePiece.ImageIndex);
                                     }
                                 }
                             }
@@ -480,10 +480,10 @@ namespace TalteNex.Forms
                     FormPrincipale.PontTalteNex.MAJLegendesZones();
                     FormPrincipale.PontTalteNex.MAJToutesVues(enumModeMajVues.UPDATE_WITH_MODIF);
                 }
-                else if (num == 3)
+                else if (iTypeTree == 3)
                 {
-                    string str3 = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), nodeCurrent.Text);
-                    if (!bMessageConfirmation || (FormPrincipale.ShowMessage(str3, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
+                    string strConfirmation = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), nodeCurrent.Text);
+                    if (!bMessageConfirmation || (FormPrincipale.ShowMessage(strConfirmation, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
                     {
                         this.m_nodeCopier = null;
                         FormPrincipale.THIS.clientView.FermerVue((IntPtr) nodeCurrent.Tag);
@@ -492,10 +492,10 @@ namespace TalteNex.Forms
                         this.MajTreeCtrl(3);
                     }
                 }
-                else if ((num == 4) && this.EstUneFacade(nodeCurrent))
+                else if ((iTypeTree == 4) && this.EstUneFacade(nodeCurrent))
                 {
-                    string str4 = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), nodeCurrent.Text);
-                    if (!bMessageConfirmation || (FormPrincipale.ShowMessage(str4, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
+                    string strConfirmation = string.Format(ResourceLoader.LoadString("IDS_CONFIRME_SUPP_OBJET2"), nodeCurrent.Text);
+                    if (!bMessageConfirmation || (FormPrincipale.ShowMessage(strConfirmation, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
                     {
                         this.m_nodeCopier = null;
                         FormPrincipale.THIS.clientView.FermerVue((IntPtr) nodeCurrent.Tag);
@@ -597,8 +597,8 @@ namespace TalteNex.Forms
         {
             if (FormPrincipale.PontTalteNex.EstVersionComplete())
             {
-                Node node2 = this.treeCtrlProjet.SelectedNode;
-                if (((this.m_nodeCopier != null) && (node2 != null)) && (this.TypeTree(node2) == 0))
+                Node nodeCible = this.treeCtrlProjet.SelectedNode;
+                if (((this.m_nodeCopier != null) && (nodeCible != null)) && (this.TypeTree(nodeCible) == 0))
                 {
                     if (EstUneZone(this.m_nodeCopier))
                     {
@@ -613,22 +613,22 @@ namespace TalteNex.Forms
                             {
                                 pData = (IntPtr) this.m_nodeCopier.Tag;
                             }
-                            if (EstUneZone(node2))
+                            if (EstUneZone(nodeCible))
                             {
-                                Node node4 = node2.Parent;
-                                if (((node4 != null) && (node4.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node4.Tag) == enumTypeObjet.NIVEAU))
+                                Node nodeNiveau = nodeCible.Parent;
+                                if (((nodeNiveau != null) && (nodeNiveau.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) nodeNiveau.Tag) == enumTypeObjet.NIVEAU))
                                 {
-                                    if (node2.Tag != null)
+                                    if (nodeCible.Tag != null)
                                     {
                                         // A false result shows the nothing-to-copy message and
                                         // leaves the tree as it was.
-                                        if (!FormPrincipale.PontTalteNex.RecopierItem(pData, (IntPtr) parent.Tag, (IntPtr) node4.Tag, (IntPtr) node2.Tag, siAfter))
+                                        if (!FormPrincipale.PontTalteNex.RecopierItem(pData, (IntPtr) parent.Tag, (IntPtr) nodeNiveau.Tag, (IntPtr) nodeCible.Tag, siAfter))
                                         {
                                             FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_RIEN_A_COPIER"));
                                             return;
                                         }
                                     }
-                                    else if (!FormPrincipale.PontTalteNex.RecopierItem(pData, (IntPtr) parent.Tag, (IntPtr) node4.Tag, IntPtr.Zero, siAfter))
+                                    else if (!FormPrincipale.PontTalteNex.RecopierItem(pData, (IntPtr) parent.Tag, (IntPtr) nodeNiveau.Tag, IntPtr.Zero, siAfter))
                                     {
                                         FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_RIEN_A_COPIER"));
                                         return;
@@ -637,11 +637,11 @@ namespace TalteNex.Forms
                                     return;
                                 }
                             }
-                            else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node2.Tag) == enumTypeObjet.NIVEAU)
+                            else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) nodeCible.Tag) == enumTypeObjet.NIVEAU)
                             {
                                 // The source zone is passed again as the destination zone, so the
                                 // copies keep the same zone on the target level.
-                                if (!FormPrincipale.PontTalteNex.RecopierItem(pData, (IntPtr) parent.Tag, (IntPtr) node2.Tag, pData, siAfter))
+                                if (!FormPrincipale.PontTalteNex.RecopierItem(pData, (IntPtr) parent.Tag, (IntPtr) nodeCible.Tag, pData, siAfter))
                                 {
                                     FormPrincipale.ShowMessage(ResourceLoader.LoadString("IDS_RIEN_A_COPIER"));
                                     return;
@@ -651,31 +651,31 @@ namespace TalteNex.Forms
                             }
                         }
                     }
-                    else if (EstUneZone(node2))
+                    else if (EstUneZone(nodeCible))
                     {
                         if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) this.m_nodeCopier.Tag) == enumTypeObjet.PIECE)
                         {
-                            Node node5 = node2.Parent;
-                            if (((node5 != null) && (node5.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node5.Tag) == enumTypeObjet.NIVEAU))
+                            Node nodeNiveau = nodeCible.Parent;
+                            if (((nodeNiveau != null) && (nodeNiveau.Tag != null)) && (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) nodeNiveau.Tag) == enumTypeObjet.NIVEAU))
                             {
-                                if (node2.Tag != null)
+                                if (nodeCible.Tag != null)
                                 {
-                                    FormPrincipale.PontTalteNex.RecopierItem((IntPtr) this.m_nodeCopier.Tag, (IntPtr) node5.Tag, (IntPtr) node2.Tag, siAfter);
+                                    FormPrincipale.PontTalteNex.RecopierItem((IntPtr) this.m_nodeCopier.Tag, (IntPtr) nodeNiveau.Tag, (IntPtr) nodeCible.Tag, siAfter);
                                 }
                                 else
                                 {
-                                    FormPrincipale.PontTalteNex.RecopierItem((IntPtr) this.m_nodeCopier.Tag, (IntPtr) node5.Tag, IntPtr.Zero, siAfter);
+                                    FormPrincipale.PontTalteNex.RecopierItem((IntPtr) this.m_nodeCopier.Tag, (IntPtr) nodeNiveau.Tag, IntPtr.Zero, siAfter);
                                 }
                                 this.MajTreeCtrl(0);
                                 return;
                             }
                         }
                     }
-                    else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) node2.Tag) != enumTypeObjet.PIECE)
+                    else if (FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr) nodeCible.Tag) != enumTypeObjet.PIECE)
                     {
                         // The result of this overload is not checked, and the tree is rebuilt in
                         // every case.
-                        FormPrincipale.PontTalteNex.RecopierItem((IntPtr) this.m_nodeCopier.Tag, (IntPtr) node2.Tag, siAfter);
+                        FormPrincipale.PontTalteNex.RecopierItem((IntPtr) this.m_nodeCopier.Tag, (IntPtr) nodeCible.Tag, siAfter);
                         this.MajTreeCtrl(0);
                     }
                 }
@@ -764,7 +764,7 @@ namespace TalteNex.Forms
             Node node = this.treeCtrlProjet.SelectedNode;
             if ((node != null) && (node.Tag != null))
             {
-                short num = this.TypeTree(node);
+                short iTypeTree = this.TypeTree(node);
                 if (EstUneDecoupe(node))
                 {
                     IntPtr dataPieceDuneDecoupe = FormPrincipale.PontTalteNex.GetDataPieceDuneDecoupe((IntPtr) node.Tag);
@@ -781,16 +781,16 @@ namespace TalteNex.Forms
                 {
                     // This branch handles non-owner nodes outside the main tree. Owner nodes and
                     // main-tree items go to the else branch.
-                    if (((num != 0) || EstUneZone(node)) && !this.EstProprietaire(node))
+                    if (((iTypeTree != 0) || EstUneZone(node)) && !this.EstProprietaire(node))
                     {
-                        if (num == 1)
+                        if (iTypeTree == 1)
                         {
                             if (!this.EstProprietaire(node))
                             {
                                 this.menuAfficherDoc_Click(null, null);
                             }
                         }
-                        else if (num == 3)
+                        else if (iTypeTree == 3)
                         {
                             IntPtr tag = (IntPtr) node.Tag;
                             this.m_bSuspendSelect = true;
@@ -798,62 +798,62 @@ namespace TalteNex.Forms
                             this.m_bSuspendSelect = false;
                             ((Control) FormPrincipale.THIS.clientView).Focus();
                         }
-                        else if ((num == 4) && this.EstUneFacade(node))
+                        else if ((iTypeTree == 4) && this.EstUneFacade(node))
                         {
-                            IntPtr obj3 = (IntPtr) node.Tag;
+                            IntPtr pFacade = (IntPtr) node.Tag;
                             this.m_bSuspendSelect = true;
-                            FormPrincipale.THIS.clientView.CreerUneVueParFacade(obj3, true, node.ImageIndex);
+                            FormPrincipale.THIS.clientView.CreerUneVueParFacade(pFacade, true, node.ImageIndex);
                             this.m_bSuspendSelect = false;
                             ((Control) FormPrincipale.THIS.clientView).Focus();
                         }
                     }
                     else
                     {
-                        IntPtr ptr3;
-                        if (num == 0)
+                        IntPtr pDataItem;
+                        if (iTypeTree == 0)
                         {
-                            ptr3 = (IntPtr) node.Tag;
+                            pDataItem = (IntPtr) node.Tag;
                         }
                         else
                         {
-                            ptr3 = FormPrincipale.PontTalteNex.GetDataItemProprietaire((IntPtr) node.Tag);
+                            pDataItem = FormPrincipale.PontTalteNex.GetDataItemProprietaire((IntPtr) node.Tag);
                         }
                         // With no owning data item, the view falls back to the owning facade, and
                         // the item is then selected in that view.
-                        if (ptr3 == IntPtr.Zero)
+                        if (pDataItem == IntPtr.Zero)
                         {
                             IntPtr facadeProprietaire = FormPrincipale.PontTalteNex.GetFacadeProprietaire((IntPtr) node.Tag);
                             if (facadeProprietaire != IntPtr.Zero)
                             {
                                 this.m_bSuspendSelect = true;
-                                IntPtr ptr4 = FormPrincipale.THIS.clientView.CreerUneVueParFacade(facadeProprietaire, true, DonneImageFacade());
+                                IntPtr pVue = FormPrincipale.THIS.clientView.CreerUneVueParFacade(facadeProprietaire, true, DonneImageFacade());
                                 this.m_bSuspendSelect = false;
-                                if (num != 0)
+                                if (iTypeTree != 0)
                                 {
-                                    FormPrincipale.PontTalteNex.SelectionnerUnProprietaire(ptr4, (IntPtr) node.Tag);
+                                    FormPrincipale.PontTalteNex.SelectionnerUnProprietaire(pVue, (IntPtr) node.Tag);
                                 }
                                 ((Control) FormPrincipale.THIS.clientView).Focus();
                             }
                         }
                         else
                         {
-                            enumTypeObjet typeDataItem = FormPrincipale.PontTalteNex.GetTypeDataItem(ptr3);
+                            enumTypeObjet typeDataItem = FormPrincipale.PontTalteNex.GetTypeDataItem(pDataItem);
                             if ((typeDataItem == enumTypeObjet.PIECE) || (typeDataItem == enumTypeObjet.NIVEAU))
                             {
                                 this.m_bSuspendSelect = true;
-                                IntPtr ptr6 = FormPrincipale.THIS.clientView.CreerUneVueParData(ptr3, true, node.ImageIndex);
+                                IntPtr pVue = FormPrincipale.THIS.clientView.CreerUneVueParData(pDataItem, true, node.ImageIndex);
                                 this.m_bSuspendSelect = false;
-                                if (num != 0)
+                                if (iTypeTree != 0)
                                 {
                                     // When the owner is the data item itself, nothing is selected
                                     // in the opened view.
                                     if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem((IntPtr) node.Tag))
                                     {
-                                        FormPrincipale.PontTalteNex.SelectionnerUnProprietaire(ptr6, IntPtr.Zero);
+                                        FormPrincipale.PontTalteNex.SelectionnerUnProprietaire(pVue, IntPtr.Zero);
                                     }
                                     else
                                     {
-                                        FormPrincipale.PontTalteNex.SelectionnerUnProprietaire(ptr6, (IntPtr) node.Tag);
+                                        FormPrincipale.PontTalteNex.SelectionnerUnProprietaire(pVue, (IntPtr) node.Tag);
                                     }
                                 }
                                 ((Control) FormPrincipale.THIS.clientView).Focus();
