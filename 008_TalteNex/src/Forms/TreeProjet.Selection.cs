@@ -170,18 +170,18 @@ public partial class TreeProjet : Form
             // "ParZone" in the "Affichage" section defaults to 0, which leaves zone display off.
             if (FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0 && !EstUneZone(node) && !EstUneDecoupe(node) && FormPrincipale.PontTalteNex.GetTypeDataItem((IntPtr)node.Tag) == VizaPont.enumTypeObjet.PIECE)
             {
-                Node node2 = node.Parent;
+                Node nodeParent = node.Parent;
                 // With zone display on, the same room is also listed under the siblings that
                 // follow its parent. Scan their direct children for copies.
-                for (int i = node2.ParentNodes.IndexOf(node2) + 1; i < node2.ParentNodes.Count; i++)
+                for (int i = nodeParent.ParentNodes.IndexOf(nodeParent) + 1; i < nodeParent.ParentNodes.Count; i++)
                 {
-                    foreach (Node node3 in node2.ParentNodes[i].Nodes)
+                    foreach (Node nodeCopie in nodeParent.ParentNodes[i].Nodes)
                     {
-                        if ((IntPtr)node3.Tag == dataItem)
+                        if ((IntPtr)nodeCopie.Tag == dataItem)
                         {
                             // Copies skip the linked-file and view refresh, which the first
                             // occurrence already did.
-                            MajImagesPieces(node3, bAvecFichiersLiesEtVues: false);
+                            MajImagesPieces(nodeCopie, bAvecFichiersLiesEtVues: false);
                         }
                     }
                 }
@@ -206,22 +206,22 @@ public partial class TreeProjet : Form
             {
                 if (m_nodeFichiersLies != null)
                 {
-                    NodeCollection nodes = m_nodeFichiersLies.Nodes;
-                    for (int i = 0; i < nodes.Count; i++)
+                    NodeCollection nodesGroupes = m_nodeFichiersLies.Nodes;
+                    for (int i = 0; i < nodesGroupes.Count; i++)
                     {
-                        NodeCollection nodes2 = nodes[i].Nodes;
-                        for (int j = 0; j < nodes2.Count; j++)
+                        NodeCollection nodesFichiers = nodesGroupes[i].Nodes;
+                        for (int j = 0; j < nodesFichiers.Count; j++)
                         {
-                            NodeCollection nodes3 = nodes2[j].Nodes;
-                            for (int k = 0; k < nodes3.Count; k++)
+                            NodeCollection nodesProprietaires = nodesFichiers[j].Nodes;
+                            for (int k = 0; k < nodesProprietaires.Count; k++)
                             {
-                                if (nodes3[k].Tag != null)
+                                if (nodesProprietaires[k].Tag != null)
                                 {
-                                    IntPtr intPtr = (IntPtr)nodes3[k].Tag;
-                                    if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(intPtr) && (IntPtr)node.Tag == FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr))
+                                    IntPtr proprietaire = (IntPtr)nodesProprietaires[k].Tag;
+                                    if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(proprietaire) && (IntPtr)node.Tag == FormPrincipale.PontTalteNex.GetDataItemProprietaire(proprietaire))
                                     {
-                                        nodes3[k].ImageIndex = node.ImageIndex;
-                                        nodes3[k].SelectedImageIndex = nodes3[k].ImageIndex;
+                                        nodesProprietaires[k].ImageIndex = node.ImageIndex;
+                                        nodesProprietaires[k].SelectedImageIndex = nodesProprietaires[k].ImageIndex;
                                     }
                                 }
                             }
@@ -233,9 +233,9 @@ public partial class TreeProjet : Form
             }
             return;
         }
-        foreach (Node node2 in node.Nodes)
+        foreach (Node nodeEnfant in node.Nodes)
         {
-            MajImagesPieces(node2, bAvecFichiersLiesEtVues);
+            MajImagesPieces(nodeEnfant, bAvecFichiersLiesEtVues);
         }
     }
 
@@ -248,14 +248,14 @@ public partial class TreeProjet : Form
     public IntPtr RechercheParentNiveaux(out IntPtr[] tabNiv)
     {
         tabNiv = null;
-        IntPtr intPtr = IntPtr.Zero;
+        IntPtr parentNiveaux = IntPtr.Zero;
         if (FormPrincipale.PontTalteNex.TypeProjet() == VizaPont.enumTypeObjet.SITE)
         {
             IntPtr[] listeItems = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.SITE, IntPtr.Zero);
             if (listeItems != null && listeItems.Length != 0)
             {
-                intPtr = listeItems[0];
-                tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, intPtr);
+                parentNiveaux = listeItems[0];
+                tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, parentNiveaux);
             }
         }
         else
@@ -265,41 +265,41 @@ public partial class TreeProjet : Form
             {
                 if (listeItems.Length == 1)
                 {
-                    intPtr = listeItems[0];
-                    tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, intPtr);
+                    parentNiveaux = listeItems[0];
+                    tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, parentNiveaux);
                 }
                 else
                 {
                     string strTitre = FormPrincipale.Langue_Ajouter2Points(ResourceLoader.LoadString("IDS_CHOIX_BATIMENT")) ?? "";
                     ChoixItem choixItem = new ChoixItem(1, "", strTitre);
-                    IntPtr[] array = listeItems;
-                    for (int i = 0; i < array.Length; i++)
+                    IntPtr[] tabBatiments = listeItems;
+                    for (int i = 0; i < tabBatiments.Length; i++)
                     {
-                        IntPtr dataItem = array[i];
+                        IntPtr dataItem = tabBatiments[i];
                         choixItem.AddItemInListBox(DonneTexteItem(dataItem));
                     }
                     FormPrincipale.THIS.PositionerOrigineClientView(choixItem);
                     if (choixItem.ShowDialog() == DialogResult.OK)
                     {
-                        int num = choixItem.IndexSelectedInListBox();
+                        int iChoix = choixItem.IndexSelectedInListBox();
                         // Only OK with a row selected yields a parent; OK with no selection still
                         // returns IntPtr.Zero.
-                        if (num > -1)
+                        if (iChoix > -1)
                         {
-                            intPtr = listeItems[num];
-                            tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, intPtr);
+                            parentNiveaux = listeItems[iChoix];
+                            tabNiv = FormPrincipale.PontTalteNex.GetListeItems(VizaPont.enumTypeObjet.NIVEAU, parentNiveaux);
                         }
                         choixItem.Dispose();
                     }
                     else
                     {
                         choixItem.Dispose();
-                        intPtr = IntPtr.Zero;
+                        parentNiveaux = IntPtr.Zero;
                     }
                 }
             }
         }
-        return intPtr;
+        return parentNiveaux;
     }
 
     /// <summary>
@@ -358,10 +358,10 @@ public partial class TreeProjet : Form
                     return null;
                 }
                 NodeCollection nodes = node.Parent.Nodes;
-                int num = nodes.IndexOf(node);
-                if (num < nodes.Count - 1)
+                int iIndex = nodes.IndexOf(node);
+                if (iIndex < nodes.Count - 1)
                 {
-                    return nodes[num + 1];
+                    return nodes[iIndex + 1];
                 }
             }
             else
@@ -411,10 +411,10 @@ public partial class TreeProjet : Form
                     return m_nodeItems;
                 }
                 NodeCollection nodes = node.Parent.Nodes;
-                int num = nodes.IndexOf(node);
-                if (num > 0)
+                int iIndex = nodes.IndexOf(node);
+                if (iIndex > 0)
                 {
-                    return nodes[num - 1];
+                    return nodes[iIndex - 1];
                 }
             }
         }
@@ -434,28 +434,28 @@ public partial class TreeProjet : Form
             {
                 return -1;
             }
-            Node node2 = node;
-            while (node2 != null && node2.Parent != null)
+            Node nodeRacine = node;
+            while (nodeRacine != null && nodeRacine.Parent != null)
             {
-                node2 = node2.Parent;
+                nodeRacine = nodeRacine.Parent;
             }
-            if (node2 == m_nodeItems)
+            if (nodeRacine == m_nodeItems)
             {
                 return 0;
             }
-            if (node2 == m_nodeFichiersLies)
+            if (nodeRacine == m_nodeFichiersLies)
             {
                 return 1;
             }
-            if (node2 == m_nodeDescrip)
+            if (nodeRacine == m_nodeDescrip)
             {
                 return 2;
             }
-            if (node2 == m_nodeCanevas)
+            if (nodeRacine == m_nodeCanevas)
             {
                 return 3;
             }
-            if (node2 == m_nodeFacades)
+            if (nodeRacine == m_nodeFacades)
             {
                 return 4;
             }
@@ -468,8 +468,8 @@ public partial class TreeProjet : Form
         // Owner entries sit exactly three levels under the linked-files or descriptions root:
         // root, group, file or description group, then owner. Anything shallower or deeper is not
         // an owner.
-        Node node2 = node?.Parent?.Parent?.Parent;
-        if (node2 != null && (node2 == m_nodeFichiersLies || node2 == m_nodeDescrip))
+        Node nodeRacine = node?.Parent?.Parent?.Parent;
+        if (nodeRacine != null && (nodeRacine == m_nodeFichiersLies || nodeRacine == m_nodeDescrip))
         {
             return true;
         }
@@ -647,11 +647,11 @@ public partial class TreeProjet : Form
             if (node.Nodes.Count > 0)
             {
                 bool result = false;
-                foreach (Node node2 in node.Nodes)
+                foreach (Node nodeEnfant in node.Nodes)
                 {
                     // Every child is visited even after a success; short-circuiting here would
                     // skip the remaining labels.
-                    if (CreerLesEtiquettes(node2))
+                    if (CreerLesEtiquettes(nodeEnfant))
                     {
                         result = true;
                     }
@@ -680,14 +680,14 @@ public partial class TreeProjet : Form
                 node.Text = DonneTexteDecoupe(decoupe);
                 if (FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0)
                 {
-                    Node node2 = node.Parent;
-                    for (int num = node2.ParentNodes.IndexOf(node2) + 1; num < node2.ParentNodes.Count; num++)
+                    Node nodeParent = node.Parent;
+                    for (int i = nodeParent.ParentNodes.IndexOf(nodeParent) + 1; i < nodeParent.ParentNodes.Count; i++)
                     {
-                        foreach (Node node3 in node2.ParentNodes[num].Nodes)
+                        foreach (Node nodeCopie in nodeParent.ParentNodes[i].Nodes)
                         {
-                            if ((IntPtr)node3.Tag == decoupe)
+                            if ((IntPtr)nodeCopie.Tag == decoupe)
                             {
-                                node3.Text = DonneTexteDecoupe(decoupe);
+                                nodeCopie.Text = DonneTexteDecoupe(decoupe);
                             }
                         }
                     }
@@ -717,14 +717,14 @@ public partial class TreeProjet : Form
                 {
                     if (FormPrincipale.M_iniParam.GetValue("Affichage", "ParZone", 0) != 0)
                     {
-                        Node node2 = node.Parent;
-                        for (int num = node2.ParentNodes.IndexOf(node2) + 1; num < node2.ParentNodes.Count; num++)
+                        Node nodeParent = node.Parent;
+                        for (int i = nodeParent.ParentNodes.IndexOf(nodeParent) + 1; i < nodeParent.ParentNodes.Count; i++)
                         {
-                            foreach (Node node3 in node2.ParentNodes[num].Nodes)
+                            foreach (Node nodeCopie in nodeParent.ParentNodes[i].Nodes)
                             {
-                                if ((IntPtr)node3.Tag == dataItem)
+                                if ((IntPtr)nodeCopie.Tag == dataItem)
                                 {
-                                    node3.Text = texte;
+                                    nodeCopie.Text = texte;
                                 }
                             }
                         }
@@ -732,10 +732,10 @@ public partial class TreeProjet : Form
                     IntPtr[] decoupesPiece = FormPrincipale.PontTalteNex.GetDecoupesPiece(dataItem, 0);
                     if (decoupesPiece != null)
                     {
-                        IntPtr[] array = decoupesPiece;
-                        for (int i = 0; i < array.Length; i++)
+                        IntPtr[] tabDecoupes = decoupesPiece;
+                        for (int i = 0; i < tabDecoupes.Length; i++)
                         {
-                            IntPtr decoupe = array[i];
+                            IntPtr decoupe = tabDecoupes[i];
                             // Cuts of a renamed room are re-labelled too.
                             ReporterChangementNomDecoupe(decoupe);
                         }
@@ -746,30 +746,30 @@ public partial class TreeProjet : Form
         if (m_nodeFichiersLies != null)
         {
             // Owner nodes sit three levels below the root: root, group, file, owner.
-            NodeCollection nodes = m_nodeFichiersLies.Nodes;
-            for (int j = 0; j < nodes.Count; j++)
+            NodeCollection nodesGroupes = m_nodeFichiersLies.Nodes;
+            for (int j = 0; j < nodesGroupes.Count; j++)
             {
-                NodeCollection nodes2 = nodes[j].Nodes;
-                for (int k = 0; k < nodes2.Count; k++)
+                NodeCollection nodesFichiers = nodesGroupes[j].Nodes;
+                for (int k = 0; k < nodesFichiers.Count; k++)
                 {
-                    NodeCollection nodes3 = nodes2[k].Nodes;
-                    for (int l = 0; l < nodes3.Count; l++)
+                    NodeCollection nodesProprietaires = nodesFichiers[k].Nodes;
+                    for (int l = 0; l < nodesProprietaires.Count; l++)
                     {
-                        if (nodes3[l].Tag != null)
+                        if (nodesProprietaires[l].Tag != null)
                         {
-                            IntPtr intPtr = (IntPtr)nodes3[l].Tag;
-                            IntPtr dataItemProprietaire = FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr);
+                            IntPtr proprietaire = (IntPtr)nodesProprietaires[l].Tag;
+                            IntPtr dataItemProprietaire = FormPrincipale.PontTalteNex.GetDataItemProprietaire(proprietaire);
                             if (dataItem == dataItemProprietaire)
                             {
-                                if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(intPtr))
+                                if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(proprietaire))
                                 {
-                                    nodes3[l].Text = texte;
+                                    nodesProprietaires[l].Text = texte;
                                 }
                                 else
                                 {
                                     // An owner that is not the data item itself gets the
                                     // IDS_OBJETS_DANS prefix in front of the item name.
-                                    nodes3[l].Text = ResourceLoader.LoadString("IDS_OBJETS_DANS") + texte;
+                                    nodesProprietaires[l].Text = ResourceLoader.LoadString("IDS_OBJETS_DANS") + texte;
                                 }
                             }
                         }
@@ -779,31 +779,31 @@ public partial class TreeProjet : Form
         }
         if (m_nodeDescrip != null)
         {
-            NodeCollection nodes4 = m_nodeDescrip.Nodes;
-            for (int m = 0; m < nodes4.Count; m++)
+            NodeCollection nodesTypesDescr = m_nodeDescrip.Nodes;
+            for (int m = 0; m < nodesTypesDescr.Count; m++)
             {
-                NodeCollection nodes5 = nodes4[m].Nodes;
-                for (int n = 0; n < nodes5.Count; n++)
+                NodeCollection nodesGroupesDescr = nodesTypesDescr[m].Nodes;
+                for (int n = 0; n < nodesGroupesDescr.Count; n++)
                 {
-                    NodeCollection nodes6 = nodes5[n].Nodes;
-                    for (int num2 = 0; num2 < nodes6.Count; num2++)
+                    NodeCollection nodesProprietairesDescr = nodesGroupesDescr[n].Nodes;
+                    for (int iProp = 0; iProp < nodesProprietairesDescr.Count; iProp++)
                     {
-                        if (nodes6[num2].Tag != null)
+                        if (nodesProprietairesDescr[iProp].Tag != null)
                         {
-                            IntPtr intPtr2 = (IntPtr)nodes6[num2].Tag;
-                            IntPtr dataItemProprietaire2 = FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr2);
-                            if (dataItem == dataItemProprietaire2)
+                            IntPtr proprietaireDescr = (IntPtr)nodesProprietairesDescr[iProp].Tag;
+                            IntPtr dataItemProprietaireDescr = FormPrincipale.PontTalteNex.GetDataItemProprietaire(proprietaireDescr);
+                            if (dataItem == dataItemProprietaireDescr)
                             {
-                                if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(intPtr2))
+                                if (FormPrincipale.PontTalteNex.ProprietaireEstDataItem(proprietaireDescr))
                                 {
                                     // Keeps the same "description = item" and "description =
                                     // IDS_DANS item" forms that AjouteNoeudsDescriptions builds,
                                     // so renamed entries read like freshly built ones.
-                                    nodes6[num2].Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr2) + " = " + texte;
+                                    nodesProprietairesDescr[iProp].Text = FormPrincipale.PontTalteNex.GetTexteDescription(proprietaireDescr) + " = " + texte;
                                 }
                                 else
                                 {
-                                    nodes6[num2].Text = FormPrincipale.PontTalteNex.GetTexteDescription(intPtr2) + " = " + ResourceLoader.LoadString("IDS_DANS") + texte;
+                                    nodesProprietairesDescr[iProp].Text = FormPrincipale.PontTalteNex.GetTexteDescription(proprietaireDescr) + " = " + ResourceLoader.LoadString("IDS_DANS") + texte;
                                 }
                             }
                         }
@@ -818,26 +818,26 @@ public partial class TreeProjet : Form
         }
         // Looks at the facade root's children and their children, and stops at the first match, so
         // only one entry is renamed.
-        NodeCollection nodes7 = m_nodeFacades.Nodes;
-        for (int num3 = 0; num3 < nodes7.Count; num3++)
+        NodeCollection nodesFacades = m_nodeFacades.Nodes;
+        for (int iFacade = 0; iFacade < nodesFacades.Count; iFacade++)
         {
-            if ((IntPtr)nodes7[num3].Tag == dataItem)
+            if ((IntPtr)nodesFacades[iFacade].Tag == dataItem)
             {
-                nodes7[num3].Text = texte;
+                nodesFacades[iFacade].Text = texte;
                 break;
             }
-            bool flag = false;
-            NodeCollection nodes8 = nodes7[num3].Nodes;
-            for (int num4 = 0; num4 < nodes8.Count; num4++)
+            bool bTrouve = false;
+            NodeCollection nodesEnfants = nodesFacades[iFacade].Nodes;
+            for (int iEnfant = 0; iEnfant < nodesEnfants.Count; iEnfant++)
             {
-                if ((IntPtr)nodes8[num4].Tag == dataItem)
+                if ((IntPtr)nodesEnfants[iEnfant].Tag == dataItem)
                 {
-                    nodes8[num4].Text = texte;
-                    flag = true;
+                    nodesEnfants[iEnfant].Text = texte;
+                    bTrouve = true;
                     break;
                 }
             }
-            if (flag)
+            if (bTrouve)
             {
                 break;
             }
@@ -856,20 +856,20 @@ public partial class TreeProjet : Form
         }
         if (m_nodeFichiersLies != null)
         {
-            NodeCollection nodes = m_nodeFichiersLies.Nodes;
-            bool flag = true;
-            for (int i = 0; i < nodes.Count; i++)
+            NodeCollection nodesGroupes = m_nodeFichiersLies.Nodes;
+            bool bTousVides = true;
+            for (int i = 0; i < nodesGroupes.Count; i++)
             {
-                NodeCollection nodes2 = nodes[i].Nodes;
-                for (int j = 0; j < nodes2.Count; j++)
+                NodeCollection nodesFichiers = nodesGroupes[i].Nodes;
+                for (int j = 0; j < nodesFichiers.Count; j++)
                 {
-                    NodeCollection nodes3 = nodes2[j].Nodes;
-                    for (int k = 0; k < nodes3.Count; k++)
+                    NodeCollection nodesProprietaires = nodesFichiers[j].Nodes;
+                    for (int k = 0; k < nodesProprietaires.Count; k++)
                     {
-                        if (nodes3[k].Tag != null)
+                        if (nodesProprietaires[k].Tag != null)
                         {
-                            IntPtr intPtr = (IntPtr)nodes3[k].Tag;
-                            IntPtr dataItemProprietaire = FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr);
+                            IntPtr proprietaire = (IntPtr)nodesProprietaires[k].Tag;
+                            IntPtr dataItemProprietaire = FormPrincipale.PontTalteNex.GetDataItemProprietaire(proprietaire);
                             if (dataItem == dataItemProprietaire)
                             {
                                 // The file node's Tag is the linked-file set fetched from its
@@ -877,12 +877,12 @@ public partial class TreeProjet : Form
                                 // remain, re-fetch the set from the next owner, which becomes
                                 // first once this one is removed. This has to run before the
                                 // destroy and remove below.
-                                if (k == 0 && nodes3.Count > 1)
+                                if (k == 0 && nodesProprietaires.Count > 1)
                                 {
-                                    nodes2[j].Tag = FormPrincipale.PontTalteNex.GetFichiersLiesDuProprietaire((IntPtr)nodes3[1].Tag);
+                                    nodesFichiers[j].Tag = FormPrincipale.PontTalteNex.GetFichiersLiesDuProprietaire((IntPtr)nodesProprietaires[1].Tag);
                                 }
-                                FormPrincipale.PontTalteNex.DetruireDataProprietaire(intPtr);
-                                nodes3[k].Remove();
+                                FormPrincipale.PontTalteNex.DetruireDataProprietaire(proprietaire);
+                                nodesProprietaires[k].Remove();
                                 // Remove shifts the later entries down one place, so step back to
                                 // revisit the same index; the same holds for the other index
                                 // decrements in this method.
@@ -890,27 +890,27 @@ public partial class TreeProjet : Form
                             }
                         }
                     }
-                    if (nodes2[j].Nodes.Count == 0)
+                    if (nodesFichiers[j].Nodes.Count == 0)
                     {
-                        if (nodes2[j].Tag != null)
+                        if (nodesFichiers[j].Tag != null)
                         {
                             // The main form is told about each linked file whose last owner went.
                             // File nodes without a Tag are removed without notice.
-                            FormPrincipale.THIS.FichiersLiesSupprimes(FormPrincipale.PontTalteNex.GetTexteFichiersLies((IntPtr)nodes2[j].Tag), FormPrincipale.PontTalteNex.GetFichierFichiersLies((IntPtr)nodes2[j].Tag));
+                            FormPrincipale.THIS.FichiersLiesSupprimes(FormPrincipale.PontTalteNex.GetTexteFichiersLies((IntPtr)nodesFichiers[j].Tag), FormPrincipale.PontTalteNex.GetFichierFichiersLies((IntPtr)nodesFichiers[j].Tag));
                         }
-                        nodes2[j].Remove();
+                        nodesFichiers[j].Remove();
                         j--;
                     }
                 }
-                if (nodes[i].Nodes.Count > 0)
+                if (nodesGroupes[i].Nodes.Count > 0)
                 {
-                    flag = false;
+                    bTousVides = false;
                 }
             }
             // Top-level groups emptied by this pass are kept while any other group still has
             // children. Only when every group is empty are they all cleared, leaving the root
             // bare.
-            if (flag)
+            if (bTousVides)
             {
                 while (m_nodeFichiersLies.Nodes.Count > 0)
                 {
@@ -920,41 +920,41 @@ public partial class TreeProjet : Form
         }
         if (m_nodeDescrip != null)
         {
-            NodeCollection nodes4 = m_nodeDescrip.Nodes;
-            bool flag2 = true;
-            for (int l = 0; l < nodes4.Count; l++)
+            NodeCollection nodesTypesDescr = m_nodeDescrip.Nodes;
+            bool bTousVidesDescr = true;
+            for (int l = 0; l < nodesTypesDescr.Count; l++)
             {
-                NodeCollection nodes5 = nodes4[l].Nodes;
-                for (int m = 0; m < nodes5.Count; m++)
+                NodeCollection nodesGroupesDescr = nodesTypesDescr[l].Nodes;
+                for (int m = 0; m < nodesGroupesDescr.Count; m++)
                 {
-                    NodeCollection nodes6 = nodes5[m].Nodes;
-                    for (int n = 0; n < nodes6.Count; n++)
+                    NodeCollection nodesProprietairesDescr = nodesGroupesDescr[m].Nodes;
+                    for (int n = 0; n < nodesProprietairesDescr.Count; n++)
                     {
-                        if (nodes6[n].Tag != null)
+                        if (nodesProprietairesDescr[n].Tag != null)
                         {
-                            IntPtr intPtr2 = (IntPtr)nodes6[n].Tag;
-                            IntPtr dataItemProprietaire2 = FormPrincipale.PontTalteNex.GetDataItemProprietaire(intPtr2);
-                            if (dataItem == dataItemProprietaire2)
+                            IntPtr proprietaireDescr = (IntPtr)nodesProprietairesDescr[n].Tag;
+                            IntPtr dataItemProprietaireDescr = FormPrincipale.PontTalteNex.GetDataItemProprietaire(proprietaireDescr);
+                            if (dataItem == dataItemProprietaireDescr)
                             {
-                                FormPrincipale.PontTalteNex.DetruireDataProprietaire(intPtr2);
-                                nodes6[n].Remove();
+                                FormPrincipale.PontTalteNex.DetruireDataProprietaire(proprietaireDescr);
+                                nodesProprietairesDescr[n].Remove();
                                 n--;
                             }
                         }
                     }
                     // Emptied description groups are removed without notifying the main form.
-                    if (nodes5[m].Nodes.Count == 0)
+                    if (nodesGroupesDescr[m].Nodes.Count == 0)
                     {
-                        nodes5[m].Remove();
+                        nodesGroupesDescr[m].Remove();
                         m--;
                     }
                 }
-                if (nodes4[l].Nodes.Count > 0)
+                if (nodesTypesDescr[l].Nodes.Count > 0)
                 {
-                    flag2 = false;
+                    bTousVidesDescr = false;
                 }
             }
-            if (flag2)
+            if (bTousVidesDescr)
             {
                 while (m_nodeDescrip.Nodes.Count > 0)
                 {
@@ -981,33 +981,33 @@ public partial class TreeProjet : Form
     public void ReorganisationNiveau(Node node)
     {
         IntPtr[] tabNiv = null;
-        IntPtr intPtr = IntPtr.Zero;
+        IntPtr parentNiveaux = IntPtr.Zero;
         if (node?.Tag != null)
         {
             NodeCollection nodes = node.Nodes;
             if (nodes.Count > 0)
             {
-                intPtr = (IntPtr)node.Tag;
+                parentNiveaux = (IntPtr)node.Tag;
                 // Sized to all children. Children without a Tag are skipped, which leaves
                 // IntPtr.Zero at the end of the array.
                 tabNiv = new IntPtr[nodes.Count];
-                int num = 0;
-                foreach (Node node2 in nodes)
+                int iNiv = 0;
+                foreach (Node nodeEnfant in nodes)
                 {
-                    if (node2.Tag != null)
+                    if (nodeEnfant.Tag != null)
                     {
-                        tabNiv[num] = (IntPtr)node2.Tag;
-                        num++;
+                        tabNiv[iNiv] = (IntPtr)nodeEnfant.Tag;
+                        iNiv++;
                     }
                 }
             }
         }
         else
         {
-            intPtr = RechercheParentNiveaux(out tabNiv);
+            parentNiveaux = RechercheParentNiveaux(out tabNiv);
         }
         // Also stops when node has a Tag but no children, since the parent then stays IntPtr.Zero.
-        if (!(intPtr != IntPtr.Zero) || tabNiv == null || tabNiv.Length == 0)
+        if (!(parentNiveaux != IntPtr.Zero) || tabNiv == null || tabNiv.Length == 0)
         {
             return;
         }
@@ -1017,25 +1017,25 @@ public partial class TreeProjet : Form
         {
             // An envelope passes its own handle; any other parent, such as a site cartouche,
             // passes IntPtr.Zero.
-            if (FormPrincipale.PontTalteNex.GetTypeDataItem(intPtr) == VizaPont.enumTypeObjet.BATIMENT)
+            if (FormPrincipale.PontTalteNex.GetTypeDataItem(parentNiveaux) == VizaPont.enumTypeObjet.BATIMENT)
             {
-                FormPrincipale.PontTalteNex.InitAltitudeZ0DesNiveaux(intPtr);
+                FormPrincipale.PontTalteNex.InitAltitudeZ0DesNiveaux(parentNiveaux);
             }
             else
             {
                 FormPrincipale.PontTalteNex.InitAltitudeZ0DesNiveaux(IntPtr.Zero);
             }
-            Node node3 = RechercheFirstNodeItemDansProjet(intPtr);
-            if (node3 != null)
+            Node nodeParent = RechercheFirstNodeItemDansProjet(parentNiveaux);
+            if (nodeParent != null)
             {
                 // Level nodes are re-labelled and their views renamed after the dialog, before the
                 // tree is re-sorted.
-                foreach (Node node4 in node3.Nodes)
+                foreach (Node nodeNiveau in nodeParent.Nodes)
                 {
-                    if (node4.Tag != null)
+                    if (nodeNiveau.Tag != null)
                     {
-                        ReporterChangementNomDataItem((IntPtr)node4.Tag);
-                        FormPrincipale.THIS.clientView.MAJNomVue((IntPtr)node4.Tag);
+                        ReporterChangementNomDataItem((IntPtr)nodeNiveau.Tag);
+                        FormPrincipale.THIS.clientView.MAJNomVue((IntPtr)nodeNiveau.Tag);
                     }
                 }
             }
