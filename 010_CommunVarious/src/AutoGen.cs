@@ -293,8 +293,8 @@ namespace Commun.MyMath
 
         public void AddRange(PointF[] points)
         {
-            int num = points.Length;
-            for (int i = 0; i < num; i++)
+            int count = points.Length;
+            for (int i = 0; i < count; i++)
             {
                 this.m_ElementList.Add((Vect2D) points[i]);
             }
@@ -304,8 +304,8 @@ namespace Commun.MyMath
 
         public void AddRange(Vect2D[] vects)
         {
-            int num = vects.Length;
-            for (int i = 0; i < num; i++)
+            int count = vects.Length;
+            for (int i = 0; i < count; i++)
             {
                 this.m_ElementList.Add(vects[i]);
             }
@@ -410,26 +410,26 @@ namespace Commun.MyMath
             }
 
             int result = 0;
-            int count = left.Count;
-            int count2 = right.Count;
-            if (count < count2)
+            int countLeft = left.Count;
+            int countRight = right.Count;
+            if (countLeft < countRight)
             {
                 result = -1;
             }
-            else if (count > count2)
+            else if (countLeft > countRight)
             {
                 result = 1;
             }
             else
             {
-                for (int i = 0; i < count; i++)
+                for (int i = 0; i < countLeft; i++)
                 {
                     Vect2D vect2D = right[i];
                     if (left[i] != vect2D)
                     {
-                        Vect2D left2 = left[i];
-                        Vect2D right2 = right[i];
-                        if (left2.Length2 < right2.Length2)
+                        Vect2D leftElement = left[i];
+                        Vect2D rightElement = right[i];
+                        if (leftElement.Length2 < rightElement.Length2)
                         {
                             result = -1;
                         }
@@ -1033,9 +1033,9 @@ namespace Commun.MyMath
 
         public void AddRange(Vect3D[] vects)
         {
-            int num = vects.Length;
+            int count = vects.Length;
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 this.m_ElementList.Add(vects[i]);
             }
@@ -1114,26 +1114,26 @@ namespace Commun.MyMath
             }
 
             int result = 0;
-            int count = left.Count;
-            int count2 = right.Count;
-            if (count < count2)
+            int countLeft = left.Count;
+            int countRight = right.Count;
+            if (countLeft < countRight)
             {
                 result = -1;
             }
-            else if (count > count2)
+            else if (countLeft > countRight)
             {
                 result = 1;
             }
             else
             {
-                for (int i = 0; i < count; i++)
+                for (int i = 0; i < countLeft; i++)
                 {
                     Vect3D vect3D = right[i];
                     if (left[i] != vect3D)
                     {
-                        Vect3D left2 = left[i];
-                        Vect3D right2 = right[i];
-                        if (left2.Length2 < right2.Length2)
+                        Vect3D leftElement = left[i];
+                        Vect3D rightElement = right[i];
+                        if (leftElement.Length2 < rightElement.Length2)
                         {
                             result = -1;
                         }
@@ -1236,8 +1236,8 @@ namespace Commun.Various
 
         public override string ToString()
         {
-            int num = this.m_Id;
-            return num.ToString();
+            int id = this.m_Id;
+            return id.ToString();
         }
 
         /// <summary>
@@ -1324,9 +1324,9 @@ namespace Commun.Various
 
         public void AddRange(IdType[] values)
         {
-            int num = values.Length;
+            int count = values.Length;
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
                 this.m_ElementList.Add(values[i]);
             }
