@@ -94,7 +94,7 @@ namespace Commun.Various
       public static string BuildUniqueName( string label )
       {
          // calcul du compteur en fonction du label
-         int num = 1;
+         int compteur = 1;
          if( label.EndsWith( ")" ) )
          {
             int pos = label.LastIndexOf( "(" );
@@ -105,11 +105,11 @@ namespace Commun.Various
                string str = label.Substring( pos + 1, label.Length - pos - 2 );
                try
                {
-                  num = Convert.ToInt32( str ) + 1;
+                  compteur = Convert.ToInt32( str ) + 1;
                }
                catch
                {
-                  num = 1;
+                  compteur = 1;
                }
                label = label.Substring( 0, pos );
                // Only one trailing space is removed, and never when that space is the whole label.
@@ -118,7 +118,7 @@ namespace Commun.Various
             }
          }
 
-         return string.Format( "{0} ({1})", label, num );
+         return string.Format( "{0} ({1})", label, compteur );
       }
 
       public static void DisposeList<T>( List<T> liste ) where T : IDisposable
