@@ -283,6 +283,7 @@ namespace VizEdit.Forms
 		                // Prompts for each modified view in turn. On Cancel the form stays open;
 		                // views earlier in the loop may have been saved, but none is destroyed
 		                // until every prompt has been answered.
+		                System.Collections.Generic.List<Controls.PanelView> vues = new System.Collections.Generic.List<Controls.PanelView>();
 		                foreach(object w in radDock.DockWindows)
 		                {
 		                    DocumentWindow document = w as DocumentWindow;
@@ -293,6 +294,7 @@ namespace VizEdit.Forms
 		                            Controls.PanelView panV = document.Controls[0] as Controls.PanelView;
 		                            if (panV != null)
 		                            {
+		                                vues.Add(panV);
 		                                if (PontVizEdit.VueEstModifiee(panV.RefVue))
 		                                {
 		                                    // Button3 makes Cancel the default, so pressing Enter
@@ -311,16 +313,8 @@ namespace VizEdit.Forms
 		                        }
 		                    }
 		                }
-		                foreach(object w in radDock.DockWindows)
-		                {
-		                    DocumentWindow document = w as DocumentWindow;
-		                    if (document != null && document.Controls.Count > 0)
-		                    {
-		                        Controls.PanelView panV = document.Controls[0] as Controls.PanelView;
-		                        if (panV != null)
-		                            panV.DetruireVue();
-		                    }
-		                }
+		                foreach(Controls.PanelView panV in vues)
+		                    panV.DetruireVue();
 		                // Sauvegarde config
 		                M_iniParam.SetValue("VizEdit", "ModeA3", PontVizEdit.ModeA3EstActif(IntPtr.Zero));
 		                M_iniParam.SetValue("VizEdit", "ModePaysage", PontVizEdit.ModePaysageEstActif(IntPtr.Zero));
