@@ -12,6 +12,7 @@ using System.IO ;
 using System.Xml ;
 using System.Xml.Serialization ;
 using System.Windows.Forms ;
+using System.Runtime.Serialization ;
 using System.Runtime.Serialization.Formatters.Binary ;
 using Commun.MyMath ;
 using GenericEngine.Proxies ;
@@ -116,6 +117,8 @@ namespace GenericEngine
                             // binary serializer
                             fileStream = new FileStream( archivePathname, FileMode.Open ) ;
                             BinaryFormatter binaryFormatter = new BinaryFormatter() ;
+                            // only the types of a labels archive are bound, any other is refused
+                            binaryFormatter.Binder = new LabelsDataBinder( m_DataType, m_DataTypeDependencies ) ;
                             Object deserialized = binaryFormatter.Deserialize( fileStream ) ;
                             // null reference test
                             if( deserialized == null )
@@ -706,6 +709,42 @@ namespace GenericEngine
 			{
 				Label = 0 ;
 				Data = null ;
+			}
+		}
+
+		// binder of the binary archive: binds the dictionary written by Serialize (or an older
+		// hashtable), what it is made of, the data type and its dependencies; refuses any other type
+		private sealed class LabelsDataBinder : SerializationBinder
+		{
+			private readonly Type m_DataType ;
+			private readonly Type[] m_DataTypeDependencies ;
+
+			public LabelsDataBinder( Type dataType, Type[] dataTypeDependencies )
+			{
+				m_DataType = dataType ;
+				m_DataTypeDependencies = dataTypeDependencies ;
+			}
+
+			public override Type BindToType( string assemblyName, string typeName )
+			{
+				Type type = Type.GetType( typeName + ", " + assemblyName, false ) ;
+				if( type == null || !IsAllowed( type ) )
+				{
+					throw new SerializationException( string.Format( "Type '{0}' refusé dans l'archive.", typeName ) ) ;
+				}
+				return type ;
+			}
+
+			private bool IsAllowed( Type type )
+			{
+				if( type.IsArray )
+				{
+					return IsAllowed( type.GetElementType() ) ;
+				}
+				return type.IsPrimitive || type == typeof(string) || type == m_DataType
+					|| type == typeof(Dictionary<int, Object>) || type == typeof(KeyValuePair<int, Object>)
+					|| type == typeof(Hashtable) || type == EqualityComparer<int>.Default.GetType()
+					|| ( m_DataTypeDependencies != null && Array.IndexOf( m_DataTypeDependencies, type ) >= 0 ) ;
 			}
 		}
 	}
