@@ -215,26 +215,29 @@ namespace VizaLien
         public static extern bool _SupprimerItem(int ptrData);
 
         /// <summary>
-        /// Three declarations bind the same export _RecopierItem. C# picks one by argument count.
-        /// Only this five-argument form returns the native bool.
+        /// The export _RecopierItem takes five arguments. The four- and three-argument forms below
+        /// call this import with the missing ints as 0. Only this five-argument form returns the
+        /// native bool.
         /// </summary>
         [DllImport("vizapont.dll", EntryPoint = "_RecopierItem", ExactSpelling = true, CharSet = CharSet.Ansi)]
         [return: MarshalAs(UnmanagedType.I1)]
         public static extern bool _RecopierItem(int ptrZone, int ptrDataNiveau, int ptrDataNiveauPere, int ptrZonePourNewPiece, short siAfter);
 
         /// <summary>
-        /// Same export as above, declared with four arguments.
+        /// Same export as above, with 0 as its fourth argument.
         /// </summary>
-        [DllImport("vizapont.dll", EntryPoint = "_RecopierItem", ExactSpelling = true, CharSet = CharSet.Ansi)]
-        [return: MarshalAs(UnmanagedType.I1)]
-        public static extern unsafe void _RecopierItem(int ptrDataItemFils, int ptrDataItemPere, int ptrZonePourNewPiece, short siAfter);
+        public static void _RecopierItem(int ptrDataItemFils, int ptrDataItemPere, int ptrZonePourNewPiece, short siAfter)
+        {
+            _RecopierItem(ptrDataItemFils, ptrDataItemPere, ptrZonePourNewPiece, 0, siAfter);
+        }
 
         /// <summary>
-        /// Same export as above, declared with three arguments.
+        /// Same export as above, with 0 as its third and fourth arguments.
         /// </summary>
-        [DllImport("vizapont.dll", EntryPoint = "_RecopierItem", ExactSpelling = true, CharSet = CharSet.Ansi)]
-        [return: MarshalAs(UnmanagedType.I1)]
-        public static extern unsafe void _RecopierItem(int ptrDataItemFils, int ptrDataItemPere, short siAfter);
+        public static void _RecopierItem(int ptrDataItemFils, int ptrDataItemPere, short siAfter)
+        {
+            _RecopierItem(ptrDataItemFils, ptrDataItemPere, 0, 0, siAfter);
+        }
 
         [DllImport("vizapont.dll", EntryPoint = "_GetNombreItem", ExactSpelling = true, CharSet = CharSet.Ansi)]
         public static extern int _GetNombreItem(short siTypeObjet);

@@ -874,7 +874,7 @@ namespace VizaLien
 
         /// <summary>
         /// This overload sends four handles and siAfter and returns the native bool. The two
-        /// overloads below bind the same export with four and three arguments and return nothing.
+        /// overloads below call the same export with 0 for the handles they lack and return nothing.
         /// </summary>
         [return: MarshalAs(UnmanagedType.I1)]
         public bool RecopierItem(IntPtr zone, IntPtr dataNiveau, IntPtr dataNiveauPere, IntPtr zonePourNewPiece, short siAfter)
