@@ -542,10 +542,10 @@ namespace Commun.MyMath
             else if (points.Count <= 3) result = true;
             else
             {
-                // signedArea sums half of prev.Y*cur.X - cur.Y*prev.X over consecutive pairs, without
+                // signedArea sums half of prev.Y*cur.X - cur.Y*prev.X over consecutive pairs, with
                 // the pair from last to first. Its sign fixes the argument order passed to Angle,
                 // so that the angle measured is the inner one. Example: (0,0),(1,0),(1,1),(0,1)
-                // (counterclockwise) gives 0 - 1 - 1 = -2, times 0.5 = -1, so the first branch is
+                // (counterclockwise) gives 0 - 1 - 1 + 0 = -2, times 0.5 = -1, so the first branch is
                 // taken. Zero takes the else branch.
                 int index = 0;
                 int i = 1;
@@ -563,6 +563,7 @@ namespace Commun.MyMath
                     signedArea = (previous.Data.Y * current.Data.X - edgePrevious.Data.Y * edgeNext.Data.X) * 0.5 + signedArea;
                     i++;
                 }
+                signedArea = (points[points.Count - 1].Data.Y * points[0].Data.X - points[0].Data.Y * points[points.Count - 1].Data.X) * 0.5 + signedArea;
 
                 result = true;
                 while (index < points.Count)

@@ -114,6 +114,8 @@ namespace Geometry.Tests
             Assert.True(Geom2D.IsPolygonConvex(Polygone(0, 0, 1, 0, 1, 1, 0, 1)));
             Assert.True(Geom2D.IsPolygonConvex(Polygone(0, 0, 0, 1, 1, 1, 1, 0)));
             Assert.False(Geom2D.IsPolygonConvex(Polygone(0, 0, 2, 0, 1, 1, 2, 2, 0, 2)));
+            // Away from the origin, starting at the far corner: the last-to-first pair decides the winding.
+            Assert.True(Geom2D.IsPolygonConvex(Polygone(11, 11, 10, 11, 10, 10, 11, 10)));
         }
     }
 
