@@ -47,6 +47,22 @@ namespace VizEdit.Tests
 			Assert.Equal(5, Arbre(form).Nodes.Count);
 			Clic(form, "menuBarreVisuADroite_Click");
 			Fermer(form);
+
+			// A layout that can't be written (a folder named Dock.xml): the close says so, and still closes.
+			form = Ouvrir();
+			string strDock = Path.Combine(Programme.Dossier, "Dock.xml");
+			File.Delete(strDock);
+			Directory.CreateDirectory(strDock);
+			try
+			{
+				Assert.Contains("Viz'Edit Exception:", Repondre(DialogResult.OK, () => form.Close()));
+				Assert.True(form.IsDisposed);
+			}
+			finally
+			{
+				Directory.Delete(strDock);
+				VizEditForm.This = null;
+			}
 		}
 
 		[Fact]

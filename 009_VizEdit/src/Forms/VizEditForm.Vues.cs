@@ -329,8 +329,10 @@ namespace VizEdit.Forms
 		                    radDock.SaveToXml(xmlPath);
 		                }
 		        }
-		        catch
+		        catch (Exception exc)
 		        {
+		                // Reported, not cancelled: an unwritable folder would fail every close.
+		                GererException(exc);
 		        }
 		}
 		
