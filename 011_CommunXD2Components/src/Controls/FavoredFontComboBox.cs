@@ -48,7 +48,7 @@ namespace Commun.XD2Components.Controls
                     // The new font is inserted before the first favourite whose name sorts after
                     // it, ignoring case, or at the last favourite slot. It returns false when the
                     // item at that slot has the same face.
-                    if (i == m_iNbFavoredFonts - 1 || string.Compare(favoredFont.Name, Items[i].ToString(), true) < 0)
+                    if (i == m_iNbFavoredFonts - 1 || string.Compare(favoredFont.Name, ((ColoredFont)Items[i]).Name, true) < 0)
                     {
                         if (!IsEqual(favoredFont, Items[i] as ColoredFont))
                         {
