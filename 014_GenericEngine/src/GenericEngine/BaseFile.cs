@@ -1426,9 +1426,15 @@ namespace GenericEngine {
             bottom,
             right,
             top);
-          // The screen device context serves as the reference device for the metafile.
+          // The screen device context serves as the reference device for the metafile. It is only
+          // needed while the metafile is constructed, and is released then.
           var hScreenDCIntPtr = GetDC(IntPtr.Zero);
-          var outputMetafile = new Imaging::Metafile(stream, hScreenDCIntPtr, wmfSize, Imaging::MetafileFrameUnit.Millimeter);
+          Imaging::Metafile outputMetafile;
+          try {
+            outputMetafile = new Imaging::Metafile(stream, hScreenDCIntPtr, wmfSize, Imaging::MetafileFrameUnit.Millimeter);
+          } finally {
+            ScreenDC.ReleaseDC(IntPtr.Zero, hScreenDCIntPtr);
+          }
           try {
             using (var wmfGraphics = Drawing::Graphics.FromImage(outputMetafile)) {
               var clippingPolygon = @params.ClippingPolygon;
@@ -1705,5 +1711,11 @@ namespace GenericEngine {
       internal static extern IntPtr
       GetDC(
         IntPtr hWnd);
+
+      [Interop::DllImport("user32.dll")]
+      internal static extern int
+      ReleaseDC(
+        IntPtr hWnd,
+        IntPtr hDC);
     }
 }
