@@ -224,6 +224,8 @@ namespace TalteNex.Tests
 			Node piece = Branche(form).Last();
 			Selectionner(form, piece);
 			Assert.Equal("Cuisine", Valeur(form, "Nom"));
+			Arbre(form).UpdateOnIdle();
+			Assert.True(Champ<ToolStripButton>(Arbre(form), "toolStripBtn2D").Enabled);
 
 			Clic(Arbre(form), "menuVisualiser2D_Click");
 			Assert.True(form.clientView.VueActiveEst2D() && form.clientView.VueActiveEstUnePiece());
@@ -231,6 +233,10 @@ namespace TalteNex.Tests
 			Clic(Arbre(form), "MenuVisualiser3DClick");
 			Assert.True(form.clientView.VueActiveEst3D());
 
+			// the building, neither room nor level, has no 2D view: the room's enabling does not stay
+			Selectionner(form, Branche(form)[2]);
+			Arbre(form).UpdateOnIdle();
+			Assert.False(Champ<ToolStripButton>(Arbre(form), "toolStripBtn2D").Enabled);
 			Selectionner(form, Branche(form)[3]);
 			Assert.Equal("RDC", Valeur(form, "Nom"));
 			Assert.Equal("", Dialoguer(() => Fermer(form), null));

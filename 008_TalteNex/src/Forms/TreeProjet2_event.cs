@@ -50,15 +50,13 @@ namespace TalteNex.Forms
 					if (pData == IntPtr.Zero)
 					{
 						pData = PontTalteNex.GetFacadeProprietaire((IntPtr)treeCtrlProjet.SelectedNode.Tag);
-						if (pData != IntPtr.Zero)
-							Enable(sender, true);
+						Enable(sender, pData != IntPtr.Zero);
 					}
 					else
 					{
 						var typeProprio = PontTalteNex.GetTypeDataItem(pData);
 						// A data-item owner allows 2D only when it is a room or a level.
-						if (typeProprio == enumTypeObjet.PIECE || typeProprio == enumTypeObjet.NIVEAU)
-							Enable(sender, true);
+						Enable(sender, typeProprio == enumTypeObjet.PIECE || typeProprio == enumTypeObjet.NIVEAU);
 					}
 				}
 				else if (type == FormPrincipale.TYPE_TREE.Facades || (type == FormPrincipale.TYPE_TREE.Canevas && EstUneFacade(treeCtrlProjet.SelectedNode)))
