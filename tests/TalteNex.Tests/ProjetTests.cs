@@ -358,6 +358,9 @@ namespace TalteNex.Tests
 			OuvrirProjet(form);
 			IntPtr cuisine = Piece();
 			IntPtr salle = Pont.AjouterElement(Niveau(), "Salle", VizaPont.enumPiecePredefinie.RECTANGLE, 1.0, 0.0);
+			// a room 0.1234 above, finer than the list shows, that the user does not edit
+			IntPtr bureau = Pont.AjouterElement(Niveau(), "Bureau", VizaPont.enumPiecePredefinie.RECTANGLE, 1.0, 0.0);
+			Pont.SetNiveauBase(bureau, Pont.GetNiveauBase(cuisine) + 0.1234);
 			form.clientView.CreerUneVueParData(cuisine, true, 0);
 
 			Dialoguer(() => Clic(form, "menuHauteurPlafond_Click"), f =>
@@ -377,6 +380,7 @@ namespace TalteNex.Tests
 				Clic(f, "btnOk_Click");
 			});
 			Assert.Equal(Pont.GetNiveauBase(cuisine) + 0.4, Pont.GetNiveauBase(salle), 3);
+			Assert.Equal(Pont.GetNiveauBase(cuisine) + 0.1234, Pont.GetNiveauBase(bureau), 4);
 			Fermer(form);
 		}
 

@@ -21,6 +21,10 @@ namespace TalteNex.Forms.Piece
 		/// write in OK.
 		/// </summary>
 		private bool m_bChangement;
+		/// <summary>
+		/// The rows committed by an edit; OK writes back only these.
+		/// </summary>
+		private HashSet<ListViewItem> m_lstItemsModifies = new HashSet<ListViewItem>();
 		private IntPtr m_dataPiece;
 		private double m_dNiveauBase;
 		/// <summary>
@@ -411,6 +415,7 @@ namespace TalteNex.Forms.Piece
 						ItemSelected.SubItems[2].Text = Unites.GetNombreFormateSansConversion(
 							0.0, VizaPont.enumTypeUnite.LONGUEUR, false);
 						m_bChangement = true;
+						m_lstItemsModifies.Add(ItemSelected);
 					}
 					else if (tbValeur.GetValue(out double fValeur) && fValeur >= 0.0)
 					{
@@ -428,6 +433,7 @@ namespace TalteNex.Forms.Piece
 						ItemSelected.SubItems[2].Text = Unites.GetNombreFormateSansConversion(
 							fValeur, VizaPont.enumTypeUnite.LONGUEUR, false);
 						m_bChangement = true;
+						m_lstItemsModifies.Add(ItemSelected);
 					}
 					tbValeur.Hide();
 					groupBoxPos.Hide();
@@ -454,6 +460,9 @@ namespace TalteNex.Forms.Piece
 			{
 				foreach (ListViewItem lsvItem in listView.Items)
 				{
+					// Unedited rows keep their room's level: their text is rounded.
+					if (!m_lstItemsModifies.Contains(lsvItem))
+						continue;
 					try
 					{
 						double fValue = 0.0;
