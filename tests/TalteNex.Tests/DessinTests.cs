@@ -365,13 +365,17 @@ namespace TalteNex.Tests
 
 			Appeler(form, "objets3DToolStripMenuItem_Click", null, EventArgs.Empty);
 			panneau = Assert.IsType<Com_Objet3D>(Panneau(form));
+			// the name typed before the points is kept by the panel's refreshes and names the object
+			Champ<TextBox>(panneau, "textBoxNom").Text = "Etagère";
 			foreach (var p in new[] { (1.0, 1.0), (2.0, 1.0), (2.0, 2.0) })
 				Pointer(p.Item1, p.Item2);
+			Assert.Equal("Etagère", Champ<TextBox>(panneau, "textBoxNom").Text);
 			Clic(panneau, "btnValiderProfil_Click");
 			Clic(panneau, "btnValider_Click");
 			IntPtr objet = Assert.Single(Items(VizaPont.enumTypeObjet.OBJET_3D, Piece()));
 			VizaPont.enumTypeUnite eMesure = VizaPont.enumTypeUnite.LONGUEUR;
 			Assert.Equal(2, Pont.GetValeursObjet3D(objet, ref eMesure), 6);
+			Assert.Equal("Etagère", Pont.DonneNomObjet3D(objet));
 			Fermer(form);
 		}
 

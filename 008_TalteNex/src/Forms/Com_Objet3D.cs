@@ -477,6 +477,14 @@ namespace TalteNex.Forms
 				FormPrincipale.PontTalteNex.SetActionCommande(enumAction.VALIDE_FERME);
 		}
 
+		private void textBoxNom_TextChanged(object sender, EventArgs e)
+		{
+			// The typed name goes to string slot 1 at once, so the refreshes, which read it back
+			// from that slot, keep it.
+			if (!m_bInMAJModificationCommande)
+				FormPrincipale.PontTalteNex.SetStringCommande(1, textBoxNom.Text);
+		}
+
 		private void btnValiderProfil_Click(object sender, EventArgs e)
 		{
 			// The name is written to string slot 1 before the action is sent, so the validated
@@ -671,6 +679,7 @@ namespace TalteNex.Forms
 			this.textBoxNom.TabIndex = 5;
 			this.textBoxNom.MouseEnter += new System.EventHandler(this.textBoxNom_MouseEnter);
 			this.textBoxNom.MouseLeave += new System.EventHandler(this.all_MouseLeave);
+			this.textBoxNom.TextChanged += new System.EventHandler(this.textBoxNom_TextChanged);
 			// 
 			// btnPlanProj
 			// 
